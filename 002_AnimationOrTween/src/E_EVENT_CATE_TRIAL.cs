@@ -1,0 +1,14 @@
+public enum E_EVENT_CATE_TRIAL
+{
+	INVALID,
+	COOKING_COMPLETE,
+	SAUCE_EFFECT,
+	SPEED_UP,
+	/// <summary>
+	/// EVOLUTION_RANK_C to EVOLUTION_RANK_S run from 4 to 7 in the order C, B, A, S.
+	/// </summary>
+	EVOLUTION_RANK_C,
+	EVOLUTION_RANK_B,
+	EVOLUTION_RANK_A,
+	EVOLUTION_RANK_S
+}

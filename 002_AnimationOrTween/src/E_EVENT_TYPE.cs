@@ -1,0 +1,29 @@
+public enum E_EVENT_TYPE
+{
+	INVALID,
+	FREE_LOT,
+	DAILY_MISSION,
+	CHARA_BRING,
+	ITEM_BONUS,
+	FIRST_LOT,
+	/// <summary>
+	/// LOT11 is 6, not 11; the number in the name isn't its value.
+	/// </summary>
+	LOT11,
+	BTL,
+	DIG,
+	BTL_DIG,
+	INVEST,
+	TOOLCAMPAIGN,
+	BTL_INVEST,
+	SP_EXCURSION,
+	MATCH,
+	LADDER_PVP,
+	FIRST_CHARGE,
+	COMPETITION,
+	BEGINNER_CHALLENGE,
+	BEGINNER_PACK,
+	SEASON_CP,
+	GUILD_BOSS,
+	GLOBAL_CATE
+}

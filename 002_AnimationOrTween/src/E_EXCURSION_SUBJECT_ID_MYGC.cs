@@ -1,0 +1,21 @@
+public enum E_EXCURSION_SUBJECT_ID_MYGC
+{
+	INVALID,
+	/// <summary>
+	/// Each id is the _BP id plus 157, so CHARGE 83 becomes 240.
+	/// </summary>
+	GAMESTART = 209,
+	TUTORIAL = 210,
+	LEVEL = 211,
+	N_AWAKE = 218,
+	R_AWAKE = 219,
+	SR_AWAKE = 220,
+	DOMINATE_SEAMAP = 221,
+	DISCOVERY = 223,
+	FINDPORT = 226,
+	PEERAGE_OFFICER = 228,
+	PEERAGE_KNIGHT = 229,
+	BATTLE = 230,
+	BAR_IDOL = 237,
+	CHARGE = 240
+}

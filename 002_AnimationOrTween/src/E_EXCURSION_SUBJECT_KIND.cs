@@ -1,0 +1,26 @@
+public enum E_EXCURSION_SUBJECT_KIND
+{
+	INVALID,
+	GAMESTART,
+	TUTORIAL,
+	LEVEL,
+	N_AWAKE,
+	R_AWAKE,
+	SR_AWAKE,
+	DOMINATE_SEAMAP,
+	DISCOVERY,
+	FINDPORT,
+	PEERAGE_OFFICER,
+	PEERAGE_KNIGHT,
+	BATTLE,
+	BAR_IDOL,
+	CHARGE,
+	/// <summary>
+	/// LOGIN_COUNT and the members after it (15 to 19) have no id in the three subject-id tables.
+	/// </summary>
+	LOGIN_COUNT,
+	INVEST_EVENT_POINT,
+	BTL_EVENT_POINT,
+	LOGIN,
+	QUEST_CLEAR
+}

@@ -1,0 +1,20 @@
+public enum E_EXCURSION_TITLE_ID_IXDALOR
+{
+	INVALID,
+	NOBU100,
+	NOBUNYAGA,
+	WPS100,
+	SSP100,
+	NINJA100,
+	HOKU100,
+	AKB48,
+	WP100,
+	MUSOU100,
+	GV5,
+	GUNTAMA,
+	/// <summary>
+	/// NOBU201X (12) and ORESEN (13) have no counterpart in E_EXCURSION_TITLE_ID_BP.
+	/// </summary>
+	NOBU201X,
+	ORESEN
+}

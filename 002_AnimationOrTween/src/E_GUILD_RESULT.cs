@@ -1,0 +1,37 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Guild request outcome sent as a number. SUCCESS is 1 and every failure is greater than 1.
+/// </summary>
+public enum E_GUILD_RESULT
+{
+	/// <summary>
+	/// New results must be appended after FAILED_FORBIDDEN_SENTENCE (23) so that existing numbers
+	/// stay stable.
+	/// </summary>
+	INVALID,
+	SUCCESS,
+	FAILED_CREATE_TERM,
+	FAILED_INVALID_NAME,
+	FAILED_OFFERED,
+	FAILD_LIMIT_OFFER,
+	FAILED_GUILD_NOT_EXIST,
+	FAILED_SELF_NOT_JOIN,
+	FAILED_SELF_JOIN,
+	FAILED_TARGET_NOT_JOIN,
+	FAILED_TARGET_JOIN,
+	FAILED_GUILD_NEW,
+	FAILED_LIMIT_MEMBER,
+	FAILED_LIMIT_REMOVE,
+	FAILED_GUILD_LV_MAX,
+	FAILED_GUILD_LV_MAX_REACH,
+	FAILED_INVALID_REQUEST,
+	FAILED_NO_GUILD_PLAYER_DATA,
+	FAILED_GENERAL_ERROR,
+	FAILED_LIMIT_INVITE,
+	FAILED_DUPLICATED_NAME,
+	FAILED_MAX_NUM,
+	FAILED_FORBIDDEN_NAME,
+	FAILED_FORBIDDEN_SENTENCE,
+}

@@ -1,0 +1,38 @@
+/// <summary>
+/// Window resource kinds with no INVALID member: BASE is 0, so an unset field reads as BASE.
+/// </summary>
+public enum E_GVWND_RSC_TYPE
+{
+	BASE,
+	NULL,
+	TRUE_NULL,
+	COL_NULL,
+	DEBUG,
+	HEADER,
+	PLANE_HEADER,
+	HALF_HEADER,
+	FOOTER,
+	INFO,
+	PLATE,
+	RIBBON,
+	SHADOW,
+	FOUDDATION,
+	BUTTON,
+	CIRCLE_BUTTON,
+	CHECK,
+	LABEL,
+	LABEL_BUTTON,
+	SPRITE,
+	LINE,
+	BAR,
+	EDIT,
+	EDIT_OLD,
+	SCROLL,
+	BAR_LARGE,
+	BAR_SMALL,
+	BAR_BATTLE,
+	BAR_SHIP,
+	BAR_CHARGE_SCOUT,
+	CHILD_BASE,
+	SELITEM_BASE,
+}

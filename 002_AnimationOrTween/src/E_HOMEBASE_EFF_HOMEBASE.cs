@@ -1,0 +1,48 @@
+/// <summary>
+/// Home base effect kinds sent as numbers, numbered from 0.
+/// </summary>
+public enum E_HOMEBASE_EFF_HOMEBASE
+{
+	/// <summary>
+	/// The sell-up effects run from HB_GRAIN_SELL_UP (10) to HB_LAXURY_SELL_UP (30).
+	/// </summary>
+	INVALID,
+	/// <summary>
+	/// The damage reduction effects close the list, so HB_CRUE_DAMAGE_DECREASE is 34. Names such as
+	/// CRUE and LAXURY keep their spelling.
+	/// </summary>
+	HB_TRADE_DISCOUNT,
+	HB_TRADE_RISING,
+	HB_TRADE_STOCK_RECOVER,
+	HB_ALLY_MORAL_UP,
+	HB_DEVELOP_SHORT,
+	HB_ENEMY_MORAL_DOWN,
+	HB_ATTACK_POWER_UP,
+	HB_SHIP_DAMAGE_UP,
+	HB_CRUE_DAMAGE_UP,
+	HB_GRAIN_SELL_UP,
+	HB_FISH_SELL_UP,
+	HB_VEGETABLE_SELL_UP,
+	HB_SEASON_SELL_UP,
+	HB_SPICE_SELL_UP,
+	HB_ALCOHOL_SELL_UP,
+	HB_HARB_SELL_UP,
+	HB_MINE_SELL_UP,
+	HB_ARM_SELL_UP,
+	HB_METAL_SELL_UP,
+	HB_JEWEL_SELL_UP,
+	HB_ART_SELL_UP,
+	HB_CRAFT_SELL_UP,
+	HB_FIBER_SELL_UP,
+	HB_DYE_SELL_UP,
+	HB_PERFUME_SELL_UP,
+	HB_CLOTH_SELL_UP,
+	HB_GENERAL_SELL_UP,
+	HB_FOOD_SELL_UP,
+	HB_FAVOR_SELL_UP,
+	HB_LAXURY_SELL_UP,
+	HB_AVOID_GETITEM_UP,
+	HB_ATTACK_DAMAGE_DOWN,
+	HB_SHIP_DAMAGE_DECREASE,
+	HB_CRUE_DAMAGE_DECREASE,
+}

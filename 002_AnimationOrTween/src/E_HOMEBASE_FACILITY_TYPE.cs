@@ -1,0 +1,16 @@
+/// <summary>
+/// Facility kinds. CASH_BOX is 1 and DOCK is 9.
+/// </summary>
+public enum E_HOMEBASE_FACILITY_TYPE
+{
+	INVALID,
+	CASH_BOX,
+	MATERIAL_STORAGE,
+	PARK,
+	DIRECTOR_ROOM,
+	SUPPLIER_ROOM,
+	FACTORY,
+	RECEPTION_ROOM,
+	PAVILION,
+	DOCK,
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Item category. EXPENDABLES is 1 and SEA_SEARCH_KEY is 9.
+/// </summary>
+public enum E_ITEM_KIND
+{
+	INVALID,
+	EXPENDABLES,
+	BAR_GIRL,
+	EXPENDABLES_UNEQUIP,
+	G_TICKET,
+	PACK,
+	SKILL_CARD,
+	PREMIUM_SEVICE,
+	FACTORY_MATTER,
+	SEA_SEARCH_KEY,
+}

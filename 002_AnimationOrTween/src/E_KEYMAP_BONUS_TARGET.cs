@@ -1,0 +1,15 @@
+/// <summary>
+/// Keep these values in step with E_KEYMAP_BONUS_CHECK_TARGET.
+/// </summary>
+public enum E_KEYMAP_BONUS_TARGET
+{
+	INVALID,
+	FLAGSHIP_ALL,
+	FLAGSHIP_AP,
+	FLAGSHIP_BP,
+	FLAGSHIP_CP,
+	ALLYSHIP_ALL,
+	ALLYSHIP_AP,
+	ALLYSHIP_BP,
+	ALLYSHIP_CP,
+}

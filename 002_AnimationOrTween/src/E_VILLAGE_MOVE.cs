@@ -1,0 +1,9 @@
+/// <summary>
+/// Values are implicit from INVALID at 0.
+/// </summary>
+public enum E_VILLAGE_MOVE
+{
+    INVALID,
+    IN,
+    OUT
+}

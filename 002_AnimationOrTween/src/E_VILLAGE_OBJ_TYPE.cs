@@ -1,0 +1,8 @@
+/// <summary>
+/// Values are implicit from INVALID at 0.
+/// </summary>
+public enum E_VILLAGE_OBJ_TYPE
+{
+    INVALID,
+    BLANK
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+
+/// <summary>
+/// A read-only holder: the list is stored by reference and can never be replaced.
+/// </summary>
+public class GVSPListLevelReward : SelParamListBase
+{
+	/// <summary> パラメータ </summary>
+	protected List<GVSPItemLevelReward> m_arParam;
+
+	/// <summary>
+	/// コンストラクタ
+	/// </summary>
+	public GVSPListLevelReward( int _show, int _max, List<GVSPItemLevelReward> _list ) : base( _show, _max )
+	{
+		m_arParam = _list;
+	}
+	/// <summary>
+	/// 一オブジェクトの情報取得用
+	/// </summary>
+	public List<GVSPItemLevelReward> PARAM
+	{
+		get { return m_arParam; }
+	}
+}

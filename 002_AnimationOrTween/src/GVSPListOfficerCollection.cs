@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// A read-only holder: the list is stored by reference and can never be replaced.
+/// </summary>
+public class GVSPListOfficerCollection : SelParamListBase
+{
+	/// <summary> パラメータ </summary>
+	protected List<GVSPItemOfficerCollection> m_arParam; 
+
+
+	/// <summary>
+	/// コンストラクタ
+	/// </summary>
+	public GVSPListOfficerCollection( int _show, int _max, List<GVSPItemOfficerCollection> _list ) : base( _show, _max )
+	{
+		m_arParam = _list;
+	}
+	/// <summary>
+	/// 一オブジェクトの情報取得用
+	/// </summary>
+	public List<GVSPItemOfficerCollection> PARAM
+	{
+		get { return m_arParam; }
+	}
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using System.Linq;
+
+/// <summary>
+/// Vertical list of key map rows; each row gets a shift from its index but no delay is set here.
+/// </summary>
+public class GVSelListKeyMap : SelListBase 
+{
+
+	// Use this for initialization
+	public	void	Start () {
+		base.Start();
+	}
+	
+	// Update is called once per frame
+	public	void	Update () {
+		base.Update();
+	}
+
+	/*===========================================================================*/
+	// セレクトアイテム生成
+	protected override void MakeSelectItem()
+	{
+		GVSPListKeyMap	pParam	= GetParam<GVSPListKeyMap>();
+
+		for( int i = 0; i < m_nItemNum; i ++ )
+		{
+			// Slots beyond the entry count are skipped, so a short list creates fewer rows.
+			if( pParam.PARAM.Count <= i )
+			{
+				continue;
+			}
+
+			// Row origin is the index times the fixed row height; x is always zero.
+			int	nPosY	= i * CalcItemHeight();
+			int	nW		= CalcItemWidth ();
+			int	nH		= CalcItemHeight();
+			InfoWnd	wndParam		= new InfoWnd (m_arChildID[i], 0, nPosY, nW, nH, this);
+			
+			GVSPItemKeyMap	pItemParam		= pParam.PARAM[i];
+			// Only the shift is set; this list does not call SetDelay.
+			pItemParam.SetShift(i);	// ディレイにするためにセットシフト
+			wndParam.PARAM      = pItemParam;
+
+			MgrWnd.CreateWindow <GVSelItemKeyMap>(wndParam);
+		}
+	}
+
+	/*===========================================================================*/
+	// 幅の計算
+	protected override int CalcItemWidth ()
+	{
+		return GVSelItemKeyMap.CalcWidth();
+	}
+	// 高さの計算
+	protected override int CalcItemHeight ()
+	{
+		return GVSelItemKeyMap.CalcHeight();	
+	}
+}

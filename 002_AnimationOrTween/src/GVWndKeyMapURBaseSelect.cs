@@ -1,0 +1,496 @@
+using Global_Vars_and_Funcs;
+using System;
+using System.Collections.Generic;
+
+public class GVWndKeyMapURBaseSelect : WndBase
+{
+	public enum E_FLOW
+	{
+		TARGET,
+		MATERIAL,
+		PRODUCT,
+		RESULT
+	}
+
+	private const int X_TARGET = 41;
+
+	private const int Y_TARGET = 12;
+
+	private const int X_MATERIAL_LIST = 41;
+
+	private const int Y_MATERIAL_LIST = 244;
+
+	private const int X_MATERIAL = 471;
+
+	private const int Y_MATERIAL = 12;
+
+	private const int X_RESULT = 176;
+
+	private const int Y_RESULT = 11;
+
+	private const int X_WINDOW = 51;
+
+	private const int Y_WINDOW = 114;
+
+	private S_LIST_CARD.E_FILTER m_eMaterialTypeFilter;
+
+	private S_LIST_CARD.E_SORTING m_eMaterialSorting;
+
+	private int m_rTargetFID;
+
+	private byte m_nKeyMapID;
+
+	private S_INFO_UID m_rTargetUID = new S_INFO_UID(0L);
+
+	private S_INFO_UID m_rMaterialUID = new S_INFO_UID(0L);
+
+	private int ID_LIST_OFFICER = MgrWnd.GetNewWindowID();
+
+	private int ID_LIST_MATERIAL = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_TARGET_OFFICER = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_MATERIAL_OFFICER = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_MATERIAL_LIST = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_TARGET_DETAIL = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_MATERIAL_DETAIL = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_AWAKE_RESULT_PREVIEW = MgrWnd.GetNewWindowID();
+
+	private int ID_BTN_TARGET_EDIT = MgrWnd.GetNewWindowID();
+
+	private int ID_BTN_MATERIAL_LIST_EDIT = MgrWnd.GetNewWindowID();
+
+	private int ID_BTN_CHARA_BRING_DECIDE = MgrWnd.GetNewWindowID();
+
+	private int ID_BTN_MATERIAL_DECIDE = MgrWnd.GetNewWindowID();
+
+	private int ID_BTN_MATERIAL_CANCEL = MgrWnd.GetNewWindowID();
+
+	private int ID_COMBO_MATERIAL_TYPE_FILTER = MgrWnd.GetNewWindowID();
+
+	private int ID_COMBO_MATERIAL_SORTING = MgrWnd.GetNewWindowID();
+
+	private int ID_CHILD_DETAIL = MgrWnd.GetNewWindowID();
+
+	private int ID_WND_UR_SELECT = MgrWnd.GetNewWindowID();
+
+	private void Start()
+	{
+		base.Start();
+	}
+
+	private void Update()
+	{
+		base.Update();
+	}
+
+	public override void OnCreate()
+	{
+		UnityEngine.Debug.Log("PARAM:" + INIT_INFO.PARAM);
+		// PARAM must be the UR target's fixed officer ID in a form Convert.ToInt32 accepts. The
+		// key map ID is then derived from it.
+		m_rTargetFID = Convert.ToInt32(INIT_INFO.PARAM);
+		S_FIX_ARRAY_KEYMAP_OFFICER arrayKeyMapOfficer = MgrGVFix.GetArrayKeyMapOfficer();
+		m_nKeyMapID = arrayKeyMapOfficer.GetKeyMapIDFromOfficerID((uint)m_rTargetFID);
+		m_rTargetUID = new S_INFO_UID(0L);
+		m_bInvalidate = true;
+		RegCommand(ID_BTN_TARGET_EDIT, FUNC_BTN_TARGET_EDIT);
+		RegCommand(ID_LIST_OFFICER, FUNC_CHILD_LIST);
+		RegCommand(ID_LIST_MATERIAL, FUNC_CHILD_LIST);
+		RegCommand(ID_WND_MATERIAL_LIST, FUNC_MATERIAL_LIST);
+		RegCommand(ID_BTN_MATERIAL_DECIDE, FUNC_BTN_KEYMAN_CONFIRM);
+		RegCommand(ID_BTN_MATERIAL_CANCEL, FUNC_BTN_MATERIAL_CANCEL);
+		RegCommand(ID_COMBO_MATERIAL_TYPE_FILTER, FUNC_COMBO_MATERIAL_TYPE_FILTER);
+		RegCommand(ID_COMBO_MATERIAL_SORTING, FUNC_COMBO_MATERIAL_SORTING);
+		RegCommand(ID_CHILD_DETAIL, FUNC_CHILD_DETAIL);
+		// The server reply to UR_SCOUT_KEYMAN_SET comes back through CB_UR_SCOUT_KEYMAN_S. This
+		// window does not send the request until the player confirms with yes.
+		MgrGVProtcol.RegCallBack(E_PROTO.UR_SCOUT_KEYMAN_SET, CB_UR_SCOUT_KEYMAN_S);
+		base.OnCreate();
+	}
+
+	/// <summary>
+	/// Every child made by KeyManSelectPage is destroyed before it is rebuilt, so repeated
+	/// invalidations never stack duplicate IDs.
+	/// </summary>
+	public override void Rebuild()
+	{
+		MgrWnd.FindDestroy(ID_WND_MATERIAL_LIST);
+		MgrWnd.FindDestroy(ID_WND_TARGET_OFFICER);
+		MgrWnd.FindDestroy(ID_LIST_OFFICER);
+		MgrWnd.FindDestroy(ID_LIST_MATERIAL);
+		MgrWnd.FindDestroy(ID_BTN_CHARA_BRING_DECIDE);
+		MgrWnd.FindDestroy(ID_BTN_MATERIAL_LIST_EDIT);
+		MgrWnd.FindDestroy(ID_BTN_TARGET_EDIT);
+		MgrWnd.FindDestroy(ID_WND_MATERIAL_OFFICER);
+		MgrWnd.FindDestroy(ID_WND_TARGET_DETAIL);
+		MgrWnd.FindDestroy(ID_WND_MATERIAL_DETAIL);
+		MgrWnd.FindDestroy(ID_WND_AWAKE_RESULT_PREVIEW);
+		MgrWnd.FindDestroy(ID_COMBO_MATERIAL_SORTING);
+		MgrWnd.FindDestroy(ID_COMBO_MATERIAL_TYPE_FILTER);
+		MgrWnd.FindDestroy(ID_BTN_MATERIAL_DECIDE);
+		KeyManSelectPage();
+		base.Rebuild();
+	}
+
+	public static int CalcWidth()
+	{
+		return 951;
+	}
+
+	public static int CalcHeight()
+	{
+		return 440;
+	}
+
+	public static GVWndKeyMapURBaseSelect Create(int nID, WndBase wndParent, int nX, int nY, object rParam = null, InfoWnd.E_OPEN_ANIME eAnime = InfoWnd.E_OPEN_ANIME.EXPAND)
+	{
+		return MgrWnd.CreateWindow<GVWndKeyMapURBaseSelect>(new InfoWnd(nID, nX, nY, CalcWidth(), CalcHeight(), wndParent)
+		{
+			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE,
+			ANIME_TYPE = eAnime,
+			PARAM = rParam
+		});
+	}
+
+	protected void KeyManSelectPage()
+	{
+		int x_TARGET = 41;
+		int y_TARGET = 12;
+		int width = GVChildOfficerBox.CalcWidth(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
+		int height = GVChildOfficerBox.CalcHeight(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
+		InfoWnd info = new InfoWnd(ID_WND_TARGET_OFFICER, x_TARGET, y_TARGET, width, height, this);
+		GVCPOfficerBox gVCPOfficerBox = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.UR_TARGET);
+		gVCPOfficerBox.SetScoutInfo(m_rTargetFID, 1, false);
+		gVCPOfficerBox.CARD_ID = m_rTargetFID;
+		string mes = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
+		gVCPOfficerBox.AddButton(ID_BTN_TARGET_EDIT, mes);
+		info.PARAM = gVCPOfficerBox;
+		MgrWnd.CreateWindow<GVChildOfficerBox>(info);
+		int x_MATERIAL = X_MATERIAL;
+		int y_MATERIAL = 12;
+		InfoWnd info2 = new InfoWnd(ID_WND_MATERIAL_OFFICER, x_MATERIAL, y_MATERIAL, width, height, this);
+		GVCPOfficerBox gVCPOfficerBox2 = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
+		// Zero means no material is chosen. The material box then stays empty and shows no cancel
+		// button.
+		if ((ulong)m_rMaterialUID > 0uL)
+		{
+			S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.Find(m_rMaterialUID);
+			gVCPOfficerBox2.SetCardData(cardData);
+			// During the chara awake tutorial the chosen material cannot be cancelled, because no
+			// cancel button is added.
+			if (!TBL_TUTORIAL.IsCharaAwakeTutorial())
+			{
+				string mes2 = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
+				gVCPOfficerBox2.AddButton(ID_BTN_MATERIAL_CANCEL, mes2);
+			}
+		}
+		info2.PARAM = gVCPOfficerBox2;
+		MgrWnd.CreateWindow<GVChildOfficerBox>(info2);
+		int num = 0;
+		List<GVSPItemOfficer> list = new List<GVSPItemOfficer>();
+		List<S_INFO_CARD> sortedList = S_LIST_CARD.GetSortedList(MgrGVPlayer.CARD_LIST.COMMISION_ARRAY, m_eMaterialTypeFilter, m_eMaterialSorting, false, E_EVENT_BONUS_CONDITION.INVALID);
+		S_FIX_ARRAY_KEYMAP_OFFICER arrayKeyMapOfficer = MgrGVFix.GetArrayKeyMapOfficer();
+		ushort keyManCharaIDFromUROfficerID = arrayKeyMapOfficer.GetKeyManCharaIDFromUROfficerID((uint)m_rTargetFID);
+		num = 8216;
+		foreach (S_INFO_CARD item in sortedList)
+		{
+			int num2 = 0;
+			S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(item.UID);
+			// The null check only guards the ID lookup. The next condition still dereferences the
+			// card, so every UID in the sorted list must resolve in CARD_LIST.
+			if (s_INFO_CARD != null)
+			{
+				num2 = s_INFO_CARD.ID;
+			}
+			// Cards that lead fleets, sit in a preset, are locked, are skill cards, or are not of
+			// rarity 9 never qualify. The target UID is also excluded, although it is reset to
+			// zero on create and on target edit.
+			if (MgrGVPlayer.FLEET.IsCaptain(s_INFO_CARD.UID) || s_INFO_CARD.PRESET_FLAG > 0 || m_rTargetUID == s_INFO_CARD.UID || item.IS_LOCK || item.IsSkillCard() || s_INFO_CARD.GetRarity() != 9)
+			{
+				continue;
+			}
+			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(s_INFO_CARD.ID);
+			if (s_FIX_CARD == null)
+			{
+				UnityEngine.Debug.Log("rFixKeyManCard null");
+				continue;
+			}
+			// A card qualifies only when its fixed officer ID matches the key-man character that
+			// the table ties to this UR target.
+			if (s_FIX_CARD.OFFICER_ID != keyManCharaIDFromUROfficerID)
+			{
+				UnityEngine.Debug.Log("キャラID違う" + s_FIX_CARD.OFFICER_ID + " need:" + keyManCharaIDFromUROfficerID);
+				continue;
+			}
+			// The card already chosen as material is left out of the list because it is shown in
+			// the material box instead.
+			if (m_rMaterialUID == s_INFO_CARD.UID)
+			{
+				continue;
+			}
+			GVSPItemOfficer gVSPItemOfficer = new GVSPItemOfficer(num);
+			gVSPItemOfficer.SetCommissionData(item.UID, (int)item.LV, num2, 0);
+			list.Add(gVSPItemOfficer);
+		}
+		// The list is padded with disabled slots up to 6, so the two-column grid always has at
+		// least 3 rows. For example, 1 match plus 5 blanks gives ceil(6 / 2) = 3 rows, and 7
+		// matches give 4 rows with no padding.
+		for (int num3 = list.Count; num3 < 6; num3++)
+		{
+			GVSPItemOfficer gVSPItemOfficer2 = new GVSPItemOfficer(num);
+			gVSPItemOfficer2.SetEnable(enable: false);
+			list.Add(gVSPItemOfficer2);
+		}
+		int num4 = 2;
+		int num5 = 2;
+		GVSPGridOfficer pARAM = new GVSPGridOfficer(num4, num4, num5, UnityEngine.Mathf.CeilToInt((float)list.Count / 2f), num, list);
+		int width2 = GVChildListKeyMapURBringUp.CalcWidth(pARAM);
+		int height2 = GVChildListKeyMapURBringUp.CalcHeight(pARAM);
+		MgrWnd.CreateWindow<GVChildListKeyMapURBringUp>(new InfoWnd(ID_LIST_MATERIAL, 41, 244, width2, height2, this)
+		{
+			PARAM = pARAM
+		});
+		int num6 = 41;
+		int nY = 202;
+		GVWndUtilCombo.CreateLinage(ID_COMBO_MATERIAL_TYPE_FILTER, GVWndUtilCombo.LIST_DEFAULT_FILTER, num6, nY, this, (int)m_eMaterialTypeFilter, 82, 42);
+		num6 += 92;
+		GVWndUtilCombo.CreateURKeyManOfficerSort(ID_COMBO_MATERIAL_SORTING, num6, nY, this, (int)m_eMaterialSorting);
+		string strSubjectByDeco = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DICISION);
+		int nX = GVWndComBtn.ComX(CalcWidth(), 7);
+		int nBtnY = GVWndComBtn.ComY(CalcHeight());
+		GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(new InfoWnd(ID_BTN_MATERIAL_DECIDE, nX, nBtnY, 0, 0, this)
+		{
+			PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, strSubjectByDeco)
+		});
+		// The decide button stays disabled until a material is chosen. FUNC_BTN_KEYMAN_CONFIRM
+		// checks the same condition again.
+		if ((ulong)m_rMaterialUID == 0uL)
+		{
+			gVWndComBtn.SetEnable(enable: false, bFullEnable: true);
+		}
+		// Window ID 16 is cast with 'as' and then used directly, so this page must be built while
+		// that footer exists.
+		GVWndFooter gVWndFooter = MgrWnd.Find(16) as GVWndFooter;
+		string mes3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_GUIDEMSG_002);
+		gVWndFooter.ChangeGuideMsg(mes3);
+	}
+
+	protected void OpenDetail(E_FLAG_PARAM_OD _flag, ulong nID)
+	{
+		// The OBJ flag is always added to whatever flags the caller passes. The TAB flag is added
+		// after the detail parameter is made.
+		int param = (int)(_flag | E_FLAG_PARAM_OD.OBJ);
+		int width = 130;
+		int nY = 69;
+		int width2 = GVChildOfficerDetail.CalcWidth();
+		int height = GVChildOfficerDetail.CalcHeight();
+		InfoWnd info = new InfoWnd(ID_CHILD_DETAIL, width, nY, width2, height, this);
+		GVCPOfficerDetail gVCPOfficerDetail = new GVCPOfficerDetail(param);
+		S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.FindAll(nID);
+		gVCPOfficerDetail.SetCardData(cardData);
+		gVCPOfficerDetail.FLAG |= E_FLAG_PARAM_OD.TAB;
+		info.PARAM = gVCPOfficerDetail;
+		info.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600);
+		MgrWnd.CreateModal<GVChildOfficerDetail>(info);
+	}
+
+	/// <summary>
+	/// The reply replaces the whole card list and key-map officer list with the server's copy. The
+	/// UI then shows a confirm dialog, and only its OK leaves the screen.
+	/// </summary>
+	protected bool CB_UR_SCOUT_KEYMAN_S(E_PROTO _proto, object _param)
+	{
+		S_RECV_UR_SCOUT_KEYMAN_SET_DATA s_RECV_UR_SCOUT_KEYMAN_SET_DATA = _param as S_RECV_UR_SCOUT_KEYMAN_SET_DATA;
+		if (s_RECV_UR_SCOUT_KEYMAN_SET_DATA == null)
+		{
+			UnityEngine.Debug.Log("S_RECV_UR_SCOUT_KEYMAN_SET_DATA: false");
+			return false;
+		}
+		// The card list is reloaded before the screen is left, so the screen that follows sees the
+		// server's card data.
+		MgrGVPlayer.CARD_LIST.Init(s_RECV_UR_SCOUT_KEYMAN_SET_DATA.GET_CARD());
+		MgrGVPlayer.KEYMAP_OFFICER.Init(s_RECV_UR_SCOUT_KEYMAN_SET_DATA.GET_KEYMAP_OFFICER());
+		GVWndPlayerStatus.NotifyUpdate();
+		string mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK);
+		WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI);
+		WndYesNo.YesNoCallBack fnCbYes = CB_UR_SELECT;
+		GVWndYesNo.Create(wymParam, fnCbYes, null, show_back_fade: true, show_from_right: true);
+		return true;
+	}
+
+	protected void CB_UR_SELECT(object rParam)
+	{
+		Destroy();
+		MgrWnd.CreateWindow<GVWndURScoutView>(new InfoWnd(ID_WND_UR_SELECT, 0, 0, GVWndURScoutView.CalcWidth(), GVWndURScoutView.CalcHeight(), null)
+		{
+			PARAM = GVWndURScoutView.E_TRANSIT.SETTING
+		});
+	}
+
+	protected bool SetMaterialTarget(S_INFO_UID _uid)
+	{
+		m_rMaterialUID = _uid;
+		return true;
+	}
+
+	/// <summary>
+	/// Returns false for null, anything that does not parse as a long, and zero. Zero is the
+	/// "nothing chosen" UID.
+	/// </summary>
+	protected bool IsValidParam(object _param)
+	{
+		try
+		{
+			// A null _param throws here, and the catch turns that into false.
+			long num = long.Parse(_param.ToString());
+			if (num == 0)
+			{
+				return false;
+			}
+			return true;
+		}
+		catch
+		{
+			return false;
+		}
+	}
+
+	protected bool FUNC_BTN_TARGET_EDIT(int _type, object _param)
+	{
+		if (_type == 0)
+		{
+			// Both selections are cleared before this window is destroyed and the scout view is
+			// reopened in SETTING mode.
+			m_rMaterialUID = new S_INFO_UID(0L);
+			m_rTargetUID = new S_INFO_UID(0L);
+			m_bInvalidate = true;
+			Destroy();
+			MgrWnd.CreateWindow<GVWndURScoutView>(new InfoWnd(ID_WND_UR_SELECT, 0, 0, GVWndURScoutView.CalcWidth(), GVWndURScoutView.CalcHeight(), null)
+			{
+				PARAM = GVWndURScoutView.E_TRANSIT.SETTING
+			});
+		}
+		// This returns false even after the click is handled.
+		return false;
+	}
+
+	protected bool FUNC_BTN_KEYMAN_CONFIRM(int _type, object _param)
+	{
+		if (_type == 0)
+		{
+			// Without a material the click is swallowed and returns true, with no dialog.
+			if ((ulong)m_rMaterialUID > 0uL)
+			{
+				string mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_001);
+				WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI);
+				GVWndYesNo.Create(wymParam, FUNC_KEYMAN_SET_YES, FUNC_KEYMAN_SET_NO, show_back_fade: false, show_from_right: true);
+			}
+			return true;
+		}
+		return false;
+	}
+
+	protected bool FUNC_BTN_MATERIAL_CANCEL(int _type, object _param)
+	{
+		if (_type == 0)
+		{
+			m_rMaterialUID = new S_INFO_UID(0L);
+			m_bInvalidate = true;
+			return true;
+		}
+		return false;
+	}
+
+	protected bool FUNC_COMBO_MATERIAL_TYPE_FILTER(int _type, object _param)
+	{
+		// 15 is the combo event type that the filter and sort handlers act on. Any other event is
+		// not handled here.
+		if (_type == 15)
+		{
+			// int.Parse throws if the combo passes a non-numeric parameter. The value is cast to
+			// the enum without a range check.
+			int eMaterialTypeFilter = int.Parse(_param.ToString());
+			m_eMaterialTypeFilter = (S_LIST_CARD.E_FILTER)eMaterialTypeFilter;
+			m_bInvalidate = true;
+			return true;
+		}
+		return false;
+	}
+
+	protected bool FUNC_COMBO_MATERIAL_SORTING(int _type, object _param)
+	{
+		if (_type == 15)
+		{
+			int eMaterialSorting = int.Parse(_param.ToString());
+			m_eMaterialSorting = (S_LIST_CARD.E_SORTING)eMaterialSorting;
+			m_bInvalidate = true;
+			return true;
+		}
+		return false;
+	}
+
+	protected bool FUNC_CHILD_LIST(int _type, object _param)
+	{
+		switch (_type)
+		{
+		// 24 selects a card. Invalid or zero parameters are consumed without changing the
+		// selection.
+		case 24:
+			if (!IsValidParam(_param))
+			{
+				return true;
+			}
+			SetMaterialTarget(new S_INFO_UID(ulong.Parse(_param.ToString())));
+			m_bInvalidate = true;
+			return true;
+		// 25 and 26 close the officer list and the material list.
+		case 25:
+			MgrWnd.FindDestroy(ID_LIST_OFFICER);
+			return true;
+		case 26:
+			MgrWnd.FindDestroy(ID_LIST_MATERIAL);
+			return true;
+		default:
+			return false;
+		}
+	}
+
+	protected bool FUNC_MATERIAL_LIST(int _type, object _param)
+	{
+		return true;
+	}
+
+	protected bool FUNC_CHILD_DETAIL(int _type, object _param)
+	{
+		if (_type == 24)
+		{
+			m_bInvalidate = true;
+		}
+		return false;
+	}
+
+	protected void FUNC_KEYMAN_SET_NO(object _param)
+	{
+	}
+
+	protected void FUNC_KEYMAN_SET_YES(object _param)
+	{
+		S_SEND_UR_SCOUT_KEYMAN_SET_DATA s_SEND_UR_SCOUT_KEYMAN_SET_DATA = new S_SEND_UR_SCOUT_KEYMAN_SET_DATA();
+		// The request pairs the key map ID from OnCreate with the target ID and the chosen card's
+		// UID. This runs only after the warning dialog is answered yes.
+		s_SEND_UR_SCOUT_KEYMAN_SET_DATA.KEY_MAP_ID = m_nKeyMapID;
+		s_SEND_UR_SCOUT_KEYMAN_SET_DATA.UR_OFFICER_FIX_ID = (uint)m_rTargetFID;
+		s_SEND_UR_SCOUT_KEYMAN_SET_DATA.UID = m_rMaterialUID.ID;
+		MgrGVProtcol.Send(E_PROTO.UR_SCOUT_KEYMAN_SET, s_SEND_UR_SCOUT_KEYMAN_SET_DATA);
+	}
+
+	protected void FUNC_BACK_TO_TARGET(object _param)
+	{
+		m_bInvalidate = true;
+	}
+}

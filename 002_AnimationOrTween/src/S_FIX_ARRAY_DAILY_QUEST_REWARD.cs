@@ -1,0 +1,29 @@
+public class S_FIX_ARRAY_DAILY_QUEST_REWARD : S_FIX_ARRAY_BASE
+{
+	// ===========================================================
+	// Constructors
+	// ===========================================================
+
+	public S_FIX_ARRAY_DAILY_QUEST_REWARD()
+	{
+		
+	}
+	
+	/// <summary>
+	/// Returns null when the ID is absent or the row has another type.
+	/// </summary>
+	public S_FIX_DAILY_QUEST_REWARD FindByID(int _id)
+	{
+		if(!m_htData.ContainsKey(_id))
+		{
+			return null;
+		}
+		
+		return m_htData [_id] as S_FIX_DAILY_QUEST_REWARD;
+	}
+
+	protected override S_FIX_BASE CreateData(string _line, string _line_local)
+	{
+		return new S_FIX_DAILY_QUEST_REWARD(_line, _line_local);
+	}
+}

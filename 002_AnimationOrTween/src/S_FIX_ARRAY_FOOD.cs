@@ -1,0 +1,22 @@
+/// <summary>
+/// Lookup over food rows keyed by ID.
+/// </summary>
+public class S_FIX_ARRAY_FOOD : S_FIX_ARRAY_BASE
+{
+	public S_FIX_ARRAY_FOOD()
+	{
+	}
+
+	public S_FIX_FOOD FindByID(int _id)
+	{
+		// Missing IDs give null.
+		if(m_htData.ContainsKey(_id))	return m_htData[_id]  as S_FIX_FOOD;
+		
+		return null;
+	}
+
+	protected override S_FIX_BASE CreateData(string _line, string _line_local)
+	{
+		return new S_FIX_FOOD(_line, _line_local);
+	}
+}

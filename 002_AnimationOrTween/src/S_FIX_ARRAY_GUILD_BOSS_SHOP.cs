@@ -1,0 +1,25 @@
+using UnityEngine;
+
+// ==================================================================================================================
+//!
+// ==================================================================================================================
+public class S_FIX_ARRAY_GUILD_BOSS_SHOP : S_FIX_ARRAY_BASE
+{
+	public S_FIX_ARRAY_GUILD_BOSS_SHOP()
+	{
+	}
+
+	//! ID検索
+	public S_FIX_GUILD_BOSS_SHOP FindByID(int _id) {
+		// Returns null for an unknown ID.
+		if(this.m_htData.ContainsKey(_id) == false)
+			return null;
+
+		return this.m_htData[_id] as S_FIX_GUILD_BOSS_SHOP;
+	}
+
+	protected override S_FIX_BASE CreateData(string _line, string _line_local)
+	{
+		return new S_FIX_GUILD_BOSS_SHOP(_line, _line_local);
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Table of skill target types keyed by ID.
+/// </summary>
+public class S_FIX_ARRAY_SKILL_TARGET_TYPE : S_FIX_ARRAY_BASE
+{
+	public S_FIX_ARRAY_SKILL_TARGET_TYPE()
+	{
+	}
+	
+	//ＩＤを指定して、Dataインスタンスを返す
+	public S_FIX_SKILL_TARGET_TYPE FindByID(int _id)
+	{
+		if(m_htData.ContainsKey(_id))
+			return m_htData[_id] as S_FIX_SKILL_TARGET_TYPE;
+		
+		return null;
+	}
+	
+	protected override S_FIX_BASE CreateData(string _line, string _line_local)
+	{
+		return new S_FIX_SKILL_TARGET_TYPE(_line,_line_local);
+	}
+}

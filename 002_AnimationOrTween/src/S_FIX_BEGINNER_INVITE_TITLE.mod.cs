@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// A single localized title keyed by id for the invite screens.
+/// </summary>
+public class S_FIX_BEGINNER_INVITE_TITLE : S_FIX_BASE
+{
+	protected	string	m_strTitle	= string.Empty;
+
+	public S_FIX_BEGINNER_INVITE_TITLE(string _line, string _line_local)
+	{
+		if (_line != null)
+		{
+			string[]	arLine = _line.Split(',');
+			
+			m_nID		= ParseINT(arLine,	0);
+		}
+		
+		if (_line_local != null && _line_local != string.Empty)
+		{
+			string[]	arLineLocal = _line_local.Split(',');
+			// The localized row's first column must repeat this id; a mismatch is logged only.
+			CheckLocalizeIndex(m_nID, int.Parse(arLineLocal[0]));
+			
+			m_strTitle	= arLineLocal[1];
+		}
+	}
+	
+	public	string	TITLE	{ get { return m_strTitle;	} }
+}
+
+public class S_FIX_ARRAY_BEGINNER_INVITE_TITLE : S_FIX_ARRAY_BASE
+{
+	public S_FIX_ARRAY_BEGINNER_INVITE_TITLE()
+	{
+	}
+	
+	//////////////////////////////////////////////////////////////////////////
+	// FindByÏ¤ÈÏ¤á
+	public S_FIX_BEGINNER_INVITE_TITLE FindByID(int _id)
+	{
+		if (!m_htData.ContainsKey(_id))	return null;
+		return m_htData[_id] as S_FIX_BEGINNER_INVITE_TITLE;
+	}
+	//////////////////////////////////////////////////////////////////////////
+	
+	protected override S_FIX_BASE CreateData(string _line, string _line_local)
+	{
+		return new S_FIX_BEGINNER_INVITE_TITLE(_line, _line_local);
+	}
+}

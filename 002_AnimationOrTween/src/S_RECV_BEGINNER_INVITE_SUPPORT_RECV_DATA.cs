@@ -1,0 +1,210 @@
+using UnityEngine;
+using Ionic.Zlib;
+
+/// <summary>
+/// Support reward reply, carrying level-up, player and activity-log snapshots in flat form.
+/// </summary>
+public class S_RECV_BEGINNER_INVITE_SUPPORT_RECV_DATA : JSONPack
+{
+// 変数宣言コード
+	public int BEGINNER_INVITE_SUPPORT_RECV_FLAG;
+	/// <summary>
+	/// Wraps the LV_UP_ fields as they are. The values are copied into the new object, so later
+	/// edits to it do not change this record.
+	/// </summary>
+	public S_UT_LV_UP GET_LV_UP()
+	{
+		return new S_UT_LV_UP{ 
+			LEVEL = LV_UP_LEVEL,
+			WATER_NOW = LV_UP_WATER_NOW,
+			WATER_MAX = LV_UP_WATER_MAX,
+			WATER_TO_RECOVER = LV_UP_WATER_TO_RECOVER,
+			FOOD_NOW = LV_UP_FOOD_NOW,
+			FOOD_MAX = LV_UP_FOOD_MAX,
+			DIG_POINT = LV_UP_DIG_POINT,
+		};
+	}
+	public byte LV_UP_LEVEL;
+	/// <summary>
+	/// Water is int here but ushort in the player snapshot. A reading of 70000 fits here and would
+	/// not fit there.
+	/// </summary>
+	public int LV_UP_WATER_NOW;
+	public int LV_UP_WATER_MAX;
+	public int LV_UP_WATER_TO_RECOVER;
+	public byte LV_UP_FOOD_NOW;
+	public byte LV_UP_FOOD_MAX;
+	public ushort LV_UP_DIG_POINT;
+	/// <summary>
+	/// Same mapping as in the other replies. Keep it in step with S_UT_PLAYER when fields are
+	/// added.
+	/// </summary>
+	public S_UT_PLAYER GET_PLAYER()
+	{
+		return new S_UT_PLAYER{ 
+			NAME = PLAYER_NAME,
+			SELF_INTRODUCTION = PLAYER_SELF_INTRODUCTION,
+			WATER_NOW = PLAYER_WATER_NOW,
+			WATER_MAX = PLAYER_WATER_MAX,
+			FOOD_NOW = PLAYER_FOOD_NOW,
+			FOOD_MAX = PLAYER_FOOD_MAX,
+			SILVER = PLAYER_SILVER,
+			MILEAGE = PLAYER_MILEAGE,
+			WATER_TO_RECOVER = PLAYER_WATER_TO_RECOVER,
+			LOTTERY_POINT = PLAYER_LOTTERY_POINT,
+			CARD_MAX_NUM = PLAYER_CARD_MAX_NUM,
+			CARD_MAX = PLAYER_CARD_MAX,
+			LEVEL = PLAYER_LEVEL,
+			MAX_LEVEL = PLAYER_MAX_LEVEL,
+			EXP = PLAYER_EXP,
+			EXP_ADD = PLAYER_EXP_ADD,
+			BLUE_PRINT = PLAYER_BLUE_PRINT,
+			MATERIAL_SHIP = PLAYER_MATERIAL_SHIP,
+			MATERIAL_SHIP_MAX = PLAYER_MATERIAL_SHIP_MAX,
+			MATERIAL_REPAIR = PLAYER_MATERIAL_REPAIR,
+			DIG_POINT = PLAYER_DIG_POINT,
+			EXEC_FLAG = PLAYER_EXEC_FLAG,
+			NOTICE_FREE_LOT = PLAYER_NOTICE_FREE_LOT,
+			NOTICE_FRIEND_NUM = PLAYER_NOTICE_FRIEND_NUM,
+			NOTICE_PRESENT_NUM = PLAYER_NOTICE_PRESENT_NUM,
+			NOTICE_RENTAL_RETURN = PLAYER_NOTICE_RENTAL_RETURN,
+			NOTICE_DAILY_QUEST = PLAYER_NOTICE_DAILY_QUEST,
+			NOTICE_BUNDLE_REWARD_NUM = PLAYER_NOTICE_BUNDLE_REWARD_NUM,
+			NOTICE_SALVAGE_SHOP_RESET = PLAYER_NOTICE_SALVAGE_SHOP_RESET,
+			FEVER_RUIN_ID = PLAYER_FEVER_RUIN_ID,
+			FEVER_END_DATE = PLAYER_FEVER_END_DATE,
+			TOTAL_LOGIN_DAY = PLAYER_TOTAL_LOGIN_DAY,
+			CARD_STOCK_MAX_NUM = PLAYER_CARD_STOCK_MAX_NUM,
+			SHIP_STOCK_MAX_NUM = PLAYER_SHIP_STOCK_MAX_NUM,
+			CARPENTER_POSITION = PLAYER_CARPENTER_POSITION,
+			TUTORIAL_FLAG = PLAYER_TUTORIAL_FLAG,
+			SYSTEM_LEVEL_CAP = PLAYER_SYSTEM_LEVEL_CAP,
+			LADDER_PVP_HINT = PLAYER_LADDER_PVP_HINT,
+			VIP_LEVEL = PLAYER_VIP_LEVEL,
+			VIP_FREE_FLAG = PLAYER_VIP_FREE_FLAG,
+			FREE_VITAL_NUM = PLAYER_FREE_VITAL_NUM,
+			FREE_GACHA_NUM = PLAYER_FREE_GACHA_NUM,
+			FREE_DIG_NUM = PLAYER_FREE_DIG_NUM,
+			FREE_PVP_NUM = PLAYER_FREE_PVP_NUM,
+			FIRST_CHARGE_FLAG = PLAYER_FIRST_CHARGE_FLAG,
+			BLUE_PRINT_UID = PLAYER_BLUE_PRINT_UID,
+			BLUE_PRINT_LOCKFLAG = PLAYER_BLUE_PRINT_LOCKFLAG,
+			KEYMAP_COMMAND_STEP = PLAYER_KEYMAP_COMMAND_STEP,
+			BEGINNER_CHALLENGE_FLAG = PLAYER_BEGINNER_CHALLENGE_FLAG,
+			SHIP_PART_STOCK_MAX_NUM = PLAYER_SHIP_PART_STOCK_MAX_NUM,
+			BLUEPRINT_STOCK_MAX_NUM = PLAYER_BLUEPRINT_STOCK_MAX_NUM,
+			JEWEL_FREE = PLAYER_JEWEL_FREE,
+			JEWEL_PURCHASED = PLAYER_JEWEL_PURCHASED,
+			SHOW_DLG = PLAYER_SHOW_DLG,
+		};
+	}
+	/// <summary>
+	/// The player fields must match the server keys, or they stay at zero or null.
+	/// </summary>
+	public string PLAYER_NAME;
+	public string PLAYER_SELF_INTRODUCTION;
+	public ushort PLAYER_WATER_NOW;
+	public ushort PLAYER_WATER_MAX;
+	public byte PLAYER_FOOD_NOW;
+	public byte PLAYER_FOOD_MAX;
+	public int PLAYER_SILVER;
+	public ushort PLAYER_MILEAGE;
+	public int PLAYER_WATER_TO_RECOVER;
+	public int PLAYER_LOTTERY_POINT;
+	public int PLAYER_CARD_MAX_NUM;
+	public int PLAYER_CARD_MAX;
+	public byte PLAYER_LEVEL;
+	public byte PLAYER_MAX_LEVEL;
+	public int PLAYER_EXP;
+	public int PLAYER_EXP_ADD;
+	public ushort[] PLAYER_BLUE_PRINT;
+	public int PLAYER_MATERIAL_SHIP;
+	public int PLAYER_MATERIAL_SHIP_MAX;
+	public byte PLAYER_MATERIAL_REPAIR;
+	public ushort PLAYER_DIG_POINT;
+	public byte PLAYER_EXEC_FLAG;
+	public byte PLAYER_NOTICE_FREE_LOT;
+	public ushort PLAYER_NOTICE_FRIEND_NUM;
+	public ushort PLAYER_NOTICE_PRESENT_NUM;
+	public byte PLAYER_NOTICE_RENTAL_RETURN;
+	public byte PLAYER_NOTICE_DAILY_QUEST;
+	public int PLAYER_NOTICE_BUNDLE_REWARD_NUM;
+	public byte PLAYER_NOTICE_SALVAGE_SHOP_RESET;
+	public int PLAYER_FEVER_RUIN_ID;
+	public string PLAYER_FEVER_END_DATE;
+	public int PLAYER_TOTAL_LOGIN_DAY;
+	public byte PLAYER_CARD_STOCK_MAX_NUM;
+	public byte PLAYER_SHIP_STOCK_MAX_NUM;
+	public ushort PLAYER_CARPENTER_POSITION;
+	public byte PLAYER_TUTORIAL_FLAG;
+	public byte PLAYER_SYSTEM_LEVEL_CAP;
+	public byte PLAYER_LADDER_PVP_HINT;
+	public int PLAYER_VIP_LEVEL;
+	public byte PLAYER_VIP_FREE_FLAG;
+	public int PLAYER_FREE_VITAL_NUM;
+	public int PLAYER_FREE_GACHA_NUM;
+	public int PLAYER_FREE_DIG_NUM;
+	public int PLAYER_FREE_PVP_NUM;
+	public int PLAYER_FIRST_CHARGE_FLAG;
+	public ulong[] PLAYER_BLUE_PRINT_UID;
+	public byte[] PLAYER_BLUE_PRINT_LOCKFLAG;
+	public byte PLAYER_KEYMAP_COMMAND_STEP;
+	public int PLAYER_BEGINNER_CHALLENGE_FLAG;
+	public byte PLAYER_SHIP_PART_STOCK_MAX_NUM;
+	public byte PLAYER_BLUEPRINT_STOCK_MAX_NUM;
+	public ushort PLAYER_JEWEL_FREE;
+	public ushort PLAYER_JEWEL_PURCHASED;
+	public byte PLAYER_SHOW_DLG;
+	/// <summary>
+	/// The log arrays are passed by reference, not copied. Any field the reply omits stays null, so
+	/// callers must check for null before indexing.
+	/// </summary>
+	public S_UT_LOG_RESULT GET_LOG_RESULT()
+	{
+		return new S_UT_LOG_RESULT{ 
+			LEVEL = LOG_RESULT_LEVEL,
+			EXP = LOG_RESULT_EXP,
+			LOT_POINT = LOG_RESULT_LOT_POINT,
+			MATERIAL = LOG_RESULT_MATERIAL,
+			DIG_POINT = LOG_RESULT_DIG_POINT,
+			EQUIP_BEFORE = LOG_RESULT_EQUIP_BEFORE,
+			EQUIP_AFTER = LOG_RESULT_EQUIP_AFTER,
+			ITEM_ID_GET = LOG_RESULT_ITEM_ID_GET,
+			ITEM_NUM_GET = LOG_RESULT_ITEM_NUM_GET,
+			ITEM_ID_USE = LOG_RESULT_ITEM_ID_USE,
+			POINT_ID = LOG_RESULT_POINT_ID,
+			QUEST_ID = LOG_RESULT_QUEST_ID,
+			FIND_POINT = LOG_RESULT_FIND_POINT,
+			PRESENT = LOG_RESULT_PRESENT,
+			FOOD = LOG_RESULT_FOOD,
+			SHIP_HP = LOG_RESULT_SHIP_HP,
+			SHIP_SAILOR = LOG_RESULT_SHIP_SAILOR,
+			REWARD_CARD = LOG_RESULT_REWARD_CARD,
+		};
+	}
+	/// <summary>
+	/// Most log fields are arrays, one slot per logged entry. POINT_ID, QUEST_ID, PRESENT and
+	/// REWARD_CARD are single values.
+	/// </summary>
+	public byte[] LOG_RESULT_LEVEL;
+	public int[] LOG_RESULT_EXP;
+	public int[] LOG_RESULT_LOT_POINT;
+	public int[] LOG_RESULT_MATERIAL;
+	public int[] LOG_RESULT_DIG_POINT;
+	public ushort[] LOG_RESULT_EQUIP_BEFORE;
+	public ushort[] LOG_RESULT_EQUIP_AFTER;
+	public ushort[] LOG_RESULT_ITEM_ID_GET;
+	public ushort[] LOG_RESULT_ITEM_NUM_GET;
+	public ushort[] LOG_RESULT_ITEM_ID_USE;
+	/// <summary>
+	/// These are scalar values, so they stay 0 when missing rather than null.
+	/// </summary>
+	public int LOG_RESULT_POINT_ID;
+	public int LOG_RESULT_QUEST_ID;
+	public int[] LOG_RESULT_FIND_POINT;
+	public byte LOG_RESULT_PRESENT;
+	public byte[] LOG_RESULT_FOOD;
+	public byte[] LOG_RESULT_SHIP_HP;
+	public ushort[] LOG_RESULT_SHIP_SAILOR;
+	public ushort LOG_RESULT_REWARD_CARD;
+}

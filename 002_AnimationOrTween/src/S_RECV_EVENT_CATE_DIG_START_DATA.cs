@@ -1,0 +1,184 @@
+using UnityEngine;
+
+/// <summary>
+/// Reply that starts a dig. It holds the dig map, the player block and the start values.
+/// </summary>
+public class S_RECV_EVENT_CATE_DIG_START_DATA : JSONPack
+{
+	/// <summary>
+	/// The DIG_MAP_ group is regrouped by GET_DIG_MAP. It mixes per-cell arrays with single values,
+	/// and the arrays pass by reference.
+	/// </summary>
+	public byte[] DIG_MAP_TYPE;
+	public ushort[] DIG_MAP_ID;
+	public byte[] DIG_MAP_HINT;
+	public ushort[] DIG_MAP_RESULT;
+	public byte DIG_MAP_COUNTER;
+	/// <summary>
+	/// The ST_ fields are single values, while ORDER_ID, SKILL_SLOT, SKILL_ID and SKILL_LV below
+	/// are arrays. Both sets are handed over unchanged.
+	/// </summary>
+	public byte DIG_MAP_ST_ORDER_ID;
+	public ushort DIG_MAP_ST_SKILL_ID;
+	public byte DIG_MAP_ST_SKILL_LV;
+	public byte[] DIG_MAP_ORDER_ID;
+	public byte[] DIG_MAP_SKILL_SLOT;
+	public ushort[] DIG_MAP_SKILL_ID;
+	public byte[] DIG_MAP_SKILL_LV;
+	public byte DIG_MAP_GOLD_RASH;
+	public int RUIN_ID;
+	public byte LEVEL;
+	/// <summary>
+	/// This player block matches the one in the cooking room packet field for field. Changes to
+	/// S_UT_PLAYER must be made in all three packets that build it.
+	/// </summary>
+	public string PLAYER_NAME;
+	public string PLAYER_SELF_INTRODUCTION;
+	public ushort PLAYER_WATER_NOW;
+	public ushort PLAYER_WATER_MAX;
+	public byte PLAYER_FOOD_NOW;
+	public byte PLAYER_FOOD_MAX;
+	public int PLAYER_SILVER;
+	public ushort PLAYER_MILEAGE;
+	public int PLAYER_WATER_TO_RECOVER;
+	public int PLAYER_LOTTERY_POINT;
+	public int PLAYER_CARD_MAX_NUM;
+	public int PLAYER_CARD_MAX;
+	public byte PLAYER_LEVEL;
+	public byte PLAYER_MAX_LEVEL;
+	public int PLAYER_EXP;
+	public int PLAYER_EXP_ADD;
+	public ushort[] PLAYER_BLUE_PRINT;
+	public int PLAYER_MATERIAL_SHIP;
+	public int PLAYER_MATERIAL_SHIP_MAX;
+	public byte PLAYER_MATERIAL_REPAIR;
+	public ushort PLAYER_DIG_POINT;
+	public byte PLAYER_EXEC_FLAG;
+	public byte PLAYER_NOTICE_FREE_LOT;
+	public ushort PLAYER_NOTICE_FRIEND_NUM;
+	public ushort PLAYER_NOTICE_PRESENT_NUM;
+	public byte PLAYER_NOTICE_RENTAL_RETURN;
+	public byte PLAYER_NOTICE_DAILY_QUEST;
+	public int PLAYER_NOTICE_BUNDLE_REWARD_NUM;
+	public byte PLAYER_NOTICE_SALVAGE_SHOP_RESET;
+	public int PLAYER_FEVER_RUIN_ID;
+	public string PLAYER_FEVER_END_DATE;
+	public int PLAYER_TOTAL_LOGIN_DAY;
+	public byte PLAYER_CARD_STOCK_MAX_NUM;
+	public byte PLAYER_SHIP_STOCK_MAX_NUM;
+	public ushort PLAYER_CARPENTER_POSITION;
+	public byte PLAYER_TUTORIAL_FLAG;
+	public byte PLAYER_SYSTEM_LEVEL_CAP;
+	public byte PLAYER_LADDER_PVP_HINT;
+	public int PLAYER_VIP_LEVEL;
+	public byte PLAYER_VIP_FREE_FLAG;
+	public int PLAYER_FREE_VITAL_NUM;
+	public int PLAYER_FREE_GACHA_NUM;
+	public int PLAYER_FREE_DIG_NUM;
+	public int PLAYER_FREE_PVP_NUM;
+	public int PLAYER_FIRST_CHARGE_FLAG;
+	public ulong[] PLAYER_BLUE_PRINT_UID;
+	public byte[] PLAYER_BLUE_PRINT_LOCKFLAG;
+	public byte PLAYER_KEYMAP_COMMAND_STEP;
+	public int PLAYER_BEGINNER_CHALLENGE_FLAG;
+	public byte PLAYER_SHIP_PART_STOCK_MAX_NUM;
+	public byte PLAYER_BLUEPRINT_STOCK_MAX_NUM;
+	public ushort PLAYER_JEWEL_FREE;
+	public ushort PLAYER_JEWEL_PURCHASED;
+	public byte PLAYER_SHOW_DLG;
+	/// <summary>
+	/// START_INDEX, REQUIRE_VITAL and the fever fields have no getter. Callers read them from the
+	/// packet directly.
+	/// </summary>
+	public int START_INDEX;
+	public int REQUIRE_VITAL;
+	public string FEVER_TIME;
+	public byte FEVER_TYPE;
+
+	/// <summary>
+	/// Builds a new S_UT_DIG_MAP on every call. The array fields refer to the packet's arrays, so
+	/// changes made through the map also show on the packet.
+	/// </summary>
+	public S_UT_DIG_MAP GET_DIG_MAP(){
+		return new S_UT_DIG_MAP(){
+			TYPE = DIG_MAP_TYPE,
+			ID = DIG_MAP_ID,
+			HINT = DIG_MAP_HINT,
+			RESULT = DIG_MAP_RESULT,
+			COUNTER = DIG_MAP_COUNTER,
+			ST_ORDER_ID = DIG_MAP_ST_ORDER_ID,
+			ST_SKILL_ID = DIG_MAP_ST_SKILL_ID,
+			ST_SKILL_LV = DIG_MAP_ST_SKILL_LV,
+			ORDER_ID = DIG_MAP_ORDER_ID,
+			SKILL_SLOT = DIG_MAP_SKILL_SLOT,
+			SKILL_ID = DIG_MAP_SKILL_ID,
+			SKILL_LV = DIG_MAP_SKILL_LV,
+			GOLD_RASH = DIG_MAP_GOLD_RASH,
+		};
+	}
+
+	/// <summary>
+	/// This is a copy of the player mapping in the cooking room packet, and the two must be kept in
+	/// step.
+	/// </summary>
+	public S_UT_PLAYER GET_PLAYER(){
+		return new S_UT_PLAYER	(){
+			NAME 					= PLAYER_NAME,
+			SELF_INTRODUCTION 		= PLAYER_SELF_INTRODUCTION,
+			WATER_NOW 				= PLAYER_WATER_NOW,
+			WATER_MAX 				= PLAYER_WATER_MAX,
+			FOOD_NOW 				= PLAYER_FOOD_NOW,
+			FOOD_MAX 				= PLAYER_FOOD_MAX,
+			SILVER 					= PLAYER_SILVER,
+			MILEAGE 				= PLAYER_MILEAGE,
+			WATER_TO_RECOVER 		= PLAYER_WATER_TO_RECOVER,
+			LOTTERY_POINT 			= PLAYER_LOTTERY_POINT,
+			CARD_MAX_NUM 			= PLAYER_CARD_MAX_NUM,
+			CARD_MAX 				= PLAYER_CARD_MAX,
+			LEVEL 					= PLAYER_LEVEL,
+			MAX_LEVEL 				= PLAYER_MAX_LEVEL,
+			EXP 					= PLAYER_EXP,
+			EXP_ADD 				= PLAYER_EXP_ADD,
+			BLUE_PRINT              = PLAYER_BLUE_PRINT,
+			MATERIAL_SHIP 			= PLAYER_MATERIAL_SHIP,
+			MATERIAL_SHIP_MAX 		= PLAYER_MATERIAL_SHIP_MAX,
+			MATERIAL_REPAIR 		= PLAYER_MATERIAL_REPAIR,
+			DIG_POINT 				= PLAYER_DIG_POINT,
+			EXEC_FLAG 				= PLAYER_EXEC_FLAG,
+			NOTICE_FREE_LOT 		= PLAYER_NOTICE_FREE_LOT,
+			NOTICE_FRIEND_NUM 		= PLAYER_NOTICE_FRIEND_NUM,
+			NOTICE_PRESENT_NUM 		= PLAYER_NOTICE_PRESENT_NUM,
+			NOTICE_RENTAL_RETURN 	= PLAYER_NOTICE_RENTAL_RETURN,
+			NOTICE_DAILY_QUEST 		= PLAYER_NOTICE_DAILY_QUEST,
+			NOTICE_BUNDLE_REWARD_NUM = PLAYER_NOTICE_BUNDLE_REWARD_NUM,
+			NOTICE_SALVAGE_SHOP_RESET = PLAYER_NOTICE_SALVAGE_SHOP_RESET,
+			FEVER_RUIN_ID 			= PLAYER_FEVER_RUIN_ID,
+			FEVER_END_DATE 			= PLAYER_FEVER_END_DATE,
+			TOTAL_LOGIN_DAY 		= PLAYER_TOTAL_LOGIN_DAY,
+			CARD_STOCK_MAX_NUM 		= PLAYER_CARD_STOCK_MAX_NUM,
+			SHIP_STOCK_MAX_NUM 		= PLAYER_SHIP_STOCK_MAX_NUM,
+			CARPENTER_POSITION 		= PLAYER_CARPENTER_POSITION,
+			TUTORIAL_FLAG 			= PLAYER_TUTORIAL_FLAG,
+			SYSTEM_LEVEL_CAP 		= PLAYER_SYSTEM_LEVEL_CAP,
+			LADDER_PVP_HINT 		= PLAYER_LADDER_PVP_HINT,
+			VIP_LEVEL 				= PLAYER_VIP_LEVEL,
+			VIP_FREE_FLAG 			= PLAYER_VIP_FREE_FLAG,
+			FREE_VITAL_NUM 			= PLAYER_FREE_VITAL_NUM,
+			FREE_GACHA_NUM 			= PLAYER_FREE_GACHA_NUM,
+			FREE_DIG_NUM 			= PLAYER_FREE_DIG_NUM,
+			FREE_PVP_NUM 			= PLAYER_FREE_PVP_NUM,
+			FIRST_CHARGE_FLAG 		= PLAYER_FIRST_CHARGE_FLAG,
+			BLUE_PRINT_UID 			= PLAYER_BLUE_PRINT_UID,
+			BLUE_PRINT_LOCKFLAG 	= PLAYER_BLUE_PRINT_LOCKFLAG,
+			KEYMAP_COMMAND_STEP 	= PLAYER_KEYMAP_COMMAND_STEP,
+			BEGINNER_CHALLENGE_FLAG = PLAYER_BEGINNER_CHALLENGE_FLAG,
+			SHIP_PART_STOCK_MAX_NUM = PLAYER_SHIP_PART_STOCK_MAX_NUM,
+			BLUEPRINT_STOCK_MAX_NUM = PLAYER_BLUEPRINT_STOCK_MAX_NUM,
+			JEWEL_FREE 				= PLAYER_JEWEL_FREE,
+			JEWEL_PURCHASED 		= PLAYER_JEWEL_PURCHASED,
+			SHOW_DLG 				= PLAYER_SHOW_DLG,
+		};
+	}
+
+
+}

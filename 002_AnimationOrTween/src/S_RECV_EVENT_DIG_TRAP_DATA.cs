@@ -1,0 +1,49 @@
+/// <summary>
+/// Trap reply. It carries the dig-event block and the item arrays.
+/// </summary>
+public class S_RECV_EVENT_DIG_TRAP_DATA : JSONPack
+{
+	public int[] EVENT_DIG_STD_TREASURE_ID;
+	public int[] EVENT_DIG_STD_TREASURE_NUM;
+	public int EVENT_DIG_STD_RESET_JEWEL;
+	public int[] EVENT_DIG_STD_TREASURE;
+	public byte EVENT_DIG_STD_REPORT_FLAG;
+	public byte EVENT_DIG_STD_SUBJECT_UD_FLAG;
+	public int EVENT_DIG_STD_REQUIRE_VITAL;
+	public int[] EVENT_DIG_STD_TRAP;
+	public int[] EVENT_DIG_STD_FAV_COLOR_INDEX;
+	/// <summary>
+	/// ITEM_ID and ITEM_NUM pair by index, and both are ushort, so each runs from 0 to 65535.
+	/// </summary>
+	public ushort[] ITEM_ID;
+	public ushort[] ITEM_NUM;
+
+	public S_UT_EVENT_DIG_STD GET_EVENT_DIG_STD()
+	{
+		return new S_UT_EVENT_DIG_STD
+		{
+			TREASURE_ID = this.EVENT_DIG_STD_TREASURE_ID,
+			TREASURE_NUM = this.EVENT_DIG_STD_TREASURE_NUM,
+			RESET_JEWEL = this.EVENT_DIG_STD_RESET_JEWEL,
+			TREASURE = this.EVENT_DIG_STD_TREASURE,
+			REPORT_FLAG = this.EVENT_DIG_STD_REPORT_FLAG,
+			SUBJECT_UD_FLAG = this.EVENT_DIG_STD_SUBJECT_UD_FLAG,
+			REQUIRE_VITAL = this.EVENT_DIG_STD_REQUIRE_VITAL,
+			TRAP = this.EVENT_DIG_STD_TRAP,
+			FAV_COLOR_INDEX = this.EVENT_DIG_STD_FAV_COLOR_INDEX
+		};
+	}
+
+	/// <summary>
+	/// Wraps the two item arrays in a new S_UT_ITEM without copying them. A null array in the reply
+	/// stays null.
+	/// </summary>
+	public S_UT_ITEM GET_ITEM()
+	{
+		return new S_UT_ITEM
+		{
+			ID = this.ITEM_ID,
+			NUM = this.ITEM_NUM
+		};
+	}
+}

@@ -1,0 +1,368 @@
+/// <summary>
+/// Reply to the lottery-ready request. Public fields hold the reply's flat values, and the GET_
+/// methods regroup them by prefix into records. Each call builds a new record.
+/// </summary>
+public class S_RECV_LOTTERY_READY_DATA : JSONPack
+{
+	public int LOTTERY_POINT;
+	public int BLUEPRINTS_NUM;
+	public int SHIP_PARTS_NUM;
+	public int PRESENT_NUM;
+	public int CARD_NUM;
+	/// <summary>
+	/// ITEM_ID and ITEM_NUM are parallel: entry i of one belongs with entry i of the other. Both
+	/// keep the same length when they are passed on through GET_ITEM.
+	/// </summary>
+	public ushort[] ITEM_ID;
+	public ushort[] ITEM_NUM;
+	public string SYSTEM_SERVER_TIME;
+	public byte SYSTEM_SERIAL_ENABLE;
+	public byte SYSTEM_CPU_32BIT_LIMIT;
+	public ushort[] SCOUT_SALE;
+	public ushort[] LOT_SALE;
+	/// <summary>
+	/// The four ACTIVE_LOT_ arrays are parallel by index and describe one lot per position.
+	/// </summary>
+	public int[] ACTIVE_LOT_ID;
+	public int[] ACTIVE_LOT_CATEGORY;
+	public int[] ACTIVE_LOT_PRICE;
+	public string[] ACTIVE_LOT_DATE_END;
+	public ushort EVENT_ID;
+	public ushort EVENT_LOT_POINT;
+	public int[] SCOUT_SALE_PRICE;
+	public int[] LOT_SALE_PRICE;
+	/// <summary>
+	/// The PLAYER_ fields map one to one onto S_UT_PLAYER in GET_PLAYER, with the prefix removed. A
+	/// new PLAYER_ field stays out of the record until it is added there too.
+	/// </summary>
+	public string PLAYER_NAME;
+	public string PLAYER_SELF_INTRODUCTION;
+	public ushort PLAYER_WATER_NOW;
+	public ushort PLAYER_WATER_MAX;
+	public byte PLAYER_FOOD_NOW;
+	public byte PLAYER_FOOD_MAX;
+	public int PLAYER_SILVER;
+	public ushort PLAYER_MILEAGE;
+	public int PLAYER_WATER_TO_RECOVER;
+	public int PLAYER_LOTTERY_POINT;
+	public int PLAYER_CARD_MAX_NUM;
+	public int PLAYER_CARD_MAX;
+	public byte PLAYER_LEVEL;
+	public byte PLAYER_MAX_LEVEL;
+	public int PLAYER_EXP;
+	public int PLAYER_EXP_ADD;
+	/// <summary>
+	/// PLAYER_BLUE_PRINT, PLAYER_BLUE_PRINT_UID and PLAYER_BLUE_PRINT_LOCKFLAG are separate arrays.
+	/// Nothing here checks that their lengths agree.
+	/// </summary>
+	public ushort[] PLAYER_BLUE_PRINT;
+	public int PLAYER_MATERIAL_SHIP;
+	public int PLAYER_MATERIAL_SHIP_MAX;
+	public byte PLAYER_MATERIAL_REPAIR;
+	public ushort PLAYER_DIG_POINT;
+	public byte PLAYER_EXEC_FLAG;
+	public byte PLAYER_NOTICE_FREE_LOT;
+	public ushort PLAYER_NOTICE_FRIEND_NUM;
+	public ushort PLAYER_NOTICE_PRESENT_NUM;
+	public byte PLAYER_NOTICE_RENTAL_RETURN;
+	public byte PLAYER_NOTICE_DAILY_QUEST;
+	public int PLAYER_NOTICE_BUNDLE_REWARD_NUM;
+	public byte PLAYER_NOTICE_SALVAGE_SHOP_RESET;
+	public int PLAYER_FEVER_RUIN_ID;
+	public string PLAYER_FEVER_END_DATE;
+	public int PLAYER_TOTAL_LOGIN_DAY;
+	public byte PLAYER_CARD_STOCK_MAX_NUM;
+	public byte PLAYER_SHIP_STOCK_MAX_NUM;
+	public ushort PLAYER_CARPENTER_POSITION;
+	public byte PLAYER_TUTORIAL_FLAG;
+	public byte PLAYER_SYSTEM_LEVEL_CAP;
+	public byte PLAYER_LADDER_PVP_HINT;
+	public int PLAYER_VIP_LEVEL;
+	public byte PLAYER_VIP_FREE_FLAG;
+	public int PLAYER_FREE_VITAL_NUM;
+	public int PLAYER_FREE_GACHA_NUM;
+	public int PLAYER_FREE_DIG_NUM;
+	public int PLAYER_FREE_PVP_NUM;
+	public int PLAYER_FIRST_CHARGE_FLAG;
+	public ulong[] PLAYER_BLUE_PRINT_UID;
+	public byte[] PLAYER_BLUE_PRINT_LOCKFLAG;
+	public byte PLAYER_KEYMAP_COMMAND_STEP;
+	public int PLAYER_BEGINNER_CHALLENGE_FLAG;
+	public byte PLAYER_SHIP_PART_STOCK_MAX_NUM;
+	public byte PLAYER_BLUEPRINT_STOCK_MAX_NUM;
+	public ushort PLAYER_JEWEL_FREE;
+	public ushort PLAYER_JEWEL_PURCHASED;
+	public byte PLAYER_SHOW_DLG;
+	public int DAILY_COUNT;
+	public int DAILY_LIMIT;
+	/// <summary>
+	/// The TOOLCAMPAIGN_ arrays are parallel: index i of every array describes the same campaign.
+	/// </summary>
+	public int[] TOOLCAMPAIGN_ID;
+	public byte[] TOOLCAMPAIGN_TYPE;
+	public string[] TOOLCAMPAIGN_TITLE;
+	public string[] TOOLCAMPAIGN_EXPLAIN;
+	public int[] TOOLCAMPAIGN_SPECIAL_IMAGE_ID;
+	public string[] TOOLCAMPAIGN_DATE_NOTICE;
+	public string[] TOOLCAMPAIGN_DATE_BEGIN;
+	public string[] TOOLCAMPAIGN_DATE_END;
+	public string[] TOOLCAMPAIGN_DATE_FINAL;
+	public string[] TOOLCAMPAIGN_DATE_UPDATE;
+	public int[] TOOLCAMPAIGN_SPECIAL_NOTICE;
+	public int[] TOOLCAMPAIGN_GROUP_ID;
+	public int[] TOOLCAMPAIGN_PRIORITY;
+	public int[] TOOLCAMPAIGN_ITEM_PRIORITY;
+	/// <summary>
+	/// TARGET1 to TARGET8 and the REWARD_ groups 1 to 8 are fixed numbered slots, not nested
+	/// arrays. A ninth slot would need new fields here and a new line in GET_TOOLCAMPAIGN.
+	/// </summary>
+	public int[] TOOLCAMPAIGN_TARGET1;
+	public int[] TOOLCAMPAIGN_TARGET2;
+	public int[] TOOLCAMPAIGN_TARGET3;
+	public int[] TOOLCAMPAIGN_TARGET4;
+	public int[] TOOLCAMPAIGN_TARGET5;
+	public int[] TOOLCAMPAIGN_TARGET6;
+	public int[] TOOLCAMPAIGN_TARGET7;
+	public int[] TOOLCAMPAIGN_TARGET8;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE1;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID1;
+	public int[] TOOLCAMPAIGN_REWARD_NUM1;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB1;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE2;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID2;
+	public int[] TOOLCAMPAIGN_REWARD_NUM2;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB2;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE3;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID3;
+	public int[] TOOLCAMPAIGN_REWARD_NUM3;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB3;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE4;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID4;
+	public int[] TOOLCAMPAIGN_REWARD_NUM4;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB4;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE5;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID5;
+	public int[] TOOLCAMPAIGN_REWARD_NUM5;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB5;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE6;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID6;
+	public int[] TOOLCAMPAIGN_REWARD_NUM6;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB6;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE7;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID7;
+	public int[] TOOLCAMPAIGN_REWARD_NUM7;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB7;
+	public byte[] TOOLCAMPAIGN_REWARD_TYPE8;
+	public ushort[] TOOLCAMPAIGN_REWARD_ID8;
+	public int[] TOOLCAMPAIGN_REWARD_NUM8;
+	public ushort[] TOOLCAMPAIGN_REWARD_PROB8;
+	public byte[] TOOLCAMPAIGN_DIRECT_TRANSIT;
+	public byte[] TOOLCAMPAIGN_BTN_TRANSIT1;
+	public byte[] TOOLCAMPAIGN_BTN_TRANSIT2;
+	public byte[] TOOLCAMPAIGN_BTN_TRANSIT3;
+	/// <summary>
+	/// CHARGE_SCOUT_GROUP_ID and CHARGE_SCOUT_POINT are arrays, while TARGET_LOT_ID and ADD_POINT
+	/// are single values for the whole reply.
+	/// </summary>
+	public ushort[] CHARGE_SCOUT_GROUP_ID;
+	public int[] CHARGE_SCOUT_POINT;
+	public int CHARGE_SCOUT_TARGET_LOT_ID;
+	public int CHARGE_SCOUT_ADD_POINT;
+	/// <summary>
+	/// JEWEL_FREE and JEWEL_PURCHASED are separate fields from PLAYER_JEWEL_FREE and
+	/// PLAYER_JEWEL_PURCHASED, and only the PLAYER_ pair goes into GET_PLAYER. Nothing here keeps
+	/// the two pairs equal.
+	/// </summary>
+	public ushort JEWEL_FREE;
+	public ushort JEWEL_PURCHASED;
+	public int[] PRIVILEGE_SCOUT;
+	public int[] PRIVILEGE_SCOUT_PRICE;
+
+	/// <summary>
+	/// Arrays are reference types, so the record shares ITEM_ID and ITEM_NUM with this pack rather
+	/// than copying them. Editing an element through either one changes both. A null array stays
+	/// null in the record.
+	/// </summary>
+	public S_UT_ITEM GET_ITEM()
+	{
+		return new S_UT_ITEM
+		{
+			ID = ITEM_ID, 
+			NUM = ITEM_NUM
+		};
+	}
+
+	/// <summary>
+	/// The three system values are copied by value, so later changes to the record do not reach
+	/// this pack.
+	/// </summary>
+	public S_UT_SYSTEM GET_SYSTEM()
+	{
+		return new S_UT_SYSTEM
+		{
+			SERVER_TIME = SYSTEM_SERVER_TIME, 
+			SERIAL_ENABLE = SYSTEM_SERIAL_ENABLE, 
+			CPU_32BIT_LIMIT = SYSTEM_CPU_32BIT_LIMIT
+		};
+	}
+
+	public S_UT_ACTIVE_LOT GET_ACTIVE_LOT()
+	{
+		return new S_UT_ACTIVE_LOT
+		{
+			ID = ACTIVE_LOT_ID, 
+			CATEGORY = ACTIVE_LOT_CATEGORY, 
+			PRICE = ACTIVE_LOT_PRICE, 
+			DATE_END = ACTIVE_LOT_DATE_END
+		};
+	}
+
+	/// <summary>
+	/// Scalars are copied by value and strings and arrays by reference. Null strings and null
+	/// arrays pass through unchanged.
+	/// </summary>
+	public S_UT_PLAYER GET_PLAYER()
+	{
+		return new S_UT_PLAYER
+		{
+			NAME = PLAYER_NAME, 
+			SELF_INTRODUCTION = PLAYER_SELF_INTRODUCTION, 
+			WATER_NOW = PLAYER_WATER_NOW, 
+			WATER_MAX = PLAYER_WATER_MAX, 
+			FOOD_NOW = PLAYER_FOOD_NOW, 
+			FOOD_MAX = PLAYER_FOOD_MAX, 
+			SILVER = PLAYER_SILVER, 
+			MILEAGE = PLAYER_MILEAGE, 
+			WATER_TO_RECOVER = PLAYER_WATER_TO_RECOVER, 
+			LOTTERY_POINT = PLAYER_LOTTERY_POINT, 
+			CARD_MAX_NUM = PLAYER_CARD_MAX_NUM, 
+			CARD_MAX = PLAYER_CARD_MAX, 
+			LEVEL = PLAYER_LEVEL, 
+			MAX_LEVEL = PLAYER_MAX_LEVEL, 
+			EXP = PLAYER_EXP, 
+			EXP_ADD = PLAYER_EXP_ADD, 
+			BLUE_PRINT = PLAYER_BLUE_PRINT, 
+			MATERIAL_SHIP = PLAYER_MATERIAL_SHIP, 
+			MATERIAL_SHIP_MAX = PLAYER_MATERIAL_SHIP_MAX, 
+			MATERIAL_REPAIR = PLAYER_MATERIAL_REPAIR, 
+			DIG_POINT = PLAYER_DIG_POINT, 
+			EXEC_FLAG = PLAYER_EXEC_FLAG, 
+			NOTICE_FREE_LOT = PLAYER_NOTICE_FREE_LOT, 
+			NOTICE_FRIEND_NUM = PLAYER_NOTICE_FRIEND_NUM, 
+			NOTICE_PRESENT_NUM = PLAYER_NOTICE_PRESENT_NUM, 
+			NOTICE_RENTAL_RETURN = PLAYER_NOTICE_RENTAL_RETURN, 
+			NOTICE_DAILY_QUEST = PLAYER_NOTICE_DAILY_QUEST, 
+			NOTICE_BUNDLE_REWARD_NUM = PLAYER_NOTICE_BUNDLE_REWARD_NUM, 
+			NOTICE_SALVAGE_SHOP_RESET = PLAYER_NOTICE_SALVAGE_SHOP_RESET, 
+			FEVER_RUIN_ID = PLAYER_FEVER_RUIN_ID, 
+			FEVER_END_DATE = PLAYER_FEVER_END_DATE, 
+			TOTAL_LOGIN_DAY = PLAYER_TOTAL_LOGIN_DAY, 
+			CARD_STOCK_MAX_NUM = PLAYER_CARD_STOCK_MAX_NUM, 
+			SHIP_STOCK_MAX_NUM = PLAYER_SHIP_STOCK_MAX_NUM, 
+			CARPENTER_POSITION = PLAYER_CARPENTER_POSITION, 
+			TUTORIAL_FLAG = PLAYER_TUTORIAL_FLAG, 
+			SYSTEM_LEVEL_CAP = PLAYER_SYSTEM_LEVEL_CAP, 
+			LADDER_PVP_HINT = PLAYER_LADDER_PVP_HINT, 
+			VIP_LEVEL = PLAYER_VIP_LEVEL, 
+			VIP_FREE_FLAG = PLAYER_VIP_FREE_FLAG, 
+			FREE_VITAL_NUM = PLAYER_FREE_VITAL_NUM, 
+			FREE_GACHA_NUM = PLAYER_FREE_GACHA_NUM, 
+			FREE_DIG_NUM = PLAYER_FREE_DIG_NUM, 
+			FREE_PVP_NUM = PLAYER_FREE_PVP_NUM, 
+			FIRST_CHARGE_FLAG = PLAYER_FIRST_CHARGE_FLAG, 
+			BLUE_PRINT_UID = PLAYER_BLUE_PRINT_UID, 
+			BLUE_PRINT_LOCKFLAG = PLAYER_BLUE_PRINT_LOCKFLAG, 
+			KEYMAP_COMMAND_STEP = PLAYER_KEYMAP_COMMAND_STEP, 
+			BEGINNER_CHALLENGE_FLAG = PLAYER_BEGINNER_CHALLENGE_FLAG, 
+			SHIP_PART_STOCK_MAX_NUM = PLAYER_SHIP_PART_STOCK_MAX_NUM, 
+			BLUEPRINT_STOCK_MAX_NUM = PLAYER_BLUEPRINT_STOCK_MAX_NUM, 
+			JEWEL_FREE = PLAYER_JEWEL_FREE, 
+			JEWEL_PURCHASED = PLAYER_JEWEL_PURCHASED, 
+			SHOW_DLG = PLAYER_SHOW_DLG
+		};
+	}
+
+	/// <summary>
+	/// Every array is assigned by reference, so the record and this pack share the same campaign
+	/// data.
+	/// </summary>
+	public S_UT_TOOLCAMPAIGN GET_TOOLCAMPAIGN()
+	{
+		return new S_UT_TOOLCAMPAIGN
+		{
+			ID = TOOLCAMPAIGN_ID, 
+			TYPE = TOOLCAMPAIGN_TYPE, 
+			TITLE = TOOLCAMPAIGN_TITLE, 
+			EXPLAIN = TOOLCAMPAIGN_EXPLAIN, 
+			SPECIAL_IMAGE_ID = TOOLCAMPAIGN_SPECIAL_IMAGE_ID, 
+			DATE_NOTICE = TOOLCAMPAIGN_DATE_NOTICE, 
+			DATE_BEGIN = TOOLCAMPAIGN_DATE_BEGIN, 
+			DATE_END = TOOLCAMPAIGN_DATE_END, 
+			DATE_FINAL = TOOLCAMPAIGN_DATE_FINAL, 
+			DATE_UPDATE = TOOLCAMPAIGN_DATE_UPDATE, 
+			SPECIAL_NOTICE = TOOLCAMPAIGN_SPECIAL_NOTICE, 
+			GROUP_ID = TOOLCAMPAIGN_GROUP_ID, 
+			PRIORITY = TOOLCAMPAIGN_PRIORITY, 
+			ITEM_PRIORITY = TOOLCAMPAIGN_ITEM_PRIORITY, 
+			TARGET1 = TOOLCAMPAIGN_TARGET1, 
+			TARGET2 = TOOLCAMPAIGN_TARGET2, 
+			TARGET3 = TOOLCAMPAIGN_TARGET3, 
+			TARGET4 = TOOLCAMPAIGN_TARGET4, 
+			TARGET5 = TOOLCAMPAIGN_TARGET5, 
+			TARGET6 = TOOLCAMPAIGN_TARGET6, 
+			TARGET7 = TOOLCAMPAIGN_TARGET7, 
+			TARGET8 = TOOLCAMPAIGN_TARGET8, 
+			REWARD_TYPE1 = TOOLCAMPAIGN_REWARD_TYPE1, 
+			REWARD_ID1 = TOOLCAMPAIGN_REWARD_ID1, 
+			REWARD_NUM1 = TOOLCAMPAIGN_REWARD_NUM1, 
+			REWARD_PROB1 = TOOLCAMPAIGN_REWARD_PROB1, 
+			REWARD_TYPE2 = TOOLCAMPAIGN_REWARD_TYPE2, 
+			REWARD_ID2 = TOOLCAMPAIGN_REWARD_ID2, 
+			REWARD_NUM2 = TOOLCAMPAIGN_REWARD_NUM2, 
+			REWARD_PROB2 = TOOLCAMPAIGN_REWARD_PROB2, 
+			REWARD_TYPE3 = TOOLCAMPAIGN_REWARD_TYPE3, 
+			REWARD_ID3 = TOOLCAMPAIGN_REWARD_ID3, 
+			REWARD_NUM3 = TOOLCAMPAIGN_REWARD_NUM3, 
+			REWARD_PROB3 = TOOLCAMPAIGN_REWARD_PROB3, 
+			REWARD_TYPE4 = TOOLCAMPAIGN_REWARD_TYPE4, 
+			REWARD_ID4 = TOOLCAMPAIGN_REWARD_ID4, 
+			REWARD_NUM4 = TOOLCAMPAIGN_REWARD_NUM4, 
+			REWARD_PROB4 = TOOLCAMPAIGN_REWARD_PROB4, 
+			REWARD_TYPE5 = TOOLCAMPAIGN_REWARD_TYPE5, 
+			REWARD_ID5 = TOOLCAMPAIGN_REWARD_ID5, 
+			REWARD_NUM5 = TOOLCAMPAIGN_REWARD_NUM5, 
+			REWARD_PROB5 = TOOLCAMPAIGN_REWARD_PROB5, 
+			REWARD_TYPE6 = TOOLCAMPAIGN_REWARD_TYPE6, 
+			REWARD_ID6 = TOOLCAMPAIGN_REWARD_ID6, 
+			REWARD_NUM6 = TOOLCAMPAIGN_REWARD_NUM6, 
+			REWARD_PROB6 = TOOLCAMPAIGN_REWARD_PROB6, 
+			REWARD_TYPE7 = TOOLCAMPAIGN_REWARD_TYPE7, 
+			REWARD_ID7 = TOOLCAMPAIGN_REWARD_ID7, 
+			REWARD_NUM7 = TOOLCAMPAIGN_REWARD_NUM7, 
+			REWARD_PROB7 = TOOLCAMPAIGN_REWARD_PROB7, 
+			REWARD_TYPE8 = TOOLCAMPAIGN_REWARD_TYPE8, 
+			REWARD_ID8 = TOOLCAMPAIGN_REWARD_ID8, 
+			REWARD_NUM8 = TOOLCAMPAIGN_REWARD_NUM8, 
+			REWARD_PROB8 = TOOLCAMPAIGN_REWARD_PROB8, 
+			DIRECT_TRANSIT = TOOLCAMPAIGN_DIRECT_TRANSIT, 
+			BTN_TRANSIT1 = TOOLCAMPAIGN_BTN_TRANSIT1, 
+			BTN_TRANSIT2 = TOOLCAMPAIGN_BTN_TRANSIT2, 
+			BTN_TRANSIT3 = TOOLCAMPAIGN_BTN_TRANSIT3
+		};
+	}
+
+	/// <summary>
+	/// GROUP_ID and POINT are shared by reference, while TARGET_LOT_ID and ADD_POINT are copied by
+	/// value.
+	/// </summary>
+	public S_UT_CHARGE_SCOUT GET_CHARGE_SCOUT()
+	{
+		return new S_UT_CHARGE_SCOUT
+		{
+			GROUP_ID = CHARGE_SCOUT_GROUP_ID, 
+			POINT = CHARGE_SCOUT_POINT, 
+			TARGET_LOT_ID = CHARGE_SCOUT_TARGET_LOT_ID, 
+			ADD_POINT = CHARGE_SCOUT_ADD_POINT
+		};
+	}
+}

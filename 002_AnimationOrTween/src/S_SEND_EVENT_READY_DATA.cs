@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The event ID is a ushort.
+/// </summary>
+public class S_SEND_EVENT_READY_DATA:JSONPack
+{
+	public ushort EVENT_ID;
+}

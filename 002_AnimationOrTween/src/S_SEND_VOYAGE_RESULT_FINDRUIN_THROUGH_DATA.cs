@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Identical in shape to the port-in result.
+/// </summary>
+public class S_SEND_VOYAGE_RESULT_FINDRUIN_THROUGH_DATA:JSONPack
+{
+	public int LOG_INDEX;
+
+	public byte[] CHOICE;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Window that adds no behaviour of its own to WndBase.
+/// </summary>
+public class WndTrans : WndBase
+{
+	public WndTrans()
+	{
+	}
+}
