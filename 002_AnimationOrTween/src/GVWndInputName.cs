@@ -200,7 +200,7 @@ public class GVWndInputName : WndBase
 
 		// Only these two result codes show a message; any other failure returns true with no
 		// dialog.
-		if( recv_param.PROTO_RESULT == (int)PROTOCOL_RESULT.SYSTEM_ERR_NO_INSERT )
+		if( recv_param.PROTO_RESULT == (int)E_PROTO_RESULT.SYSTEM_ERR_NO_INSERT )
 		{//不正な名前
 			string szMes = MgrGVFix.GetMes( E_SYS_MES.General_MSG_INIT_USERNAME_NOT_WRONG );
 			WndParamYesNo param = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, szMes, DefsCol.UI );
@@ -208,7 +208,7 @@ public class GVWndInputName : WndBase
 			// for another try.
 			GVWndYesNo.Create( param, FUNC_IDLE );
 		}
-		else if( recv_param.PROTO_RESULT == (int)PROTOCOL_RESULT.CDPUT_ERR_BATTLE_NAME )
+		else if( recv_param.PROTO_RESULT == (int)E_PROTO_RESULT.CDPUT_ERR_BATTLE_NAME )
 		{//使用できない名前
 			string szMes = MgrGVFix.GetMes( E_SYS_MES.General_MSG_INIT_USERNAME_NOT_USED );
 			WndParamYesNo param = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, szMes, DefsCol.UI );

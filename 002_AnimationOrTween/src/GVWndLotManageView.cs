@@ -1704,7 +1704,7 @@ public class GVWndLotManageView : WndBase
 				GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, strMes, strBtnChange, strBtnCancel, DefsCol.UI), CB_LOT_F_YES, CB_LOT_F_NO, false, true);
 			}
 		}
-		else if(rRecv.PROTO_RESULT == (int)RECV_RESULT.SCOUT_BEYOND)
+		else if(rRecv.PROTO_RESULT == (int)E_PROTO_RESULT.SCOUT_BEYOND)
 		{
 
 			int nLotID = rRecv.LOT_ID;
@@ -1793,7 +1793,7 @@ public class GVWndLotManageView : WndBase
 				GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, strMes, strBtnChange, strBtnCancel, DefsCol.UI), CB_LOT_F_YES, CB_LOT_F_NO, false, true);
 			}
 		}
-		else if (rRecv.PROTO_RESULT == (int)RECV_RESULT.SCOUT_BEYOND)
+		else if (rRecv.PROTO_RESULT == (int)E_PROTO_RESULT.SCOUT_BEYOND)
 		{
 
 			int nLotID = rRecv.LOT_ID;

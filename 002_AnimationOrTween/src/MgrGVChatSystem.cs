@@ -451,13 +451,13 @@ public class MgrGVChatSystem : MonoBehaviour
 			else{
 				switch(nResult)
 				{
-				case (int)E_ERROR_CODE.CHAT_NGWORD:
+				case (int)E_PROTO_RESULT.CHAT_NGWORD:
 					strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_NGWORD);
 					break;
-				case (int)E_ERROR_CODE.CHAT_NOAUTHORITY:
+				case (int)E_PROTO_RESULT.CHAT_NOAUTHORITY:
 					strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_CHAT_AUTHORITY);
 					break;
-				case (int)E_ERROR_CODE.CHAT_EXISTLEVEL:
+				case (int)E_PROTO_RESULT.CHAT_EXISTLEVEL:
 					{
 						string strFieldName = string.Empty;
 						int nLevel = 0;
@@ -488,10 +488,10 @@ public class MgrGVChatSystem : MonoBehaviour
 							strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_COMMON);
 					}
 					break;
-				case (int)E_ERROR_CODE.CHAT_INVALID_SENDTYPE:
+				case (int)E_PROTO_RESULT.CHAT_INVALID_SENDTYPE:
 					strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_TYPE);
 					break;
-				case (int)E_ERROR_CODE.CHAT_NOT_FOUND_GUILD:
+				case (int)E_PROTO_RESULT.CHAT_NOT_FOUND_GUILD:
 					{
 						// The same missing-guild code gives a different message depending on
 						// whether a chat post or a channel change failed.
@@ -501,10 +501,10 @@ public class MgrGVChatSystem : MonoBehaviour
 							strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_CHANGE_NOGUILD);
 					}
 					break;
-				case (int)E_ERROR_CODE.CHAT_MY_MESSAGE:
+				case (int)E_PROTO_RESULT.CHAT_MY_MESSAGE:
 					strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_MYSELF);
 					break;
-				case (int)E_ERROR_CODE.CHAT_YOUR_MESSAGE:
+				case (int)E_PROTO_RESULT.CHAT_YOUR_MESSAGE:
 					strText = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_CHAT_SYSTEM_ERROR_TARGET);
 					break;
 				default:

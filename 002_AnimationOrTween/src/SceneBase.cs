@@ -131,7 +131,7 @@ public class SceneBase : MonoBehaviour{
         JSONPack pResult = _param as JSONPack;
         // Only ERR_AFTER_TOS is retried. The client switches to the new server config, clears
         // ENC_KEY and sends the asset check again. Every other error is just logged.
-        if( pResult != null && pResult.PROTO_RESULT == (int)E_RESULT.ERR_AFTER_TOS )
+        if( pResult != null && pResult.PROTO_RESULT == (int)E_PROTO_RESULT.ERR_AFTER_TOS )
         {
             MgrGVNet.Inst.SetConfigNewClientServer();
 
