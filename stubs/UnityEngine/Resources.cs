@@ -1,0 +1,202 @@
+// Stand-in for the Unity engine: Resources, loading from the Resources folder shipped with the game
+// (Engine.ResourcesRoot). Text files (.txt, .json, .csv, .bytes, .xml, ...) load as TextAsset. An asset
+// that is not there loads as a blank placeholder of the type asked for (a GameObject prefab when no type
+// is given), except a TextAsset, which loads as null; the same path and type give back the same object.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly string[] s_TextExtensions = { ".txt", ".json", ".csv", ".bytes", ".xml", ".html", ".htm", ".yaml", ".fnt", ".tsv" };
+        static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        static string s_Root;
+        static bool s_RootSearched;
+
+        internal static string Root
+        {
+            get
+            {
+                if (s_Root == null && !s_RootSearched)
+                {
+                    s_RootSearched = true;
+                    s_Root = FindRoot();
+                }
+                return s_Root;
+            }
+            set
+            {
+                s_Root = value;
+                s_RootSearched = true;
+                s_Cache.Clear();
+            }
+        }
+
+        static string FindRoot()
+        {
+            var starts = new List<string>();
+            Assembly entry = Assembly.GetEntryAssembly();
+            if (entry != null && !string.IsNullOrEmpty(entry.Location)) starts.Add(Path.GetDirectoryName(entry.Location));
+            starts.Add(AppDomain.CurrentDomain.BaseDirectory);
+            foreach (string dir in starts)
+            {
+                string next = Path.Combine(dir, "Resources");
+                if (Directory.Exists(next)) return next;
+            }
+            starts.Insert(0, Directory.GetCurrentDirectory());
+            foreach (string start in starts)
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    string candidate = Path.Combine(Path.Combine(d.FullName, "002_AnimationOrTween"), "Resources");
+                    if (Directory.Exists(candidate)) return candidate;
+                }
+            }
+            return null;
+        }
+
+        internal static bool IsTextFile(string file)
+        {
+            string ext = Path.GetExtension(file).ToLowerInvariant();
+            return Array.IndexOf(s_TextExtensions, ext) >= 0;
+        }
+
+        // Files in the Resources folder whose path without extension is the asked path (case-insensitive).
+        static List<string> FindFiles(string path)
+        {
+            var found = new List<string>();
+            string root = Root;
+            if (root == null || string.IsNullOrEmpty(path)) return found;
+            path = path.Replace('\\', '/').Trim('/');
+            string dirPart = Path.GetDirectoryName(path) ?? string.Empty;
+            string baseName = Path.GetFileName(path);
+            string dir = FindDirectory(root, dirPart);
+            if (dir == null) return found;
+            foreach (string file in Directory.GetFiles(dir))
+            {
+                if (file.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                if (string.Equals(Path.GetFileNameWithoutExtension(file), baseName, StringComparison.OrdinalIgnoreCase)) found.Add(file);
+            }
+            return found;
+        }
+
+        static string FindDirectory(string root, string relative)
+        {
+            string dir = root;
+            foreach (string part in relative.Replace('\\', '/').Split('/'))
+            {
+                if (part.Length == 0) continue;
+                string exact = Path.Combine(dir, part);
+                if (Directory.Exists(exact)) { dir = exact; continue; }
+                string match = null;
+                foreach (string sub in Directory.GetDirectories(dir))
+                    if (string.Equals(Path.GetFileName(sub), part, StringComparison.OrdinalIgnoreCase)) { match = sub; break; }
+                if (match == null) return null;
+                dir = match;
+            }
+            return dir;
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) return null;
+            string key = path.Replace('\\', '/').Trim('/').ToLowerInvariant() + "|" + systemTypeInstance.FullName;
+            Object cached;
+            if (s_Cache.TryGetValue(key, out cached) && cached != null) return cached;
+            Object asset = null;
+            string name = Path.GetFileName(path.TrimEnd('/'));
+            foreach (string file in FindFiles(path))
+            {
+                if (IsTextFile(file) && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+                {
+                    asset = new TextAsset(File.ReadAllBytes(file)) { name = name };
+                    break;
+                }
+            }
+            if (asset == null && systemTypeInstance != typeof(TextAsset)) asset = Placeholder(name, systemTypeInstance);
+            if (asset != null) s_Cache[key] = asset;
+            return asset;
+        }
+
+        // A blank asset of the asked type: a prefab (asset GameObject) for GameObject, Object or a component type.
+        internal static Object Placeholder(string name, Type type)
+        {
+            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = GameObject.CreateAsset(name);
+                if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+                    return go.AddComponent(type);
+                return go;
+            }
+            if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type)) return null;
+            Object asset = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
+            asset.name = name;
+            return asset;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            Object[] all = LoadAll(path, typeof(T));
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
+            return result;
+        }
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            var list = new List<Object>();
+            string root = Root;
+            if (root == null) return list.ToArray();
+            string dir = FindDirectory(root, path ?? string.Empty);
+            if (dir == null)
+            {
+                Object one = null;
+                if (FindFiles(path).Count > 0) one = Load(path, systemTypeInstance);
+                if (one != null) list.Add(one);
+                return list.ToArray();
+            }
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+            {
+                if (file.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                string rel = file.Substring(root.Length).Replace('\\', '/').Trim('/');
+                rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
+                if (!seen.Add(rel)) continue;
+                bool text = IsTextFile(file);
+                if (text != systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) continue;
+                Object o = Load(rel, systemTypeInstance);
+                if (o != null) list.Add(o);
+            }
+            return list.ToArray();
+        }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_IsDone = true }; }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+
+        public TextAsset() : this(new byte[0]) { }
+        public TextAsset(string text) : this(System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty)) { }
+        internal TextAsset(byte[] bytes) { m_Bytes = bytes ?? new byte[0]; }
+
+        public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
+        public string text
+        {
+            get
+            {
+                using (var reader = new StreamReader(new MemoryStream(m_Bytes), System.Text.Encoding.UTF8, true))
+                    return reader.ReadToEnd();
+            }
+        }
+        public override string ToString() { return text; }
+    }
+}

@@ -1,0 +1,289 @@
+// Stand-in for the Unity engine: WWW and WWWForm doing real HTTP. A request runs on a background thread
+// (HttpWebRequest); isDone turns true when the reply is read, and a coroutine yielding the WWW resumes then.
+// file:// URLs read the file. LoadFromCacheOrDownload keeps what it downloads under Engine.DataPath/cache/www
+// by URL and version and reads it from there the next time.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public class WWW : IDisposable
+    {
+        readonly string m_Url;
+        volatile bool m_IsDone;
+        volatile float m_Progress;
+        byte[] m_Bytes = new byte[0];
+        string m_Error;
+        AssetBundle m_AssetBundle;
+        readonly Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
+        public WWW(string url, WWWForm form) : this(url, form != null ? form.data : null, form != null ? form.headers : null) { }
+        public WWW(string url, byte[] postData) : this(url, postData, (Dictionary<string, string>)null) { }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            m_Url = url;
+            Start(postData, headers, null);
+        }
+
+        WWW(string url, string cacheFile)
+        {
+            m_Url = url;
+            Start(null, null, cacheFile);
+        }
+
+        void Start(byte[] postData, Dictionary<string, string> headers, string cacheFile)
+        {
+            if (cacheFile != null && File.Exists(cacheFile))
+            {
+                m_Bytes = File.ReadAllBytes(cacheFile);
+                m_Progress = 1f;
+                m_IsDone = true;
+                return;
+            }
+            var thread = new Thread(() => Run(postData, headers, cacheFile));
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        void Run(byte[] postData, Dictionary<string, string> headers, string cacheFile)
+        {
+            try
+            {
+                if (m_Url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+                {
+                    string path = new Uri(m_Url).LocalPath;
+                    if (File.Exists(path)) m_Bytes = File.ReadAllBytes(path);
+                    else m_Error = "Couldn't open file " + path;
+                    return;
+                }
+                var request = (HttpWebRequest)WebRequest.Create(m_Url);
+                request.Timeout = 60000;
+                request.ReadWriteTimeout = 60000;
+                if (headers != null)
+                {
+                    foreach (KeyValuePair<string, string> h in headers)
+                    {
+                        if (string.Equals(h.Key, "Content-Type", StringComparison.OrdinalIgnoreCase)) request.ContentType = h.Value;
+                        else if (string.Equals(h.Key, "User-Agent", StringComparison.OrdinalIgnoreCase)) request.UserAgent = h.Value;
+                        else request.Headers[h.Key] = h.Value;
+                    }
+                }
+                if (postData != null)
+                {
+                    request.Method = "POST";
+                    if (request.ContentType == null) request.ContentType = "application/x-www-form-urlencoded";
+                    request.ContentLength = postData.Length;
+                    using (Stream s = request.GetRequestStream()) s.Write(postData, 0, postData.Length);
+                }
+                HttpWebResponse response;
+                try { response = (HttpWebResponse)request.GetResponse(); }
+                catch (WebException e)
+                {
+                    response = e.Response as HttpWebResponse;
+                    if (response == null) throw;
+                }
+                using (response)
+                {
+                    foreach (string key in response.Headers.AllKeys) m_ResponseHeaders[key.ToUpperInvariant()] = response.Headers[key];
+                    m_ResponseHeaders["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.StatusDescription;
+                    long length = response.ContentLength;
+                    var ms = new MemoryStream();
+                    using (Stream rs = response.GetResponseStream())
+                    {
+                        byte[] buffer = new byte[16384];
+                        int n;
+                        while ((n = rs.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            ms.Write(buffer, 0, n);
+                            if (length > 0) m_Progress = Math.Min(0.99f, (float)ms.Length / length);
+                        }
+                    }
+                    m_Bytes = ms.ToArray();
+                    int code = (int)response.StatusCode;
+                    if (code >= 400) m_Error = code + " " + response.StatusDescription;
+                    else if (cacheFile != null)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
+                        File.WriteAllBytes(cacheFile, m_Bytes);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                m_Error = e.Message;
+            }
+            finally
+            {
+                m_Progress = 1f;
+                m_IsDone = true;
+            }
+        }
+
+        public string url { get { return m_Url; } }
+        public bool isDone { get { return m_IsDone; } }
+        public float progress { get { return m_Progress; } }
+        public float uploadProgress { get { return m_IsDone ? 1f : 0f; } }
+        public string error { get { return m_IsDone ? m_Error : null; } }
+        public byte[] bytes { get { return m_IsDone ? m_Bytes : new byte[0]; } }
+        public int bytesDownloaded { get { return m_IsDone ? m_Bytes.Length : 0; } }
+        public string text
+        {
+            get
+            {
+                if (!m_IsDone) return string.Empty;
+                using (var reader = new StreamReader(new MemoryStream(m_Bytes), Encoding.UTF8, true)) return reader.ReadToEnd();
+            }
+        }
+        public Dictionary<string, string> responseHeaders { get { return m_ResponseHeaders; } }
+
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (!m_IsDone || m_Error != null) return null;
+                if (m_AssetBundle == null) m_AssetBundle = AssetBundle.LoadFromMemory(m_Bytes);
+                return m_AssetBundle;
+            }
+        }
+
+        // The stand-in decodes no image: the texture is blank and holds the downloaded bytes.
+        public Texture2D texture
+        {
+            get
+            {
+                var t = new Texture2D(2, 2);
+                t.name = Path.GetFileNameWithoutExtension(m_Url ?? string.Empty);
+                if (m_IsDone && m_Error == null) t.LoadImage(m_Bytes);
+                return t;
+            }
+        }
+
+        public void Dispose() { }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
+        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
+        {
+            var sb = new StringBuilder();
+            foreach (char c in url) sb.Append(char.IsLetterOrDigit(c) || c == '.' || c == '-' ? c : '_');
+            string file = Path.Combine(Path.Combine(Application.temporaryCachePath, "www"), sb + "_" + version);
+            return new WWW(url, file);
+        }
+
+        public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
+        public static string EscapeURL(string s, Encoding e)
+        {
+            if (s == null) return null;
+            var sb = new StringBuilder();
+            foreach (byte b in e.GetBytes(s))
+            {
+                char c = (char)b;
+                if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.') sb.Append(c);
+                else if (c == ' ') sb.Append('+');
+                else sb.Append('%').Append(((int)b).ToString("x2"));
+            }
+            return sb.ToString();
+        }
+
+        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
+        public static string UnEscapeURL(string s, Encoding e)
+        {
+            if (s == null) return null;
+            var bytes = new List<byte>();
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '+') bytes.Add((byte)' ');
+                else if (c == '%' && i + 2 < s.Length && IsHex(s[i + 1]) && IsHex(s[i + 2]))
+                {
+                    bytes.Add(Convert.ToByte(s.Substring(i + 1, 2), 16));
+                    i += 2;
+                }
+                else bytes.AddRange(e.GetBytes(c.ToString()));
+            }
+            return e.GetString(bytes.ToArray());
+        }
+
+        static bool IsHex(char c) { return (c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F'); }
+    }
+
+    // Form fields for a POST: sent url-encoded (application/x-www-form-urlencoded), or as multipart/form-data
+    // once binary data is added.
+    public class WWWForm
+    {
+        readonly List<string> m_Names = new List<string>();
+        readonly List<byte[]> m_Values = new List<byte[]>();
+        readonly List<string> m_FileNames = new List<string>();
+        readonly List<string> m_Types = new List<string>();
+        readonly string m_Boundary = "----UnityBoundary" + Guid.NewGuid().ToString("N");
+        bool m_Multipart;
+
+        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
+        public void AddField(string fieldName, string value, Encoding e)
+        {
+            m_Names.Add(fieldName);
+            m_Values.Add(e.GetBytes(value ?? string.Empty));
+            m_FileNames.Add(null);
+            m_Types.Add("text/plain; charset=\"" + e.WebName + "\"");
+        }
+        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+
+        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
+        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+        {
+            m_Multipart = true;
+            m_Names.Add(fieldName);
+            m_Values.Add(contents ?? new byte[0]);
+            m_FileNames.Add(fileName ?? fieldName + ".dat");
+            m_Types.Add(mimeType ?? "application/octet-stream");
+        }
+
+        public Dictionary<string, string> headers
+        {
+            get
+            {
+                var h = new Dictionary<string, string>();
+                h["Content-Type"] = m_Multipart ? "multipart/form-data; boundary=\"" + m_Boundary + "\"" : "application/x-www-form-urlencoded";
+                return h;
+            }
+        }
+
+        public byte[] data
+        {
+            get
+            {
+                var ms = new MemoryStream();
+                if (!m_Multipart)
+                {
+                    for (int i = 0; i < m_Names.Count; i++)
+                    {
+                        string part = (i > 0 ? "&" : "") + WWW.EscapeURL(m_Names[i]) + "=" + WWW.EscapeURL(Encoding.UTF8.GetString(m_Values[i]));
+                        byte[] b = Encoding.ASCII.GetBytes(part);
+                        ms.Write(b, 0, b.Length);
+                    }
+                    return ms.ToArray();
+                }
+                for (int i = 0; i < m_Names.Count; i++)
+                {
+                    var head = new StringBuilder();
+                    head.Append("--").Append(m_Boundary).Append("\r\n");
+                    head.Append("Content-Disposition: form-data; name=\"").Append(m_Names[i]).Append('"');
+                    if (m_FileNames[i] != null) head.Append("; filename=\"").Append(m_FileNames[i]).Append('"');
+                    head.Append("\r\nContent-Type: ").Append(m_Types[i]).Append("\r\n\r\n");
+                    byte[] hb = Encoding.UTF8.GetBytes(head.ToString());
+                    ms.Write(hb, 0, hb.Length);
+                    ms.Write(m_Values[i], 0, m_Values[i].Length);
+                    ms.Write(new byte[] { 13, 10 }, 0, 2);
+                }
+                byte[] end = Encoding.ASCII.GetBytes("--" + m_Boundary + "--\r\n");
+                ms.Write(end, 0, end.Length);
+                return ms.ToArray();
+            }
+        }
+    }
+}
