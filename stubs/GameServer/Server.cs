@@ -53,13 +53,13 @@ namespace GameServer
 		public string GameAssemblyPath { get; set; }
 		/// <summary>File every log line is appended to; optional.</summary>
 		public string LogFile { get; set; }
-		/// <summary>PROTO_RESULT of a reply whose file sets none: E_PROTO_RESULT.SUCCESS.</summary>
+		/// <summary>PROTO_RESULT of a reply whose file sets none: E_PROTO_RESULT.SUCCESS (0, or read from the game assembly).</summary>
 		public int SuccessResult { get; set; }
 		public int Port { get; private set; }
 
 		public Server()
 		{
-			SuccessResult = 1;
+			SuccessResult = 0;
 		}
 
 		/// <summary>Requests received so far, in order.</summary>
