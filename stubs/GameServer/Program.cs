@@ -2,6 +2,10 @@
 //   GameServer.exe [PORT] [DATA_DIR] [--game GAME_ASSEMBLY] [--log LOG_FILE]
 // PORT defaults to 18080 (the port of Resources/Conf/AndroidCayenne), DATA_DIR to
 // stubs/GameServer/data under the current folder. It runs until it is killed.
+// The data folder (the run's input):
+//   reply/NAME.json   the reply fields of message E_PROTO.NAME (NAME read from --game), else
+//   reply/N.json      of message number N; no file: {} (PROTO_RESULT is added where a file sets none)
+//   bundle/PLATFORM/DIR/NAME/FILE.*   asset FILE of bundle BUNDLE_URL + PLATFORM/DIR/NAME.unity3d
 using System;
 using System.Collections.Generic;
 using System.Threading;
