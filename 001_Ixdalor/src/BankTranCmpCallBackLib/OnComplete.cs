@@ -1,4 +1,5 @@
 using Ixdalor;
+using LitJson;
 using System;
 
 namespace BankTranCmpCallBackLib

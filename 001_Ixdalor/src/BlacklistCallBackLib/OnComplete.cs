@@ -1,4 +1,5 @@
 using Ixdalor;
+using LitJson;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using System;
 using Ixdalor;
+using LitJson;
 using UnityEngine;
 
 namespace PeopleUserCallBackLib

@@ -1,5 +1,6 @@
 using System;
 using Ixdalor;
+using LitJson;
 
 namespace RemoteNotificationSendCallBackLib
 {

@@ -1,4 +1,5 @@
 using Ixdalor;
+using LitJson;
 namespace TextdataCreateEntriesCallBackLib
 {
     public class OnComplete

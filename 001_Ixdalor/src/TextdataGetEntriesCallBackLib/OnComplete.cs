@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ixdalor;
+using LitJson;
 
 namespace TextdataGetEntriesCallBackLib
 {
