@@ -38,11 +38,16 @@ namespace Ixdalor
         public static void HandleOnError(string strError, Action<IxdalorError> callback)
         {
             IxdalorError error;
+            // An empty or non-object text gives no error object and counts as unparsed.
             try
             {
-                error = JsonMapper.ToObject<IxdalorError>(UTF8ToUnicode(strError));
+                error = JsonMapper.ToObject<IxdalorError>(strError);
             }
             catch (Exception)
+            {
+                error = null;
+            }
+            if (error == null)
             {
                 error = IxdalorError.CreateInternalError(strError);
             }
