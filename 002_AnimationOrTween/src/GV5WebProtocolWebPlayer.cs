@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Text;
-using Miscellaneous;
 
 /// <summary>
 /// { G V 5 W e b P r o t o c o l W e b P l a y e r }

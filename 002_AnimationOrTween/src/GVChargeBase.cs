@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Ionic.Zlib;
-using GameDataEditor;
 
 
 public class GVChargeBase : WndBase

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using UnityEngine;
 using Ionic.Zlib;
-using GameDataEditor;
 
 public class GVChargeDigPoint : GVChargeBase
 {

@@ -1,4 +1,3 @@
-using CallbackDefs;
 
 /// <summary>
 /// Modal dialog shown when the player lacks jewels; it offers to open the shop or to return.

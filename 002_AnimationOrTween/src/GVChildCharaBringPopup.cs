@@ -1,5 +1,4 @@
 using System;
-using GravityMasterData;
 
 /// <summary>
 /// Confirm popup for taking on or training characters; the layout variant depends on the OK,

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Server;
-using Server_Common.Formats;
 
 
 public class GVChildChartMissionReward : ChildBase

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Datas;
-using Protocol;
 
 //造船
 public class GVChildDockyardBuildShip : WndBase

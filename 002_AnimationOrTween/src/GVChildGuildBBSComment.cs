@@ -1,5 +1,4 @@
 using UnityEngine;
-using PacketClient;
 
 public class GVChildGuildBBSComment : ChildBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using common;
 /// <summary>
 /// 情報
 /// </summary>

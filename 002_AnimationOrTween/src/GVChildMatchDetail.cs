@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ray = RayEx;
 
 public class GVChildMatchDetail : ChildBase
 {

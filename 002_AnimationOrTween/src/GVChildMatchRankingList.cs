@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Ray = RayEx;
 
 public class GVChildMatchRankingList : ChildBase
 {

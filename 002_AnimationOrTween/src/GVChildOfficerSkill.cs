@@ -1,4 +1,3 @@
-using Defs;
 using UnityEngine;
 using E_MODE = GVCPOfficerSkill.E_MODE;
 

@@ -1,5 +1,3 @@
-using DetailedDefinition;
-using DetailedEnum;
 using UnityEngine;
 
 public class GVChildOfficerSkillDetail : ChildBase

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ServerUtil;
 
 #region S_ORDER_LIST
 public class S_ORDER_LIST	:	List<S_ORDER>

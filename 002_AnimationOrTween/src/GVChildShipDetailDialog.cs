@@ -1,5 +1,4 @@
 using UnityEngine;
-using DefineEnums;
 
 //詳細ダイヤログ
 public class GVChildShipDetailDialog : WndBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DefineEnums;
 
 //VQII部隊編成用IW「艦・装備」情報画面
 class GVChildShipInfo : WndBase

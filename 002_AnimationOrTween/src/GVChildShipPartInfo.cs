@@ -1,5 +1,4 @@
 using UnityEngine;
-using DefineEnums;
 
 public class GVChildShipPartInfo : WndBase
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DefineEnum;
 
 public class GVChildVital : ChildBase
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocols;
 
 /// <summary>
 /// 子要素: 航海結果 船.

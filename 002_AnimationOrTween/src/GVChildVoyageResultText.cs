@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using WndParam;
-using MgrGVAtlas = GVDataAtlasManager;
-using MgrGVFix = GVDataFixedManager;
-using MgrGVPlayer = GVDataPlayerManager;
 
 public class GVChildVoyageResultText : ChildBase
 {

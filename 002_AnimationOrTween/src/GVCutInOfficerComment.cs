@@ -1,5 +1,4 @@
 using UnityEngine;
-using Master;
 
 /// <summary>
 /// Cut-in showing an officer portrait and a speech frame, both sliding in from the left.

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CsPacket.Response;
-using CsProtocol;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Simul.Def;
 
 /// <summary>
 /// Excavation-complete sequence: fades in a background, reveals one pyramid and light per clear,

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Def = GlobalDefine;
 
 //=========================================================
 /*!@class GVSPItemCateEventHistory

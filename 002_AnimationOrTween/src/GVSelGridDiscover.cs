@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CsPacket.Response;
 
 /// <summary>
 /// 探索.

@@ -1,4 +1,3 @@
-using DefsReward;
 
 public class GVSelItemBeginnerInviteSupport : SelItemBase
 {

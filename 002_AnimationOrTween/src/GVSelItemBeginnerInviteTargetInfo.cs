@@ -1,4 +1,3 @@
-using DefsReward;
 
 /// <summary>
 /// Row for a beginner invite target, in either a one-line progress form or a taller reward form.

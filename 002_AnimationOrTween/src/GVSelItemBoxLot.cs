@@ -1,4 +1,3 @@
-using DefsReward;
 
 /// <summary>
 /// Lottery prize row showing icon, name and either odds (LOT mode) or win count (RESULT mode).

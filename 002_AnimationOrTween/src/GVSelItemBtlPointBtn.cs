@@ -1,4 +1,3 @@
-using milaza;
 public class GVSelItemBtlPointBtn : SelItemBase
 {
 	private const int X_POS_POINT		= 16;

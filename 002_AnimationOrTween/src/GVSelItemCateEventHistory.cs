@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Fix = GlobalDefineFix;
-using Def = GlobalDefine;
 
 //=========================================================
 /*!@class GVSelItemCateEventHistory

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-using theClient;
-using Def = GlobalDefine;
-using Fix = GlobalDefineFix;
 
 //=========================================================
 /*!@class GVSelItemCateShip

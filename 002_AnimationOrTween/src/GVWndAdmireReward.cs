@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using iBoardEnum;
 
 /// <summary>
 /// Reward window shown after another player rates a discovery; SINGLE builds the picture, name,

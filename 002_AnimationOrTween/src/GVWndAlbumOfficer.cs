@@ -1,4 +1,3 @@
-using iBoardEnum;
 
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using LitJson;
-using MgrData_Recv;
 using UnityEngine;
 
 /// <summary>

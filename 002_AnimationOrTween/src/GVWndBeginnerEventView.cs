@@ -1,4 +1,3 @@
-using MgrData_Recv;
 using UnityEngine;
 
 /// <summary>

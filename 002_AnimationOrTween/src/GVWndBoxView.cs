@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Net;
 
 /// <summary>
 /// Item box screen: a guide character greets first, then tabs switch between the box lottery page

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using TableData;
 
 /// <summary>
 /// 戦場クリティカル情報ウインドウ。

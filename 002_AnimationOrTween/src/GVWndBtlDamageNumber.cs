@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using TableData;
 
 /// <summary>
 /// 戦場のダメージ数値ウィンドウ

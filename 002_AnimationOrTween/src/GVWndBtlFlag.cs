@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using TableData;
 
 /// <summary>
 /// 艦隊戦で艦名フラグを表示するウィンドウ

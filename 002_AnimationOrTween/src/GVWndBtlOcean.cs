@@ -1,6 +1,4 @@
 using UnityEngine;
-using TableData;
-using Protocol;
 
 /// <summary>
 /// 戦場名ウインドウ。

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TableData;
 
 /// <summary>
 /// 戦場の演出ウインドウ。

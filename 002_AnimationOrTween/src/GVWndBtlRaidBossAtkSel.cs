@@ -1,5 +1,4 @@
 using UnityEngine;
-using TableData;
 
 public class GVWndBtlRaidBossAtkSel : WndBase {
 	

@@ -1,4 +1,3 @@
-using Net;
 using Ionic.Zlib;
 using UnityEngine;
 

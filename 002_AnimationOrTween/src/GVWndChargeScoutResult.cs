@@ -1,4 +1,3 @@
-using Pelsatia.Utility;
 using UnityEngine;
 
 /// <summary>

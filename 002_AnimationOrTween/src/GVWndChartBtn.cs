@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pelsatia.Utility;
 
 /// <summary>
 /// グラフ用のボタン

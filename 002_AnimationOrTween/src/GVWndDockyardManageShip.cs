@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using CommonCalc;
-using ModelCommonData;
-using ShipParameterDictionary;
 
 
 /// <summary>

@@ -1,7 +1,4 @@
 using UnityEngine;
-using CommonCalc;
-using ModelCommonData;
-using ShipParameterDictionary;
 
 
 /// <summary>

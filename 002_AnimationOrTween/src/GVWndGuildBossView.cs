@@ -1,5 +1,4 @@
 using UnityEngine;
-using DefineExtension;
 
 
 public class GVWndGuildBossView : GVWndViewBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameStructEnums;
 
 /// <summary>
 /// 基地施設詳細ベースクラス

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameStructEnums;
 
 /// <summary>
 /// 基地施設詳細ウィンドウ(基地司令部情報付き)

@@ -1,4 +1,3 @@
-using Global_Vars_and_Funcs;
 using System;
 using System.Collections.Generic;
 

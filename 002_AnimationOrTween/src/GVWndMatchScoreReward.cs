@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ENUM;
 
 // スコアランキング報酬確認UI(Btl専用)
 public class GVWndMatchScoreReward : WndBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Defs;
 
 /// <summary>
 /// Patch download progress window: a title, a step counter "now/max", a progress bar and a spinning

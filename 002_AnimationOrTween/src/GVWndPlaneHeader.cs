@@ -1,5 +1,4 @@
 using UnityEngine;
-using Defs;
 
 /// <summary>
 /// Flat header bar with a star icon and a location label.

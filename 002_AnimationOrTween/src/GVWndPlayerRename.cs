@@ -1,7 +1,6 @@
 using System;
 
 using UnityEngine;
-using Defs;
 
 /// <summary>
 /// Name change dialog; posts E_COM.INPUT with the trimmed name, or E_COM.RETURN on cancel.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Defs;
 
 /// <summary>
 /// Player search screen: a name field, a search button, and a result list fed by the PLAYER_SEARCH

@@ -1,14 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Common.Struct;
-using Server_Common;
-using Server_Common.Formats;
-using Server_Common.Formats.Fleet;
-using Server_Common.Formats.Communication;
-using Server_Common.Packets;
-using Server_Common.Material;
-using Server_Common.Item;
 
 /// <summary>
 /// クエスト一覧ウィンドウ.

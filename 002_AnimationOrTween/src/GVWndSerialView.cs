@@ -1,5 +1,4 @@
 using UnityEngine;
-using UiDefine;
 
 /// <summary>
 /// Tabbed serial code screen: holds the input and output panels below a shared footer and swaps

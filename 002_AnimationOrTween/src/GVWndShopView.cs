@@ -1,5 +1,4 @@
 using UnityEngine;
-using UiDefine;
 
 /// <summary>
 /// Shop screen with gem, item, other and point-mall tabs; the billing service runs from Start until

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Galvitia;
 
 /// <summary>
 /// テスター（キャラ表示）.

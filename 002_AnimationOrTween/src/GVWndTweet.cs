@@ -1,5 +1,5 @@
 using UnityEngine;
-using UIInputValidator;
+using static UIInputValidator;
 
 public class GVWndTweet : WndBase {
 

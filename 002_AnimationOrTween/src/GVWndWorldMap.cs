@@ -1,5 +1,4 @@
 using UnityEngine;
-using PacketClient;
 
 //================================================
 // 航海図ウィンドウ

@@ -1,5 +1,4 @@
 using System;
-using Codeplex.Data;
 
 /// <summary>
 /// Reply to a guild reward request, carrying the player's status as flat PLAYER_ fields plus

@@ -1,8 +1,6 @@
 using UnityEngine;
 using LitJson;
-using dnaEnum;
 using System.Net.Sockets;
-using CodeStage.AntiCheat.ObscuredTypes;
 using Ionic.Zlib;
 using System.Collections.Concurrent;
 

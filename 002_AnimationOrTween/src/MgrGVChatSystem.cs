@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Gv;
 using System.Collections.Generic;
 using Ionic.Zlib;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 
-using SDATA.CMN;
 
 /// <summary>
 /// 改竄不可データを管理するマネージャー

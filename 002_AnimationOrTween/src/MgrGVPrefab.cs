@@ -1,11 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using UiInputHelpers;
-using TXNetSystem;
-using UiCommon;
-using TimeLimitErrorHandler;
-using QsLanguege;
 
 public class SPAWN_TARGET_INFO
 {

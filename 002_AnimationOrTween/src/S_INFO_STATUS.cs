@@ -1,5 +1,4 @@
 using UnityEngine;
-using PacketType;
 using System;
 
 /// <summary>

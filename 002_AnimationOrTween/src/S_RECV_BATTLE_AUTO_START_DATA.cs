@@ -1,5 +1,3 @@
-using Battle;
-using BattleValues;
 
 /// <summary>
 /// Flat reply fields whose name prefix matches a GET_ method are copied into that method's record

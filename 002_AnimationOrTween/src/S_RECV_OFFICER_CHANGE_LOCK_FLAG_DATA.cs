@@ -1,4 +1,3 @@
-using unityy;
 using UnityEngine;
 
 /// <summary>

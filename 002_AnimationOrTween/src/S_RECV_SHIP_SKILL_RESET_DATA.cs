@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Security.Cryptography;
-using Mono.Xml;
 using Ionic.Zlib;
 
 public class S_RECV_SHIP_SKILL_RESET_DATA : JSONPack

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UiInputHelpers;
 using Ionic.Zlib;
 
 /**  サーバーからクライアントへ送られている JSON データのクラス  */

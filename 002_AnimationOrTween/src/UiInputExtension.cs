@@ -1,6 +1,5 @@
 using System.Text;
 using UnityEngine;
-using UiInputHelpersDLL;
 using System.Globalization;
 
 

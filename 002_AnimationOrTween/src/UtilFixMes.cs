@@ -1,5 +1,4 @@
 using UnityEngine;
-using Def;
 
 public class UtilFixMes {
 	public UtilFixMes () {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtocolParser;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 

@@ -1,4 +1,3 @@
-using Shipwreck;
 
 /// <summary>
 /// Holds one full player-state message as flat public fields, grouped by name prefix, and splits
