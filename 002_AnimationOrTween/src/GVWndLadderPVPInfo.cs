@@ -125,12 +125,12 @@ public class GVWndLadderPVPInfo : WndBase
 		RegCommand(ID_BTN_CHARGE_BP, FUNC_BTN_CHARGE_PVP_POINT);
 		RegCommand(ID_PRODUCT_RANK, FUNC_WND_PRODUCT);
 
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.BATTLE_MANUAL_START, CB_MATCH_RESULT_MANUAL_S);
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.LADDER_PVP_START, CB_LADDER_PVP_START_S);
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.LADDER_PVP_RECOVERY_POINT, CB_LADDER_PVP_RECOVERY_S);
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.LADDER_PVP_USE_POINT, CB_LADDER_PVP_USE_POINT_S);
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.LADDER_PVP_HISTORY, CB_LADDER_PVP_HISTORY_S);
-		MgrGVProtcol.RegCallBack(Global.E_PROTO.FLEET_UPDATE_READY, CB_FLEET_UPDATE_READY_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.BATTLE_MANUAL_START, CB_MATCH_RESULT_MANUAL_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.LADDER_PVP_START, CB_LADDER_PVP_START_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.LADDER_PVP_RECOVERY_POINT, CB_LADDER_PVP_RECOVERY_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.LADDER_PVP_USE_POINT, CB_LADDER_PVP_USE_POINT_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.LADDER_PVP_HISTORY, CB_LADDER_PVP_HISTORY_S);
+		MgrGVProtcol.RegCallBack(E_PROTO.FLEET_UPDATE_READY, CB_FLEET_UPDATE_READY_S);
 
 		// 昇格／降格処理
 		m_eRankFlag = MgrGVPlayer.LADDER_PVP.RANK_FLAG;
@@ -435,7 +435,7 @@ public class GVWndLadderPVPInfo : WndBase
 			case 0:
 				{
 					JSONPack json_info = new JSONPack();
-					MgrGVProtcol.Send(Global.E_PROTO.LADDER_PVP_USE_POINT, json_info);
+					MgrGVProtcol.Send(E_PROTO.LADDER_PVP_USE_POINT, json_info);
 				}
 				return true;
 		}
@@ -454,7 +454,7 @@ public class GVWndLadderPVPInfo : WndBase
 			case 0:
 				{
 					JSONPack json_info = new JSONPack();
-					MgrGVProtcol.Send(Global.E_PROTO.LADDER_PVP_HISTORY, json_info);
+					MgrGVProtcol.Send(E_PROTO.LADDER_PVP_HISTORY, json_info);
 				}
 				return true;
 		}
@@ -472,7 +472,7 @@ public class GVWndLadderPVPInfo : WndBase
 			case 0:
 				{
 					JSONPack json_info = new JSONPack();
-					MgrGVProtcol.Send(Global.E_PROTO.FLEET_UPDATE_READY, json_info);
+					MgrGVProtcol.Send(E_PROTO.FLEET_UPDATE_READY, json_info);
 				}
 				return true;
 		}
@@ -500,7 +500,7 @@ public class GVWndLadderPVPInfo : WndBase
 				// 対象のIDを送る
 				S_SEND_LADDER_PVP_START_DATA json_info = new S_SEND_LADDER_PVP_START_DATA();
 				json_info.TARGET_ID = MgrGVPlayer.LADDER_PVP.UT_PVP.PLAYER_ID[0];
-				MgrGVProtcol.Send(Global.E_PROTO.LADDER_PVP_START, json_info);
+				MgrGVProtcol.Send(E_PROTO.LADDER_PVP_START, json_info);
 				break;
 
 			// Type 24 closes the target window. It releases the lock taken in
@@ -548,7 +548,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// PVP出撃確認
 	/// </summary>
-	protected bool CB_LADDER_PVP_START_S(Global.E_PROTO eProto, System.Object rParam)
+	protected bool CB_LADDER_PVP_START_S(E_PROTO eProto, System.Object rParam)
 	{
 		S_RECV_LADDER_PVP_START_DATA recvInfo = rParam as S_RECV_LADDER_PVP_START_DATA;
 
@@ -559,7 +559,7 @@ public class GVWndLadderPVPInfo : WndBase
 		// The battle type sent here is 7. CB_MATCH_RESULT_MANUAL_S uses report kind 7 to decide
 		// whether to keep the drive point.
 		sendInfo.BATTLE_TYPE = 7;		// ペア戦の種類
-		MgrGVProtcol.Send(Global.E_PROTO.BATTLE_MANUAL_START, sendInfo);
+		MgrGVProtcol.Send(E_PROTO.BATTLE_MANUAL_START, sendInfo);
 
 		return true;
 	}
@@ -567,7 +567,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// バトル受信します.
 	/// </summary>
-	protected bool CB_MATCH_RESULT_MANUAL_S(Global.E_PROTO _proto, System.Object _param)
+	protected bool CB_MATCH_RESULT_MANUAL_S(E_PROTO _proto, System.Object _param)
 	{
 		S_RECV_BATTLE_MANUAL_START_DATA recvInfo = _param as S_RECV_BATTLE_MANUAL_START_DATA;
 
@@ -603,7 +603,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// バトルポイント時間回復
 	/// </summary>
-	protected bool CB_LADDER_PVP_RECOVERY_S(Global.E_PROTO eProto, System.Object rParam)
+	protected bool CB_LADDER_PVP_RECOVERY_S(E_PROTO eProto, System.Object rParam)
 	{
 		S_RECV_LADDER_PVP_RECOVERY_POINT_DATA recvInfo = rParam as S_RECV_LADDER_PVP_RECOVERY_POINT_DATA;
 
@@ -622,7 +622,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// バトルポイント使用 結果項目
 	/// </summary>
-	protected bool CB_LADDER_PVP_USE_POINT_S(Global.E_PROTO eProto, System.Object rParam)
+	protected bool CB_LADDER_PVP_USE_POINT_S(E_PROTO eProto, System.Object rParam)
 	{
 		S_RECV_LADDER_PVP_USE_POINT_DATA recvInfo = rParam as S_RECV_LADDER_PVP_USE_POINT_DATA;
 
@@ -654,7 +654,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// PVPの対戦履歴
 	/// </summary>
-	protected bool CB_LADDER_PVP_HISTORY_S(Global.E_PROTO eProto, System.Object rParam)
+	protected bool CB_LADDER_PVP_HISTORY_S(E_PROTO eProto, System.Object rParam)
 	{
 		MgrGVRecv.SetData(eProto, rParam);
 
@@ -675,7 +675,7 @@ public class GVWndLadderPVPInfo : WndBase
 	/// <summary>
 	/// 編成準備受信
 	/// </summary>
-	protected bool CB_FLEET_UPDATE_READY_S(Global.E_PROTO eProto, System.Object rParam)
+	protected bool CB_FLEET_UPDATE_READY_S(E_PROTO eProto, System.Object rParam)
 	{
 		MgrGVRecv.SetData(eProto, rParam);
 

@@ -157,7 +157,7 @@ public class GVWndVillageView : GVWndViewBase
 	// コールバック
 	//===============================
 	// 村キングリスト
-	protected bool CB_VILLAGE_MOVE_S( global::E_PROTO eProto, object rParam )
+	protected bool CB_VILLAGE_MOVE_S( E_PROTO eProto, object rParam )
 	{
 		var	sRecv	= rParam as S_RECV_VILLAGE_MOVE_DATA;
 		// Only ACTION 2, the king list, changes scene. Other replies are accepted and ignored.
