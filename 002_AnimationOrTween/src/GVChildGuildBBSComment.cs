@@ -4,7 +4,7 @@ public class GVChildGuildBBSComment : ChildBase
 {
 	public enum E_COM
 	{
-		INVALID = ID.CHILD ,
+		INVALID = 22 ,
 		CLOSE ,               //クリックイベント
 		SUBMIT ,
 	}

@@ -7,10 +7,9 @@ using UnityEngine;
 public class GVChildKingdomDirection : ChildBase {
 	public enum E_COM : int {
 		/// <summary>
-		/// Starts one past the base class's LOCAL command so these values never collide with the
-		/// shared child commands.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = (ChildBase.E_COM.LOCAL + 1),
+		INVALID = 22,
 		OPPOSE,
 		FRIEND,
 	};

@@ -11,9 +11,9 @@ public class GVChildListCharaBring : ChildBase {
 	// サブウィンドウ.
 	public enum E_COM : int {
 		/// <summary>
-		/// Starts after the base LOCAL command so values do not clash.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = (ChildBase.E_COM.LOCAL + 1),
+		INVALID = 22,
 		DECIDE_TARGET,
 		DECIDE_MATERIAL,
 		CANCEL_TARGET,

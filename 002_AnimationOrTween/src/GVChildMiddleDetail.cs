@@ -23,7 +23,7 @@ public class GVChildMiddleDetail : WndBase
 	//指令コード
 	public enum E_COM  
 	{
-		INVALID=WndBase.E_3R.MAX,
+		INVALID=22,
 		CLOSE,		//移動
 	}
 	

@@ -4,7 +4,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	//指令コード
 	public enum E_COM  
 	{
-		INVALID = ChildBase.E_3R.MAX,
+		INVALID = 22,
 		REFRESH,
 	}
 	

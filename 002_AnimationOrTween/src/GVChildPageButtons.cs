@@ -13,9 +13,9 @@ public class GVChildPageButtons : ChildBase
 	public enum E_COM : int
 	{
 		/// <summary>
-		/// Command values start after the shared window actions so they cannot clash with them.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = (int)WndEvent.ACTION_END,
+		INVALID = 22,
 
 		REFRESH,		// param int : current_page
 	};

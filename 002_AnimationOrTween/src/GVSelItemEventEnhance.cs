@@ -25,12 +25,11 @@ public class GVSelItemEventEnhance : SelItemBase
 
     #region 列挙型
     /// <summary>
-    /// These values start after SEL_COMMAND.SEL_CMD_MAX, so the item's own commands never collide
-    /// with the generic selection commands.
+    /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
     /// </summary>
     public enum E_COM
     {
-        INVALID = SEL_COMMAND.SEL_CMD_MAX,
+        INVALID = 22,
 
         EXEC_ENHANCE,
         DETAIL

@@ -13,9 +13,9 @@ public class GVSelItemPremiumService : SelItemBase
     public enum E_COM : int
     {
         /// <summary>
-        /// Starts after the base commands so the two command ranges don't overlap.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
         /// </summary>
-        INVALID = SelItemBase.E_COM.MAX,
+        INVALID = 22,
         SELECT,                 //選択中に押した
     }
 

@@ -40,7 +40,7 @@ public class GVWndBeginnerChallenge : WndBase
 	//------------------------------------------------------------
 	public enum E_COM
 	{
-		INVALID = WndBase.E_COM.MAX,
+		INVALID = 22,
 
 		CLOSE,
 	}

@@ -17,7 +17,7 @@ public class GVWndBeginnerInvite : WndBase
 	// ボタン
 	//============================================================
 	public enum E_COM{
-		INVALID	= WndBase.E_COM.MAX, ///< 無効.
+		INVALID	= 22, ///< 無効.
 		FRIEND,
 		CLOSE,
 	};

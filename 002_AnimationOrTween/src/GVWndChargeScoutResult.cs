@@ -32,7 +32,7 @@ public class GVWndChargeScoutResult : WndBase
 	/// </summary>
 	public enum E_COM
 	{
-		INVALID = Wnd_Defs.UserCom,
+		INVALID = 22,
 		CLOSE,
 		EXEC_SCOUT,
 	}

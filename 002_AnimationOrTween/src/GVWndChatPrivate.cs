@@ -29,7 +29,7 @@ public class GVWndChatPrivate : WndBase
 	/// </summary>
 	public enum E_COM
 	{
-		INVALID = Wnd_Defs.UserCom,
+		INVALID = 22,
 		CLOSE,
 		SUBMIT,
 	}

@@ -49,8 +49,8 @@ public class GVWndDiscoverList : WndBase
 	/* ======================================================================= */
 	public enum E_COM
 	{
-		INVALID = InfoWndCmn.COM_ID_INVALID,
-		CLOSE   = WndBase.COM_ADD,
+		INVALID = 22,
+		CLOSE,
 	}
 	
 	/* ======================================================================= */

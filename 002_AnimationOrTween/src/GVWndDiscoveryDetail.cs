@@ -7,8 +7,8 @@ public class GVWndDiscoveryDetail : WndBase
 	/* ======================================================================= */
 	public enum E_COM
 	{
-		INVALID = InfoWndCmn.COM_ID_INVALID,
-		CLOSE   = WndBase.COM_ADD,       // ポスト用
+		INVALID = 22,
+		CLOSE,       // ポスト用
 	}
 	
 	

@@ -14,9 +14,9 @@ public class GVWndDockyardEnhanceView : WndBase {
 
 	public enum E_COM{
 		/// <summary>
-		/// Values start at CHILD_START so they do not collide with the system return codes.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = (int)WndBase.E_SYS_RET.CHILD_START,
+		INVALID = 22,
 		OPEN_LIST,
 		OPEN_REMODEL,
 		OPEN_ENHANCE_SHIP,

@@ -8,10 +8,9 @@ public class GVWndEventDigTreasureAction : WndBase
 {
 	public enum E_COM : int {
 		/// <summary>
-		/// Commands start at USER_COMMAND so they cannot clash with the framework's own notify
-		/// codes.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = WndCommand.USER_COMMAND,
+		INVALID = 22,
 		PLUNDER,
 		TRAP,
 		CLOSE,

@@ -8,9 +8,9 @@ public class GVWndEventEnhanceDetail : WndBase
 	public enum E_COM : int
 	{
 		/// <summary>
-		/// Commands start at COMMAND_USER so they cannot clash with framework notify codes.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = DefsSys.COMMAND_USER,
+		INVALID = 22,
 		CLOSE,
 	}
 	

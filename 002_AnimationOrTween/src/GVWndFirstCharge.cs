@@ -12,10 +12,9 @@ public class GVWndFirstCharge : WndBase
     public enum E_COM
     {
         /// <summary>
-        /// Command codes start at this window's own base in E_COM_BASE, so they cannot collide with
-        /// codes posted by other windows; new codes go after CANCEL.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash; new codes go after CANCEL.
         /// </summary>
-        INVALID = E_COM_BASE.GVWndFirstCharge,
+        INVALID = 22,
         CONFIRM,
         CANCEL,
     }

@@ -13,10 +13,9 @@ public class GVWndFishingReward : WndBase
     public enum E_COM
     {
         /// <summary>
-        /// Command codes are offset from this window's E_COM_BASE entry so they stay distinct from
-        /// other windows' codes.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
         /// </summary>
-        INVALID = E_COM_BASE.GVWndFishingReward,
+        INVALID = 22,
         CLOSE,
     }
 

@@ -30,7 +30,7 @@ public class GVWndFleetView : GVWndViewBase
 
 	public enum E_COM
 	{
-		INVALID = WND_COM.UNIQ_ID,
+		INVALID = 22,
 		OPEN_MANAGE,
 		OPEN_SKILL_RESET_EXEC,
 		OPEN_REPAIR,

@@ -13,10 +13,9 @@ public class GVWndGuildBossHistory : WndBase {
     //==============================
     public enum E_COM {
         /// <summary>
-        /// The command values start from WndParamHistoryData.MSG_RECV, so CLOSE is MSG_RECV + 1.
-        /// This keeps them apart from the values that parameter type already uses.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
         /// </summary>
-        INVALID = WndParamHistoryData.MSG_RECV,
+        INVALID = 22,
 
         CLOSE
     }

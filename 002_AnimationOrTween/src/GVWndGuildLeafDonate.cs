@@ -10,7 +10,7 @@ public class GVWndGuildLeafDonate : WndBase
 	//コマンド
 	public enum E_COM
 	{
-		INVALID = MgrWnd.END_ID,
+		INVALID = 22,
 
 		CLOSE		,		// 閉じるボタン
 

@@ -9,7 +9,7 @@ public class GVWndGuildMemberList : WndBase
 	//---------------------------------------------------------
 	public enum E_COM
 	{
-		INVALID = MgrWnd.END_ID,
+		INVALID = 22,
 		CLOSE,
 	}
 	//---------------------------------------------------------

@@ -175,10 +175,9 @@ public class GVWndGuildMenuBase : WndBase
 	public enum E_COM
 	{
 		/// <summary>
-		/// Command values start at MgrWnd.END_ID so they do not collide with built-in window
-		/// commands.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = MgrWnd.END_ID,
+		INVALID = 22,
 
 		UPDATE,				// お知らせ内容の更新
 

@@ -17,7 +17,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 	// メッセージ
 	public enum E_COM
 	{
-		INVALID = WndEvent.USER_COMMAND,
+		INVALID = 22,
 		UPDATE,
 		CLOSE,
 	};

@@ -33,7 +33,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	
 	public enum E_COM
 	{
-		INVALID = ( int ) WndBase.E_COM.CHILD,
+		INVALID = 22,
 		CLOSE,
 	}
 

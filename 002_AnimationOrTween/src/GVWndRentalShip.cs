@@ -9,7 +9,7 @@ public class GVWndRentalShip : WndBase
 {
 	public enum E_COM
 	{
-		INVALID =(int)E_SYS_CMD.INVALID,
+		INVALID =22,
 		CLOSE,
 	}
 	

@@ -8,7 +8,7 @@ public class GVWndRuinConfirm : WndBase
 {
 	public enum E_COM
 	{
-		INVALID =(int)E_SYS_CMD.INVALID,
+		INVALID =22,
 		/// <summary>
 		/// Each button posts its command to the owner together with the point ID; this window does
 		/// not close itself.

@@ -8,7 +8,7 @@ public class GVWndRuinDetail : WndBase
 {
 	public enum E_COM
 	{
-		INVALID =(int)E_SYS_CMD.INVALID,
+		INVALID =22,
 		CLOSE,
 	}
 	

@@ -7,11 +7,10 @@ public class GVWndTreasureMapDetail : WndBase
 	public enum E_COM
 	{
 		/// <summary>
-		/// The command IDs continue after the base window's range so that they do not collide with
-		/// base commands.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = WndBase.COM.MAXNUM,
-		ORGANIZE_DONE = WndBase.COM.MAXNUM_WND,
+		INVALID = 22,
+		ORGANIZE_DONE,
 	};
 
 	private const int X_TITLE = 0;

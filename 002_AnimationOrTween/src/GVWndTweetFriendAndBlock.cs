@@ -8,7 +8,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 {
 	public enum E_COM
 	{
-		INVALID = (int)E_BASE_COM.COM_INVALID,
+		INVALID = 22,
 		CLOSE,
 	}
 	/// <summary>

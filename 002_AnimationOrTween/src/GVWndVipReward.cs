@@ -8,7 +8,7 @@ public class GVWndVipReward : WndBase
 {
 	public enum E_COM
 	{
-		INVALID = (int)E_BASE_COM.COM_INVALID,
+		INVALID = 22,
 		CLOSE,
 	}
 	int				ID_CHILD_VIP_REWARD	= MgrWnd.GetNewWindowID();

@@ -53,15 +53,14 @@ public class GVWndVipRewardDetail : WndBase {
   private E_KIND m_eKind;
 
   /// <summary>
-  /// Only INVALID and CLOSE exist, and they mirror the shared window commands so the base class can
-  /// handle them.
+  /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash; only INVALID and CLOSE exist.
   /// </summary>
   public enum E_COM {
     // 何もしない
-    INVALID = (int)E_WND_CMD.INVALID,
+    INVALID = 22,
 
     // 閉じる
-    CLOSE = (int)E_WND_CMD.CLOSE,
+    CLOSE,
   }
 
   public enum E_KIND {

@@ -47,10 +47,10 @@ public class GVWndVolumeControl : WndBase {
   /// </summary>
   public enum E_COM {
     // 何もしない
-    INVALID = (int)E_WND_CMD.INVALID,
+    INVALID = 22,
 
     // 閉じる
-    CLOSE = (int)E_WND_CMD.CLOSE,
+    CLOSE,
   }
 
   //------------------------------------------

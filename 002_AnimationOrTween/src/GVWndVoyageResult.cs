@@ -6,7 +6,7 @@ using UnityEngine;
 public class GVWndVoyageResult : WndBase
 {
     public enum E_COM{
-        INVALID=ID.CHILD,
+        INVALID=22,
         CONFIRM,               //クリックイベント
     }
 	

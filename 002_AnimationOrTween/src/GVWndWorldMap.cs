@@ -11,7 +11,7 @@ public class GVWndWorldMap : WndBase
     //------------------------------
     public enum E_COM
     {
-        INVALID = ID.CHILD,
+        INVALID = 22,
         CLOSE,               //クリックイベント
     }
     //ポジション
