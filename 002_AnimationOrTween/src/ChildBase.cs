@@ -20,7 +20,7 @@ public class ChildBase : WndBase {
 	}
 	
 	// Update is called once per frame
-	protected void Update()
+	public override void Update()
 	{
 		// Only forwards to WndBase so that subclasses can chain through base.Update.
 		base.Update();

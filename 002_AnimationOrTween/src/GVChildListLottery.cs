@@ -127,7 +127,7 @@ public class GVChildListLottery : ChildListBase
 	
 	
     // スクロールホイール処理
-    public override void OnWheelScroll( in float fDelta)
+    public override void OnWheelScroll( float fDelta)
     {
         GVSelListLottery aoList = MgrWnd.Find<GVSelListLottery>(ID_LIST);
         // While a chance window is open, that window takes the whole wheel delta and the list does

@@ -111,7 +111,7 @@ public class GVChildListQuestMiddle : ChildListBase
 	//--------------------------------------
 	/// スクロール
 	//--------------------------------------
-	public override void OnWheelScroll( in float fDelta )
+	public override void OnWheelScroll( float fDelta )
 	{
 		// 行じゃないから基本継承させない。
 		ChildScrollBar aobjScroll = MgrWnd.Find( ID_SCROLL ) as ChildScrollBar;

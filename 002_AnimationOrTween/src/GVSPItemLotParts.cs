@@ -10,6 +10,7 @@ public class GVSPItemLotParts : SelParamItemBase {
 	{
 		NORMAL,
 		NAME_ONLY,
+		NONE,		// no mode: GVSelItemLotParts sizes fall back to 338x73
 	};
 	
 	//変数
