@@ -72,7 +72,7 @@ public class ErrorHandle
 		ErrorHandle.IS_MAINTENANCE = false;
 		MgrGVNet.Inst.Reset();
 		MgrGVBundle.ResetInit();
-		MgrScene.SetNextReload(E_SYS_SCENE.CHECK_ASSET);
+		MgrScene.SetNextReload((int)E_SYS_SCENE.CHECK_ASSET);
 	}
 
 	/// <summary>
@@ -117,7 +117,7 @@ public class ErrorHandle
 			goto case E_SYS_SCENE.LOGO;
 		case E_SYS_SCENE.LOGO:
 		case E_SYS_SCENE.LOGIN:
-			MgrScene.SetNext(E_SYS_SCENE.LOGO);
+			MgrScene.SetNext((int)E_SYS_SCENE.LOGO);
 			MgrScene.Inst.FADE.In();
 			break;
 		}
@@ -168,7 +168,7 @@ public class ErrorHandle
 	protected void CB_FORCE_TITLE(object rParam)
 	{
 		MgrGVConnection.Inst.LogOut();
-		MgrScene.SetNext(E_SYS_SCENE.TITLE);
+		MgrScene.SetNext((int)E_SYS_SCENE.TITLE);
 	}
 
 	protected void CB_LOGOUT_CHECK_ASSET(object rParam)
@@ -386,29 +386,29 @@ public class ErrorHandle
 		// change.
 		if (s_RECV_EVENT_ACTION_DATA.ACTION_ID == 3)
 		{
-			MgrScene.SetNextReload(E_SYS_SCENE.MYPORT);
+			MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
 		}
 		return true;
 	}
 
 	protected void CB_CONFIRM_PVP_COOL_DOWN(object _param)
 	{
-		MgrScene.SetNext(E_SYS_SCENE.MYPORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 	protected void CB_CONFIRM_COMPETITION_END(object _param)
 	{
-		MgrScene.SetNext(E_SYS_SCENE.MYPORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 	protected void CB_CONFIRM_SHORT_WATER_END(object _param)
 	{
-		MgrScene.SetNext(E_SYS_SCENE.MYPORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 	protected void CB_CONFIRM_GUILD_BOSS_COOL_DOWN(object _param)
 	{
-		MgrScene.SetNext(E_SYS_SCENE.MYPORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 	protected void FUNC_BTN_CONFIRM(object _param)
@@ -425,7 +425,7 @@ public class ErrorHandle
 
 	protected void CB_CONFIRM_UNABLE_EVENT_ENHANCE(object _param)
 	{
-		MgrScene.SetNext(E_SYS_SCENE.MYPORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 	protected void ErrOldClient(E_PROTO_RESULT eResult)

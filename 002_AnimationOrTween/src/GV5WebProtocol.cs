@@ -95,10 +95,10 @@ public class GV5WebProtocol
 	}
 	
 	/// <summary>
-	/// The window parameter is ignored. Confirming always leads to the GAME scene.
+	/// The window parameter is ignored. Confirming always leads to the port scene.
 	/// </summary>
 	protected void FUNC_YESNO_CONFIRM( object _param ) {
-		MgrScene.SetNext( E_SCENE.GAME );
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 	}
 	/// <summary>
 	/// This is a reversible Base64 encoding of the UTF-8 bytes, not a cipher. No key is involved

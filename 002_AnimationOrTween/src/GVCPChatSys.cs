@@ -5,7 +5,7 @@ public class GVCPChatSys
 	public enum E_MODE { NONE=0, BAR, PALACE, NAVY, MARKET, DOCKYARD, GENERAL_SHOP, PORT, SQUARE, }
 	
 	protected E_MODE m_eMode = E_MODE.NONE;
-	protected E_SYS_SCENE m_eSceneID = E_SYS_SCENE.NONE;
+	protected E_SYS_SCENE m_eSceneID = E_SYS_SCENE.INVALID;
 	/// <summary>
 	/// The close callback may be null.
 	/// </summary>

@@ -812,7 +812,7 @@ public class GVChildBtlPoint : ChildBase
 
         if (sRecv.ACTION_ID == 3)
         {
-            MgrScene.SetNextReload((int)E_SCENE.LIST);
+            MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
         }
 
         return true;

@@ -614,7 +614,7 @@ public class GVChildChatSys : ChildBase
     /// </summary>
     private void MoveToPort()
     {
-        MgrScene.SetNext(MgrScene.STATE.PORT) ;
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT) ;
     }
 
     /// <summary>

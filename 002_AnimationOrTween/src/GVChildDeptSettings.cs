@@ -852,7 +852,7 @@ public class GVChildDeptSettings : ChildBase
 		MgrGVPlayer.EVENT_LIST.InitCurrent( 0 );
 		MgrGVPlayer.TREASURE_MAP_LIST.Init( rData.GET_TREASURE_MAP() );
 		MgrGVPlayer.SEA_SEARCH.Init( rData.GET_SEA_SEARCH() );
-		MgrScene.SetNext( (int)E_KIND_SCENE.PORTINFO );
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		return true;
 	}
 

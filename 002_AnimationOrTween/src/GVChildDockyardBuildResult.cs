@@ -133,7 +133,7 @@ public class GVChildDockyardBuildResult : WndBase
 		if (_type == (int)GVWndComBtn.E_BTN.CLICKED)
 		{
 			// 造船所の大元のシーンに戻す
-			MgrScene.SetNext((int)GVMain.E_SCENE_ID.DOCKYARD);
+			MgrScene.SetNext((int)E_SYS_SCENE.PIER);
 
 			return true;
 		}

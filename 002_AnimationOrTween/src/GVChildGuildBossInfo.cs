@@ -379,7 +379,7 @@ public class GVChildGuildBossInfo : WndBase
 		
 		//----------------------------------------
 		MgrGVApp.ReserveCom(E_COM_RESERVE.GUILD);
-		MgrScene.SetNext(E_SCENE.GUILD);
+		MgrScene.SetNext((int)E_SYS_SCENE.GUILD);
 		return true;
 	}
 

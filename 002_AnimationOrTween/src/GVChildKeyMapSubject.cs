@@ -717,7 +717,7 @@ public class GVChildKeyMapSubject : WndBase {
     /// </summary>
     protected void MoveToPort() {
 
-        MgrScene.SetNext(E_SCENE.PORT);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 
     //==========================================

@@ -552,7 +552,7 @@ public class GVChildLadderPVPPoint : ChildBase
 		if(data.ACTION_ID == (int)E_EVENT_MODE.EVENT_END)
 		{
 			// The lobby is reloaded only when the server confirms the end action.
-			MgrScene.SetNextReload((int)SCENE.eSCENE_ID.GV_LOBBY);
+			MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
 		}
 		return(true);
 	}

@@ -681,7 +681,7 @@ public class GVChildPalaceKeyMap : ChildBase
             Hide();
 
             // 辺境調査へシーン遷移
-            MgrScene.SetNext(SCENE.E_SCENE_ID.MAKE_UNIQUE_SELECT);
+            MgrScene.SetNext((int)E_SYS_SCENE.UR_SCOUT);
             return true;
         }
         return false;

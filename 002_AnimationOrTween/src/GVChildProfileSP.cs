@@ -629,7 +629,7 @@ public class GVChildProfileSP : WndBase
 	protected void LogOut()
 	{
 		MgrGVConnection.Inst.LogOut();
-		MgrScene.SetNext(E_SCENE.LOGIN);
+		MgrScene.SetNext((int)E_SYS_SCENE.LOGIN);
 	}
 
 	//-------------------------------------------------------------------------------------------------------
@@ -680,7 +680,7 @@ public class GVChildProfileSP : WndBase
 
 		// The guild data is stored before the scene change, so the guild scene starts with it
 		// already in place.
-		MgrScene.SetNext( E_SCENE.GUILD );
+		MgrScene.SetNext( (int)E_SYS_SCENE.GUILD );
 
 		return(true);
 	}

@@ -476,7 +476,7 @@ internal class GVChildShipRebuildConfirm : WndBase
         GVWndPlayerStatus.NotifyUpdate();
                 
         // ショップへ遷移
-        MgrScene.SetNext((int)Def.SCENE.SHOP);
+        MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 
         return true;
     }

@@ -228,7 +228,7 @@ public class GVChildTreasureResult : ChildBase
 			{
 				// Outside the main view, the reserved PRESENT command is left to act after the
 				// scene change.
-				MgrScene.SetNext( Root.E_MODE.GAVATAR );
+				MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 			}
 			else
 			{

@@ -419,7 +419,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 			// Set before the scene change so the battle scene starts in debug mode with the dummy
 			// report.
 			MgrGVBattle2.DEBUG	= true;
-			MgrScene.SetNext( (int)SceneDefine.TYPE.BATTLE );
+			MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE );
 			return true;
 		}
 		return false;
@@ -433,7 +433,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 	protected bool FUNC_BTN_EFFECT( int _type, object _param )
 	{
 		if( _type == 0 ){
-			MgrScene.SetNext( (int)SceneDefine.TYPE.EFFECT_VIEW );
+			MgrScene.SetNext( (int)E_SYS_SCENE.TESTER );
 			return true;
 		}
 		return false;
@@ -442,7 +442,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 	protected bool FUNC_BTN_MODEL( int _type, object _param )
 	{
 		if( _type == 0 ){
-			MgrScene.SetNext( (int)SceneDefine.TYPE.MODEL_VIEW );
+			MgrScene.SetNext( (int)E_SYS_SCENE.TESTER_SHIP_CAMERA );
 			return true;
 		}
 		return false;
@@ -451,7 +451,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 	protected bool FUNC_BTN_CHARA( int _type, object _param )
 	{
 		if( _type == 0 ){
-			MgrScene.SetNext( (int)SceneDefine.TYPE.CHARA_VIEW );
+			MgrScene.SetNext( (int)E_SYS_SCENE.TESTER_CHARA );
 			return true;
 		}
 		return false;
@@ -463,7 +463,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 	protected bool FUNC_BTN_PRODUCT( int _type, object _param )
 	{
 		if( _type == 0 ){
-			MgrScene.SetNext( (int)SceneDefine.TYPE.MS_VIEW );
+			MgrScene.SetNext( (int)E_SYS_SCENE.TESTER_PRODUCT );
 			return true;
 		}
 		return false;
@@ -474,7 +474,7 @@ public class GVMDWndEditDataView : GVWndViewBase
 		if( _type == 0 ){
 			// Picks the second debug screen in the editor scene, which SetNextReload reloads.
 			SceneMDEdit.DEBUG_INDEX = 2;
-			MgrScene.SetNextReload( (int)SceneDefine.TYPE.DEBUG_MD_EDIT2 );
+			MgrScene.SetNextReload( (int)E_SYS_SCENE.MD_EDIT );
 			return true;
 		}
 		return false;

@@ -1785,7 +1785,7 @@ public class GVSelItemLottery : SelItemBase
 
 	protected void CB_LOT_ERR_MESSAGE(object _param)
 	{
-		MgrScene.SetNext(E_SCENE_ID.MENU_GACHA);
+		MgrScene.SetNext((int)E_SYS_SCENE.LOT);
 	}
 
 	/// <summary>

@@ -437,7 +437,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected void FUNC_OPEN_URL_HANCOIN_CHARGE_YES(object _param)
 	{
 		Application.ExternalCall("OpenHancoinCharge");
-		MgrScene.SetNext((int)E_SCENE_FIELD_ID.PAYMENT);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 	}
 	
 	private void AbortShopping()
@@ -1003,7 +1003,7 @@ public class GVSelItemShopItem : SelItemBase
 	//問答無用で移動するときの処理
 	protected void FUNC_YESNO_CONFIRM_MOVE(object _param)
 	{
-		MgrScene.SetNext((int)E_SCENE_FIELD_ID.PAYMENT);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 	}
 	
 	

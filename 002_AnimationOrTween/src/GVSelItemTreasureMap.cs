@@ -547,14 +547,14 @@ public class GVSelItemTreasureMap : SelItemBase
         MgrGVApp.ReserveCom(E_COM_RESERVE.PRESENT);
         // The present reservation is made before the scene change so the present box can act on
         // it. NO switches scenes without the reservation.
-        MgrScene.SetNext((int)E_SCENE_ID.PRESENT_BOX);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 
 
     }
     /// <summary>ブートYESNO</summary> <param name="_param">パラメータ</param>
     protected void FUNC_YESNO_CONFIRM_PRESENT_BOX_NO(object _param)
     {
-        MgrScene.SetNext((int)E_SCENE_ID.PRESENT_BOX);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 
     // 宝報酬お知らせ

@@ -630,7 +630,7 @@ public class GVWndCateCooking : WndBase
         // 数値更新
         GVWndPlayerStatus.NotifyUpdate();
         //ジュエルショップ
-        MgrScene.SetNext((int)E_SCN.SHOP_CHARGE);
+        MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 
         return true;
 	}

@@ -1445,7 +1445,7 @@ public class GVWndCharaAwake : WndBase
 	protected bool CB_ALBUM_S(E_PROTO _proto, object _param)
 	{
 		MgrGVRecv.SetData(E_PROTO.ALBUM_OFFICER, _param);
-		MgrScene.SetNext((int)GVScene.E_ID.GAME_VIEW_SIDESTATION_ALBUM);
+		MgrScene.SetNext((int)E_SYS_SCENE.ALBUM);
 		return true;
 	}
 

@@ -2286,8 +2286,8 @@ public class GVWndCharaBring : WndBase
 
 	protected bool CB_CHARA_BRING_T_E( E_PROTO _proto, object _param )
 	{
-		// A tutorial bring failure leaves this screen for the quest map.
-		MgrScene.SetNext( MgrScene.E_NAME.QUEST_MAP );
+		// A tutorial bring failure leaves this screen for the port.
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		return( true );
 	}
 

@@ -535,7 +535,7 @@ public class GVWndCompetitionPVP : WndBase
 		MgrGVBattle2.Inst.BATTLE_KIND = E_BATTLE_KIND.COMPETITION_PVP;
 
 		// 出撃
-		MgrScene.SetNext((int)E_SCENE.BATTLE_READY2);
+		MgrScene.SetNext((int)E_SYS_SCENE.BATTLE);
 
 
 		return true;

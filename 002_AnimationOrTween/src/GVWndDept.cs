@@ -1803,7 +1803,7 @@ public class GVWndDept : WndBase
 	{
 		S_RECV_DEPT_EXEC_PORT_DATA		rData	= _param as S_RECV_DEPT_EXEC_PORT_DATA;
 		MgrGVPlayer.LOG.Init( rData.GET_LOG() );
-		MgrScene.SetNext( SC_ID.EX_MOVING );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//行軍実行が成功したら、アイテムの数を保存しておく
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
@@ -1817,7 +1817,7 @@ public class GVWndDept : WndBase
 		string s = MgrGVProtcol.Inst.LAST_JSON;
 		S_RECV_DEPT_EXEC_PORT_DATA rData = LitJson.JsonMapper.ToObject<S_RECV_DEPT_EXEC_PORT_DATA>(s);
 		MgrGVPlayer.LOG.Init( rData.GET_LOG() );
-		MgrScene.SetNext( SC_ID.EX_MOVING );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//行軍実行が成功したら、アイテムの数を保存しておく
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
@@ -1830,7 +1830,7 @@ public class GVWndDept : WndBase
 		MgrGVPlayer.LOG.Init(rData.GET_LOG());
 
 		MgrGVPlayer.CACHE.SEA_SEARCH_RESUME = GVWndSeaView.E_RESUME.INVALID;
-		MgrScene.SetNext(SC_ID.EX_MOVING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 
 		//行軍実行が成功したら、アイテムの数を保存しておく
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
@@ -1843,7 +1843,7 @@ public class GVWndDept : WndBase
 		S_RECV_DEPT_EXEC_EXPLORE_DATA rData = LitJson.JsonMapper.ToObject<S_RECV_DEPT_EXEC_EXPLORE_DATA>(s);
 		MgrGVPlayer.LOG.Init(rData.GET_LOG());
 
-		MgrScene.SetNext(SC_ID.EX_MOVING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 
 		//行軍実行が成功したら、アイテムの数を保存しておく
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
@@ -1855,7 +1855,7 @@ public class GVWndDept : WndBase
 	{
 		S_RECV_DEPT_EXEC_QUEST_DATA		rData	= _param as S_RECV_DEPT_EXEC_QUEST_DATA;
 		MgrGVPlayer.LOG.Init( rData.GET_LOG() );
-		MgrScene.SetNext( SC_ID.EX_MOVING );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//行軍実行が成功したら、アイテムの数を保存しておく
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
@@ -1890,7 +1890,7 @@ public class GVWndDept : WndBase
 			break;
 		case E_FLEET_ANTIMACRO_MEMC_STAT.CORRECT:
 			MgrGVPlayer.LOG.Init(rData.GET_LOG());
-			MgrScene.SetNext(SC_ID.EX_MOVING);
+			MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 			//行軍実行が成功したら、アイテムの数を保存しておく
 			MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
 			break;
@@ -1922,7 +1922,7 @@ public class GVWndDept : WndBase
 		MgrGVPlayer.STATUS.SetVital(rData.GET_SYNC_WATER());
 
 		// シーン遷移
-		MgrScene.SetNext(SC_ID.EX_MOVING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 		return (true);
 	}
 
@@ -1946,7 +1946,7 @@ public class GVWndDept : WndBase
 		MgrGVPlayer.TREASURE_MAP_LIST.Init(rData.GET_TREASURE_MAP());
 		MgrGVPlayer.SEA_SEARCH.Init(rData.GET_SEA_SEARCH());
 
-		MgrScene.SetNext(SC_ID.PORT);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 		return true;
 	}
 

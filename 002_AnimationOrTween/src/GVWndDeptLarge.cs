@@ -1615,7 +1615,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//-------------
 		//パラメーター反映
@@ -1638,7 +1638,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//-------------
 		//パラメーター反映
@@ -1660,7 +1660,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//-------------
 		//パラメーター反映
@@ -1684,7 +1684,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//-------------
 		//パラメーター反映
@@ -1705,7 +1705,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 		//-------------
 		//パラメーター反映
@@ -1745,7 +1745,7 @@ public class GVWndDeptLarge : WndBase
 
 			//-------------
 			//シーン移動
-			MgrScene.SetNext( (int)MgrScene.E_SCENE.EVENT );
+			MgrScene.SetNext( (int)E_SYS_SCENE.SEA );
 
 			//-------------
 			//パラメーター反映
@@ -1786,7 +1786,7 @@ public class GVWndDeptLarge : WndBase
 
 		//-------------
 		//シーン移動
-		MgrScene.SetNext((int)MgrScene.E_SCENE.EVENT);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 
 		return (true);
 	}

@@ -722,7 +722,7 @@ public class GVWndDockyardRepair : WndBase
 		MgrGVPlayer.ACCOUNT.Init(rData.GET_ACCOUNT());
 		GVWndPlayerStatus.NotifyUpdate();
 
-		MgrScene.SetNext((int)E_SCENE.SHOP);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 		return true;
 	}
 	#endregion

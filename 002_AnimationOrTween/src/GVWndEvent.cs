@@ -394,11 +394,11 @@ public class GVWndEvent : WndBase
         // reloads.
         if (rRecv.BONUS_COUNTER != 0)
         {
-            MgrScene.SetNextReload(E_SCENE_NAME.EVENT_BONUS);
+            MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
         }
         else
         {
-            MgrScene.SetNextReload(E_SCENE_NAME.PIER);
+            MgrScene.SetNextReload((int)E_SYS_SCENE.PIER);
         }
 
         // 期間限定の勝利数上昇チャンスの有効期限
@@ -628,7 +628,7 @@ public class GVWndEvent : WndBase
     {
         MgrGVRecv.SetData(_proto, _param);
         MgrGVApp.ReserveCom(E_COM_RESERVE.PIER_ORGANIZATION);
-        MgrScene.SetNext(E_SCENE_NAME.PORT);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
         return true;
     }
 
@@ -849,7 +849,7 @@ public class GVWndEvent : WndBase
         MgrGVPlayer.EVENT_LIST.InitState(rRecv.GET_EVENT_STATE());
         MgrGVPlayer.EVENT_ENHANCE.Init(rRecv.GET_EVENT_ENHANCE());
 
-        MgrScene.SetNext(E_SCENE_NAME.EVENT_BOX_LOT);
+        MgrScene.SetNext((int)E_SYS_SCENE.BOX);
         return true;
     }
 

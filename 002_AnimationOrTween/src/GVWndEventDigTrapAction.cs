@@ -326,7 +326,7 @@ public class GVWndEventDigTrapAction : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 
 		// Loads all shop data and then switches scenes to the shop.
-		MgrScene.SetNext( (int)E_SCENE.SHOP );
+		MgrScene.SetNext( (int)E_SYS_SCENE.SHOP );
 
 		return true;
 	}

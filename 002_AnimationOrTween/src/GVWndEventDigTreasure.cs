@@ -247,7 +247,7 @@ public class GVWndEventDigTreasure : WndBase
 				
 				// 総合結果
 				case E_STATE.TOTAL_RESULT:
-						MgrScene.SetNext(E_SCENE_TYPE.GLOW_UP);
+						MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 					break;
 				}
 				return true;
@@ -263,7 +263,7 @@ public class GVWndEventDigTreasure : WndBase
 		switch (nType)
 		{
 		case WndRButton.NOTIFY_CLICK:		// タッチ解放
-			MgrScene.SetNext(E_SCENE_TYPE.GLOW_UP);
+			MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 			return true;
 		}
 		return false;

@@ -744,7 +744,7 @@ public class GVWndEventInfo : WndBase {
 
 		MgrGVPlayer.CHARGE_SCOUT.Init( rData.GET_CHARGE_SCOUT() );
 
-		MgrScene.SetNext(SCENE.TOP);
+		MgrScene.SetNext((int)E_SYS_SCENE.LOT);
 
 		return true;
 	}
@@ -802,8 +802,8 @@ public class GVWndEventInfo : WndBase {
 
 		MgrGVPlayer.STATUS.SetSilver( rData.SILVER );
 
-		if( MgrScene.Inst.NOW != SCENE.CHARA_BRING ) {
-			MgrScene.SetNext(SCENE.CHARA_BRING);
+		if( MgrScene.Inst.NOW != (int)E_SYS_SCENE.CHARACTER ) {
+			MgrScene.SetNext((int)E_SYS_SCENE.CHARACTER);
 		}
 
 		return true;
@@ -856,7 +856,7 @@ public class GVWndEventInfo : WndBase {
 	/// スカウト予約をつい数しなくても大丈夫なようにTOPに飛ばす
 	/// </summary>
 	protected bool ExecLot11() {
-		MgrScene.SetNext(SCENE.TOP);
+		MgrScene.SetNext((int)E_SYS_SCENE.LOT);
 		return true;
 	}
 
@@ -1163,7 +1163,7 @@ public class GVWndEventInfo : WndBase {
 		if (rData.GET_PVP_BASIC_INFO().HINT_FLAG == 0)
 		{
 			MgrGVPlayer.LADDER_PVP.InitBasic(rData.GET_PVP_BASIC_INFO());
-			MgrScene.SetNext(SCENE.LADDER_PVP);
+			MgrScene.SetNext((int)E_SYS_SCENE.LADDER);
 			return true;
 		}
 
@@ -1180,7 +1180,7 @@ public class GVWndEventInfo : WndBase {
 			MgrGVPlayer.LADDER_PVP.SetRewardFlag(true);
 		}
 
-		MgrScene.SetNext(SCENE.LADDER_PVP);
+		MgrScene.SetNext((int)E_SYS_SCENE.LADDER);
 		
 		return true;
 	}
@@ -1195,7 +1195,7 @@ public class GVWndEventInfo : WndBase {
 	{
 		MgrGVRecv.SetData(_proto, _param);
 		MgrGVPlayer.LADDER_PVP.InitBasic(new S_UT_PVP_BASIC_INFO());
-		MgrScene.SetNext(SCENE.LADDER_PVP);
+		MgrScene.SetNext((int)E_SYS_SCENE.LADDER);
 		return true;
 	}
 
@@ -1383,7 +1383,7 @@ public class GVWndEventInfo : WndBase {
 		MgrGVPlayer.SYSTEM.Init( rData.GET_SYSTEM() );
 
 		// シーン遷移
-		MgrScene.SetNext(SCENE.COMPETITION);
+		MgrScene.SetNext((int)E_SYS_SCENE.COMPETITION);
 
 		return true;
 	}
@@ -1474,7 +1474,7 @@ public class GVWndEventInfo : WndBase {
 			}
 		}
 
-		MgrScene.SetNext(SCENE.GUILD_BOSS);
+		MgrScene.SetNext((int)E_SYS_SCENE.GUILD_BOSS);
 		return true;
 	}
 

@@ -150,7 +150,7 @@ public class GVWndEventLoginBonus : WndBase
 	{
 		if(_type == 0)
 		{
-			MgrScene.SetNextReload((int)MsnDef.SCENE_MAIN_MENU);
+			MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
 			return true;
 		}
 		

@@ -461,7 +461,7 @@ public class GVWndGuildView : GVWndViewBase {
 	static protected void FUNC_RETURN_PORT_CONFIRM( object _param )
 	{
 		// Any dialog using this callback, on either button, leaves the guild screen for HOME.
-		MgrScene.SetNext( E_SCENE_KIND.HOME );
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 	}
 
 	// ========================================================

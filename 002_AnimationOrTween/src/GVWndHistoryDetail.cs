@@ -388,7 +388,7 @@ public class GVWndHistoryDetail : WndBase {
     }
 
     private void MoveToPort() {
-        MgrScene.SetNext(E_SYS_SCENE.PORT);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 
     // 「受注」ボタンが押された.

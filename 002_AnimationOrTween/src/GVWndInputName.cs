@@ -178,11 +178,11 @@ public class GVWndInputName : WndBase
 		// The next scene depends on whether the tutorial table still requires an invite code.
 		if( TBL_TUTORIAL.IsNeedInviteCode () )
 		{
-			MgrScene.SetNext( MgrScene.E_ID.SPL_INPUT_INVITECODE );
+			MgrScene.SetNext( (int)E_SYS_SCENE.INPUT_INVITE_CODE );
 		}
 		else
 		{
-			MgrScene.SetNext( MgrScene.E_ID.SPL_CHARA_SELECT );
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		}
 
 		return true;

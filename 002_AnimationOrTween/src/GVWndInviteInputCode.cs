@@ -270,7 +270,7 @@ public class GVWndInviteInputCode : WndBase
 			{
 				MgrWnd.FindDestroy( WND_DEF.PRESENT );
 
-				MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+				MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 				return true;
 			}// デフォルトは未コマンドとする
 		}
@@ -294,7 +294,7 @@ public class GVWndInviteInputCode : WndBase
 		
 		case 2:// 無視
 			MgrGVPlayer.STATUS.SetInviteCode( _recv.INVITE_CODE );
-			MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 			break;
 
 		case 3:// 紹介者非対応
@@ -337,7 +337,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		// The session is logged out before the scene changes, so the connect scene starts fresh.
 		MgrGVConnection.Inst.LogOut();
-		MgrScene.SetNext( ( int )E_WND.SCENE_CONNECT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.TITLE );
 	}
 	
 	protected bool	CB_PRESENT_READY_S( E_PROTO _proto, object _param )
@@ -352,7 +352,7 @@ public class GVWndInviteInputCode : WndBase
 		// state up from here.
 		MgrGVPlayer.PRESENT_LIST.Init( _recv.GET_PRESENT() );
 		
-		MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 		return	true;
 	}
 	

@@ -565,7 +565,7 @@ public class GVWndKeyMapURSelect : WndBase
 			}
 
   			// リクエスト.
-   			MgrScene.SetNext( MgrScene.E_SCENE.REQUESTVIEW );
+   			MgrScene.SetNext( (int)E_SYS_SCENE.REQUEST );
             return true;
         }
 
@@ -586,7 +586,7 @@ public class GVWndKeyMapURSelect : WndBase
     	// シーンへの情報.
 		MgrGVRecv.SetData( E_PROTO.ALBUM_OFFICER, _param );
 		// シーンを移動.
-		MgrScene.SetNext( MgrScene.E_SCENE.ALBUM_IC );
+		MgrScene.SetNext( (int)E_SYS_SCENE.ALBUM );
     	
     	return true;
     }

@@ -595,7 +595,7 @@ public class GVWndLadderPVPInfo : WndBase
 
 		// Player fleet, ship, card and report data are stored before the scene switches, so the
 		// battle scene can read them.
-		MgrScene.SetNext(GVMain.E_SCENE.BATTLE);
+		MgrScene.SetNext((int)E_SYS_SCENE.BATTLE);
 
 		return true;
 	}

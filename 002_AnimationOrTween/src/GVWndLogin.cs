@@ -417,7 +417,7 @@ public class GVWndLogin : WndBase {
         // Logs out before returning to the title scene, so the next login starts with no open
         // connection.
         MgrGVConnection.Inst.LogOut();
-        MgrScene.SetNext( (int)E_SCENES.TITLE );
+        MgrScene.SetNext( (int)E_SYS_SCENE.TITLE );
         return true;
     }
 
@@ -425,6 +425,6 @@ public class GVWndLogin : WndBase {
     // 同期情報受信時.
     //--------------------------------------------------------------------------
     protected void CB_SYNC_ALL_S() {
-        MgrScene.SetNext((int)E_SCENES.HOME);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 }

@@ -1594,7 +1594,7 @@ public class GVWndLotManageView : WndBase
 		S_RECV_ALBUM_OFFICER_DATA recv = JsonMapper.ToObject<S_RECV_ALBUM_OFFICER_DATA>(strContent);
 		MgrGVRecv.SetData(E_PROTO.ALBUM_OFFICER, recv);
 		
-        MgrScene.SetNext((int)MgrScene.SCENE.GVALBUM);
+        MgrScene.SetNext((int)E_SYS_SCENE.ALBUM);
         
 		return true;
 	}
@@ -1604,7 +1604,7 @@ public class GVWndLotManageView : WndBase
 	{
 		MgrGVRecv.SetData( E_PROTO.ALBUM_OFFICER, _param );
 
-        MgrScene.SetNext((int)MgrScene.SCENE.GVALBUM);
+        MgrScene.SetNext((int)E_SYS_SCENE.ALBUM);
 
 		return true;
 	}
@@ -1855,7 +1855,7 @@ public class GVWndLotManageView : WndBase
 	/** エラーメッセージボックスから元画面に戻す際の呼び出し */
 	protected void CB_LOT_ERR_MESSAGE(object _param)
 	{
-		MgrScene.SetNext((int)MgrScene.SCENE.GVMENU);
+		MgrScene.SetNext((int)E_SYS_SCENE.LOT);
 	}
 
 	/** 摂政ガチャを実行 */
@@ -1954,7 +1954,7 @@ public class GVWndLotManageView : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 
 		// Shop画面へ
-		MgrScene.SetNext((int)MgrScene.SCENE.GVSHOPMENU);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 
 		return true;
 	}

@@ -2536,7 +2536,7 @@ public class GVWndOrganize : WndBase
 		}
 		else
 		{
-			MgrScene.SetNext(MgrScene.SCENE.GV_MAIN);
+			MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 		}
 
 		return true;

@@ -522,7 +522,7 @@ public class GVWndPVPInfo : WndBase
     MgrGVBattle2.Inst.GUILD_BONUS = recvData.GUILD_BONUS;
 
     // 戦闘へ
-    MgrScene.SetNext( MenuID.GV_PVP_BTL_MODE );
+    MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE );
     return true ;
   }
 

@@ -1118,7 +1118,7 @@ public partial class GVWndPlayerStatus : WndBase{
                 OpenState();
             } else {
                 MgrGVApp.ReserveCom(E_COM_RESERVE.STATE);
-                MgrScene.SetNext(MgrScene.SCENE_MAIN);
+                MgrScene.SetNext((int)E_SYS_SCENE.PORT);
             }
             return true;
         }
@@ -1136,7 +1136,7 @@ public partial class GVWndPlayerStatus : WndBase{
                 OpenMenu();
             } else {
                 MgrGVApp.ReserveCom(E_COM_RESERVE.MENU);
-                MgrScene.SetNext(MgrScene.SCENE_MAIN);
+                MgrScene.SetNext((int)E_SYS_SCENE.PORT);
             }
             return true;
         }
@@ -1193,7 +1193,7 @@ public partial class GVWndPlayerStatus : WndBase{
                 OpenPresent();
             } else {
                 MgrGVApp.ReserveCom(E_COM_RESERVE.PRESENT);
-                MgrScene.SetNext(MgrScene.SCENE_MAIN);
+                MgrScene.SetNext((int)E_SYS_SCENE.PORT);
             }
             return true;
         }
@@ -1237,8 +1237,8 @@ public partial class GVWndPlayerStatus : WndBase{
 
         MgrGVPlayer.STATUS.SetSilver(data.SILVER);
 
-        if (MgrScene.Inst.NOW != MgrScene.SCENE_CHARA) {
-            MgrScene.SetNext(MgrScene.SCENE_CHARA);
+        if (MgrScene.Inst.NOW != (int)E_SYS_SCENE.CHARACTER) {
+            MgrScene.SetNext((int)E_SYS_SCENE.CHARACTER);
         }
         return true;
     }
@@ -1259,8 +1259,8 @@ public partial class GVWndPlayerStatus : WndBase{
 
         MgrGVPlayer.STATUS.SetSilver(data.SILVER);
 
-        if (MgrScene.Inst.NOW != MgrScene.SCENE_CHARA) {
-            MgrScene.SetNext(MgrScene.SCENE_CHARA);
+        if (MgrScene.Inst.NOW != (int)E_SYS_SCENE.CHARACTER) {
+            MgrScene.SetNext((int)E_SYS_SCENE.CHARACTER);
         }
         return true;
     }
@@ -1294,7 +1294,7 @@ public partial class GVWndPlayerStatus : WndBase{
         //チャージ/月間スカウト数の初期化
         MgrGVPlayer.CHARGE_SCOUT.Init(data.GET_CHARGE_SCOUT());
 
-        MgrScene.SetNext(MgrScene.SCENE_LOTTERY);
+        MgrScene.SetNext((int)E_SYS_SCENE.LOT);
         return true;
     }
 
@@ -1318,7 +1318,7 @@ public partial class GVWndPlayerStatus : WndBase{
         MgrGVPlayer.STATUS.SALVAGE_PT = data.POINTMALL_SALVAGE_PT;
         //New系を更新
         NotifyUpdate();
-        MgrScene.SetNext(MgrScene.SCENE_TRADE);
+        MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 
         return true;
     }
@@ -1330,7 +1330,7 @@ public partial class GVWndPlayerStatus : WndBase{
         S_RECV_FRIEND_LIST_DATA data = _param as S_RECV_FRIEND_LIST_DATA;
         MgrGVPlayer.FRIEND_LIST.Init(data.GET_FRIEND());
 
-        MgrScene.SetNext(MgrScene.SCENE_FRIEND);
+        MgrScene.SetNext((int)E_SYS_SCENE.FRIEND);
 
         return true;
     }
@@ -1346,7 +1346,7 @@ public partial class GVWndPlayerStatus : WndBase{
         // The guild command is queued before the scene change so the guild screen can use it after
         // loading.
         MgrGVApp.ReserveCom(E_COM_RESERVE.GUILD);
-        MgrScene.SetNext(MgrScene.SCENE_GUILD);
+        MgrScene.SetNext((int)E_SYS_SCENE.GUILD);
         return true;
     }
 
@@ -1354,7 +1354,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// </summary>
     protected bool CB_RENTAL_READY_S(E_PROTO _proto, object _param) {
         MgrGVRecv.SetData(E_PROTO.RENTAL_READY, _param);
-        MgrScene.SetNext(MgrScene.SCENE_FRIEND);
+        MgrScene.SetNext((int)E_SYS_SCENE.FRIEND);
         return true;
     }
 

@@ -1621,7 +1621,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
             MgrGVPlayer.EVENT_LIST.SetLimitedItemNum(rParam.LIMITED_ITEM_NUM);
         }
 
-        MgrScene.SetNext(E_SCENE.MARKET);
+        MgrScene.SetNext((int)E_SYS_SCENE.MARKET);
 
         return true;
     }
@@ -1652,7 +1652,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         }
         else
         {
-            MgrScene.SetNext(E_SCENE.MARKET);
+            MgrScene.SetNext((int)E_SYS_SCENE.MARKET);
         }
 
         return true;
@@ -1678,7 +1678,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         }
         else
         {
-            MgrScene.SetNext(E_SCENE.QUEST);
+            MgrScene.SetNext((int)E_SYS_SCENE.REQUEST);
         }
 
         return true;
@@ -1734,7 +1734,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         MgrGVPlayer.SEA_SEARCH.Init(rParam.GET_SEA_SEARCH());
 
-        MgrScene.SetNext(E_SCENE.QUEST);
+        MgrScene.SetNext((int)E_SYS_SCENE.REQUEST);
         return true;
     }
         
@@ -1772,7 +1772,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //KP/CP
         MgrGVPlayer.CAMPAIGN_LIST.Init(rParam.GET_TOOLCAMPAIGN());
 
-        MgrScene.SetNext(E_SCENE.QUEST);
+        MgrScene.SetNext((int)E_SYS_SCENE.REQUEST);
         return true;
     }
 
@@ -1822,7 +1822,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //	艤装所持数.
         MgrGVPlayer.SHIP_PARTS_LIST.Init(rParam.GET_SHIP_PARTS());
 
-        MgrScene.SetNext(E_SCENE.HOMEBASE);
+        MgrScene.SetNext((int)E_SYS_SCENE.HOMEBASE);
         return true;
     }
 
@@ -1843,7 +1843,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         MgrGVApp.ReserveCom(E_COM_RESERVE.ENHANCE);
 
-        MgrScene.SetNext(E_SCENE.ACT_HAKO);
+        MgrScene.SetNext((int)E_SYS_SCENE.BOX);
         return true;
     }
 
@@ -1874,7 +1874,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         // overwritten.
         MgrGVPlayer.IDLE.APPEAR = 1;
 
-        MgrScene.SetNextReload(E_SCENE.PORT);
+        MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
         return true;
     }
 
@@ -1889,7 +1889,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         MgrGVPlayer.EVENT_DIG.Init(rParam.GET_EVENT_DIG_STD());
         MgrGVPlayer.EVENT_DIG.InitHistory(rParam.GET_EVENT_DIG_HISTORY());
         MgrGVPlayer.ITEM_LIST.Init(rParam.GET_ITEM());
-        MgrScene.SetNext(E_SCENE.ViewToMillionaire);
+        MgrScene.SetNext((int)E_SYS_SCENE.MILLIONAIRE);
         return true;
     }
 
@@ -1910,7 +1910,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         // ギルドBOSSランキング情報.
         MgrGVPlayer.GUILD.InitGuildBoss(rParam.GOLDEN_LEAF, rParam.GUILD_BOSS_RANK);
 
-        MgrScene.SetNext(E_SCENE.Guild);
+        MgrScene.SetNext((int)E_SYS_SCENE.GUILD);
         return true;
     }
 
@@ -1932,7 +1932,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         MgrGVPlayer.PVP.SetLastWeekRank(rParam.LAST_WEEK_RANKING);
 
 
-        MgrScene.SetNext(E_SCENE.PVP);
+        MgrScene.SetNext((int)E_SYS_SCENE.PVP);
         return true;
     }
 
@@ -1956,7 +1956,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         }
         else
         {
-            MgrScene.SetNext(E_SCENE.QUEST);
+            MgrScene.SetNext((int)E_SYS_SCENE.REQUEST);
         }
 
         return true;
@@ -1983,7 +1983,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //修理可能数.
         MgrGVPlayer.SHIP_REPAIR.Init(rParam.GET_SHIP_REPAIR());
 
-        MgrScene.SetNext(E_SCENE.FLEET);
+        MgrScene.SetNext((int)E_SYS_SCENE.FLEET);
         return true;
     }
 
@@ -2010,7 +2010,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //修理可能数.
         MgrGVPlayer.SHIP_REPAIR.Init(rParam.GET_SHIP_REPAIR());
 
-        MgrScene.SetNext(E_SCENE.FLEET);
+        MgrScene.SetNext((int)E_SYS_SCENE.FLEET);
         return true;
     }
 
@@ -2029,7 +2029,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //プレイヤーステータス.
         MgrGVPlayer.STATUS.Init(rParam.GET_PLAYER());
 
-        MgrScene.SetNext(E_SCENE.FLEET);
+        MgrScene.SetNext((int)E_SYS_SCENE.FLEET);
         return true;
     }
 
@@ -2055,10 +2055,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         MgrGVPlayer.STATUS.SetSilver(rParam.SILVER);
 
-        // The scene change is skipped when BringTop is already active.
-        if (MgrScene.Inst.NOW != E_SCENE.BringTop)
+        // The scene change is skipped when the character scene is already active.
+        if (MgrScene.Inst.NOW != (int)E_SYS_SCENE.CHARACTER)
         {
-            MgrScene.SetNext(E_SCENE.BringTop);
+            MgrScene.SetNext((int)E_SYS_SCENE.CHARACTER);
         }
 
         return true;
@@ -2099,7 +2099,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         GVWndPlayerStatus.NotifyUpdate();
 
 
-        MgrScene.SetNext(E_SCENE.Shop);
+        MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
         return true;
     }
 
@@ -2307,7 +2307,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         //スカウトチャージ情報
         MgrGVPlayer.CHARGE_SCOUT.Init(rParamLot.GET_CHARGE_SCOUT());
 
-        MgrScene.SetNext(E_SCENE.SCOUT);
+        MgrScene.SetNext((int)E_SYS_SCENE.LOT);
 
         return true;
     }
@@ -2415,7 +2415,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
                 MgrGVPlayer.TRADE_MAX_CAPACITY.Add(nMax);
             }
 
-            MgrScene.SetNext(E_SCENE.CookingRoomTop);
+            MgrScene.SetNext((int)E_SYS_SCENE.CATE_STORAGE);
         }
 
         return true;
@@ -2452,7 +2452,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
             MgrGVPlayer.TRADE_MAX_CAPACITY.Add(nMax);
         }
 
-        MgrScene.SetNext(E_SCENE.CookingRoomTop);
+        MgrScene.SetNext((int)E_SYS_SCENE.CATE_STORAGE);
         return true;
     }
 

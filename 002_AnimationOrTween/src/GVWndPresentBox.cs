@@ -146,7 +146,7 @@ public class GVWndPresentBox : WndBase {
 			WndParamYesNo yesno = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_WARNING_002), DefsCol.UI);
 
 			GVWndYesNo.Create(yesno, FUNC_BTN_CONFIRM);
-			if ( MgrScene.Inst.NOW != MgrScene.E_NEXT_SCENE.MYSTATUS ) {
+			if ( MgrScene.Inst.NOW != (int)E_SYS_SCENE.LOGIN ) {
 				GVWndPlayerStatus.NotifyUpdate();
 			}
 		}
@@ -278,7 +278,7 @@ public class GVWndPresentBox : WndBase {
 		MgrGVPlayer.ITEM_LIST.Init(recvData.GET_ITEM());
 		MgrGVPlayer.PRESENT_LIST.Init(recvData.GET_PRESENT());
 
-		if(MgrScene.Inst.NOW != MgrScene.E_NEXT_SCENE.MYSTATUS) {
+		if(MgrScene.Inst.NOW != (int)E_SYS_SCENE.LOGIN) {
 			GVWndPlayerStatus.NotifyUpdate();
 		}
 
@@ -296,7 +296,7 @@ public class GVWndPresentBox : WndBase {
 		// 依頼品の提出クリア報告を受ける
 		if(0 < recvData.QUEST_CLEAR_ID.Length) {
 			MgrGVQuest.Inst.SetClearQuestID(recvData.QUEST_CLEAR_ID);
-			if(MgrScene.Inst.NOW != MgrScene.E_NEXT_SCENE.MYSTATUS) {
+			if(MgrScene.Inst.NOW != (int)E_SYS_SCENE.LOGIN) {
 				MgrGVChat.Inst.CallQuestClearChat();
 		  
 		  }
@@ -345,7 +345,7 @@ public class GVWndPresentBox : WndBase {
 		MgrGVPlayer.STATUS.Init(recvData.GET_PLAYER());
 		MgrGVPlayer.PRESENT_LIST.Init(recvData.GET_PRESENT());
 
-		if(MgrScene.Inst.NOW != MgrScene.E_NEXT_SCENE.MYSTATUS) {
+		if(MgrScene.Inst.NOW != (int)E_SYS_SCENE.LOGIN) {
 			GVWndPlayerStatus.NotifyUpdate();
 		}
 
@@ -577,10 +577,10 @@ public class GVWndPresentBox : WndBase {
 		// クリック時.
 		if ( 0 == _type ) {
 			// The quest clear chat is skipped when the screen was opened from the menu or from the
-			// incentive login bonus, and while in MYSTATUS.
+			// incentive login bonus, and while in the login scene.
 			if ( m_eMakeFrom != E_MAKE_FROM.MENU &&
 				 m_eMakeFrom != E_MAKE_FROM.LOGINBONUS_INCEN &&
-				 MgrScene.Inst.NOW != MgrScene.E_NEXT_SCENE.MYSTATUS) {
+				 MgrScene.Inst.NOW != (int)E_SYS_SCENE.LOGIN) {
 				MgrGVQuest.Inst.AddQuestChatOther(true);
 				MgrGVChat.Inst.CallQuestClearChat();
 			}

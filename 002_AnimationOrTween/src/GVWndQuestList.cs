@@ -747,7 +747,7 @@ public class GVWndQuestList : WndBase
 	/// </summary>
 	protected void MoveToPort()
 	{
-		MgrScene.SetNext( SceneMgr.E_SCENE_INDEX.QUEST_DETAIL );
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 	}
 
 	// --------------------------------------------------------------------

@@ -210,6 +210,6 @@ public class GVWndRegulation : WndBase
 
 	protected void CB_SYNC_ALL_S()
 	{
-		MgrScene.SetNext(E_SCENE.HOME);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 }

@@ -298,7 +298,7 @@ public class GVWndRentalShip : WndBase
 	
 	protected void FUNC_RENTAL_CONFIRM(object _param)
 	{
-		MgrScene.SetNext(E_SCENE.HOME);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 
@@ -420,7 +420,7 @@ public class GVWndRentalShip : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 
 		// 成功時はそのまま作戦開始
-		MgrScene.SetNext(E_SCENE.HOME);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 		return true;
 	}
 

@@ -734,7 +734,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 		return true;
 	}
@@ -839,7 +839,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 	}
 
@@ -934,7 +934,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 		//
 		return true;

@@ -609,7 +609,7 @@ public class GVWndSeaView : GVWndPortViewBase
     protected void FUNC_YESNO_CONFIRM_UNLOCK_YES(object _param)
     {
         MgrGVApp.ReserveCom(E_COM_RESERVE.PRESENT);
-        MgrScene.SetNext((int)E_SCENE.VOYAGE_EXEC);
+        MgrScene.SetNext((int)E_SYS_SCENE.SEA);
     }
     protected void FUNC_YESNO_CONFIRM_UNLOCK_NO(object _param)
     {
@@ -798,7 +798,7 @@ public class GVWndSeaView : GVWndPortViewBase
 
     protected void FUNC_CONFIRM_AND_MOVE(object _param)
     {
-        MgrScene.SetNext((int)E_SCENE.VOYAGE_EXEC);
+        MgrScene.SetNext((int)E_SYS_SCENE.SEA);
     }
 
     protected static void FUNC_GOTO_SHOP_CALLBACK(object _param)

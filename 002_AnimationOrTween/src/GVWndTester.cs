@@ -75,7 +75,7 @@ public class GVWndTester : WndBase {
 
 		//シーン切り替えキー
 		if (Input.GetKeyDown(KeyCode.E)) {
-			MgrScene.SetNext(SceneName.T_WND);
+			MgrScene.SetNext((int)E_SYS_SCENE.MD_EDIT);
 		}
 
 		// New spawns take the pointer's current rotation, so anything spawned after a drag faces

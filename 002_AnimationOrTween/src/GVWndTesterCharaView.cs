@@ -79,7 +79,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 		//====================================================.
 		if (Input.GetKeyDown(KeyCode.E))
 		{
-			MgrScene.SetNext((int)MgrScene.E_COUNTER.TESTER_MENU);
+			MgrScene.SetNext((int)E_SYS_SCENE.MD_EDIT);
 		}
 	}
 

@@ -73,7 +73,7 @@ public class GVWndTesterOceanView : GVWndViewBase
 		if (Input.GetKey(KeyCode.Space) && Input.GetKeyDown(KeyCode.Q))
 		{
 			MgrGVConnection.Inst.LogOut();
-			MgrScene.SetNext(SCENE_INDEX.GV_ADVENT_WELCOME);
+			MgrScene.SetNext((int)E_SYS_SCENE.TITLE);
 		}
 		if (Input.GetKey(KeyCode.Space) && Input.GetKeyDown(KeyCode.E))
 		{

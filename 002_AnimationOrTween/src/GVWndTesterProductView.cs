@@ -44,11 +44,11 @@ public class GVWndTesterProductView : GVWndViewBase {
 	void Update () {
 		base.Update();
 
-        // Pressing E switches to the TOWN BGM and queues the TEST_SPINE scene.
+        // Pressing E switches to the TOWN BGM and queues the master-data editor scene, which opens the testers.
         if(Input.GetKeyDown(KeyCode.E ) == true )
         {
             MgrGVBGM.Play( E_BGM.TOWN );
-            MgrScene.SetNext(MgrScene.E_SCENE.TEST_SPINE);
+            MgrScene.SetNext((int)E_SYS_SCENE.MD_EDIT);
         }
 	}
 

@@ -355,7 +355,7 @@ public class GVWndTesterShipCamera : GVWndViewBase
 	// ----------------------------------------
 	protected void Exit()
 	{
-		MgrScene.SetNext( (int)MgrScene.E_SCENE.MENU_MAIN );
+		MgrScene.SetNext( (int)E_SYS_SCENE.MD_EDIT );
 	}
 	
 	// ----------------------------------------

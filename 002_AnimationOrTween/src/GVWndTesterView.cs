@@ -123,7 +123,7 @@ public class GVWndTesterView : GVWndViewBase
         if( Input.GetKey( KeyCode.Space ) && Input.GetKeyDown( KeyCode.Q ) )
         {
             MgrGVConnection.Inst.LogOut();
-            MgrScene.SetNext( (int)MgrScene.E_SCENE.TITLE );
+            MgrScene.SetNext( (int)E_SYS_SCENE.TITLE );
         }
         #endregion
         #region 敵/自船表示
@@ -149,7 +149,7 @@ public class GVWndTesterView : GVWndViewBase
         if (Input.GetKey(KeyCode.Space) && Input.GetKeyDown(KeyCode.O))
         {
             MgrGVConnection.Inst.LogOut();
-            MgrScene.SetNext((int)MgrScene.E_SCENE.TESTER_VIEW_OCEAN);
+            MgrScene.SetNext((int)E_SYS_SCENE.TESTER_OCEAN);
         }
 
 

@@ -182,7 +182,7 @@ public class GVWndTitleView : GVWndViewBase
 		{
 			// A repeat press while the patch scene is already reserved does nothing, so the asset
 			// check is not sent twice.
-			if( MgrScene.Inst.RESERVE == MgrScene.E_SCENE_NAME.PATCH )		// 既にパッチ画面へ遷移予約済み
+			if( MgrScene.Inst.RESERVE == (int)E_SYS_SCENE.CHECK_ASSET )		// 既にパッチ画面へ遷移予約済み
 			{
 				return true;
 			}
@@ -238,7 +238,7 @@ public class GVWndTitleView : GVWndViewBase
 		// check is restarted.
 		if( MgrGVBundle.IsCurrentPatch() )
 		{
-			MgrScene.SetNext(MgrScene.E_SCENE_NAME.PATCH);
+			MgrScene.SetNext((int)E_SYS_SCENE.CHECK_ASSET);
 		}
 		else			// 再確認
 		{

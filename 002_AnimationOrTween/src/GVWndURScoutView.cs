@@ -169,7 +169,7 @@ public class GVWndURScoutView : GVWndViewBase
 				PostCommand( ID, 1, _param );
 			}
 			// 遷移
-			MgrScene.SetNext( MgrScene.E_SCENE_NAME.REQUEST );
+			MgrScene.SetNext( (int)E_SYS_SCENE.REQUEST );
 			return true;
 		}
 		return false;

@@ -1313,7 +1313,7 @@ public class GVWndViewBase : WndBase
 	{
 		// Only command type 0 leaves for the port scene; other types are left unhandled.
 		if ( 0 == _type ){
-            MgrScene.SetNext((int)MgrScene.TYPE.GAME_VIEW_PORT);
+            MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 			return true;
 		}
 		return false;

@@ -164,7 +164,7 @@ public class GVWndVillageView : GVWndViewBase
 		if( sRecv.ACTION == 2 )
 		{
 			// 情報がないので村キングから呼んでもらうようにする
-			MgrScene.SetNext( E_SCENE_TYPE.VILLAGE_KING );
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		}
 		return true;
 	}

@@ -261,7 +261,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		MgrGVPlayer.LOG.Init(recv.GET_LOG());
 		
 		// 航海画面へ戻る.
-		MgrScene.SetNext(E_SCENE_TYPE.SAILING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 
 		return true;
 	}
@@ -337,7 +337,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		MgrGVPlayer.LOG.Init(recv.GET_LOG());
 
 		// 航海画面へ戻る.
-		MgrScene.SetNext(E_SCENE_TYPE.SAILING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 
 		return true;
 	}
@@ -789,7 +789,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 			MgrGVPlayer.RENTAL.SetWaveResistBtlValue(recv.RENTAL_WAVE_RESIST) ;
 		}
 		// 画面遷移.
-		MgrScene.SetNext( E_SCENE_TYPE.BATTLE) ;
+		MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE) ;
 		
 		return true;
 	}
@@ -831,7 +831,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		MgrGVPlayer.STATUS.SetBeginnerChallengeNinaFlag( recv.BEGINNER_CHALLENGE_NINA_FLAG ) ;
 		
 		// 画面遷移.
-		MgrScene.SetNext( E_SCENE_TYPE.BATTLE_RESULT);
+		MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE_RESULT);
 		
 		return true;
 	}
@@ -858,7 +858,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		MgrGVBattle2.Inst.GUILD_BONUS = recv.GUILD_BONUS ;
 		
 		// 画面遷移.
-		MgrScene.SetNext( E_SCENE_TYPE.BATTLE) ;
+		MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE) ;
 		
 		return true;
 	}
@@ -886,7 +886,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		}
 		
 		// 画面遷移.
-		MgrScene.SetNext( E_SCENE_TYPE.BATTLE_RESULT);
+		MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE_RESULT);
 		
 		return true;
 	}
@@ -907,7 +907,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		MgrGVPlayer.LOG.Init(recv.GET_LOG());
 		
 		// 航海画面に戻る.
-		MgrScene.SetNext(E_SCENE_TYPE.SAILING);
+		MgrScene.SetNext((int)E_SYS_SCENE.SEA);
 		
 		return true;
 	}
@@ -1162,7 +1162,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		case GVWndVoyageResult.CMD_CLOSE:
 			// Closing the voyage summary leaves for the home scene. Any other command is reported
 			// as not consumed.
-			MgrScene.SetNext(E_SCENE_TYPE.HOME);
+			MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 			return true;
 		}
 

@@ -2779,9 +2779,9 @@ public class MgrGVBattle2 : MonoBehaviour {
 		if( DEBUG == true ) {
 			DEBUG = false;
 			MgrGVPlayer.LOG.Clear();
-			MgrScene.SetNext( (int)E_SCREEN.YOKOSUKA );
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		} else {
-			MgrScene.SetNext( (int)E_SCREEN.VOYAGE );
+			MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE_RESULT );
 		}
 		ChangeState( E_STATE.NONE );
 		yield return null;
@@ -3172,9 +3172,9 @@ public class MgrGVBattle2 : MonoBehaviour {
 		if( DEBUG == true ) {
 			DEBUG = false;
 			MgrGVPlayer.LOG.Clear();
-			MgrScene.SetNext( (int)E_SCREEN.YOKOSUKA );
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );
 		} else {
-			MgrScene.SetNext( (int)E_SCREEN.VOYAGE );
+			MgrScene.SetNext( (int)E_SYS_SCENE.BATTLE_RESULT );
 		}
 		ChangeState( E_STATE.NONE );
 		yield return null;

@@ -301,7 +301,7 @@ public class MgrGVBundle : MonoBehaviour
 		WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, error, DefsCol.UI);
 		GVWndYesNo.Create(param, CB_FORCE_CHECK_ASSET, null, true, true);
 		// This is set before the player answers, so the next scene is always the title.
-		MgrScene.SetNext(EScene.Adr.Title);
+		MgrScene.SetNext((int)E_SYS_SCENE.TITLE);
 	}
 
 	protected void CB_FORCE_CHECK_ASSET(object rParam)

@@ -209,7 +209,7 @@ public class MgrGVEventField : MonoBehaviour
 		MgrWnd.FindDestroy( m_nEffectWindowID );
 		MgrWnd.FindDestroy( ID_WND_VOYAGE_SELECT );
 
-		MgrScene.SetNext( E_GVSC.VOYAGE_RESULT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.VOYAGE_RESULT );
 	}
 
 	/// <summary>

@@ -281,9 +281,9 @@ public class MgrGVFlashBack : MonoBehaviour
 	//-------------------------------------------------------
 	private	static void MoveNextScene()
 	{
-		// TEST means stay on the current screen: close the scenario window and run the finish
+		// INVALID (no next scene set) means stay on the current screen: close the scenario window and run the finish
 		// callback instead of changing scenes.
-		if ( Inst.m_eScene != E_SYS_SCENE.TEST ) {
+		if ( Inst.m_eScene != E_SYS_SCENE.INVALID ) {
 			MgrScene.SetNext( (int)Inst.m_eScene );
 		}
 		else {

@@ -380,9 +380,9 @@ public class MgrGVQuest : MonoBehaviour
 
         // Outside the scenario scene, only a scene change is requested and the callback is kept.
         // Inside it, the callback is called once with the quest's ID and step, then cleared.
-        if (MgrScene.Inst.NOW != (int)E_SYS_SCENE.Scenario)
+        if (MgrScene.Inst.NOW != (int)E_SYS_SCENE.SCENARIO)
         {
-            MgrScene.SetNext((int)E_SYS_SCENE.Scenario);
+            MgrScene.SetNext((int)E_SYS_SCENE.SCENARIO);
         }
         else if (Inst.m_onScenarioCallback != null)
         {
@@ -1034,14 +1034,14 @@ public class MgrGVQuest : MonoBehaviour
         // applies, the scene stays as it is.
         if (TBL_TUTORIAL.IsNeedName() == true)
         {
-            MgrScene.SetNext((int)E_SYS_SCENE.Name);
+            MgrScene.SetNext((int)E_SYS_SCENE.INPUT_NAME);
 
             return;
         }
 
         if (TBL_TUTORIAL.IsNeedInviteCode() == true)
         {
-            MgrScene.SetNext((int)E_SYS_SCENE.InviteCode);
+            MgrScene.SetNext((int)E_SYS_SCENE.INPUT_INVITE_CODE);
 
             return;
         }
@@ -1055,15 +1055,15 @@ public class MgrGVQuest : MonoBehaviour
         }
 
         E_SYS_SCENE next_scene = TBL_TUTORIAL.GetNextScene();
-        if (next_scene != E_SYS_SCENE.NO_ASSIGN)
+        if (next_scene != E_SYS_SCENE.INVALID)
         {
             MgrScene.SetNext((int)next_scene);
 
             return;
         }
-        else if (MgrScene.Inst.NOW == (int)E_SYS_SCENE.Scenario)
+        else if (MgrScene.Inst.NOW == (int)E_SYS_SCENE.SCENARIO)
         {
-            MgrScene.SetNext((int)E_SYS_SCENE.Port);
+            MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 
             return;
         }

@@ -38,7 +38,7 @@ public class MgrScene : MonoBehaviour
 		public static bool IsCHANGE {
 				// True from the moment a switch is accepted until ChangeScene clears the next
 				// scene.
-				get { return (Inst.m_nNext != (int)E_SYS_SCENE.NONE) ? true : false; }
+				get { return (Inst.m_nNext != (int)E_SYS_SCENE.INVALID) ? true : false; }
 		}
 		
 		public int		NEXT	{ get { return m_nNext; } }
@@ -90,7 +90,7 @@ public class MgrScene : MonoBehaviour
 		{
 				//初めての初期化
 				if (false == m_bInitialized) {
-						m_nPrev = (int)E_SYS_SCENE.NONE;
+						m_nPrev = (int)E_SYS_SCENE.INVALID;
 						m_nNow = nScene;
 						m_nNext = nScene;
 						m_bInitialized = true;
@@ -212,7 +212,7 @@ public class MgrScene : MonoBehaviour
 				if (m_InterfaceFade.IsDuring ()) {
 						return false;
 				}
-				if (m_nReturn != (int)E_SYS_SCENE.NONE) {
+				if (m_nReturn != (int)E_SYS_SCENE.INVALID) {
 						m_nNext = m_nReturn;
 						// Only one return scene is held, and it is consumed here. A second call
 						// returns false.
@@ -251,7 +251,7 @@ public class MgrScene : MonoBehaviour
 				// The scene ids are updated before windows are notified and the scene is loaded,
 				// so handlers see the new current scene.
 				m_nNow = m_nNext;
-				m_nNext = (int)E_SYS_SCENE.NONE;
+				m_nNext = (int)E_SYS_SCENE.INVALID;
 				//対象シーン開始の通知を全てのウインドウに届かせる
 				MgrWnd.Inst.OnChangeScene ();
 				//利用アトラス削除
@@ -266,7 +266,7 @@ public class MgrScene : MonoBehaviour
 		/// <returns><c>true</c> if this instance is need change; otherwise, <c>false</c>.</returns>
 		protected bool IsNeedChange ()
 		{
-				if (m_nNext == (int)E_SYS_SCENE.NONE) {
+				if (m_nNext == (int)E_SYS_SCENE.INVALID) {
 						return false;
 				}
 				// This is the same same-scene rule as SetNextInternal, checked again at the moment

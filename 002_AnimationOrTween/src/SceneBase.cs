@@ -45,7 +45,7 @@ public class SceneBase : MonoBehaviour{
         }
         else
         {
-            if( MgrScene.Inst.NOW == (int)Scene.CheckAsset )
+            if( MgrScene.Inst.NOW == (int)E_SYS_SCENE.CHECK_ASSET )
             {
                 InitScene();
             }
@@ -160,11 +160,11 @@ public class SceneBase : MonoBehaviour{
     {
         switch( MgrScene.Inst.NOW )
         {
-        case (int)Scene.Save:
-        case (int)Scene.TsutaeViewer:
-        case (int)Scene.CheckAsset:
-        case (int)Scene.Login:
-        case (int)Scene.CheckNet:
+        case (int)E_SYS_SCENE.LOGO_EX:
+        case (int)E_SYS_SCENE.LOGO:
+        case (int)E_SYS_SCENE.CHECK_ASSET:
+        case (int)E_SYS_SCENE.LOGIN:
+        case (int)E_SYS_SCENE.TITLE:
             return true;
         default:
             return false;
@@ -178,34 +178,23 @@ public class SceneBase : MonoBehaviour{
     {
         switch( MgrScene.Inst.NOW )
         {
-        case (int)Scene.Hub:
-        case (int)Scene.Fairying:
-        case (int)Scene.Enhance:
-        case (int)Scene.Mission:
-        case (int)Scene.Shop:
-        case (int)Scene.Gift:
-        case (int)Scene.CidMenu:
-        case (int)Scene.CidRank:
-        case (int)Scene.Player:
-        case (int)Scene.UserSetting:
-        case (int)Scene.Mail:
-        case (int)Scene.MailSub:
-        case (int)Scene.Ocean:
-        case (int)Scene.Story:
-        case (int)Scene.Item:
-        case (int)Scene.Albion:
-        case (int)Scene.Release:
-        case (int)Scene.Exchange:
-        case (int)Scene.Trade:
-        case (int)Scene.Investigate:
-        case (int)Scene.Investigate2:
-        case (int)Scene.Training:
-        case (int)Scene.Substitute:
-        case (int)Scene.Arena:
+        case (int)E_SYS_SCENE.PORT:
+        case (int)E_SYS_SCENE.PIER:
+        case (int)E_SYS_SCENE.REQUEST:
+        case (int)E_SYS_SCENE.SHOP:
+        case (int)E_SYS_SCENE.BOX:
+        case (int)E_SYS_SCENE.SEA:
+        case (int)E_SYS_SCENE.SCENARIO:
+        case (int)E_SYS_SCENE.ITEM:
+        case (int)E_SYS_SCENE.MARKET:
+        case (int)E_SYS_SCENE.INVESTIGATE:
+        case (int)E_SYS_SCENE.CHARACTER:
+        case (int)E_SYS_SCENE.FLEET:
+        case (int)E_SYS_SCENE.PVP:
             if( !MgrGVConnection.Inst.IsConnect() )
             {
                 //接続が切れているからエラー画面
-                MgrScene.SetNext( (int)Scene.CheckNet, MgrScene.Inst.NOW );
+                MgrScene.SetNext( (int)E_SYS_SCENE.TITLE, MgrScene.Inst.NOW );
                 return;
             }
             break;

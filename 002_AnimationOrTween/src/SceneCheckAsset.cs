@@ -124,6 +124,6 @@ public class SceneCheckAsset : SceneBase
         }
 
         Debug.Log( "called GoToNextScene" );
-        MgrScene.SetNext( (int)Scene.Login );
+        MgrScene.SetNext( (int)E_SYS_SCENE.LOGIN );
     }
 }
