@@ -79,7 +79,7 @@ public class GV5WebProtocolWWW : GV5WebProtocol {
 			Debug.LogError(m_eProto.ToString() + ": is null.");
 		}
 		// TO JSON
-		string strJSON = GV5WebProtocolWWW.DataToJSON(_proto, jsonPack);
+		string strJSON = DataToJSON(_proto, jsonPack);
 		Debug.Log("param=" + strJSON);
 		// ENCRYPT : Basically, All protocol encryption communication
 		strJSON = GV5WebProtocolWWW.EncrypteOrEncode(_proto, strJSON);
@@ -226,7 +226,7 @@ public class GV5WebProtocolWWW : GV5WebProtocol {
 		// true data
 		LAST_JSON = strJSON;
 		// FROM JSON
-		JSONPack json = GV5WebProtocolWWW.JSONToData(m_eProto, strJSON);
+		JSONPack json = JSONToData(m_eProto, strJSON);
 		// For device api.
 		CayenneSDK.Inst.setProtoSessionID(json.PROTO_SESSION_ID);
 		// RETURN TO json

@@ -36,7 +36,7 @@ public class GV5WebProtocolWebPlayer : GV5WebProtocol {
 			Debug.LogError(m_eProto.ToString() + ": is null.");
 		}
 		// TO JSON
-		string strJSON = GV5WebProtocolWebPlayer.DataToJSON(_proto, jsonPack);
+		string strJSON = DataToJSON(_proto, jsonPack);
 		// ENCRYPT : Basically, All protocol encryption communication
 		strJSON = GV5WebProtocolWebPlayer.EncrypteOrEncode(_proto, strJSON);
 
@@ -165,6 +165,6 @@ public class GV5WebProtocolWebPlayer : GV5WebProtocol {
 		// true data
 		LAST_JSON = strJSON;
 		// FROM JSON
-		return GV5WebProtocolWebPlayer.JSONToData(m_eProto, strJSON);
+		return JSONToData(m_eProto, strJSON);
 	}
 }

@@ -411,7 +411,7 @@ internal class GVChildShipRebuildConfirm : WndBase
         // The replacement window is built with this instance as parent after the found page is
         // destroyed; it receives the same rebuild data, so it shows the old and new ship again
         // with the updated jewel totals.
-        MgrWnd.CreateModal<GVChildShipRebuildConfirm>(new InfoWndC(MgrWnd.GetNewWindowID(), H_BTN, (int)Def.E_COM.CONFIRM, CalcWidth(), CalcHeight(), this) {
+        MgrWnd.CreateModal<GVChildShipRebuildConfirm>(new InfoWndC(MgrWnd.GetNewWindowID(), H_BTN, 114, CalcWidth(), CalcHeight(), this) {
             PARAM = shipData, PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600) }, null, true);
 
         return true;

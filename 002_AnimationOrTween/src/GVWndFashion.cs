@@ -163,7 +163,7 @@ public class GVWndFashion : WndBase
     {
         switch (_type)
         {
-            case Defs.FLICK_CAPTURE:
+            case (int)E_COMMAND_TYPE.FLICK:
                 int nID = (int)_param;
                 S_INFO_FLICK sFlick = new S_INFO_FLICK(nID);
                 // Drag distance is divided by the window height to get a slider change; the sign
@@ -171,7 +171,7 @@ public class GVWndFashion : WndBase
                 float fMove = sFlick.Y / INIT_INFO.HEIGHT;
                 OnWheelScroll(-fMove);
                 return true;
-            case Defs.FLICK_MOVE:
+            case (int)E_COMMAND_TYPE.DRAG:
                 WndBase wndCap = MgrWnd.Find((int)_param);
                 if (wndCap != null)
                 {

@@ -124,7 +124,7 @@ public class GVWndMyFleetInfo : WndBase {
 	protected bool FUNC_BTN_CLOSE(int _type, System.Object _param)
 	{
 		switch(_type){
-		case Defs.COMMAND_TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			MgrWnd.CloseModal(true);
 			return true;
 		}

@@ -79,7 +79,7 @@ public class GVWndNews : WndBase {
 	public void CloseWebView()
 	{
 		// This goes through the window's own touch command rather than closing directly.
-		PostCommand(ID, Defs.COMMAND_TOUCH, null);
+		PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, null);
 	}
 
 	public override void Show()
@@ -116,7 +116,7 @@ public class GVWndNews : WndBase {
 	protected bool FUNC_BTN_RETURN(int _type, System.Object _param)
 	{
 		switch(_type){
-		case Defs.COMMAND_TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			CloseWebView();
 			return true;
 		}

@@ -156,7 +156,7 @@ public class GVWndOfficerCollectionList : WndBase {
 	protected bool FUNC_BTN_CLOSE(int _type, System.Object _param)
 	{
 		switch(_type){
-		case Defs.COMMAND_TOUCH: PostCommand(ID, (int)E_COM.CLOSE, _param);	return true;
+		case (int)E_COMMAND_TYPE.COMMAND: PostCommand(ID, (int)E_COM.CLOSE, _param);	return true;
 		}
 		return false;
 	}
@@ -238,7 +238,7 @@ public class GVWndOfficerCollectionList : WndBase {
 		// param, or int.Parse throws FormatException.
 		int nCollectionID = int.Parse(_param.ToString());
 		switch(_type){
-		case Defs.COMMAND_SELECT: CreateOfficerCollectionInfo(nCollectionID); break;
+		case (int)E_COMMAND_TYPE.LIST_SELECT: CreateOfficerCollectionInfo(nCollectionID); break;
 		}
 		// This returns false even after handling a selection.
 		return false;

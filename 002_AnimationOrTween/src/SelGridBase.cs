@@ -179,14 +179,14 @@ public	class	SelGridBase : ChildFlickable
 		{
 		// Turns child button events into this grid's own commands. Unknown types are passed on
 		// under this grid's ID and return false.
-		case WndBase.CALL_YJ:
-			PostCommand( m_nID, (int)E_COMMAND.LAYER_BUTTON, _param );
+		case (int)E_COMMAND_TYPE.COMMAND:
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.GRID_SELECT, _param );
 			return	true;
-		case WndBase.CALL_OVERIN:
-			PostCommand( m_nID, (int)E_COMMAND.OVER_ON, _param );
+		case (int)E_COMMAND_TYPE.OVER_ON:
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.OVER_ON, _param );
 			return	true;
-		case WndBase.CALL_OVEROUT:
-			PostCommand( m_nID, (int)E_COMMAND.OVER_OUT, _param );
+		case (int)E_COMMAND_TYPE.OVER_OFF:
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.OVER_OFF, _param );
 			return	true;
 		}
 		PostCommand( ID, _type, _param );

@@ -216,7 +216,7 @@ public	class	SelItemBase	: ChildBase
 	{
 		switch ( _type )
 		{
-		case WndBase.CALL_YJ:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			Debug.Log( "BASE LAYER");
 
 			SelParamItemBase rParam = GetParam<SelParamItemBase>();
@@ -226,15 +226,15 @@ public	class	SelItemBase	: ChildBase
 			//	選択された
 			onCommandLayer();
 
-			PostCommand( m_nID, WndBase.CALL_YJ, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.COMMAND, _param );
 			return	true;
-		case WndBase.CALL_OVERIN:
+		case (int)E_COMMAND_TYPE.OVER_ON:
 			//	矩形の表示
-			PostCommand( m_nID, (int)E_COMMAND.OVER_ON, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.OVER_ON, _param );
 			return	true;
-		case WndBase.CALL_OVEROUT:
+		case (int)E_COMMAND_TYPE.OVER_OFF:
 			//	矩形の表示
-			PostCommand( ID, (int)E_COMMAND.OVER_OUT, _param );
+			PostCommand( ID, (int)E_COMMAND_TYPE.OVER_OFF, _param );
 			return	true;
 		}
 		return	false;

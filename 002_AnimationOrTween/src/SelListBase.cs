@@ -128,7 +128,7 @@ public class SelListBase : ChildFlickable
 
 		switch( _type )
 		{
-		case WND_COMMAND.COMMAND_BUTTON_YES :
+		case (int)E_COMMAND_TYPE.COMMAND :
 		{
 			// A zero FROM_ID or TARGET_ID skips the direct post to the target window; the list's
 			// own window still gets COMMAND_SEL_ITEM.
@@ -138,20 +138,20 @@ public class SelListBase : ChildFlickable
 				var wnd		= MgrWnd.Find( param.TARGET_ID );
 				if( wnd != null )
 				{
-					wnd.DirectPost( param.FROM_ID, WND_COMMAND.COMMAND_SEL_ITEM, _param );
+					wnd.DirectPost( param.FROM_ID, (int)E_COMMAND_TYPE.LIST_SELECT, _param );
 				}
 			}
-			PostCommand( m_nID, WND_COMMAND.COMMAND_SEL_ITEM, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.LIST_SELECT, _param );
 		}
 			return true;
-		case WND_COMMAND.COMMAND_BUTTON_UP	:
+		case (int)E_COMMAND_TYPE.RELEASE	:
 		{
-			PostCommand( m_nID, WND_COMMAND.COMMAND_BUTTON_UP, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.RELEASE, _param );
 		}
 			return true;
-		case WND_COMMAND.COMMAND_BUTTON_DOWN	:
+		case (int)E_COMMAND_TYPE.PRESS	:
 		{
-			PostCommand( m_nID, WND_COMMAND.COMMAND_BUTTON_DOWN, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.PRESS, _param );
 		}
 			return true;
 		// Every command type is forwarded and reported as handled.

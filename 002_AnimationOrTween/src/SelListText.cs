@@ -130,9 +130,9 @@ public class SelListText : SelListBase
 	{
 		switch( _type )
 		{
-		case WND_COMMAND.COMMAND_BUTTON_YES :
+		case (int)E_COMMAND_TYPE.COMMAND :
 			// 親ウィンドウにキャンセルを通達
-			PostCommand( ID, WND_COMMAND.COMMAND_BUTTON_CANCEL, _param );
+			PostCommand( ID, (int)E_COMMAND_TYPE.COMBO_CLOSE, _param );
 			// The cancel is posted before the modal closes.
 			MgrWnd.CloseModal( true );
 			return true;
