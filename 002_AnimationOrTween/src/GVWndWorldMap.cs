@@ -1,5 +1,4 @@
 using UnityEngine;
-using PacketClient;
 
 //================================================
 // 航海図ウィンドウ
@@ -12,7 +11,7 @@ public class GVWndWorldMap : WndBase
     //------------------------------
     public enum E_COM
     {
-        INVALID = ID.CHILD,
+        INVALID = 22,
         CLOSE,               //クリックイベント
     }
     //ポジション
