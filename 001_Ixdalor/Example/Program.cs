@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Ixdalor;
 using IxdalorNative;
+using UnityEngine;
 
 /// <summary>
 /// Example of the SDK's C# side: for each job S1-S8 the native side's part is done by the stand-in
@@ -258,5 +260,82 @@ public static class Program
     static void AdIconListAndTestPanel()
     {
         Console.WriteLine("S8 ad icon list and test panel");
+        IxdalorAdIconListView view = new GameObject("AdIconList").AddComponent<IxdalorAdIconListView>();
+        view.Created += (sender, e) => Say("IxdalorAdIconListView Created");
+        view.ReceiveAd += (sender, e) => Say("IxdalorAdIconListView ReceiveAd");
+        view.PresentScreen += (sender, e) => Say("IxdalorAdIconListView PresentScreen");
+        view.LeaveApplication += (sender, e) => Say("IxdalorAdIconListView LeaveApplication");
+        view.DismissScreen += (sender, e) => Say("IxdalorAdIconListView DismissScreen");
+        native.ShowAdIconList(view);
+        native.TapAdIcon(view);
+        native.CloseAdScreen(view);
+
+        // The test panel runs in the engine's frame loop; a click is the mouse button released over a button.
+        ExamplePanel panel = new ExamplePanel() { IsVisible = true };
+        new GameObject("TestPanel").AddComponent<TestPanelHost>().panel = panel;
+        for (int i = 0; i < 3; i++)
+        {
+            Click(panel.ButtonCentre(i));
+        }
+        Click(new Vector2(Screen.width * 5 / 6, Screen.height * 19 / 20));
+        Say("TestUI after End: visible " + panel.IsVisible + ", last message \"" + panel.announceString + "\"");
+    }
+
+    // GUI coordinates run from the top-left, the mouse from the bottom-left.
+    static void Click(Vector2 guiPoint)
+    {
+        Engine.SetMousePosition(new Vector3(guiPoint.x, Screen.height - guiPoint.y, 0));
+        Engine.SetMouseButton(0, true);
+        Engine.RunFrame(0.02f);
+        Engine.SetMouseButton(0, false);
+        Engine.RunFrame(0.02f);
+    }
+
+    /// <summary>
+    /// A test panel with a button for a few of the native side's calls.
+    /// </summary>
+    class ExamplePanel : TestUI
+    {
+        protected override void MakeButtons()
+        {
+            if (makeButton("Balance"))
+            {
+                BalanceButtonCallBackLib.OnComplete balance = new BalanceButtonCallBackLib.OnComplete();
+                balance.SetSuccessCallBack(text => Log("TestUI Balance: " + text));
+                native.GetBalance(balance);
+            }
+            if (makeButton("Market code"))
+            {
+                MarketCodeCallBackLib.OnComplete market = new MarketCodeCallBackLib.OnComplete();
+                market.SetMarketCodeCallBack(code => Log("TestUI Market code: " + code));
+                native.CheckMarketCode(market);
+            }
+            if (makeButton("Notifications"))
+            {
+                RemoteNotificationGetEnableCallBackLib.OnComplete get = new RemoteNotificationGetEnableCallBackLib.OnComplete();
+                get.SetSuccessCallBack(isEnable => Log("TestUI Notifications enabled: " + isEnable));
+                native.GetRemoteNotificationEnabled(get);
+            }
+        }
+
+        // Centre of button index as makeButton lays the grid out.
+        public Vector2 ButtonCentre(int index)
+        {
+            int h = Math.Min(Screen.width, Screen.height) / 3;
+            int w = h / 4;
+            int perRow = Screen.width / h;
+            int startXPos = (Screen.width - h * perRow) / 2;
+            return new Vector2(startXPos + (index % perRow) * (h + 1) + h / 2, MBGbuttonH + 1 + (index / perRow) * (w + 1) + w / 2);
+        }
+    }
+
+    class TestPanelHost : MonoBehaviour
+    {
+        public TestUI panel;
+
+        void OnGUI()
+        {
+            panel.OnGUI();
+        }
     }
 }
