@@ -3,6 +3,8 @@ using System.Text;
 using Xunit;
 
 // Rules and error paths of the callback libraries (what they make of the native side's strings).
+// Some log through the engine stand-in's Debug, so they share its collection.
+[Collection("Engine")]
 public class IxdalorRuleTests
 {
     static string Utf8Bytes(string text)
