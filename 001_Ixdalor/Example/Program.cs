@@ -182,7 +182,7 @@ public static class Program
         native.OpenFriendRequestSender(new List<string>() { alice, bob }, request);
 
         PeopleUsersCallBackLib.OnComplete friends = new PeopleUsersCallBackLib.OnComplete();
-        friends.SetSuccessCallBack((users, result) => Say("PeopleUsers onSuccess: " + users.ConvertAll(u => u.nickname).Count + " friends, first " + users[0].nickname + ", " + Paging(result)));
+        friends.SetSuccessCallBack((users, result) => Say("PeopleUsers onSuccess: " + users.Count + " friends, first " + users[0].nickname + ", " + Paging(result)));
         friends.SetErrorCallBack(error => OnError("PeopleUsers", error));
         native.GetFriends(firstPage, friends);
 
