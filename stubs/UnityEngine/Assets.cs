@@ -145,6 +145,7 @@ namespace UnityEngine
         public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
         public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetInt(string propertyName, int value) { m_Properties[propertyName] = (float)value; }
+        public void SetMatrix(string propertyName, Matrix4x4 matrix) { m_Properties[propertyName] = matrix; }
         public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
         public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
         public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }

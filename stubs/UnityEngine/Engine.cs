@@ -119,7 +119,6 @@ namespace UnityEngine
                     Call(b, Methods(b.GetType()).OnGUI, null);
                 }
             }
-            GUI.EndFrame();
 
             RunCoroutines(true);
             ProcessDestroys(false);

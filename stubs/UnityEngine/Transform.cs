@@ -99,6 +99,12 @@ namespace UnityEngine
             rotation = q * rotation;
         }
 
+        // The old form: about an axis through this transform's position, the angle in radians.
+        public void RotateAround(Vector3 axis, float angle)
+        {
+            rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation;
+        }
+
         public void LookAt(Transform target) { if (target != null) LookAt(target.position, Vector3.up); }
         public void LookAt(Transform target, Vector3 worldUp) { if (target != null) LookAt(target.position, worldUp); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
