@@ -451,7 +451,14 @@ namespace UnityEngine
             co.m_StepFrame = Time.frameCount;
             while (!co.m_Done)
             {
-                if (co.m_Stack.Count == 0) { Finish(co); return; }
+                if (co.m_Stack.Count == 0)
+                {
+                    Finish(co);
+                    // a coroutine waiting for this one goes on in the same frame
+                    foreach (Coroutine waiting in s_Coroutines.ToArray())
+                        if (waiting.m_Waiting == (object)co && !waiting.m_Done && !waiting.m_Owner.m_Destroyed) Advance(waiting);
+                    return;
+                }
                 IEnumerator top = co.m_Stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }

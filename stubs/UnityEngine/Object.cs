@@ -110,7 +110,8 @@ namespace UnityEngine
             GameObject go = target as GameObject;
             if (go == null && target is Component) go = ((Component)target).gameObject;
             if (go == null) return;
-            go.transform.root.gameObject.m_DontDestroyOnLoad = true;
+            // Only a root object is kept; a child goes with its root, as in Unity.
+            go.m_DontDestroyOnLoad = true;
         }
 
         // ---- Find ----
