@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Text;
-using Miscellaneous;
 
 /// <summary>
 /// { G V 5 W e b P r o t o c o l W e b P l a y e r }
@@ -37,7 +36,7 @@ public class GV5WebProtocolWebPlayer : GV5WebProtocol {
 			Debug.LogError(m_eProto.ToString() + ": is null.");
 		}
 		// TO JSON
-		string strJSON = GV5WebProtocolWebPlayer.DataToJSON(_proto, jsonPack);
+		string strJSON = DataToJSON(_proto, jsonPack);
 		// ENCRYPT : Basically, All protocol encryption communication
 		strJSON = GV5WebProtocolWebPlayer.EncrypteOrEncode(_proto, strJSON);
 
@@ -166,6 +165,6 @@ public class GV5WebProtocolWebPlayer : GV5WebProtocol {
 		// true data
 		LAST_JSON = strJSON;
 		// FROM JSON
-		return GV5WebProtocolWebPlayer.JSONToData(m_eProto, strJSON);
+		return JSONToData(m_eProto, strJSON);
 	}
 }

@@ -1,4 +1,3 @@
-using Pelsatia.Utility;
 using UnityEngine;
 
 /// <summary>
@@ -33,7 +32,7 @@ public class GVWndChargeScoutResult : WndBase
 	/// </summary>
 	public enum E_COM
 	{
-		INVALID = Wnd_Defs.UserCom,
+		INVALID = 22,
 		CLOSE,
 		EXEC_SCOUT,
 	}
