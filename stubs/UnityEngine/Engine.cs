@@ -35,7 +35,6 @@ namespace UnityEngine
     public static class Engine
     {
         static readonly List<GameObject> s_Objects = new List<GameObject>();
-        static readonly HashSet<GameObject> s_Registered = new HashSet<GameObject>();
         static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
@@ -137,7 +136,6 @@ namespace UnityEngine
             foreach (GameObject go in s_Objects.ToArray())
                 if (!go.m_Destroyed && go.transform.m_Parent == null) DestroyGameObject(go);
             s_Objects.Clear();
-            s_Registered.Clear();
             s_Behaviours.Clear();
             s_Coroutines.Clear();
             s_Invokes.Clear();
@@ -154,8 +152,9 @@ namespace UnityEngine
         internal static void Register(GameObject go)
         {
             if (go.IsAssetTree) return;
-            if (s_Registered.Add(go))
+            if (!go.m_Registered)
             {
+                go.m_Registered = true;
                 s_Objects.Add(go);
                 foreach (Component c in go.m_Components)
                 {
@@ -204,7 +203,7 @@ namespace UnityEngine
         {
             GameObject go = c.gameObject;
             MonoBehaviour mb = c as MonoBehaviour;
-            if (mb == null || !s_Registered.Contains(go)) return;
+            if (mb == null || !go.m_Registered) return;
             s_Behaviours.Add(mb);
             if (go.activeInHierarchy) Activate(mb);
         }
@@ -247,7 +246,7 @@ namespace UnityEngine
 
         internal static void ActivationChanged(GameObject go, bool active)
         {
-            if (!s_Registered.Contains(go) || go.m_Destroyed) return;
+            if (!go.m_Registered || go.m_Destroyed) return;
             if (go.activeInHierarchy != active) return;
             foreach (Component c in go.m_Components.ToArray())
             {
@@ -267,7 +266,7 @@ namespace UnityEngine
         internal static void EnabledChanged(Behaviour b)
         {
             MonoBehaviour mb = b as MonoBehaviour;
-            if (mb == null || mb.m_Destroyed || !s_Registered.Contains(mb.m_GameObject) || !mb.m_GameObject.activeInHierarchy) return;
+            if (mb == null || mb.m_Destroyed || !mb.m_GameObject.m_Registered || !mb.m_GameObject.activeInHierarchy) return;
             if (mb.m_Enabled) Activate(mb);
             else Deactivate(mb);
         }
@@ -296,7 +295,6 @@ namespace UnityEngine
                 foreach (Object o in due) DestroyNow(o);
             }
             s_Objects.RemoveAll(go => go.m_Destroyed);
-            s_Registered.RemoveWhere(go => go.m_Destroyed);
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
         }
 

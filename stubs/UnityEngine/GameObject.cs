@@ -14,6 +14,7 @@ namespace UnityEngine
         // An asset (a prefab loaded from Resources or an AssetBundle) lies outside the scene: it is not found,
         // updated or awoken; Instantiate makes scene objects from it.
         internal bool m_IsAsset;
+        internal bool m_Registered;
 
         public int layer;
         public string tag = "Untagged";

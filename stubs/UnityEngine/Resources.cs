@@ -38,6 +38,8 @@ namespace UnityEngine
         static string FindRoot()
         {
             var starts = new List<string>();
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                if (asm.GetName().Name == "AnimationOrTween" && !string.IsNullOrEmpty(asm.Location)) starts.Add(Path.GetDirectoryName(asm.Location));
             Assembly entry = Assembly.GetEntryAssembly();
             if (entry != null && !string.IsNullOrEmpty(entry.Location)) starts.Add(Path.GetDirectoryName(entry.Location));
             starts.Add(AppDomain.CurrentDomain.BaseDirectory);
