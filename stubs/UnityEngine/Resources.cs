@@ -2,6 +2,12 @@
 // (Engine.ResourcesRoot). Text files (.txt, .json, .csv, .bytes, .xml, ...) load as TextAsset. An asset
 // that is not there loads as a blank placeholder of the type asked for (a GameObject prefab when no type
 // is given), except a TextAsset, which loads as null; the same path and type give back the same object.
+//
+// Prefabs of this stand-in: a file NAME.prefab in the Resources folder describes the prefab NAME, one
+// object a line: "PATH: Type, Type", PATH being "." for the prefab's root or the path of a child below it
+// ("Body/Wheel"; a parent's line comes before its children's), and the types the components added to that
+// object (named as in the code, found in the loaded assemblies). Lines starting with # are comments.
+// Loaded as GameObject (or Object, or a component type), it gives that tree of objects, outside the scene.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -121,15 +127,84 @@ namespace UnityEngine
                     break;
                 }
             }
+            if (asset == null && IsPrefabType(systemTypeInstance))
+            {
+                foreach (string file in FindFiles(path))
+                {
+                    if (!file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) continue;
+                    GameObject prefab = LoadPrefab(file, name);
+                    asset = typeof(Component).IsAssignableFrom(systemTypeInstance) ? prefab.GetComponent(systemTypeInstance) : prefab;
+                    break;
+                }
+            }
             if (asset == null && systemTypeInstance != typeof(TextAsset)) asset = Placeholder(name, systemTypeInstance);
             if (asset != null) s_Cache[key] = asset;
             return asset;
         }
 
+        static bool IsPrefabType(Type type)
+        {
+            return type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+        }
+
+        static GameObject LoadPrefab(string file, string name)
+        {
+            GameObject root = GameObject.CreateAsset(name);
+            foreach (string raw in File.ReadAllLines(file))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                int colon = line.IndexOf(':');
+                string objPath = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+                Transform t = root.transform;
+                if (objPath != "." && objPath.Length > 0)
+                {
+                    foreach (string part in objPath.Split('/'))
+                    {
+                        Transform next = t.Find(part);
+                        if (next == null)
+                        {
+                            next = GameObject.CreateBare(part).transform;
+                            next.AttachTo(t);
+                        }
+                        t = next;
+                    }
+                }
+                if (colon < 0) continue;
+                foreach (string typeName in line.Substring(colon + 1).Split(','))
+                {
+                    string n = typeName.Trim();
+                    if (n.Length == 0) continue;
+                    Type type = FindComponentType(n);
+                    if (type == null) Debug.LogError("Prefab " + name + ": no component type " + n);
+                    else t.gameObject.AddComponent(type);
+                }
+            }
+            return root;
+        }
+
+        static Type FindComponentType(string name)
+        {
+            Type found = null;
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                {
+                    if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract) continue;
+                    if (t.FullName == name) return t;
+                    if (t.Name == name && found == null) found = t;
+                }
+            }
+            return found;
+        }
+
         // A blank asset of the asked type: a prefab (asset GameObject) for GameObject, Object or a component type.
         internal static Object Placeholder(string name, Type type)
         {
-            if (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            if (IsPrefabType(type))
             {
                 GameObject go = GameObject.CreateAsset(name);
                 if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
