@@ -51,6 +51,13 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
 
+        internal override Object CloneAsset()
+        {
+            var copy = (Texture2D)base.CloneAsset();
+            copy.m_Pixels = (Color[])m_Pixels.Clone();
+            return copy;
+        }
+
         public Color GetPixel(int x, int y)
         {
             if (m_Width == 0 || m_Height == 0) return Color.clear;
@@ -125,6 +132,13 @@ namespace UnityEngine
             name = source.name;
         }
         internal Material() { }
+
+        internal override Object CloneAsset()
+        {
+            var copy = new Material(this);
+            copy.name = name + "(Clone)";
+            return copy;
+        }
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = -1;

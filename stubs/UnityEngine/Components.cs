@@ -129,7 +129,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material m_Material;
-        Material[] m_SharedMaterials = new Material[0];
+        [SerializeField] Material[] m_SharedMaterials = new Material[0];
 
         public bool enabled { get; set; } = true;
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
@@ -208,8 +208,8 @@ namespace UnityEngine
         bool m_Playing;
         bool m_Paused;
         float m_PausedAt;
-        internal MinMaxCurve m_EmissionRate = new MinMaxCurve(10f);
-        internal bool m_EmissionEnabled = true;
+        [SerializeField] internal MinMaxCurve m_EmissionRate = new MinMaxCurve(10f);
+        [SerializeField] internal bool m_EmissionEnabled = true;
 
         public bool playOnAwake { get; set; } = true;
         public bool loop { get; set; } = true;

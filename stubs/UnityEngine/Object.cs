@@ -130,7 +130,7 @@ namespace UnityEngine
             return result;
         }
 
-        internal Object CloneAsset()
+        internal virtual Object CloneAsset()
         {
             Object copy = (Object)MemberwiseClone();
             copy.m_InstanceID = --s_NextInstanceID;
