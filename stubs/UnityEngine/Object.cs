@@ -40,9 +40,8 @@ namespace UnityEngine
         public override int GetHashCode() { return m_InstanceID; }
         public override bool Equals(object other)
         {
-            Object o = other as Object;
-            if (other != null && o == null) return false;
-            return this == o;
+            if (other != null && !(other is Object)) return false;
+            return this == (Object)other;
         }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -110,7 +109,8 @@ namespace UnityEngine
             GameObject go = target as GameObject;
             if (go == null && target is Component) go = ((Component)target).gameObject;
             if (go == null) return;
-            go.transform.root.gameObject.m_DontDestroyOnLoad = true;
+            // Only a root object is kept; a child goes with its root, as in Unity.
+            go.m_DontDestroyOnLoad = true;
         }
 
         // ---- Find ----
@@ -130,7 +130,7 @@ namespace UnityEngine
             return result;
         }
 
-        internal Object CloneAsset()
+        internal virtual Object CloneAsset()
         {
             Object copy = (Object)MemberwiseClone();
             copy.m_InstanceID = --s_NextInstanceID;
