@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// List panel whose items are GVSelItemIntimacy rows. The content is as tall as every item, while

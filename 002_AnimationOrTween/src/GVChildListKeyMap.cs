@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// List panel of GVSelItemKeyMap rows. It keeps the base scroll behaviour, so a bar is built

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// List panel of GVSelItemKeyMapBonus rows. The scroll bar is rebuilt only when the items overflow

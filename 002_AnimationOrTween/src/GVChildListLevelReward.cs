@@ -2,7 +2,6 @@
 // 使用リスト
 //==============================================
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// List panel of GVSelItemLevelReward rows. The base scroll behaviour applies whatever the item

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Fleet organisation list. Cursor and blink state are pushed to every row.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Premium service detail list with a fixed 212-pixel visible area instead of a row count.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Slot window showing one ship icon; dragging the icon onto another slot swaps the two slots'
