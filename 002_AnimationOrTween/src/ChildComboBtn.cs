@@ -186,7 +186,7 @@ public class GVCPQuestInfo
 	private string m_strDate = string.Empty;
 	private GVCPKeyMapSubject m_rKeyMap;
 
-	public GVCPQuestInfo(S_FIX_QUEST rFix, E_QUEST_STEP eStep, E_TYPE eType, string strDate, GVCPKeyMapSubject rKeyMap = null)
+	public GVCPQuestInfo(S_FIX_QUEST rFix, E_QUEST_STEP eStep, E_TYPE eType, string strDate = "", GVCPKeyMapSubject rKeyMap = null)
 	{
 		m_rFix		= rFix;
 		m_eStep		= eStep;

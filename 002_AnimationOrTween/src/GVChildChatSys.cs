@@ -129,7 +129,7 @@ public class GVChildChatSys : ChildBase
     /// <param name="_select">はい・いいえを用いるならtrue、通常のチャットならfalse.</param>
     /// <param name="_dlg_msg">選択肢が出たときのメッセージ.</param>
     /// <param name="_str_name">名前（NPC情報から固有情報のみを抜き出したい場合）.</param>
-    public void SetChatInfo(E_CHAT_TYPE _type, int _menu_id, int _npc_id, int _effect_id, List<string> _msg, bool _select, string _dlg_msg, string _str_name = null)
+    public void SetChatInfo(E_CHAT_TYPE _type, int _menu_id, int _npc_id, int _effect_id, List<string> _msg, bool _select = false, string _dlg_msg = null, string _str_name = null)
     {
         //初期化
         InitMember();

@@ -98,7 +98,7 @@ public class GVChildFlowLine : ChildBase
 			int y = 94;
 			int w = _parent.INIT_INFO.WIDTH;
 			int h = 200 - 143;
-			return MgrWnd.CreateWindow<GVChildFlowLine>( new InfoWnd( ID:_id, X:x, Y:y, W:w, H:h, PARENT:_parent ) {
+			return MgrWnd.CreateWindow<GVChildFlowLine>( new InfoWnd( _id:_id, _x:x, _y:y, _width:w, _height:h, _parent:_parent ) {
 				PARAM = new GVCPFlowLine(_position, _current, _total),
 			});
 		}else if( _position == GVCPFlowLine.E_LINE_POSITION.NEXT ){
@@ -106,7 +106,7 @@ public class GVChildFlowLine : ChildBase
 			int y = 219;
 			int w = _parent.INIT_INFO.WIDTH;
 			int h = 200 - 143;
-			return MgrWnd.CreateWindow<GVChildFlowLine>(new InfoWnd( ID:_id, X:x, Y:y, W:w, H:h, PARENT:_parent ) {
+			return MgrWnd.CreateWindow<GVChildFlowLine>(new InfoWnd( _id:_id, _x:x, _y:y, _width:w, _height:h, _parent:_parent ) {
 				PARAM = new GVCPFlowLine(_position, _current, _total),
 			});
 		}

@@ -124,7 +124,7 @@ public class GVChildVoyageResultShip : ChildBase
 
 		// 耐久値バー.
 		{
-			InfoWndBar 	tempwnd = new InfoWndBar(MgrWnd.GetNewWindowID(), X_DURABILITY_BAR, Y_DURABILITY_BAR, W_DURABILITY_BAR, H_DURABILITY_BAR, 0, info_ship.DURABILITY, info_ship.MAX_DURABILITY, parent:this);
+			InfoWndBar 	tempwnd = new InfoWndBar(MgrWnd.GetNewWindowID(), X_DURABILITY_BAR, Y_DURABILITY_BAR, W_DURABILITY_BAR, H_DURABILITY_BAR, 0, info_ship.DURABILITY, info_ship.MAX_DURABILITY, _parent:this);
 			GVWndBarSmall.CreateFunc(tempwnd, DefsCol.Get(E_COL.SHIP_HP));
 		}
 
@@ -132,7 +132,7 @@ public class GVChildVoyageResultShip : ChildBase
 		{
 			// The crew bar reuses the durability bar's width and height so both bars line up at
 			// the same size; crew is cast to int for the bar.
-			InfoWndBar 	tempwnd = new InfoWndBar(MgrWnd.GetNewWindowID(), X_SAILOR_BAR, Y_SAILOR_BAR, W_DURABILITY_BAR, H_DURABILITY_BAR, 0, (int)info_ship.CREW, info_ship.MAX_CREW, parent:this);
+			InfoWndBar 	tempwnd = new InfoWndBar(MgrWnd.GetNewWindowID(), X_SAILOR_BAR, Y_SAILOR_BAR, W_DURABILITY_BAR, H_DURABILITY_BAR, 0, (int)info_ship.CREW, info_ship.MAX_CREW, _parent:this);
 			GVWndBarSmall.CreateFunc(tempwnd, DefsCol.Get(E_COL.SHIP_SAILOR));
 		}
 

@@ -123,7 +123,7 @@ public class GVSPItemEvent : SelParamItemBase
 		m_nBit = nBit;
 	}
 	// リストに必要な情報登録
-	public void SetName( string strName, ulong nDegree, bool bMyself )
+	public void SetName( string strName, ulong nDegree, bool bMyself = false )
 	{
 		m_strName	= strName;
 		m_nDegree	= nDegree;

@@ -270,7 +270,7 @@ public class GVSelItemGuildMemberList : SelItemBase
 			InfoWnd info = new InfoWnd(ID_LAYER_BUTTON, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_NULL, 0, 0, m_infoInit.WIDTH, m_infoInit.HEIGHT, this);
 			info.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			WndBtn wndBtn = MgrWnd.CreateBtn(info);
-			wndBtn.EnableOffset(flag: false);
+			wndBtn.EnableOffset(bEnable: false);
 			wndBtn.SetParam(m_objParam);
 			if (param.MODE == GVCPGuildMemberList.E_MODE.SUBLEADER)
 			{

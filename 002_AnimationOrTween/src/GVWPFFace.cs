@@ -29,7 +29,7 @@ public class GVWPFFace
 	/// <summary>
 	/// コンストラクタ
 	/// </summary>
-	public GVWPFFace( int nImageID, int nRank, int nLV, int nOrder = 0, bool bOnParts = true, bool bLayer = false, E_BATTLE_SIDE eSide = E_BATTLE_SIDE.ALLY )
+	public GVWPFFace( int nImageID, int nRank, int nLV = 0, int nOrder = 0, bool bOnParts = true, bool bLayer = false, E_BATTLE_SIDE eSide = E_BATTLE_SIDE.ALLY )
 	{
 		m_nImageID = nImageID;
 		m_nRank = nRank;

@@ -20,7 +20,7 @@ public class GVWPFStill
 	/// <summary>
 	/// コンストラクタ
 	/// </summary>
-	public GVWPFStill( GVWPFStill.E_FRAME eFrame, bool bVisible = true, int nCount = 0 )
+	public GVWPFStill( GVWPFStill.E_FRAME eFrame = GVWPFStill.E_FRAME.NONE, bool bVisible = true, int nCount = 0 )
 	{
 		m_eFrame = eFrame;
 		m_bVisible = bVisible;

@@ -147,7 +147,7 @@ public class GVWndGuildCommonInfo : WndBase
             if( null == profile ) return true;
             
 			MgrWnd.FindDestroy( ID_BTN_EDIT_CONFIRM );
-			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_INTRODUCE, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Others_MSG_OTHERS_EDIT_BUTTON) });
+			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_INTRODUCE, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_EDIT_BUTTON) });
             
             profile.SetEnableEdit( false );
             profile.ChangeBackground( MgrWnd.Inst.PATH_FRAME_CHILD );
@@ -219,7 +219,7 @@ public class GVWndGuildCommonInfo : WndBase
         	 || MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.EXPULSION )
         	{
 				MgrWnd.CreateWindow<GVWndIconLblBtn>
-					( new IWBtnBtn( ID_BTN_GUILD_ENTER, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_BUTTON_ENTRY) } );
+					( new IWBtnBtn( ID_BTN_GUILD_ENTER, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_BUTTON_ENTRY) } );
 				RegCommand( ID_BTN_GUILD_ENTER, FUNC_BTN_GUILD_ENTER );
         	}
         }
@@ -230,7 +230,7 @@ public class GVWndGuildCommonInfo : WndBase
 		 || MgrGVPlayer.GUILD.ID != info.GUILD_ID )
 		{
 			MgrWnd.CreateWindow<GVWndIconLblBtn>
-				( new IWBtnBtn( ID_BTN_MEMBER, 1, X_BTN3, Y_BTN3, W_BTN, H_BTN, MgrWnd.Find(ID_WND_GUILD_INFO) ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_MENU_MEMBER) } );
+				( new IWBtnBtn( ID_BTN_MEMBER, 1, X_BTN3, Y_BTN3, W_BTN, H_BTN, MgrWnd.Find(ID_WND_GUILD_INFO) ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_MENU_MEMBER) } );
 			RegCommand( ID_BTN_MEMBER, FUNC_BTN_GUILD_MEMBER );
 		}
 		
@@ -266,7 +266,7 @@ public class GVWndGuildCommonInfo : WndBase
             new InfoWndLbl( ID_LBL_GUILD_NAME, info.GUILD_NAME, DefsCol.UI, X_TOP_1, Y_TOP, MgrSystem.FS_W20, this )
         );
 
-        string mess = MgrGVFix.GetMes( (int)E_SYS_MES.Others_MSG_OTHERS_LEVEL );
+        string mess = MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_LEVEL );
         mess += info.GUILD_LEVEL;
 
         WndLbl.CreateFunc
@@ -277,13 +277,13 @@ public class GVWndGuildCommonInfo : WndBase
         string path = MgrWnd.Inst.PATH_FRAME_CHILD;
         WndBase child = MgrWnd.CreateWindow<WndBase>( new InfoWnd( ID_WND_GUILD_INFO, MgrWnd.Inst.ATLAS, path, X_CHILD_WIN, Y_CHILD_WIN, W_CHILD_WIN, H_CHILD_WIN, this ){ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE } );
         
-        string str_com = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_COLON );
+        string str_com = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_COLON );
         WndLbl.CreateFunc
         (
-            new InfoWndLbl( ID_LBL_LINE_1, MgrGVFix.GetMes( (int)E_SYS_MES.Guild_MSG_GUILD_INFO_INFOTITLE ), DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_1, MgrSystem.FS_W16, child )
+            new InfoWndLbl( ID_LBL_LINE_1, MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_INFO_INFOTITLE ), DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_1, MgrSystem.FS_W16, child )
         );
 
-		string leader = MgrGVFix.GetMes( (int)E_SYS_MES.Guild_MSG_GUILD_INFO_MASTER );
+		string leader = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_INFO_MASTER );
 		leader += str_com;
 		leader += info.GUILD_LEADER;
 		WndLbl.CreateFunc
@@ -291,7 +291,7 @@ public class GVWndGuildCommonInfo : WndBase
 		    new InfoWndLbl( ID_LBL_LINE_2, leader, DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_2, MgrSystem.FS_W16, child )
 		);
 		
-		string dir = MgrGVFix.GetMes( (int)E_SYS_MES.Guild_MSG_GUILD_INFO_MOTTO );
+		string dir = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_INFO_MOTTO );
 		dir += str_com;
 		dir += MgrGVPlayer.GUILD.GetPolicyMsg( info.GUILD_DIR );
 		WndLbl.CreateFunc
@@ -299,7 +299,7 @@ public class GVWndGuildCommonInfo : WndBase
 		    new InfoWndLbl( ID_LBL_LINE_3, dir, DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_3, MgrSystem.FS_W16, child )
 		);
 		
-        string members = MgrGVFix.GetMes( (int)E_SYS_MES.Guild_MSG_GUILD_INFO_MEMBER );
+        string members = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_INFO_MEMBER );
         members += str_com;
         // Shows current members over the level's member cap, e.g. "12/30".
         members += string.Format( "{0}/{1}", info.GUILD_NUM, MgrGVPlayer.GUILD.GetMaxMemberNum(info.GUILD_LEVEL) );
@@ -342,7 +342,7 @@ public class GVWndGuildCommonInfo : WndBase
                         badge_detail_y = badge_detail_y_only;
                     }
                     
-                    string main_mes = MgrGVFix.GetMes((int)E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUILD_BADGE_SEA_BONUS);
+                    string main_mes = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUILD_BADGE_SEA_BONUS);
 
                     GVWndIconLblBtn.CreateFunc
                     (
@@ -398,7 +398,7 @@ public class GVWndGuildCommonInfo : WndBase
     {
         GVWGCommonInfo param = GetParam<GVWGCommonInfo>();
         
-        GVWndIconLblBtn win = MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_SUB_INFO, 1, X_BTN1, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_BUTTON_CHANGE) });
+        GVWndIconLblBtn win = MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_SUB_INFO, 1, X_BTN1, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_BUTTON_CHANGE) });
 
         // A marker icon is placed on the page-switch button when a ranking reward is unclaimed
         // (REWARD_FLAG 0) and the guild is ranked. This hints that the reward is on the other
@@ -436,7 +436,7 @@ public class GVWndGuildCommonInfo : WndBase
         // read-only text.
         if( param.DISP == GVWGCommonInfo.E_DISP.NORMAL && MgrGVPlayer.GUILD.IsLeader() )
         {
-			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_INTRODUCE, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Others_MSG_OTHERS_EDIT_BUTTON) });
+			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_INTRODUCE, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_EDIT_BUTTON) });
         }
     }
 
@@ -461,7 +461,7 @@ public class GVWndGuildCommonInfo : WndBase
         
         // The page-switch button is created only once data is present, so the user cannot switch
         // pages while the request is pending.
-        MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_SUB_INFO, 1, X_BTN1, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_BUTTON_CHANGE) });
+        MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_SUB_INFO, 1, X_BTN1, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_BUTTON_CHANGE) });
 
         string path	                    = MgrWnd.Inst.PATH_FRAME_NULL;
         WndBase window                  = MgrWnd.CreateWindow<WndBase>( new InfoWnd( ID_WND_RANKING, MgrWnd.Inst.ATLAS, path, 0, 0, 1, 1, this ){ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE } );
@@ -475,7 +475,7 @@ public class GVWndGuildCommonInfo : WndBase
 
         if( param.DISP == GVWGCommonInfo.E_DISP.NORMAL )
         {
-			GVWndIconLblBtn receive = MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_GUILD_REWARD, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Others_MSG_OTHERS_REMUNERATION_RECEIVED) });
+			GVWndIconLblBtn receive = MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_GUILD_REWARD, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_REMUNERATION_RECEIVED) });
         	// The reward button stays visible but is disabled when the reward has already been
         	// claimed or the guild is not ranked.
         	if( param.REWARD_FLAG != 0 || !IsRanking() )
@@ -522,7 +522,7 @@ public class GVWndGuildCommonInfo : WndBase
             new InfoWndLbl( ID_LBL_GUILD_NAME, info.GUILD_NAME, DefsCol.UI, X_TOP_1, Y_TOP, MgrSystem.FS_W20, this )
         );
 
-        string mess = MgrGVFix.GetMes( (int)E_SYS_MES.Others_MSG_OTHERS_LEVEL );
+        string mess = MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_LEVEL );
         mess = mess + info.GUILD_LEVEL;
 
         WndLbl.CreateFunc
@@ -535,22 +535,22 @@ public class GVWndGuildCommonInfo : WndBase
 
         WndLbl.CreateFunc
         (
-            new InfoWndLbl( ID_LBL_LINE_1, MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_INFO_BONUSTITLE), DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_1, MgrSystem.FS_W16, child )
+            new InfoWndLbl( ID_LBL_LINE_1, MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_BONUSTITLE), DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_1, MgrSystem.FS_W16, child )
         );
 
-        string bonus_member = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_INFO_MAX_MEMBER, info_guild_upper.MAX_MEMBER);
+        string bonus_member = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_MAX_MEMBER, info_guild_upper.MAX_MEMBER);
         WndLbl.CreateFunc
         (
             new InfoWndLbl(ID_LBL_LINE_2, bonus_member, DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_2, MgrSystem.FS_W16, child)
         );
 
-        string bonus_stamina = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_INFO_STAMINA_BONUS, info_guild_upper.BONUS_VITAL);
+        string bonus_stamina = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_STAMINA_BONUS, info_guild_upper.BONUS_VITAL);
         WndLbl.CreateFunc
         (
             new InfoWndLbl(ID_LBL_LINE_3, bonus_stamina, DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_3, MgrSystem.FS_W16, child)
         );
 
-        string bonus_material = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_INFO_MATERIAL_BONUS, info_guild_upper.BONUS_MATERIAL);
+        string bonus_material = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_MATERIAL_BONUS, info_guild_upper.BONUS_MATERIAL);
         WndLbl.CreateFunc
         (
             new InfoWndLbl(ID_LBL_LINE_4, bonus_material, DefsCol.UI, X_CHILD_MENU, Y_CHILD_MENU_4, MgrSystem.FS_W16, child)
@@ -586,7 +586,7 @@ public class GVWndGuildCommonInfo : WndBase
         
         if( eKind == E_RANKING_RANKING_KIND.INVALID )
         {
-        	string main_mes = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_INFO_WEEK_RANKING);
+        	string main_mes = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_WEEK_RANKING);
 	        // The header label sits 10 px below where row 0 would start, i.e. at y 174.
 	        InfoWndLbl update	= new InfoWndLbl( main_mes, DefsCol.UI, x_name, y + 10, MgrSystem.FS_W20, rParent ) ;
         	MgrWnd.CreateLbl(update);
@@ -623,25 +623,25 @@ public class GVWndGuildCommonInfo : WndBase
 		else
 		{
         	string num                  = Util.NumToFormatedString( param.GUILD_RANKING[ idx ] );
-        	sub_mes                     = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_24, num );
+        	sub_mes                     = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_24, num );
 		}
 
         switch( eKind )
         {
         case E_RANKING_RANKING_KIND.RANKING_MATCH_POINT:
-            main_mes                    = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_29 );
+            main_mes                    = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_29 );
             break;
         case E_RANKING_RANKING_KIND.RANKING_BATTLE_POINT:
-            main_mes                    = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_19 );
+            main_mes                    = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_19 );
             break;
         case E_RANKING_RANKING_KIND.RANKING_TRADE:
-            main_mes                    = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_20 );
+            main_mes                    = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_20 );
             break;
         case E_RANKING_RANKING_KIND.RANKING_HELP_POINT:
-            main_mes                    = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_21 );
+            main_mes                    = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_21 );
             break;
         case E_RANKING_RANKING_KIND.RANKING_SAILLENGTH:
-            main_mes                    = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_18 );
+            main_mes                    = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_18 );
             break;
         }
 
@@ -683,12 +683,12 @@ public class GVWndGuildCommonInfo : WndBase
         	// During the join cooldown, only a notice is shown and no request is sent.
         	if( MgrGVPlayer.GUILD.IsCoolDown() )
         	{
-				string main_mes = MgrGVFix.GetMes( (int)E_SYS_MES.Guild_MSG_GUILD_CREATE_ERROR_FAST );
+				string main_mes = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_CREATE_ERROR_FAST );
 				GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, main_mes, DefsCol.UI ), CB_GUILD_CREATE, CB_GUILD_CREATE, true, true );
         		return true;
         	}
         	GVWGCommonInfo param = GetParam<GVWGCommonInfo>();
-			string mess = MgrGVFix.GetMes((int)E_SYS_MES.Guild_MSG_GUILD_ENTRY_YN, param.GUILD_NAME);
+			string mess = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_ENTRY_YN, param.GUILD_NAME);
 			GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, mess, DefsCol.UI ), CB_YN_GUILD_Y, null, false, true );
         	return true;
         }
@@ -756,7 +756,7 @@ public class GVWndGuildCommonInfo : WndBase
             }
             
 			MgrWnd.FindDestroy( ID_BTN_EDIT_INTRODUCE );
-			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_CONFIRM, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes((int)E_SYS_MES.Others_MSG_OTHERS_COMPLETE_BUTTON) });
+			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_CONFIRM, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_COMPLETE_BUTTON) });
         	return true;
         }
     
@@ -775,7 +775,7 @@ public class GVWndGuildCommonInfo : WndBase
             // Over-long text only raises a notice. Nothing is sent and the editor stays open.
             if( send_text.Length > m_nProfileLimit )
             {
-				string mess = MgrGVFix.GetMes( (int)E_SYS_MES.General_MSG_GENERAL_PRIFILE_01 );
+				string mess = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_01 );
 				WndParamYesNo info = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, mess, DefsCol.UI );
 				GVWndYesNo.Create( info, FUNC_YESNO_CONFIRM, null );	
             	return true;

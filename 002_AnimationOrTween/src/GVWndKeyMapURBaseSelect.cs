@@ -270,7 +270,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		// checks the same condition again.
 		if ((ulong)m_rMaterialUID == 0uL)
 		{
-			gVWndComBtn.SetEnable(enable: false, bFullEnable: true);
+			gVWndComBtn.SetEnable(bEnable: false, bChangeColor: true);
 		}
 		// Window ID 16 is cast with 'as' and then used directly, so this page must be built while
 		// that footer exists.
@@ -318,7 +318,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		string mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK);
 		WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI);
 		WndYesNo.YesNoCallBack fnCbYes = CB_UR_SELECT;
-		GVWndYesNo.Create(wymParam, fnCbYes, null, show_back_fade: true, show_from_right: true);
+		GVWndYesNo.Create(wymParam, fnCbYes, null, bTrueModal: true, bAnimeEnable: true);
 		return true;
 	}
 
@@ -387,7 +387,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 			{
 				string mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_001);
 				WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI);
-				GVWndYesNo.Create(wymParam, FUNC_KEYMAN_SET_YES, FUNC_KEYMAN_SET_NO, show_back_fade: false, show_from_right: true);
+				GVWndYesNo.Create(wymParam, FUNC_KEYMAN_SET_YES, FUNC_KEYMAN_SET_NO, bTrueModal: false, bAnimeEnable: true);
 			}
 			return true;
 		}

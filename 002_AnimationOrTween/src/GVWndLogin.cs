@@ -63,7 +63,7 @@ public class GVWndLogin : WndBase {
     //--------------------------------------------------------------------------
     public override void OnCreate() {
         // プロトコル受信時.
-        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S));
+        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S), new MgrGVConnection.CallBackConnection(this.CB_LOGIN_FAILED));
 
         // コマンド参照先登録.
         RegCommand(ID_WND_REGULATION        , this.FUNC_WND_REGULATION  );

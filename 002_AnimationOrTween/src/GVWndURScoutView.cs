@@ -154,7 +154,7 @@ public class GVWndURScoutView : GVWndViewBase
 			Destroy();
 
 			// 遷移元で違う処理にわけたいと思いまする。
-			if(MgrGVPlayer.KEYMAP_OFFICER.SCENE_BACK == S_INFO_KEYMAP_OFFICER.E_REQUEST_SCENE.NONE)
+			if(MgrGVPlayer.KEYMAP_OFFICER.SCENE_BACK == S_INFO_KEYMAP_OFFICER.E_REQUEST_SCENE.PALACE)
 			{
 				MgrGVPlayer.CACHE.REQUEST_TRANSIT = GVWndRequestView.E_TRANSIT.PALACE;
 

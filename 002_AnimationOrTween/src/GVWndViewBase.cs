@@ -1185,7 +1185,7 @@ public class GVWndViewBase : WndBase
 	/**
 	 *	ボタン座標算出ヘルパ
 	 */
-	protected int CalcButtonPositionX( int index )
+	protected int CalcButtonPositionX( int index = 0 )
 	{
 		return GetButtonX( index );
 	}
@@ -1229,7 +1229,7 @@ public class GVWndViewBase : WndBase
 	{
 		return MgrWnd.CreateWindow<GVWndFooter>( new InfoWndB( (int)MgrWnd.TYPE.WF_FOOTER, 0, 0, GVWndFooter.CalcWidth(), GVWndFooter.CalcHeight(), _parent ) { PARAM = _type } );
 	}
-	public static GVWndFooter CreateFooter( E_VIEW_TYPE _type, WndBase _parent )
+	public static GVWndFooter CreateFooter( E_VIEW_TYPE _type, WndBase _parent = null )
 	{
 		// The footer is created 600 px to the left and anchored to the bottom of the 600-high
 		// view. The tween then moves it 600 px right over CUTIN_TIME.

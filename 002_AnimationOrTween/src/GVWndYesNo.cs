@@ -60,7 +60,7 @@ public class GVWndYesNo : WndYesNo
     /// <summary>
     /// YesNoウィンドウ作成
     /// </summary>
-    public static GVWndYesNo Create(WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no, bool bTrueModal = false, bool bAnimeEnable = true )
+    public static GVWndYesNo Create(WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no = null, bool bTrueModal = false, bool bAnimeEnable = true )
     {
         return Create( MgrWnd.GetNewWindowID(), null, objParam, _yes, _no, bTrueModal, bAnimeEnable );
     }
@@ -68,7 +68,7 @@ public class GVWndYesNo : WndYesNo
     /// <summary>
     /// YesNoウィンドウ作成（IDを固定する場合に使う）
     /// </summary>
-    public static GVWndYesNo Create(int _id , WndBase _parent, WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no, bool bTrueModal = false, bool bAnimeEnable = true )
+    public static GVWndYesNo Create(int _id , WndBase _parent, WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no = null, bool bTrueModal = false, bool bAnimeEnable = true )
     {
 		// DEF
 		int nWidth = GetWidth();

@@ -546,7 +546,7 @@ public class MgrGVPlayer : MonoBehaviour
     {
     }
     // 同期処理
-    public void SyncAll( CallBackProtocol _ok, CallBackProtocol _ng )
+    public void SyncAll( CallBackProtocol _ok, CallBackProtocol _ng = null )
     {
         m_CallBackOK[( int )E_SYNC_TYPE.ALL]  = _ok;
         m_CallBackNG[( int )E_SYNC_TYPE.ALL]  = _ng;

@@ -203,7 +203,7 @@ public class MgrGVProtcol : MonoBehaviour {
 		}
 	}
 
-	public static void RegCallBack( E_PROTO _proto, CallBackProtocol _callback, CallBackProtocol _error ){
+	public static void RegCallBack( E_PROTO _proto, CallBackProtocol _callback, CallBackProtocol _error = null ){
 		Inst.RegCallBackInternal( _proto, _callback, _error );
 	}
 

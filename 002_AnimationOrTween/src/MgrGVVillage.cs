@@ -69,7 +69,7 @@ public class MgrGVVillage : MonoBehaviour
 		DisActiveAll();
 
 		// 村以外では処理しない
-		if(MgrScene.Inst.NOW != MgrScene.E_SCENE.VILLAGE)
+		if(MgrScene.Inst.NOW != (int)E_SYS_SCENE.VILLAGE)
 		{
 			return;
 		}

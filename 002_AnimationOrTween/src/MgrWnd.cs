@@ -1082,7 +1082,7 @@ public class MgrWnd : MonoBehaviour
         return returnWidget;
     }
 
-    public static T CreateModal<T>(InfoWnd _info, WndYesNo.YesNoCallBack rClose, bool bTrueModal = false)
+    public static T CreateModal<T>(InfoWnd _info, WndYesNo.YesNoCallBack rClose = null, bool bTrueModal = false)
         where T : WndBase
     {
         // Each modal takes one lock, which CloseModal releases with LockDel before running the

@@ -427,7 +427,7 @@ public class S_INFO_STATUS
 
     }
 
-    public void SetLevel (int nLevel, int nExp, int nAdd)
+    public void SetLevel (int nLevel, int nExp, int nAdd = 0)
     {
         m_nLevel = nLevel;
         m_nExp = nExp;

@@ -363,7 +363,7 @@ public class S_LIST_EVENT {
 	//特定ゲッター----------------
 	//-----------------------------------
 	// 現在のイベントを更新
-	public void InitCurrent( int nEventID )
+	public void InitCurrent( int nEventID = 0 )
 	{
 		m_nCurrentID = nEventID;
 		if( nEventID > 0 )

@@ -1129,7 +1129,7 @@ public class WndBase : MonoBehaviour
 		}
 	}
 
-	public void SetTweenScale( S_INFO_TWEEN_BASE.E_TWEEN eTween , Vector2 vScale , float fSpan , S_INFO_TWEEN_BASE.END_FUNCTON rFunc = null , float fParam = 0 )
+	public void SetTweenScale( S_INFO_TWEEN_BASE.E_TWEEN eTween , Vector2 vScale , float fSpan = 1.0f , S_INFO_TWEEN_BASE.END_FUNCTON rFunc = null , float fParam = 0 )
 	{
 		if ( m_rTweenScale == null )
 		{
@@ -1988,7 +1988,7 @@ public class WndBase : MonoBehaviour
 	}
 
 
-	protected virtual bool PostCommand ( int _id , int _type , object _param )
+	protected virtual bool PostCommand ( int _id , int _type , object _param = null )
 	{
 		//親に連絡
 		if( PARENT != null )

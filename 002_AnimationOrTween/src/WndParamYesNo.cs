@@ -51,6 +51,7 @@ public class WndParamYesNo {
         m_strMessage = _mes;
         m_colText    = _col;
     }
+    public WndParamYesNo(E_TYPE _type, string _mes) : this(_type, _mes, DefsCol.UI) {}
 
     public WndParamYesNo(E_TYPE _type, string _mes, string _yes, string _no, Color _col, object _param) {
         m_eType      = _type;

@@ -211,7 +211,7 @@ public class WndSizer {
         EndHorizontal();
     }
 
-    public void InsertVBlock(MgrWnd.CreateFunc _func1, InfoWnd _info1, int nBlock)
+    public void InsertVBlock(MgrWnd.CreateFunc _func1, InfoWnd _info1, int nBlock = -1)
     {
         BeginVertical();
         InsertVBlank( nBlock );
@@ -250,7 +250,7 @@ public class WndSizer {
     /// The offsets are stored before the checks, so a rejected call still changes them. Create
     /// refuses a second call and refuses while any group is still open.
     /// </summary>
-    public void Create(int _x, int _y) {
+    public void Create(int _x = 0, int _y = 0) {
         OFFSET_X = _x;
         OFFSET_Y = _y;
         if (m_bCreated) {
