@@ -94,10 +94,10 @@ public class ChildAnimeLbl : ChildBase
 	/// </summary>
 	protected bool	FUNC_BTN_LAYER( int _type, System.Object _param )
 	{
-		if( _type == (int)WndBtn.E_INPUT.INPUT_ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Enter on the layer is reported as Enter on this child's own ID.
-			PostCommand( ID, (int)WndBtn.E_INPUT.INPUT_ENTER, _param );
+			PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, _param );
 			return true;
 		}
 		return false;

@@ -318,17 +318,17 @@ public class ChildComboBase : ChildBase
 		if( isEnabled == false )		return false;
 
 
-		if( _type == (int)WndBtn.E_INPUT.INPUT_ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			switch( m_eState )
 			{
 			case E_STATE.CLOSE:
 				OpenCombo();
-				PostCommand( m_nID, (int)ChildComboBase.E_INPUT.OPEN, 0 );
+				PostCommand( m_nID, (int)E_COMMAND_TYPE.COMBO_OPEN, 0 );
 				break;
 			case E_STATE.OPEN:
 				CloseCombo();
-				PostCommand( m_nID, (int)ChildComboBase.E_INPUT.CLOSE, 0 );
+				PostCommand( m_nID, (int)E_COMMAND_TYPE.COMBO_CLOSE, 0 );
 				break;
 			}
 			return true;
@@ -338,7 +338,7 @@ public class ChildComboBase : ChildBase
 	//リストボタン処理
 	protected virtual	bool	FUNC_BT_LIST( int _type, System.Object _param )
 	{
-		if( _type == (int)WndWidget.E_INPUT.CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			CloseCombo();
 			return true;
@@ -350,7 +350,7 @@ public class ChildComboBase : ChildBase
 	{
 		switch( _type )
 		{
-		case (int)SliderBase.E_INPUT.DRAG:
+		case (int)E_COMMAND_TYPE.DRAG:
 			//----------------------------
 			//スライドバーの値を適用
 			ChildScrollBar		scrLoc		= MgrWnd.Find( ID_SCROLL ) as ChildScrollBar;

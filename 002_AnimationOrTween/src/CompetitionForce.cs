@@ -259,7 +259,7 @@ public class GVSelItemCompetitionForce : SelItemBase
 	// 参加ボタン押下
 	protected bool FUNC_BTN_JOIN(int _type, object _param)
 	{
-		if(_type == (int)WndBase.E_CMD_RECV.CLICK_BUTTON)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// パラメーター取得
 			GVSPItemCompetitionForce PARAM = GetParam<GVSPItemCompetitionForce>();
@@ -548,7 +548,7 @@ public class GVWndCompetitionExp : WndBase
 	protected virtual bool FUNC_SCROLL(int _type, object _param)
 	{
 		// スクロールバー操作
-		if(_type == (int)ChildScrollBar.E_SCRBAR_CMD.CHANGE_VALUE)
+		if(_type == (int)E_COMMAND_TYPE.SCROLL_CHANGE)
 		{
 			ApplyScrValue();
 			return true;
@@ -576,7 +576,7 @@ public class GVWndCompetitionExp : WndBase
 			return true;
 		}
 		// ドラッグ
-		case (int)WndBase.E_CMD_RECV.DRAG:
+		case (int)E_COMMAND_TYPE.DRAG:
 		{
 			int targetID = (int)_param;
 			WndBase cptr = MgrWnd.Find(targetID);

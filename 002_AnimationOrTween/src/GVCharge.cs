@@ -276,7 +276,7 @@ public class GVCharge : GVChargeBase
 	{
 		
 		switch( _type ) {
-			case GVWndComBtn.CB_CLICK :
+			case (int)E_COMMAND_TYPE.COMMAND :
 				// 補給
 				E_CHARGE_KIND eKind	= (E_CHARGE_KIND)_param;
 				S_SEND_CHARGE_DATA	send	= new S_SEND_CHARGE_DATA();
@@ -299,7 +299,7 @@ public class GVCharge : GVChargeBase
 	protected bool FUNC_BTN_CANCEL(int _type, object _param)
 	{
 		switch( _type ) {
-			case GVWndComBtn.CB_CLICK :
+			case (int)E_COMMAND_TYPE.COMMAND :
 				// Closes before the cancel callback so the callback sees the window already gone.
 				Close();
 				if( m_FuncCancel != null ) {

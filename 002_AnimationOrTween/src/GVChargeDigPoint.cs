@@ -219,7 +219,7 @@ public class GVChargeDigPoint : GVChargeBase
     //回復アイテム　クライアント → サーバ
     protected Boolean FUNC_BTN_CHARGE(Int32 _type, System.Object _param)
     {
-        if (_type == (Int32)GVWndComBtn.E_TYPE.BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             S_SEND_USE_RECOVER_VITAL_ITEM_DATA send = new S_SEND_USE_RECOVER_VITAL_ITEM_DATA();
             send.ITEM_ID = 21;
@@ -245,7 +245,7 @@ public class GVChargeDigPoint : GVChargeBase
     {
         switch (_type)
         {
-            case (Int32)GVWndComBtn.E_TYPE.BTN:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // Close runs before the cancel callback, so the callback sees this modal already
                 // closed.
                 Close();

@@ -560,7 +560,7 @@ public class GVChargeDrivePoint : GVChargeBase
     /*-- 選択ボタン --*/
     protected bool FUNC_BTN_SELECT(int _type, object _param)
     {
-        if (_type == WndBase.ACTION_GUI_DOWN_L)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             int num = (int)_param;
 
@@ -592,7 +592,7 @@ public class GVChargeDrivePoint : GVChargeBase
     {
         switch (_type)
         {
-            case WndBase.ACTION_GUI_DOWN_L:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 Close();
                 if (m_FuncCancel != null)
                 {
@@ -608,7 +608,7 @@ public class GVChargeDrivePoint : GVChargeBase
     protected bool FUNC_BTN_CHARGE(int _type, object _param)
     {
 
-        if (_type == WndBase.ACTION_GUI_DOWN_L)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // If the gauge became full while the confirm screen was open, the press does nothing
             // and no request is sent.
@@ -640,7 +640,7 @@ public class GVChargeDrivePoint : GVChargeBase
     {
         switch (_type)
         {
-            case WndBase.ACTION_GUI_DOWN_L:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 m_eState = E_STATE.TOP;
                 m_bInvalidate = true;
                 return true;

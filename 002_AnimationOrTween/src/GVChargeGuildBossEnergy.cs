@@ -201,7 +201,7 @@ public class GVChargeGuildBossEnergy : GVChargeBase
     protected bool FUNC_BTN_CHARGE(int _type, object _param)
     {
 
-        if (_type == WndBase.ACTION_GUI_DOWN_L)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             S_SEND_USE_RECOVER_VITAL_ITEM_DATA sending = new S_SEND_USE_RECOVER_VITAL_ITEM_DATA();
             sending.ITEM_ID = (ushort)164;
@@ -221,7 +221,7 @@ public class GVChargeGuildBossEnergy : GVChargeBase
     {
         switch (_type)
         {
-            case WndBase.ACTION_GUI_DOWN_L:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 Close();
                 if (m_FuncCancel != null)
                 {

@@ -450,7 +450,7 @@ public class GVChildBoxLot : ChildBase
     {
         switch (_type)
         {
-            case (int)WndEvent.DECIDED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // The single button always requests exactly one draw.
                     PostCommand(ID, (int)CMD.BUTTON_CLICK, 1);
@@ -468,7 +468,7 @@ public class GVChildBoxLot : ChildBase
         m_nLotCnt = CalcMaxCount();
         switch (_type)
         {
-            case (int)WndEvent.DECIDED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     PostCommand(ID, (int)CMD.BUTTON_CLICK, m_nLotCnt);
                     return true;
@@ -503,7 +503,7 @@ public class GVChildBoxLot : ChildBase
     {
         switch (_type)
         {
-            case (int)WndEvent.DECIDED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // The confirm button posts the same command id as the combo, carrying its own
                     // event param.

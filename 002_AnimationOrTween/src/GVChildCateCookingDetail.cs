@@ -541,7 +541,7 @@ public class GVChildCateCookingDetail : ChildBase {
 	/// <param name="_param">_param.</param>
 	protected bool FUNC_SAUCE_SELECT(int _type , System.Object _param){
 		//タッチ終了
-		if(_type == (int)WndBase.E_CMD.TYPE_BTN_TOUCH_END){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			//デフォでない時は何もしない
 			if(m_eStates != E_STATES.READY) {
 				// Picking is accepted only before cooking starts.
@@ -586,7 +586,7 @@ public class GVChildCateCookingDetail : ChildBase {
 	/// <param name="_param">_param.</param>
 	protected bool FUNC_SAUCE_CANCEL(int _type , System.Object _param){
 		//タッチ終了
-		if(_type == (int)WndBase.E_CMD.TYPE_BTN_TOUCH_END){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			//デフォでない時は何もしない
 			if(m_eStates != E_STATES.READY) {
 				return false;
@@ -626,7 +626,7 @@ public class GVChildCateCookingDetail : ChildBase {
 	/// <param name="_param">_param.</param>
 	protected bool FUNC_BTN_CONFIRM(int _type , System.Object _param){
 		//タッチ終了
-		if(_type == (int)WndBase.E_CMD.TYPE_BTN_TOUCH_END){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 
 			//親に通知
 			PostCommand( ID , (int)E_COOKING_FUNC.CONFIRM , _param);
@@ -643,7 +643,7 @@ public class GVChildCateCookingDetail : ChildBase {
 	/// <param name="_param">_param.</param>
 	protected bool FUNC_BTN_FINISH(int _type , System.Object _param){
 		//タッチ終了
-		if(_type == (int)WndBase.E_CMD.TYPE_BTN_TOUCH_END){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 
 			//親に通知
 			PostCommand( ID , (int)E_COOKING_FUNC.COMPLETE , _param);
@@ -660,7 +660,7 @@ public class GVChildCateCookingDetail : ChildBase {
 	/// <param name="_param">_param.</param>
 	protected bool FUNC_BTN_SPEED_UP(int _type , System.Object _param){
 		//タッチ終了
-		if(_type == (int)WndBase.E_CMD.TYPE_BTN_TOUCH_END){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 
 			//親に通知
 			PostCommand( ID , (int)E_COOKING_FUNC.SPEED_UP , _param);

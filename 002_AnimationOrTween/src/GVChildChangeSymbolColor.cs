@@ -164,7 +164,7 @@ public class GVChildChangeSymbolColor : ChildBase
     /// </summary>
     protected bool FUNC_BTN_CONFIRM( int _type, object _param )
     {
-        if (_type == (int)E_EVENT_TYPE.CLICK) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             this.PostCommand(this.ID, 16, m_nColorIndex );
             return true;
         }
@@ -174,7 +174,7 @@ public class GVChildChangeSymbolColor : ChildBase
 
     protected bool FUNC_BTN_CANCEL( int _type, object _param )
     {
-        if (_type == (int)E_EVENT_TYPE.CLICK) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             this.PostCommand(this.ID, 17, null );
             return true;
         }
@@ -184,7 +184,7 @@ public class GVChildChangeSymbolColor : ChildBase
 
     protected bool FUNC_BTN_CHANGE_COLOR( int _type, object _param )
     {
-        if ( _type == (int)E_EVENT_TYPE.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             // The shared parameter is written before the rebuild so the new preview shows the
             // picked colour.

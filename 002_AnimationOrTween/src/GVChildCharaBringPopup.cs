@@ -76,7 +76,7 @@ public class GVChildCharaBringPopup : ChildBase
     /// </summary>
     protected bool FUNC_BTN_CONFIRM( int _type, object _param)
     {
-        if ( _type == (int)E_EVENT_TYPE.CLICK ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             PostCommand(ID, 16, _param);
             MgrWnd.CloseModal();
             return true;
@@ -87,7 +87,7 @@ public class GVChildCharaBringPopup : ChildBase
 
     protected bool FUNC_BTN_CANCEL( int _type, object _param )
     {
-        if ( _type == (int)E_EVENT_TYPE.CLICK ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             PostCommand(ID, 17, _param);
             MgrWnd.CloseModal();
             return true;
@@ -102,7 +102,7 @@ public class GVChildCharaBringPopup : ChildBase
     /// </summary>
     protected bool FUNC_CHK( int _type, object _param )
     {
-        if ( _type == (int)E_EVENT_TYPE.CLICK ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             GVWndComBtn wndBtn = MgrWnd.Find(ID_BTN_CONFIRM) as GVWndComBtn;
             GVWndCheck wndChk = MgrWnd.Find(ID_CHK) as GVWndCheck;
             wndBtn.SetEnable( wndChk.IS_CHECK );

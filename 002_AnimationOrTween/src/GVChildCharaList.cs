@@ -299,8 +299,8 @@ public class GVChildCharaList : ChildBase
     /// </summary>
     protected bool FUNC_CHILD_GRID(int _type, object _param)
     {
-        if (_type == (int)GVWndOfficerSmall.E_EVENT.CLICK) {
-            this.PostCommand(this.ID, (int)GVWndOfficerSmall.E_EVENT.CLICK, _param);
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
+            this.PostCommand(this.ID, (int)E_COMMAND_TYPE.COMMAND, _param);
             return true;
         }
 

@@ -302,7 +302,7 @@ public class GVChildDigReward : ChildBase
 	//-------------------------------------------------------------------------
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_CMD.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (m_onCloseCallback != null)
 			{

@@ -277,7 +277,7 @@ public class GVChildDigSlot : ChildBase
 	//-------------------------------------------------------------------------
 	protected bool FUNC_BTN_SLOT(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_CMD.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// A disabled slot still consumes the click so nothing else handles it.
 			if (m_bEnable == false)
@@ -288,7 +288,7 @@ public class GVChildDigSlot : ChildBase
 			GVCPDigSlot p = GetParam<GVCPDigSlot>();
 
 			// マップ番号送り
-			PostCommand(ID, (int)GVWndComBtn.E_CMD.CLICK, p.MAP_ID);
+			PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, p.MAP_ID);
 			return true;
 		}
 		return false;

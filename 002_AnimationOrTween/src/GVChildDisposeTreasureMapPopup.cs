@@ -90,7 +90,7 @@ public class GVChildDisposeTreasureMapPopup : ChildBase
 	//-------------------------------------------------------------------------
 	protected bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_CMD.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// The command is posted before the modal closes, so the field map view receives the
 			// map param first.
@@ -106,7 +106,7 @@ public class GVChildDisposeTreasureMapPopup : ChildBase
 	//-------------------------------------------------------------------------
 	protected bool FUNC_BTN_CANCEL(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_CMD.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)GVCFieldMapView.E_CMD.DELETE_MAP_CANCEL, _param);
 			MgrWnd.CloseModal(true);
@@ -123,7 +123,7 @@ public class GVChildDisposeTreasureMapPopup : ChildBase
 	{
 		// Recomputes the OK button's state from the checkbox on every click, so unticking disables
 		// it again. The method returns false, so the click is not reported as handled.
-		if (_type == (int)GVWndComBtn.E_CMD.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVWndComBtn OKButton = MgrWnd.Find(ID_BTN_CONFIRM) as GVWndComBtn;
 			GVWndCheck check = MgrWnd.Find(ID_CHK) as GVWndCheck;

@@ -413,7 +413,7 @@ public class GVChildDockyardBlueprintList : WndBase
 	protected bool FUNC_BTN_DECIDE(int _type, object _param)
 	{
 		// ボタンを押したなら
-		if (_type == (int)GVWndComBtn.E_BTN.CLICKED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 一覧がなければ
 			if (m_arItemList == null)
@@ -546,7 +546,7 @@ public class GVChildDockyardBlueprintList : WndBase
 	//--------------------------------------------------------------
 	protected bool FUNC_BTN_DISP_PROB(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_BTN.CLICKED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 選択している設計図のIDをもとに戦艦図面のメインIDを取得する
 			S_FIX_BLUE_PRINT infoFixBluePrint = MgrGVFix.FindDataBluePrint(m_arItemList[m_nSelectedIndex].PRINT_ID);

@@ -130,7 +130,7 @@ public class GVChildDockyardBuildResult : WndBase
 	protected bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
 		// ボタンを押したなら
-		if (_type == (int)GVWndComBtn.E_BTN.CLICKED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 造船所の大元のシーンに戻す
 			MgrScene.SetNext((int)E_SYS_SCENE.PIER);

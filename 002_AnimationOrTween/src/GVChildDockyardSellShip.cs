@@ -264,7 +264,7 @@ public class GVChildDockyardSellShip : ChildBase
 	protected bool FUNC_WND_SHIP_LIST	( int _type, object _param )
 	{
 		switch( _type ) {
-		case GVChildGridShip.CB_SELECT:	// 艦船選択
+		case (int)E_COMMAND_TYPE.GRID_SELECT:	// 艦船選択
 			{
 				S_INFO_UID rUID			= (S_INFO_UID)_param;
 				m_rSelectedUID			= rUID;
@@ -284,7 +284,7 @@ public class GVChildDockyardSellShip : ChildBase
 	protected bool FUNC_BTN_SELL_SHIP( int _type, object _param )
 	{
 		//解体コールバック
-		if( _type == GVWndComBtnFlex.CB_OVER ) {
+		if( _type == (int)E_COMMAND_TYPE.OVER_ON ) {
 
 			//旗艦の場合はメッセージが違う
 			if( IsFlagShip() ) {

@@ -227,7 +227,7 @@ public class GVChildEventDigTreasure : ChildBase
 	/// <param name="rParam"></param>
 	protected bool FUNC_SELITEM( int nType, object rParam )
 	{
-		if( nType == (int)WndEvent.TOUCH_BTN )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemEventDigTreasure info = rParam as GVSPItemEventDigTreasure ;
 			// Only touches carrying a treasure cell parameter are forwarded to the parent as

@@ -301,7 +301,7 @@ public class GVChildEventExp : ChildBase
 	
 	protected bool	FUNC_BTN_KILLER_CARD_LIST( int _type, object _param )
 	{
-		if( _type == (int)WndEvent.TOUCH_BTN )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//==========================================			
 			// 背景を暗くして前画面に戻れなくする.

@@ -464,7 +464,7 @@ public class GVChildEventInfo : WndBase
 	//=========================================================================
 	protected bool	FUNC_BTN_LAYER( int _type, object _param )
 	{
-		if( _type == (int)WndEvent.TOUCH_BTN )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			S_INFO_EVENT	infoEvent = this.GetParam<S_INFO_EVENT>() ;
 			

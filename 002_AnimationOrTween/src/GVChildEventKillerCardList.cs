@@ -153,7 +153,7 @@ public class GVChildEventKillerCardList : ChildBase
 	/// <returns>正常ならtrue</returns>
 	protected bool FUNC_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_CMD.PUSH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{//コマンドタイプによる振り分け
 			//ウィンドウの削除
 			Destroy();
@@ -177,7 +177,7 @@ public class GVChildEventKillerCardList : ChildBase
 	{
 		// Only PUSH_L opens the detail; the grid is expected to pass the character id as the boxed
 		// int parameter.
-		if( _type == (int)E_CMD.PUSH_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{//コマンドタイプによる振り分け
 			//詳細表示
 			int selectcharaid = (int)_param;

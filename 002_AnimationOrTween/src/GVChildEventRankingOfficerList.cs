@@ -176,7 +176,7 @@ public class GVChildEventRankingOfficerList : ChildBase
 	/// <returns>正常ならtrue</returns>
 	protected bool FUNC_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_CMD.PUSH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{//コマンドタイプによる振り分け
 			//ウィンドウの削除
 			Destroy();
@@ -198,7 +198,7 @@ public class GVChildEventRankingOfficerList : ChildBase
 	/// <returns>正常ならtrue</returns>
 	protected bool FUNC_BTN_GRID( int _type, object _param )
 	{
-		if( _type == (int)E_CMD.PUSH_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{//コマンドタイプによる振り分け
 			//詳細表示
 			int selectcharaid = (int)_param;

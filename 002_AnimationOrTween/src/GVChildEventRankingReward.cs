@@ -197,7 +197,7 @@ public class GVChildEventRankingReward : WndBase
 	{
 		switch( _type )
 		{
-		case (int)E_CMD.PUSH:	//押された
+		case (int)E_COMMAND_TYPE.COMMAND:	//押された
 			// The modal is closed before this window is destroyed.
 			MgrWnd.CloseModal( true );
 			Destroy();

@@ -190,7 +190,7 @@ public class GVChildEventRankingRewardDaily : WndBase
 	{
 		switch( _type )
 		{
-		case (int)E_CMD.PUSH:	//押された
+		case (int)E_COMMAND_TYPE.COMMAND:	//押された
 			Destroy();
 			MgrWnd.LockDel();
 			return true;
@@ -209,7 +209,7 @@ public class GVChildEventRankingRewardDaily : WndBase
 	{
 		switch( _type )
 		{
-		case (int)E_CMD.PUSH:		// 押された
+		case (int)E_COMMAND_TYPE.COMMAND:		// 押された
 			//報酬受け取りリクエスト
 			S_SEND_EVENT_DAILY_REWARD_GET_DATA rSend = new S_SEND_EVENT_DAILY_REWARD_GET_DATA();
 			// The day is sent as a byte and the event id as ushort; if no event was found the id

@@ -167,8 +167,8 @@ public class GVChildFashionList : WndBase
 	{
 		switch( _type )
 		{
-		case (int)E_CMD.RELEASE:
-		case (int)E_CMD.PRESS:
+		case (int)E_COMMAND_TYPE.RELEASE:
+		case (int)E_COMMAND_TYPE.PRESS:
 			// Press and release are forwarded to the parent under this window's own ID.
 			PostCommand( ID, _type, _param );
 			return true;

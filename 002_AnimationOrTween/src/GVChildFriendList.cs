@@ -192,7 +192,7 @@ public class GVChildFriendList:ChildBase
 		object _param)
 	{
 		//送信する
-		if (_type == (int)E_GC.CHILD_BUTTON_PRESS) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			//送信する「申請送信」
 			GVTPFriendBtn rBtnData = _param as GVTPFriendBtn;
 			if(rBtnData != null){

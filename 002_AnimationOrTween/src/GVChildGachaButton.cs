@@ -222,7 +222,7 @@ public class GVChildGachaButton : WndBase
 		int _type,
 		object _param)
 	{
-		if (_type == (int)E_GC.BUTTON_PRESS) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The press is passed to the parent with this window's ID and param, so the parent
 			// decides what the draw does.
 			PostCommand(ID, 0, m_objParam );

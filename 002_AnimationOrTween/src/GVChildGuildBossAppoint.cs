@@ -245,7 +245,7 @@ public class GVChildGuildBossAppoint : ChildBase {
 
 	protected bool FUNC_CLOSE(int _type, object _param ) {
 		
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN )	
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )	
 		{ // 좌클릭인가
 			Destroy();
 			MgrWnd.LockDel();
@@ -258,7 +258,7 @@ public class GVChildGuildBossAppoint : ChildBase {
 
 protected bool FUNC_APPOINT(int _type, object _param ) {
 		
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN )	{ 
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )	{ 
 
 			string strAppointTime = MgrGVPlayer.GUILD_BOSS.APPOINT_TIME;
 
@@ -379,7 +379,7 @@ protected bool FUNC_APPOINT(int _type, object _param ) {
 
 	protected bool FUNC_BTN_HOUR_INC(int _type, object _param ) {
 
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			m_nHour ++;
 			string appoint = MgrGVPlayer.GUILD_BOSS.APPOINT_TIME;
 			DateTime dy = Convert.ToDateTime(appoint);
@@ -404,7 +404,7 @@ protected bool FUNC_APPOINT(int _type, object _param ) {
 
 	protected bool FUNC_BTN_HOUR_DEC(int _type, object _param ) {
 
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			m_nHour --;
 			string appoint = MgrGVPlayer.GUILD_BOSS.APPOINT_TIME;
 			DateTime dy = Convert.ToDateTime(appoint);
@@ -429,7 +429,7 @@ protected bool FUNC_APPOINT(int _type, object _param ) {
 
 	protected bool FUNC_BTN_MINUTE_INC(int _type, object _param ) {
 
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			// Minutes move in steps of 5 and wrap within 0 to 55; a start value that is not a
 			// multiple of 5 keeps its offset until it wraps to 0.
 			m_nMinute += 5;
@@ -446,7 +446,7 @@ protected bool FUNC_APPOINT(int _type, object _param ) {
 
 	protected bool FUNC_BTN_MINUTE_DEC(int _type, object _param ) {
 
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			m_nMinute -= 5;
 			// Below zero wraps to 55, not 60 minus the overshoot.
 			if ( m_nMinute < 0 ) {

@@ -137,7 +137,7 @@ public class GVChildGuildBossAreaEffectDetail : WndBase {
 	//----------------------------------
 	protected bool FUNC_BTN_CLOSE(int _type, object _param ) {
 
-		if ( _type == (int)WndBaseDefine.E_COM.LBTN ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 
 			return true;

@@ -105,7 +105,7 @@ public class GVChildGuildBossBattleSkillList : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if(_type == (int)(GVWndComBtn.E_COM.YES))
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.CloseModal(true);
 

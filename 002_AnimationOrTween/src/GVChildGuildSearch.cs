@@ -220,7 +220,7 @@ public class GVChildGuildSearch : ChildBase
     // 検索ボタン
     protected bool FUNC_SEARCH_BTN( int _type ,System.Object _param )
     {
-        if( _type == (int)GVWndComBtn.CommandID.BTN_L )
+        if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             // The command is forwarded to the parent window with this window's ID. The search
             // itself runs there, using the getters.
@@ -237,7 +237,7 @@ public class GVChildGuildSearch : ChildBase
     // X,バツ押下
     protected bool FUNC_CLOSE_BTN( int _type ,System.Object _param )
     {
-        if( _type == (int)IWBtnBtnR.EventType.PUSH )
+        if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             PostCommand( ID, (int)GVWndGuildSearch.COMMAND.CLOSE, _param );
 
@@ -429,7 +429,7 @@ public class GVChildGuildSearchResult : ChildBase
     // 条件変更
     protected bool FUNC_BTN_CHANGE_FILTER( int _type ,System.Object _param )
     {
-        if( _type == (int)GVWndComBtn.CommandID.BTN_L )
+        if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             PostCommand( ID, (int)GVWndGuildSearchResult.COMMAND.CHANGE_FILTER, _param );
 
@@ -443,7 +443,7 @@ public class GVChildGuildSearchResult : ChildBase
     // X,バツ押下
     protected bool FUNC_CLOSE_BTN( int _type ,System.Object _param )
     {
-        if( _type == (int)IWBtnBtnR.EventType.PUSH )
+        if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             PostCommand( ID, (int)GVWndGuildSearchResult.COMMAND.CLOSE, _param );
 

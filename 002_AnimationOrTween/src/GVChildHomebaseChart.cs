@@ -849,7 +849,7 @@ public class GVChildHomebaseChart : ChildBase {
 		}
 
 		switch( _type ) {
-		case WndEvent.TOUCH_UP:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Consumes TOUCH_UP so taps on empty chart space end here.
 			return true;
 		}
@@ -861,7 +861,7 @@ public class GVChildHomebaseChart : ChildBase {
 	protected bool FUNC_BTN_POINT(int _type, object _param)
 	{
 		switch( _type ) {
-		case WndEvent.TOUCH_UP:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// パラメータ.
 			S_INFO_POS rInfo = _param as S_INFO_POS;
 			if( rInfo == null ) {

@@ -307,7 +307,7 @@ public class GVChildHomebaseConquestOrganizeShip : ChildBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_DECIDE( int _type, object _param )
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.TOUCH ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			GVChildManageShip wlf	= MgrWnd.Find<GVChildManageShip>( ID_WND_CONQUEST_LIST );
 			if( wlf != null ) {
 				S_INFO_UID infoUid				= new S_INFO_UID();
@@ -350,7 +350,7 @@ public class GVChildHomebaseConquestOrganizeShip : ChildBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_CANCEL( int _type, object _param )
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.TOUCH ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			// The button's parameter is passed on unchanged with CANCEL.
 			PostCommand( ID, (int)E_COM.CANCEL, _param );
 			return true;

@@ -917,7 +917,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 	protected bool FUNC_BTN_INSTANT_FINISH(int _type,object _param)
 	{
 		// ダウンの場合
-		if(_type == (int)WndBase.E_COM_RES.DOWN) {
+		if(_type == (int)E_COMMAND_TYPE.PRESS) {
 			// ホームベース拡張中以外は失敗
 			if(MgrGVPlayer.HOMEBASE.IsExtensionStatusHomebase() == false
 			){
@@ -972,7 +972,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 	protected bool FUNC_BTN_FACILITY_INSTANT_FINISH(int _type,object _param)
 	{
 		// ダウンの場合
-		if(_type == (int)WndBase.E_COM_RES.DOWN) {
+		if(_type == (int)E_COMMAND_TYPE.PRESS) {
         	// 引数を取得（親からの引数取得はここのみ）
 			GVSPItemHomebaseFacilityInfo param = GetParam<GVSPItemHomebaseFacilityInfo>();		
 			if(param == null) {

@@ -1390,7 +1390,7 @@ public class GVChildInvestInfo : WndBase
 
 	private bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
-		if (_type == (int)E_BTN.YES_OR_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// チャット演出中ボタンを押したとき
 			if (!m_bAnimCall && m_eMode == E_MODE.RESULT)
@@ -1442,7 +1442,7 @@ public class GVChildInvestInfo : WndBase
 	 */
 	protected bool FUNC_BTN_EXTEND(int _type, object _param)
 	{
-		if (_type == (int)E_BTN.YES_OR_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// At a counter of 99 the item is refused with a notice, and no confirmation is shown.
 			if (MgrGVPlayer.EVENT_LIST.GetCurrentEvent().V_COUNTER == 99)

@@ -57,7 +57,7 @@ public class GVChildJewel : GVChildMoney
 	/// </summary>
 	protected bool FUNC_BTN_CHK_JEWEL( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Any earlier detail dialog is destroyed first, so repeated taps never stack two
 			// dialogs under the same ID.

@@ -170,7 +170,7 @@ public class GVChildJewelDetail : ChildBase
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
 		// Only a left tap closes; any other input type is reported as unhandled.
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The modal layer is closed before this child is destroyed.
 			MgrWnd.CloseModal( true );
@@ -185,7 +185,7 @@ public class GVChildJewelDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_JUMP( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The jump is only posted upward; the parent decides where to go.
 			PostCommand( ID, (int)E_COM.JEWEL_SHOP_JUMP, null );

@@ -103,7 +103,7 @@ public class GVChildKingdomDirection : ChildBase {
 	/// Only DECIDE is consumed; any other event returns false and is left for other handlers.
 	/// </summary>
 	protected bool FUNC_BTN_OPPOSE(int _type, object _param) {
-		if (_type == ChildBase.E_CHILD_CMD.DECIDE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The OPPOSE command is forwarded with the button's parameter untouched.
 			PostCommand(ID, (int)E_COM.OPPOSE, _param);
 			return (true);
@@ -112,7 +112,7 @@ public class GVChildKingdomDirection : ChildBase {
 	}
 
 	protected bool FUNC_BTN_FRIEND(int _type, object _param) {
-		if (_type == ChildBase.E_CHILD_CMD.DECIDE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			PostCommand(ID, (int)E_COM.FRIEND, _param);
 			return (true);
 		}

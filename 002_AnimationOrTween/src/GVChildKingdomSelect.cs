@@ -112,7 +112,7 @@ public class GVChildKingdomSelect : ChildBase {
 	}
 
 	protected bool FUNC_BTN(int _type, object _param) {
-		if (_type == ChildBase.E_CHILD_CMD.DECIDE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// 選択時.
 			PostCommand(ID, _type, _param);
 			return (true);

@@ -170,7 +170,7 @@ public class GVChildListCharaBring : ChildBase {
 	protected bool FUNC_BTN_GRID(int _type, object _param) {
 		// Acts on release, not decide; in multi select the event is still consumed but nothing is
 		// posted.
-		if (_type == ChildBase.E_CHILD_CMD.RELEASE) {
+		if (_type == (int)E_COMMAND_TYPE.RELEASE) {
 				if(!IsCheckBox()){
 				int cmdid = IsTarget() ? (int)E_COM.DECIDE_TARGET : (int)E_COM.DECIDE_MATERIAL;
 				PostCommand(ID, cmdid, _param);

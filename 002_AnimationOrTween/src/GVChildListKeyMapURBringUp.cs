@@ -203,7 +203,7 @@ public class GVChildListKeyMapURBringUp : ChildBase
 	{
 		// Only a button release is handled. Other event types return false so they can be handled
 		// elsewhere.
-		if( _type == (int)ButtonBase.BUTTON_COMMAND_TYPE.RELEASE )
+		if( _type == (int)E_COMMAND_TYPE.RELEASE )
 		{
 			// In checkbox mode the release is still consumed (returns true), but no decide command
 			// is posted.

@@ -292,7 +292,7 @@ public class GVChildMiddleDetail : WndBase
 	protected bool FUNC_BTN_CLOSE(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			//親モーダルウィンドウ以外のウィンドウを閉じる
 			MgrWnd.CloseModal(true);

@@ -180,7 +180,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	protected bool FUNC_BTN_PAGE_FIRST(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			//今が一番最初なら無視する
 			if (m_nCurPageNum == 0)
@@ -208,7 +208,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	protected bool FUNC_BTN_PAGE_BACKWARD(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			//全ページ」に移動する
 			m_nCurPageNum--;
@@ -237,7 +237,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	protected bool FUNC_BTN_PAGE_FORWARD(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			int nBorderMaxPage = MAX_PAGE_NUM-1;		//残りのページの基準境目
 			//全ページ↓への境目へ
@@ -266,7 +266,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	protected bool FUNC_BTN_PAGE_LAST(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			int nBorderMaxPage = MAX_PAGE_NUM-1;		//残りのページの基準境目
 			
@@ -296,7 +296,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 	protected bool FUNC_BTN_PAGE(int _type,System.Object _param)
 	{
 		//コマンド処理
-		if(_type == (int)WndButton.E_COM.OK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// The button's parameter was set to its zero-based page index when it was built.
 			int nBtnPageNum = (int)_param;

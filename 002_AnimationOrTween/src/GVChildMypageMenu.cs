@@ -142,7 +142,7 @@ public class GVChildMypageMenu : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_ORGANIZATION( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.ORGANIZATION, _param );
 		}
@@ -155,7 +155,7 @@ public class GVChildMypageMenu : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CHARA_BRING( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.CHARA_BRING, _param );
 			return true;
@@ -168,7 +168,7 @@ public class GVChildMypageMenu : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CARD_LOTTERY( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.CARD_LOTTERY, _param );
 		}
@@ -180,7 +180,7 @@ public class GVChildMypageMenu : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_OFFICER_LIST( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.OFFICER_LIST, _param );
 			return true;
@@ -193,7 +193,7 @@ public class GVChildMypageMenu : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_INFORMATION( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.INFORMATION, _param );
 			return true;

@@ -109,7 +109,7 @@ public class GVChildMypageMenuSub : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_ALBUM( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.ALBUM, _param );
 		}
@@ -122,7 +122,7 @@ public class GVChildMypageMenuSub : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == ChildBase.BTN_TAP_L )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( ID, (int)E_COM.CLOSE, _param );
 			return true;

@@ -584,7 +584,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_STOCK( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             MgrWnd.CloseModal ( true );
             // The modal is closed before the command is posted, so the parent acts after this
@@ -600,7 +600,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_FIRING_COMMISSION( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.FIRING_COMMISSON, _param );
@@ -614,7 +614,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_BRING_TARGET( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.BRING_TARGET, _param );
@@ -628,7 +628,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_AWAKE_TARGET( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.AWAKE_TARGET, _param );
@@ -642,7 +642,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_BREAK_TARGET( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.BREAK_TARGET, _param );
@@ -656,7 +656,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CHANGE_ADJUTANT( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.ADJUTANT, _param );
@@ -670,7 +670,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_ENCOUNTER( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The parameter is the boxed GROUP_ID set when the encounter button was made. A value
 			// of another type throws here.
@@ -770,7 +770,7 @@ public class GVChildOfficerDetail : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_ACCEPT_QUEST( int _type, object _param )
 	{
-		if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.HISTORY_DETAIL, _param );
@@ -784,7 +784,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_CLOSE( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             MgrWnd.CloseModal ( true );
             return true;
@@ -797,7 +797,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_LOCK( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             // Lock posts without closing the modal, so the detail stays open while the lock state
             // changes.
@@ -812,7 +812,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_UR_BRING_UP ( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             MgrWnd.CloseModal ( true );
             PostCommand ( ID, (int)E_COM.UR_BRING_UP, _param );
@@ -826,7 +826,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_UR_KEYMAN_SET ( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             MgrWnd.CloseModal ( true );
             Debug.Log ( "URキーマン設定: " + _param );
@@ -841,7 +841,7 @@ public class GVChildOfficerDetail : ChildBase
     /// </summary>
     protected bool FUNC_BTN_UR_SCOUT ( int _type, object _param )
     {
-        if ( _type == (int)WndCmd.EV_COMMAND.CLICK )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             //カード所持数確認.
             //最大数になったら、最大数のウインドウを表示し処理をbreakする.

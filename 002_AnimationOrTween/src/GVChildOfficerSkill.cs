@@ -922,7 +922,7 @@ public class GVChildOfficerSkill : ChildBase
     {
         switch (_type)
         {
-            case ( int )E_TYPE.TYPE_DECIDE:
+            case (int)E_COMMAND_TYPE.COMMAND:
             {
                 // The param comes from SetParam on the tapped button, so it is a
                 // GVCPOfficerSkillDetail for both skill kinds.

@@ -85,7 +85,7 @@ public class GVChildOfficerStatsDialog : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_CLOSE_BTN(int _type, object _param)
 	{
-		if( _type == MgrInput.CommandTable.TOUCH_BTN )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrWnd.CloseModal(false);
 			

@@ -290,7 +290,7 @@ public class GVChildOrgRental : ChildBase
 	{
 		switch (_type)
 		{
-			case MgrInput.CommandTable.TOUCH_BTN:
+			case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				// A long press first posts order 21 to m_nID with the slot's command in ORDER;
 				// only if nobody handles it does the normal command go to ID.
@@ -308,12 +308,12 @@ public class GVChildOrgRental : ChildBase
 				PostCommand (ID, (int)com, _param  );
 				return	true;
 			}
-			case MgrInput.CommandTable.PRESS_DOWN:
+			case (int)E_COMMAND_TYPE.PRESS:
 				// Input is captured between press down and press up so the release is delivered to
 				// this panel.
 				BeginCapture();
 				break;
-			case MgrInput.CommandTable.PRESS_UP:
+			case (int)E_COMMAND_TYPE.RELEASE:
 				EndCapture();
 				break;
 		}

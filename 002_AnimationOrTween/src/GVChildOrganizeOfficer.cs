@@ -256,7 +256,7 @@ public class GVChildOrganizeOfficer : ChildBase
 	//------------------------------------------------------------
 	protected bool FUNC_COMBO_FILTER(int _type, object _param)
 	{
-		if(_type==MgrInput.CommandTable.COMBO_CHANGE){
+		if(_type==(int)E_COMMAND_TYPE.COMBO_CHANGE){
 			// The combo value arrives as text holding the enum's integer; setting m_bInvalidate
 			// defers the grid rebuild instead of running it here.
 			int val = System.Int32.Parse(_param.ToString());
@@ -271,7 +271,7 @@ public class GVChildOrganizeOfficer : ChildBase
 	//------------------------------------------------------------
 	protected bool FUNC_COMBO_SORT(int _type, object _param)
 	{
-		if(_type==MgrInput.CommandTable.COMBO_CHANGE){
+		if(_type==(int)E_COMMAND_TYPE.COMBO_CHANGE){
 			int val = System.Int32.Parse(_param.ToString());
 			m_eOfficerSort = (S_LIST_CARD.E_SORTING)val;
 			m_bInvalidate = true;
@@ -287,7 +287,7 @@ public class GVChildOrganizeOfficer : ChildBase
 	{
 		switch (_type)
 		{
-			case MgrInput.CommandTable.PRESS_HOLD:
+			case (int)E_COMMAND_TYPE.LONG_PRESS:
 			{
 				// A press-and-hold on an officer is passed up to m_nID; it counts as handled only
 				// if that post succeeds.

@@ -402,7 +402,7 @@ public class GVChildPalace : ChildBase
 	//=========================================================================================
 	protected bool FUNC_BTN_PALACE_CHANGE(int _type, object _param)
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.PRESSED ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			List<string> message = new List<string>();
 			// Switching is refused in the player's own kingdom and where no kingdom was resolved.
 			// Then come checks for stamina below 20, too little silver for the change cost, and an
@@ -444,7 +444,7 @@ public class GVChildPalace : ChildBase
 	//=========================================================================================
 	protected bool FUNC_BTN_PALACE_PROPOSAL(int _type, object _param)
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.PRESSED ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			
 			if( CheckPalaceDirection() ) {
 				// 自分の所属国か他国家かで政策が異なる
@@ -528,7 +528,7 @@ public class GVChildPalace : ChildBase
 	//=========================================================================================
 	protected bool FUNC_BTN_PALACE_PRESENTATION(int _type, object _param)
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.PRESSED ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			if( MgrGVPlayer.ALBUM_LIST.GetDiscoverCount() == 0 ){
 				//天啓の数が０なら確認ダイアログだけ出してこのコマンドから抜け出る
 				string strDialog	= MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_NOT_FOUND_TARGET_DISCOVERY_YET);
@@ -551,7 +551,7 @@ public class GVChildPalace : ChildBase
 	//=========================================================================================
 	protected bool FUNC_BTN_PALACE_KEYMAP(int _type, object _param)
 	{
-		if( _type == (int)GVWndComBtn.E_COMMAND.PRESSED ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			PostCommand(ID, (int)GVWndHome.E_COMMAND.HOME_OPEN_MAP, _param);
 		}
 		// Always returns false even when handled, unlike the other button handlers.

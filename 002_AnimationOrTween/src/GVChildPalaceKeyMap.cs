@@ -499,7 +499,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_SUBJECT(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // This screen is hidden, not destroyed, while a child window is open; FUNC_BTN_CHILD
             // shows it again.
@@ -528,7 +528,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_GET(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             Hide();
             GVWndKeyMapGet.Create(ID_WND_GET, this, InfoWnd.E_OPEN_ANIME.EXPAND);
@@ -543,7 +543,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_BONUS(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             Hide();
             GVWndKeyMapBonus.Create(ID_WND_BONUS, this, X_WND_BONUS, Y_WND_BONUS, GVWndKeyMapSubject.E_MODE.PALACE, InfoWnd.E_OPEN_ANIME.EXPAND);
@@ -558,7 +558,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_TALK(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             MakeButton(E_BTN_PATTERN.TALK);
 
@@ -572,7 +572,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_TALK_EXEC(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             List<string> lstMes = new List<string>();
             S_FIX_ARRAY_KEYMAP_TALK talk = MgrGVFix.GetArrayKeyMapTalk();
@@ -629,7 +629,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_TALK_CANCEL(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // 7.5.0の機能を全部出したあとは初期メニューにしない
             if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_UR_RELEASE)
@@ -650,7 +650,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_NEXT(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             MakeButton(E_BTN_PATTERN.SECOND);
             return true;
@@ -663,7 +663,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_BACK(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             MakeButton();
             return true;
@@ -676,7 +676,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_UR_SCOUT(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             Hide();
 
@@ -692,11 +692,11 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_PALACE_KEYMAP(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The click is forwarded to this screen's own ID so that the owner handles leaving; it
             // returns false even though it forwarded the click.
-            PostCommand(ID, (int)WndBase.E_CALLBACK_TYPE.CLICK, _param);
+            PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
         }
 
         return false;
@@ -707,7 +707,7 @@ public class GVChildPalaceKeyMap : ChildBase
     /// </summary>
     protected bool FUNC_BTN_CHILD(int _type, object _param)
     {
-        if (_type == (int)WndBase.E_CALLBACK_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // Closing any child window tears down every child ID and rebuilds the NORMAL menu
             // before showing this screen again, since the hidden screen may have been on another

@@ -105,7 +105,7 @@ public class GVChildPortInfo : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 即座に閉じます
 			MgrWnd.CloseModal( true );
@@ -129,7 +129,7 @@ public class GVChildPortInfo : ChildBase
 
 	protected bool FUNC_BTN_INVITE( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 即座に閉じます
 			MgrWnd.CloseModal( true );

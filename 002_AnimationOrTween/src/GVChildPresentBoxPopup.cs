@@ -96,7 +96,7 @@ public class GVChildPresentBoxPopup : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CONFIRM( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 選んだメッセージを為渡す.
 			PostCommand( ID, COM_CONFIRM, _param );	// 決定
@@ -111,7 +111,7 @@ public class GVChildPresentBoxPopup : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CANCEL( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 選んだメッセージを為渡す.
 			PostCommand( ID, COM_CANCEL, _param );	// キャンセル
@@ -126,7 +126,7 @@ public class GVChildPresentBoxPopup : ChildBase
 	/// </summary>
 	protected bool FUNC_CHK( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVWndComBtn cbtn = MgrWnd.Find( ID_BTN_CONFIRM ) as GVWndComBtn;
 			GVWndCheck chk = MgrWnd.Find( ID_CHK ) as GVWndCheck;

@@ -185,7 +185,7 @@ public class GVChildPresetNameEdit : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_SUBMIT( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			if (IsValidText())
 			{
@@ -204,7 +204,7 @@ public class GVChildPresetNameEdit : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == IWndButton.EVT_ON_CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Unlike the other dialogs, this does not close the modal itself. The parent must
 			// close it on CLOSE.

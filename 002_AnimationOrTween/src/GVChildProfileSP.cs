@@ -411,7 +411,7 @@ public class GVChildProfileSP : WndBase
 
 	protected bool FUNC_BTN_VIP_DETAIL(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrGVProtcol.Send(E_PROTO.VIP_DETAIL_READY, new JSONPack());
 
@@ -452,7 +452,7 @@ public class GVChildProfileSP : WndBase
 
 	protected bool FUNC_BTN_LEVEL_REWARD(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrGVProtcol.Send(E_PROTO.LEVEL_REWARD_READY, new JSONPack());
 
@@ -492,7 +492,7 @@ public class GVChildProfileSP : WndBase
 	// 자기소개 편집
 	protected bool FUNC_BTN_EDIT_INTRODUCE(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChildEdit edit = MgrWnd.Find(ID_EDIT_INTRODUCE) as ChildEdit;
 			if( null != edit ) {
@@ -521,7 +521,7 @@ public class GVChildProfileSP : WndBase
 	// 자기소개 편집 완료
 	protected bool FUNC_BTN_EDIT_INTRODUCE_CONFIRM(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChildEdit	edit = MgrWnd.Find(ID_EDIT_INTRODUCE) as ChildEdit;
 			if( null == edit ) return( true );
@@ -605,7 +605,7 @@ public class GVChildProfileSP : WndBase
 	// 로그아웃
 	protected bool FUNC_BTN_LOGOUT(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string m = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_LOGOUT_CAUTION);
 			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, m, DefsCol.UI);
@@ -637,7 +637,7 @@ public class GVChildProfileSP : WndBase
 	// 길드버튼
 	protected bool FUNC_BTN_GUILD(int _type, object _param)
 	{
-		if ( _type == WndBase.CMD_OK )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 길드에 가입 되어 있으면
 			if( m_eGuildState == E_GUILD_PLAYER_STATE.JOINED )
@@ -826,7 +826,7 @@ public class GVChildProfileSP : WndBase
 	// 프리미엄 서비스 윈도우 띄우기
 	protected bool FUNC_BTN_PREMIUM_SERVICE(int _type, object _param)
 	{
-		if( _type == CMD_OK ) 
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) 
 		{
 			// 좌측 UI 닫기
 			WndBase covShow = MgrWnd.Find(GVWndSideMenu.ID_WND);
@@ -892,7 +892,7 @@ public class GVChildProfileSP : WndBase
 	// 이름 변경
 	protected bool FUNC_BTN_PLAYER_RENAME(int _type, object _param)
 	{
-		if( _type == CMD_OK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The handler for the rename window is registered on each click, just before that
 			// window is made.

@@ -173,7 +173,7 @@ public class GVChildRaidBossHelp : ChildBase
 	{
 		// Only a button press closes the window. Other events return false so they are not treated
 		// as handled.
-		if (_type == E_WND.BTN_PUSH)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;

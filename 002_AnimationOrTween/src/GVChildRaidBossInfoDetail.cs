@@ -679,7 +679,7 @@ public class GVChildRaidBossInfoDetail : ChildBase
 	{
 		// Only drags and releases are forwarded to the parent, which lets the content be scrolled
 		// by touch over the rows.
-		if (_type == E_WND.TOUCH_MOVE || _type == E_WND.TOUCH_UP)
+		if (_type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_COMMAND_TYPE.RELEASE)
 		{
 			PostCommand(ID, _type, _param);
 			return true;

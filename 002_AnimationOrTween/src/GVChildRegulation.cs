@@ -144,7 +144,7 @@ public class GVChildRegulation : ChildFlickable
 	//! テキストエリア上での操作
 	protected bool FUNC_TEXTAREA(int _type, object _param)
 	{
-		if (_type == E_WND.TOUCH_MOVE || _type == E_WND.TOUCH_UP)
+		if (_type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_COMMAND_TYPE.RELEASE)
 		{
 			PostCommand(ID, _type, _param);
 			return true;
@@ -156,7 +156,7 @@ public class GVChildRegulation : ChildFlickable
 	//! チェックの挙動
 	protected bool FUNC_CHK(int _type, object _param)
 	{
-		if (_type == E_WND.BTN_PUSH)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// The current check state is posted as the command parameter, so the parent can tell
 			// whether the terms are accepted.

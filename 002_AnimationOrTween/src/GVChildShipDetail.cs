@@ -1925,7 +1925,7 @@ internal class GVChildShipDetail : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_SWITCH(int _type, System.Object _param)
 	{
-		if (_type == WndBase.FUNC_EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			switch (m_eMode)
 			{
@@ -1971,7 +1971,7 @@ internal class GVChildShipDetail : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_SHIPMODEL_SWITCH(int _type, System.Object _param)
 	{
-		if (_type == WndBase.FUNC_EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVCPShipInfo cpinfo = GetParam<GVCPShipInfo>();
 			if (cpinfo.MODE == GVCPShipInfo.E_MODE.PARTS_LOT)
@@ -2346,7 +2346,7 @@ internal class GVChildShipDetail : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_SHOW_DETAIL(int _type, System.Object _param)
 	{
-		if (_type == WndBase.FUNC_EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.LockAdd();
 			MakeShipDetailDialog();
@@ -2400,7 +2400,7 @@ internal class GVChildShipDetail : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, System.Object _param)
 	{
-		if (_type == WndBase.FUNC_EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.CloseModal();
 			return true;

@@ -573,7 +573,7 @@ public class GVChildShipSkillProb : ChildBase
 
     protected bool FUNC_BTN_SKILL_1(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.SKILL_1);
             return true;
@@ -582,7 +582,7 @@ public class GVChildShipSkillProb : ChildBase
     }
     protected bool FUNC_BTN_SKILL_2(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.SKILL_2);
             return true;
@@ -591,7 +591,7 @@ public class GVChildShipSkillProb : ChildBase
     }
     protected bool FUNC_BTN_SKILL_3(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.SKILL_3);
             return true;
@@ -600,7 +600,7 @@ public class GVChildShipSkillProb : ChildBase
     }
     protected bool FUNC_BTN_SKILL_CITY(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.SKILL_CITY);
             return true;
@@ -609,7 +609,7 @@ public class GVChildShipSkillProb : ChildBase
     }
     protected bool FUNC_BTN_SKILL_COVERAGE(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.SKILL_COVERAGE);
             return true;
@@ -618,7 +618,7 @@ public class GVChildShipSkillProb : ChildBase
     }
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if (_type == WndBase.CMD_ID.ACTION_CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // Closing is posted as a command on this window's own ID so the parent handles it,
             // rather than this window closing itself directly.

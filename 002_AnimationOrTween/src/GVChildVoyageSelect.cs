@@ -308,7 +308,7 @@ public class GVChildVoyageSelect : ChildBase
 		{
 		// Only the first left-button release counts; later clicks and the timeout are ignored once
 		// m_bCalled is set.
-		case (int)IWButton.E_BTNTYPE.LBTN_UP:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			if( !m_bCalled )
 			{
 				m_bCalled = true;

@@ -144,7 +144,7 @@ public class GVChildWeekRankingReward : WndBase
 	{
 		switch(_type)
 		{
-		case (int)IWButton.E_BTNTYPE.LBTN_UP:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			Destroy();
 			// The window is closed first, and then the lock taken for this popup is released.
 			MgrWnd.LockDel();

@@ -149,7 +149,7 @@ public class GVMDChildEditHighlight : GVMDChildEditBase {
 	//----------------------------------------------
 	//----------------------------------------------
 	protected bool FUNC_BTN_UPDATE( int _type, object _param ){
-		if( _type == (int)WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			
 			// Each field is submitted only if its window is found and is a ChildEdit, so a missing
 			// one is skipped silently.

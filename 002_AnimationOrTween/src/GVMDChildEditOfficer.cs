@@ -394,7 +394,7 @@ public class GVMDChildEditOfficer : GVMDChildEditBase
     protected bool FUNC_CHILD_LIST(int _type, object _param)
     {
         // アイコンを押したら.
-        if (_type == (int)WndEvent.ITEM_SELECT)
+        if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
         {
             // Saves the edits for the previous officer first. The boxes still hold its values at
             // this point.
@@ -485,7 +485,7 @@ public class GVMDChildEditOfficer : GVMDChildEditBase
 	/// </summary>
 	protected bool FUNC_SYNC_EDIT_DATA(int _type, object _param)
 	{
-		if (_type == (int)WndEvent.TOUCH)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // データ更新.
             RefreshDict();

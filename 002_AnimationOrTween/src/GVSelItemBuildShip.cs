@@ -394,7 +394,7 @@ public class GVSelItemBuildShip : SelItemBase {
 	/// </summary>
 	protected bool FUNC_BTN_BONUS(int _type, object _param)
 	{
-		if( _type == InfoWnd.CLICK_UP )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemBuildShip rParam = GetParam<GVSPItemBuildShip>();
 			if ( rParam.PRINT_ID <= 0 )

@@ -436,7 +436,7 @@ public class GVSelItemBundleReward : SelItemBase {
 	/// Xº±ÌÀs
 	/// </summary>
 	protected bool FUNC_BTN_RECV(int _type, object _param) {
-		if (_type == InfoWnd.CLICK_UP) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// eEBhE·é½ß衺°±¿çÍfã°¹Ü·
 			PostCommand( this.ID, (int)E_COM.REWARD_RECV, _param );
 			return true;

@@ -332,7 +332,7 @@ public class GVSelItemCateShip : SelItemBase
 
 		switch( _type )
 		{	// ドロップならば当該の箇所に船フェイスを差し替える
-		case (int)E_COMBTN.TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVSPItemCateShip paramShip = GetParam<GVSPItemCateShip>();
 			// dragアロケートを抑制
 			bool bLong = MgrInput.Inst.IsLongPress( this );
@@ -352,7 +352,7 @@ public class GVSelItemCateShip : SelItemBase
 	  		return( true );
 			
 		// A hold starts dragging the ship, and releasing the touch always ends the capture.
-		case (int)E_COMBTN.TOUCH_HOLD:
+		case (int)E_COMMAND_TYPE.LONG_PRESS:
 			BeginCapture();
 			break;
 

@@ -208,7 +208,7 @@ public class GVSelItemEventDigTreasure : SelItemBase
     /// </summary>
     protected bool FUNC_BTN_ACTION(int nType, System.Object rParam)
     {
-        if (nType == (int)BTN_COMMAND.CMD_PRESSED)
+        if (nType == (int)E_COMMAND_TYPE.COMMAND)
         {
             return PostCommand(ID, 0, rParam);
         }

@@ -406,7 +406,7 @@ public class GVSelItemEventEnhance : SelItemBase
     #region 独自コマンド
     protected bool FUNC_BTN_ENHANCE(int _type, object _param)
     {
-        if (_type == (int)BTN_COMMAND.CMD_PRESSED)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.EXEC_ENHANCE, _param);
             return true;
@@ -416,7 +416,7 @@ public class GVSelItemEventEnhance : SelItemBase
 
     protected bool FUNC_BTN_DETAIL(int _type, object _param)
     {
-        if (_type == (int)BTN_COMMAND.CMD_PRESSED)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             GVSPItemEventEnhance param = GetParam<GVSPItemEventEnhance>();
             if (param == null)

@@ -234,7 +234,7 @@ public class GVSelItemExcursionReward : SelItemBase
     #region 独自コマンド
     protected bool FUNC_BTN_RECV_REWARD(int _type, object _param)
     {
-        if (_type == (int)BTN_COMMAND.CMD_PRESSED)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The ready data is looked up again on press rather than cached, so the confirmation
             // text reflects the current data. If it is absent, the press is consumed silently.

@@ -498,7 +498,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH( int _type, object _param )
     {
-        if ( _type == (int)WndBase.E_COMMAND.TYPE_PRESS ) {
+        if ( _type == (int)E_COMMAND_TYPE.PRESS ) {
             // The state is checked again at press time. The move may already have ended while the
             // button was still shown, and then the press is swallowed.
             if ( MgrGVPlayer.HOMEBASE.STATE != (int)((E_HOMEBASE_STATE.ON_TRANSFER)-(E_HOMEBASE_STATE.BASE)) ) { return true; }
@@ -727,7 +727,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
 	/// <param name="_param">Parameter.</param>
     protected bool FUN_BTN_CONQUEST_REPORT( int _type, object _param )
     {
-        if ( _type == (int)WndBase.E_COMMAND.TYPE_PRESS ) {
+        if ( _type == (int)E_COMMAND_TYPE.PRESS ) {
             // This lock is released by LockDel in both the success and the failure callback. That
             // pairing keeps input from staying locked after the reply.
             MgrWnd.LockAdd();
@@ -748,7 +748,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
 	/// <param name="_param">Parameter.</param>
     protected bool FUN_BTN_FACTORY_RECV( int _type, object _param )
     {
-        if ( _type == (int)WndBase.E_COMMAND.TYPE_PRESS ) {
+        if ( _type == (int)E_COMMAND_TYPE.PRESS ) {
             S_SEND_HOMEBASE_ACTION_DATA                     rData           = new S_SEND_HOMEBASE_ACTION_DATA();
             // The recipe ID in VALUE is the one that was read for display. The last action is
             // recorded below using that same ID.

@@ -301,7 +301,7 @@ public class GVSelItemRuin : SelItemBase
 	protected bool FUNC_BTN_NO_SELECT( int _type, object _param )
 	{
 		// 冒険度の制約で選択不可
-		if ( _type == (int)IInfoWnd.E_CMD.DECIDE )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The caller must pass an int as _param, or the unboxing cast throws.
 			string strMes = MgrGVFix.GetMes( E_SYS_MES.Adventure_MSG_ADV_CANNOT_UNDER_ADV_POINT, ((int)_param).ToString() ) ;

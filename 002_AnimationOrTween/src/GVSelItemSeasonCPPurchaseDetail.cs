@@ -116,7 +116,7 @@ public class GVSelItemSeasonCPPurchaseDetail : SelItemBase
 	/// 交換
 	protected bool FUNC_EXCHANGE( int _type, object _param )
 	{
-		if ( _type == (int)IInfoWnd.E_CMD.DECIDE )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemSeasonCPPurchaseDetail rPrm = GetParam<GVSPItemSeasonCPPurchaseDetail>() ;
 			// The bonus is looked up again on decide, so the check uses the current data rather

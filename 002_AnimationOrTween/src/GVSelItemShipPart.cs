@@ -540,7 +540,7 @@ internal class GVSelItemShipPart : SelItemBase
 	{
 		switch( _type )
 		{
-		case (int)E_BT.BUTTON:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				onCommandLayer();
 			

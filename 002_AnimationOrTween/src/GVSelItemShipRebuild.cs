@@ -238,7 +238,7 @@ internal class GVSelItemShipRebuild : SelItemBase
 	{
 		switch( _type )
 		{
-		case (int)E_BT.BUTTON:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			MgrWnd.CloseModal( false );
 			return true;
 		}

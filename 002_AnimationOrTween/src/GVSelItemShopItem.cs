@@ -454,7 +454,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected bool FUNC_BTN_BUY_JEWEL(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);
@@ -803,7 +803,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected bool FUNC_BTN_BUY_ITEM(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);

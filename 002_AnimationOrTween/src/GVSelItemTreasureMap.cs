@@ -366,7 +366,7 @@ public class GVSelItemTreasureMap : SelItemBase
     /// <summary>解除ボタンのコマンド</summary>
     protected bool FUNC_BTN_UNLOCK_TREASURE(int _type, object _param)
     {
-        if (_type == WndEvent.PRESSED_BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             MakeTreasureUnlockWindow();
             // Returning true stops the default transition. Any event other than a press falls
@@ -379,7 +379,7 @@ public class GVSelItemTreasureMap : SelItemBase
     /// <summary>宝の地図詳細コマンド</summary>
     protected bool FUNC_BTN_MAP_DETAIL(int _type, object _param)
     {
-        if (_type == WndEvent.PRESSED_BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // プレイヤー情報
             WndBase rWnd = MgrWnd.Find(83);

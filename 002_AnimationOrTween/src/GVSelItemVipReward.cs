@@ -212,7 +212,7 @@ public class GVSelItemVipReward : SelItemBase
     //報酬受け取り
     protected bool FUNC_BTN_RECV_REWARD(int _type, object _param)
     {
-        if ( _type == WndEvent.PRESSED_BTN)
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND)
         {
             string EXTBOX = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_REWARD_EXTBOX_1);
             WndParamYesNo extParam = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, EXTBOX, DefsCol.UI);
@@ -239,7 +239,7 @@ public class GVSelItemVipReward : SelItemBase
     //報酬詳細ボタン
     protected bool FUNC_BTN_REWARD_DETAIL(int _type, object _param)
     {
-        if (_type == WndEvent.PRESSED_BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             int nWidth = GVWndVipRewardDetail.CalcWidth();
             int nHeight = GVWndVipRewardDetail.CalcHeight();

@@ -228,7 +228,7 @@ public class GVWndAlbumPort : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVWPComBtn.E_COM.DECIDE:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // This screen hides itself while the bonus panel is shown and shows itself
                     // again in FUNC_ALBUM_BONUS_CLOSE.

@@ -394,7 +394,7 @@ public class GVWndAlbumTrade : WndBase
 
     protected bool FUNC_BTN_SEARCH( int _type, object _param )
     {
-        if ( _type == ( int )GVWPComBtn.E_COM.DECIDE )
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
             int x = 270;
             int y = 220;
@@ -568,7 +568,7 @@ public class GVWndAlbumTrade : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVWPComBtn.E_COM.DECIDE:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     WndBase wnd = MgrWnd.Find( ID );
                     if ( wnd != null )

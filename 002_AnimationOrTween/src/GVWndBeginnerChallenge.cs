@@ -485,7 +485,7 @@ public class GVWndBeginnerChallenge : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_BTN_SPECIAL(int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			S_SEND_BEGINNER_CHALLENGE_SPECIAL_REWARD_DATA send = new S_SEND_BEGINNER_CHALLENGE_SPECIAL_REWARD_DATA();
 			// The part sent is the page on screen, not the player's current part.
@@ -505,7 +505,7 @@ public class GVWndBeginnerChallenge : WndBase
 	{
 		switch( _type )
 		{
-		case (int)WndBase.E_COM.DECIDE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			// Moving left from page 1 wraps around to MAX_PAGE.
 			m_nPage -- ;
@@ -530,7 +530,7 @@ public class GVWndBeginnerChallenge : WndBase
 	{
 		switch( _type )
 		{
-		case (int)WndBase.E_COM.DECIDE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			// Moving right from MAX_PAGE wraps around to page 1.
 			m_nPage ++ ;

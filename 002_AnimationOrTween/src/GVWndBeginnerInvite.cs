@@ -227,7 +227,7 @@ public class GVWndBeginnerInvite : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_BTN_REWARD( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 報酬一覧を送信
 			MgrGVProtcol.Send( E_PROTO.BEGINNER_INVITE_READY, new JSONPack() );
@@ -259,7 +259,7 @@ public class GVWndBeginnerInvite : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_BTN_SUPPORT( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// サポートリストを送信
 			S_SEND_BEGINNER_INVITE_LIST_DATA send = new S_SEND_BEGINNER_INVITE_LIST_DATA();
@@ -318,7 +318,7 @@ public class GVWndBeginnerInvite : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_BTN_COPY( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			TextEditor te = new TextEditor();
 			
@@ -367,7 +367,7 @@ public class GVWndBeginnerInvite : WndBase
 	//------------------------------------------------------------
 	protected bool FUNC_BTN_FRIEND( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The invite action is not handled here. FRIEND is forwarded to the owner with this
 			// window's ID and parameter.

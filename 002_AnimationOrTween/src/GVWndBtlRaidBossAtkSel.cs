@@ -131,7 +131,7 @@ public class GVWndBtlRaidBossAtkSel : WndBase {
 	//	ボタンイベント関数
 	protected	bool	FUNC_BTN_ATK_FULLSCALE( int _type, object _param )
 	{
-		if( _type == WndEvent.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Reports the choice and returns true to mark the event as handled.
 			MgrGVBattle2.DecideRaidBossAttackType( MgrGVBattle2.E_RAIDBOSS_ATTACK_TYPE.FULL_SCALE );
@@ -144,7 +144,7 @@ public class GVWndBtlRaidBossAtkSel : WndBase {
 	//	ボタンイベント関数
 	protected	bool	FUNC_BTN_ATK_SKILL( int _type, object _param )
 	{
-		if( _type == WndEvent.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			
 			MgrGVBattle2.DecideRaidBossAttackType( MgrGVBattle2.E_RAIDBOSS_ATTACK_TYPE.SKILL );

@@ -467,7 +467,7 @@ public class GVWndCateStorage : WndBase
 			return true;
 
 		// 左クリック
-		case (int)WE_NTFY.LBTN:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			S_CAPTURE_TRADE_INFO captured	= _param as S_CAPTURE_TRADE_INFO;
 			if (captured == null)
@@ -524,7 +524,7 @@ public class GVWndCateStorage : WndBase
 	//------------------------------------------------
 	protected bool FUNC_BTN_DECIDE(int _type, object _param)
 	{
-		if (_type == (int)WE_NTFY.LBTN)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (!CheckDecidePossible())
 			{
@@ -713,7 +713,7 @@ public class GVWndCateStorage : WndBase
 	//------------------------------------------------
 	protected bool FUNC_BTN_RECYCLE(int _type, object _param)
 	{
-		if (_type == (int)WE_NTFY.LBTN)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			S_INFO_TRADE_HAVE rInfo	= new S_INFO_TRADE_HAVE();
 
@@ -1025,7 +1025,7 @@ public class GVWndCateStorage : WndBase
 	//------------------------------------------------
 	protected bool FUNC_BTN_CANCEL(int _type, object _param)
 	{
-		if (_type == (int)WE_NTFY.LBTN)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Cancel discards all pending differences. The views then show only the base state
 			// again.
@@ -1058,7 +1058,7 @@ public class GVWndCateStorage : WndBase
 		{
 			return false;
 		}
-		if (_type == (int)WE_NTFY.LBTN)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVChildCateShipInfo wcShip		= MgrWnd.Find(ID_CHILD_SHIP) as GVChildCateShipInfo;
 

@@ -204,7 +204,7 @@ public class GVWndCateStorageView : GVWndViewBase
     protected bool FUNC_BTN_COOKING(int _type, object _param)
     {
         // Only the FUNC event switches tabs; other event types are reported as unhandled.
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.COOKING);
             return true;
@@ -216,7 +216,7 @@ public class GVWndCateStorageView : GVWndViewBase
     /* ストレージボタン押下OKボタン処理 */
     protected bool FUNC_BTN_STORAGE(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.STORAGE);
             return true;

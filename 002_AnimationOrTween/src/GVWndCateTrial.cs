@@ -193,7 +193,7 @@ public class GVWndCateTrial : WndBase
 
 	protected bool	FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_COMBTN.TOUCH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrWnd.CloseModal( true );
 			return( true );

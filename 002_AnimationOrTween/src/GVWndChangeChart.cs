@@ -695,7 +695,7 @@ public class GVWndChangeChart : WndBase
 	/// <param name="_param"></param>
 	protected bool FUNC_BTN_UPDATE(int _type, object _param)
 	{
-		if(_type == (int)WndBtn.E_BTN_ID.LBTN_UP)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if(m_nChangeChartNum == 0)
 			{
@@ -846,7 +846,7 @@ public class GVWndChangeChart : WndBase
 	/// <returns></returns>
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if(_type == (int)WndBtn.E_BTN_ID.LBTN_UP)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
@@ -862,7 +862,7 @@ public class GVWndChangeChart : WndBase
 	/// <returns></returns>
 	protected bool FUNC_BTN_LEFT(int _type, object _param)
 	{
-		if(_type == (int)WndBtn.E_BTN_ID.LBTN_UP)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			RefPrevArea();
 			MakeChild(MgrGVFix.FindDataArea(m_nDispAreaID));
@@ -881,7 +881,7 @@ public class GVWndChangeChart : WndBase
 	/// <returns></returns>
 	protected bool FUNC_BTN_RIGHT(int _type, object _param)
 	{
-		if(_type == (int)WndBtn.E_BTN_ID.LBTN_UP)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			RefNextArea();
 			MakeChild(MgrGVFix.FindDataArea(m_nDispAreaID));

@@ -1091,7 +1091,7 @@ public class GVWndCharaAwake : WndBase
 	// コマンド - Target選択解除
 	protected bool FUNC_BTN_TARGET_EDIT(int _type, object _param)
 	{
-		if (_type == CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Both selections are cleared, so the material step can never keep a material for a
 			// different target.
@@ -1107,7 +1107,7 @@ public class GVWndCharaAwake : WndBase
 	// コマンド - Material選択リスト編集
 	protected bool FUNC_BTN_MATERIAL_LIST_EDIT(int _type, object _param)
 	{
-		if (_type == CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			int _sortCnt = 274;
 			
@@ -1170,7 +1170,7 @@ public class GVWndCharaAwake : WndBase
 	//コマンド - Target選択詳細画面外クリック
 	protected bool FUNC_BTN_TARGET_CANCEL(int _type, object _param)
 	{
-		if (_type == CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.FindDestroy(ID_WND_TARGET_DETAIL);
 			return true;
@@ -1182,7 +1182,7 @@ public class GVWndCharaAwake : WndBase
 	// コマンド - Material決定
 	protected bool FUNC_BTN_MATERIAL_CONFIRM(int _type, object _param)
 	{
-		if (_type == CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (m_rMaterialUID > 0)
 				ShowConfirmPopup();
@@ -1195,7 +1195,7 @@ public class GVWndCharaAwake : WndBase
 	// コマンド - Material取消
 	protected bool FUNC_BTN_MATERIAL_CANCEL(int _type, object _param)
 	{
-		if (_type == CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rMaterialUID = new S_INFO_UID(0);
 			m_bInvalidate = true;
@@ -1431,7 +1431,7 @@ public class GVWndCharaAwake : WndBase
 
 	protected void FUNC_BACK_TO_BRING(object _param)
 	{
-		PostCommand(ID, CMD_OK, null);
+		PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, null);
 	}
 
 	protected void CB_QUEST_YES(object _param)

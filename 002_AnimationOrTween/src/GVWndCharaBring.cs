@@ -1818,7 +1818,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_BTN_MATERIAL_LIST_RESET( int _type, object _param )
 	{
-		if( _type == GVBtn.ID_TOUCH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			if( m_arEditList.Count > 0 )
 			{
@@ -1926,7 +1926,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_BTN_TARGET_EDIT( int _type, object _param )
 	{
-		if( _type == GVBtn.ID_TOUCH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			/* 選んでいるキャラがいたら全選択を解除する。 */
 			InitData( );
@@ -1939,7 +1939,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_BTN_CHARA_BRING_DECIDE( int _type, object _param )
 	{
-		if( _type == GVBtn.ID_TOUCH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			/* 押す瞬間にコンボボックスが開いていたら、それらを全て閉じておく。 */
 			MgrWnd.ComboCloseAll( );
@@ -2158,7 +2158,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_COMBO_TARGET_TYPE_FILTER( int _type, object _param )
 	{
-		if( _type == GVWndCombo.ID_SELECTED )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			int nSelectedID = int.Parse( _param.ToString() );
 
@@ -2171,7 +2171,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_COMBO_TARGET_SORTING( int _type, object _param )
 	{
-		if( _type == GVWndCombo.ID_SELECTED )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			int	nSelectedID = int.Parse( _param.ToString() );
 
@@ -2184,7 +2184,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_COMBO_MATERIAL_SORTING( int _type, object _param )
 	{
-		if( _type == GVWndCombo.ID_SELECTED )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			int nSelectedID = int.Parse( _param.ToString() );
 
@@ -2199,7 +2199,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_COMBO_MATERIAL_LV2_FILTER( int _type, object _param )
 	{
-		if( _type == GVWndCombo.ID_SELECTED )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			int nSelectedID = int.Parse( _param.ToString() );
 
@@ -2214,7 +2214,7 @@ public class GVWndCharaBring : WndBase
 	
 	protected bool FUNC_COMBO_MATERIAL_RARITY_FILTER( int _type, object _param )
 	{
-		if( _type == GVWndCombo.ID_SELECTED )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			int nSelectedID = int.Parse( _param.ToString() );
 

@@ -315,7 +315,7 @@ public class GVWndCharacterView : GVWndViewBase
     /* 育成ボタン押下 */
     protected bool FUNC_BTN_BRING(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // This repeats the lock check in ChangeTransit and still returns true, so a press
             // during a switch counts as handled.
@@ -330,7 +330,7 @@ public class GVWndCharacterView : GVWndViewBase
     /* 覚醒ボタン押下 */// 7.5V2 客将覚醒対応
     protected bool FUNC_BTN_AWAKE(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             if (IsTabLock()) return true;
             ChangeTransit(E_TRANSIT.AWAKE);
@@ -343,7 +343,7 @@ public class GVWndCharacterView : GVWndViewBase
     /* 一覧ボタン押下 */
     protected bool FUNC_BTN_LIST(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             if (IsTabLock()) return true;
             ChangeTransit(E_TRANSIT.LIST);
@@ -356,7 +356,7 @@ public class GVWndCharacterView : GVWndViewBase
     /* 客将一覧押下 */
     protected bool FUNC_BTN_STOCK(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             if (IsTabLock()) return true;
             ChangeTransit(E_TRANSIT.STOCK);

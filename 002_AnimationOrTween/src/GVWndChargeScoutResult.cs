@@ -392,7 +392,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 戻る
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// ウィンドウ削除
 			MgrWnd.CloseModal(true);
@@ -407,7 +407,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 再抽選
 	protected bool FUNC_BTN_AGAIN( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVWPLotteryResult param = GetParam<GVWPLotteryResult>();
 			//
@@ -424,7 +424,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 確認ダイアログを閉じる
 	protected bool FUNC_BTN_CONFIRM_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// ウィンドウ削除
 			MgrWnd.CloseModal(true);

@@ -76,7 +76,7 @@ public class GVWndChartBtn : WndBtn
 	#region Command
 	protected bool FUNC_LAYER( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Forwards the press to the parent with command 0 and this button's own PARAM.
 			PostCommand( ID, 0 , PARAM);

@@ -153,7 +153,7 @@ public class GVWndChatPrivate : WndBase
 	#region Command
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// With the chat window open, closing is left to the parent; otherwise the dialog
 			// releases its own modal.
@@ -172,7 +172,7 @@ public class GVWndChatPrivate : WndBase
 
 	protected bool FUNC_BTN_YES( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChildEdit editChat = MgrWnd.Find(ID_EDIT_CHAT) as ChildEdit;
 			//

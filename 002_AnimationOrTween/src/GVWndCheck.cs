@@ -112,7 +112,7 @@ public class GVWndCheck : WndBase
 	protected bool FUNC_LAYER(int _type, object _param)
 	{
 		switch ( _type ) {
-		case CT_PRESS:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				// With auto-check off, the press is still forwarded but the state is left for the
 				// owner to set with Check.
@@ -120,7 +120,7 @@ public class GVWndCheck : WndBase
 					m_bChecked = !m_bChecked;
 					m_bInvalidate = true;
 				}
-				PostCommand( ID, CT_PRESS, _param );
+				PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, _param );
 			}
 			return true;
 		}

@@ -213,14 +213,14 @@ public class GVWndComBtn : WndBase
 	{
 		switch ( _type )
 		{
-		case CT_OVER:
-			PostCommand( ID, CT_OVER, m_objParam);
+		case (int)E_COMMAND_TYPE.OVER_ON:
+			PostCommand( ID, (int)E_COMMAND_TYPE.OVER_ON, m_objParam);
 			return true;
-		case CT_OUT:
-			PostCommand( ID, CT_OUT, m_objParam);
+		case (int)E_COMMAND_TYPE.OVER_OFF:
+			PostCommand( ID, (int)E_COMMAND_TYPE.OVER_OFF, m_objParam);
 			return true;
-		case CT_PRESS:
-			PostCommand( ID, CT_PRESS, m_objParam);
+		case (int)E_COMMAND_TYPE.COMMAND:
+			PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, m_objParam);
 			return true;
 		}
 		// Every command counts as handled, including unlisted types.

@@ -507,7 +507,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_MYSELF(int _type, object _param)
 	{
-		if (_type == (int)WndBase.E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// ウィンドウを作る.
 			int nWndW = GVWndMyFleetInfo.CalcWidth();
@@ -535,7 +535,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_ENEMY(int _type, object _param)
 	{
-		if (_type == (int)WndBase.E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			int nNO = (int)_param;
 		
@@ -567,7 +567,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_WND_BTL_SETTING(int _type, object _param)
 	{
-		if (_type == (int)WndBase.E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// しゅつげきー！
 			PostCommand(ID, (int)E_COM.DECIDE, _param);
@@ -582,7 +582,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_MANUAL_SETTING(int _type, object _param)
 	{
-		if (_type == (int)WndBase.E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (m_rTarget == null) return true;
 			int nID = m_rTarget.PLAYER_ID[m_nSelectedIndex];
@@ -601,7 +601,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_CANCEL(int _type, object _param)
 	{
-		if (_type == (int)WndBase.E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// CANCEL makes the parent close this window, release its lock and show the list again.
 			PostCommand(ID, (int)E_COM.CANCEL, null);

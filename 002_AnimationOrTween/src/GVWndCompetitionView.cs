@@ -252,7 +252,7 @@ public class GVWndCompetitionView : GVWndViewBase
     /* 解説ボタン押下OKボタン処理  */
     protected bool FUNC_BTN_RULE(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.RULE);
             return true;
@@ -264,7 +264,7 @@ public class GVWndCompetitionView : GVWndViewBase
     /* 属性ボタン押下OKボタン処理  */
     protected bool FUNC_BTN_FORCE(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.FORCE);
             return true;
@@ -276,7 +276,7 @@ public class GVWndCompetitionView : GVWndViewBase
     /* ランキングボタン押下OKボタン処理 */
     protected bool FUNC_BTN_RANKING(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.RANKING);
             return true;
@@ -288,7 +288,7 @@ public class GVWndCompetitionView : GVWndViewBase
     /* 対戦ボタン押下OKボタン処理  */
     protected bool FUNC_BTN_PVP(int _type, object _param)
     {
-        if (_type == WndBase.FUNC)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             ChangeTransit(E_TRANSIT.PVP);
             return true;

@@ -1004,7 +1004,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_CLEAR(int _type, object _param)
 	{
 		switch(_type){
-			case (int)WndBase.CB_FUNCTION.CLICK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				MgrGVSE.Play(E_SE.CANCEL,1.0f);
 				
 				GVChildChart rParent = MgrWnd.Find(ID_CHILD_CHART) as GVChildChart;
@@ -1038,7 +1038,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_UNDO(int _type, object _param)
 	{
 		switch(_type){
-			case (int)WndBase.CB_FUNCTION.CLICK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				MgrGVSE.Play(E_SE.CANCEL,1.0f);
 				
 				GVChildChart rParent = MgrWnd.Find(ID_CHILD_CHART) as GVChildChart;
@@ -1066,7 +1066,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_RETURN(int _type, object _param)
 	{
 		switch (_type) {
-			case (int)WndBase.CB_FUNCTION.CLICK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				MgrScene.SetNext(6);
 				return true;
 		}
@@ -1077,7 +1077,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_SETTINGS(int _type, object _param)
 	{
 		switch(_type) {
-			case (int)WndBase.CB_FUNCTION.CLICK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				// Any existing supply window is destroyed first, because the ID is reused.
 				MgrWnd.FindDestroy( ID_WND_SETTINGS );
 				int wid = GVChildDeptSettings.CalcWidth();
@@ -1227,7 +1227,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_DEPT(int _type, object _param)
 	{
 		switch (_type) {
-		case (int)WndBase.CB_FUNCTION.CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVChildChart rParent = MgrWnd.Find(ID_CHILD_CHART) as GVChildChart;
 			if (rParent == null) {
 				return true;
@@ -1342,7 +1342,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_ORGANIZE(int _type, object _param)
 	{
 		switch(_type){
-			case (int)WndBase.CB_FUNCTION.CLICK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				PostCommand(ID, _type, GVWndPierView.E_TRANSIT.DEPARTURE);
 				return true;
 		}
@@ -1353,7 +1353,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_BTN_TREASURE_MAP(int _type, object _param)
 	{
 		switch (_type) {
-		case (int)WndBase.CB_FUNCTION.CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			PostCommand(ID, _type, GVWndPierView.E_TRANSIT.TREASURE_MAP);
 			return true;
 		}

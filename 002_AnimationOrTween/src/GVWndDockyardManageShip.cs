@@ -331,7 +331,7 @@ public class GVWndDockyardManageShip : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_DECIDE( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string _mes = MgrGVFix.GetMes( E_SYS_MES.Institution_MSG_SHIPDOCK_06 );
 			GVWndYesNo.Create(

@@ -519,7 +519,7 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_REPAIR_SHIP( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.REPAIR );
 			return true;
@@ -533,7 +533,7 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_MANAGE_SHIP( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.MANAGE );
 			return true;
@@ -546,7 +546,7 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_SKILL_RESET( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.SKILL_RESET );
 			return true;
@@ -560,7 +560,7 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_PARTS_MANAGE( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.PARTS_MANAGE );
 			return true;
@@ -596,7 +596,7 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_REBUILD_SHIP( int _type, object _param )
 	{
-		if( _type == (int)E_COM_BTN.ENTER )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.REBUILD );
 			return true;

@@ -1182,7 +1182,7 @@ public class GVWndDockyardRemodel : WndBase
     /// 以下、スロット選択
     private bool FUNC_SELECT_SLOT(int _type, System.Object _param)
     {
-		if (_type == (int)E_COMMAND.PRESSED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             GVSPItemShipPart kParam = _param as GVSPItemShipPart;
 
@@ -1229,7 +1229,7 @@ public class GVWndDockyardRemodel : WndBase
 		switch (_type)
 		{
 		case (int)E_COMMAND.SELECT_PARTS_CHANGED:
-		case (int)E_COMMAND.PRESSED:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			if (!MgrGVSE.IsPlay(E_SE.SELECT) && !MgrGVSE.IsPlay(E_SE.SWIPE))
 				MgrGVSE.Play(E_SE.SWIPE);
 

@@ -261,7 +261,7 @@ public class GVWndDockyardSelectShip : WndBase {
 	}
 
 	protected bool FUNC_BTN_SELECT_SHIP( int _type, object _param ){
-		if( _type == (int)E_SYS_RET.BTN_PUSH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			// The confirm button posts the selected UID without checking it again; the enabled
 			// state of the button is the only guard.
 			PostCommand(ID, (int)E_SYS_RET.SEL_ENTER, m_rSelectedUID ); 
@@ -270,7 +270,7 @@ public class GVWndDockyardSelectShip : WndBase {
 	}
 
 	protected bool FUNC_BTN_BACK_TO_LIST( int _type, object _param ){
-		if( _type == (int)E_SYS_RET.BTN_PUSH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			PostCommand(ID, (int)E_SYS_RET.BACK_TO_LIST, _param ); 
 		}
 		return true;

@@ -452,7 +452,7 @@ public class GVWndEventDigReport : WndBase
 	// ボタン系.
 	protected bool FUNC_BTN_CLOSE(int nType, object rParam)
     {
-        if (nType == (int)E_CBSTATE_GV.TOUCH_BUTTON)
+        if (nType == (int)E_COMMAND_TYPE.COMMAND)
         {
             // Only a touch sends CLOSE. Other callback states are ignored.
             return PostCommand(ID, (int)E_COM.CLOSE, rParam);

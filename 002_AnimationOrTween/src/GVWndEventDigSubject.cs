@@ -416,7 +416,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_BTN_UPDATE( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_EVENT.DECIDE )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string str = MgrGVFix.GetMes( E_SYS_MES.Event_MSG_ADVEVENT_CHANGE_PROBLEM_YN, MgrGVPlayer.EVENT_DIG.RESET_JEWEL );
 			WndParamYesNo rParamWindow = new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI );
@@ -454,7 +454,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_BTN_REPORT( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_EVENT.DECIDE )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string str = MgrGVFix.GetMes( E_SYS_MES.Event_MSG_ADVEVENT_COMMAND_REPORT_YN );
 			WndParamYesNo rParamWindow = new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI );
@@ -523,7 +523,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_BTN_HISTORY( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_EVENT.DECIDE )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVWndEventDigHistory.OpenBacklogModeal( this );
 			return true;

@@ -254,7 +254,7 @@ public class GVWndEventDigTrapAction : WndBase
 	//============================================================
 	protected bool FUNC_BTN_DECIDE( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_EVENT.DECIDE )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemEventDigTreasure param = this.GetParam<GVSPItemEventDigTreasure>();
 			if( param == null ){ return true; }
@@ -293,7 +293,7 @@ public class GVWndEventDigTrapAction : WndBase
 	//============================================================
 	protected bool FUNC_BTN_CLOSE( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_BTN.RELEASE )
+		if( nType == (int)E_COMMAND_TYPE.RELEASE )
 		{
 			this.PostCommand( this.ID, (int)E_COM.CLOSE, rParam );
 			return true;

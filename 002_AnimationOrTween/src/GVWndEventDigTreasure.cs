@@ -233,7 +233,7 @@ public class GVWndEventDigTreasure : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:		// タッチ解放
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
 			{
 				switch (m_eState)
 				{
@@ -262,7 +262,7 @@ public class GVWndEventDigTreasure : WndBase
 	{
 		switch (nType)
 		{
-		case WndRButton.NOTIFY_CLICK:		// タッチ解放
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
 			MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 			return true;
 		}

@@ -150,7 +150,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				GVSPItemEventDigTreasure trInfo = GetParam<GVSPItemEventDigTreasure>();
 				// A click with no param is reported as handled so it does not pass on, but no
@@ -169,7 +169,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				GVSPItemEventDigTreasure trInfo = GetParam<GVSPItemEventDigTreasure>();
 				if (trInfo == null) { return true; }
@@ -186,7 +186,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndRButton.NOTIFY_CLICK:		// タッチ解放
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
 			MgrWnd.CloseModal(true);
 			return true;
 		}

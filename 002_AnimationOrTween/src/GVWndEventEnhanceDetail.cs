@@ -135,7 +135,7 @@ public class GVWndEventEnhanceDetail : WndBase
 	{
 		switch (_type)
 		{
-		case WndRButton.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Close goes to the parent as a command so the parent can close the modal and show
 			// itself again.
 			PostCommand(ID, (int)E_COM.CLOSE, _param);

@@ -128,7 +128,7 @@ public class GVWndEventExp : WndBase
 	{
 		switch (_type)
 		{
-		case WndRButton.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			MgrWnd.CloseModal(true);
 			return true;
 		}
@@ -140,7 +140,7 @@ public class GVWndEventExp : WndBase
 	{
 		switch (_type)
 		{
-		case ChildScrollBar.VALUE_CHANGED:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		

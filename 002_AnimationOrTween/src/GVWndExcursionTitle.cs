@@ -267,7 +267,7 @@ public class GVWndExcursionTitle : WndBase
     }
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if (_type == COMMAND_YES)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.CLOSE, _param);
             return true;
@@ -276,7 +276,7 @@ public class GVWndExcursionTitle : WndBase
     }
     protected bool FUNC_BTN_SUBJECT(int _type, object _param)
     {
-        if (_type == COMMAND_YES)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             S_SEND_EXCURSION_READY_DATA rSendData = new S_SEND_EXCURSION_READY_DATA();
             // Narrowed to a byte, so only title IDs up to 255 are sent unchanged.
@@ -304,7 +304,7 @@ public class GVWndExcursionTitle : WndBase
     }
     protected bool FUNC_BTN_URL(int _type, object _param)
     {
-        if (_type == COMMAND_YES)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             S_RECV_EXCURSION_TITLE_READY_DATA rData = MgrGVRecv.GetExcursionTitleReady();
             if (rData == null)

@@ -121,7 +121,7 @@ public class GVWndFashion : WndBase
 
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if (_type == COMMAND_YES)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.CLOSE, null);
             return true;

@@ -216,7 +216,7 @@ public class GVWndFirstCharge : WndBase
     {
         switch( _type )
         {
-        case (int)E_SYS_WIDGET.BUTTON:
+        case (int)E_COMMAND_TYPE.COMMAND:
         {
             //現在地を確認
             GVWndViewBase rView = MgrGVApp.GetView();
@@ -290,7 +290,7 @@ public class GVWndFirstCharge : WndBase
     {
         switch( _type )
         {
-        case (int)E_SYS_WIDGET.BUTTON:
+        case (int)E_COMMAND_TYPE.COMMAND:
         {
             // Cancel does not destroy the window itself; it posts CANCEL with m_nQuestID, which is
             // never assigned here and so stays 0.

@@ -215,7 +215,7 @@ public class GVWndFishingReward : WndBase
     {
         switch (_type)
         {
-            case (int)E_SYS_WIDGET.BUTTON:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 //ウィンドウロック解除
                 MgrWnd.LockDel();
 

@@ -394,7 +394,7 @@ public class GVWndFleetView : GVWndViewBase
 	//--------------------------------
 	protected bool FUNC_BTN_MANAGE_SHIP( int _type, object _param )
 	{
-		if ( _type == WND_EVENT.Clicked ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			// A click that arrives during the lock still returns true, so it counts as handled and
 			// is dropped.
 			if ( IsTabLock() ) { return true; }
@@ -457,7 +457,7 @@ public class GVWndFleetView : GVWndViewBase
 	//--------------------------------
 	protected bool FUNC_BTN_REMODEL_SHIP( int _type, object _param )
 	{
-		if ( _type == WND_EVENT.Clicked ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			if ( IsTabLock() ) { return true; }
 			ChangeTransit( E_TRANSIT.ENHANCE );
 			return true;		}
@@ -467,7 +467,7 @@ public class GVWndFleetView : GVWndViewBase
 
 	protected bool FUNC_BTN_BUILD( int _type, object _param )
 	{
-		if ( _type == WND_EVENT.Clicked ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			if ( IsTabLock() ) { return true; }
 			// Build and sell do not switch tabs directly. They ask the server first, and the tab
 			// changes only in CB_BUILD_S / CB_SELL_S once the ready data has been stored for
@@ -481,7 +481,7 @@ public class GVWndFleetView : GVWndViewBase
 
 	protected bool FUNC_BTN_SELL( int _type, object _param )
 	{
-		if ( _type == WND_EVENT.Clicked ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			if ( IsTabLock() ) { return true; }
 			MgrGVProtcol.Send( E_PROTO.SHIP_SELL_READY, new JSONPack() );
 			return true;
@@ -491,7 +491,7 @@ public class GVWndFleetView : GVWndViewBase
 
 	protected bool FUNC_BTN_BUILD_TUTORIAL( int _type, object _param )
 	{
-		if ( _type == WND_EVENT.Clicked ) {
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			if ( IsTabLock() ) { return true; }
 			MgrGVProtcol.Send( E_PROTO.BUILD_READY_TUTORIAL, new JSONPack() );
 			return true;		}

@@ -504,7 +504,7 @@ public class GVWndFooter : WndBase
     {
         switch( _type )
         {
-        case (int)E_SYS_WIDGET.BUTTON:
+        case (int)E_COMMAND_TYPE.COMMAND:
         {
             {
                 WndBase ROOT = MgrGVApp.GetView();
@@ -536,7 +536,7 @@ public class GVWndFooter : WndBase
     {
         switch( _type )
         {
-            case (int)E_SYS_WIDGET.BUTTON:
+            case (int)E_COMMAND_TYPE.COMMAND:
             {
                 MgrGVChatSystem.Inst.CallChatSystemWindow(E_CHATSYSTEM_TYPE.CHAT_WORLD);
             }
@@ -553,7 +553,7 @@ public class GVWndFooter : WndBase
     {
         switch( _type )
         {
-            case (int)E_SYS_WIDGET.BUTTON:
+            case (int)E_COMMAND_TYPE.COMMAND:
             {
                 {
                     // A tap proceeds only for a current tweet from a user that is not blocked, has

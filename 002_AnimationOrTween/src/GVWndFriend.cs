@@ -112,7 +112,7 @@ public class GVWndFriend : WndBase {
     protected bool FUNC_BTN_INVITE( int _type, object _param ) {
         // Only ENTER forwards BEGINNER_INVITE to the parent; any other button event returns false
         // as unhandled.
-        if ( _type == (int) GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             // 親に送信.
             PostCommand( m_nID, (int) E_COM.BEGINNER_INVITE, m_objParam );
 

@@ -745,7 +745,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // Each popup takes an input lock. The matching LockDel is done in the close or
                     // callback handlers.
@@ -778,7 +778,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     MgrWnd.LockAdd();
 
@@ -819,7 +819,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // A battle needs at least one energy point and a WATER value of at least 5.
                     // Otherwise only a message is shown.
@@ -870,7 +870,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     string strInitAnnounce = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_RECHALLENGE_CONFIRM);
                     WndParamYesNo stParam = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strInitAnnounce, DefsCol.UI);
@@ -935,7 +935,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     GVChargeGuildBossEnergy.Create(null, null, this);
                     return true;
@@ -960,7 +960,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndBtn.E_ACTION.Touch:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // Registered right before the send, so the READY reply goes to this window's
                     // handler.

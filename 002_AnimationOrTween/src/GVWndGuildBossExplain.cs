@@ -163,7 +163,7 @@ public class GVWndGuildBossExplain : WndBase {
     //==========================================================================
     protected virtual bool FUNC_SCROLL(int _type, object _param) {
         switch (_type) {
-            case WndScrollBar.CHANGED:
+            case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
                 ApplyScrValue();
                 break;
         }
@@ -176,7 +176,7 @@ public class GVWndGuildBossExplain : WndBase {
     //==========================================================================
     protected bool FUNC_FLICK(int _type, object _param) {
         switch(_type) {
-            case WndPanel.FLICK: {
+            case (int)E_COMMAND_TYPE.FLICK: {
                 // For this event, _param carries the flick packed into an int, which S_INFO_FLICK
                 // unpacks.
                 int bits = (int)_param;

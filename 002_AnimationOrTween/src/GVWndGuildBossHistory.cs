@@ -115,7 +115,7 @@ public class GVWndGuildBossHistory : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_CLOSE(int _type, object _param) {
         switch(_type) {
-            case WndSpriteBtn.BTN_EVENT:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The modal is closed before CLOSE is posted, so the owner handles the command
                 // with this screen already gone.
                 MgrWnd.CloseModal(true);

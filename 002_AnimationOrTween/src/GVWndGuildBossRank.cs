@@ -638,7 +638,7 @@ public class GVWndGuildBossRank : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_DETAIL(int _type, object _param) {
         switch (_type) {
-            case WndSpriteBtn.BTN_EVENT: {
+            case (int)E_COMMAND_TYPE.COMMAND: {
                 // The screen is hidden while the detail modal is open. FUNC_WND_DETAIL shows it
                 // again when the modal reports back.
                 Hide();
@@ -687,7 +687,7 @@ public class GVWndGuildBossRank : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_PRESENTBOX(int _type, object _param) {
         switch (_type) {
-            case WndSpriteBtn.BTN_EVENT: {
+            case (int)E_COMMAND_TYPE.COMMAND: {
                 // Only the today and total views send a claim. The yesterday view opens the daily
                 // rank info modal instead.
                 if (m_eTran != E_TRAN.YESTERDAY) {
@@ -806,7 +806,7 @@ public class GVWndGuildBossRank : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_LEFT(int _type, object _param) {
         switch (_type) {
-            case WndSpriteBtn.BTN_EVENT: {
+            case (int)E_COMMAND_TYPE.COMMAND: {
                 ChangeTran(false);
             }
             return true;
@@ -820,7 +820,7 @@ public class GVWndGuildBossRank : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_RIGHT(int _type, object _param) {
         switch (_type) {
-            case WndSpriteBtn.BTN_EVENT: {
+            case (int)E_COMMAND_TYPE.COMMAND: {
                 ChangeTran(true);
             }
             return true;

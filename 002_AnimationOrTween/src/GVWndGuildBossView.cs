@@ -284,7 +284,7 @@ public class GVWndGuildBossView : GVWndViewBase
 	protected bool FUNC_BTN_BATTLE(int _type, object _param)
 	{
 		// Only a push is handled; other event types return false.
-		if (GVWndViewBase.E_FUNC_TYPE.FUNC_TYPE_PUSH == _type)
+		if ((int)E_COMMAND_TYPE.COMMAND == _type)
 		{
 			ChangeTransit(E_TRANSIT.BATTLE);
 			return true;
@@ -300,7 +300,7 @@ public class GVWndGuildBossView : GVWndViewBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_EXPLAIN(int _type, object _param)
 	{
-		if (GVWndViewBase.E_FUNC_TYPE.FUNC_TYPE_PUSH == _type)
+		if ((int)E_COMMAND_TYPE.COMMAND == _type)
 		{
 			ChangeTransit(E_TRANSIT.EXPLAIN);
 			return true;
@@ -316,7 +316,7 @@ public class GVWndGuildBossView : GVWndViewBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_RANK(int _type, object _param)
 	{
-		if (GVWndViewBase.E_FUNC_TYPE.FUNC_TYPE_PUSH == _type)
+		if ((int)E_COMMAND_TYPE.COMMAND == _type)
 		{
 			ChangeTransit(E_TRANSIT.RANK);
 			return true;
@@ -333,7 +333,7 @@ public class GVWndGuildBossView : GVWndViewBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_BTN_SHOP(int _type, object _param)
 	{
-		if (GVWndViewBase.E_FUNC_TYPE.FUNC_TYPE_PUSH == _type)
+		if ((int)E_COMMAND_TYPE.COMMAND == _type)
 		{
 			ChangeTransit(E_TRANSIT.SHOP);
 			return true;

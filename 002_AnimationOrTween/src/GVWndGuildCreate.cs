@@ -637,7 +637,7 @@ public class GVWndGuildCreate : WndBase
 	protected bool FUNC_COMBO_POLICY(int _type, object _param)
 	{
 		switch( _type ) {
-		case WndBase.E_MSG.SC_COMBO_SELECT_ONE:
+		case (int)E_COMMAND_TYPE.COMBO_CHANGE:
 		{
 			// The combo reports its selection as text; it is parsed to int and cast, so a
 			// non-numeric value throws here.
@@ -657,7 +657,7 @@ public class GVWndGuildCreate : WndBase
 	protected bool FUNC_BTN_SUBMIT(int _type, object _param)
 	{
 		switch(_type) {
-		case WndBase.E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			E_INPUT eInput = (E_INPUT)m_infoInit.PARAM;
 
@@ -732,7 +732,7 @@ public class GVWndGuildCreate : WndBase
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
 		switch(_type) {
-		case WndBase.E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			PostCommand(ID, (int)E_COM.CLOSE, null );
 			return true;
 		}

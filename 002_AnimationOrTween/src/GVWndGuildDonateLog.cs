@@ -200,7 +200,7 @@ public class GVWndGuildDonateLog : WndBase
 	protected bool FUNC_BTN_RETURN(int _type , object _param)
 	{
 		switch( _type ) {
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Closes the modal opened by OpenBacklogModeal rather than destroying the window by
 			// ID.
 			MgrWnd.CloseModal(true);

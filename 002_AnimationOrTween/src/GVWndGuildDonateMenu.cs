@@ -125,7 +125,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			// At maximum team level only a notice is shown and the donation window is not opened;
 			// both notice callbacks do nothing.
@@ -157,7 +157,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			S_SEND_GUILD_LAPIS_HISTORY_DATA sSend	= new S_SEND_GUILD_LAPIS_HISTORY_DATA();
 			// COMMAND values: 1 donation log, 2 donation ranking, 3 leaf log, 4 leaf ranking;
@@ -178,7 +178,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			S_SEND_GUILD_LAPIS_HISTORY_DATA sSend	= new S_SEND_GUILD_LAPIS_HISTORY_DATA();
 			sSend.COMMAND = 2;
@@ -196,7 +196,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			// Both donation kinds share ID_WND_DONATE; the leaf path destroys any existing one
 			// first so only one donation window exists.
@@ -215,7 +215,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			S_SEND_GUILD_LAPIS_HISTORY_DATA sSend	= new S_SEND_GUILD_LAPIS_HISTORY_DATA();
 			sSend.COMMAND = 3;
@@ -234,7 +234,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch(_type)
 		{
-		case E_MSG.SC_BTN_PUSH_ONE:
+		case (int)E_COMMAND_TYPE.COMMAND:
 		{
 			S_SEND_GUILD_LAPIS_HISTORY_DATA sSend	= new S_SEND_GUILD_LAPIS_HISTORY_DATA();
 			sSend.COMMAND = 4;

@@ -287,7 +287,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// 作成
 	protected bool FUNC_BTN_CREATE( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Guild creation is refused during the cooldown and refused again if the player holds
 			// fewer guild items than NEED_ITEM. Both cases only show a message.
@@ -344,7 +344,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// 名前の変更
 	protected bool FUNC_BTN_CHANGE_NAME( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			OpenInputWindow( ID_WND_CHANGE_NAME, GVWndGuildCreate.E_INPUT.CHANGE_NAME );
 			return true;
@@ -390,7 +390,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// ポリシーの変更
 	protected bool FUNC_BTN_CHANGE_POLICY( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			OpenInputWindow( ID_WND_CHANGE_POLICY, GVWndGuildCreate.E_INPUT.CHANGE_POLICY );
 			return true;
@@ -437,7 +437,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// 解散
 	protected bool FUNC_BTN_DESTROY( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Dissolving is allowed only when IsOld is true; otherwise a message is shown and no
 			// input window opens.
@@ -480,7 +480,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	protected bool FUNC_BTN_LEAVE( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			OpenInputWindow( ID_WND_LEAVE, GVWndGuildCreate.E_INPUT.LEAVE );
 			return true;
@@ -519,7 +519,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// ギルドメンバー
 	protected bool FUNC_BTN_MEMBER_LIST( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Stored so LIST_MODE reports which list the open member window was opened for.
 			m_eListMode = GVCPGuildMemberList.E_MODE.MEMBER_LIST;
@@ -546,7 +546,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// ギルド検索
 	protected bool FUNC_BTN_SEARCH( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// A joined player opens the search form directly. An unattached player first sends an
 			// empty search, and the window opens from CB_GUILD_SEARCH_S with the results.
@@ -667,7 +667,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	// ギルド申請確認
 	protected bool FUNC_BTN_APPROVAL( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			OpenGuildApprovalWindow( GVWndGuildApproval.E_APPROVAL.REQUEST );
 			return true;
@@ -677,7 +677,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	protected bool FUNC_BTN_APPROVAL_OFFER( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			OpenGuildApprovalWindow( GVWndGuildApproval.E_APPROVAL.OFFER );
 			return true;
@@ -687,7 +687,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	protected bool FUNC_BTN_APPROVAL_CANCEL( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string strText = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_ENTRY_ABANDON );
 			GVWndYesNo.Create( 
@@ -764,7 +764,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	protected bool FUNC_BTN_SUBLEADER( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// The same member list window opens in sub-leader mode for appointing.
 			m_eListMode = GVCPGuildMemberList.E_MODE.SUBLEADER;
@@ -776,7 +776,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	protected bool FUNC_BTN_SUBLEADER_RESIGN( int _type, object _param )
 	{
-		if ( _type == WndButton.CB_TYPE_TAP )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			string strText = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_ORG_RESIGN_YN );
 			GVWndYesNo.Create( 

@@ -654,7 +654,7 @@ public class GVWndGuildView : GVWndViewBase {
 	// 編成ボタン
 	protected bool FUNC_BTN_ORGANIZE( int _type, object _param )
 	{
-		if( _type == WndComBtn.CB_CLICK ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			ChangeTransit( E_TRANSIT.ORGANIZE );
 			return true;
 		}
@@ -673,7 +673,7 @@ public class GVWndGuildView : GVWndViewBase {
 	// ログボタン
 	protected bool FUNC_BTN_BBS( int _type, object _param )
 	{
-		if( _type == WndComBtn.CB_CLICK ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 
 			// The BBS tab does not switch at once. It asks the server for the board log first, and
 			// CB_GUILD_BBS_READY switches only after the log is stored, so the BBS window never
@@ -698,7 +698,7 @@ public class GVWndGuildView : GVWndViewBase {
 	// 寄付ボタン
 	protected bool FUNC_BTN_DONATE( int _type, object _param )
 	{
-		if( _type == WndComBtn.CB_CLICK ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			ChangeTransit( E_TRANSIT.DONATE );
 			return true;
 		}

@@ -68,7 +68,7 @@ public class GVWndHangameMyInfo : WndBase {
 
     protected bool FUNC_BTN_CLOSE( int _type, object _param ) {
         // Only ENTER closes the modal; other button events are reported as unhandled.
-        if ( _type == (int) GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             MgrWnd.CloseModal(true);
             return true;
         }

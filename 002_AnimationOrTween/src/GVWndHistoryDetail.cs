@@ -393,7 +393,7 @@ public class GVWndHistoryDetail : WndBase {
 
     // 「受注」ボタンが押された.
     protected bool FUNC_BTN_DECIDE ( int _type, object _param ) {
-        if ( _type == (int)GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             // クエスト受付リクエスト.
             int nOfficerGroupID = int.Parse( _param.ToString() );
             S_INFO_ALBUM_OFFICER sInfoAlbumOfficer = MgrGVPlayer.ALBUM_LIST.FindOfficer(nOfficerGroupID);
@@ -436,7 +436,7 @@ public class GVWndHistoryDetail : WndBase {
 
     // 「受注」ボタンが押された.
     protected bool FUNC_BTN_FLASHBACK(int _type, object _param) {
-        if (_type == (int)GVWndComBtn.E_COM.ENTER) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             //ついた武将記録
 
             int nCardGroupID = int.Parse(_param.ToString());
@@ -461,7 +461,7 @@ public class GVWndHistoryDetail : WndBase {
     // 閉じる.
     protected bool FUNC_BTN_CLOSE ( int _type, object _param ) {
         // 閉じる.
-        if ( _type == (int)GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             MgrWnd.CloseModal(true);
             return true;
         }

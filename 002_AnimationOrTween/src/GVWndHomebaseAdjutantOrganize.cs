@@ -586,7 +586,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 
 	protected bool FUNC_BTN_UPDATE(int _type, object _param)
 	{
-		if(_type == WndEvent.TYPE_BUTTON_CLICK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			String strMsg = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CHANGE_CAP_YN);
 			if(m_eOfficerType != E_HOMEBASE_OFFICER_TYPE.ADJUTANT) {
@@ -609,7 +609,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if(_type == WndEvent.TYPE_BUTTON_CLICK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
@@ -620,7 +620,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 
 	protected bool FUNC_BTN_RELIEVE(int _type, object _param)
 	{
-		if(_type == WndEvent.TYPE_BUTTON_CLICK)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			String strMsg = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_ABSENCE_CAP_YN);
 			if(m_eOfficerType != E_HOMEBASE_OFFICER_TYPE.ADJUTANT) {

@@ -341,7 +341,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED: OpenOrganize(); return true;
+            case (int)E_COMMAND_TYPE.COMMAND: OpenOrganize(); return true;
         }
         return false;
     }
@@ -350,7 +350,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The window lock taken here is released in CB_DEPT_CONQUEST_READY_S. Every
                 // LockAdd in this class is matched by one LockDel in the reply callback for that
                 // request.
@@ -369,7 +369,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 MgrWnd.LockAdd();
                 m_eConquestMode = E_COM.BATTLE;
                 MgrGVProtcol.Send(E_PROTO.HOMEBASE_CONQUEST_DEPT_READY, new JSONPack());
@@ -382,7 +382,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 MgrWnd.LockAdd();
                 m_eConquestMode = E_COM.INVIEST;
                 MgrGVProtcol.Send(E_PROTO.HOMEBASE_CONQUEST_DEPT_READY, new JSONPack());
@@ -395,7 +395,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 string mes = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_CANCEL);
                 GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI, null), CB_CONFIRM_CONQUEST_CANCEL, null, false, true);
                 return true;
@@ -407,7 +407,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)E_COM_BTN.CLICKLED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 MgrWnd.LockAdd();
                 S_SEND_HOMEBASE_CONQUEST_RESULT_DATA sendData = new S_SEND_HOMEBASE_CONQUEST_RESULT_DATA();
                 S_INFO_HOMEBASE_CONQUEST homebaseConquest = MgrGVPlayer.HOMEBASE.CONQUEST;

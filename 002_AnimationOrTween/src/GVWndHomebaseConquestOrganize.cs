@@ -356,7 +356,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 	//BRIEF	更新
 	protected bool FUNC_BTN_UPDATE( int _type, object _param )
 	{
-		if ( _type == NCWndCommon.BUTTON )
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
             string cover_mes = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CHANGE_FORMATION_YN);
             GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE .YN_MES, cover_mes,DefsCol.UI, null), CB_CONFIRM_UPDATE);
@@ -366,7 +366,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 	
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-        if (_type == NCWndCommon.BUTTON)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.CLOSE, _param);
         }
@@ -375,7 +375,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 
     protected bool FUNC_BTN_SHIP_EDIT(int _type, object _param)
     {
-        if (_type == NCWndCommon.BUTTON)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.OPEN_SHIP_EDIT, _param);
         }

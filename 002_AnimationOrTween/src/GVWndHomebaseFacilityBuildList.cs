@@ -180,7 +180,7 @@ public class GVWndHomebaseFacilityBuildList : WndBase
 	}
 	protected bool FUNC_BTN_CLOSE( int _type,object _param )
 	{
-		if( _type == ((int)GVWndComBtn.E_COM.LBUTTON) )
+		if( _type == ((int)E_COMMAND_TYPE.COMMAND) )
 		{
 			PostCommand( this.m_nID,(int)E_COM.CLOSE,_param );
 			return( true );

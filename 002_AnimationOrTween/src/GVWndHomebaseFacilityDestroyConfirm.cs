@@ -93,7 +93,7 @@ public class GVWndHomebaseFacilityDestroyConfirm : WndBase
 	//================================================
 	protected bool FUNC_BTN_DOWNGRADE( int _type , object _param )
 	{
-		if( _type == (int)GVWndComBtn.E_COM.LBUTTON )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 降格コマンドを送る.
 			PostCommand( this.ID , (int)E_COM.DOWNGRADE , _param );
@@ -107,7 +107,7 @@ public class GVWndHomebaseFacilityDestroyConfirm : WndBase
 	//================================================
 	protected bool FUNC_BTN_DESTROY( int _type , object _param )
 	{
-		if( _type == (int)GVWndComBtn.E_COM.LBUTTON )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 廃棄コマンドを送る.
 			PostCommand( this.ID , (int)E_COM.DESTROY , _param );
@@ -121,7 +121,7 @@ public class GVWndHomebaseFacilityDestroyConfirm : WndBase
 	//================================================
 	protected bool FUNC_BTN_CANCEL( int _type , object _param )
 	{
-		if( _type == (int)GVWndComBtn.E_COM.LBUTTON )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// キャンセルコマンドを送る.
 			PostCommand( this.ID , (int)E_COM.CANCEL , _param );

@@ -401,7 +401,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_CONFIRM( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 非表示
 			PostCommand( ID, (int)E_COM.CLOSE, _param );
@@ -418,7 +418,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_UPDATE( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemHomebaseFacilityFactoryRecipe cParent = GetParam<GVSPItemHomebaseFacilityFactoryRecipe>();
 			if( cParent == null )
@@ -447,7 +447,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_MAKE( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemHomebaseFacilityFactoryRecipe cParent = GetParam<GVSPItemHomebaseFacilityFactoryRecipe>();
 			if( cParent == null )
@@ -499,7 +499,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_MAKE_CANCEL( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// 確認ダイアログ
 			// 通信後SPの更新と画面のリセット。通信内容をそのまま使う
@@ -521,7 +521,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_RECV( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVSPItemHomebaseFacilityFactoryRecipe cParent = GetParam<GVSPItemHomebaseFacilityFactoryRecipe>();
 			if( cParent == null )
@@ -593,7 +593,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_CHANGE_PAGE( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			if( IsChanging() ) { return false; }
 

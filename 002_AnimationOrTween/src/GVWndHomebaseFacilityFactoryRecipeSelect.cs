@@ -387,7 +387,7 @@ public class GVWndHomebaseFacilityFactoryRecipeSelect : WndBase
 	// -------------------------------------------------
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.CLICKED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//閉じる
 			PostCommand( m_nID, (int)E_COM.CLOSE, _param );

@@ -101,7 +101,7 @@ public class GVWndHomebaseFacilityUseMenu : GVWndHomebaseMenuBase
 	//!< 入庫.
 	protected bool FUNC_BTN_STORAGE_INPUT(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_BTN_CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Only one storage window is kept open, so the other mode's window is destroyed before
 			// this one is created.
@@ -115,7 +115,7 @@ public class GVWndHomebaseFacilityUseMenu : GVWndHomebaseMenuBase
 	//!< 出庫
 	protected bool FUNC_BTN_STORAGE_OUTPUT(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_BTN_CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.FindDestroy(ID_WND_STORAGE_INPUT);
 			GVWndHomebaseFacilityUseStorage.CreateHomebaseFacilityUseStorage(ID_WND_STORAGE_INPUT, GVWndHomebaseFacilityUseStorage.E_MODE.OUTPUT, m_eFacilityType, this);
@@ -127,7 +127,7 @@ public class GVWndHomebaseFacilityUseMenu : GVWndHomebaseMenuBase
 	//! 閉じる.
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if ( _type == WndEvent.WND_EVENT_BTN_CLICK)
+		if ( _type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Both storage windows are destroyed before the parent is asked to close this menu.
 			MgrWnd.FindDestroy(ID_WND_STORAGE_INPUT);

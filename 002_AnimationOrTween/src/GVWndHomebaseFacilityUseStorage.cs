@@ -317,7 +317,7 @@ public class GVWndHomebaseFacilityUseStorage : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if(_type == (int)WndScrollButton.E_CMD.PUSHED)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			Destroy();
 			return true;
@@ -348,7 +348,7 @@ public class GVWndHomebaseFacilityUseStorage : WndBase
 			return true;
 		}
 
-		if(_type == (int)WndScrollButton.E_CMD.PUSHED)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			string message = MgrGVFix.GetMes (E_SYS_MES.Homebase_MSG_HOMEBASE_CHARGE_YN, m_nUseNum);
 			if (m_eStorageMode == E_MODE.OUTPUT) 

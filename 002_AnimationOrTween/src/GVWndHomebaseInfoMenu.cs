@@ -111,7 +111,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 
 	protected bool FUNC_HOMEBASE_BUILD(int _type, object _param)
 	{
-		if (_type == (int)WndScrollButton.E_CMD.PUSHED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			S_FIX_POINT fix = MgrGVFix.FindDataPoint (MgrGVPlayer.FLEET.POINT_ID);
 			if (fix == null)
@@ -132,7 +132,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 
 	protected bool FUNC_HOMEBASE_RELOCATE(int _type, object _param)
 	{
-		if (_type == (int)WndScrollButton.E_CMD.PUSHED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			// 移住出来るかどうかのチェックを行う
 			string message = string.Empty;

@@ -123,7 +123,7 @@ public class GVWndInfoDetail : WndBase {
 
     // 閉じるボタン.
     protected bool FUNC_BTN_CLOSE( int _type, object _param ) {
-        if ( _type == (int) GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             // The child is destroyed before the parent is told to close.
             MgrWnd.FindDestroy( ID_CHILD );
 

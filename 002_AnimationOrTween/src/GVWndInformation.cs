@@ -144,7 +144,7 @@ public class GVWndInformation : WndBase {
     }
 
     protected bool FUNC_BTN_CLOSE( int _type, object _param ) {
-        if ( _type == (int) GVWndComBtn.E_COM.ENTER ) {
+        if ( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             // Without a parent the window closes its own modal; otherwise the parent is told to
             // close it.
             if ( null == PARENT ) {

@@ -1023,7 +1023,7 @@ public class GVWndInvestProcess : WndBase
 			return true;
 		}
 
-		if (_type == (int)E_WND_BTN.LBTN_UP)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 1枚も引いていないときに可能
 			if (m_eStage < E_STAGE.CONTINUE_DRAW)
@@ -1070,7 +1070,7 @@ public class GVWndInvestProcess : WndBase
 			return true;
 		}
 
-		if (_type == (int)E_WND_BTN.LBTN_UP)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrGVSE.Play(E_SE.INVEST);
 			//動きを指定して、次のカードにアクセスする。
@@ -1101,7 +1101,7 @@ public class GVWndInvestProcess : WndBase
 			return true;
 		}
 
-		if (_type == (int)E_WND_BTN.LBTN_UP)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Confirming is allowed from FIRST_DRAW onward, so a round may end with no extra card
 			// (0 drawn).
@@ -1131,7 +1131,7 @@ public class GVWndInvestProcess : WndBase
 			return true;
 		}
 
-		if(_type == (int)E_WND_BTN.LBTN_UP)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if( m_eStage == E_STAGE.RESULT )
 			{

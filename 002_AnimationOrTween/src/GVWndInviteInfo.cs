@@ -203,7 +203,7 @@ public class GVWndInviteInfo : WndBase
 	protected bool FUNC_BTN_FACEBOOK( int _type,object _param )
 	{
 		switch(_type){
-		case GVWndComBtn.CT_TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				// The gate and redirect URLs are escaped as UTF-8 because they are embedded as
 				// query values inside the dialog URL.
@@ -229,7 +229,7 @@ public class GVWndInviteInfo : WndBase
 	protected bool FUNC_BTN_LINE( int _type,object _param )
 	{
 		switch(_type){
-		case GVWndComBtn.CT_TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{		
 				string		_gate_url		=	"http://start.game-portal.example/GV5Function/gate.aspx";
 				string		url				=	"http://line.me/R/msg/text/";
@@ -246,7 +246,7 @@ public class GVWndInviteInfo : WndBase
 	protected bool FUNC_BTN_PRESENT( int _type,object _param )
 	{
 		switch(_type){
-		case GVWndComBtn.CT_TOUCH:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{	
 				OpenInviteSuccessPresent();
 				return true;
@@ -260,7 +260,7 @@ public class GVWndInviteInfo : WndBase
 	{
 		switch ( _type )
 		{
-		case (int)E_CONTROL_TYPE.DECI:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// The lock is released and the popup closed before the local count is cleared, so the
 			// button stays disabled even if the sync reply is slow.
 			MgrWnd.LockDel();

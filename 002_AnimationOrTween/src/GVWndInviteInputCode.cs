@@ -200,7 +200,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch( _type )
 		{
-			case GVWndComBtn.CT_TOUCH:
+			case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				string _code = GetInputCode();
 				// 端っこの空白を削除
@@ -242,7 +242,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch( _type )
 		{
-			case GVWndComBtn.CT_TOUCH:
+			case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				// コード送信
 				S_SEND_BEGINNER_INVITE_INPUT_CODE_DATA _buf	=	new S_SEND_BEGINNER_INVITE_INPUT_CODE_DATA();
@@ -385,7 +385,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch ( _type )
 		{
-		case (int)E_CONTROL_TYPE.DECI:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Here the popup is destroyed before the lock is released, which is the reverse of
 			// GVWndInviteInfo.
 			MgrWnd.FindDestroy( ID_WIN_PRESENT );

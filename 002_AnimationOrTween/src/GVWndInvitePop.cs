@@ -108,11 +108,11 @@ public class GVWndInvitePop : WndBase
 	protected	bool	FUNC_BTN_DECIDE( int _type,object _param )
 	{
 		switch(_type){
-		case	GVWndComBtn.CT_TOUCH:
+		case	(int)E_COMMAND_TYPE.COMMAND:
 			{
 				// The command is posted under this window's own ID so the parent's handler
 				// registered for that ID receives it.
-				PostCommand( ID, (int)E_CONTROL_TYPE.DECI, _param );
+				PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, _param );
 				return	true;
 			}
 		}

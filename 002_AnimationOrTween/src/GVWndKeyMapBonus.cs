@@ -339,7 +339,7 @@ public class GVWndKeyMapBonus : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_CLOSE(int _nType, object _param)
 	{
-		if (_nType == WndEvent.TOUCHED)
+		if (_nType == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Only PALACE mode shows the footer guide in ShowGuideMsg, so only PALACE mode hides
 			// it again on close.

@@ -202,7 +202,7 @@ public class GVWndKeyMapGet : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_RETURN(int _type,object _param)
 	{
-		if (_type == WndEvent.TOUCHED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
 		}
@@ -230,7 +230,7 @@ public class GVWndKeyMapGet : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_RECEIVE(int _type, object _param)
 	{
-		if (_type == WndEvent.TOUCHED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 選択アイテム情報取得して送信.
 			var sendInfo = new S_SEND_KEYMAP_GET_DATA();

@@ -128,7 +128,7 @@ public class GVWndKeyMapSelectSP : WndBase
 
 	protected bool FUNC_BTN_RETURN(int _type, object _param)
 	{
-		if (_type == WndEvent.TOUCHED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
 		}

@@ -204,7 +204,7 @@ public class GVWndLadderPVPMyFleetInfo : WndBase
 	{
 		switch( _type )
 		{
-		case IW.CMD_LCLICK_U:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			MgrWnd.CloseModal( true );
 			return true;
 		}

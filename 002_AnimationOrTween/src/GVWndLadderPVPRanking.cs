@@ -358,7 +358,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // ２回クリックした時用
                 if (m_nCurPage == 0)
                 {
@@ -377,7 +377,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 m_nCurPage--;
                 // At page 0 the decrement is undone and nothing is rebuilt.
                 if (m_nCurPage < 0)
@@ -396,7 +396,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The last page index is recomputed from the current list, so it follows the
                 // latest search.
                 int iCategoryPageCount = m_arDispIndexList.Count / MAX_PAGE_VIEW_NUM;
@@ -425,7 +425,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 int iCategoryPageCount = m_arDispIndexList.Count / MAX_PAGE_VIEW_NUM;
                 int iCategoryPageSurplus = m_arDispIndexList.Count % MAX_PAGE_VIEW_NUM;
                 if (iCategoryPageCount != 0 && iCategoryPageSurplus == 0)
@@ -452,7 +452,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The parameter is the 0-based page index stored on the button by MakePageBtns.
                 int iKey = (int)_param;
 
@@ -469,7 +469,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 ChildEdit edit = MgrWnd.Find(ID_EDIT_NAME) as ChildEdit;
                 if (edit == null)
                 {
@@ -522,7 +522,7 @@ public class GVWndLadderPVPRanking : WndBase
     {
         switch (_type)
         {
-            case IW.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 ChildEdit edit = MgrWnd.Find(ID_EDIT_RANKING) as ChildEdit;
                 if (edit == null)
                 {

@@ -153,7 +153,7 @@ public class GVWndLadderPVPRankingReward : WndBase
     {
         switch (_type)
         {
-            case WndBase.CMD_LCLICK_U:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The callback is registered before sending so the reply is handled by
                 // CB_REWARD_GET_S.
                 MgrGVProtcol.RegCallBack(

@@ -396,7 +396,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 自分の艦隊
 	//----------------------------------------------
 	protected bool FUNC_BTN_MYSELF( int _type, object _param ){
-		if( _type == ( int )WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 		//	画面遷移
             int nPosX		= 186;
             int nPosY		= 164;
@@ -445,7 +445,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 「決定」ボタン
 	//----------------------------------------------
 	protected bool FUNC_BTN_DECIDE( int _type, object _param ){
-		if( _type == ( int )WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			PostCommand( ID, ( int )E_COM.DECIDE, null );
 			return	true;
 		}
@@ -456,7 +456,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 「キャンセル」ボタン
 	//----------------------------------------------
 	protected bool FUNC_BTN_CANCEL( int _type, object _param ){
-		if( _type == ( int )WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			PostCommand( ID, ( int )E_COM.CANCEL, null );
 			return	true;
 		}
@@ -467,7 +467,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 「最新の情報に更新」ボタン
 	//----------------------------------------------
 	protected bool FUNC_BTN_REFRESH( int _type, object _param ){
-		if( _type == ( int )WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 
 			// Three searches are counted against CHANGE_CNT; the remaining number is clamped at 0
 			// so it never shows a negative. With CHANGE_CNT 1, nNum is 2.
@@ -558,7 +558,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 敵艦隊情報
 	//----------------------------------------------
 	protected bool FUNC_BTN_ENEMY( int _type, object _param ){
-		if( _type == ( int )WndEvent.COLLECTION.TOUCH ){
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 
 			// The cast assumes the int set by SetParam on the ship or officer button.
 			int shipIndex = (int)_param;

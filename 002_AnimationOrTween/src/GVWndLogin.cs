@@ -137,7 +137,7 @@ public class GVWndLogin : WndBase {
     }
 
     protected bool FUNC_BTN_LOGIN(int _type, System.Object _param) {
-        if (_type == (int)InfoWnd.E_COM.BTN_PUSH) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             string strInputData = GetInputID();
             uint nIGOLIUSERid = GetIDFromStr(strInputData);
             if (nIGOLIUSERid < 0) {

@@ -810,7 +810,7 @@ public class GVWndLoginBonus : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
-		if(_type == FUNC.PUSH)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Confirming sends the value WING_Y to the parent. The parent and the other handlers
 			// here compare against that same value, so they must stay in step.
@@ -824,7 +824,7 @@ public class GVWndLoginBonus : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_PRESENTBOX(int _type, object _param)
 	{
-		if(_type == FUNC.PUSH)
+		if(_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Nothing opens here. The gift box opens only when the PRESENT_SYNC reply reaches
 			// CB_PRESENT_S.

@@ -663,7 +663,7 @@ public class GVWndLot : WndBase
 		protected bool FUNC_BTN_L (int _type, object _param)
 		{
 				switch (_type) {
-				case WndBaseInput.CLICK:
+				case (int)E_COMMAND_TYPE.COMMAND:
 						ChangeRight ();
 						return true;
 				}
@@ -674,7 +674,7 @@ public class GVWndLot : WndBase
 		protected bool FUNC_BTN_R (int _type, object _param)
 		{
 				switch (_type) {
-				case WndBaseInput.CLICK:
+				case (int)E_COMMAND_TYPE.COMMAND:
 						ChangeLeft ();
 						return true;
 				}

@@ -343,7 +343,7 @@ public class GVWndLotAbout : WndBase
 	{
 		// The dialog closes only on button release. Other event types return false so that the
 		// base handling still sees them.
-		if( _type == BTN_CMD_TYPE.RELEASE )
+		if( _type == (int)E_COMMAND_TYPE.RELEASE )
 		{
 			MgrWnd.CloseModal( true );
 			return true;

@@ -1106,7 +1106,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch (_type)
         {
-            case (int)GVWndComBtn.E_COM.CLICK:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     GVWPLotteryResult rParam = GetParam<GVWPLotteryResult>();
                     if (rParam.TYPE == GVWPLotteryResult.E_TYPE.OFFICER_MULTI || rParam.TYPE == GVWPLotteryResult.E_TYPE.OFFICER_SINGLE)
@@ -1128,7 +1128,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch (_type)
         {
-            case (int)GVWndComBtn.E_COM.CLICK:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     PostCommand(ID, (int)E_COM.CLOSE, _param);
                     return true;
@@ -1214,7 +1214,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch(_type)
         {
-            case (int)GVWndComBtn.E_COM.CLICK:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                         MakeChargeScoutResult();
                         break;
@@ -1266,7 +1266,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch (_type)
         {
-            case (int)GVWndComBtn.E_COM.CLICK:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     GVWPLotteryResult rParam = GetParam<GVWPLotteryResult>();
 
@@ -1330,7 +1330,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch (_type)
         {
-            case (int)GVWndComBtn.E_COM.CLICK:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     string strMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_RETRYDSPN_DEFINITE_YN);
                     WndParamYesNo rYN = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strMes, DefsCol.UI);

@@ -159,7 +159,7 @@ public class GVWndManageShip : WndBase {
 		switch(_type)
 		{
         // 누름
-        case (int)baseCommand.BTN_CLICK:
+        case (int)E_COMMAND_TYPE.COMMAND:
             {
                 S_INFO_UID rParam = _param as S_INFO_UID;
 
@@ -179,7 +179,7 @@ public class GVWndManageShip : WndBase {
 			return true;
 
 		//! 데이터 해제
-		case (int)baseCommand.BTN_RELEASE:
+		case (int)E_COMMAND_TYPE.RELEASE:
             MgrWnd.Inst.CaptureEnd();
 			return true;
 

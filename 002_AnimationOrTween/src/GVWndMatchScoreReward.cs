@@ -159,7 +159,7 @@ public class GVWndMatchScoreReward : WndBase
     // [ボタン]閉じる
     protected bool FUNC_BTN_CLOSE(int _type, System.Object _param)
     {
-        if (_type == (int)ENUM_MOUSE_EVENT.PUSH_UP)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // Reports CLOSE to the parent on button release; any other mouse event returns false.
             PostCommand(ID, (int)E_COM.CLOSE, 0);

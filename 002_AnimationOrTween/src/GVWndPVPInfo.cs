@@ -372,7 +372,7 @@ public class GVWndPVPInfo : WndBase
   //-------------------------------------------------
   protected bool FUNC_BTN_REWARD( int _type , object _param )
   {
-    if( _type == (int)E_BTN_IF.CLK )
+    if( _type == (int)E_COMMAND_TYPE.COMMAND )
     {
       //ランキング表示
       int     x = 20;
@@ -597,7 +597,7 @@ public class GVWndPVPInfo : WndBase
   protected bool FUNC_BTN_CHARGE_PVP_POINT( int _type , object _param )
   {
     // 実行
-    if( _type == (int)E_BTN_BASE.E_BTN )
+    if( _type == (int)E_COMMAND_TYPE.COMMAND )
     {
       GVChargeBP.Create( CallbackCharge , null , this, GVChargeBP.E_MODE.MATCH );
       return true;

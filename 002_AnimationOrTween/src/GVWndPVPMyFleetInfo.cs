@@ -155,7 +155,7 @@ public class GVWndPVPMyFleetInfo : WndBase
   // 閉じる場合
   protected bool FUNC_BTN_CLOSE(int _type, object _param)
   {
-    if(_type == (int)E_BTN_BASE.E_BTN)
+    if(_type == (int)E_COMMAND_TYPE.COMMAND)
     {
       MgrWnd.CloseModal(true );
       return true;

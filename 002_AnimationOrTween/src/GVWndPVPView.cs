@@ -492,7 +492,7 @@ public class GVWndPVPView : GVWndViewBase
     //==========================================================================
     protected bool FUNC_BTN_RANKING(int _type, object _param)
     {
-        if (eBTNEVENT_UP == _type)
+        if ((int)E_COMMAND_TYPE.COMMAND == _type)
         {
 			
            // Ranking, History and Organize do not switch tabs on press. They only send a request,
@@ -516,7 +516,7 @@ public class GVWndPVPView : GVWndViewBase
     //==========================================================================
     protected bool FUNC_BTN_INFORMATION(int _type, object _param)
     {
-        if (eBTNEVENT_UP == _type)
+        if ((int)E_COMMAND_TYPE.COMMAND == _type)
         {
             // 전장 정보.
             ChangeTransit(E_TRANSIT.INFORMATION);
@@ -535,7 +535,7 @@ public class GVWndPVPView : GVWndViewBase
     //==========================================================================
     protected bool FUNC_BTN_HISTORY(int _type, object _param)
     {
-        if (eBTNEVENT_UP == _type)
+        if ((int)E_COMMAND_TYPE.COMMAND == _type)
         {
 
 			MgrGVProtcol.Send(E_PROTO.PVP_HISTORY, new JSONPack());
@@ -555,7 +555,7 @@ public class GVWndPVPView : GVWndViewBase
     //==========================================================================
     protected bool FUNC_BTN_ORGANIZE(int _type, object _param)
     {
-        if (eBTNEVENT_UP == _type)
+        if ((int)E_COMMAND_TYPE.COMMAND == _type)
         {
 			MgrGVProtcol.Send(E_PROTO.FLEET_UPDATE_READY, new JSONPack());
 

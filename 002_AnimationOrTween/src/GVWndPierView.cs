@@ -377,7 +377,7 @@ public class GVWndPierView : GVWndViewBase {
 	#region Commands
 
 	protected bool FUNC_BTN_DEPARTURE	( int _type , object _param ) {
-		if( INotification.TYPE_PUSHED == _type ) {
+		if( (int)E_COMMAND_TYPE.COMMAND == _type ) {
 			if( IsTabLock() ) {
 				return true;
 			}
@@ -416,7 +416,7 @@ public class GVWndPierView : GVWndViewBase {
 	}
 
 	protected bool FUNC_BTN_ORGANIZATION	( int _type , object _param ) {
-		if( INotification.TYPE_PUSHED == _type ) {
+		if( (int)E_COMMAND_TYPE.COMMAND == _type ) {
 			if( IsTabLock() ) {
 				return true;
 			}
@@ -427,7 +427,7 @@ public class GVWndPierView : GVWndViewBase {
 	}
 
 	protected bool FUNC_BTN_ORGANIZATION_TUTORIAL	( int _type , object _param ) {
-		if( INotification.TYPE_PUSHED == _type ) {
+		if( (int)E_COMMAND_TYPE.COMMAND == _type ) {
 			if( IsTabLock() ) {
 				return true;
 			}
@@ -438,7 +438,7 @@ public class GVWndPierView : GVWndViewBase {
 	}
 
 	protected bool FUNC_BTN_TREASURE_MAP	( int _type , object _param ) {
-		if( INotification.TYPE_PUSHED == _type ) {
+		if( (int)E_COMMAND_TYPE.COMMAND == _type ) {
 			if( IsTabLock() ) {
 				return true;
 			}
@@ -538,7 +538,7 @@ public class GVWndPierView : GVWndViewBase {
 	#endregion
 	protected bool FUNC_WND_DEPARTURE( int _type , object _param ) {
 
-		if( INotification.TYPE_PUSHED == _type ) {
+		if( (int)E_COMMAND_TYPE.COMMAND == _type ) {
 
 			E_TRANSIT eTransit = (E_TRANSIT)((int)_param);
 
@@ -546,8 +546,8 @@ public class GVWndPierView : GVWndViewBase {
 			// A DEPARTURE payload re-issues the organization tab's command, and TREASURE_MAP
 			// re-issues the treasure map tab's command, so the request goes through the same
 			// tab-lock check and server round trip as a tab press. Any other value is ignored.
-			case E_TRANSIT.DEPARTURE		: OnCommand( ID_BTN_ORGANIZATION , INotification.TYPE_PUSHED , _param ); break;
-			case E_TRANSIT.TREASURE_MAP		: OnCommand( ID_BTN_TREASURE_MAP , INotification.TYPE_PUSHED , _param ); break;
+			case E_TRANSIT.DEPARTURE		: OnCommand( ID_BTN_ORGANIZATION , (int)E_COMMAND_TYPE.COMMAND , _param ); break;
+			case E_TRANSIT.TREASURE_MAP		: OnCommand( ID_BTN_TREASURE_MAP , (int)E_COMMAND_TYPE.COMMAND , _param ); break;
 			default:
 				break;
 			}

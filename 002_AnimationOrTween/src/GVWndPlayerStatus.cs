@@ -1035,7 +1035,7 @@ public partial class GVWndPlayerStatus : WndBase{
     protected bool FUNC_BTN_SYS_LOTTERY(int _type, object _param) {
         // The callback is registered before the view checks, so it stays registered even when no
         // request is sent.
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             MgrGVProtcol.RegCallBack(E_PROTO.LOTTERY_READY, CB_LOTTERY_READY_S);
             GVWndViewBase vView = MgrGVApp.GetView();
             if (vView == null) { return true; }                
@@ -1053,7 +1053,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// 船員　仲間
     /// </summary>
     protected bool FUNC_BTN_SYS_BRING(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             //  チュートリアル用のコールバックを設定
             if (TBL_TUTORIAL.IsCharaReadyTutorial()) {
                 MgrGVProtcol.RegCallBack(E_PROTO.CHARA_BRING_READY_TUTORIAL, CB_CHARA_BRING_READY_TUTORIAL_S);
@@ -1094,7 +1094,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// 交易ボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_SYS_SHOP(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase vView = MgrGVApp.GetView();            
             if (vView == null) { return true; }                
             // 既に交易の場合は処理しない
@@ -1108,7 +1108,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// 状況ボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_SYS_QUEST(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase view = MgrGVApp.GetView();
             if (view == null) { return true; }
             
@@ -1129,7 +1129,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// メニューボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_SYS_MENU(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase view = MgrGVApp.GetView();
             if (view == null) { return true; }                
             if (view.IsMainView()) { //表示中 
@@ -1147,7 +1147,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// フレンド仲間ボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_NOTICE_FRIEND(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase view = MgrGVApp.GetView();
             if (view != null && view.VIEW_TYPE == GVWndViewBase.E_VIEW_TYPE.FRIEND) { return true; }
             // With rental active the friend list is fetched; otherwise rental data is fetched.
@@ -1171,7 +1171,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// ギルド
     /// </summary>
     protected bool FUNC_BTN_NOTICE_GUILD(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase view = MgrGVApp.GetView();
             if (view != null && view.VIEW_TYPE == GVWndViewBase.E_VIEW_TYPE.GUILD) { return true; }
             MgrGVProtcol.RegCallBack(E_PROTO.GUILD_READY, CB_GUILD_READY_S);
@@ -1186,7 +1186,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// プレゼントボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_NOTICE_PRESENT(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             GVWndViewBase view = MgrGVApp.GetView();
             if (view == null) { return true; }                
             if (view.IsMainView()) { //表示中 
@@ -1204,7 +1204,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// 個チャボタンが押された場合の処理
     /// </summary>
     protected bool FUNC_BTN_NOTICE_CHAT_PRIVATE(int _type, object _param) {
-        if (_type == WND_CMD_TRIGGER.TOUCH_UP) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             MgrGVChatSystem.Inst.CallChatSystemWindow(E_CHATSYSTEM_TYPE.CHAT_PRIVATE);
         }
         return false;

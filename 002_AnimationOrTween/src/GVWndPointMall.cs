@@ -395,7 +395,7 @@ public class GVWndPointMall : WndBase
 
 	protected bool FUNC_BTN_MILEAGE(int _type, object _param)
 	{
-		if (_type == (int)E_HIT.PUSH)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Pressing the tab that is already shown does nothing, which avoids a needless
 			// rebuild.
@@ -412,7 +412,7 @@ public class GVWndPointMall : WndBase
 
 	protected bool FUNC_BTN_SALVAGE(int _type, object _param)
 	{
-		if (_type == (int)E_HIT.PUSH)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (m_eTransit == E_TRANSIT.SALVAGE)
 			{

@@ -343,7 +343,7 @@ public class GVWndProfileOther : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if( _type == GVCommonCmdTypePopupCmd.ON_BUTTON_PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
@@ -546,7 +546,7 @@ public class GVWndProfileOther : WndBase
 
 	protected bool FUNC_BTN_FRIEND(int _type, object _param)
 	{
-		if( _type == GVCommonCmdTypePopupCmd.ON_BUTTON_PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			GVTPFriendBtn rData = _param as GVTPFriendBtn;
 			// Targets at or below SPECIAL_NUM are ignored, but the press is still reported as
@@ -801,7 +801,7 @@ public class GVWndProfileOther : WndBase
 
 	protected bool FUNC_BTN_BLOCK(int _type, object _param)
 	{
-		if( _type == GVCommonCmdTypePopupCmd.ON_BUTTON_PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			GVTPBlockBtn rData = _param as GVTPBlockBtn;
 		
@@ -835,7 +835,7 @@ public class GVWndProfileOther : WndBase
 
 	protected bool FUNC_BTN_GUILD(int _type, object _param)
 	{
-		if( _type == GVCommonCmdTypePopupCmd.ON_BUTTON_PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			GVTPFriendBtn rData = _param as GVTPFriendBtn;
 
@@ -855,7 +855,7 @@ public class GVWndProfileOther : WndBase
 
 	protected bool FUNC_BTN_GUILD_DETAIL(int _type, object _param)
 	{
-		if( _type == GVCommonCmdTypePopupCmd.ON_BUTTON_PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			// reset
 			MgrWnd.FindDestroy(GVBaseWnd.ID_WND_GUILD_DETAIL);

@@ -245,7 +245,7 @@ public class GVWndQuestDeleteList : WndBase
         // The param is unboxed as ulong before the type is checked, so every event from the list
         // must carry a ulong or this cast throws.
         ulong nIndex = (ulong)_param;
-        if (_type == WndInList.SELECT_ITEM) {
+        if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
             CreateLogInfo((int)nIndex);
         }
         return false;

@@ -126,7 +126,7 @@ public class GVWndRaidBossInfoDetail : WndBase
 	{
 		switch (_type)
 		{
-		case (int)WndScrollDrag.E_COM.FLICK:
+		case (int)E_COMMAND_TYPE.FLICK:
 			{
 				int _pram = (int)_param;
 				S_INFO_FLICK rFlick = new S_INFO_FLICK(_pram);

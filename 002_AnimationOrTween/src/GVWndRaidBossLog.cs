@@ -208,7 +208,7 @@ public class GVWndRaidBossLog : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_REWARD(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_COM.EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			//are you sure?
 			GVWndComBtn rBtn = MgrWnd.Find<GVWndComBtn>(ID_BTN_REWARD);
@@ -440,7 +440,7 @@ public class GVWndRaidBossLog : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_RETURN(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_COM.EXEC)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			PostCommand (this.ID, (int)E_COM.CLOSE, _param);
 			return true;

@@ -785,7 +785,7 @@ public class GVWndRaidBossResultMain : GVWndViewBase
     {
         switch (_type)
         {
-            case WndBase.TYPE_TOUCH: // 0
+            case (int)E_COMMAND_TYPE.COMMAND: // 0
                 {
                     switch (m_eState)
                     {

@@ -185,7 +185,7 @@ public class GVWndRegulation : WndBase
 		
 	protected bool FUNC_BTN_DECIDE(int _type, object _param)
 	{
-		if (_type == (int)E_BTN_ACTION.OnLClick) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The modal is closed before CLOSE is posted, so the receiver sees this window already
 			// dismissed.
 			MgrWnd.CloseModal(true);			
@@ -201,7 +201,7 @@ public class GVWndRegulation : WndBase
 	{
 		switch(_type)
 		{
-		case (int)ChildScrollBarV.E_COM.ON_CHANGE_VALUE:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		}

@@ -248,7 +248,7 @@ public class GVWndRentalShip : WndBase
 	//! レンタルボタンを押した時の挙動.
 	protected bool FUNC_BTN_RENTAL(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			// 何かおかしな
 			if(m_nTargetID == 0) {
 				return true;
@@ -514,7 +514,7 @@ public class GVWndRentalShip : WndBase
 	{
 		switch(_type)
 		{
-		case (int)ChildScrollBarV.E_COM.ON_CHANGE_VALUE:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		}

@@ -132,7 +132,7 @@ public class GVWndRuinConfirm : WndBase
 	//! ボタンを押された時の挙動.
 	protected bool FUNC_BTN_DEPT_GO(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			PostCommand(ID, (int)E_COM.DEPT_GO, m_nPointID);	
 			return true;
 		}
@@ -143,7 +143,7 @@ public class GVWndRuinConfirm : WndBase
 	//! ボタンを押された時の挙動.
 	protected bool FUNC_BTN_DEPT_CANCEL(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			PostCommand(ID, (int)E_COM.DEPT_CANCEL, m_nPointID);
 			return true;
 		}
@@ -154,7 +154,7 @@ public class GVWndRuinConfirm : WndBase
 	//! ボタンを押された時の挙動.
 	protected bool FUNC_BTN_DETAIL(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			PostCommand(ID, (int)E_COM.DETAIL, m_nPointID);
 			return true;
 		}

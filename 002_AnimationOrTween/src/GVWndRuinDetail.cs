@@ -116,7 +116,7 @@ public class GVWndRuinDetail : WndBase
 	//! ボタンを押された時の挙動.
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			MgrWnd.CloseModal (true);
 			return true;
 		}

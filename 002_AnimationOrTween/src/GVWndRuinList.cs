@@ -603,7 +603,7 @@ public class GVWndRuinList : WndBase {
 	/// <param name="_param">イベントパラメータ</param>
 	/// <returns>このウィンドウ内でイベントを吸収したらtrue</returns>
 	protected bool FUNC_BTN_CLOSE(int _type, object _param) {
-		if (_type == (int)E_BTN_SE.TYPE.CLICK_PUSH) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The window lock is released before destroying so input is not left blocked.
 			MgrWnd.LockDel();
 			Destroy();

@@ -278,7 +278,7 @@ public class GVWndSailWind : WndBase {
 
 	//
 	protected bool FUNC_BTN_SAIL(int _type, object _param) {
-		if (_type == (int)E_BTN_SE.TYPE.PRESS) {
+		if (_type == (int)E_COMMAND_TYPE.PRESS) {
 			// Ending any capture first makes a repeated PRESS restart the drag from the new
 			// pointer position.
 			EndSailCapture();
@@ -286,7 +286,7 @@ public class GVWndSailWind : WndBase {
 
 			return true;
 		}
-		else if (_type == (int)E_BTN_SE.TYPE.RELEASE) {
+		else if (_type == (int)E_COMMAND_TYPE.RELEASE) {
 			EndSailCapture();
 			return true;
 		}

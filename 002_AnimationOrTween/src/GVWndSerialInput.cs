@@ -101,7 +101,7 @@ public class GVWndSerialInput : WndBase {
     /// handlers.
     /// </summary>
     protected bool FUNC_BTN_DECIDE(int _type, object _param) {
-        if (_type == WndMsg.MSG_BTN_ON_CLICK_LEFT) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             string serial = string.Empty;
             ChildEdit edit = MgrWnd.Find(ID_EDIT_CHAT) as ChildEdit;
             if (edit != null) {

@@ -91,7 +91,7 @@ public class GVWndShipRename : WndBase {
 
     #region --Command--
     protected bool FUNC_BTN_DECIDE(int _type, object _param) {
-        if (_type == WndMsg.MSG_BTN_ON_CLICK_LEFT) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             //validation
             string szStr = GetInputName();
             // Whitespace-only input is treated as empty and the click is swallowed without posting
@@ -108,7 +108,7 @@ public class GVWndShipRename : WndBase {
     }
 
     protected bool FUNC_BTN_CANCLE(int _type, object _param) {
-        if (_type == WndMsg.MSG_BTN_ON_CLICK_LEFT) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             PostCommand(ID, (int)E_COM.RETURN, null);
             return true;
         }

@@ -105,7 +105,7 @@ public class GVWndShopItem : WndBase {
     }
 
     protected bool FUNC_BTN_PAYMENT(int _type, object _param) {
-        if (_type == WndMsg.MSG_BTN_ON_CLICK_LEFT) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             return true;
         }
         return false;

@@ -309,7 +309,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_BTN_GO(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			CreateEffect();
 			return true;
 		}
@@ -319,7 +319,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_BTN_CLEAR(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			ClearEffect();
 			return true;
 		}
@@ -390,7 +390,7 @@ public class GVWndTester : WndBase {
 	}
 
 	protected bool	FUNC_BTN_SWITCH_SHIP(int _type, object _param) {
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			if (!m_objShip.activeSelf) {
 				WndLblBtn wndButton		= MgrWnd.Find(ID_BTN_SHIP) as WndLblBtn;
 				wndButton.SetColor(Color.green, true);
@@ -408,7 +408,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_TAB_EFFECT(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			//============================================================
 			SelListText wndListShip		= MgrWnd.Find(ID_LIST_SHIP) as SelListText;
 			wndListShip.Hide();
@@ -427,7 +427,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_TAB_SHIP(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			//============================================================
 			SelListText wndListShip		= MgrWnd.Find(ID_LIST_SHIP) as SelListText;
 			wndListShip.Show();
@@ -446,7 +446,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_TAB_TERRAIN(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CLICK) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			//============================================================
 			SelListText wndListShip		= MgrWnd.Find(ID_LIST_SHIP) as SelListText;
 			wndListShip.Hide();

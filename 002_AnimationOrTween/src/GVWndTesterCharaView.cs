@@ -553,7 +553,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_CHARA_LEFT(int _type, object _param)
 	{
-		if (_type == WndBase.CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MakeCharaDialog(E_SIDE.LEFT);
 			return true;
@@ -567,7 +567,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_LEFT_INC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nImageIDLeft++;
 			// Stepping past the last character wraps to 0 (none), and the next press goes to 1.
@@ -590,7 +590,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_LEFT_DEC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nImageIDLeft--;
 			// Stepping below 0 wraps to the highest index, so the cycle is 0..max in both
@@ -612,7 +612,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_FACE_LEFT(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// This only flips the toggle; the cut-in still stays hidden while the left character
 			// is 0.
@@ -630,7 +630,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_FACE_RIGHT(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_bFaceRight = m_rParam.m_bFaceRight ? false : true;
 			
@@ -646,7 +646,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_MESSAGE(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_bDrawMessage = m_rParam.m_bDrawMessage ? false : true;
 			
@@ -662,7 +662,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_BACKGROUND(int _type, object _param)
 	{
-		if (_type == WndBase.CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MakeBackDialog();
 			return true;
@@ -676,7 +676,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_BACK_INC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nBackID++;
 			// The background cycles the same way as the characters: past the count it wraps to 0,
@@ -698,7 +698,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_BACK_DEC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nBackID--;
 			if(m_rParam.m_nBackID < 0)
@@ -718,7 +718,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_CHARA_RIGHT(int _type, object _param)
 	{
-		if (_type == WndBase.CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MakeCharaDialog(E_SIDE.RIGHT);
 			return true;
@@ -732,7 +732,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_RIGHT_INC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nImageIDRight++;
 			if(m_rParam.m_nImageIDRight > GetCharaNum())
@@ -752,7 +752,7 @@ public class GVWndTesterCharaView : GVWndViewBase
 	/// </summary>
 	protected bool FUNC_BTN_RIGHT_DEC(int _type, object _param)
 	{
-		if (_type == CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_rParam.m_nImageIDRight--;
 			if(m_rParam.m_nImageIDRight < 0)
@@ -960,7 +960,7 @@ public class GVChildTesterInput : ChildBase
 	/// </summary>
 	protected bool FUNC_BTN_DECIDE(int _type, object _param)
 	{
-		if (_type == WndBase.CT_PRESS)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 変更.
 			PostCommand(ID, (int)E_COM.DECIDE, GetInputID());

@@ -211,7 +211,7 @@ public class GVWndTesterSkillView : GVWndViewBase
 	
 	protected bool FUNC_BTN_INC( int _type, object _param )
 	{
-		if( _type == (int)(e_COMMNAD.BTN_TOUCH) ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			E_PARAM eType = (E_PARAM)_param;
 			
 			int nParams = (int)System.Enum.GetValues( typeof(E_PARAM) ).Length;
@@ -254,7 +254,7 @@ public class GVWndTesterSkillView : GVWndViewBase
 	
 	protected bool FUNC_BTN_DEC( int _type, object _param )
 	{
-		if( _type == (int)(e_COMMNAD.BTN_TOUCH) ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			E_PARAM eType = (E_PARAM)_param;
 			
 			int nParams = (int)System.Enum.GetValues( typeof(E_PARAM) ).Length;
@@ -296,14 +296,14 @@ public class GVWndTesterSkillView : GVWndViewBase
 	
 	protected bool FUNC_WND_EDIT( int _type, object _param )
 	{
-		if( _type == (int)(e_COMMNAD.BTN_TOUCH) ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 		}
 		return false;
 	}
 	
 	protected bool FUNC_BTN_UPDATE( int _type, object _param )
 	{
-		if( _type == (int)(e_COMMNAD.BTN_TOUCH) ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			MakeSkillDetail();
 			// Only a touch is reported as handled; any other command type returns false.
 			return true;

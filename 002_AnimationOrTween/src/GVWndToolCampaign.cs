@@ -222,7 +222,7 @@ public class GVWndToolCampaign : WndBase
 	/// </summary>
 	private bool FuncBtnSub(int _type, E_EVENT_BANNER_JUMP eJumpProc)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			PostCommand(ID, (int)GVWndToolCampaign.E_COM.BANNER_BTN_JUMP, eJumpProc);
 			return true;
@@ -383,7 +383,7 @@ public class GVWndToolCampaign : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_REWARD_DETAIL(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			S_INFO_CAMPAIGN activeCampaignData = MgrGVPlayer.CAMPAIGN_LIST.FindDataByID(m_nSelID);
 			if(activeCampaignData == null) {return (true);}
@@ -432,7 +432,7 @@ public class GVWndToolCampaign : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			PostCommand(ID, (int)E_COM.CLOSE, 0 ); // 閉じる要求を行う.
 			return (true);

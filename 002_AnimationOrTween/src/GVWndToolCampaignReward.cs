@@ -198,7 +198,7 @@ public class GVWndToolCampaignReward : WndBase
 	}
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
             // The close type is passed on to the parent. For the campaign screen, CLOSE rebuilds
             // its list, while CLOSE_JEWEL does not.

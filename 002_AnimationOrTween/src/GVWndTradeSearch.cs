@@ -80,7 +80,7 @@ public class GVWndTradeSearch : WndBase
 	//閉じる
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			// The click parameter is passed through unchanged with CLOSE, so the receiver must not
 			// expect anything specific in it.
@@ -92,7 +92,7 @@ public class GVWndTradeSearch : WndBase
 
 	protected bool FUNC_BTN_YES(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			//SearchのところにTextを投げて、次のWindowで受けとる(ノーテンパラメーター)
 			//入力ボックスから
@@ -162,10 +162,10 @@ public class GVWndTradeSearchResult : WndBase
 	//閉じる
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == GVWndComBtn.CB_CLICKED) 
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) 
 		{
 			// This posts the raw click type as the command, not a CLOSE value from an enum, so the
-			// parent must match on GVWndComBtn.CB_CLICKED.
+			// parent must match on (int)E_COMMAND_TYPE.COMMAND.
 			PostCommand( ID, _type, _param );
 			return (true);
 		}

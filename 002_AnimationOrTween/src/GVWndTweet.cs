@@ -120,7 +120,7 @@ public class GVWndTweet : WndBase {
 	//閉じる
 	protected  bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			this.DestroyUnlock();	
 			return true;
@@ -131,7 +131,7 @@ public class GVWndTweet : WndBase {
 	//ツイート送信
 	protected bool FUNC_BTN_YES(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//テキストの取得
 			ChildEdit wEdit				= (MgrWnd.Find(ID_EDIT_CHAT)) as ChildEdit;	
@@ -193,7 +193,7 @@ public class GVWndTweet : WndBase {
 	//コンフィグ画面を開く
 	protected bool FUNC_BTN_CONFIG(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// This window is closed before the config window is opened as a modal under the
 			// current view; without a view only the close happens.

@@ -77,7 +77,7 @@ public class GVWndTweetConfig : WndBase {
 	//戻る
 	protected  bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrWnd.CloseModal(false);
 			return true;
@@ -88,7 +88,7 @@ public class GVWndTweetConfig : WndBase {
 	//決定
 	protected bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//フラグセット
 			GVWndCheck chkHint		= (MgrWnd.Find(ID_CHK_SHOW_PLAY_HINT)) as GVWndCheck;
@@ -109,7 +109,7 @@ public class GVWndTweetConfig : WndBase {
 
 	protected bool FUNC_BTN_BLOCK_ADD(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			return true;
 		}
@@ -117,7 +117,7 @@ public class GVWndTweetConfig : WndBase {
 	}
 	protected bool FUNC_BTN_BLOCK_DEL(int _type, object _param)
 	{
-		if( _type == (int)GVWPComBtnFlex.E_COM.PUSHED )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 
 			return true;
@@ -126,7 +126,7 @@ public class GVWndTweetConfig : WndBase {
 	}
 	protected bool FUNC_LIST_BLOCK(int _type, object _param)
 	{
-		if( _type == (int)InfoWndList.E_COM.SELECT )
+		if( _type == (int)E_COMMAND_TYPE.LIST_SELECT )
 		{
 			return true;
 		}

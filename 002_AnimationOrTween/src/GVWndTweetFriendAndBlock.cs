@@ -191,7 +191,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 
 	protected bool FUNC_BTN_FRIEND(int _type, object _param)
 	{
-		if (_type == MgrWnd.CLICK_TYPE.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVTPFriendBtn rParam = _param as GVTPFriendBtn;
 			if (rParam != null)
@@ -386,7 +386,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 	}
 	protected bool FUNC_BTN_BLOCK(int _type, object _param)
 	{
-		if (_type == MgrWnd.CLICK_TYPE.CLICK)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVTPBlockBtn rParam = _param as GVTPBlockBtn;
 			if (rParam != null)
@@ -486,7 +486,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 	}
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if( _type == MgrWnd.CLICK_TYPE.CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
 			return true;

@@ -76,7 +76,7 @@ public class GVWndUpgradeBluePrint : WndBase
 	/// </summary>
 	protected bool FUNC_WND_BLUEPRINT(int _type, object _param)
 	{
-		if( _type == MgrWnd.CLICK_TYPE.CLICK 
+		if( _type == (int)E_COMMAND_TYPE.COMMAND 
 		   || _type == MgrWnd.CLICK_TYPE.FOCUS
 		   || _type == MgrWnd.CLICK_TYPE.FOCUS_OUTSIDE )
 		{

@@ -155,7 +155,7 @@ public class GVWndVipReward : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if( _type == MgrWnd.CLICK_TYPE.CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
 			return true;
@@ -209,7 +209,7 @@ public class GVWndVipReward : WndBase
 	/// </summary>
 	protected bool FUNC_BTN_L( int _type, object _param )
 	{
-		if( _type == MgrWnd.CLICK_TYPE.CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeRight();
 			return true;
@@ -218,7 +218,7 @@ public class GVWndVipReward : WndBase
 	}
 	protected bool FUNC_BTN_R( int _type, object _param )
 	{
-		if( _type == MgrWnd.CLICK_TYPE.CLICK )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangeLeft();
 			return true;

@@ -311,7 +311,7 @@ public class GVWndVipRewardDetail : WndBase {
 
   // 閉じるボタン
   protected bool FUNC_BTN_CLOSE(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // The modal is closed directly instead of posting E_COM.CLOSE.
       MgrWnd.CloseModal(true);
       return true;

@@ -398,7 +398,7 @@ public class GVWndVolumeControl : WndBase {
 
   // BGM増加ボタン
   protected bool FUNC_BTN_BGM_ADD(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // The bound keeps the volume within the 10 pins. At the limit the touch is still consumed
       // but does nothing.
       if (m_nBGMVol < 10) {
@@ -417,7 +417,7 @@ public class GVWndVolumeControl : WndBase {
 
   // BGM減少ボタン
   protected bool FUNC_BTN_BGM_DEC(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       if (m_nBGMVol > 0) {
         --m_nBGMVol;
 
@@ -434,7 +434,7 @@ public class GVWndVolumeControl : WndBase {
 
   // SE増加ボタン
   protected bool FUNC_BTN_SE_ADD(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       if (m_nSEVol < 10) {
         ++m_nSEVol;
 
@@ -451,7 +451,7 @@ public class GVWndVolumeControl : WndBase {
 
   // SE減少ボタン
   protected bool FUNC_BTN_SE_DEC(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       if (m_nSEVol > 0) {
         --m_nSEVol;
 
@@ -468,7 +468,7 @@ public class GVWndVolumeControl : WndBase {
 
   // 更新ボタン
   protected bool FUNC_BTN_UPDATE(int _type, object _param) {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // Only OK passes true, which commits the chosen volumes.
       MgrGVBGM.SetVolume(m_nBGMVol, true);
       MgrGVSE.SetVolume(m_nSEVol, true);
@@ -480,7 +480,7 @@ public class GVWndVolumeControl : WndBase {
 
   // 閉じるボタン
   protected bool FUNC_BTN_CLOSE(int _type, object _param) {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // Restores the opening volumes so that preview changes are discarded.
       MgrGVBGM.SetVolume(m_nPrimaryBGMVol, false);
       MgrGVSE.SetVolume(m_nPrimarySEVol, false);
@@ -492,7 +492,7 @@ public class GVWndVolumeControl : WndBase {
 
   // ボタン
   protected bool FUNC_TOGGLE_BGM(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP_INSIDE) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_BGM) as WndTgl;
       if (tgl == null) return true;
@@ -521,7 +521,7 @@ public class GVWndVolumeControl : WndBase {
 
   // ボタン
   protected bool FUNC_TOGGLE_SE(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP_INSIDE) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_SE) as WndTgl;
       if (tgl == null) return true;
@@ -548,7 +548,7 @@ public class GVWndVolumeControl : WndBase {
   // ボタン
   protected bool FUNC_TGL_VOLUME_PINS_BGM(int _type, object _param)
       /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP_INSIDE) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_BGM) as WndTgl;
       if (tgl == null) return true;
@@ -579,7 +579,7 @@ public class GVWndVolumeControl : WndBase {
   // ボタン
   protected bool FUNC_TGL_VOLUME_PINS_SE(int _type, object _param)
       /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP_INSIDE) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_SE) as WndTgl;
       if (tgl == null) return true;

@@ -144,7 +144,7 @@ public class GVWndVoyageJudge : WndBase {
 
   // はい
   protected bool FUNC_BTN_YES(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       var param = GetParam<GVWPVoyageJudge>();
       // The callback receives the index that was supplied to Create. This window does not close
       // itself.
@@ -155,7 +155,7 @@ public class GVWndVoyageJudge : WndBase {
   }
   // いいえ
   protected bool FUNC_BTN_NO(int _type, object _param) /*ANALYSIS[NOT_WARN]*/ {
-    if (_type == (int)EV_CTRL.TOUCH_UP) {
+    if (_type == (int)E_COMMAND_TYPE.COMMAND) {
       var param = GetParam<GVWPVoyageJudge>();
       param.m_funcNo(param.m_nIndex);
       return true;

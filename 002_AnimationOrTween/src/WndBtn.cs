@@ -19,7 +19,7 @@ public class WndBtn : WndBase
         // While held with continuous press on, MSG_DOWN is sent every frame, not once per press.
         if(isCaptured && m_bContinuasPress)
         {
-            OnCommand(m_nID, (int)MgrWnd.E_MSG.MSG_DOWN, m_objParam);
+            OnCommand(m_nID, (int)E_COMMAND_TYPE.PRESS, m_objParam);
         }
 	}
 

@@ -83,13 +83,13 @@ public class WndMovable : WndBase
 
 	public void OnPressMovable(object _param)
 	{
-		PostCommand(ID, (int)MgrWnd.E_MSG.MSG_DOWN, _param);
+		PostCommand(ID, (int)E_COMMAND_TYPE.PRESS, _param);
 	}
 
 
 	public void OnDragMovable(object _param)
 	{
-		PostCommand(ID, (int)MgrWnd.E_MSG.MSG_TWIST, _param);
+		PostCommand(ID, (int)E_COMMAND_TYPE.DRAG, _param);
 	}
 	
 	
@@ -104,7 +104,7 @@ public class WndMovable : WndBase
 		if(!m_bMoveEnable) { return true; }
 		
 		// grappling
-		if ((int)MgrWnd.E_MSG.MSG_DOWN == _type)
+		if ((int)E_COMMAND_TYPE.PRESS == _type)
 		{ 
 			m_bCaptured = true;
 			
@@ -130,7 +130,7 @@ public class WndMovable : WndBase
 		}
 
 		// unglappling
-		else if ((int)MgrWnd.E_MSG.MSG_UP == _type)
+		else if ((int)E_COMMAND_TYPE.RELEASE == _type)
 		{
 			m_bCaptured = false;
 			SetZ(m_nZ);
