@@ -63,7 +63,7 @@ public class GVWndLogin : WndBase {
     //--------------------------------------------------------------------------
     public override void OnCreate() {
         // プロトコル受信時.
-        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S));
+        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S), new MgrGVConnection.CallBackConnection(this.CB_LOGIN_FAILED));
 
         // コマンド参照先登録.
         RegCommand(ID_WND_REGULATION        , this.FUNC_WND_REGULATION  );
@@ -137,7 +137,7 @@ public class GVWndLogin : WndBase {
     }
 
     protected bool FUNC_BTN_LOGIN(int _type, System.Object _param) {
-        if (_type == (int)InfoWnd.E_COM.BTN_PUSH) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             string strInputData = GetInputID();
             uint nIGOLIUSERid = GetIDFromStr(strInputData);
             if (nIGOLIUSERid < 0) {
