@@ -1,4 +1,3 @@
-using Global;
 using System.Collections.Generic;
 
 /// <summary>
@@ -198,7 +197,7 @@ public class GVChildEventRankingReward : WndBase
 	{
 		switch( _type )
 		{
-		case (int)E_CMD.PUSH:	//押された
+		case (int)E_COMMAND_TYPE.COMMAND:	//押された
 			// The modal is closed before this window is destroyed.
 			MgrWnd.CloseModal( true );
 			Destroy();

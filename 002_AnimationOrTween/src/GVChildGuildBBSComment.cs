@@ -1,11 +1,10 @@
 using UnityEngine;
-using PacketClient;
 
 public class GVChildGuildBBSComment : ChildBase
 {
 	public enum E_COM
 	{
-		INVALID = ID.CHILD ,
+		INVALID = 22 ,
 		CLOSE ,               //クリックイベント
 		SUBMIT ,
 	}

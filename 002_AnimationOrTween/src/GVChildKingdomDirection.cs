@@ -7,10 +7,9 @@ using UnityEngine;
 public class GVChildKingdomDirection : ChildBase {
 	public enum E_COM : int {
 		/// <summary>
-		/// Starts one past the base class's LOCAL command so these values never collide with the
-		/// shared child commands.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = (ChildBase.E_COM.LOCAL + 1),
+		INVALID = 22,
 		OPPOSE,
 		FRIEND,
 	};
@@ -104,7 +103,7 @@ public class GVChildKingdomDirection : ChildBase {
 	/// Only DECIDE is consumed; any other event returns false and is left for other handlers.
 	/// </summary>
 	protected bool FUNC_BTN_OPPOSE(int _type, object _param) {
-		if (_type == ChildBase.E_CHILD_CMD.DECIDE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The OPPOSE command is forwarded with the button's parameter untouched.
 			PostCommand(ID, (int)E_COM.OPPOSE, _param);
 			return (true);
@@ -113,7 +112,7 @@ public class GVChildKingdomDirection : ChildBase {
 	}
 
 	protected bool FUNC_BTN_FRIEND(int _type, object _param) {
-		if (_type == ChildBase.E_CHILD_CMD.DECIDE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			PostCommand(ID, (int)E_COM.FRIEND, _param);
 			return (true);
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections.Generic;
 
 /// <summary>
@@ -127,7 +126,7 @@ public class GVChildListLottery : ChildListBase
 	
 	
     // スクロールホイール処理
-    public override void OnWheelScroll( in float fDelta)
+    public override void OnWheelScroll( float fDelta)
     {
         GVSelListLottery aoList = MgrWnd.Find<GVSelListLottery>(ID_LIST);
         // While a chance window is open, that window takes the whole wheel delta and the list does

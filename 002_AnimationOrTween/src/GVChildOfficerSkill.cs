@@ -1,4 +1,3 @@
-using Defs;
 using UnityEngine;
 using E_MODE = GVCPOfficerSkill.E_MODE;
 
@@ -923,7 +922,7 @@ public class GVChildOfficerSkill : ChildBase
     {
         switch (_type)
         {
-            case ( int )E_TYPE.TYPE_DECIDE:
+            case (int)E_COMMAND_TYPE.COMMAND:
             {
                 // The param comes from SetParam on the tapped button, so it is a
                 // GVCPOfficerSkillDetail for both skill kinds.

@@ -25,12 +25,11 @@ public class GVSelItemEventEnhance : SelItemBase
 
     #region 列挙型
     /// <summary>
-    /// These values start after SEL_COMMAND.SEL_CMD_MAX, so the item's own commands never collide
-    /// with the generic selection commands.
+    /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
     /// </summary>
     public enum E_COM
     {
-        INVALID = SEL_COMMAND.SEL_CMD_MAX,
+        INVALID = 22,
 
         EXEC_ENHANCE,
         DETAIL
@@ -407,7 +406,7 @@ public class GVSelItemEventEnhance : SelItemBase
     #region 独自コマンド
     protected bool FUNC_BTN_ENHANCE(int _type, object _param)
     {
-        if (_type == (int)BTN_COMMAND.CMD_PRESSED)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.EXEC_ENHANCE, _param);
             return true;
@@ -417,7 +416,7 @@ public class GVSelItemEventEnhance : SelItemBase
 
     protected bool FUNC_BTN_DETAIL(int _type, object _param)
     {
-        if (_type == (int)BTN_COMMAND.CMD_PRESSED)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             GVSPItemEventEnhance param = GetParam<GVSPItemEventEnhance>();
             if (param == null)

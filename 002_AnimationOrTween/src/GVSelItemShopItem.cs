@@ -437,7 +437,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected void FUNC_OPEN_URL_HANCOIN_CHARGE_YES(object _param)
 	{
 		Application.ExternalCall("OpenHancoinCharge");
-		MgrScene.SetNext((int)E_SCENE_FIELD_ID.PAYMENT);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 	}
 	
 	private void AbortShopping()
@@ -454,7 +454,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected bool FUNC_BTN_BUY_JEWEL(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);
@@ -803,7 +803,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected bool FUNC_BTN_BUY_ITEM(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);
@@ -1003,7 +1003,7 @@ public class GVSelItemShopItem : SelItemBase
 	//問答無用で移動するときの処理
 	protected void FUNC_YESNO_CONFIRM_MOVE(object _param)
 	{
-		MgrScene.SetNext((int)E_SCENE_FIELD_ID.PAYMENT);
+		MgrScene.SetNext((int)E_SYS_SCENE.SHOP);
 	}
 	
 	

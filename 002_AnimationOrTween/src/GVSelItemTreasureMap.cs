@@ -366,7 +366,7 @@ public class GVSelItemTreasureMap : SelItemBase
     /// <summary>解除ボタンのコマンド</summary>
     protected bool FUNC_BTN_UNLOCK_TREASURE(int _type, object _param)
     {
-        if (_type == WndEvent.PRESSED_BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             MakeTreasureUnlockWindow();
             // Returning true stops the default transition. Any event other than a press falls
@@ -379,7 +379,7 @@ public class GVSelItemTreasureMap : SelItemBase
     /// <summary>宝の地図詳細コマンド</summary>
     protected bool FUNC_BTN_MAP_DETAIL(int _type, object _param)
     {
-        if (_type == WndEvent.PRESSED_BTN)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // プレイヤー情報
             WndBase rWnd = MgrWnd.Find(83);
@@ -547,14 +547,14 @@ public class GVSelItemTreasureMap : SelItemBase
         MgrGVApp.ReserveCom(E_COM_RESERVE.PRESENT);
         // The present reservation is made before the scene change so the present box can act on
         // it. NO switches scenes without the reservation.
-        MgrScene.SetNext((int)E_SCENE_ID.PRESENT_BOX);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 
 
     }
     /// <summary>ブートYESNO</summary> <param name="_param">パラメータ</param>
     protected void FUNC_YESNO_CONFIRM_PRESENT_BOX_NO(object _param)
     {
-        MgrScene.SetNext((int)E_SCENE_ID.PRESENT_BOX);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 
     // 宝報酬お知らせ

@@ -1,4 +1,3 @@
-using Pelsatia.Utility;
 using UnityEngine;
 
 /// <summary>
@@ -33,7 +32,7 @@ public class GVWndChargeScoutResult : WndBase
 	/// </summary>
 	public enum E_COM
 	{
-		INVALID = Wnd_Defs.UserCom,
+		INVALID = 22,
 		CLOSE,
 		EXEC_SCOUT,
 	}
@@ -393,7 +392,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 戻る
 	protected bool FUNC_BTN_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// ウィンドウ削除
 			MgrWnd.CloseModal(true);
@@ -408,7 +407,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 再抽選
 	protected bool FUNC_BTN_AGAIN( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			GVWPLotteryResult param = GetParam<GVWPLotteryResult>();
 			//
@@ -425,7 +424,7 @@ public class GVWndChargeScoutResult : WndBase
 	// 確認ダイアログを閉じる
 	protected bool FUNC_BTN_CONFIRM_CLOSE( int _type, object _param )
 	{
-		if( _type == (int)E_TYPE.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// ウィンドウ削除
 			MgrWnd.CloseModal(true);

@@ -233,7 +233,7 @@ public class GVWndEventDigTreasure : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:		// タッチ解放
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
 			{
 				switch (m_eState)
 				{
@@ -247,7 +247,7 @@ public class GVWndEventDigTreasure : WndBase
 				
 				// 総合結果
 				case E_STATE.TOTAL_RESULT:
-						MgrScene.SetNext(E_SCENE_TYPE.GLOW_UP);
+						MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 					break;
 				}
 				return true;
@@ -262,8 +262,8 @@ public class GVWndEventDigTreasure : WndBase
 	{
 		switch (nType)
 		{
-		case WndRButton.NOTIFY_CLICK:		// タッチ解放
-			MgrScene.SetNext(E_SCENE_TYPE.GLOW_UP);
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
+			MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 			return true;
 		}
 		return false;

@@ -8,10 +8,9 @@ public class GVWndEventDigTreasureAction : WndBase
 {
 	public enum E_COM : int {
 		/// <summary>
-		/// Commands start at USER_COMMAND so they cannot clash with the framework's own notify
-		/// codes.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = WndCommand.USER_COMMAND,
+		INVALID = 22,
 		PLUNDER,
 		TRAP,
 		CLOSE,
@@ -151,7 +150,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				GVSPItemEventDigTreasure trInfo = GetParam<GVSPItemEventDigTreasure>();
 				// A click with no param is reported as handled so it does not pass on, but no
@@ -170,7 +169,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndCommand.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				GVSPItemEventDigTreasure trInfo = GetParam<GVSPItemEventDigTreasure>();
 				if (trInfo == null) { return true; }
@@ -187,7 +186,7 @@ public class GVWndEventDigTreasureAction : WndBase
 	{
 		switch (nType)
 		{
-		case WndRButton.NOTIFY_CLICK:		// タッチ解放
+		case (int)E_COMMAND_TYPE.COMMAND:		// タッチ解放
 			MgrWnd.CloseModal(true);
 			return true;
 		}

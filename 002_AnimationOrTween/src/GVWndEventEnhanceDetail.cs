@@ -8,9 +8,9 @@ public class GVWndEventEnhanceDetail : WndBase
 	public enum E_COM : int
 	{
 		/// <summary>
-		/// Commands start at COMMAND_USER so they cannot clash with framework notify codes.
+		/// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
 		/// </summary>
-		INVALID = DefsSys.COMMAND_USER,
+		INVALID = 22,
 		CLOSE,
 	}
 	
@@ -135,7 +135,7 @@ public class GVWndEventEnhanceDetail : WndBase
 	{
 		switch (_type)
 		{
-		case WndRButton.NOTIFY_CLICK:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Close goes to the parent as a command so the parent can close the modal and show
 			// itself again.
 			PostCommand(ID, (int)E_COM.CLOSE, _param);

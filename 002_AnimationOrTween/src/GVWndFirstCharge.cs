@@ -1,5 +1,4 @@
 using UnityEngine;
-using ElementsExpression;
 using System;
 
 //===================================================
@@ -13,10 +12,9 @@ public class GVWndFirstCharge : WndBase
     public enum E_COM
     {
         /// <summary>
-        /// Command codes start at this window's own base in E_COM_BASE, so they cannot collide with
-        /// codes posted by other windows; new codes go after CANCEL.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash; new codes go after CANCEL.
         /// </summary>
-        INVALID = E_COM_BASE.GVWndFirstCharge,
+        INVALID = 22,
         CONFIRM,
         CANCEL,
     }
@@ -218,7 +216,7 @@ public class GVWndFirstCharge : WndBase
     {
         switch( _type )
         {
-        case (int)E_SYS_WIDGET.BUTTON:
+        case (int)E_COMMAND_TYPE.COMMAND:
         {
             //現在地を確認
             GVWndViewBase rView = MgrGVApp.GetView();
@@ -292,7 +290,7 @@ public class GVWndFirstCharge : WndBase
     {
         switch( _type )
         {
-        case (int)E_SYS_WIDGET.BUTTON:
+        case (int)E_COMMAND_TYPE.COMMAND:
         {
             // Cancel does not destroy the window itself; it posts CANCEL with m_nQuestID, which is
             // never assigned here and so stays 0.

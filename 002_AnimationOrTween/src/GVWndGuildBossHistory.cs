@@ -13,10 +13,9 @@ public class GVWndGuildBossHistory : WndBase {
     //==============================
     public enum E_COM {
         /// <summary>
-        /// The command values start from WndParamHistoryData.MSG_RECV, so CLOSE is MSG_RECV + 1.
-        /// This keeps them apart from the values that parameter type already uses.
+        /// Commands start at 22, after the codes WndBase itself sends (0-21), so they cannot clash.
         /// </summary>
-        INVALID = WndParamHistoryData.MSG_RECV,
+        INVALID = 22,
 
         CLOSE
     }
@@ -116,7 +115,7 @@ public class GVWndGuildBossHistory : WndBase {
     //==========================================================================
     protected bool FUNC_BTN_CLOSE(int _type, object _param) {
         switch(_type) {
-            case WndSpriteBtn.BTN_EVENT:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 // The modal is closed before CLOSE is posted, so the owner handles the command
                 // with this screen already gone.
                 MgrWnd.CloseModal(true);

@@ -200,7 +200,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch( _type )
 		{
-			case GVWndComBtn.CT_TOUCH:
+			case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				string _code = GetInputCode();
 				// 端っこの空白を削除
@@ -242,7 +242,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch( _type )
 		{
-			case GVWndComBtn.CT_TOUCH:
+			case (int)E_COMMAND_TYPE.COMMAND:
 			{
 				// コード送信
 				S_SEND_BEGINNER_INVITE_INPUT_CODE_DATA _buf	=	new S_SEND_BEGINNER_INVITE_INPUT_CODE_DATA();
@@ -270,7 +270,7 @@ public class GVWndInviteInputCode : WndBase
 			{
 				MgrWnd.FindDestroy( WND_DEF.PRESENT );
 
-				MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+				MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 				return true;
 			}// デフォルトは未コマンドとする
 		}
@@ -294,7 +294,7 @@ public class GVWndInviteInputCode : WndBase
 		
 		case 2:// 無視
 			MgrGVPlayer.STATUS.SetInviteCode( _recv.INVITE_CODE );
-			MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+			MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 			break;
 
 		case 3:// 紹介者非対応
@@ -337,7 +337,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		// The session is logged out before the scene changes, so the connect scene starts fresh.
 		MgrGVConnection.Inst.LogOut();
-		MgrScene.SetNext( ( int )E_WND.SCENE_CONNECT );
+		MgrScene.SetNext( (int)E_SYS_SCENE.TITLE );
 	}
 	
 	protected bool	CB_PRESENT_READY_S( E_PROTO _proto, object _param )
@@ -352,7 +352,7 @@ public class GVWndInviteInputCode : WndBase
 		// state up from here.
 		MgrGVPlayer.PRESENT_LIST.Init( _recv.GET_PRESENT() );
 		
-		MgrScene.SetNext( ( int )E_WND.SCENE_SELECT_USER_INFO );	// ユーザー情報取得選択画面
+		MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 		return	true;
 	}
 	
@@ -385,7 +385,7 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch ( _type )
 		{
-		case (int)E_CONTROL_TYPE.DECI:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// Here the popup is destroyed before the lock is released, which is the reverse of
 			// GVWndInviteInfo.
 			MgrWnd.FindDestroy( ID_WIN_PRESENT );

@@ -63,7 +63,7 @@ public class GVWndLogin : WndBase {
     //--------------------------------------------------------------------------
     public override void OnCreate() {
         // プロトコル受信時.
-        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S));
+        MgrGVConnection.Inst.RegCallBack(E_CONNECT.LOGIN, new MgrGVConnection.CallBackConnection(this.CB_LOGIN_S), new MgrGVConnection.CallBackConnection(this.CB_LOGIN_FAILED));
 
         // コマンド参照先登録.
         RegCommand(ID_WND_REGULATION        , this.FUNC_WND_REGULATION  );
@@ -137,7 +137,7 @@ public class GVWndLogin : WndBase {
     }
 
     protected bool FUNC_BTN_LOGIN(int _type, System.Object _param) {
-        if (_type == (int)InfoWnd.E_COM.BTN_PUSH) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             string strInputData = GetInputID();
             uint nIGOLIUSERid = GetIDFromStr(strInputData);
             if (nIGOLIUSERid < 0) {
@@ -417,7 +417,7 @@ public class GVWndLogin : WndBase {
         // Logs out before returning to the title scene, so the next login starts with no open
         // connection.
         MgrGVConnection.Inst.LogOut();
-        MgrScene.SetNext( (int)E_SCENES.TITLE );
+        MgrScene.SetNext( (int)E_SYS_SCENE.TITLE );
         return true;
     }
 
@@ -425,6 +425,6 @@ public class GVWndLogin : WndBase {
     // 同期情報受信時.
     //--------------------------------------------------------------------------
     protected void CB_SYNC_ALL_S() {
-        MgrScene.SetNext((int)E_SCENES.HOME);
+        MgrScene.SetNext((int)E_SYS_SCENE.PORT);
     }
 }

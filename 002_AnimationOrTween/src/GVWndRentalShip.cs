@@ -9,7 +9,7 @@ public class GVWndRentalShip : WndBase
 {
 	public enum E_COM
 	{
-		INVALID =(int)E_SYS_CMD.INVALID,
+		INVALID =22,
 		CLOSE,
 	}
 	
@@ -248,7 +248,7 @@ public class GVWndRentalShip : WndBase
 	//! レンタルボタンを押した時の挙動.
 	protected bool FUNC_BTN_RENTAL(int _type, object _param)
 	{
-		if(_type == (int)E_BTN_ACTION.OnLClick){
+		if(_type == (int)E_COMMAND_TYPE.COMMAND){
 			// 何かおかしな
 			if(m_nTargetID == 0) {
 				return true;
@@ -298,7 +298,7 @@ public class GVWndRentalShip : WndBase
 	
 	protected void FUNC_RENTAL_CONFIRM(object _param)
 	{
-		MgrScene.SetNext(E_SCENE.HOME);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 	}
 
 
@@ -420,7 +420,7 @@ public class GVWndRentalShip : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 
 		// 成功時はそのまま作戦開始
-		MgrScene.SetNext(E_SCENE.HOME);
+		MgrScene.SetNext((int)E_SYS_SCENE.PORT);
 		return true;
 	}
 
@@ -514,7 +514,7 @@ public class GVWndRentalShip : WndBase
 	{
 		switch(_type)
 		{
-		case (int)ChildScrollBarV.E_COM.ON_CHANGE_VALUE:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		}

@@ -603,7 +603,7 @@ public class GVWndRuinList : WndBase {
 	/// <param name="_param">イベントパラメータ</param>
 	/// <returns>このウィンドウ内でイベントを吸収したらtrue</returns>
 	protected bool FUNC_BTN_CLOSE(int _type, object _param) {
-		if (_type == (int)E_BTN_SE.TYPE.CLICK_PUSH) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The window lock is released before destroying so input is not left blocked.
 			MgrWnd.LockDel();
 			Destroy();
@@ -734,7 +734,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 		return true;
 	}
@@ -839,7 +839,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 	}
 
@@ -934,7 +934,7 @@ public class GVWndRuinList : WndBase {
 		MgrGVDig.Inst.Init(rData);
 
 		// シーン変更
-		MgrScene.SetNext(E_SCENE_ID.DIG);
+		MgrScene.SetNext((int)E_SYS_SCENE.DIG);
 
 		//
 		return true;

@@ -2,12 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using PacketClient;
 
 public class GVWndVoyageResult : WndBase
 {
     public enum E_COM{
-        INVALID=ID.CHILD,
+        INVALID=22,
         CONFIRM,               //クリックイベント
     }
 	

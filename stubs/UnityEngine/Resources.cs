@@ -1,0 +1,279 @@
+// Stand-in for the Unity engine: Resources, loading from the Resources folder shipped with the game
+// (Engine.ResourcesRoot). Text files (.txt, .json, .csv, .bytes, .xml, ...) load as TextAsset. An asset
+// that is not there loads as a blank placeholder of the type asked for (a GameObject prefab when no type
+// is given), except a TextAsset, which loads as null; the same path and type give back the same object.
+//
+// Prefabs of this stand-in: a file NAME.prefab in the Resources folder describes the prefab NAME, one
+// object a line: "PATH: Type, Type", PATH being "." for the prefab's root or the path of a child below it
+// ("Body/Wheel"; a parent's line comes before its children's), and the types the components added to that
+// object (named as in the code, found in the loaded assemblies). Lines starting with # are comments.
+// Loaded as GameObject (or Object, or a component type), it gives that tree of objects, outside the scene.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly string[] s_TextExtensions = { ".txt", ".json", ".csv", ".bytes", ".xml", ".html", ".htm", ".yaml", ".fnt", ".tsv" };
+        static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        static string s_Root;
+        static bool s_RootSearched;
+
+        internal static string Root
+        {
+            get
+            {
+                if (s_Root == null && !s_RootSearched)
+                {
+                    s_RootSearched = true;
+                    s_Root = FindRoot();
+                }
+                return s_Root;
+            }
+            set
+            {
+                s_Root = value;
+                s_RootSearched = true;
+                s_Cache.Clear();
+            }
+        }
+
+        static string FindRoot()
+        {
+            var starts = new List<string>();
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                if (asm.GetName().Name == "AnimationOrTween" && !string.IsNullOrEmpty(asm.Location)) starts.Add(Path.GetDirectoryName(asm.Location));
+            Assembly entry = Assembly.GetEntryAssembly();
+            if (entry != null && !string.IsNullOrEmpty(entry.Location)) starts.Add(Path.GetDirectoryName(entry.Location));
+            starts.Add(AppDomain.CurrentDomain.BaseDirectory);
+            foreach (string dir in starts)
+            {
+                string next = Path.Combine(dir, "Resources");
+                if (Directory.Exists(next)) return next;
+            }
+            starts.Insert(0, Directory.GetCurrentDirectory());
+            foreach (string start in starts)
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    string candidate = Path.Combine(Path.Combine(d.FullName, "002_AnimationOrTween"), "Resources");
+                    if (Directory.Exists(candidate)) return candidate;
+                }
+            }
+            return null;
+        }
+
+        internal static bool IsTextFile(string file)
+        {
+            string ext = Path.GetExtension(file).ToLowerInvariant();
+            return Array.IndexOf(s_TextExtensions, ext) >= 0;
+        }
+
+        // Files in the Resources folder whose path without extension is the asked path (case-insensitive).
+        static List<string> FindFiles(string path)
+        {
+            var found = new List<string>();
+            string root = Root;
+            if (root == null || string.IsNullOrEmpty(path)) return found;
+            path = path.Replace('\\', '/').Trim('/');
+            string dirPart = Path.GetDirectoryName(path) ?? string.Empty;
+            string baseName = Path.GetFileName(path);
+            string dir = FindDirectory(root, dirPart);
+            if (dir == null) return found;
+            foreach (string file in Directory.GetFiles(dir))
+            {
+                if (file.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                if (string.Equals(Path.GetFileNameWithoutExtension(file), baseName, StringComparison.OrdinalIgnoreCase)) found.Add(file);
+            }
+            return found;
+        }
+
+        static string FindDirectory(string root, string relative)
+        {
+            string dir = root;
+            foreach (string part in relative.Replace('\\', '/').Split('/'))
+            {
+                if (part.Length == 0) continue;
+                string exact = Path.Combine(dir, part);
+                if (Directory.Exists(exact)) { dir = exact; continue; }
+                string match = null;
+                foreach (string sub in Directory.GetDirectories(dir))
+                    if (string.Equals(Path.GetFileName(sub), part, StringComparison.OrdinalIgnoreCase)) { match = sub; break; }
+                if (match == null) return null;
+                dir = match;
+            }
+            return dir;
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) return null;
+            string key = path.Replace('\\', '/').Trim('/').ToLowerInvariant() + "|" + systemTypeInstance.FullName;
+            Object cached;
+            if (s_Cache.TryGetValue(key, out cached) && cached != null) return cached;
+            Object asset = null;
+            string name = Path.GetFileName(path.TrimEnd('/'));
+            foreach (string file in FindFiles(path))
+            {
+                if (IsTextFile(file) && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+                {
+                    asset = new TextAsset(File.ReadAllBytes(file)) { name = name };
+                    break;
+                }
+            }
+            if (asset == null && IsPrefabType(systemTypeInstance))
+            {
+                foreach (string file in FindFiles(path))
+                {
+                    if (!file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) continue;
+                    GameObject prefab = LoadPrefab(file, name);
+                    asset = typeof(Component).IsAssignableFrom(systemTypeInstance) ? prefab.GetComponent(systemTypeInstance) : prefab;
+                    break;
+                }
+            }
+            if (asset == null && systemTypeInstance != typeof(TextAsset)) asset = Placeholder(name, systemTypeInstance);
+            if (asset != null) s_Cache[key] = asset;
+            return asset;
+        }
+
+        static bool IsPrefabType(Type type)
+        {
+            return type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+        }
+
+        static GameObject LoadPrefab(string file, string name)
+        {
+            GameObject root = GameObject.CreateAsset(name);
+            foreach (string raw in File.ReadAllLines(file))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                int colon = line.IndexOf(':');
+                string objPath = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+                Transform t = root.transform;
+                if (objPath != "." && objPath.Length > 0)
+                {
+                    foreach (string part in objPath.Split('/'))
+                    {
+                        Transform next = t.Find(part);
+                        if (next == null)
+                        {
+                            next = GameObject.CreateBare(part).transform;
+                            next.AttachTo(t);
+                        }
+                        t = next;
+                    }
+                }
+                if (colon < 0) continue;
+                foreach (string typeName in line.Substring(colon + 1).Split(','))
+                {
+                    string n = typeName.Trim();
+                    if (n.Length == 0) continue;
+                    Type type = FindComponentType(n);
+                    if (type == null) Debug.LogError("Prefab " + name + ": no component type " + n);
+                    else t.gameObject.AddComponent(type);
+                }
+            }
+            return root;
+        }
+
+        static Type FindComponentType(string name)
+        {
+            Type found = null;
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                {
+                    if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract) continue;
+                    if (t.FullName == name) return t;
+                    if (t.Name == name && found == null) found = t;
+                }
+            }
+            return found;
+        }
+
+        // A blank asset of the asked type: a prefab (asset GameObject) for GameObject, Object or a component type.
+        internal static Object Placeholder(string name, Type type)
+        {
+            if (IsPrefabType(type))
+            {
+                GameObject go = GameObject.CreateAsset(name);
+                if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+                    return go.AddComponent(type);
+                return go;
+            }
+            if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type)) return null;
+            Object asset = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
+            asset.name = name;
+            return asset;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            Object[] all = LoadAll(path, typeof(T));
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
+            return result;
+        }
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            var list = new List<Object>();
+            string root = Root;
+            if (root == null) return list.ToArray();
+            string dir = FindDirectory(root, path ?? string.Empty);
+            if (dir == null)
+            {
+                Object one = null;
+                if (FindFiles(path).Count > 0) one = Load(path, systemTypeInstance);
+                if (one != null) list.Add(one);
+                return list.ToArray();
+            }
+            var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+            {
+                if (file.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                string rel = file.Substring(root.Length).Replace('\\', '/').Trim('/');
+                rel = rel.Substring(0, rel.Length - Path.GetExtension(rel).Length);
+                if (!seen.Add(rel)) continue;
+                bool text = IsTextFile(file);
+                if (text != systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) continue;
+                Object o = Load(rel, systemTypeInstance);
+                if (o != null) list.Add(o);
+            }
+            return list.ToArray();
+        }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { m_IsDone = true }; }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+
+        public TextAsset() : this(new byte[0]) { }
+        public TextAsset(string text) : this(System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty)) { }
+        internal TextAsset(byte[] bytes) { m_Bytes = bytes ?? new byte[0]; }
+
+        public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
+        public string text
+        {
+            get
+            {
+                using (var reader = new StreamReader(new MemoryStream(m_Bytes), System.Text.Encoding.UTF8, true))
+                    return reader.ReadToEnd();
+            }
+        }
+        public override string ToString() { return text; }
+    }
+}
