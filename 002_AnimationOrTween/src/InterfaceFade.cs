@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// The full-screen fade MgrScene waits on before it changes scene. Out darkens the screen, In
-/// clears it; Update moves the alpha toward its target over the fade's time, and IsDuring stays
-/// true until it gets there. A fade started while another runs replaces it from the current
-/// alpha, and the callback given to Out is called once when its fade ends.
+/// The full-screen fade MgrScene waits on before it changes scene. Out covers the screen (alpha
+/// 1), In clears it (alpha 0); Update moves the alpha toward its target over the fade's time,
+/// and IsDuring stays true until it gets there. A fade started while another runs replaces it
+/// from the alpha given, and the callback given to Out is called once when its fade ends.
 /// </summary>
 public class InterfaceFade : MonoBehaviour
 {
@@ -18,11 +18,7 @@ public class InterfaceFade : MonoBehaviour
 	protected float				m_fTime			= 0.0f;
 	protected float				m_fDuration		= 0.0f;
 	protected bool				m_bDuring		= false;
-	protected Color				m_Color			= Color.black;
 	protected FinishCallBack	m_rCallBack		= null;
-
-	public float ALPHA		{ get { return m_fAlpha; } }
-	public Color COLOR		{ get { return m_Color; } }
 
 	/// <summary>
 	/// フェードアウト済み（画面を覆った状態）から始める
@@ -111,17 +107,5 @@ public class InterfaceFade : MonoBehaviour
 			return;
 		}
 		m_fAlpha = Mathf.Lerp( m_fFrom, m_fTo, m_fTime / m_fDuration );
-	}
-
-	public void OnGUI()
-	{
-		if( m_fAlpha <= 0.0f ){
-			return;
-		}
-		Color color = m_Color;
-		color.a = m_fAlpha;
-		GUI.color = color;
-		GUI.DrawTexture( new Rect( 0, 0, Screen.width, Screen.height ), Texture2D.whiteTexture );
-		GUI.color = Color.white;
 	}
 }

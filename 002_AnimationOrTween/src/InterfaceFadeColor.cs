@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class InterfaceFadeColor : InterfaceFade
 {
+	protected Color		m_Color		= Color.white;		// 画面を染める色
+
 	public void Init()
 	{
 		m_fAlpha	= 0.0f;

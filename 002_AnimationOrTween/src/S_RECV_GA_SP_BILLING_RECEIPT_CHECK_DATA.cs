@@ -1,0 +1,7 @@
+/// <summary>
+/// Reply to GA_SP_BILLING_RECEIPT_CHECK. No caller reads more than the result every reply
+/// carries.
+/// </summary>
+public class S_RECV_GA_SP_BILLING_RECEIPT_CHECK_DATA : JSONPack
+{
+}
