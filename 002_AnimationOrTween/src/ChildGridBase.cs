@@ -106,7 +106,7 @@ public class ChildGridBase : ChildBase
         m_htCommand.Add(ID_V_SCROLL, new CmdTable(FUNC_SCROLL));
 
         // Marks the grid as an input receiver so wheel events reach OnWheelScroll.
-        m_infoInit.ATTR |= EAttribute.INPUT;
+        m_infoInit.ATTR |= 32;
 
         base.OnCreate();
     }

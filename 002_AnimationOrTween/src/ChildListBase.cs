@@ -92,7 +92,7 @@ public class ChildListBase : ChildBase
         m_htCommand.Add(ID_SCROLL, new CmdTable(FUNC_BT_SCROLL));
         m_htCommand.Add(ID_LIST, new CmdTable(FUNC_BT_LIST));
 
-        m_infoInit.ATTR |= EAttribute.INPUT;
+        m_infoInit.ATTR |= 32;
 
         base.OnCreate();
     }

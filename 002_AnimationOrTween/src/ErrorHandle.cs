@@ -106,7 +106,7 @@ public class ErrorHandle
 		string generalErrorMessageOrOtherMessage = this.GetGeneralErrorMessageOrOtherMessage(eResult);
 		WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, generalErrorMessageOrOtherMessage, DefsCol.UI);
 		WndYesNo.YesNoCallBack right = new WndYesNo.YesNoCallBack(this.CB_FORCE_TITLE);
-		switch (MgrScene.Inst.NOW)
+		switch ((E_SYS_SCENE)MgrScene.Inst.NOW)
 		{
 		case E_SYS_SCENE.CHECK_ASSET:
 			if (eResult != E_PROTO_RESULT.SERVER_MAINTENANCE)

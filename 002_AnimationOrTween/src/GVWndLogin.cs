@@ -96,7 +96,7 @@ public class GVWndLogin : WndBase {
         //ウィンドウを閉じる
         Hide();
 
-        // Called with type 0, so it starts a login only if 0 equals InfoWnd.E_COM.BTN_PUSH. It
+        // Called with type 0, the click code (E_COMMAND_TYPE.COMMAND), so it starts the login at once. It
         // comes after Hide() and before base.OnCreate().
         FUNC_BTN_LOGIN(0, null);
         base.OnCreate();
@@ -253,7 +253,7 @@ public class GVWndLogin : WndBase {
                                                   h, 
                                                   this
                                                  );
-        // Opened as a slave child of this window. Its OPENED command comes back to
+        // Opened as a slave child of this window. Its close command (23) comes back to
         // FUNC_WND_LOGINBONUS_NEW.
         infoWndLoginBonus.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
         infoWndLoginBonus.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
@@ -281,7 +281,7 @@ public class GVWndLogin : WndBase {
         // Centres the window on a 960x600 screen (centre 480,300), shifted 26 pixels down.
         int x = 480 - (w / 2);
         int y = 300 - (h / 2) + 26;
-        MgrWnd.CreateSubUI<GVWndPremiumService>(new InfoWnd(ID_WND_PREMIUM_SERVICE, x, y, w, h, this){PARAM = new GVWPPremiumService(GVWPPremiumService.E_MODE.LOGIN, infoPremiumService.PREMIUM_SERVICE_ID, 0), PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600), ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND}, (int)InfoWnd.E_CHILD_TYPE.TOP);
+        MgrWnd.CreateSubUI<GVWndPremiumService>(new InfoWnd(ID_WND_PREMIUM_SERVICE, x, y, w, h, this){PARAM = new GVWPPremiumService(GVWPPremiumService.E_MODE.LOGIN, infoPremiumService.PREMIUM_SERVICE_ID, 0), PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600), ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND}, 2);
     }
 
     //--------------------------------------------------------------------------
@@ -343,9 +343,9 @@ public class GVWndLogin : WndBase {
     // 規約.
     //--------------------------------------------------------------------------
     protected bool FUNC_WND_REGULATION(int _type, System.Object _param) {
-        // The terms window's OPENED command continues the flow. Without stored login data it jumps
+        // The terms window's close command (23) continues the flow. Without stored login data it jumps
         // straight to sync.
-        if (_type == (int)InfoWnd.E_COM.OPENED) {
+        if (_type == 23) {
             S_RECV_LOGIN_DATA data = MgrGVRecv.GetLogin();
             if (data == null) {
                 Debug.LogError("CB_LOGIN_S : Protocol is null.");
@@ -363,7 +363,7 @@ public class GVWndLogin : WndBase {
     // ログインボーナス.
     //--------------------------------------------------------------------------
     protected bool FUNC_WND_LOGINBONUS_NEW(int _type, System.Object _param) {
-        if (_type == (int)InfoWnd.E_COM.OPENED) {
+        if (_type == 23) {
             // The current bonus window is destroyed before the next one opens, so only one bonus
             // window exists at a time.
             MgrWnd.FindDestroy(ID_WND_LOGIN_BONUS);
@@ -380,7 +380,7 @@ public class GVWndLogin : WndBase {
     //--------------------------------------------------------------------------
     protected bool FUNC_WND_PREMIUM_SERVICE(int _type, System.Object _param) {
 
-        if (_type == (int)InfoWnd.E_COM.OPENED) {
+        if (_type == 23) {
             // Destroys the current notice before asking for the next unseen one.
             MgrWnd.FindDestroy(ID_WND_PREMIUM_SERVICE);
             OpenPremiumService();

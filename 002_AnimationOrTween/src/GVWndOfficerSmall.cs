@@ -332,7 +332,7 @@ public class GVWndOfficerSmall : WndBase
 		if(rCardInfo != null)
 		{
 			InfoWnd rInfo = new InfoWnd(ID_BTN_OFFICER, 0, 0, nWidth, nHeight, this);
-			rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+			rInfo.ATTR |= 16;
 			int nLv = rCardInfo.LV;
 			int nShipSkillPoint = rCardInfo.SKILL_POINT;
 			// Skill cards and NP cards show no level and no skill points: 0 and -1 are passed
@@ -365,7 +365,7 @@ public class GVWndOfficerSmall : WndBase
 				MgrWnd.PATH_BLANK,
 				0, 0, nWidth, nHeight,
 				this);
-			rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+			rInfo.ATTR |= 16;
 			rInfo.PARAM = new GVWPFFace(0, 0, 0, 0, true, true, E_BATTLE_SIDE.INVALID);
 
 			WndBase pOfficer = GVWndFFace.CreateFunc(rInfo);
@@ -707,7 +707,7 @@ public class GVWndOfficerSmall : WndBase
 		if(rCardInfo != null)
 		{
 			InfoWnd rInfo = new InfoWnd(ID_BTN_ARMY_SELECT, 0, 0, nWidth, nHeight, this);
-			rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+			rInfo.ATTR |= 16;
 			rInfo.PARAM = new GVWPFFace(rCardInfo.GetImageID(), 0, 0, 0, true, true, rParam.BATTLE_SIDE);
 			(rInfo.PARAM as GVWPFFace).SetBreakCount(rCardInfo.BREAK_COUNT);
 
@@ -724,7 +724,7 @@ public class GVWndOfficerSmall : WndBase
 				MgrWnd.PATH_BLANK,
 				0, 0, nWidth, nHeight,
 				this);
-			rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+			rInfo.ATTR |= 16;
 			rInfo.PARAM = new GVWPFFace(rParam.CARD_ID, 0, 0, 0, true, true, rParam.BATTLE_SIDE);
 			(rInfo.PARAM as GVWPFFace).SetBreakCount(rParam.BREAK_COUNT);
 
@@ -747,7 +747,7 @@ public class GVWndOfficerSmall : WndBase
 
 		MgrWnd.FindDestroy(ID_BTN_OFFICER);
 		InfoWnd rInfo = new InfoWnd(ID_BTN_OFFICER, 0, 0, nWidth, nHeight, this);
-		rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+		rInfo.ATTR |= 16;
  		rInfo.PARAM = new GVWPFFace(rParam.IMAGE_ID, rParam.RARITY, rParam.LV, 0, true, true, E_BATTLE_SIDE.INVALID);
  		(rInfo.PARAM as GVWPFFace).SetBreakCount(rParam.BREAK_COUNT);
 		GVWndFFace.CreateFunc(rInfo);
@@ -770,7 +770,7 @@ public class GVWndOfficerSmall : WndBase
 
 		MgrWnd.FindDestroy(ID_BTN_OFFICER);
 		InfoWnd rInfo = new InfoWnd(ID_BTN_OFFICER, 0, 0, nWidth, nHeight, this);
-		rInfo.ATTR |= (int)E_WND_ATTRIBUTE.BUTTON;
+		rInfo.ATTR |= 16;
 
 		GVWPFFace rParamFace = new GVWPFFace(rCardInfo.GetImageID(), rCardInfo.GetRarity(), rCardInfo.LV, 0, true, true, E_BATTLE_SIDE.INVALID);
 		rParamFace.SetLock(rCardInfo.IS_LOCK);

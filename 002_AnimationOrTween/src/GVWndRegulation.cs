@@ -152,7 +152,7 @@ public class GVWndRegulation : WndBase
 	{
 		switch(_type) {
 		// The payload is the checkbox state, so unchecking disables the confirm button again.
-		case (int)GVChildRegulation.E_COM.ON_CHECKED:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVWndComBtn pBtnDecide = MgrWnd.Find(ID_BTN_DECIDE) as GVWndComBtn;
 			if(pBtnDecide != null) {
 				pBtnDecide.SetEnable((bool)_param, true);
@@ -189,7 +189,7 @@ public class GVWndRegulation : WndBase
 			// The modal is closed before CLOSE is posted, so the receiver sees this window already
 			// dismissed.
 			MgrWnd.CloseModal(true);			
-			PostCommand(ID, (int)E_COM.CLOSE, _param);			
+			PostCommand(ID, 23, _param);			
 			return true;
 		}
 		return false;

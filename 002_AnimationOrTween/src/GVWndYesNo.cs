@@ -78,7 +78,7 @@ public class GVWndYesNo : WndYesNo
 		
 		// Info作成
 		InfoWnd objInfo = new InfoWnd(_id, 0, 0, nWidth, nHeight, _parent);
-		objInfo.ANIME_TYPE = bAnimeEnable ? InfoWnd.E_OPEN_ANIME.DEFORM : InfoWnd.E_OPEN_ANIME.NONE;
+		objInfo.ANIME_TYPE = bAnimeEnable ? InfoWnd.E_OPEN_ANIME.EXPAND : InfoWnd.E_OPEN_ANIME.STATIC;
 		objInfo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 		objInfo.PARAM = objParam;
 		// The sub-UI area has the same size as the window but is placed at the parameter's X and

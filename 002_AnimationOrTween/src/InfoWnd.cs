@@ -346,7 +346,7 @@ public class InfoWnd
   }
 
   //-------------------------------------------------------
-  public InfoWnd(int _id, int _x, int _y, int _width, int _height, WndBase _parent)
+  public InfoWnd(int _id, int _x, int _y, int _width, int _height, WndBase _parent = null)
   {
     m_nID = _id;
 

@@ -72,13 +72,13 @@ public class MgrInput : MonoBehaviour
 				// The release is routed only while a window holds the capture. A release with no
 				// capture is ignored here.
 				if (MgrWnd.CAPTURE_ID != 0 && Input.GetMouseButtonUp (0)) {
-						WndBase wndRecv = MgrWnd.FindAttr (GetMousePos (), (int)MgrWnd.E_ATTR.BUTTON);
+						WndBase wndRecv = MgrWnd.FindAttr (GetMousePos (), 16);
 						ReleaseMouseButton (wndRecv);
 				}
 				//ホイールスクロールは、一律にここで。
 				float fScroll = Input.GetAxis ("Mouse ScrollWheel");
 				if (fScroll != 0) {
-						WndBase scrWnd = MgrWnd.FindAttr (GetMousePos (), (int)MgrWnd.E_ATTR.SCROLLBAR);
+						WndBase scrWnd = MgrWnd.FindAttr (GetMousePos (), 32);
 						if (null != scrWnd) {
 								scrWnd.OnWheelScroll (fScroll);
 						}

@@ -230,7 +230,7 @@ public class WndTab : WndBase
     /// </summary>
     protected bool FUNC_BTN_TAB(int _type, object _param)
     {
-        if(_type == (int)eFUNC_TYPE.NORMAL)
+        if(_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             if (m_nIndex != (int)_param)
                 SetPage((int)_param);

@@ -117,7 +117,7 @@ public class WndYesNo : WndBase
 		infoInit.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
         infoInit.PARAM = objParam;
 		infoInit.PARAM_SUBUI = new WndParamSubUIC(0, 0, nWidthMax, nHeightMax, _parent);
-        WndYesNo wndRoot = MgrWnd.CreateSubUI<WndYesNo>(infoInit, REGION.MODAL_S);
+        WndYesNo wndRoot = MgrWnd.CreateSubUI<WndYesNo>(infoInit, 2);
         wndRoot.SetParam(objParam.PARAM);
         wndRoot.SetCallBack(_yes, _no);
 
@@ -213,7 +213,7 @@ public class WndYesNo : WndBase
     #region callback
     protected bool FUNC_BTN_YES(int _type, object _param)
     {
-        if (_type == (int)eFUNC_TYPE.NORMAL)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             WndParamYesNo param = GetParam<WndParamYesNo>();
             if (param.TYPE == WndParamYesNo.E_TYPE.YN_MES)
@@ -248,7 +248,7 @@ public class WndYesNo : WndBase
     protected bool FUNC_BTN_NO(int _type, object _param)
     {
 
-        if (_type == (int)eFUNC_TYPE.NORMAL)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             WndParamYesNo param = GetParam<WndParamYesNo>();
             // For YN_MES, the cancel sound is also gated by PLAY_SE_YES.
