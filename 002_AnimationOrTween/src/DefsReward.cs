@@ -31,7 +31,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
+		case (int)E_REWARD_TYPE.OFFICER:
 		{
 			S_FIX_CARD card = MgrGVFix.FindDataCard(_nID);
 			if( card == null )
@@ -39,22 +39,22 @@ public static class DefsReward {
 			spr = new IWOfficerFaceSpr(card.IMAGE_ID, 0, 0, nIconSizeX, nIconSizeY, _rParent);
 			break;
 		}
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 			spr = new IWTradeSpr(_nID, _rParent);
 			break;
 		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
 			spr = new IWIconSpr(210, _rParent);	// 210	航海ポイント
 			break;
-		case (int)E_REWARD_TYPE.BLUPRINT:
+		case (int)E_REWARD_TYPE.BLUEPRINT:
 			spr = new IWIconSpr(214, _rParent);	// 214	設計図
 			break;
 		case (int)E_REWARD_TYPE.CHART:
 			spr = new IWIconSpr(202, _rParent);
 			break;
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 			spr = new IWIconSpr(208, _rParent);
 			break;
-		case (int)E_REWARD_TYPE.SHIPPARTS:
+		case (int)E_REWARD_TYPE.PARTS:
 		{
 			S_FIX_SHIP_PARTS sp = MgrGVFix.FindDataShipParts(_nID);
 			if( sp == null )
@@ -98,13 +98,13 @@ public static class DefsReward {
 				break;
 			}
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_RED:
+		case (int)E_REWARD_TYPE.CATE_SAUCE1:
 			spr = new IWIconSpr(368, _rParent); // ソース【赤】のアイコン
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_YELLOW:
+		case (int)E_REWARD_TYPE.CATE_SAUCE2:
 			spr = new IWIconSpr(369, _rParent); // ソース【黄】のアイコン
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_GREEN:
+		case (int)E_REWARD_TYPE.CATE_SAUCE3:
 			spr = new IWIconSpr(370, _rParent); // ソース【緑】のアイコン
 			break;
 		case (int)E_REWARD_TYPE.RUIN_ITEM:
@@ -149,7 +149,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
+		case (int)E_REWARD_TYPE.OFFICER:
 		{
 			S_FIX_CARD card = MgrGVFix.FindDataCard(_nID);
 			if( card == null ) {
@@ -165,7 +165,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 		{
 			S_FIX_TRADE_GOODS trade = MgrGVFix.FindDataTradeGoods(_nID);
 			if( trade == null )
@@ -179,7 +179,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NAVIGATION_POINT);
 			break;
-		case (int)E_REWARD_TYPE.BLUPRINT:
+		case (int)E_REWARD_TYPE.BLUEPRINT:
 		{
 			S_FIX_BLUE_PRINT bp = MgrGVFix.FindDataBluePrint(_nID);
 			if( bp == null )
@@ -196,7 +196,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_MATERIALS);
 			break;
 		case (int)E_REWARD_TYPE.CHART:
@@ -219,7 +219,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.SHIPPARTS:
+		case (int)E_REWARD_TYPE.PARTS:
 		{
 			S_FIX_SHIP_PARTS parts = MgrGVFix.FindDataShipParts(_nID);
 			if( parts == null )
@@ -273,13 +273,13 @@ public static class DefsReward {
 				break;
 			}
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_RED:
+		case (int)E_REWARD_TYPE.CATE_SAUCE1:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_RED);
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_YELLOW:
+		case (int)E_REWARD_TYPE.CATE_SAUCE2:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_YELLOW);
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_GREEN:
+		case (int)E_REWARD_TYPE.CATE_SAUCE3:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_GREEN);
 			break;
 		case (int)E_REWARD_TYPE.RUIN_ITEM:
@@ -317,7 +317,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
+		case (int)E_REWARD_TYPE.OFFICER:
 		{
 			S_FIX_CARD card = MgrGVFix.FindDataCard(_nID);
 			if( card == null ) {
@@ -340,7 +340,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 		{
 			S_FIX_TRADE_GOODS trade = MgrGVFix.FindDataTradeGoods(_nID);
 			if( trade == null )
@@ -361,7 +361,7 @@ public static class DefsReward {
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GOLD);
 			ret += Util.NumToFormatedString(_nNum);
 			break;
-		case (int)E_REWARD_TYPE.BLUPRINT:
+		case (int)E_REWARD_TYPE.BLUEPRINT:
 		{
 			S_FIX_BLUE_PRINT bp = MgrGVFix.FindDataBluePrint(_nID);
 			if( bp == null )
@@ -395,11 +395,11 @@ public static class DefsReward {
 			ret = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_CHART,(object)s);
 			break;
 		}
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_MATERIALS);
 			ret += Util.NumToFormatedString(_nNum);
 			break;
-		case (int)E_REWARD_TYPE.SHIPPARTS:
+		case (int)E_REWARD_TYPE.PARTS:
 		{
 			S_FIX_SHIP_PARTS parts = MgrGVFix.FindDataShipParts(_nID);
 			if( parts == null )
@@ -454,21 +454,21 @@ public static class DefsReward {
 				break;
 			}
 			break;
-		case (int)E_REWARD_TYPE.SAUCE_RED:
+		case (int)E_REWARD_TYPE.CATE_SAUCE1:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_RED) + strMulti + stNum;
 			break;
 		}
-		case (int)E_REWARD_TYPE.SAUCE_YELLOW:
+		case (int)E_REWARD_TYPE.CATE_SAUCE2:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_YELLOW) + strMulti + stNum;
 			break;
 		}
-		case (int)E_REWARD_TYPE.SAUCE_GREEN:
+		case (int)E_REWARD_TYPE.CATE_SAUCE3:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
@@ -506,7 +506,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
+		case (int)E_REWARD_TYPE.OFFICER:
 		{
 			S_FIX_CARD card = MgrGVFix.FindDataCard(_nID);
 			if( card == null ) {
@@ -524,7 +524,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 		{
 			S_FIX_TRADE_GOODS trade = MgrGVFix.FindDataTradeGoods(_nID);
 			if( trade != null ) {
@@ -535,7 +535,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_EXPN_004);
 			break;
-		case (int)E_REWARD_TYPE.BLUPRINT:
+		case (int)E_REWARD_TYPE.BLUEPRINT:
 		{
 			S_FIX_BLUE_PRINT bp = MgrGVFix.FindDataBluePrint(_nID);
 			if( bp != null ) {
@@ -558,10 +558,10 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_EXPN_007);
 			break;
-		case (int)E_REWARD_TYPE.SHIPPARTS:
+		case (int)E_REWARD_TYPE.PARTS:
 		{
 			ret = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_PARTS);
 			break;
@@ -576,7 +576,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.EVENT_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_TIME_LIMITED_EFFECT);
 			break;
-		case (int)E_REWARD_TYPE.NONE:
+		case (int)E_REWARD_TYPE.INVALID:
 		default:
 			break;			
 		}
@@ -591,7 +591,7 @@ public static class DefsReward {
 	/// </summary>
 	public static void ConvLumpToReward(int _nType, int _nVal, ref ushort nID, ref ushort nNum) {
 
-		if( _nType == (int)E_REWARD_TYPE.NONE ) {
+		if( _nType == (int)E_REWARD_TYPE.INVALID ) {
 			nID = 0;
 			nNum = 0;
 			return;
@@ -599,7 +599,7 @@ public static class DefsReward {
 
 		switch( _nType ) {
 		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 		case (int)E_REWARD_TYPE.GEM:
 		case (int)E_REWARD_TYPE.GOLD:
 			nID = 0;
@@ -609,8 +609,8 @@ public static class DefsReward {
 			nID = (ushort)_nVal;
 			nNum = 0;
 			break;
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.OFFICER:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 		default:
 			nID = (ushort)_nVal;
 			nNum = 1;
@@ -652,12 +652,12 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.OFFICER_CARD:
+		case (int)E_REWARD_TYPE.OFFICER:
 		{
 
 			break;
 		}
-		case (int)E_REWARD_TYPE.TRADE:
+		case (int)E_REWARD_TYPE.TRADEGOODS:
 		{
 			
 			break;
@@ -665,7 +665,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
 			
 			break;
-		case (int)E_REWARD_TYPE.BLUPRINT:
+		case (int)E_REWARD_TYPE.BLUEPRINT:
 		{
 			S_FIX_BLUE_PRINT bp = MgrGVFix.FindDataBluePrint(_nID);
 			if( bp != null ) {
@@ -681,10 +681,10 @@ public static class DefsReward {
 			
 			break;
 		}
-		case (int)E_REWARD_TYPE.MATERIALS:
+		case (int)E_REWARD_TYPE.MATERIAL:
 			
 			break;
-		case (int)E_REWARD_TYPE.SHIPPARTS:
+		case (int)E_REWARD_TYPE.PARTS:
 		{
 			S_FIX_SHIP_PARTS parts = MgrGVFix.FindDataShipParts(_nID);
 			if( parts != null ) {
@@ -699,7 +699,7 @@ public static class DefsReward {
 			break;
 		case (int)E_REWARD_TYPE.EVENT_POINT:
 			break;
-		case (int)E_REWARD_TYPE.NONE:
+		case (int)E_REWARD_TYPE.INVALID:
 		default:
 			break;			
 		}

@@ -44,7 +44,7 @@ public class GVChildCompBonus : ChildBase
 
 		// 報酬の内容でメッセージ作成.
 		switch (nType) {
-		case (int)E_REWARD_TYPE.DISCOVER :	// 発見物.
+		case (int)E_REWARD_TYPE.DISCOVERY :	// 発見物.
 			MakeDiscoverContents(nType, nID, wndLine) ;
 			break ;
 		default :					// アイテム・所持金・疎通値.

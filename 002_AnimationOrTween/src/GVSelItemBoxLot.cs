@@ -90,7 +90,7 @@ public class GVSelItemBoxLot  : SelItemBase
 		if( mainDrop == null ){	return; }
 
 		// Card prizes draw a face from the card's image and rank; a missing card leaves no icon.
-		if( mainDrop.CATEGORY_ID == (int)DefsReward.E_TYPE.CARD ){
+		if( mainDrop.CATEGORY_ID == (int)E_REWARD_TYPE.OFFICER ){
 			S_FIX_CARD fixCard = MgrGVFix.FindDataCard ( mainDrop.DETAIL );
 
 			if(fixCard == null){ return; }
@@ -108,7 +108,7 @@ public class GVSelItemBoxLot  : SelItemBase
 
 			// Only ITEM prizes look up item data; other categories keep category 0 and use the
 			// generic reward icon.
-			if (mainDrop.CATEGORY_ID == (int)DefsReward.E_TYPE.ITEM) {
+			if (mainDrop.CATEGORY_ID == (int)E_REWARD_TYPE.ITEM) {
 				S_FIX_ITEM itemData = MgrGVFix.FindDataItem(detail);
 
 				if (itemData == null) {	return; }
@@ -142,7 +142,7 @@ public class GVSelItemBoxLot  : SelItemBase
 				iconWnd = GVWndFStill.CreateFunc (wnd);
 			}
 
-			if (mainDrop.CATEGORY_ID == (int)DefsReward.E_TYPE.ITEM) {
+			if (mainDrop.CATEGORY_ID == (int)E_REWARD_TYPE.ITEM) {
 
 				int numX = NUM_POS_BTM_X;
 				int numY = NUM_POS_BTM_Y;

@@ -348,7 +348,7 @@ public class GVSelItemLottery : SelItemBase
 				}
 				bool checkFlag = true;
 				string empty = string.Empty;
-				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE.CATEGORY, s_FIX_SCOUT_MANAGE.ID, out checkFlag, out empty, 0);
+				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE.CATEGORY, s_FIX_SCOUT_MANAGE.ID, ref checkFlag, ref empty, 0);
 				// The command is registered only when the status check allows the draw. Otherwise
 				// the button is shown disabled and no handler is attached.
 				if (checkFlag)
@@ -405,7 +405,7 @@ public class GVSelItemLottery : SelItemBase
 			{
 				bool checkFlag2 = true;
 				string empty3 = string.Empty;
-				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE4.CATEGORY, s_FIX_SCOUT_MANAGE4.ID, out checkFlag2, out empty3, 0);
+				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE4.CATEGORY, s_FIX_SCOUT_MANAGE4.ID, ref checkFlag2, ref empty3, 0);
 				// The button is shown disabled only when the check fails and the category is not
 				// 3. For category 3, a failed check hides the button entirely.
 				if (checkFlag2 || s_FIX_SCOUT_MANAGE4.CATEGORY != 3)
@@ -814,7 +814,7 @@ public class GVSelItemLottery : SelItemBase
 			GVChildGachaButton gVChildGachaButton = GVChildGachaButton.CreateFunc(infoWnd);
 			bool checkFlag = true;
 			string empty = string.Empty;
-			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE.CATEGORY, s_FIX_LOT_MANAGE.ID, out checkFlag, out empty, 0);
+			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE.CATEGORY, s_FIX_LOT_MANAGE.ID, ref checkFlag, ref empty, 0);
 			if (checkFlag)
 			{
 				base.RegCommand(this.ID_BTN_EXEC_SINGLE, new WndBase.CmdTable(this.FUNC_BTN_EXEC_SINGLE));
@@ -843,7 +843,7 @@ public class GVSelItemLottery : SelItemBase
 			GVChildGachaButton gVChildGachaButton2 = GVChildGachaButton.CreateFunc(infoWnd3);
 			bool checkFlag2 = true;
 			string empty2 = string.Empty;
-			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE2.CATEGORY, s_FIX_LOT_MANAGE2.ID, out checkFlag2, out empty2, 0);
+			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE2.CATEGORY, s_FIX_LOT_MANAGE2.ID, ref checkFlag2, ref empty2, 0);
 			if (checkFlag2)
 			{
 				base.RegCommand(this.ID_BTN_EXEC_MULTI, new WndBase.CmdTable(this.FUNC_BTN_EXEC_MULTI));

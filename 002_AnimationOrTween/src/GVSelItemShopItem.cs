@@ -447,7 +447,7 @@ public class GVSelItemShopItem : SelItemBase
 		string strMes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_ERROR_000);
 		WndParamYesNo paramYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, strMes, DefsCol.UI);
 		
-		GVWndYesNo.Create(paramYesNo, this.FUNC_UNLOCK, null, true, true);
+		GVWndYesNo.Create(paramYesNo, FUNC_UNLOCK, null, true, true);
 	}
 	
 	//ジュエルを購入時処理
