@@ -51,6 +51,13 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
 
+        internal override Object CloneAsset()
+        {
+            var copy = (Texture2D)base.CloneAsset();
+            copy.m_Pixels = (Color[])m_Pixels.Clone();
+            return copy;
+        }
+
         public Color GetPixel(int x, int y)
         {
             if (m_Width == 0 || m_Height == 0) return Color.clear;
@@ -126,6 +133,13 @@ namespace UnityEngine
         }
         internal Material() { }
 
+        internal override Object CloneAsset()
+        {
+            var copy = new Material(this);
+            copy.name = name + "(Clone)";
+            return copy;
+        }
+
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = -1;
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
@@ -145,6 +159,7 @@ namespace UnityEngine
         public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
         public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetInt(string propertyName, int value) { m_Properties[propertyName] = (float)value; }
+        public void SetMatrix(string propertyName, Matrix4x4 matrix) { m_Properties[propertyName] = matrix; }
         public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
         public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
         public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
