@@ -1,0 +1,215 @@
+// Stand-in for the Unity player (not part of this project): the host program that does Unity's part.
+// It loads the game's assembly and its first scene, runs frames at a fixed time step, loads each scene
+// the game asks for (the engine stand-in applies SceneManager.LoadScene at the end of a frame), stands in
+// for the finger (taps through the engine's Input, which the UI's UICamera and the game's MgrInput read)
+// and for the screen (prints the open windows, their labels and sprites).
+//
+//   Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]
+//            [--tap FRAME X Y]... [--print FRAME]... [--quit FRAME] [--script FILE]
+//
+//   --game     the game's assembly (default 002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
+//   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
+//   --frames   stop after N frames (default: run until Application.Quit or a quit line)
+//   --dt       the fixed time step (default 1/60 s)
+//   --screen   the screen size in pixels (default the engine's 960x640)
+//   --server   start the game-server stand-in in this process (127.0.0.1:18080, stubs/GameServer/data)
+//   --tap F X Y    tap at screen point X,Y (pixels, origin bottom left, as Input.mousePosition) at frame F:
+//                  the finger is down in frame F and lifted in frame F+1
+//   --print F      print the screen after frame F (the screen is always printed when the run stops)
+//   --quit F       stop after frame F
+//   --script FILE  one action a line, "FRAME tap X Y", "FRAME print" or "FRAME quit"; '#' starts a comment
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	public static class Program
+	{
+		public const string DEFAULT_GAME = "002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll";
+		public const string DEFAULT_SCENE = "SceneLogoEx";
+		const string SERVER_DATA = "stubs/GameServer/data";
+
+		class Action
+		{
+			public int frame;
+			public string kind;
+			public Vector2 pos;
+		}
+
+		public static int Main(string[] args)
+		{
+			return Run(args, Console.Out);
+		}
+
+		/// <summary>Runs the game as the arguments say, printing the screen to output; returns the exit code.</summary>
+		public static int Run(string[] args, TextWriter output)
+		{
+			string game = DEFAULT_GAME;
+			string scene = DEFAULT_SCENE;
+			int frames = 0;
+			float dt = 1f / 60f;
+			bool server = false;
+			List<Action> actions = new List<Action>();
+			try
+			{
+				for (int i = 0; i < args.Length; i++)
+				{
+					switch (args[i])
+					{
+						case "--game": game = args[++i]; break;
+						case "--scene": scene = args[++i]; break;
+						case "--frames": frames = int.Parse(args[++i], CultureInfo.InvariantCulture); break;
+						case "--dt": dt = float.Parse(args[++i], CultureInfo.InvariantCulture); break;
+						case "--server": server = true; break;
+						case "--screen":
+							string[] wh = args[++i].Split('x');
+							Engine.SetScreenSize(int.Parse(wh[0], CultureInfo.InvariantCulture), int.Parse(wh[1], CultureInfo.InvariantCulture));
+							break;
+						case "--tap": actions.Add(ParseAction(new[] { args[i + 1], "tap", args[i + 2], args[i + 3] })); i += 3; break;
+						case "--print": actions.Add(ParseAction(new[] { args[++i], "print" })); break;
+						case "--quit": actions.Add(ParseAction(new[] { args[++i], "quit" })); break;
+						case "--script":
+							foreach (string line in File.ReadAllLines(args[++i]))
+							{
+								string text = line.Split('#')[0].Trim();
+								if (text.Length > 0) actions.Add(ParseAction(text.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)));
+							}
+							break;
+						default: throw new FormatException("unknown argument " + args[i]);
+					}
+				}
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is IOException)
+			{
+				output.WriteLine("Host: " + e.Message);
+				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
+				output.WriteLine("                [--tap FRAME X Y]... [--print FRAME]... [--quit FRAME] [--script FILE]");
+				return 2;
+			}
+
+			if (!LoadGame(game, output)) return 1;
+
+			GameServer.Server gameServer = null;
+			if (server)
+			{
+				gameServer = new GameServer.Server();
+				gameServer.GameAssemblyPath = game;
+				gameServer.Start(GameServer.Server.DEFAULT_PORT, SERVER_DATA);
+			}
+			try
+			{
+				RunGame(scene, frames, dt, actions, output);
+			}
+			finally
+			{
+				if (gameServer != null) gameServer.Stop();
+			}
+			return 0;
+		}
+
+		static Action ParseAction(string[] words)
+		{
+			Action a = new Action();
+			a.frame = int.Parse(words[0], CultureInfo.InvariantCulture);
+			a.kind = words[1];
+			if (a.kind == "tap")
+			{
+				if (words.Length != 4) throw new FormatException("a tap takes FRAME tap X Y");
+				a.pos = new Vector2(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture));
+			}
+			else if ((a.kind != "print" && a.kind != "quit") || words.Length != 2)
+			{
+				throw new FormatException("unknown action: " + string.Join(" ", words));
+			}
+			return a;
+		}
+
+		/// <summary>Loads the game's assembly, so the engine finds its scenes; one already loaded is kept.</summary>
+		static bool LoadGame(string path, TextWriter output)
+		{
+			string name = Path.GetFileNameWithoutExtension(path);
+			foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+				if (asm.GetName().Name == name) return true;
+			if (!File.Exists(path))
+			{
+				output.WriteLine("Host: game assembly not found: " + path);
+				return false;
+			}
+			Assembly.LoadFrom(path);
+			return true;
+		}
+
+		static void RunGame(string scene, int frames, float dt, List<Action> actions, TextWriter output)
+		{
+			Engine.LoadScene(scene);
+			string shown = Engine.ActiveSceneName;
+			output.WriteLine("-- frame 0: scene " + shown);
+
+			int frame = 0;
+			int lift = -1;		// frame the finger is lifted in
+			Vector2 finger = Vector2.zero;
+			string reason = "frames";
+			while (frames == 0 || frame < frames)
+			{
+				frame++;
+				if (frame == lift)
+				{
+					SetFinger(finger, TouchPhase.Ended, false);
+				}
+				else if (frame == lift + 1)
+				{
+					Engine.SetTouches();
+				}
+				foreach (Action a in actions)
+				{
+					if (a.frame != frame || a.kind != "tap") continue;
+					finger = a.pos;
+					lift = frame + 1;
+					output.WriteLine("-- frame " + frame + ": tap " + Num(finger.x) + "," + Num(finger.y));
+					SetFinger(finger, TouchPhase.Began, true);
+				}
+
+				Engine.RunFrame(dt);
+
+				if (Engine.ActiveSceneName != shown)
+				{
+					shown = Engine.ActiveSceneName;
+					output.WriteLine("-- frame " + frame + ": scene " + shown);
+				}
+				bool quit = false;
+				foreach (Action a in actions)
+				{
+					if (a.frame != frame) continue;
+					if (a.kind == "print") ScreenPrinter.Print(output, frame);
+					if (a.kind == "quit") quit = true;
+				}
+				if (quit) { reason = "quit"; break; }
+				if (Engine.QuitRequested) { reason = "Application.Quit"; break; }
+			}
+			ScreenPrinter.Print(output, frame);
+			output.WriteLine("-- stopped after frame " + frame + " (" + reason + "), " + Engine.ErrorCount + " errors logged");
+		}
+
+		/// <summary>The finger on the screen: a touch, and the mouse Unity simulates from it.</summary>
+		static void SetFinger(Vector2 pos, TouchPhase phase, bool down)
+		{
+			Touch t = new Touch();
+			t.fingerId = 0;
+			t.position = pos;
+			t.tapCount = 1;
+			t.phase = phase;
+			Engine.SetTouches(t);
+			Engine.SetMousePosition(new Vector3(pos.x, pos.y, 0f));
+			Engine.SetMouseButton(0, down);
+		}
+
+		internal static string Num(float v)
+		{
+			return Math.Round(v, 2).ToString(CultureInfo.InvariantCulture);
+		}
+	}
+}
