@@ -226,7 +226,7 @@ public class UICamera : MonoBehaviour
 	/// <summary>
 	/// The receiving object under the screen point, or null: the nearest collider the ray from the
 	/// point hits, on the layers of the camera's eventReceiverMask. Of colliders at the same
-	/// distance, the one deepest in the hierarchy wins. Sets current to the camera it was found
+	/// distance, the one drawn above the others wins. Sets current to the camera it was found
 	/// through and lastHit to the hit.
 	/// </summary>
 	static GameObject Raycast(Vector2 screen)
@@ -248,15 +248,9 @@ public class UICamera : MonoBehaviour
 			if (hits.Length == 0) continue;
 
 			RaycastHit best = hits[0];
-			int bestLevel = Level(best.collider.transform);
 			for (int i = 1; i < hits.Length && hits[i].distance - hits[0].distance < 1e-4f; ++i)
 			{
-				int level = Level(hits[i].collider.transform);
-				if (level > bestLevel)
-				{
-					best = hits[i];
-					bestLevel = level;
-				}
+				if (DrawnAbove(hits[i].collider.transform, best.collider.transform)) best = hits[i];
 			}
 
 			lastHit = best;
@@ -266,10 +260,33 @@ public class UICamera : MonoBehaviour
 		return null;
 	}
 
-	static int Level(Transform t)
+	/// <summary>
+	/// True when a is drawn above b: its widget has the greater depth, or at equal depth it comes
+	/// later in the hierarchy (a child after its parent, a later sibling after an earlier one).
+	/// </summary>
+	static bool DrawnAbove(Transform a, Transform b)
 	{
-		int n = 0;
-		for (t = t.parent; t != null; t = t.parent) ++n;
-		return n;
+		int da = WidgetDepth(a), db = WidgetDepth(b);
+		if (da != db) return da > db;
+
+		List<int> pa = HierarchyPath(a), pb = HierarchyPath(b);
+		for (int i = 0; i < pa.Count && i < pb.Count; ++i)
+		{
+			if (pa[i] != pb[i]) return pa[i] > pb[i];
+		}
+		return pa.Count > pb.Count;
+	}
+
+	static int WidgetDepth(Transform t)
+	{
+		UIWidget w = t.GetComponent<UIWidget>();
+		return (w != null) ? w.depth : 0;
+	}
+
+	static List<int> HierarchyPath(Transform t)
+	{
+		List<int> path = new List<int>();
+		for (; t != null; t = t.parent) path.Insert(0, t.GetSiblingIndex());
+		return path;
 	}
 }

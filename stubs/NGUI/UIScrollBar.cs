@@ -1,7 +1,8 @@
 // Stand-in for the NGUI UI library: a scroll bar. The foreground (the thumb, barSize of the
 // background's length) sits at scrollValue (0 to 1) along the background; a press on the background
-// centres the thumb there and a drag moves it. Background and foreground are drawn from their left
-// (horizontal) or top (vertical) edge. onChange is called whenever scrollValue changes.
+// centres the thumb there and a drag moves it. Background and foreground (its children "Background"
+// and "Foreground" when unset) are drawn from their left (horizontal) or top (vertical) edge.
+// onChange is called whenever scrollValue changes.
 using UnityEngine;
 
 public class UIScrollBar : MonoBehaviour
@@ -48,6 +49,9 @@ public class UIScrollBar : MonoBehaviour
 
 	void Awake()
 	{
+		if (background == null) background = transform.Find("Background");
+		if (foreground == null) foreground = transform.Find("Foreground");
+
 		// The events reach the bar through listeners on its parts (on itself when it has none).
 		if (background == null && foreground == null)
 		{

@@ -1,4 +1,5 @@
-// Stand-in for the NGUI UI library: a bar whose foreground is sliderValue (0 to 1) of fullSize wide.
+// Stand-in for the NGUI UI library: a bar whose foreground (its child "Foreground" when unset) is
+// sliderValue (0 to 1) of fullSize wide.
 using UnityEngine;
 
 public class UISlider : MonoBehaviour
@@ -15,6 +16,7 @@ public class UISlider : MonoBehaviour
 		set
 		{
 			mValue = Mathf.Clamp01(value);
+			if (foreground == null) foreground = transform.Find("Foreground");
 			if (foreground != null)
 			{
 				foreground.localScale = new Vector3(fullSize.x * mValue, fullSize.y, foreground.localScale.z);
