@@ -1,7 +1,7 @@
 // Stand-in for the NGUI UI library: the UI's input. Each frame it reads the engine's Input (touches,
 // else the mouse), finds the collider under each pointer among the objects on the layers of a UI
 // camera's eventReceiverMask (cameras of higher depth first, the collider nearest the camera
-// winning), and sends the UI events to that object as messages: OnHover(bool), OnPress(bool),
+// winning, or of those at one distance the one drawn above), and sends the UI events to that object as messages: OnHover(bool), OnPress(bool),
 // OnSelect(bool), OnDrag(Vector2 delta), OnDrop(GameObject), OnClick(), OnDoubleClick(), and
 // OnInput(string) with the typed text to the selected object.
 using System.Collections.Generic;
@@ -82,6 +82,7 @@ public class UICamera : MonoBehaviour
 	void Update()
 	{
 		// One camera reads the input for all of them each frame.
+		mList.RemoveAll(c => c == null);
 		if (mList.Count == 0 || mList[0] != this) return;
 
 		current = this;
@@ -217,7 +218,7 @@ public class UICamera : MonoBehaviour
 	}
 
 	/// <summary>Sends the event to the object, if there is one and it is active.</summary>
-	public static void Notify(GameObject go, string funcName, object obj)
+	static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (go == null || !go.activeInHierarchy) return;
 		go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);

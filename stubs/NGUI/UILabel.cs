@@ -8,7 +8,7 @@ public class UILabel : UIWidget
 	string mText = string.Empty;
 	bool mEncoding = true;
 	UIFont.SymbolStyle mSymbols = UIFont.SymbolStyle.None;
-	bool mMultiline = true;
+	bool mMultiline = false;
 	int mMaxLineCount = 0;
 	int mLineWidth = 0;
 	bool mShowLastChar = false;
