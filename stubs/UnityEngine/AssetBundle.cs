@@ -32,7 +32,7 @@ namespace UnityEngine
             return bundle;
         }
 
-        public static AssetBundle LoadFromMemory(byte[] binary)
+        internal static AssetBundle LoadFromMemory(byte[] binary)
         {
             if (binary == null) return null;
             var bundle = new AssetBundle();
@@ -61,87 +61,30 @@ namespace UnityEngine
         {
             name = name.Replace('\\', '/');
             string file = Path.GetFileName(entryName);
+            string ext = Path.GetExtension(entryName);
             return string.Equals(entryName, name, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(StripExtension(entryName), name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(entryName.Substring(0, entryName.Length - ext.Length), name, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(file, name, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(Path.GetFileNameWithoutExtension(file), name, StringComparison.OrdinalIgnoreCase);
         }
 
-        static string StripExtension(string path)
-        {
-            string ext = Path.GetExtension(path);
-            return ext.Length > 0 ? path.Substring(0, path.Length - ext.Length) : path;
-        }
-
-        int Find(string name)
-        {
-            if (name == null) return -1;
-            for (int i = 0; i < m_Entries.Count; i++) if (Matches(m_Entries[i].Key, name)) return i;
-            return -1;
-        }
-
-        Object LoadEntry(int index, Type type)
-        {
-            string entryName = m_Entries[index].Key;
-            string key = entryName + "|" + type.FullName;
-            Object o;
-            if (m_Loaded.TryGetValue(key, out o) && o != null) return o;
-            string assetName = Path.GetFileNameWithoutExtension(entryName);
-            if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(m_Entries[index].Value) { name = assetName };
-            else o = Resources.Placeholder(assetName, type);
-            if (o != null) m_Loaded[key] = o;
-            return o;
-        }
-
-        public Object mainAsset { get { return m_Entries.Count > 0 ? LoadEntry(0, typeof(Object)) : null; } }
-
-        public bool Contains(string name) { return Find(name) >= 0; }
-
-        public string[] GetAllAssetNames()
-        {
-            var names = new string[m_Entries.Count];
-            for (int i = 0; i < names.Length; i++) names[i] = m_Entries[i].Key.ToLowerInvariant();
-            return names;
-        }
-
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
         public Object LoadAsset(string name, Type type)
         {
-            int i = Find(name);
-            return i < 0 ? null : LoadEntry(i, type);
-        }
-        public Object Load(string name) { return LoadAsset(name, typeof(Object)); }
-        public Object Load(string name, Type type) { return LoadAsset(name, type); }
-
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            var request = new AssetBundleRequest();
-            request.m_Asset = LoadAsset(name, type);
-            request.m_IsDone = true;
-            return request;
-        }
-
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            Object[] all = LoadAllAssets(typeof(T));
-            var result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-            return result;
-        }
-        public Object[] LoadAllAssets(Type type)
-        {
-            var list = new List<Object>();
-            for (int i = 0; i < m_Entries.Count; i++)
+            if (name == null) return null;
+            foreach (KeyValuePair<string, byte[]> entry in m_Entries)
             {
-                Object o = LoadEntry(i, type);
-                if (o != null) list.Add(o);
+                if (!Matches(entry.Key, name)) continue;
+                string key = entry.Key + "|" + type.FullName;
+                Object o;
+                if (m_Loaded.TryGetValue(key, out o) && o != null) return o;
+                string assetName = Path.GetFileNameWithoutExtension(entry.Key);
+                if (type.IsAssignableFrom(typeof(TextAsset))) o = new TextAsset(entry.Value) { name = assetName };
+                else o = Resources.Placeholder(assetName, type);
+                if (o != null) m_Loaded[key] = o;
+                return o;
             }
-            return list.ToArray();
+            return null;
         }
-        public Object[] LoadAll() { return LoadAllAssets(typeof(Object)); }
-        public Object[] LoadAll(Type type) { return LoadAllAssets(type); }
 
         // Unload(true) also destroys the assets loaded from the bundle; Unload(false) leaves them usable.
         public void Unload(bool unloadAllLoadedObjects)
@@ -152,11 +95,5 @@ namespace UnityEngine
             m_Entries.Clear();
             m_Destroyed = true;
         }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        internal Object m_Asset;
-        public Object asset { get { return m_Asset; } }
     }
 }

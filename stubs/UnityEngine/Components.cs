@@ -12,31 +12,28 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public bool orthographic { get; set; }
+        internal bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public RenderTexture targetTexture { get; set; }
 
-        public Rect pixelRect
+        internal Rect pixelRect
         {
             get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
             set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
         }
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
-        public float aspect
+        internal float aspect
         {
             get { Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; }
         }
 
         // Camera space looks down -z, as in Unity.
         public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix; } }
-        public Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
-        public Matrix4x4 projectionMatrix
+        internal Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
+        internal Matrix4x4 projectionMatrix
         {
             get
             {
@@ -46,25 +43,25 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 WorldToViewportPoint(Vector3 position)
+        internal Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 cam = worldToCameraMatrix.MultiplyPoint3x4(position);
             Vector3 ndc = projectionMatrix.MultiplyPoint(cam);
             return new Vector3(ndc.x * 0.5f + 0.5f, ndc.y * 0.5f + 0.5f, -cam.z);
         }
-        public Vector3 ViewportToScreenPoint(Vector3 position)
+        internal Vector3 ViewportToScreenPoint(Vector3 position)
         {
             Rect p = pixelRect;
             return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
         }
-        public Vector3 ScreenToViewportPoint(Vector3 position)
+        internal Vector3 ScreenToViewportPoint(Vector3 position)
         {
             Rect p = pixelRect;
             return new Vector3((position.x - p.x) / p.width, (position.y - p.y) / p.height, position.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 
-        public Vector3 ViewportToWorldPoint(Vector3 position)
+        internal Vector3 ViewportToWorldPoint(Vector3 position)
         {
             float x = position.x * 2f - 1f, y = position.y * 2f - 1f, z = position.z;
             Vector3 cam;
@@ -76,17 +73,15 @@ namespace UnityEngine
             }
             return cameraToWorldMatrix.MultiplyPoint3x4(cam);
         }
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
+        internal Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 
-        public Ray ViewportPointToRay(Vector3 position)
+        internal Ray ViewportPointToRay(Vector3 position)
         {
             Vector3 a = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
             Vector3 b = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane + 1f));
             return new Ray(a, b - a);
         }
         public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-
-        public void Render() { }
 
         static List<Camera> Enabled()
         {
@@ -106,7 +101,6 @@ namespace UnityEngine
             }
         }
         public static Camera[] allCameras { get { return Enabled().ToArray(); } }
-        public static int allCamerasCount { get { return Enabled().Count; } }
         // The camera rendered last in a frame: the enabled one with the greatest depth.
         public static Camera current
         {
@@ -123,7 +117,6 @@ namespace UnityEngine
         public LightType type { get; set; } = LightType.Point;
         public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
     }
 
     public class Renderer : Component
@@ -133,17 +126,13 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public int sortingOrder { get; set; }
-        public bool castShadows { get; set; }
-        public bool receiveShadows { get; set; }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
-        public Material sharedMaterial
+        internal Material sharedMaterial
         {
             get { return m_SharedMaterials.Length > 0 ? m_SharedMaterials[0] : null; }
             set { m_SharedMaterials = new[] { value }; }
         }
-        public Material[] sharedMaterials
+        internal Material[] sharedMaterials
         {
             get { return (Material[])m_SharedMaterials.Clone(); }
             set { m_SharedMaterials = value ?? new Material[0]; }
@@ -181,24 +170,11 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    public class SkinnedMeshRenderer : Renderer
-    {
-        public Mesh sharedMesh { get; set; }
-    }
+    public class SkinnedMeshRenderer : Renderer { }
 
     public class MeshFilter : Component
     {
-        Mesh m_Mesh;
         public Mesh sharedMesh { get; set; }
-        public Mesh mesh
-        {
-            get
-            {
-                if (m_Mesh == null) { m_Mesh = sharedMesh != null ? (Mesh)sharedMesh.CloneAsset() : new Mesh(); sharedMesh = m_Mesh; }
-                return m_Mesh;
-            }
-            set { m_Mesh = value; sharedMesh = value; }
-        }
     }
 
     public class ParticleSystem : Component
@@ -209,20 +185,13 @@ namespace UnityEngine
         bool m_Paused;
         float m_PausedAt;
         [SerializeField] internal MinMaxCurve m_EmissionRate = new MinMaxCurve(10f);
-        [SerializeField] internal bool m_EmissionEnabled = true;
 
-        public bool playOnAwake { get; set; } = true;
         public bool loop { get; set; } = true;
         public float duration { get; set; } = 5f;
-        public float startDelay { get; set; }
         public float startSpeed { get; set; } = 5f;
         public float startSize { get; set; } = 1f;
         public float startLifetime { get; set; } = 5f;
-        public float startRotation { get; set; }
         public Color startColor { get; set; } = Color.white;
-        public float playbackSpeed { get; set; } = 1f;
-        public float emissionRate { get { return m_EmissionRate.constantMax; } set { m_EmissionRate = new MinMaxCurve(value); } }
-        public bool enableEmission { get { return m_EmissionEnabled; } set { m_EmissionEnabled = value; } }
         public int particleCount { get { return 0; } }
         public EmissionModule emission { get { return new EmissionModule(this); } }
 
@@ -239,8 +208,6 @@ namespace UnityEngine
         }
 
         public bool isPlaying { get { return m_Playing && !m_Paused && (loop || Time.time - m_StartTime < duration); } }
-        public bool isPaused { get { return m_Paused; } }
-        public bool isStopped { get { return !isPlaying && !m_Paused; } }
 
         IEnumerable<ParticleSystem> Systems(bool withChildren)
         {
@@ -263,17 +230,10 @@ namespace UnityEngine
         {
             foreach (ParticleSystem p in Systems(withChildren)) { p.m_Playing = false; p.m_Paused = false; p.m_SimulatedTime = 0f; }
         }
-        public void Pause() { Pause(true); }
-        public void Pause(bool withChildren)
+        public void Clear() { }
+        public bool IsAlive()
         {
-            foreach (ParticleSystem p in Systems(withChildren)) if (p.m_Playing && !p.m_Paused) { p.m_Paused = true; p.m_PausedAt = Time.time; }
-        }
-        public void Clear() { Clear(true); }
-        public void Clear(bool withChildren) { }
-        public bool IsAlive() { return IsAlive(true); }
-        public bool IsAlive(bool withChildren)
-        {
-            foreach (ParticleSystem p in Systems(withChildren)) if (p.isPlaying || p.m_Paused) return true;
+            foreach (ParticleSystem p in Systems(true)) if (p.isPlaying || p.m_Paused) return true;
             return false;
         }
         public void Simulate(float t) { Simulate(t, true, true); }
@@ -298,7 +258,6 @@ namespace UnityEngine
         {
             readonly ParticleSystem m_System;
             internal EmissionModule(ParticleSystem system) { m_System = system; }
-            public bool enabled { get { return m_System.m_EmissionEnabled; } set { m_System.m_EmissionEnabled = value; } }
             public MinMaxCurve rate { get { return m_System.m_EmissionRate; } set { m_System.m_EmissionRate = value; } }
         }
 
@@ -307,140 +266,50 @@ namespace UnityEngine
             public MinMaxCurve(float constant) : this() { constantMin = constant; constantMax = constant; }
             public float constantMin { get; set; }
             public float constantMax { get; set; }
-            public float constant { get { return constantMax; } set { constantMin = value; constantMax = value; } }
         }
 
         public struct Particle
         {
-            public Vector3 position { get; set; }
             public Vector3 velocity { get; set; }
             public float lifetime { get; set; }
             public float startLifetime { get; set; }
-            public float size { get; set; }
-            public float rotation { get; set; }
             public Color32 color { get; set; }
         }
     }
 
-    // Clips are added by name; a state keeps its speed and play clock.
-    public class Animation : Behaviour, IEnumerable
+    // No animation clips come with the stand-in's objects: an Animation holds no states.
+    public class Animation : Behaviour
     {
-        readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
-
-        public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-
-        public AnimationState this[string name]
-        {
-            get { AnimationState s; return name != null && m_States.TryGetValue(name, out s) ? s : null; }
-        }
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            var s = new AnimationState();
-            s.clip = clip;
-            s.name = newName;
-            m_States[newName] = s;
-        }
-
-        public bool isPlaying { get { foreach (AnimationState s in m_States.Values) if (s.IsPlaying) return true; return false; } }
-        public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.IsPlaying; }
-
-        public bool Play()
-        {
-            if (clip == null) return false;
-            return Play(clip.name);
-        }
-        public bool Play(string animation)
-        {
-            AnimationState s = this[animation];
-            if (s == null) return false;
-            foreach (AnimationState other in m_States.Values) if (other != s) other.enabled = false;
-            s.Start();
-            return true;
-        }
-        public void CrossFade(string animation) { Play(animation); }
-        public void Stop() { foreach (AnimationState s in m_States.Values) s.enabled = false; }
-        public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.enabled = false; }
-        public void Sample() { }
-
-        public IEnumerator GetEnumerator() { return new List<AnimationState>(m_States.Values).GetEnumerator(); }
-    }
-
-    public class AnimationClip : Object
-    {
-        public float length { get; set; }
-        public WrapMode wrapMode { get; set; }
+        public AnimationState this[string name] { get { return null; } }
+        public void Stop() { }
     }
 
     public class AnimationState
     {
-        float m_StartTime;
-
-        public string name { get; set; }
-        public AnimationClip clip { get; internal set; }
-        public bool enabled { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; } = 1f;
-        public WrapMode wrapMode { get; set; }
-        public float length { get { return clip != null ? clip.length : 0f; } }
-        public float time
-        {
-            get { return enabled ? (Time.time - m_StartTime) * speed : 0f; }
-            set { m_StartTime = Time.time - (speed != 0f ? value / speed : 0f); }
-        }
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
-
-        internal void Start() { enabled = true; m_StartTime = Time.time; }
-        internal bool IsPlaying
-        {
-            get { return enabled && (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || time < length); }
-        }
-    }
-
-    public enum WrapMode
-    {
-        Once = 1,
-        Loop = 2,
-        PingPong = 4,
-        Default = 0,
-        ClampForever = 8,
-        Clamp = 1,
     }
 
     public class AudioSource : Behaviour
     {
         bool m_Playing;
         float m_StartTime;
-        float m_PausedTime = -1f;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public float panStereo { get; set; }
         public float spatialBlend { get; set; }
         public float spread { get; set; }
         public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
         public AudioRolloffMode rolloffMode { get; set; }
-        public int priority { get; set; } = 128;
 
-        float Elapsed { get { return ((m_PausedTime >= 0f ? m_PausedTime : Time.time) - m_StartTime) * Mathf.Abs(pitch); } }
+        float Elapsed { get { return (Time.time - m_StartTime) * Mathf.Abs(pitch); } }
         float Length { get { return clip != null ? clip.length : 0f; } }
 
         // Playing lasts the clip's length (for ever when looping); nothing is heard.
-        public bool isPlaying
-        {
-            get { return m_Playing && m_PausedTime < 0f && clip != null && (loop || Elapsed < Length); }
-        }
+        public bool isPlaying { get { return m_Playing && clip != null && (loop || Elapsed < Length); } }
         public float time
         {
             get
@@ -448,26 +317,13 @@ namespace UnityEngine
                 if (!m_Playing || Length <= 0f) return 0f;
                 return loop ? Elapsed % Length : Mathf.Min(Elapsed, Length);
             }
-            set { m_StartTime = (m_PausedTime >= 0f ? m_PausedTime : Time.time) - value / Mathf.Max(Mathf.Abs(pitch), 0.0001f); }
+            set { m_StartTime = Time.time - value / Mathf.Max(Mathf.Abs(pitch), 0.0001f); }
         }
 
-        public void Play() { m_Playing = true; m_PausedTime = -1f; m_StartTime = Time.time; }
-        public void PlayDelayed(float delay) { m_Playing = true; m_PausedTime = -1f; m_StartTime = Time.time + delay; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-        public void Stop() { m_Playing = false; m_PausedTime = -1f; }
-        public void Pause() { if (m_Playing && m_PausedTime < 0f) m_PausedTime = Time.time; }
-        public void UnPause()
-        {
-            if (m_PausedTime < 0f) return;
-            m_StartTime += Time.time - m_PausedTime;
-            m_PausedTime = -1f;
-        }
+        public void Play() { m_Playing = true; m_StartTime = Time.time; }
+        public void PlayDelayed(float delay) { m_Playing = true; m_StartTime = Time.time + delay; }
+        public void Stop() { m_Playing = false; }
     }
 
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-    }
+    public class AudioListener : Behaviour { }
 }

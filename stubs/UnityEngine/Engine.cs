@@ -6,7 +6,7 @@
 //                                        sceneName (found in the loaded assemblies), as the scene file would.
 //   Engine.RunFrame(float dt)            run one frame of dt seconds (scaled by Time.timeScale), in Unity's order:
 //                                        Start (for behaviours not started yet), Update, Invoke, coroutines
-//                                        (yield null / WaitForSeconds / Coroutine / WWW / AsyncOperation),
+//                                        (yield null / WaitForSeconds / Coroutine / WWW),
 //                                        LateUpdate, OnGUI, coroutines waiting for WaitForEndOfFrame, the
 //                                        objects passed to Destroy, then a scene asked for by SceneManager.LoadScene.
 //   Engine.RunFrames(int count, float dt)
@@ -166,18 +166,6 @@ namespace UnityEngine
         }
 
         internal static IEnumerable<GameObject> SceneObjects() { return s_Objects.ToArray(); }
-
-        internal static int RootIndex(Transform t)
-        {
-            int i = 0;
-            foreach (GameObject go in s_Objects)
-            {
-                if (go.m_Destroyed || go.transform.m_Parent != null) continue;
-                if (go.transform == t) return i;
-                i++;
-            }
-            return -1;
-        }
 
         internal static List<Object> FindSceneObjects(Type type, bool includeInactive)
         {
@@ -414,7 +402,6 @@ namespace UnityEngine
                 if (!go.m_Destroyed && go.transform.m_Parent == null && !go.m_DontDestroyOnLoad) DestroyGameObject(go);
             ProcessDestroys(false);
             s_ActiveScene = sceneName;
-            Time.s_LevelLoadTime = Time.time;
             GameObject root = new GameObject(sceneName);
             root.AddComponent(sceneType);
             foreach (MonoBehaviour b in s_Behaviours.ToArray())
@@ -493,7 +480,6 @@ namespace UnityEngine
             if (w is WaitForSeconds) return Time.time >= co.m_ResumeTime;
             if (w is Coroutine) return ((Coroutine)w).m_Done;
             if (w is WWW) return ((WWW)w).isDone;
-            if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
             return true;
         }
 

@@ -3,12 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public class UnityException : Exception
-    {
-        public UnityException() { }
-        public UnityException(string message) : base(message) { }
-    }
-
     public class MissingReferenceException : Exception
     {
         public MissingReferenceException() { }

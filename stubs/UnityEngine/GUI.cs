@@ -28,7 +28,7 @@ namespace UnityEngine
             get
             {
                 if (s_Skin != null) return s_Skin;
-                if (s_DefaultSkin == null) s_DefaultSkin = ScriptableObject.CreateInstance<GUISkin>();
+                if (s_DefaultSkin == null) s_DefaultSkin = (GUISkin)ScriptableObject.CreateInstance(typeof(GUISkin));
                 return s_DefaultSkin;
             }
             set { s_Skin = value; }
@@ -85,11 +85,8 @@ namespace UnityEngine
             Group g = Current;
             float width = g.horizontal ? 16f + 8f * (text ?? string.Empty).Length : g.width;
             width = Option(options, GUILayoutOption.Kind.Width, width);
-            width = Mathf.Max(width, Option(options, GUILayoutOption.Kind.MinWidth, 0f));
             width = Mathf.Min(width, Option(options, GUILayoutOption.Kind.MaxWidth, float.PositiveInfinity));
-            float height = Option(options, GUILayoutOption.Kind.Height, DefaultHeight);
-            height = Mathf.Max(height, Option(options, GUILayoutOption.Kind.MinHeight, 0f));
-            height = Mathf.Min(height, Option(options, GUILayoutOption.Kind.MaxHeight, float.PositiveInfinity));
+            float height = Mathf.Max(DefaultHeight, Option(options, GUILayoutOption.Kind.MinHeight, 0f));
             return Advance(g, width, height);
         }
 
@@ -147,7 +144,6 @@ namespace UnityEngine
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Place(text, options); }
 
         public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Clicked(Place(text, options)); }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUI.Clicked(Place(text, options)); }
 
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options)
         {
@@ -172,18 +168,15 @@ namespace UnityEngine
         }
 
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(GUILayoutOption.Kind.Width, width); }
-        public static GUILayoutOption MinWidth(float minWidth) { return new GUILayoutOption(GUILayoutOption.Kind.MinWidth, minWidth); }
         public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption(GUILayoutOption.Kind.MaxWidth, maxWidth); }
-        public static GUILayoutOption Height(float height) { return new GUILayoutOption(GUILayoutOption.Kind.Height, height); }
         public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption(GUILayoutOption.Kind.MinHeight, minHeight); }
-        public static GUILayoutOption MaxHeight(float maxHeight) { return new GUILayoutOption(GUILayoutOption.Kind.MaxHeight, maxHeight); }
         public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(GUILayoutOption.Kind.ExpandWidth, expand ? 1f : 0f); }
         public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption(GUILayoutOption.Kind.ExpandHeight, expand ? 1f : 0f); }
     }
 
     public sealed class GUILayoutOption
     {
-        internal enum Kind { Width, MinWidth, MaxWidth, Height, MinHeight, MaxHeight, ExpandWidth, ExpandHeight }
+        internal enum Kind { Width, MaxWidth, MinHeight, ExpandWidth, ExpandHeight }
 
         internal readonly Kind kind;
         internal readonly float value;
@@ -194,7 +187,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     public class GUIStyle
@@ -205,7 +197,6 @@ namespace UnityEngine
             normal = new GUIStyleState();
             if (other == null) return;
             normal.textColor = other.normal.textColor;
-            normal.background = other.normal.background;
             fontSize = other.fontSize;
         }
 

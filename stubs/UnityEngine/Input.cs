@@ -47,17 +47,13 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return s_KeysFrame.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_KeysFrame.Contains(key) && !s_KeysLast.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return !s_KeysFrame.Contains(key) && s_KeysLast.Contains(key); }
-        public static bool anyKey { get { return s_KeysFrame.Count > 0 || s_MouseFrame[0] || s_MouseFrame[1] || s_MouseFrame[2]; } }
 
         public static float GetAxis(string axisName) { return 0f; }
 
         public static int touchCount { get { return s_Touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
         public static Touch GetTouch(int index) { return s_Touches[index]; }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static string compositionString { get { return string.Empty; } }
-        public static string inputString { get { return string.Empty; } }
     }
 
     public struct Touch
@@ -65,7 +61,6 @@ namespace UnityEngine
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
         public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }

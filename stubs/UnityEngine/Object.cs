@@ -33,10 +33,6 @@ namespace UnityEngine
 
         internal string m_NameOfObject { get { return m_Name; } set { m_Name = value ?? string.Empty; } }
 
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() { return m_InstanceID; }
-
         public override int GetHashCode() { return m_InstanceID; }
         public override bool Equals(object other)
         {
@@ -100,8 +96,6 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             Engine.DestroyNow(obj);
         }
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -137,19 +131,6 @@ namespace UnityEngine
             copy.m_Name = m_Name + "(Clone)";
             return copy;
         }
-    }
-
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61,
     }
 
     // Copies objects for Instantiate: a GameObject with its children and components; fields are copied the way

@@ -8,11 +8,9 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // Hit distance along the ray (in world units) or -1.
-        internal virtual float Intersect(Ray ray, out Vector3 normal) { normal = Vector3.zero; return -1f; }
+        internal virtual float Intersect(Ray ray) { return -1f; }
     }
 
     public class BoxCollider : Collider
@@ -20,27 +18,13 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
 
-        public override Bounds bounds
+        internal override float Intersect(Ray ray)
         {
-            get
-            {
-                var b = new Bounds(transform.TransformPoint(center), Vector3.zero);
-                Vector3 e = size * 0.5f;
-                for (int i = 0; i < 8; i++)
-                    b.Encapsulate(transform.TransformPoint(center + new Vector3((i & 1) != 0 ? e.x : -e.x, (i & 2) != 0 ? e.y : -e.y, (i & 4) != 0 ? e.z : -e.z)));
-                return b;
-            }
-        }
-
-        internal override float Intersect(Ray ray, out Vector3 normal)
-        {
-            normal = Vector3.zero;
             Matrix4x4 toLocal = transform.worldToLocalMatrix;
             Vector3 o = toLocal.MultiplyPoint3x4(ray.origin);
             Vector3 d = toLocal.MultiplyVector(ray.direction);
             Vector3 min = center - size * 0.5f, max = center + size * 0.5f;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            int axis = -1;
             for (int i = 0; i < 3; i++)
             {
                 if (Mathf.Abs(d[i]) < 1E-9f)
@@ -50,16 +34,13 @@ namespace UnityEngine
                 }
                 float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
                 if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
-                if (t1 > tmin) { tmin = t1; axis = i; }
+                if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
                 if (tmin > tmax) return -1f;
             }
             float t = tmin >= 0f ? tmin : tmax;
             if (t < 0f) return -1f;
             Vector3 localHit = o + d * t;
-            Vector3 n = Vector3.zero;
-            if (axis >= 0) n[axis] = d[axis] > 0f ? -1f : 1f;
-            normal = transform.TransformDirection(n).normalized;
             return (transform.TransformPoint(localHit) - ray.origin).magnitude;
         }
     }
@@ -69,9 +50,8 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
 
-        internal override float Intersect(Ray ray, out Vector3 normal)
+        internal override float Intersect(Ray ray)
         {
-            normal = Vector3.zero;
             Vector3 c = transform.TransformPoint(center);
             Vector3 s = transform.lossyScale;
             float r = radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)));
@@ -83,7 +63,6 @@ namespace UnityEngine
             float t = -b - sq;
             if (t < 0f) t = -b + sq;
             if (t < 0f) return -1f;
-            normal = (ray.GetPoint(t) - c).normalized;
             return t;
         }
     }
@@ -91,43 +70,31 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
-        public Vector3 velocity { get; set; }
     }
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             RaycastHit[] hits = RaycastAll(ray, maxDistance, layerMask);
             hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
             return hits.Length > 0;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
 
-        // Hits sorted nearest first (Unity leaves RaycastAll unsorted; the nearest-first order is one of those).
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        // Hits sorted nearest first.
+        static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
             var hits = new List<RaycastHit>();
             foreach (Object o in Engine.FindSceneObjects(typeof(Collider), false))
             {
                 Collider c = (Collider)o;
                 if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
-                Vector3 normal;
-                float d = c.Intersect(ray, out normal);
+                float d = c.Intersect(ray);
                 if (d < 0f || d > maxDistance) continue;
                 var hit = new RaycastHit();
                 hit.point = ray.GetPoint(d);
-                hit.normal = normal;
                 hit.distance = d;
                 hit.collider = c;
                 hits.Add(hit);
@@ -135,18 +102,13 @@ namespace UnityEngine
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
         }
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
     }
 
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+        public Vector3 point { get; internal set; }
+        public Collider collider { get; internal set; }
+        internal float distance { get; set; }
     }
 
     // Layer names: Unity's built-in ones, and the project's own layers given the free numbers from 8 up
@@ -184,6 +146,5 @@ namespace UnityEngine
             }
             return -1;
         }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? s_Names[layer] ?? string.Empty : string.Empty; }
     }
 }

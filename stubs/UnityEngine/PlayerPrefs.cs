@@ -31,7 +31,6 @@ namespace UnityEngine
                         if (parts.Length != 3) continue;
                         string key = Unescape(parts[1]), value = Unescape(parts[2]);
                         if (parts[0] == "i") s_Values[key] = int.Parse(value, CultureInfo.InvariantCulture);
-                        else if (parts[0] == "f") s_Values[key] = float.Parse(value, CultureInfo.InvariantCulture);
                         else s_Values[key] = value;
                     }
                 }
@@ -61,8 +60,8 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (KeyValuePair<string, object> pair in Values)
             {
-                string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-                string value = pair.Value is float ? ((float)pair.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                string type = pair.Value is int ? "i" : "s";
+                string value = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 sb.Append(type).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(value)).Append('\n');
             }
             Directory.CreateDirectory(Application.DataRoot);
@@ -71,11 +70,9 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Write(); }
-        public static void DeleteAll() { Values.Clear(); Write(); }
         public static void Save() { Write(); }
 
         public static void SetInt(string key, int value) { Values[key] = value; Write(); }
-        public static void SetFloat(string key, float value) { Values[key] = value; Write(); }
         public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; Write(); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -83,12 +80,6 @@ namespace UnityEngine
         {
             object v;
             return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-        }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object v;
-            return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
         }
         public static string GetString(string key) { return GetString(key, string.Empty); }
         public static string GetString(string key, string defaultValue)

@@ -10,7 +10,8 @@ namespace UnityEngine
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
         public static Color ambientLight { get; set; } = Color.gray;
-        public static Material skybox { get; set; }
+        // A scene starts with Unity's default skybox material.
+        public static Material skybox { get; set; } = new Material(Shader.Find("Skybox/Procedural")) { name = "Default-Skybox" };
     }
 
     public enum FogMode

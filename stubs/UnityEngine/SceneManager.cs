@@ -7,7 +7,6 @@ namespace UnityEngine.SceneManagement
         readonly string m_Name;
         internal Scene(string name) { m_Name = name; }
         public string name { get { return m_Name; } }
-        public bool isLoaded { get { return m_Name != null; } }
     }
 
     public static class SceneManager

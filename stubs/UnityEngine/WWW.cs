@@ -11,7 +11,7 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable
+    public class WWW
     {
         readonly string m_Url;
         volatile bool m_IsDone;
@@ -19,12 +19,10 @@ namespace UnityEngine
         byte[] m_Bytes = new byte[0];
         string m_Error;
         AssetBundle m_AssetBundle;
-        readonly Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
         public WWW(string url, WWWForm form) : this(url, form != null ? form.data : null, form != null ? form.headers : null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, (Dictionary<string, string>)null) { }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             m_Url = url;
             Start(postData, headers, null);
@@ -89,8 +87,6 @@ namespace UnityEngine
                 }
                 using (response)
                 {
-                    foreach (string key in response.Headers.AllKeys) m_ResponseHeaders[key.ToUpperInvariant()] = response.Headers[key];
-                    m_ResponseHeaders["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.StatusDescription;
                     long length = response.ContentLength;
                     var ms = new MemoryStream();
                     using (Stream rs = response.GetResponseStream())
@@ -124,13 +120,10 @@ namespace UnityEngine
             }
         }
 
-        public string url { get { return m_Url; } }
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_Progress; } }
-        public float uploadProgress { get { return m_IsDone ? 1f : 0f; } }
         public string error { get { return m_IsDone ? m_Error : null; } }
         public byte[] bytes { get { return m_IsDone ? m_Bytes : new byte[0]; } }
-        public int bytesDownloaded { get { return m_IsDone ? m_Bytes.Length : 0; } }
         public string text
         {
             get
@@ -139,7 +132,6 @@ namespace UnityEngine
                 using (var reader = new StreamReader(new MemoryStream(m_Bytes), Encoding.UTF8, true)) return reader.ReadToEnd();
             }
         }
-        public Dictionary<string, string> responseHeaders { get { return m_ResponseHeaders; } }
 
         public AssetBundle assetBundle
         {
@@ -163,10 +155,7 @@ namespace UnityEngine
             }
         }
 
-        public void Dispose() { }
-
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
+        public static WWW LoadFromCacheOrDownload(string url, int version)
         {
             var sb = new StringBuilder();
             foreach (char c in url) sb.Append(char.IsLetterOrDigit(c) || c == '.' || c == '-' ? c : '_');
@@ -189,9 +178,9 @@ namespace UnityEngine
             return sb.ToString();
         }
 
-        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-        public static string UnEscapeURL(string s, Encoding e)
+        public static string UnEscapeURL(string s)
         {
+            Encoding e = Encoding.UTF8;
             if (s == null) return null;
             var bytes = new List<byte>();
             for (int i = 0; i < s.Length; i++)
@@ -211,44 +200,20 @@ namespace UnityEngine
         static bool IsHex(char c) { return (c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F'); }
     }
 
-    // Form fields for a POST: sent url-encoded (application/x-www-form-urlencoded), or as multipart/form-data
-    // once binary data is added.
+    // Form fields for a POST, sent url-encoded (application/x-www-form-urlencoded).
     public class WWWForm
     {
-        readonly List<string> m_Names = new List<string>();
-        readonly List<byte[]> m_Values = new List<byte[]>();
-        readonly List<string> m_FileNames = new List<string>();
-        readonly List<string> m_Types = new List<string>();
-        readonly string m_Boundary = "----UnityBoundary" + Guid.NewGuid().ToString("N");
-        bool m_Multipart;
+        readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
 
-        public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
-        public void AddField(string fieldName, string value, Encoding e)
-        {
-            m_Names.Add(fieldName);
-            m_Values.Add(e.GetBytes(value ?? string.Empty));
-            m_FileNames.Add(null);
-            m_Types.Add("text/plain; charset=\"" + e.WebName + "\"");
-        }
+        public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty)); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-        {
-            m_Multipart = true;
-            m_Names.Add(fieldName);
-            m_Values.Add(contents ?? new byte[0]);
-            m_FileNames.Add(fileName ?? fieldName + ".dat");
-            m_Types.Add(mimeType ?? "application/octet-stream");
-        }
 
         public Dictionary<string, string> headers
         {
             get
             {
                 var h = new Dictionary<string, string>();
-                h["Content-Type"] = m_Multipart ? "multipart/form-data; boundary=\"" + m_Boundary + "\"" : "application/x-www-form-urlencoded";
+                h["Content-Type"] = "application/x-www-form-urlencoded";
                 return h;
             }
         }
@@ -257,32 +222,13 @@ namespace UnityEngine
         {
             get
             {
-                var ms = new MemoryStream();
-                if (!m_Multipart)
+                var sb = new StringBuilder();
+                foreach (KeyValuePair<string, string> f in m_Fields)
                 {
-                    for (int i = 0; i < m_Names.Count; i++)
-                    {
-                        string part = (i > 0 ? "&" : "") + WWW.EscapeURL(m_Names[i]) + "=" + WWW.EscapeURL(Encoding.UTF8.GetString(m_Values[i]));
-                        byte[] b = Encoding.ASCII.GetBytes(part);
-                        ms.Write(b, 0, b.Length);
-                    }
-                    return ms.ToArray();
+                    if (sb.Length > 0) sb.Append('&');
+                    sb.Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
                 }
-                for (int i = 0; i < m_Names.Count; i++)
-                {
-                    var head = new StringBuilder();
-                    head.Append("--").Append(m_Boundary).Append("\r\n");
-                    head.Append("Content-Disposition: form-data; name=\"").Append(m_Names[i]).Append('"');
-                    if (m_FileNames[i] != null) head.Append("; filename=\"").Append(m_FileNames[i]).Append('"');
-                    head.Append("\r\nContent-Type: ").Append(m_Types[i]).Append("\r\n\r\n");
-                    byte[] hb = Encoding.UTF8.GetBytes(head.ToString());
-                    ms.Write(hb, 0, hb.Length);
-                    ms.Write(m_Values[i], 0, m_Values[i].Length);
-                    ms.Write(new byte[] { 13, 10 }, 0, 2);
-                }
-                byte[] end = Encoding.ASCII.GetBytes("--" + m_Boundary + "--\r\n");
-                ms.Write(end, 0, end.Length);
-                return ms.ToArray();
+                return Encoding.ASCII.GetBytes(sb.ToString());
             }
         }
     }
