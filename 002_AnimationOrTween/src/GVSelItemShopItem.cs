@@ -447,14 +447,14 @@ public class GVSelItemShopItem : SelItemBase
 		string strMes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_ERROR_000);
 		WndParamYesNo paramYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, strMes, DefsCol.UI);
 		
-		GVWndYesNo.Create(paramYesNo, this.FUNC_UNLOCK, null, true, true);
+		GVWndYesNo.Create(paramYesNo, FUNC_UNLOCK, null, true, true);
 	}
 	
 	//ジュエルを購入時処理
 	protected bool FUNC_BTN_BUY_JEWEL(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);
@@ -803,7 +803,7 @@ public class GVSelItemShopItem : SelItemBase
 	protected bool FUNC_BTN_BUY_ITEM(int _type, object _param)
 	{
 		
-		if(_type != WndBase.CMD_OK )
+		if(_type != (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//失敗・
 			return(false);

@@ -152,7 +152,7 @@ public class GVWndRegulation : WndBase
 	{
 		switch(_type) {
 		// The payload is the checkbox state, so unchecking disables the confirm button again.
-		case (int)GVChildRegulation.E_COM.ON_CHECKED:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVWndComBtn pBtnDecide = MgrWnd.Find(ID_BTN_DECIDE) as GVWndComBtn;
 			if(pBtnDecide != null) {
 				pBtnDecide.SetEnable((bool)_param, true);
@@ -185,11 +185,11 @@ public class GVWndRegulation : WndBase
 		
 	protected bool FUNC_BTN_DECIDE(int _type, object _param)
 	{
-		if (_type == (int)E_BTN_ACTION.OnLClick) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The modal is closed before CLOSE is posted, so the receiver sees this window already
 			// dismissed.
 			MgrWnd.CloseModal(true);			
-			PostCommand(ID, (int)E_COM.CLOSE, _param);			
+			PostCommand(ID, 23, _param);			
 			return true;
 		}
 		return false;
@@ -201,7 +201,7 @@ public class GVWndRegulation : WndBase
 	{
 		switch(_type)
 		{
-		case (int)ChildScrollBarV.E_COM.ON_CHANGE_VALUE:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		}

@@ -60,7 +60,7 @@ public class GVWndYesNo : WndYesNo
     /// <summary>
     /// YesNoウィンドウ作成
     /// </summary>
-    public static GVWndYesNo Create(WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no, bool bTrueModal = false, bool bAnimeEnable = true )
+    public static GVWndYesNo Create(WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no = null, bool bTrueModal = false, bool bAnimeEnable = true )
     {
         return Create( MgrWnd.GetNewWindowID(), null, objParam, _yes, _no, bTrueModal, bAnimeEnable );
     }
@@ -68,7 +68,7 @@ public class GVWndYesNo : WndYesNo
     /// <summary>
     /// YesNoウィンドウ作成（IDを固定する場合に使う）
     /// </summary>
-    public static GVWndYesNo Create(int _id , WndBase _parent, WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no, bool bTrueModal = false, bool bAnimeEnable = true )
+    public static GVWndYesNo Create(int _id , WndBase _parent, WndParamYesNo objParam, YesNoCallBack _yes, YesNoCallBack _no = null, bool bTrueModal = false, bool bAnimeEnable = true )
     {
 		// DEF
 		int nWidth = GetWidth();
@@ -78,7 +78,7 @@ public class GVWndYesNo : WndYesNo
 		
 		// Info作成
 		InfoWnd objInfo = new InfoWnd(_id, 0, 0, nWidth, nHeight, _parent);
-		objInfo.ANIME_TYPE = bAnimeEnable ? InfoWnd.E_OPEN_ANIME.DEFORM : InfoWnd.E_OPEN_ANIME.NONE;
+		objInfo.ANIME_TYPE = bAnimeEnable ? InfoWnd.E_OPEN_ANIME.EXPAND : InfoWnd.E_OPEN_ANIME.STATIC;
 		objInfo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 		objInfo.PARAM = objParam;
 		// The sub-UI area has the same size as the window but is placed at the parameter's X and
