@@ -14,7 +14,7 @@ namespace UnityEngine
         public Vector3 center { get { return m_Center; } set { m_Center = value; } }
         public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
 
-        void Encapsulate(Vector3 point)
+        internal void Encapsulate(Vector3 point)
         {
             Vector3 min = Vector3.Min(m_Center - m_Extents, point), max = Vector3.Max(m_Center + m_Extents, point);
             m_Extents = (max - min) * 0.5f;

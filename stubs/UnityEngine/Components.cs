@@ -43,7 +43,7 @@ namespace UnityEngine
             }
         }
 
-        internal Vector3 WorldToViewportPoint(Vector3 position)
+        public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 cam = worldToCameraMatrix.MultiplyPoint3x4(position);
             Vector3 ndc = projectionMatrix.MultiplyPoint(cam);
@@ -54,14 +54,14 @@ namespace UnityEngine
             Rect p = pixelRect;
             return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
         }
-        internal Vector3 ScreenToViewportPoint(Vector3 position)
+        public Vector3 ScreenToViewportPoint(Vector3 position)
         {
             Rect p = pixelRect;
             return new Vector3((position.x - p.x) / p.width, (position.y - p.y) / p.height, position.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 
-        internal Vector3 ViewportToWorldPoint(Vector3 position)
+        public Vector3 ViewportToWorldPoint(Vector3 position)
         {
             float x = position.x * 2f - 1f, y = position.y * 2f - 1f, z = position.z;
             Vector3 cam;

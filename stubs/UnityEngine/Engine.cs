@@ -167,6 +167,18 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> SceneObjects() { return s_Objects.ToArray(); }
 
+        internal static int RootIndex(Transform t)
+        {
+            int i = 0;
+            foreach (GameObject go in s_Objects)
+            {
+                if (go.m_Destroyed || go.transform.m_Parent != null) continue;
+                if (go.transform == t) return i;
+                i++;
+            }
+            return -1;
+        }
+
         internal static List<Object> FindSceneObjects(Type type, bool includeInactive)
         {
             var found = new List<Object>();

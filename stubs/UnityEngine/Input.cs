@@ -54,6 +54,7 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { return s_Touches[index]; }
 
         public static string compositionString { get { return string.Empty; } }
+        public static string inputString { get { return string.Empty; } }
     }
 
     public struct Touch

@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // Hit distance along the ray (in world units) or -1.
         internal virtual float Intersect(Ray ray) { return -1f; }
@@ -17,6 +18,18 @@ namespace UnityEngine
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
+
+        public override Bounds bounds
+        {
+            get
+            {
+                var b = new Bounds(transform.TransformPoint(center), Vector3.zero);
+                Vector3 e = size * 0.5f;
+                for (int i = 0; i < 8; i++)
+                    b.Encapsulate(transform.TransformPoint(center + new Vector3((i & 1) != 0 ? e.x : -e.x, (i & 2) != 0 ? e.y : -e.y, (i & 4) != 0 ? e.z : -e.z)));
+                return b;
+            }
+        }
 
         internal override float Intersect(Ray ray)
         {
@@ -84,7 +97,7 @@ namespace UnityEngine
         }
 
         // Hits sorted nearest first.
-        static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
             var hits = new List<RaycastHit>();
             foreach (Object o in Engine.FindSceneObjects(typeof(Collider), false))
@@ -108,7 +121,7 @@ namespace UnityEngine
     {
         public Vector3 point { get; internal set; }
         public Collider collider { get; internal set; }
-        internal float distance { get; set; }
+        public float distance { get; internal set; }
     }
 
     // Layer names: Unity's built-in ones, and the project's own layers given the free numbers from 8 up
