@@ -185,6 +185,7 @@ namespace UnityEngine
         bool m_Paused;
         float m_PausedAt;
         [SerializeField] internal MinMaxCurve m_EmissionRate = new MinMaxCurve(10f);
+        [SerializeField] internal bool m_EmissionEnabled = true;
 
         public bool loop { get; set; } = true;
         public float duration { get; set; } = 5f;
@@ -258,6 +259,7 @@ namespace UnityEngine
         {
             readonly ParticleSystem m_System;
             internal EmissionModule(ParticleSystem system) { m_System = system; }
+            public bool enabled { get { return m_System.m_EmissionEnabled; } set { m_System.m_EmissionEnabled = value; } }
             public MinMaxCurve rate { get { return m_System.m_EmissionRate; } set { m_System.m_EmissionRate = value; } }
         }
 
