@@ -60,7 +60,7 @@ public class BtlDmgFunc
 
         for (int i = 0; i < m_arAlly.Count; i++)
         {
-            GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ALLY_INFO) as GVWndBtlShipInfo;
+            GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
             if (wnd != null)
                 wnd.ShowDamage(i, arShipDmg[i], arCrewDmg[i]);
         }
@@ -68,7 +68,7 @@ public class BtlDmgFunc
         //ギルド効果
         if (MgrGVBattle2.Inst.GUILD_BONUS > 0)
         {
-            GVWndBtlProduct wnd = MgrWnd.Find((int)GVWnd.BATTLE_PRODUCT) as GVWndBtlProduct;
+            GVWndBtlProduct wnd = MgrWnd.Find(42) as GVWndBtlProduct;
             if(wnd != null){
                 wnd.BeginGuildBonus();
             }
@@ -87,7 +87,7 @@ public class BtlDmgFunc
             //トラブル表示
             MakeTroubleEffect(rShip);
 
-            GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ENEMY_INFO) as GVWndBtlShipInfo;
+            GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
             if (wnd != null)
                 wnd.ShowDamage(nIdx, nShipDmg, nSailorDmg);
 
@@ -118,7 +118,7 @@ public class BtlDmgFunc
         MakeTroubleEffect(rAlly);
         MakeTroubleEffect(rEnemy);
         //ダメージ数値
-        GVWndBtlSituation wnd = MgrWnd.Find((int)GVWnd.BATTLE_SITUATION) as GVWndBtlSituation;
+        GVWndBtlSituation wnd = MgrWnd.Find(36) as GVWndBtlSituation;
         if (wnd != null)
         {
             wnd.NotifyDamage(E_BATTLE_SIDE.ALLY, nShipDmg, nSailorDmg);
@@ -159,7 +159,7 @@ public class BtlDmgFunc
         ApplyRecover(rEnemy, eEnemyTrouble);
 
         //回復数値
-        GVWndBtlSituation wnd = MgrWnd.Find((int)GVWnd.BATTLE_SITUATION) as GVWndBtlSituation;
+        GVWndBtlSituation wnd = MgrWnd.Find(36) as GVWndBtlSituation;
         if (wnd != null)
         {
             if (nShipRecover > 0 || nSailorRecover > 0)
@@ -202,7 +202,7 @@ public class BtlDmgFunc
             {
                 MakeRepairEffect(rAlly);
 
-                GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ALLY_INFO) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -234,7 +234,7 @@ public class BtlDmgFunc
             if (nShipRecover > 0 || nSailorRecover > 0)
             {
                 MakeRepairEffect(rEnemy);
-                GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ENEMY_INFO) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -269,7 +269,7 @@ public class BtlDmgFunc
             {
                 MakeRepairEffect(rAlly);
 
-                GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ALLY_INFO) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -302,7 +302,7 @@ public class BtlDmgFunc
             if (nShipRecover > 0 || nSailorRecover > 0)
             {
                 MakeRepairEffect(rEnemy);
-                GVWndBtlShipInfo wnd = MgrWnd.Find((int)GVWnd.BATTLE_SHIP_ENEMY_INFO) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -729,7 +729,7 @@ public class BtlDmgFunc
             E_SHIP_TROUBLE eAllyTrouble = E_SHIP_TROUBLE.INVALID;
             // In raids any active trouble is cleared to RECOVER at this step, whatever
             // RESERVER_TROUBLE holds.
-            if (rAlly.TROUBLE != E_SHIP_TROUBLE.NORMAL)
+            if (rAlly.TROUBLE != E_SHIP_TROUBLE.INVALID)
             {
                 eAllyTrouble = E_SHIP_TROUBLE.RECOVER;
             }
@@ -741,7 +741,7 @@ public class BtlDmgFunc
         foreach (S_BTL_SHIP rEnemy in m_arEnemy)
         {
             E_SHIP_TROUBLE eEnemyTrouble = E_SHIP_TROUBLE.INVALID;
-            if (rEnemy.TROUBLE != E_SHIP_TROUBLE.NORMAL)
+            if (rEnemy.TROUBLE != E_SHIP_TROUBLE.INVALID)
             {
                 eEnemyTrouble = E_SHIP_TROUBLE.RECOVER;
             }
@@ -809,8 +809,8 @@ public class BtlDmgFunc
         rShip.RESERVE_SHIP_DMG = 0;
         rShip.RESERVE_SAILOR_DMG = 0;
 
-        // NORMAL is not written here, and INVALID is passed straight to ChangeTrouble.
-        if (eTrouble != E_SHIP_TROUBLE.NORMAL)
+        // INVALID (no trouble) is not written here.
+        if (eTrouble != E_SHIP_TROUBLE.INVALID)
         {
             rShip.ChangeTrouble(eTrouble);
         }
@@ -836,7 +836,7 @@ public class BtlDmgFunc
         rShip.RESERVE_SAILOR_RECOVER = 0;
 
         //有効なトラブルだったら設定し、修正値を予約リセット
-        if (eTrouble != E_SHIP_TROUBLE.NORMAL)
+        if (eTrouble != E_SHIP_TROUBLE.INVALID)
         {
             rShip.ChangeTrouble(eTrouble);
             // RESERVER_TROUBLE is cleared only on the recovery path. The damage path keeps it, so

@@ -1860,16 +1860,16 @@ public class BtlSkillFunc
 			switch(rShip.SIDE){
 
 				case E_BATTLE_SIDE.ALLY:
-					if( rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.ENEMY_TACTICS_DEF &&
-						rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.ENEMY_RUMOR){
+					if( rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.GET_TACTICS &&
+						rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.FORECAST_TACTICS_UP){
 
 						return null;
 					}
 					break;
 
 				case E_BATTLE_SIDE.ENEMY:
-					if( rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.ALLY_TACTICS_DEF &&
-						rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.FLEET_RUMOR){
+					if( rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.PROTECT_TACTICS &&
+						rEffect.EFFECT_KIND != (int)E_SKILL_EFF_CONTENTS.FORECAST_TACTICS_DOWN){
 
 						return null;
 					}

@@ -121,7 +121,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color SEA_HEADER {
 		get {
-			return COL_TABLE[(int)E_COL.SEA_HEADER];
+			return COL_TABLE[(int)E_COL.FONT_SEA_HEADER];
 		}
 	}
 
@@ -132,8 +132,8 @@ static public class DefsCol {
 	{
 		get
 		{
-			// UI reads the GOLD slot. Its summary gives (63,44,0).
-			return COL_TABLE[(int)E_COL.GOLD];
+			// UI reads the FONT_UI slot. Its summary gives (63,44,0).
+			return COL_TABLE[(int)E_COL.FONT_UI];
 		}
 	}
 
@@ -144,8 +144,8 @@ static public class DefsCol {
 	{
 		get
 		{
-			// UI_RED is the INACTIVE_RED slot, (192,26,26), not the BTN_RED slot.
-			return COL_TABLE[(int)E_COL.INACTIVE_RED];
+			// UI_RED is the FONT_UI_RED slot, (192,26,26), not the BTN_RED slot.
+			return COL_TABLE[(int)E_COL.FONT_UI_RED];
 		}
 	}
 
@@ -156,7 +156,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.INACTIVE_BLUE];
+			return COL_TABLE[(int)E_COL.FONT_UI_BLUE];
 		}
 	}
 	/// <summary>
@@ -164,7 +164,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color MSG_NAME {
 		get {
-			return COL_TABLE[(int)E_COL.YELLOW_LEMON];
+			return COL_TABLE[(int)E_COL.MSG_NAME];
 		}
 	}
 	/// <summary>
@@ -174,7 +174,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_FIX_TRD];
+			return COL_TABLE[(int)E_COL.FRAME_TRD];
 		}
 	}
 
@@ -185,7 +185,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_FIX_SHIP_A];
+			return COL_TABLE[(int)E_COL.FRAME_ALLY_SHIP];
 		}
 	}
 
@@ -196,7 +196,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_FIX_SHIP_E];
+			return COL_TABLE[(int)E_COL.FRAME_ENEMY_SHIP];
 		}
 	}
 
@@ -207,7 +207,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_RBN_EV];
+			return COL_TABLE[(int)E_COL.RIBBON_EVENT];
 		}
 	}
 
@@ -218,7 +218,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_RBN_BTL];
+			return COL_TABLE[(int)E_COL.RIBBON_BTL];
 		}
 	}
 
@@ -232,7 +232,7 @@ static public class DefsCol {
 		{
 			// BTN has its own slot even though its value matches white, so it can be changed
 			// without affecting WHITE.
-			return COL_TABLE[(int)E_COL.BTN];
+			return COL_TABLE[(int)E_COL.FONT_BTN];
 		}
 	}
 
@@ -243,8 +243,8 @@ static public class DefsCol {
 	{
 		get
 		{
-			// BTNB has its own slot even though its value matches the GOLD entry.
-			return COL_TABLE[(int)E_COL.BTNB];
+			// BTNB has its own slot even though its value matches the FONT_UI entry.
+			return COL_TABLE[(int)E_COL.FONT_BTNB];
 		}
 	}
 
@@ -255,8 +255,8 @@ static public class DefsCol {
 	{
 		get
 		{
-			// BTN_RED reads INACTIVE_RED2, which is distinct from INACTIVE_RED used by UI_RED.
-			return COL_TABLE[(int)E_COL.INACTIVE_RED2];
+			// BTN_RED reads the BTN_RED slot, which is distinct from FONT_UI_RED used by UI_RED.
+			return COL_TABLE[(int)E_COL.BTN_RED];
 		}
 	}
 
@@ -287,7 +287,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_GPID_AP];
+			return COL_TABLE[(int)E_COL.AP];
 		}
 	}
 
@@ -298,7 +298,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_GPID_CP];
+			return COL_TABLE[(int)E_COL.CP];
 		}
 	}
 
@@ -309,7 +309,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_GPID_BP];
+			return COL_TABLE[(int)E_COL.BP];
 		}
 	}
 
@@ -318,7 +318,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color SHIP_HP {
 		get {
-			return COL_TABLE[(int)E_COL.COL_SHIP_HP];
+			return COL_TABLE[(int)E_COL.SHIP_HP];
 		}
 	}
 	/// <summary>
@@ -326,7 +326,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color SHIP_SAILOR {
 		get {
-			return COL_TABLE[(int)E_COL.COL_SHIP_SAILOR];
+			return COL_TABLE[(int)E_COL.SHIP_SAILOR];
 		}
 	}
 	/// <summary>
@@ -338,7 +338,7 @@ static public class DefsCol {
 		{
 			// BTL_ALLY and F_SHIP_A share the same RGB but sit in separate slots, so they can
 			// diverge.
-			return COL_TABLE[(int)E_COL.COL_BTL_ALLY];
+			return COL_TABLE[(int)E_COL.BATTLE_ALLY];
 		}
 	}
 
@@ -350,7 +350,7 @@ static public class DefsCol {
 		get
 		{
 			// BTL_ENEMY and F_SHIP_E likewise share the same RGB but occupy separate slots.
-			return COL_TABLE[(int)E_COL.COL_BTL_ENEMY];
+			return COL_TABLE[(int)E_COL.BATTLE_ENEMY];
 		}
 	}
 
@@ -361,7 +361,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_SKILL_ADV];
+			return COL_TABLE[(int)E_COL.SKILL_ADV];
 		}
 	}
 
@@ -372,7 +372,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_SKILL_BTL];
+			return COL_TABLE[(int)E_COL.SKILL_BTL];
 		}
 	}
 
@@ -383,7 +383,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_SKILL_TRD];
+			return COL_TABLE[(int)E_COL.SKILL_TRD];
 		}
 	}
 
@@ -392,7 +392,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color RANK_N {
 		get {
-			return COL_TABLE[(int)E_COL.COL_RANK_N];
+			return COL_TABLE[(int)E_COL.RANK_N];
 		}
 	}
 	/// <summary>
@@ -400,7 +400,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color RANK_R {
 		get {
-			return COL_TABLE[(int)E_COL.COL_RANK_R];
+			return COL_TABLE[(int)E_COL.RANK_R];
 		}
 	}
 
@@ -409,7 +409,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color RANK_S {
 		get {
-			return COL_TABLE[(int)E_COL.COL_RANK_S];
+			return COL_TABLE[(int)E_COL.RANK_S];
 		}
 	}
 
@@ -420,7 +420,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_RANK_U];
+			return COL_TABLE[(int)E_COL.RANK_U];
 		}
 	}
 
@@ -431,7 +431,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_CHAPTER];
+			return COL_TABLE[(int)E_COL.CHAPTER];
 		}
 	}
 	/// <summary>
@@ -439,7 +439,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color RATIO_UP {
 		get {
-			return COL_TABLE[(int)E_COL.COL_RATIO_UP];
+			return COL_TABLE[(int)E_COL.RATIO_UP];
 		}
 	}
 
@@ -450,7 +450,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_RATIO_DOWN];
+			return COL_TABLE[(int)E_COL.RATIO_DOWN];
 		}
 	}
 
@@ -461,7 +461,7 @@ static public class DefsCol {
 	{
 		get
 		{
-			return COL_TABLE[(int)E_COL.COL_RATIO_UP_SUB];
+			return COL_TABLE[(int)E_COL.RATIO_UP_SUB];
 		}
 	}
 
@@ -470,8 +470,7 @@ static public class DefsCol {
 	/// </summary>
 	public static Color SKY_BLUE {
 		get {
-			// The property name SKY_BLUE reads the enum member SKYBLUE, without the underscore.
-			return COL_TABLE[(int)E_COL.SKYBLUE];
+			return COL_TABLE[(int)E_COL.SKY_BLUE];
 		}
 	}
 

@@ -22,7 +22,7 @@ public static class DefsReward {
 				goto default;
 			// Face-category items are drawn as an officer face at the officer card size rather
 			// than as a plain item sprite.
-			if( item.CATEGORY == (int)E_ITEM_DEFINE.IDX_9_ANI_FACE ) {// Fixな時があったので．
+			if( item.CATEGORY == 9 ) {// Fixな時があったので．
 				IWOfficerFaceSpr iOFS = new IWOfficerFaceSpr(item.IMAGE_ID, 0, 0, nOfficerCardIconSize, nOfficerCardIconSize, _rParent);
 				iOFS.PARAM = new GVWPFFace(item.IMAGE_ID, item.POWER, 0, 0, true, false, E_BATTLE_SIDE.INVALID);
 				spr = iOFS;
@@ -42,7 +42,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.TRADEGOODS:
 			spr = new IWTradeSpr(_nID, _rParent);
 			break;
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 			spr = new IWIconSpr(210, _rParent);	// 210	航海ポイント
 			break;
 		case (int)E_REWARD_TYPE.BLUEPRINT:
@@ -62,10 +62,10 @@ public static class DefsReward {
 			spr = new IWShipPartSpr(sp.IMAGE_ID, _rParent);// 船の部位
 			break;
 		}
-		case (int)E_REWARD_TYPE.GEM:
+		case (int)E_REWARD_TYPE.CHARGES:
 			spr = new IWIconSpr(207, _rParent);
 			break;
-		case (int)E_REWARD_TYPE.GOLD:
+		case (int)E_REWARD_TYPE.SILVER:
 			spr = new IWIconSpr(206, _rParent);	// 206	ゴールド
 			break;
 		case (int)E_REWARD_TYPE.DISCOVERY:
@@ -73,10 +73,10 @@ public static class DefsReward {
 			spr = new IWDiscoverySpr(_nID, 0, 0, nIconSizeX, nIconSizeY, _rParent);
 			break;
 		}
-		case (int)E_REWARD_TYPE.EVENT_TAGMATCH_SCORE:
+		case (int)E_REWARD_TYPE.ASTRAL_PT:
 			spr = new IWIconSpr(223, _rParent);	// 223	生クリーム
 			break;
-		case (int)E_REWARD_TYPE.GUILD_RAID_POINT:
+		case (int)E_REWARD_TYPE.BOSS_PIECE:
 			spr = new IWIconSpr(360, _rParent);	// 第２ギルドイベントで使用するギルド戦ポイントのアイコン
 			break;
 		case (int)E_REWARD_TYPE.LIMITED_ITEM:
@@ -107,10 +107,10 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.CATE_SAUCE3:
 			spr = new IWIconSpr(370, _rParent); // ソース【緑】のアイコン
 			break;
-		case (int)E_REWARD_TYPE.RUIN_ITEM:
+		case (int)E_REWARD_TYPE.CATE_BOOK:
 			spr = new IWIconSpr(367, _rParent); // 瑠壊アイテムのアイコン
 			break;
-		case (int)E_REWARD_TYPE.RUIN_FRAGMENTS:
+		case (int)E_REWARD_TYPE.CATE_BRIGHT:
 			spr = new IWIconSpr(366, _rParent); // 瑠壊アイテム欠片のアイコン
 			break;
 		default:
@@ -176,7 +176,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NAVIGATION_POINT);
 			break;
 		case (int)E_REWARD_TYPE.BLUEPRINT:
@@ -230,10 +230,10 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.GEM:
+		case (int)E_REWARD_TYPE.CHARGES:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GEM);
 			break;
-		case (int)E_REWARD_TYPE.GOLD:
+		case (int)E_REWARD_TYPE.SILVER:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GOLD);
 			break;
 		case (int)E_REWARD_TYPE.DISCOVERY:
@@ -247,10 +247,10 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.EVENT_TAGMATCH_SCORE:
+		case (int)E_REWARD_TYPE.ASTRAL_PT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EVDSPN_POINT_00);
 			break;
-		case (int)E_REWARD_TYPE.GUILD_RAID_POINT:
+		case (int)E_REWARD_TYPE.BOSS_PIECE:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_BOSS_PIECE);
 			break;
 		case (int)E_REWARD_TYPE.LIMITED_ITEM:
@@ -282,7 +282,7 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.CATE_SAUCE3:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_GREEN);
 			break;
-		case (int)E_REWARD_TYPE.RUIN_ITEM:
+		case (int)E_REWARD_TYPE.CATE_BOOK:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_RUIN_ITEM_HURRY);
 			break;
 		default:				// 逆さ星
@@ -351,13 +351,13 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NAVIGATION_POINT);
 			// Point, gold, material and gem amounts are appended straight after the label, with no
 			// multiply sign.
 			ret += Util.NumToFormatedString(_nNum);
 			break;
-		case (int)E_REWARD_TYPE.GOLD:
+		case (int)E_REWARD_TYPE.SILVER:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GOLD);
 			ret += Util.NumToFormatedString(_nNum);
 			break;
@@ -410,7 +410,7 @@ public static class DefsReward {
 			ret += Util.NumToFormatedString(_nNum);
 			break;
 		}
-		case (int)E_REWARD_TYPE.GEM:
+		case (int)E_REWARD_TYPE.CHARGES:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GEM);
 			ret += Util.NumToFormatedString(_nNum);
 			break;
@@ -423,7 +423,7 @@ public static class DefsReward {
 			ret = discovery.NAME;
 			break;
 		}
-		case (int)E_REWARD_TYPE.EVENT_TAGMATCH_SCORE:
+		case (int)E_REWARD_TYPE.ASTRAL_PT:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			// The tag-match score places the number inside its message template instead of
@@ -431,7 +431,7 @@ public static class DefsReward {
 			ret = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EVDSPN_POINT_02, (object)stNum);
 			break;
 		}
-		case (int)E_REWARD_TYPE.GUILD_RAID_POINT:
+		case (int)E_REWARD_TYPE.BOSS_PIECE:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
@@ -475,7 +475,7 @@ public static class DefsReward {
 			ret = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_SAUCE_GREEN) + strMulti + stNum;
 			break;
 		}
-		case (int)E_REWARD_TYPE.RUIN_ITEM:
+		case (int)E_REWARD_TYPE.CATE_BOOK:
 		{
 			string stNum = Util.NumToFormatedString(_nNum);
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
@@ -532,7 +532,7 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_EXPN_004);
 			break;
 		case (int)E_REWARD_TYPE.BLUEPRINT:
@@ -566,14 +566,14 @@ public static class DefsReward {
 			ret = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_PARTS);
 			break;
 		}
-		case (int)E_REWARD_TYPE.GEM:
+		case (int)E_REWARD_TYPE.CHARGES:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GEM);
 			break;
-		case (int)E_REWARD_TYPE.APPEAL:
+		case (int)E_REWARD_TYPE.FLAG_SET:
 			// For appeal rewards, the ID itself is the text shown.
 			ret = _nID.ToString();
 			break;
-		case (int)E_REWARD_TYPE.EVENT_POINT:
+		case (int)E_REWARD_TYPE.TIME_EFFECT:
 			ret = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_TIME_LIMITED_EFFECT);
 			break;
 		case (int)E_REWARD_TYPE.INVALID:
@@ -598,10 +598,10 @@ public static class DefsReward {
 		}
 
 		switch( _nType ) {
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 		case (int)E_REWARD_TYPE.MATERIAL:
-		case (int)E_REWARD_TYPE.GEM:
-		case (int)E_REWARD_TYPE.GOLD:
+		case (int)E_REWARD_TYPE.CHARGES:
+		case (int)E_REWARD_TYPE.SILVER:
 			nID = 0;
 			nNum = (ushort)_nVal;
 			break;
@@ -662,7 +662,7 @@ public static class DefsReward {
 			
 			break;
 		}
-		case (int)E_REWARD_TYPE.NAVIGATION_POINT:
+		case (int)E_REWARD_TYPE.LOT_POINT:
 			
 			break;
 		case (int)E_REWARD_TYPE.BLUEPRINT:
@@ -692,12 +692,12 @@ public static class DefsReward {
 			}
 			break;
 		}
-		case (int)E_REWARD_TYPE.GEM:
+		case (int)E_REWARD_TYPE.CHARGES:
 			
 			break;
-		case (int)E_REWARD_TYPE.APPEAL:
+		case (int)E_REWARD_TYPE.FLAG_SET:
 			break;
-		case (int)E_REWARD_TYPE.EVENT_POINT:
+		case (int)E_REWARD_TYPE.TIME_EFFECT:
 			break;
 		case (int)E_REWARD_TYPE.INVALID:
 		default:

@@ -35,7 +35,7 @@ public class GVChildGridAlbumTrade : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridAlbumTrade>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridAlbumTrade>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemAlbumTrade> arList)

@@ -50,7 +50,7 @@ public class GVChildGridAllOfficer : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), nViewHeight,
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridAllOfficer>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridAllOfficer>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemOfficer> arList)

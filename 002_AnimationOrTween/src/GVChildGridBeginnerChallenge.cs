@@ -33,7 +33,7 @@ public class GVChildGridBeginnerChallenge : ChildGridBase
 			this, false);
 
 		// The created window is kept in a local but never used afterwards.
-		WndBase rCheckList = MgrWnd.CreateSubUI<GVSelGridBeginnerChallenge>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		WndBase rCheckList = MgrWnd.CreateSubUI<GVSelGridBeginnerChallenge>(rInfo, 2);
 	}
 
 	protected override int CalcItemWidth()

@@ -36,7 +36,7 @@ public class GVChildGridBlock : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridBlock>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridBlock>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemBlock> arList)

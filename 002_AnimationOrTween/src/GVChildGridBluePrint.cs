@@ -31,7 +31,7 @@ public class GVChildGridBluePrint : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridBluePrint>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridBluePrint>(rInfo, 2);
 	}
 
 	/// <summary>

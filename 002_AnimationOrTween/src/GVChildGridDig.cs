@@ -31,7 +31,7 @@ public class GVChildGridDig : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridDig>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridDig>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemDig> arList)

@@ -31,7 +31,7 @@ public class GVChildGridDiscover : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridDiscover>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridDiscover>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemDiscover> arList)

@@ -36,7 +36,7 @@ public class GVChildGridFriend : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridFriend>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridFriend>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemFriend> arList)

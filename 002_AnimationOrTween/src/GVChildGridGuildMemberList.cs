@@ -36,7 +36,7 @@ public class GVChildGridGuildMemberList : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI(nX, nY, CalcGridShowWidth(), CalcGridShowHeight(),
 			this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridGuildMemberList>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridGuildMemberList>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemGuildMemberList> arList)

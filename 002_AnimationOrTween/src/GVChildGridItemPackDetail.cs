@@ -28,7 +28,7 @@ public class GVChildGridItemPackDetail : ChildGridBase
 		rInfo.PARAM = rParam;
 		rInfo.PARAM_SUBUI = new WndParamSubUI(0, 0, CalcGridShowWidth(), CalcGridShowHeight(), this, false);
 
-		MgrWnd.CreateSubUI<GVSelGridItemPackDetail>(rInfo, SS_IMAGE.E_SIZE.SZ_LIST);
+		MgrWnd.CreateSubUI<GVSelGridItemPackDetail>(rInfo, 2);
 	}
 
 	public void Refresh(List<GVSPItemItemPackDetail> arList)

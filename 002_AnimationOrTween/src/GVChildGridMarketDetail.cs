@@ -32,7 +32,7 @@ public class GVChildGridMarketDetail : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( 0, 0, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridMarketDetail>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridMarketDetail>(rInfo, 2 );
 	}
 	protected override int CalcItemWidth()
 	{

@@ -37,7 +37,7 @@ public class GVChildGridMatchRanking : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridMatchRanking>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridMatchRanking>(rInfo, 2 );
 	}
 	/// <summary>
 	/// Does nothing if the list window has not been created yet.

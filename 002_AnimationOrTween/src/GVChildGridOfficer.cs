@@ -47,7 +47,7 @@ public class GVChildGridOfficer : ChildGridBase
 		}
 		rInfo.PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), gsch, this, false );
 
-		MgrWnd.CreateSubUI<GVSelGridOfficer>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridOfficer>(rInfo, 2 );
 	}
 	public void Refresh( List<GVSPItemOfficer> arList )
 	{

@@ -36,7 +36,7 @@ public class GVChildGridPVPHistory : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridPVPHistory>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridPVPHistory>(rInfo, 2 );
 	}
 	/// <summary>
 	/// Does nothing until the list window exists.

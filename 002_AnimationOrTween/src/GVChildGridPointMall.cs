@@ -31,7 +31,7 @@ public class GVChildGridPointMall : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridPointMall>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridPointMall>(rInfo, 2 );
 	}
 	protected override int CalcItemWidth()
 	{

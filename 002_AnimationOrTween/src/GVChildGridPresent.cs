@@ -30,7 +30,7 @@ public class GVChildGridPresent : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( 0, 0, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridPresent>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridPresent>(rInfo, 2 );
 	}
 	public void Refresh( List<GVSPItemPresent> arList )
 	{

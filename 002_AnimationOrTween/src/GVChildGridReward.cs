@@ -30,7 +30,7 @@ public class GVChildGridReward : ChildGridBase
 										 PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									 };
 
-		MgrWnd.CreateSubUI<GVSelGridReward>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridReward>(rInfo, 2 );
 	}
 	protected override int CalcItemWidth()
 	{

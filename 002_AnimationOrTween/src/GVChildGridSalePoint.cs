@@ -41,7 +41,7 @@ public class GVChildGridSalePoint : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false );
 
 		// The list is kept so the arrow handlers can page it directly.
-		wndGVSelGridSalePoint = MgrWnd.CreateSubUI<GVSelGridSalePoint>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE ) as GVSelGridSalePoint;
+		wndGVSelGridSalePoint = MgrWnd.CreateSubUI<GVSelGridSalePoint>(rInfo, 2 ) as GVSelGridSalePoint;
 
 		// One page holds m_nColMax * m_nRowMax items; for example 1x2 shows 2 items, and a third
 		// item brings the arrows.

@@ -30,7 +30,7 @@ public class GVChildGridSeasonCPPurchaseDetail : ChildGridBase
 										PARAM_SUBUI = new WndParamSubUI( 0, 0, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									};
 
-		MgrWnd.CreateSubUI<GVSelGridSeasonCPPurchaseDetail>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridSeasonCPPurchaseDetail>(rInfo, 2 );
 	}
 	protected override int CalcItemWidth()
 	{

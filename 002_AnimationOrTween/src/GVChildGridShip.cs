@@ -43,7 +43,7 @@ public class GVChildGridShip : ChildGridBase
 										 PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false )
 									 };
 
-		MgrWnd.CreateSubUI<GVSelGridShip>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE );
+		MgrWnd.CreateSubUI<GVSelGridShip>(rInfo, 2 );
 	}
 
 	public void Refresh( List<GVSPItemShip> arList )

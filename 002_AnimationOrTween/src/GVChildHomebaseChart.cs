@@ -214,10 +214,10 @@ public class GVChildHomebaseChart : ChildBase {
 		if (rPoint == null) {
 			return color;
 		}
-		if (rPoint.KIND == (int)E_POINT.EXPLORE) {
+		if (rPoint.KIND == 2) {
 			return color;
 		}
-		if (rPoint.KIND == (int)E_POINT.PIRATE) {
+		if (rPoint.KIND == 5) {
 			color = DefsCol.UI_RED;
 			return color;
 		}
@@ -230,7 +230,7 @@ public class GVChildHomebaseChart : ChildBase {
 		}
 		
 		// 領主港.
-		if (rPoint.KIND == (int)E_POINT.PERS) {
+		if (rPoint.KIND == 6) {
 			S_FIX_POINT_BASE rFixBase = MgrGVFix.FindDataPointBase(rPoint.POINT_BASE_ID);
 			if (rFixBase != null) {
 				// 初期拠点は親密度は見方意外は見ない.
@@ -263,7 +263,7 @@ public class GVChildHomebaseChart : ChildBase {
 			}
 		} else {
 			int nIdx = Util.IDtoIDX(MgrGVPlayer.KINGDOM.ID);
-			if( (int)E_RELATION_STATE.DIPLO == MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nIdx].POLICY ) {
+			if( (int)E_WORLD_KINGDOM_POLICY.OPPOSE == MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nIdx].POLICY ) {
 				// 国交のある国
 				int nTargetID = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nIdx].TARGET_ID;
 				if( nTargetID == nKingdom ) {
@@ -272,7 +272,7 @@ public class GVChildHomebaseChart : ChildBase {
 					int nIntimacy = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nIdx].GetIntimacy( (E_WORLD_NATION)nTargetID );
 					// Red is used when intimacy is below STANDARD, or when the target's policy is
 					// anything other than WAR.
-					if( nIntimacy < (int)E_RELATION_INTIMACY.STANDARD || policy != (int)E_RELATION_STATE.WAR ) {
+					if( nIntimacy < 40 || policy != (int)E_WORLD_KINGDOM_POLICY.FRIEND ) {
 						// 領主国.
 						if (bUseChart == true) {
 							color = DefsCol.CHART_RED;
@@ -305,7 +305,7 @@ public class GVChildHomebaseChart : ChildBase {
                 // Compares against POINT_BASE_ID, not the point ID, so callers pass a base ID; a
                 // point without fixed data throws here.
                 if (rFixed.POINT_BASE_ID == nTargetPointID) {
-                    TBL_TUTORIAL.SetArrow(rBtn, nTargetPointID == (int)ID_CMN.PIRATA_SHIP, 0);
+                    TBL_TUTORIAL.SetArrow(rBtn, nTargetPointID == 5, 0);
                     return;
                 }
             }
@@ -449,7 +449,7 @@ public class GVChildHomebaseChart : ChildBase {
 				
 				int nDeptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
 				// 海賊船の辞令出されている時は海賊船の戦闘情報を受け渡す
-				if( rFixPoint.KIND == (int)E_POINT.PIRATE && nDeptTargetID == 0 &&
+				if( rFixPoint.KIND == 5 && nDeptTargetID == 0 &&
 				   rParam.BATTLE_POINT_ID.Length > idx ) {
 					int nBtlPointID = 0;
 					int nDeckID = 0;
@@ -530,9 +530,9 @@ public class GVChildHomebaseChart : ChildBase {
 	protected int GetIconID(S_FIX_POINT rFixPoint, int nBtlIdx = 0)
 	{
 		switch( rFixPoint.KIND ) {
-		case (int)E_POINT.CITY:
+		case 1:
 			if (MgrGVPlayer.EVENT_LIST.IsActive()) {
-				return (int)ID_CMN.COUNTRY;
+				return (int)E_SYS_BTN.CHART_PORT;
 			}
 			else{
 				// 拠点依頼.
@@ -544,14 +544,14 @@ public class GVChildHomebaseChart : ChildBase {
 				}
 				// 未発見.
 				if( MgrGVPlayer.POINT.IsDiscover((ushort)rFixPoint.ID ) == false ) {
-					return (int)ID_CMN.INVALID;
+					return (int)E_SYS_BTN.INVALID;
 				}
 			}
-			return (int)ID_CMN.COUNTRY;
+			return (int)E_SYS_BTN.CHART_PORT;
 			
-		case (int)E_POINT.EXPLORE:
+		case 2:
 			if (MgrGVPlayer.EVENT_LIST.IsActive()) {
-				return (int)ID_CMN.VASSAL;
+				return (int)E_SYS_BTN.CHART_LAND;
 			}
 			else{
 				// 拠点依頼.
@@ -562,14 +562,14 @@ public class GVChildHomebaseChart : ChildBase {
 				
 				// 未発見.
 				if( MgrGVPlayer.POINT.IsDiscover((ushort)rFixPoint.ID ) == false ) {
-					return (int)ID_CMN.INVALID;
+					return (int)E_SYS_BTN.INVALID;
 				}
 			}
-			return (int)ID_CMN.VASSAL;
+			return (int)E_SYS_BTN.CHART_LAND;
 			
-		case (int)E_POINT.PERS:
+		case 6:
 			if (MgrGVPlayer.EVENT_LIST.IsActive()) {
-				return (int)ID_CMN.COUNTRY;
+				return (int)E_SYS_BTN.CHART_PORT;
 			}
 			else{
 				// 拠点依頼.
@@ -580,24 +580,24 @@ public class GVChildHomebaseChart : ChildBase {
 				
 				// 未発見.
 				if( MgrGVPlayer.POINT.IsDiscover((ushort)rFixPoint.ID ) == false ) {
-					return (int)ID_CMN.INVALID;
+					return (int)E_SYS_BTN.INVALID;
 				}
 			}
-			return (int)ID_CMN.COUNTRY;
+			return (int)E_SYS_BTN.CHART_PORT;
 			
-		case (int)E_POINT.PIRATE:
+		case 5:
 			if( MgrGVPlayer.EVENT_LIST.IsMatchEvent() ) {
 				return GetMatchEventIcon( rFixPoint, nBtlIdx );
 			}
 			return GetPirateIcon( rFixPoint, nBtlIdx );
 		}
-		return (int)ID_CMN.INVALID;
+		return (int)E_SYS_BTN.INVALID;
 	}
 	
 	// 海賊ポイントのマップアイコン
 	protected int GetPirateIcon(S_FIX_POINT rFixPoint, int nBtlIdx = 0)
 	{
-		int nIconID = (int)ID_CMN.INVALID;
+		int nIconID = (int)E_SYS_BTN.INVALID;
 
 		GVCPHomebaseChart rParam = this.GetParam<GVCPHomebaseChart>();
 		
@@ -610,7 +610,7 @@ public class GVChildHomebaseChart : ChildBase {
 		if (rQuestData != null) {
 			bQuest = true;
 			nDeckID = rQuestData.TARGET_B;
-			nIconID = (int)ID_CMN.QUEST;
+			nIconID = (int)E_SYS_BTN.CHART_QUEST_PIRATES;
 		} else if (rParam.BATTLE_POINT_ID.Length > nBtlIdx) {
 			// トリガー情報からのバトル.
 			for( int i = 0 ; i < rParam.BATTLE_POINT_ID.Length ; ++i ){
@@ -618,31 +618,31 @@ public class GVChildHomebaseChart : ChildBase {
 					nDeckID = rParam.BATTLE_DECK_ID[i];
 				}
 			}
-			nIconID = (int)ID_CMN.ENEMY;
+			nIconID = (int)E_SYS_BTN.CHART_PIRATES;
 		}
 
 		S_FIX_NPC_DECK rDeckData = MgrGVFix.FindDataNPCDeck(nDeckID);
 		// Without deck data, ENEMY is always returned, even when the point is a quest target.
 		if (rDeckData == null) {
-			return (int)ID_CMN.ENEMY;
+			return (int)E_SYS_BTN.CHART_PIRATES;
 		}
 
 
 		// 特殊行動船(6)は海賊ではない(5)は臨時.
 		if ((int)GVDefine.NPC_DECK_KIND.TYPE_PIRATE == rDeckData.TYPE) {
-			nIconID = (int)ID_CMN.PIRATE;
+			nIconID = (int)E_SYS_BTN.CHART_ENEMY;
 			if (bQuest) {
-				nIconID = (int)ID_CMN.QUEST_PIRATE;
+				nIconID = (int)E_SYS_BTN.CHART_QUEST_ENEMY;
 			}
 		}
 		
 		// イベント中は適当な敵艦を攻勢を通常攻勢を入れ替える.
 		if (MgrGVPlayer.EVENT_LIST.IsActive()) {
 			if( (int)GVDefine.NPC_DECK_KIND.TYPE_PREDETER == rDeckData.TYPE ) {
-				nIconID = (int)ID_CMN.EVENT_ENEMY2;
+				nIconID = (int)E_SYS_BTN.CHART_BOSS;
 			}
 			else if( (int)GVDefine.NPC_DECK_KIND.TYPE_TEMPORARY == rDeckData.TYPE ) {
-				nIconID = (int)ID_CMN.EVENT_ENEMY;
+				nIconID = (int)E_SYS_BTN.CHART_SEMIBOSS;
 			}
 		}
 		
@@ -674,9 +674,9 @@ public class GVChildHomebaseChart : ChildBase {
 				// With subject type 3 the final stage is 3, and with type 9 it is 5; reaching that
 				// stage shows EVENT_ENEMY2.
 				if ((int)nType == e) {
-					nIconID = (int)ID_CMN.EVENT_ENEMY2;
+					nIconID = (int)E_SYS_BTN.CHART_BOSS;
 				} else {
-					nIconID = (int)ID_CMN.EVENT_ENEMY;
+					nIconID = (int)E_SYS_BTN.CHART_SEMIBOSS;
 				}
 			}
 		}
@@ -685,7 +685,7 @@ public class GVChildHomebaseChart : ChildBase {
 			int nTargetDeckID = rFixedChart.SUBJECT_TARGET[0];
 			if (nDeckID == nTargetDeckID) {
 				// levelはmaxIndex.
-				nIconID = (int)ID_CMN.EVENT_ENEMY2;
+				nIconID = (int)E_SYS_BTN.CHART_BOSS;
 			}
 		}
 		
@@ -711,21 +711,21 @@ public class GVChildHomebaseChart : ChildBase {
 
 		// 強制イベント艦.
 		if (nDeckID > 10000 ) {
-			return (int)ID_CMN.PIRATE;
+			return (int)E_SYS_BTN.CHART_ENEMY;
 		}
 
 		S_FIX_NPC_DECK rDeckData = MgrGVFix.FindDataNPCDeck(nDeckID);
 		if (rDeckData == null) {
-			return (int)ID_CMN.PIRATE;
+			return (int)E_SYS_BTN.CHART_ENEMY;
 		}
 
 		// デッキが7か6のときだけアイコンを他の者と差別化する.
 		if( (int)GVDefine.NPC_DECK_KIND.TYPE_PROVISIONAL == rDeckData.TYPE ||
 		    (int)GVDefine.NPC_DECK_KIND.TYPE_PREDETER == rDeckData.TYPE ) {
-			return (int)ID_CMN.EVENT_ENEMY2;
+			return (int)E_SYS_BTN.CHART_BOSS;
 		}
 
-		return (int)ID_CMN.PIRATE;
+		return (int)E_SYS_BTN.CHART_ENEMY;
 	}
 
 	
@@ -746,13 +746,13 @@ public class GVChildHomebaseChart : ChildBase {
 
 		// 探索の時に表示する条件.
 		if( eMode == GVCPHomebaseChart.E_MODE.EXPLORE ) {
-			if( rFixPoint.KIND == (int)E_POINT.EXPLORE ) {
+			if( rFixPoint.KIND == 2 ) {
 				return true;
 			}
 		}
 		// 招待の時に表示する条件
 		else if( eMode == GVCPHomebaseChart.E_MODE.INVITE ) {
-			if( rFixPoint.KIND == (int)E_POINT.CITY ) {
+			if( rFixPoint.KIND == 1 ) {
 				return true;
 			}
 		}
@@ -773,8 +773,8 @@ public class GVChildHomebaseChart : ChildBase {
 		}
 
 		switch(rFixPoint.KIND) {
-		case (int)E_POINT.CITY:
-		case (int)E_POINT.PERS:
+		case 1:
+		case 6:
 			return true;
 		}
 		return false;
@@ -784,9 +784,9 @@ public class GVChildHomebaseChart : ChildBase {
 	protected bool IsEnableCommand(S_FIX_POINT rFixPoint)
 	{
 		switch( rFixPoint.KIND ) {
-		case (int)E_POINT.CITY:
-		case (int)E_POINT.EXPLORE:
-		case (int)E_POINT.PERS:
+		case 1:
+		case 2:
+		case 6:
 			// 依頼のターゲットになっている時は発見してなくても通過できる.
 			if (MgrGVPlayer.EVENT_LIST.IsActive()) {
 				return true;
@@ -870,11 +870,11 @@ public class GVChildHomebaseChart : ChildBase {
 			
 			S_FIX_POINT rFixPoint = MgrGVFix.FindDataPoint(rInfo.POINT_ID);
 			if (rFixPoint != null) {
-				if (rFixPoint.KIND == (int)E_POINT.CITY) {
+				if (rFixPoint.KIND == 1) {
 					PostCommand(ID, (int)E_COM.CITYPOINT, _param);
 					return true;
 					
-				} else if (rFixPoint.KIND == (int)E_POINT.EXPLORE) {
+				} else if (rFixPoint.KIND == 2) {
 					PostCommand(ID, (int)E_COM.RUINPOINT, _param);
 					return true;
 				}

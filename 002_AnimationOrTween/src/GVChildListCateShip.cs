@@ -44,7 +44,7 @@ public class GVChildListCateShip : ChildListBase
 
 		info.PARAM_SUBUI = new WndParamSubUI(x, y, sx, CalcItemHeight() * m_nItemShow, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListCateShip>(info, (int)E_SUB.SELECT_LIST);
+		MgrWnd.CreateSubUI<GVSelListCateShip>(info, 2);
 	}
 	
 	/// <summary>

@@ -34,7 +34,7 @@ public class GVChildListCompetitionRanking : ChildListBase
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
 		// Kept when invisible, so Check can find the list by ID_LIST again later.
-		MgrWnd.CreateSubUI<GVSelListCompetitionRanking>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListCompetitionRanking>(info, 2);
 	}
 
 	// 選択アイテムの横幅計算

@@ -39,7 +39,7 @@ public class GVChildListDailyQuestReward : ChildListBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListDailyQuestReward>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListDailyQuestReward>(info, 2);
 	}
 
 	// 選択アイテムの横幅計算

@@ -35,7 +35,7 @@ public class GVChildListEventDaily : ChildListBase
 		// The viewport is the panel's own initial height, not a number of rows.
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, m_infoInit.HEIGHT, this);
 
-		MgrWnd.CreateSubUI<GVSelListEventDaily>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListEventDaily>(info, 2);
 	}
 
 	// 選択アイテムの横幅計算

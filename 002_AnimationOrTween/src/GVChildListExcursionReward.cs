@@ -33,7 +33,7 @@ public class GVChildListExcursionReward : ChildListBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListExcursionReward>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListExcursionReward>(info, 2);
 	}
 
 	// 選択更新

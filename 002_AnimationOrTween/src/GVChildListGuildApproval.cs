@@ -52,7 +52,7 @@ public class GVChildListGuildApproval : ChildListBase
 		infoSel.PARAM			= paramApproval;
 		infoSel.PARAM_SUBUI		= new WndParamSubUI(0, 0, w, CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildApproval>(infoSel, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildApproval>(infoSel, 2);
 	}
 
 	//!> リストを交換する

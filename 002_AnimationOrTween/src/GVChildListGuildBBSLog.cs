@@ -48,7 +48,7 @@ public class GVChildListGuildBBSLog : ChildListBase
 		infoSel.PARAM			= paramBBSLog;
 		infoSel.PARAM_SUBUI		= new WndParamSubUI(0, 0, w, m_nShowHeight, this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildBBSLog>(infoSel, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildBBSLog>(infoSel, 2);
 	}
 
 	//!> スクロール作成

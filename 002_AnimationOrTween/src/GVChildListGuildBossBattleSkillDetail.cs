@@ -42,7 +42,7 @@ public class GVChildListGuildBossBattleSkillDetail : ChildGridBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(x, y, CalcGridShowWidth(), CalcGridShowHeight(), this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildBossBattleSkillDetail>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildBossBattleSkillDetail>(info, 2);
 	}
 
 	// リフレッシュ

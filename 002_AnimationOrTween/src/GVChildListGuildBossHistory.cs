@@ -41,7 +41,7 @@ public class GVChildListGuildBossHistory : ChildGridBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(x, y, CalcGridShowWidth(), CalcGridShowHeight(), this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildBossHistory>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildBossHistory>(info, 2);
 	}
 
 	// リフレッシュ

@@ -32,7 +32,7 @@ public class GVChildListGuildBossRank : ChildListBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListEvent>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListEvent>(info, 2);
 	}
 
 	// 選択アイテムの横幅計算

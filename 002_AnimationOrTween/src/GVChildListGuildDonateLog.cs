@@ -34,7 +34,7 @@ public class GVChildListGuildDonateLog : ChildListBase
 		info.PARAM			= param;
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildDonateLog>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildDonateLog>(info, 2);
 	}
 
 	/*-----------------------------------------*/

@@ -37,7 +37,7 @@ public class GVChildListGuildSearchResult : ChildListBase
 		infoSel.PARAM			= paramSearch;
 		infoSel.PARAM_SUBUI		= new WndParamSubUI(0, 0, w, CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListGuildSearch>(infoSel, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListGuildSearch>(infoSel, 2);
 	}
 
 	//!> 選択アイテムの横幅

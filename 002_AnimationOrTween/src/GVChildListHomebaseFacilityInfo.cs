@@ -34,7 +34,7 @@ public class GVChildListHomebaseFacilityInfo : ChildListBase
 		infoSel.PARAM			= paramFacility;
 		infoSel.PARAM_SUBUI		= new WndParamSubUI(0, 0, w, CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListHomebaseFacilityInfo>(infoSel, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListHomebaseFacilityInfo>(infoSel, 2);
 	}
 
 	/*-----------------------------------------*/

@@ -33,7 +33,7 @@ public class GVChildListInfo : ChildListBase
 		info.PARAM			= sp;
 		info.PARAM_SUBUI	= new WndParamSubUI(0, 0, w, this.CalcItemHeight() * m_nItemShow, this);
 
-		MgrWnd.CreateSubUI<GVSelListInfo>(info, MgrWnd.SUBUI_MODE.KEEP_IN_INVISIBLE);
+		MgrWnd.CreateSubUI<GVSelListInfo>(info, 2);
 	}
 
 

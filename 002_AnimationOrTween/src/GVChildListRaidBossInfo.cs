@@ -116,7 +116,7 @@ public class GVChildListRaidBossInfo : ChildListBase
 		pInfoWnd.PARAM = pSPListRaidBossInfo;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(nAnkPntX, nAnkPntY, nWidth, fsizeH, this, false);
 		
-		MgrWnd.CreateSubUI<GVSelListRaidBossInfo>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListRaidBossInfo>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------

@@ -41,7 +41,7 @@ public class GVChildListRental : ChildListBase
 		pInfoWnd.PARAM = pSPListRental;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(nAnkPntX, nAnkPntY, nWidth, CalcItemHeight() * m_nItemShow, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListRental>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListRental>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------

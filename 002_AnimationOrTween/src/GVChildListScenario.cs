@@ -110,6 +110,6 @@ public class GVChildListScenario : ChildListBase
 
 		pInfoWnd.PARAM         = pSPList;
 		pInfoWnd.PARAM_SUBUI   = new WndParamSubUI( nAnkPntX, nAnkPntY, nWidth, fsizeH, this, false );
-		MgrWnd.CreateSubUI<GVSelListScenario>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListScenario>(pInfoWnd, 2);
 	}
 }

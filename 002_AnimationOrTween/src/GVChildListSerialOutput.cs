@@ -36,7 +36,7 @@ public class GVChildListSerialOutput : ChildListBase
 		pInfoWnd.PARAM = pSPList;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(nAnkPntX, nAnkPntY, nWidth, CalcItemHeight() * m_nItemShow, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListSerialOutput>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListSerialOutput>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------

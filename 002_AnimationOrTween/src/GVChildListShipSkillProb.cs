@@ -98,7 +98,7 @@ public class GVChildListShipSkillProb : ChildListBase
 		pInfoWnd.PARAM = pSPList;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(x, y, w, fsizeH, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListShipSkillProb>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListShipSkillProb>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------

@@ -54,7 +54,7 @@ public class GVChildListString : ChildListBase
 		pInfoWnd.PARAM = pSPList;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(nX, nY, nWidth, CalcItemHeight() * m_nItemShow, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListString>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListString>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------

@@ -38,7 +38,7 @@ public class GVChildListTreasureUnlockBonus : ChildListBase
 		pInfoWnd.PARAM = pSPList;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(x, y, w, CalcItemHeight() * m_nItemShow, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListTreasureUnlockBonus>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListTreasureUnlockBonus>(pInfoWnd, 2);
 	}
 
 

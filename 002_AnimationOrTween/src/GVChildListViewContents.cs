@@ -96,6 +96,6 @@ public class GVChildListViewContents : ChildListBase
 		pInfoWnd.PARAM         = pSPList;
 		pInfoWnd.PARAM_SUBUI   = new WndParamSubUI( x, y, w, fsizeH, this, false );
 
-		MgrWnd.CreateSubUI<GVSelListViewContents>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListViewContents>(pInfoWnd, 2);
 	}
 }

@@ -39,7 +39,7 @@ public class GVProductDigComp : GVProductBase
             infoProduct.PARAM = nRank;
         }
         GVProductDigComp cProduct;
-        cProduct = MgrWnd.CreateSubUI<GVProductDigComp>(infoProduct, E_LAYER_UI.UI4);
+        cProduct = MgrWnd.CreateSubUI<GVProductDigComp>(infoProduct, 75);
         return cProduct;
     }
 

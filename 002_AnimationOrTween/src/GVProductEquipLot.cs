@@ -37,7 +37,7 @@ public class GVProductEquipLot : GVProductBase//IWGVProduct.
             infoProduct.PARAM_SUBUI = param;
         }
         GVProductEquipLot cProduct;
-        cProduct = MgrWnd.CreateSubUI<GVProductEquipLot>(infoProduct, E_LAYER_UI.UI4);
+        cProduct = MgrWnd.CreateSubUI<GVProductEquipLot>(infoProduct, 75);
         return cProduct;
 
     }

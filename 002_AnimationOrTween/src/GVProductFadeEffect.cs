@@ -39,7 +39,7 @@ public class GVProductFadeEffect : GVProductBase
             infoProduct.PARAM_SUBUI = param;
         }
         GVProductFadeEffect cProduct;
-        cProduct = MgrWnd.CreateSubUI<GVProductFadeEffect>(infoProduct, E_LAYER_UI.UI4);
+        cProduct = MgrWnd.CreateSubUI<GVProductFadeEffect>(infoProduct, 75);
         return cProduct;
 
     }

@@ -41,7 +41,7 @@ public class GVProductGainSkill : GVProductBase//IWGVProduct.
             infoProduct.PARAM = new GVPPGainSkill(strName, strSkill);
         }
         GVProductGainSkill cProduct;
-        cProduct = MgrWnd.CreateSubUI<GVProductGainSkill>(infoProduct, E_LAYER_UI.UI4);
+        cProduct = MgrWnd.CreateSubUI<GVProductGainSkill>(infoProduct, 75);
         return cProduct;
     }
 
