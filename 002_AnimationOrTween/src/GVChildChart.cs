@@ -183,7 +183,7 @@ public class GVChildChart : ChildBase
 		if (wndBlock == null && wndGround != null)
 		{
 			GVCPChart @param = base.GetParam<GVCPChart>();
-			if (@param.MODE == GVCPChart.E_MODE.SEA)
+			if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP)
 			{
 				// Passing false here appears to select the land cursor; land points cannot be
 				// added to the route.
@@ -703,7 +703,7 @@ public class GVChildChart : ChildBase
 			Vector2 vCoord = this.Local2Coord((int)local.x, (int)local.y);
 			rEnd = new S_INFO_POS(0, s_FIX_SEA.ID, vCoord, this);
 		}
-		InfoWndSpr initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)rBegin.COORD.x - num2 / 2 + this.BAND_WIDTH, (int)rBegin.COORD.y - num3 / 2 + this.BAND_HEIGHT, wndBase)
+		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)rBegin.COORD.x - num2 / 2 + this.BAND_WIDTH, (int)rBegin.COORD.y - num3 / 2 + this.BAND_HEIGHT, wndBase)
 		{
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 		};
@@ -980,7 +980,7 @@ public class GVChildChart : ChildBase
 		this.m_fYOffset = (float)s_FIX_SEA.Y;
 		this.m_fXSpan = (float)this.m_nChartWidth / (float)s_FIX_SEA.WIDTH;
 		this.m_fYSpan = (float)this.m_nChartHeight / (float)s_FIX_SEA.HEIGHT;
-		if (@param.MODE == GVCPChart.E_MODE.SEA)
+		if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP)
 		{
 			this.m_infoInit.ATTR |= 128;
 		}
@@ -1091,7 +1091,7 @@ public class GVChildChart : ChildBase
 		Rect other = new Rect((float)(s_FIX_SEA.X - 1), (float)(s_FIX_SEA.Y - 1), (float)(s_FIX_SEA.WIDTH + 2), (float)(s_FIX_SEA.HEIGHT + 2));
 		Vector2 vector = this.Map2Coord(s_FIX_SEA.X, s_FIX_SEA.Y);
 		Vector2 vector2 = this.Map2Size(s_FIX_SEA.WIDTH, s_FIX_SEA.HEIGHT);
-		InfoWndSpr initInfo = new IWChartSpr(this.ID_SPR_CENTER, @param.SEAMAP_ID, @param.IDENTIFY, (int)vector.x, (int)vector.y, (int)vector2.x, (int)vector2.y, this);
+		InfoWndSprite initInfo = new IWChartSpr(this.ID_SPR_CENTER, @param.SEAMAP_ID, @param.IDENTIFY, (int)vector.x, (int)vector.y, (int)vector2.x, (int)vector2.y, this);
 		WndBase wndBase = MgrWnd.CreateSpr(initInfo);
 		InfoWnd initInfo2 = new InfoWnd(this.ID_SPR_CENTER_COVER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, (int)vector2.x, (int)vector2.y, wndBase, null, null);
 		MgrWnd.CreateWindow<WndBase>(initInfo2);
@@ -1139,7 +1139,7 @@ public class GVChildChart : ChildBase
 							Vector2 vector8 = this.Map2Size(current3.WIDTH, current3.HEIGHT);
 							int newWindowID = MgrWnd.GetNewWindowID();
 							this.ID_SPR_OUTSIDE_LIST.Add(newWindowID);
-							InfoWndSpr initInfo3 = new IWChartSpr(newWindowID, current3.ID, num5, (int)vector7.x, (int)vector7.y, (int)vector8.x, (int)vector8.y, this);
+							InfoWndSprite initInfo3 = new IWChartSpr(newWindowID, current3.ID, num5, (int)vector7.x, (int)vector7.y, (int)vector8.x, (int)vector8.y, this);
 							WndBase wndBase3 = MgrWnd.CreateSpr(initInfo3);
 							wndBase3.SetParam(current3.ID);
 							int newWindowID2 = MgrWnd.GetNewWindowID();
@@ -1255,7 +1255,7 @@ public class GVChildChart : ChildBase
 						int num8 = (int)vector.x - num6 / 2 + this.BAND_WIDTH;
 						int num9 = (int)vector.y - num7 / 2 + this.BAND_HEIGHT;
 						int newWindowID2 = MgrWnd.GetNewWindowID();
-						InfoWndButton initInfo = new IWIconBtn(newWindowID2, 352, num8, num9, wndBase);
+						InfoWnd initInfo = new IWIconBtn(newWindowID2, 352, num8, num9, wndBase);
 						WndBase wndBase3 = MgrWnd.CreateBtn(initInfo);
 						wndBase3.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
 						IWBtnBtn initInfo2 = new IWBtnBtn(newWindowID, iconID, num4, num5, wndBase);
@@ -1269,7 +1269,7 @@ public class GVChildChart : ChildBase
 						int num11 = MgrGVAtlas.WidthIcon(352);
 						int num12 = (int)vector.x - num10 / 2 + this.BAND_WIDTH;
 						int num13 = (int)vector.y - num11 / 2 + this.BAND_HEIGHT;
-						InfoWndButton initInfo3 = new IWIconBtn(newWindowID, 352, num12, num13, wndBase);
+						InfoWnd initInfo3 = new IWIconBtn(newWindowID, 352, num12, num13, wndBase);
 						wndBase2 = MgrWnd.CreateBtn(initInfo3);
 						wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
 					}
@@ -1297,7 +1297,7 @@ public class GVChildChart : ChildBase
 						int num15 = MgrGVAtlas.WidthIcon(6);
 						int num16 = (int)vector.x - num14 / 2 + this.BAND_WIDTH;
 						int num17 = (int)vector.y - num15 / 2 + this.BAND_HEIGHT;
-						InfoWndButton initInfo5 = new IWIconBtn(newWindowID, 6, num16, num17, wndBase);
+						InfoWnd initInfo5 = new IWIconBtn(newWindowID, 6, num16, num17, wndBase);
 						wndBase2 = MgrWnd.CreateBtn(initInfo5);
 						wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
 					}
@@ -1338,11 +1338,11 @@ public class GVChildChart : ChildBase
 					}
 					else
 					{
-						S_INFO_POS param = new S_INFO_POS(current3, this, 0, 0);
-						wndBase2.SetParam(param);
+						S_INFO_POS rPosParam = new S_INFO_POS(current3, this, 0, 0);
+						wndBase2.SetParam(rPosParam);
 					}
 				}
-				if (@param.MODE == GVCPChart.E_MODE.SEA && this.IsNeedName(current3))
+				if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP && this.IsNeedName(current3))
 				{
 					int newWindowID3 = MgrWnd.GetNewWindowID();
 					this.ID_LBL_POINT_LIST.Add(newWindowID3);
@@ -1420,14 +1420,14 @@ public class GVChildChart : ChildBase
 			int num2 = MgrGVAtlas.WidthIcon(352);
 			int num3 = (int)vector.x - num / 2 + this.BAND_WIDTH;
 			int num4 = (int)vector.y - num2 / 2 + this.BAND_HEIGHT;
-			InfoWndButton initInfo = new IWIconBtn(newWindowID, 352, num3, num4, wndBase);
+			InfoWnd initInfo = new IWIconBtn(newWindowID, 352, num3, num4, wndBase);
 			WndBase wndBase2 = null;
 			wndBase2 = MgrWnd.CreateBtn(initInfo);
 			if (wndBase2 != null)
 			{
 				wndBase2.SetColTransparent(false);
-				S_INFO_POS param = new S_INFO_POS(s_FIX_POINT, this, 0, 0);
-				wndBase2.SetParam(param);
+				S_INFO_POS rPosParam = new S_INFO_POS(s_FIX_POINT, this, 0, 0);
+				wndBase2.SetParam(rPosParam);
 			}
 		}
 	}
@@ -1473,7 +1473,7 @@ public class GVChildChart : ChildBase
 		int num = (int)MgrGVPlayer.SEA_SEARCH.GetMyIcon();
 		int num2 = MgrGVAtlas.WidthIcon(num);
 		int num3 = MgrGVAtlas.HeightIcon(num);
-		InfoWndSpr initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)vector.x - num2 / 2, (int)vector.y - num3 / 2, wndBase);
+		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)vector.x - num2 / 2, (int)vector.y - num3 / 2, wndBase);
 		MgrWnd.CreateSpr(initInfo);
 	}
 
@@ -1526,7 +1526,7 @@ public class GVChildChart : ChildBase
 	protected void MakeLayerButton()
 	{
 		MgrWnd.FindDestroy(this.ID_BTN_LAYER);
-		InfoWndButton initInfo = new InfoWndC(this.ID_BTN_LAYER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, this.m_infoInit.WIDTH, this.m_infoInit.HEIGHT, this, null, null)
+		InfoWnd initInfo = new InfoWndC(this.ID_BTN_LAYER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, this.m_infoInit.WIDTH, this.m_infoInit.HEIGHT, this, null, null)
 		{
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 		};
@@ -2161,7 +2161,7 @@ public class GVChildChart : ChildBase
 				}
 			}
 		}
-		if (param.MODE == GVCPChart.E_MODE.SEA && rFixPoint.ID == MgrGVPlayer.FLEET.POINT_ID)
+		if (param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP && rFixPoint.ID == MgrGVPlayer.FLEET.POINT_ID)
 		{
 			return false;
 		}

@@ -102,10 +102,10 @@ public class GVChildGuildBossBattleResultMain : WndBase
 
 		INIT_INFO.COMMON_TYPE = E_COMMON_WND_TYPE.COMMON_WINDOW;
 
-		int close_x = GVWndComBtn.ComX(CalcWidth(), (int)GVWndComBtn.E_DEFAULT_X.DEFAULT);
+		int close_x = GVWndComBtn.ComX(CalcWidth(), (int)E_SYS_BTN.GENERIC_DECO);
 		int close_y = GVWndComBtn.ComY(CalcHeight());
 
-		GVWndComBtn.CreateFunc(new IWBtnBtn(ID_BTN_BTL_RESULT_CLOSE, (int)GVWndComBtn.E_DEFAULT_X.DEFAULT, close_x, close_y, this) { PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DB_CLOSE)) });
+		GVWndComBtn.CreateFunc(new IWBtnBtn(ID_BTN_BTL_RESULT_CLOSE, (int)E_SYS_BTN.GENERIC_DECO, close_x, close_y, this) { PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DB_CLOSE)) });
 		RegCommand(ID_BTN_BTL_RESULT_CLOSE, FUNC_BTN_CONFIRM);
 
 		RegCommand(ID_BTN_DETAIL, FUNC_BTN_DETAIL);
@@ -321,7 +321,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 			int _y = GAIN_Y;
 			int _w = GAIN_W;
 			int _h = GAIN_H;
-			IWTextCGSpr cg = new IWTextCGSpr((int)E_SYS_TEXTCG.ORDE_W, _x, _y, _w, _h, this);
+			IWTextCGSpr cg = new IWTextCGSpr((int)E_SYS_TEXTCG.SEA_GET, _x, _y, _w, _h, this);
 			ID_LIST.Add(MgrWnd.CreateSpr(cg).ID);
 		}
 
@@ -338,7 +338,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 		// appear 0.5 s after the one before.
 		if(m_rParam.PIECE_NUM > 0)
 		{
-			GVSPItemReward item = new GVSPItemReward((int)RESULT_TYPE.BTL_V_PRODUCT_POINT, m_rParam.PIECE_NUM);
+			GVSPItemReward item = new GVSPItemReward((int)E_FLAG_GR.BOSS_PIECE, m_rParam.PIECE_NUM);
 			item.SetShift(i1);
 			item.SetDelay(delay);
 			delay += 0.5f;
@@ -410,7 +410,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 		}
 
 		// 上位ランキング遷移
-		if(nRank >= (int)E_RANK.A)
+		if(nRank >= 4)
 		{
 			WndBase rankP = MgrWnd.Find(window_id);
 			if (rankP != null) {
@@ -428,15 +428,15 @@ public class GVChildGuildBossBattleResultMain : WndBase
 	{
 		switch(nRank)
 		{
-			case (int)E_RANK.S:
+			case 5:
 				return E_SYS_TEXTCG.EST_S;
-			case (int)E_RANK.A:
+			case 4:
 				return E_SYS_TEXTCG.EST_A;
-			case (int)E_RANK.B:
+			case 3:
 				return E_SYS_TEXTCG.EST_B;
-			case (int)E_RANK.C:
+			case 2:
 				return E_SYS_TEXTCG.EST_C;
-			case (int)E_RANK.D:
+			case 1:
 				return E_SYS_TEXTCG.EST_D;
 			default:
 				// Unknown ranks fall back to the D plate.
@@ -446,7 +446,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 	
 	protected bool FUNC_WND_PRODUCT_EVENT(int _type, object _param)
 	{
-		if(_type == (int)WndEventChanceGet.E_COM.NEXT)
+		if(_type == 23)
 		{
 			MgrWnd.FindDestroy(ID_PRODUCT_V_CHANCE);
 
@@ -525,7 +525,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 
 	protected bool FUNC_BTN_DETAIL(int _type, object _param)
 	{
-		if (_type == (int)WndYesNo.E_COM.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.CreateModal<GVChildGuildBossBattleSkillList>(new InfoWndC(ID_WND_DETAIL, 0, 0, GVChildGuildBossBattleSkillList.CalcWidth(), GVChildGuildBossBattleSkillList.CalcHeight(), this) { PARAM = INIT_INFO.PARAM as S_RECV_GUILD_BOSS_BATTLE_DATA, PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600, null) }, null, true);
 			
@@ -536,7 +536,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 
 	protected bool FUNC_BTN_CONFIRM(int _type, object _param)
 	{
-		if (_type == (int)WndYesNo.E_COM.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Closing is left to the parent, which receives E_COM.CLOSE.
 			PostCommand(ID, (int)GVChildGuildBossBattleResultMain.E_COM.CLOSE, null);

@@ -186,7 +186,7 @@ public class GVChildGuildSearch : ChildBase
     // lv
     protected bool FUNC_COMBO_LV( int _type ,System.Object _param )
     {
-        if( _type == (int)GVWndComboSelectedItem.E_COMMAND.SELECT_ITEM )
+        if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
         {
             // The combo passes the selected value as an object whose string form must parse as an
             // int. Anything else makes int.Parse throw.
@@ -205,7 +205,7 @@ public class GVChildGuildSearch : ChildBase
     // policy
     protected bool FUNC_COMBO_POLICY( int _type ,System.Object _param )
     {
-        if( _type == (int)GVWndComboSelectedItem.E_COMMAND.SELECT_ITEM )
+        if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
         {
             int iPolicy = int.Parse( _param.ToString() );
             m_ePolicy = (E_GUILD_POLICY)iPolicy;
@@ -224,7 +224,7 @@ public class GVChildGuildSearch : ChildBase
         {
             // The command is forwarded to the parent window with this window's ID. The search
             // itself runs there, using the getters.
-            PostCommand( ID, (int)GVWndGuildSearch.COMMAND.SEARCH, _param );
+            PostCommand( ID, (int)GVWndGuildSearch.E_COM.SEARCH, _param );
 
             return true;
         }
@@ -239,7 +239,7 @@ public class GVChildGuildSearch : ChildBase
     {
         if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
-            PostCommand( ID, (int)GVWndGuildSearch.COMMAND.CLOSE, _param );
+            PostCommand( ID, (int)GVWndGuildSearch.E_COM.CLOSE, _param );
 
 			return true;
         }
@@ -458,7 +458,7 @@ public class GVChildGuildSearchResult : ChildBase
     protected bool FUNC_WND_GUILD_LIST( int _type ,System.Object _param )
     {
         // item を選択したとき飛んでくるよ
-        if( _type == (int)GVChildListGuildSearchResult.CHILD_COMMAND.CB_SELECTED_ITEM )
+        if( _type == (int)E_COMMAND_TYPE.LIST_SELECT )
         {
             GVSPItemGuildSearch cItem = _param as GVSPItemGuildSearch;
             if( null == cItem )
@@ -546,7 +546,7 @@ public class GVChildGuildSearchResult : ChildBase
     protected bool FUNC_WND_DETAIL( int _type ,System.Object _param )
     {
         // 閉じる
-        if( _type == (int)GVWGCommonInfo.E_BTN_CMD.CLOSE )
+        if( _type == (int)GVWndGuildCommonInfo.E_COM.CLOSE )
         {
             // 消積極に敬意を表すそして破壊
             MgrWnd.FindDestroy( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL );
@@ -562,7 +562,7 @@ public class GVChildGuildSearchResult : ChildBase
         }
 
         // 申請
-        if( _type == (int)GVWGCommonInfo.E_BTN_CMD.APPLICATION )
+        if( _type == (int)GVWndGuildCommonInfo.E_COM.UPDATE )
         {
             // 消積極に敬意を表すそして破壊
             MgrWnd.FindDestroy( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL );
@@ -578,7 +578,7 @@ public class GVChildGuildSearchResult : ChildBase
         }
 
         // メンバーを見る
-        if( _type == (int)GVWGCommonInfo.E_BTN_CMD.MEMBER_LIST )
+        if( _type == (int)GVWndGuildCommonInfo.E_COM.MEMBER )
         {
             // hide
             MgrWnd.Find( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL ).Hide();

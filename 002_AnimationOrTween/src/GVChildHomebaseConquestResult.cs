@@ -83,7 +83,7 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			MgrWnd.CreateLbl(lbl);
 		}
 		// 決定ボタン
-		int x = GVWndComBtn.ComX(CalcWidth());
+		int x = GVWndComBtn.ComX(CalcWidth(), (int)E_SYS_BTN.GENERIC_DECO);
 		int y = GVWndComBtn.ComY(CalcHeight());
 		{
 			GVWndComBtn.CreateFunc(
@@ -263,8 +263,7 @@ public class GVChildHomebaseConquestResult : ChildBase {
 		E_HOMEBASE_CONQUEST_RESULT_TYPE enumType = (E_HOMEBASE_CONQUEST_RESULT_TYPE)rData.RESULT_TYPE;
 		switch( enumType ) {
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.COMM_INT_UP:
-			// Each effect case needs exactly two values, before and after, read by the effect-type
-			// enum index.
+			// Each effect case needs exactly two values, before at index 0 and after at index 1.
 			if ( 2 != Result.EFFECT_VALUE.Length ) {
 				return Ret;
 			}
@@ -275,8 +274,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			Ret = MgrGVFix.GetMes(
 				E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_CP_INT_UP,
 				rPoint.NAME,
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.COMM_INT_UP_BEFORE],
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.COMM_INT_UP_AFTER]);
+				Result.EFFECT_VALUE[0],
+				Result.EFFECT_VALUE[1]);
 			break; 
 		//タウンレベルアップ中立地点というのが存在しないと思う.
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.COMM_TOWN_LV_UP:
@@ -292,8 +291,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			Ret = MgrGVFix.GetMes(
 				E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_BP_DANGER_DWN,
 				rArea.NAME,
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.BATTLE_DANGER_DWN_BEFORE],
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.BATTLE_DANGER_DWN_AFTER]);
+				Result.EFFECT_VALUE[0],
+				Result.EFFECT_VALUE[1]);
 			break;
 		//アドバンス前進率アップ.
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.ADV_ADVANCE:
@@ -302,8 +301,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			if ((2 != Result.EFFECT_VALUE.Length) || (2 != Result.GENERAL_VALUE.Length)) {
 				return Ret;
 			}
-			int _BaseValue = Result.GENERAL_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_GENERAL_TYPE.ADV_ADVANCE_BASE_ID];
-			int _Level = Result.GENERAL_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_GENERAL_TYPE.ADV_ADVANCE_LEVEL];
+			int _BaseValue = Result.GENERAL_VALUE[0];
+			int _Level = Result.GENERAL_VALUE[1];
 			S_FIX_RUIN rRuin = MgrGVFix.GetArrayRuin().FindByRuinIDAndLV(_BaseValue, _Level);
 			if (rRuin == null) {
 				return Ret;
@@ -317,8 +316,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 				E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_AP_ADVANCE_UP,
 				rRuinBase.NAME,
 				rRuin.NAME,
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.ADV_ADVANCE_UP_BEFORE],
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.ADV_ADVANCE_UP_AFTER]);
+				Result.EFFECT_VALUE[0],
+				Result.EFFECT_VALUE[1]);
 			break;
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.BATTLE_FAIL_DANGER_UP:
 			if (2 != Result.EFFECT_VALUE.Length) {
@@ -331,8 +330,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			Ret = MgrGVFix.GetMes(
 				E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_BP_DANGER_UP,
 				rArea.NAME,
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.BATTLE_DANGER_UP_BEFORE],
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.BATTLE_DANGER_UP_AFTER]);
+				Result.EFFECT_VALUE[0],
+				Result.EFFECT_VALUE[1]);
 			break;
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.COMM_FAIL_INT_DWN:
 			if (2 != Result.EFFECT_VALUE.Length) {
@@ -345,8 +344,8 @@ public class GVChildHomebaseConquestResult : ChildBase {
 			Ret = MgrGVFix.GetMes(
 				E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_CP_INT_DWN,
 				rPoint.NAME,
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.COMM_INT_DWN_BEFORE],
-				Result.EFFECT_VALUE[(int)E_HOMEBASE_CONQUEST_RESULT_EFFECT_TYPE.COMM_INT_DWN_AFTER]);
+				Result.EFFECT_VALUE[0],
+				Result.EFFECT_VALUE[1]);
 			break;
 		//成功したらアイテムゲット.
 		case E_HOMEBASE_CONQUEST_RESULT_TYPE.ADV_SUC_ITEM:

@@ -298,7 +298,7 @@ public class GVChildLot : ChildBase
 			m_Sizer.InsertHBlank( 2 );
 		}
 		m_Sizer.EndHorizontal();
-		m_Sizer.Create( 2, (int)E_UI_LAYER_LV.MIDDLE );
+		m_Sizer.Create( 2, 0 );
 
 		// 解放条件を満たしていない場合はスカウト以外激サイはロック
 		if( TBL_TUTORIAL.IsOpen( TBL_TUTORIAL.E_COM_TBL.SPECIAL_SCOUT ) == false )
@@ -388,7 +388,7 @@ public class GVChildLot : ChildBase
 			m_Sizer.InsertHBlank( 2 );
 		}
 		m_Sizer.EndHorizontal();
-		m_Sizer.Create( 2, (int)E_UI_LAYER_LV.MIDDLE );
+		m_Sizer.Create( 2, 0 );
 
 		// 解放条件を満たしていない場合はタブをロック
 		if( TBL_TUTORIAL.IsOpen( TBL_TUTORIAL.E_COM_TBL.SPECIAL_EQUIP ) == false )
@@ -451,7 +451,7 @@ public class GVChildLot : ChildBase
 		MgrWnd.CreateSpr( _iw_banner );
 
 		string _explayn_text = _scout_mng.EXP;
-		if( _scout_mng.CATEGORY == ( int )WFDefine.DispenserCategoryNO.TicketScout )
+		if( _scout_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.OFFICER )
 		{
 			if( _scout_mng.IsFree() == false )
 			{
@@ -644,12 +644,12 @@ public class GVChildLot : ChildBase
 					if( _fix_limit.IsActiveRarity( _fix_bp.RARITY ) == false )
 						continue;
 
-					if( _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipFreeMix || _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipTicketMix )
+					if( _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS || _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS_CKT )
 					{
 						if( _fix_bp.LOT_PROB_FREE == 0 )
 							continue;
 					}
-					else if( _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipPayMix && _fix_bp.LOT_PROB_PAY == 0 )
+					else if( _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS_SP && _fix_bp.LOT_PROB_PAY == 0 )
 					{
 						continue;
 					}
@@ -706,7 +706,7 @@ public class GVChildLot : ChildBase
 			_win_ship_model.PARAM = _para_ship_model;
 
 			_win_ship_model.PARAM_SUBUI = new WndParamSubUI( _pos_x_subui, _pos_y_subui, _x_model, _y_model, wndTarget, false );
-			MgrWnd.CreateSubUI<GVWndShipModel>( _win_ship_model, (int)E_UI_LAYER_LV.BACKGROUND );
+			MgrWnd.CreateSubUI<GVWndShipModel>( _win_ship_model, 2 );
 
 			////////////////////
 			// Spr Parts Icon
@@ -728,17 +728,17 @@ public class GVChildLot : ChildBase
 				{
 					int _parts_id = _fix_parts.ID;
 
-					if( _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipFreeMix || _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipTicketMix )
+					if( _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS || _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS_CKT )
 					{
 						if( _fix_parts.LOT_PROB_FREE == 0 )
 							continue;
 					}
-					else if( _lot_mng.CATEGORY == (int)WFDefine.DispenserCategoryNO.SipPayMix && _fix_parts.LOT_PROB_PAY == 0 )
+					else if( _lot_mng.CATEGORY == (int)E_LOTTERY_CATEGORY.PARTS_SP && _fix_parts.LOT_PROB_PAY == 0 )
 					{
 						continue;
 					}
 					
-					if( _fix_parts.RARITY > (int)WFDefine.RarityKind.Ace )
+					if( _fix_parts.RARITY > 2 )
 					{
 						// Duplicates are judged by IMAGE_ID, not part ID, so two parts that share
 						// artwork never both appear in the grid.
@@ -770,7 +770,7 @@ public class GVChildLot : ChildBase
 				S_FIX_SHIP_PARTS _fix_parts = MgrGVFix.FindDataShipParts( _parts_list[i].FIX_ID );
 				if( _fix_parts != null )
 				{
-					GVWndFStill.CreateFunc( new IWShipPartSpr( ID_SLOT_DISP[i], _fix_parts.IMAGE_ID, _x_dispenser, _y_dispenser, _size, _size, this ) { PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, (int)E_TEX_FADE_TYPE.OFF ) } );
+					GVWndFStill.CreateFunc( new IWShipPartSpr( ID_SLOT_DISP[i], _fix_parts.IMAGE_ID, _x_dispenser, _y_dispenser, _size, _size, this ) { PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 ) } );
 				}
 			}
 
@@ -1014,13 +1014,13 @@ public class GVChildLot : ChildBase
 		{
 		// The pickup sprite fades in on TWEEN_0 and out on TWEEN_1 in step with the card. It is
 		// looked up by ID, so a temp copy with a new ID is not affected.
-		case (int)E_WND_EVENT_SIGNAL.TWEEN_0:
+		case (int)GVWndOfficer.E_COM.FRONT:
 			WndBase _iw_effect = MgrWnd.Find( ID_SPR_PICKUP );
 			if( _iw_effect != null )
 				_iw_effect.SetTweenAlpha( S_INFO_TWEEN_BASE.E_TWEEN.SIN, 1.0f, 0.3f, null );
 			break;
 		
-		case (int)E_WND_EVENT_SIGNAL.TWEEN_1:
+		case (int)GVWndOfficer.E_COM.BACK:
 			WndBase _iw_effect2 = MgrWnd.Find( ID_SPR_PICKUP );
 			if( _iw_effect2 != null )
 				_iw_effect2.SetTweenAlpha( S_INFO_TWEEN_BASE.E_TWEEN.SIN, 0.0f, 0.3f, null );

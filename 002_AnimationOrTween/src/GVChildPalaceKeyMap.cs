@@ -226,34 +226,34 @@ public class GVChildPalaceKeyMap : ChildBase
             case E_PALACE_COMMAND.KEYMAP_GET:   // 依頼受注
                 {
                     // These checks compare the player's progress step as ints, so the
-                    // KM_COMMAND_STEP values must rise in the order in which the features unlock.
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_GET_RELEASE);
+                    // E_KEYMAP_COMMAND_STEP values must rise in the order in which the features unlock.
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.GET);
                 }
             case E_PALACE_COMMAND.KEYMAP_BONUS: // 達成報告
                 {
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_BONUS_RELEASE);
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.BONUS);
                 }
             case E_PALACE_COMMAND.KEYMAP_TALK:  // おはなし
             case E_PALACE_COMMAND.KEYMAP_TALK_KEYMAP:
                 {
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_TALK_RELEASE);
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.HELP);
                 }
             case E_PALACE_COMMAND.KEYMAP_TALK_SURVEY:   // 調査攻略のコツ
                 {
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_SURVEY_RELEASE);
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.HELP_SURVEY);
                 }
             case E_PALACE_COMMAND.KEYMAP_TALK_BONUS:    // ボーナス取得のコツ
                 {
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_TALK_BONUS_RELEASE);
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.HELP_BONUS);
                 }
             // Talk about frontier survey, NEXT, BACK and the survey scene button all unlock
-            // together at KEYMAP_UR_RELEASE.
+            // together at UR_SCOUT.
             case E_PALACE_COMMAND.KEYMAP_TALK_UR:
             case E_PALACE_COMMAND.NEXT:         // 次へ
             case E_PALACE_COMMAND.BACK:         // 戻る
             case E_PALACE_COMMAND.KEYMAP_UR_SCOUT:  // 辺境調査へ行く
                 {
-                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_UR_RELEASE);
+                    return ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.UR_SCOUT);
                 }
         }
 
@@ -389,7 +389,7 @@ public class GVChildPalaceKeyMap : ChildBase
                     dicCom.Add(E_PALACE_COMMAND.KEYMAP_GET, ID_BTN_GET);
                     dicCom.Add(E_PALACE_COMMAND.KEYMAP_BONUS, ID_BTN_BONUS);
                     // 7.5.0より前の問題で、ユニークな依頼見る機能を解放するまではおはなしを出す
-                    if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP < (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_UR_RELEASE)
+                    if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP < (int)E_KEYMAP_COMMAND_STEP.UR_SCOUT)
                     {
                         dicCom.Add(E_PALACE_COMMAND.KEYMAP_TALK, ID_BTN_TALK);
                         dicCom.Add(E_PALACE_COMMAND.CHANGE_TO_PALACE, ID_BTN_PALACE);
@@ -401,7 +401,7 @@ public class GVChildPalaceKeyMap : ChildBase
                     dicMes.Add(E_PALACE_COMMAND.KEYMAP_GET, MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_KEYMAP_SAINTGERMAIN_MENU_03));
                     dicMes.Add(E_PALACE_COMMAND.KEYMAP_BONUS, MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_KEYMAP_SAINTGERMAIN_MENU_04));
                     // パレスへ帰るについても同様の処理
-                    if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP < (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_UR_RELEASE)
+                    if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP < (int)E_KEYMAP_COMMAND_STEP.UR_SCOUT)
                     {
                         dicMes.Add(E_PALACE_COMMAND.KEYMAP_TALK, MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_KEYMAP_SAINTGERMAIN_MENU_06));
                         dicMes.Add(E_PALACE_COMMAND.CHANGE_TO_PALACE, strPal);
@@ -632,7 +632,7 @@ public class GVChildPalaceKeyMap : ChildBase
         if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // 7.5.0の機能を全部出したあとは初期メニューにしない
-            if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)MgrGVPlayer.KM_COMMAND_STEP.KEYMAP_UR_RELEASE)
+            if ((int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP >= (int)E_KEYMAP_COMMAND_STEP.UR_SCOUT)
             {
                 MakeButton(E_BTN_PATTERN.SECOND);
             }

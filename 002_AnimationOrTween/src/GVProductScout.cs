@@ -59,8 +59,8 @@ public class GVProductScout : GVProductBase
         int nCardW = 320;
         int nCardH = 425;
         int nMaxZ = GetHighestZ();
-        MgrWnd.CreateWindow<GVWnd2DEffect>(new InfoWnd(0, 0, 1, 1, this){PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.PARTICLE_2D, 0f, 0f), CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 4});
-        GVProductGradBG rGradBG = MgrWnd.CreateWindow<GVProductGradBG>(new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, GVProductGradBG.CalcWidth(), GVProductGradBG.CalcHeight(), this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ});
+        MgrWnd.CreateWindow<GVWnd2DEffect>(new InfoWnd(0, 0, 1, 1, this){PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.PARTICLE_2D, 0f, 0f), CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 4});
+        GVProductGradBG rGradBG = MgrWnd.CreateWindow<GVProductGradBG>(new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, GVProductGradBG.CalcWidth(), GVProductGradBG.CalcHeight(), this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ});
         m_fSec = 0f;
         byte[] arState = new byte[13];
         {
@@ -96,7 +96,7 @@ public class GVProductScout : GVProductBase
                         // from 0.43 to 0.86, so the ratio is 2.0.
                         float nMS = S_LIST[i, 1] / nS;
                         var infoCard = new InfoWndC(MgrWnd.GetNewWindowID(), nX, nY, nCardW, nCardH, this);
-                        infoCard.CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL;
+                        infoCard.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
                         // Z steps down by 3 per index, so card 0 draws on top and every sample
                         // card draws above the target card at nMaxZ + 5.
                         infoCard.Z = nMaxZ + 25 - i*3;
@@ -142,7 +142,7 @@ public class GVProductScout : GVProductBase
                 if (m_rCard == null)
                 {
                     var infoTarget = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, nCardW, nCardH, this);
-                    infoTarget.CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL;
+                    infoTarget.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
                     infoTarget.Z = nMaxZ + 5;
                     GVWPOfficer rTargetaParam = new GVWPOfficer(GVWPOfficer.E_FRAME.ON, GVWPOfficer.E_EFFECT.OFF);
                     rTargetaParam.SetScoutInfo(rParam.CARD_ID);
@@ -155,21 +155,21 @@ public class GVProductScout : GVProductBase
                     m_rCard.SetTweenRot(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector3(0f, 360f, 0f), 8f * GVProductBase.FPS, null, 0f);
                     // The white overlay matches the card's scale and spin so it stays glued to the
                     // card, then destroys itself when the spin ends.
-                    WndBase wndWhite = MgrWnd.CreateSpr(new InfoWndSpriteC(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, -2, nCardW, nCardH + 8, this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 10});
+                    WndBase wndWhite = MgrWnd.CreateSpr(new InfoWndSpriteC(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, -2, nCardW, nCardH + 8, this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 10});
                     wndWhite.SetScale(0.36f);
                     wndWhite.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(2.78f, 2.78f), 8f * GVProductBase.FPS, null, 0f);
                     wndWhite.SetTweenRot(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector3(0f, 360f, 0f), 8f * GVProductBase.FPS, S_INFO_TWEEN_BASE.EndDestroy, 0f);
-                    global::WndBase.InfoWnd infoEff = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, m_rCard);
+                    InfoWnd infoEff = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, m_rCard);
                     infoEff.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.CHARS_AWAKE, 0f, 0f);
                     // The awake effect is parented to m_rCard as a SLAVE, so it follows the card
                     // rather than this product window.
-                    infoEff.CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.SLAVE;
+                    infoEff.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
                     infoEff.Z = nMaxZ + 11;
                     MgrWnd.CreateWindow<GVWnd2DEffect>(infoEff);
                 }
                 if (arState[5] == 0 && m_fSec >= 35f * GVProductBase.FPS)
                 {
-                    WndSprite wndLight = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.SCOUT_RING, 0, 0, this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 3});
+                    WndSprite wndLight = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.SCOUT_RING, 0, 0, this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 3});
                     wndLight.SetScale(0.01f);
                     // The ring grows from 0.01 to 7.0 (0.01 times 700) over 8 units, then destroys
                     // itself.
@@ -178,13 +178,13 @@ public class GVProductScout : GVProductBase
                 }
                 if (arState[6] == 0 && m_fSec >= 37f * GVProductBase.FPS)
                 {
-                    WndSprite wndWhite = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.LVUP_LINE, 0, 0, this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 3});
+                    WndSprite wndWhite = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.LVUP_LINE, 0, 0, this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 3});
                     wndWhite.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(2f, 10f), DELAY_STD_TIME, S_INFO_TWEEN_BASE.EndDestroy, 0f);
                     ++arState[6];
                 }
                 if (arState[7] == 0 && m_fSec >= 38f * GVProductBase.FPS)
                 {
-                    WndBase wndWhite = MgrWnd.CreateSpr(new InfoWndSpriteC(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, 0, CalcWidth(), CalcHeight(), this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 20});
+                    WndBase wndWhite = MgrWnd.CreateSpr(new InfoWndSpriteC(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, 0, CalcWidth(), CalcHeight(), this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 20});
                     // A full-screen white flash fades out over a duration of 1, and it draws above
                     // everything except the front sample cards.
                     wndWhite.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, 0f, 1f, S_INFO_TWEEN_BASE.EndDestroy, 0f);
@@ -194,7 +194,7 @@ public class GVProductScout : GVProductBase
                 // a double pulse.
                 if (arState[11] == 0 && m_fSec >= 40f * GVProductBase.FPS)
                 {
-                    WndBase rRingA = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 18});
+                    WndBase rRingA = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 18});
                     rRingA.SetScale(1.5f);
                     rRingA.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, new Vector2(2.2f, 2.2f), 7f * GVProductBase.FPS, null, 0f);
                     rRingA.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, 0f, 7f * GVProductBase.FPS, S_INFO_TWEEN_BASE.EndDestroy, 0f);
@@ -202,7 +202,7 @@ public class GVProductScout : GVProductBase
                 }
                 if (arState[12] == 0 && m_fSec >= 42f * GVProductBase.FPS)
                 {
-                    WndBase rRingB = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 18});
+                    WndBase rRingB = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 18});
                     rRingB.SetScale(1.5f);
                     rRingB.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, new Vector2(2.2f, 2.2f), 7f * GVProductBase.FPS, null, 0f);
                     rRingB.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, 0f, 7f * GVProductBase.FPS, S_INFO_TWEEN_BASE.EndDestroy, 0f);
@@ -216,7 +216,7 @@ public class GVProductScout : GVProductBase
                 {
                     if (arState[8] == 0 && m_fSec >= 38f * GVProductBase.FPS)
                     {
-                        MgrWnd.CreateWindow<GVProductFlowBG>(new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, GVProductGradBG.CalcWidth(), GVProductGradBG.CalcHeight(), this){CHILD_TYPE = global::WndBase.InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 1});
+                        MgrWnd.CreateWindow<GVProductFlowBG>(new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, GVProductGradBG.CalcWidth(), GVProductGradBG.CalcHeight(), this){CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 1});
                         ++arState[8];
                     }
                     if (arState[9] == 0 && m_fSec >= 39f * GVProductBase.FPS)
