@@ -60,7 +60,7 @@ public class BtlDmgFunc
 
         for (int i = 0; i < m_arAlly.Count; i++)
         {
-            GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
+            GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ALLY) as GVWndBtlShipInfo;
             if (wnd != null)
                 wnd.ShowDamage(i, arShipDmg[i], arCrewDmg[i]);
         }
@@ -68,7 +68,7 @@ public class BtlDmgFunc
         //ギルド効果
         if (MgrGVBattle2.Inst.GUILD_BONUS > 0)
         {
-            GVWndBtlProduct wnd = MgrWnd.Find(42) as GVWndBtlProduct;
+            GVWndBtlProduct wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_PRODUCT) as GVWndBtlProduct;
             if(wnd != null){
                 wnd.BeginGuildBonus();
             }
@@ -87,7 +87,7 @@ public class BtlDmgFunc
             //トラブル表示
             MakeTroubleEffect(rShip);
 
-            GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
+            GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ENEMY) as GVWndBtlShipInfo;
             if (wnd != null)
                 wnd.ShowDamage(nIdx, nShipDmg, nSailorDmg);
 
@@ -118,7 +118,7 @@ public class BtlDmgFunc
         MakeTroubleEffect(rAlly);
         MakeTroubleEffect(rEnemy);
         //ダメージ数値
-        GVWndBtlSituation wnd = MgrWnd.Find(36) as GVWndBtlSituation;
+        GVWndBtlSituation wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_SITUATION) as GVWndBtlSituation;
         if (wnd != null)
         {
             wnd.NotifyDamage(E_BATTLE_SIDE.ALLY, nShipDmg, nSailorDmg);
@@ -159,7 +159,7 @@ public class BtlDmgFunc
         ApplyRecover(rEnemy, eEnemyTrouble);
 
         //回復数値
-        GVWndBtlSituation wnd = MgrWnd.Find(36) as GVWndBtlSituation;
+        GVWndBtlSituation wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_SITUATION) as GVWndBtlSituation;
         if (wnd != null)
         {
             if (nShipRecover > 0 || nSailorRecover > 0)
@@ -202,7 +202,7 @@ public class BtlDmgFunc
             {
                 MakeRepairEffect(rAlly);
 
-                GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ALLY) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -234,7 +234,7 @@ public class BtlDmgFunc
             if (nShipRecover > 0 || nSailorRecover > 0)
             {
                 MakeRepairEffect(rEnemy);
-                GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ENEMY) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -269,7 +269,7 @@ public class BtlDmgFunc
             {
                 MakeRepairEffect(rAlly);
 
-                GVWndBtlShipInfo wnd = MgrWnd.Find(34) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ALLY) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);
@@ -302,7 +302,7 @@ public class BtlDmgFunc
             if (nShipRecover > 0 || nSailorRecover > 0)
             {
                 MakeRepairEffect(rEnemy);
-                GVWndBtlShipInfo wnd = MgrWnd.Find(35) as GVWndBtlShipInfo;
+                GVWndBtlShipInfo wnd = MgrWnd.Find((int)E_USER_CTRL.BTL_INFO_ENEMY) as GVWndBtlShipInfo;
                 if (wnd != null)
                 {
                     wnd.ShowDamage(nIdx, -nShipRecover, -nSailorRecover);

@@ -373,7 +373,7 @@ public	class	CameraSea : CameraBase
 							Quaternion.LookRotation( DIRECTION_3D ),
 							IS_REVERSE );
 				// The swing side follows the mirroring: starboard when reversed, port otherwise.
-				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.STBD : ShipBase.E_SHIP_SIDE.PORT );	// 自艦を揺らす
+				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.RIGHT : ShipBase.E_SHIP_SIDE.LEFT );	// 自艦を揺らす
 				// Rock, ice and swing create no particle, so a one-entry list holding -1 is stored
 				// to mark the effect as emitted.
 				_effectInfo.EMITTED_ID_LIST	= MakeDummyList();
@@ -383,12 +383,12 @@ public	class	CameraSea : CameraBase
 				CreateIce(	_GetTargetShip(),
 							Quaternion.LookRotation( DIRECTION_3D ),
 							IS_REVERSE );
-				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.STBD : ShipBase.E_SHIP_SIDE.PORT );	// 自艦を揺らす
+				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.RIGHT : ShipBase.E_SHIP_SIDE.LEFT );	// 自艦を揺らす
 				_effectInfo.EMITTED_ID_LIST	= MakeDummyList();
 			}
 			else if( IsShipSwing( _effectInfo.EFFECT ) == true )	// 船を揺らす
 			{
-				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.STBD : ShipBase.E_SHIP_SIDE.PORT );	// 自艦を揺らす
+				_GetTargetShip().Swing( IS_REVERSE ? ShipBase.E_SHIP_SIDE.RIGHT : ShipBase.E_SHIP_SIDE.LEFT );	// 自艦を揺らす
 				_effectInfo.EMITTED_ID_LIST	= MakeDummyList();
 			}
 			else
@@ -2158,7 +2158,7 @@ public	class	CameraSea : CameraBase
 
 		case 3:
 			e	= ( MgrGVPlayer.FLEET.ACTIVE == 4 )	// レントありか
-				? CameraSeaMix.E_TARGET_SHIP.RENTAL
+				? CameraSeaMix.E_TARGET_SHIP.THIRD
 				: CameraSeaMix.E_TARGET_SHIP.LAST;
 			break;
 
@@ -2301,12 +2301,12 @@ public	class	CameraSea : CameraBase
 			{
 				e	= ( MgrGVPlayer.RENTAL.IsACTIVE )
 					? CameraSeaMix.E_TARGET_SHIP.SECOND
-					: CameraSeaMix.E_TARGET_SHIP.RENTAL;
+					: CameraSeaMix.E_TARGET_SHIP.THIRD;
 			}
 			else
 			{
 				e	= ( MgrGVPlayer.RENTAL.IsACTIVE )
-					? CameraSeaMix.E_TARGET_SHIP.RENTAL
+					? CameraSeaMix.E_TARGET_SHIP.THIRD
 					: CameraSeaMix.E_TARGET_SHIP.LAST;
 			}
 			break;
@@ -2641,7 +2641,7 @@ public	class	CameraSea : CameraBase
 		{
 			;
 		}
-		return (stFlagShipBase.SIZE == (int)MPPrm.BATTLE_SHIP.E_SHIP_SIZE.BIG);
+		return (stFlagShipBase.SIZE == (int)E_SHIP_SIZE.SISE_05);
 	}
 
 	// Y軸を回転させる

@@ -95,14 +95,14 @@ public class GVChildEventDigTreasure : ChildBase
 			// register FUNC_SELITEM.
 			param.SetEnable( false ) ;
 
-			int	windowId	= MgrGVWindow.GetNewWindowID() ;
+			int	windowId	= MgrWnd.GetNewWindowID() ;
 			int width		= GVSelItemEventDigTreasure.CalcWidth( param ) ;
 			int	height		= GVSelItemEventDigTreasure.CalcHeight( param ) ;
 			
 			int	x			= i * width  + X_ITEM ;
 			int y			= 0 ;
 			
-			MgrGVWindow.CreateWindow<GVSelItemEventDigTreasure>(
+			MgrWnd.CreateWindow<GVSelItemEventDigTreasure>(
 				new InfoWnd( windowId, x, y, width,  height, this ) { PARAM = param } 
 			) ;
 		}
@@ -125,14 +125,14 @@ public class GVChildEventDigTreasure : ChildBase
 			
 			param.SetEnable( false ) ;
 
-			int	windowId	= MgrGVWindow.GetNewWindowID() ;
+			int	windowId	= MgrWnd.GetNewWindowID() ;
 			int width		= GVSelItemEventDigTreasure.CalcWidth( param ) ;
 			int	height		= GVSelItemEventDigTreasure.CalcHeight( param ) ;
 			
 			int	x			= 0 ;
 			int y			= i * height + Y_HEADER_NAME ;
 			
-			MgrGVWindow.CreateWindow<GVSelItemEventDigTreasure>(
+			MgrWnd.CreateWindow<GVSelItemEventDigTreasure>(
 				new InfoWnd( windowId, x, y, width,  height, this ) { PARAM = param } 
 			) ;
 		}
@@ -202,7 +202,7 @@ public class GVChildEventDigTreasure : ChildBase
 			
 			infoItem.SetShift( i ) ;
 		
-			int	windowId	= MgrGVWindow.GetNewWindowID() ;
+			int	windowId	= MgrWnd.GetNewWindowID() ;
 			
 			int width		= GVSelItemEventDigTreasure.CalcWidth( infoItem ) ;
 			int	height		= GVSelItemEventDigTreasure.CalcHeight( infoItem ) ;
@@ -212,7 +212,7 @@ public class GVChildEventDigTreasure : ChildBase
 			int	x			= ( i%6 ) * width  + X_ITEM ;
 			int y			= ( i/6 ) * height + Y_ITEM ;
 			
-			MgrGVWindow.CreateWindow<GVSelItemEventDigTreasure>(
+			MgrWnd.CreateWindow<GVSelItemEventDigTreasure>(
 				new InfoWnd( windowId, x, y, width,  height, this ) { PARAM = infoItem } 
 			) ;
 			

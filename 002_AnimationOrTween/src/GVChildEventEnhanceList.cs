@@ -65,7 +65,7 @@ public class GVChildEventEnhanceList : ChildListBase
 
 	protected override void MakeScroll()
 	{
-		MgrGVWindow.FindDestroy( ID_SCROLL ) ;
+		MgrWnd.FindDestroy( ID_SCROLL ) ;
 		// A scroll bar is made only when all items are taller than the window; any previous bar is
 		// destroyed first so rebuilding never leaves two.
 		if( m_infoInit.HEIGHT < CalcHeight( m_nItemNum ) )
@@ -78,7 +78,7 @@ public class GVChildEventEnhanceList : ChildListBase
 			// gives 0.5, clamped to at most 1.
 			float scrollSize = Mathf.Clamp01( ( float )height / ( float )CalcHeight( m_nItemNum ) ) ;
 		
-			MgrGVWindow.CreateScr(
+			MgrWnd.CreateScr(
 				new InfoWnd( ID_SCROLL, x, y, width, height , this )
 				{
 					PARAM = new ChildParamScrollBarV( scrollSize )
@@ -100,7 +100,7 @@ public class GVChildEventEnhanceList : ChildListBase
 		int height = ( m_infoInit.HEIGHT > CalcHeight() ) ? CalcItemHeight() * m_nItemNum  : CalcHeight() ;
 		int heightSub = ( m_infoInit.HEIGHT > CalcHeight() ) ? CalcItemHeight() * m_nItemShow  : CalcHeight() ;
 			
-		MgrGVWindow.CreateSubUI<GVSelListEventEnhance>(	
+		MgrWnd.CreateSubUI<GVSelListEventEnhance>(	
 			new InfoWnd( ID_LIST, 0, 0, width, height, this )
 			{
 				PARAM = param,

@@ -13,7 +13,7 @@ public class GVChildEventExp : ChildBase
 	//===========================================================================
 	// MEMBER VARIABLES
 	//===========================================================================
-	private int	ID_LAYER	= MgrGVWindow.GetNewWindowID() ;
+	private int	ID_LAYER	= MgrWnd.GetNewWindowID() ;
 	/// <summary>
 	/// Characters per wrapped line; the same value must be passed to the text area and to
 	/// CalcHeight so measured height matches what is drawn.
@@ -276,7 +276,7 @@ public class GVChildEventExp : ChildBase
 	{
 		// An invisible button the full content height, above the text, catches drags and forwards
 		// them via FUNC_TEXTAREA.
-		MgrGVWindow.CreateBtn(
+		MgrWnd.CreateBtn(
 			new InfoWnd( ID_LAYER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_NULL, 7, MY, m_infoInit.WIDTH, nY, this )
 			{
 				CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL,
@@ -307,7 +307,7 @@ public class GVChildEventExp : ChildBase
 			// 背景を暗くして前画面に戻れなくする.
 			//==========================================			
 			MgrWnd.LockAdd() ;
-			MgrGVWindow.CloseModal( true ) ;
+			MgrWnd.CloseModal( true ) ;
 			
 			int	x		= 20 ;
 			int	y		= 50 ;
@@ -316,14 +316,14 @@ public class GVChildEventExp : ChildBase
 
 			InfoWnd	info	=
 				new InfoWndC( 
-					MgrGVWindow.GetNewWindowID(), x, y, width, height, PARENT
+					MgrWnd.GetNewWindowID(), x, y, width, height, PARENT
 				) ;
 			
 			GVWPEventExp	wpInfo	= GetParam<GVWPEventExp>() ;
 			info.PARAM		= wpInfo.EVENT_SINGLE ;
 			info.PARAM_SUBUI	= new WndParamSubUI( 0, 0, 960, 600, null, false ) ;
 			
-			MgrGVWindow.CreateSubUI<GVChildEventKillerCardList>(info,2) ;
+			MgrWnd.CreateSubUI<GVChildEventKillerCardList>(info,2) ;
 
 			return true ;
 		}

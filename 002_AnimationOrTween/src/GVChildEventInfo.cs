@@ -39,12 +39,12 @@ public class GVChildEventInfo : WndBase
 	
 	private int		m_nCampaignGroupID ;
 
-	private int ID_BTN_LAYER		= MgrGVWindow.GetNewWindowID() ;
-	private int ID_WND_SELECT		= MgrGVWindow.GetNewWindowID() ;
-	private int ID_INFO_EVENT		= MgrGVWindow.GetNewWindowID() ;
-	private int ID_WND_DP			= MgrGVWindow.GetNewWindowID() ;
-	private int	ID_WND_BP			= MgrGVWindow.GetNewWindowID() ;
-	private int ID_MAKE_STATE_BANNER= MgrGVWindow.GetNewWindowID() ;
+	private int ID_BTN_LAYER		= MgrWnd.GetNewWindowID() ;
+	private int ID_WND_SELECT		= MgrWnd.GetNewWindowID() ;
+	private int ID_INFO_EVENT		= MgrWnd.GetNewWindowID() ;
+	private int ID_WND_DP			= MgrWnd.GetNewWindowID() ;
+	private int	ID_WND_BP			= MgrWnd.GetNewWindowID() ;
+	private int ID_MAKE_STATE_BANNER= MgrWnd.GetNewWindowID() ;
 	//=========================================================================
 	// CREATE & DESTROY
 	//=========================================================================
@@ -88,7 +88,7 @@ public class GVChildEventInfo : WndBase
 
 	public override void	DestroySelect()
 	{
-		MgrGVWindow.FindDestroy( ID_WND_SELECT ) ;
+		MgrWnd.FindDestroy( ID_WND_SELECT ) ;
 	}
 
 	//=========================================================================
@@ -266,7 +266,7 @@ public class GVChildEventInfo : WndBase
 		if( MgrGVPlayer.EVENT_LIST.GetCurrentEvent() == null )	return ;
 		
 		// Any earlier progress panel is destroyed first so rebuilding does not stack them.
-		MgrGVWindow.FindDestroy(	ID_INFO_EVENT	) ;
+		MgrWnd.FindDestroy(	ID_INFO_EVENT	) ;
 
 		int x		= 20 ;
 		int y		= 88 ;
@@ -456,7 +456,7 @@ public class GVChildEventInfo : WndBase
 	// 選択中枠を削除
 	protected void	OnLayerOff()
 	{
-		MgrGVWindow.FindDestroy( ID_WND_SELECT );
+		MgrWnd.FindDestroy( ID_WND_SELECT );
 	}
 	
 	//=========================================================================
@@ -473,7 +473,7 @@ public class GVChildEventInfo : WndBase
 				int intDate = Util.DateToSecond(MgrGVPlayer.SYSTEM.SERVER_TIME);
 				MgrGVApp.SaveLastLookCampaignDateFromStringPrefs(intDate, m_nCampaignGroupID);
 				
-				MgrGVWindow.FindDestroy( ID_MAKE_STATE_BANNER );
+				MgrWnd.FindDestroy( ID_MAKE_STATE_BANNER );
 				MakeState();
 			}
 			

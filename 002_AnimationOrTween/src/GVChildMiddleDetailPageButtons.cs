@@ -346,13 +346,13 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 		int dx	= 85;
 		//ページ送りのダイレクトジャンプ
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FIRST, img_header, sx,sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= (int)GVWndIconLblBtn_SP.E_ICON.B_FIRST,
+				PARAM 	= 67,
 				TITLE	= System.String.Empty
 			});
 		//ボタン
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_BACKWARD, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT,this) {
-				PARAM 	= (int)GVWndIconLblBtn_SP.E_ICON.B_BACKWARD,
+				PARAM 	= 66,
 				TITLE	= System.String.Empty
 			});
 		for (int i = 0; i < MAX_PAGE_BTN_NUM; ++i)
@@ -368,7 +368,7 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 			//ボタン
 			sx	+= dx;
 			IWBtnBtn btnIWInfo	= new IWBtnBtn(ID_BTN_PAGE[nBtnPageNum],img_header,sx,sy,PAGE_BTN_WIDTH,PAGE_BTN_HEIGHT,this);
-			btnIWInfo.PARAM		= (int)GVWndIconLblBtn_SP.E_ICON.N_NUM;
+			btnIWInfo.PARAM		= 0;
 			btnIWInfo.TITLE		= (nStartBtnPageNum + i).ToString();
 			WndBase btn	= MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(btnIWInfo);
 			// The button parameter is the zero-based index of the label, so label "3" sends 2.
@@ -377,13 +377,13 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 		//ページ送りのダイレクトジャンプ
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FORWARD, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= (int)GVWndIconLblBtn_SP.E_ICON.B_FORWARD,
+				PARAM 	= 68,
 				TITLE	= System.String.Empty
 			});
 		//ページ送りのダイレクトジャンプ
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_LAST, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= (int)GVWndIconLblBtn_SP.E_ICON.B_LAST,
+				PARAM 	= 69,
 				TITLE	= System.String.Empty
 			});
 		

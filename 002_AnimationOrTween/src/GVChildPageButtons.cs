@@ -324,17 +324,17 @@ public class GVChildPageButtons : ChildBase
 		int nBtnBetweenX = PAGE_BTN_WIDTH + 10;
 
 		// @Note. page forward, page backward.
-		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FIRST, (int)IWBtnBtnR.E_KIND.NORMAL_PAGING, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
+		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FIRST, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = (int)V_IC.Reward_Pager_FirstPage,
+			PARAM = 67,
 			TITLE = string.Empty
 		});
 
 		nBtnStartX += nBtnBetweenX;
 
-		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_BACKWARD, (int)IWBtnBtnR.E_KIND.NORMAL_PAGING, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
+		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_BACKWARD, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = (int)V_IC.Reward_Pager_PrePage,
+			PARAM = 66,
 			TITLE = string.Empty
 		});
 
@@ -349,7 +349,7 @@ public class GVChildPageButtons : ChildBase
 
 			int nBtnIdx = i % MAX_PAGE_BTN_NUM;
 			nBtnStartX += nBtnBetweenX;
-			IWBtnBtn wndInfo = new IWBtnBtn(ID_BTN_PAGE[nBtnIdx], (int)IWBtnBtn.E_KIND.NORMAL_PAGING, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this);
+			IWBtnBtn wndInfo = new IWBtnBtn(ID_BTN_PAGE[nBtnIdx], (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this);
 			wndInfo.PARAM = 0;
 			wndInfo.TITLE = (nStartPage + i).ToString();
 			WndBase wnd = MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(wndInfo);
@@ -360,17 +360,17 @@ public class GVChildPageButtons : ChildBase
 		// @Note. page forward, page backward.
 		nBtnStartX += nBtnBetweenX;
 
-		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FORWARD, (int)IWBtnBtnR.E_KIND.NORMAL_PAGING, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
+		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FORWARD, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = (int)V_IC.Reward_Pager_NextPage,
+			PARAM = 68,
 			TITLE = string.Empty
 		});
 
 		nBtnStartX += nBtnBetweenX;
 
-		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_LAST, (int)IWBtnBtnR.E_KIND.NORMAL_PAGING, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
+		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_LAST, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = (int)V_IC.Reward_Pager_LastPage,
+			PARAM = 69,
 			TITLE = string.Empty
 		});
 

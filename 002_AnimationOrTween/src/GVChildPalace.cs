@@ -93,7 +93,7 @@ public class GVChildPalace : ChildBase
 		string	 strKV	= string.Empty;
 		// Once the keymap step passes STEP_1, the button shows its usual label. At STEP_1 or below
 		// it shows the recommendation line.
-		if( (int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP <= (int)E_KEYMAP.STEP_1 ){
+		if( (int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP <= (int)E_KEYMAP_COMMAND_STEP.MAIN ){
 			// おすすめセリフ
 			strKV	= MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_KEYMAP_SAINTGERMAIN_MENU_08);
 		}else{
@@ -273,7 +273,7 @@ public class GVChildPalace : ChildBase
 			case E_PALACE_COMMAND.PALACE_PRESENTATION:	//状況報告
 				return true;
 			case E_PALACE_COMMAND.PALACE_KEYMAP://キーマップボタン表示チェック
-				return	(int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP>=(int)E_KEYMAP.STEP_1;
+				return	(int)MgrGVPlayer.STATUS.KEYMAP_COMMAND_STEP>=(int)E_KEYMAP_COMMAND_STEP.MAIN;
 			default:
 				break;
 		}
@@ -305,17 +305,17 @@ public class GVChildPalace : ChildBase
 	protected	bool				FUNC_WND_PRESENTATION( int _type, object _param )
 	{
 		switch(_type){
-			case InfoWnd.FUNC_RESULT.ClickedProduct:	// 天啓をタップしたら
+			case (int)E_COMMAND_TYPE.GRID_SELECT:	// 天啓をタップしたら
 				{
 					// _param must be a boxed ulong. Unboxing it as any other type throws.
 					ulong discoveryID = (ulong)_param;
 					// 天啓報告確認ダイアログ
 					this.CreateConfirmDialog(E_PALACE_COMMAND.PALACE_PRESENTATION, (int)discoveryID);
 
-					PostCommand(ID, (int)GVWndBase.E_COMMAND.CREATE_RECIPE_COMMAND_FORCE, _param);
+					PostCommand(ID, _type, _param);
 					return	true;
 				}
-			case InfoWnd.FUNC_RESULT.DestroyResult:	// 自身の画面が閉じられた
+			case (int)GVWndDiscoverList.E_COM.CLOSE:	// 自身の画面が閉じられた
 				MgrWnd.FindDestroy(ID_WND_PRESENTATION);
 				return true;
 		}
@@ -476,7 +476,7 @@ public class GVChildPalace : ChildBase
 	{
 		switch(_type)
 		{
-			case InfoWnd.FUNC_RESULT.PressedOK:
+			case (int)E_COMMAND_TYPE.COMMAND:
 				this.m_nProposalTargetID	= (int)_param;
 				MgrWnd.FindDestroy( this.ID_WND_KINGDOM_CHOOSE );
 				CreateDirectionDialog(this.m_nProposalTargetID);
@@ -552,7 +552,7 @@ public class GVChildPalace : ChildBase
 	protected bool FUNC_BTN_PALACE_KEYMAP(int _type, object _param)
 	{
 		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
-			PostCommand(ID, (int)GVWndHome.E_COMMAND.HOME_OPEN_MAP, _param);
+			PostCommand(ID, (int)GVWndRequestView.E_PALACE_COM.CHANGE_TO_KEYMAP, _param);
 		}
 		// Always returns false even when handled, unlike the other button handlers.
 		return false;
@@ -562,7 +562,7 @@ public class GVChildPalace : ChildBase
 	{
 		switch(_type)
 		{
-			case InfoWnd.FUNC_RESULT.DestroyResult:	// 閉じられた
+			case (int)GVProductBase.E_COM.PRODUCT_END:	// 閉じられた
 					MgrWnd.FindDestroy(57);
 					
 					// チュートリアル時はクエストをクリアしていても表示しない。
@@ -583,7 +583,7 @@ public class GVChildPalace : ChildBase
 	{
 		switch(_type)
 		{
-			case InfoWnd.FUNC_RESULT.DestroyResult:	// 閉じられた
+			case (int)GVProductBase.E_COM.PRODUCT_END:	// 閉じられた
 				MgrWnd.FindDestroy(this.ID_WND_PRODUCT);
 				MgrWnd.LockDel();
 				
@@ -626,7 +626,7 @@ public class GVChildPalace : ChildBase
 	{
 		switch(_type)
 		{
-			case InfoWnd.FUNC_RESULT.DestroyResult:	// 閉じられた
+			case (int)GVProductBase.E_COM.PRODUCT_END:	// 閉じられた
 					MgrWnd.LockDel();
 					MgrWnd.FindDestroy(ID_WND_PRODUCT3);
 				
@@ -986,7 +986,7 @@ public class GVChildPalace : ChildBase
 	{
 		switch(_type)
 		{
-			case InfoWnd.FUNC_RESULT.DestroyResult:	// 自身の画面が閉じられた
+			case (int)GVWndAdmireReward.E_COM.CLOSE:	// 自身の画面が閉じられた
 				{
 					MgrWnd.LockDel();
 					GVWPAdmireReward	param	= _param as GVWPAdmireReward;

@@ -426,7 +426,7 @@ public class GVChildProfileSP : WndBase
 		// This window and the side menu are hidden before the VIP reward window opens over them.
 		Hide();
 
-		WndBase wnd = MgrWnd.Find(GVWndSideMenu.ID_WND);
+		WndBase wnd = MgrWnd.Find((int)E_USER_CTRL.WND_MENU);
 		
 		if ( wnd.IsShow() ) {
 			wnd.Hide();
@@ -437,7 +437,7 @@ public class GVChildProfileSP : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 		// The VIP index is reset to 0 before the reward window opens with the server data.
 		MgrGVPlayer.STATUS.SetVipIndex(0);
-		MgrWnd.CreateWindow<GVWndVipReward>( new InfoWndC(GVWndVipReward.ID_WND, 0, 0, GVWndVipReward.CalcWidth(), GVWndVipReward.CalcHeight(), this ){ ANIME_TYPE=InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = data } );
+		MgrWnd.CreateWindow<GVWndVipReward>( new InfoWndC((int)E_USER_CTRL.WND_VIP_REWARD, 0, 0, GVWndVipReward.CalcWidth(), GVWndVipReward.CalcHeight(), this ){ ANIME_TYPE=InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = data } );
 
 		return(true);
 	}
@@ -468,7 +468,7 @@ public class GVChildProfileSP : WndBase
 		// window with the reply.
 		Hide();
 
-		WndBase wnd = MgrWnd.Find(GVWndSideMenu.ID_WND);
+		WndBase wnd = MgrWnd.Find((int)E_USER_CTRL.WND_MENU);
 
 		if ( wnd.IsShow() ) {
 			wnd.Hide();
@@ -478,7 +478,7 @@ public class GVChildProfileSP : WndBase
 
 		GVWndPlayerStatus.NotifyUpdate();
 		
-		InfoWnd info	= new InfoWndC(GVWndLevelReward.ID_WND, 0, 0, GVWndLevelReward.CalcWidth(), GVWndLevelReward.CalcHeight(), this );
+		InfoWnd info	= new InfoWndC((int)E_USER_CTRL.WND_LEVEL_REWARD, 0, 0, GVWndLevelReward.CalcWidth(), GVWndLevelReward.CalcHeight(), this );
 		info.ANIME_TYPE	= InfoWnd.E_OPEN_ANIME.EXPAND;
 		info.PARAM		= data;
 
@@ -705,7 +705,7 @@ public class GVChildProfileSP : WndBase
 	{
 		S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
 		
-		data.COMMAND = ( int )E_PAGE_TYPE.ORGANIZE_UPDATE;
+		data.COMMAND = ( int )E_GUILD_ORGANIZE_COM.CHANGE_GUILD_PERMIT;
 		// _param is the E_GUILD_PERMIT value set in FUNC_BTN_GUILD, sent as its int value.
 		data.PARAM = ( int )_param;
 		
@@ -829,7 +829,7 @@ public class GVChildProfileSP : WndBase
 		if( _type == (int)E_COMMAND_TYPE.COMMAND ) 
 		{
 			// 좌측 UI 닫기
-			WndBase covShow = MgrWnd.Find(GVWndSideMenu.ID_WND);
+			WndBase covShow = MgrWnd.Find((int)E_USER_CTRL.WND_MENU);
 			// The side menu is closed only if it exists and is showing.
 			if( null != covShow && covShow.IsShow() ) {
 				covShow.Hide();
@@ -855,7 +855,7 @@ public class GVChildProfileSP : WndBase
 	{
 		// Only CMD_BACK closes the list. It then returns the profile window with id 27 to its main
 		// page, if that window exists.
-		if ( _type == GVWndPremiumServiceList.CMD_BACK ) 
+		if ( _type == 23 ) 
 		{
 			MgrWnd.FindDestroy(ID_WND_PREMIUM_SERVICE_LIST);
 
@@ -912,7 +912,7 @@ public class GVChildProfileSP : WndBase
 		switch ( _type )
 		{
 		// 접근승인
-		case CMD_CLOSED:
+		case (int)GVWndPlayerRename.E_COM.INPUT:
 			{
 				// The modal is closed before the gem check, so a player short of gems never keeps
 				// the input open.
@@ -939,7 +939,7 @@ public class GVChildProfileSP : WndBase
 			}
 
 		// 취소
-		case CMD_CANCEL:
+		case (int)GVWndPlayerRename.E_COM.RETURN:
 			{
 				MgrWnd.CloseModal(true);
 				return(true);

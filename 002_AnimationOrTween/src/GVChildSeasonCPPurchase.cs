@@ -116,7 +116,7 @@ public class GVChildSeasonCPPurchase : WndBase
         // ボーナス(特殊アイテムのみ)
         m_arrFixSeasonCPBonus = this.GetParam<S_FIX_ARRAY_SEASON_CP_BONUS>();
         var cpBonus = new List<S_FIX_SEASON_CP_BONUS>();
-        foreach (var item in m_arrFixSeasonCPBonus)
+        foreach (S_FIX_SEASON_CP_BONUS item in m_arrFixSeasonCPBonus)
         {
             if (item.BONUS_TYPEID == 1)
             {
@@ -144,7 +144,7 @@ public class GVChildSeasonCPPurchase : WndBase
         m_arrFixSeasonCPShopProbItem = MgrGVFix.GetArraySeasonCPShopProbItem();
 
         // 追加項目から確率を取り出す
-        foreach (var item in m_arrFixSeasonCPShopProbItem)
+        foreach (S_FIX_SEASON_CP_SHOP_PROB_ITEM item in m_arrFixSeasonCPShopProbItem)
         {
             // EFFECT_LEVEL 1 fills the left booster and 2 the right; other levels are ignored,
             // leaving that id and price at 0.
