@@ -268,7 +268,7 @@ public class GVProductShipBuild : GVProductBase {
 			infoFontEff = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, this);
 			
 			
-			infoFontEff.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, GVWP2DEffect.E_EFFECT.SUB_TITLE, 0.0f, 0.0f);
+			infoFontEff.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.SUB_TITLE, 0.0f, 0.0f);
 			infoFontEff.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			MgrWnd.CreateWindow<GVWnd2DEffect>(infoFontEff);
 		}

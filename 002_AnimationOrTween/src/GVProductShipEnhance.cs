@@ -163,7 +163,7 @@ public class GVProductShipEnhance : GVProductBase {
 		//星雲５
 		InfoWnd infoTextEff = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, rStr);
 		
-		infoTextEff.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, GVWP2DEffect.E_EFFECT.FONT2, 0, 0);
+		infoTextEff.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT2, 0, 0);
 		infoTextEff.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
 		// 重なっているので演出の微調整で後ろに持っていく
 		infoTextEff.Z = rStr.INIT_INFO.Z - 1;

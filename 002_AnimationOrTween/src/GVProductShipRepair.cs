@@ -252,11 +252,11 @@ public class GVProductShipRepair : GVProductBase
 	//	ハンマー演出関数.
 	//-----------------------------
 	// 消去.
-	protected bool FUNC_HAMMER_CLOSE0( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[0] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE1( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[1] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE2( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[2] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE3( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[3] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE4( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[4] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE5( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[5] ); return true; } return false; }
-	protected bool FUNC_HAMMER_CLOSE6( int _type, object _param ){ if( _type == (int)MsgWindow.E_TYPE.CHANGE ){ MgrWnd.FindDestroy( m_arHammer[6] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE0( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[0] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE1( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[1] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE2( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[2] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE3( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[3] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE4( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[4] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE5( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[5] ); return true; } return false; }
+	protected bool FUNC_HAMMER_CLOSE6( int _type, object _param ){ if( _type == (int)E_COM.PRODUCT_END ){ MgrWnd.FindDestroy( m_arHammer[6] ); return true; } return false; }
 }

@@ -123,8 +123,8 @@ public class GVProductSubTitle : GVProductBase
 		MgrWnd.CreateWindow<GVWnd2DEffect>(infoEff);
 
 
-		// MISSION_SET closes the banner in place; every other type goes to the stamp branch.
-		if(param.TYPE == GVPPSubTitle.E_TYPE.MISSION_SET)
+		// START (the mission set title) closes the banner in place; every other type goes to the stamp branch.
+		if(param.TYPE == GVPPSubTitle.E_TYPE.START)
 		{
 			WndBase rRingA = MgrWnd.CreateSpr(new IWProductCGC(E_SYS_PRODCUTCG.RING,0,0,this)
 			                                  {CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = nMaxZ + 4});

@@ -7,7 +7,7 @@ public class GVSPItemBeginnerInviteSupport : SelParamItemBase
 	private string m_strName = string.Empty;
 	private int m_nLevel = 0;
 	private int m_nOnlineTime = 0;
-	private E_FRIEND_STATUS m_eStatus = E_FRIEND_STATUS.NONE;
+	private E_FRIEND_STATUS m_eStatus = E_FRIEND_STATUS.INVALID;
 
 	/// <summary>
 	/// This constructor leaves ID at 0, not nID, and keeps the name empty and STATUS at NONE.

@@ -19,7 +19,7 @@ public class GVSPItemCampaign : SelParamItemBase
 	{
 		// The unique ID is replaced with the campaign ID, so it no longer matches the index given
 		// to the constructor.
-		m_nUniqueID = (ulong)rInfo.ID;
+		nz = (ulong)rInfo.ID;
 		m_rInfo = rInfo;
 	}
 

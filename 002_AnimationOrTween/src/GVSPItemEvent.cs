@@ -157,4 +157,23 @@ public class GVSPItemEvent : SelParamItemBase
 		m_nTrialRewardFlag = nRewardFlag;
 	}
 
+	// 表示フラグ (リストの種類。値は各ウィンドウが渡す数と同じ)
+	public const int FLAG_RANKING							= 1;		// ランキング
+	public const int FLAG_DEFEAT							= 2;		// 討伐報酬
+	public const int FLAG_COMPLETE							= 4;		// 完了
+	public const int FLAG_STEP								= 8;		// ステージ選択
+	public const int FLAG_DETAIL							= 16;		// 履歴詳細
+	public const int FLAG_GUILD_RANKING						= 32;		// ギルドランキング
+	public const int FLAG_GUILD_REWARD						= 64;		// ギルド報酬
+	public const int FLAG_FRIEND_RANKING					= 128;		// フレンドランキング
+	public const int FLAG_DAILY_ALERT						= 512;		// デイリー順位変動
+	public const int FLAG_DAILY_ALERT_ADD					= 1024;		// デイリー順位変動(追加)
+	public const int FLAG_PVP_RANKING_REWARD				= 2048;		// PVPランキング報酬
+	public const int FLAG_LADDER_PVP_RANKING_REWARD			= 4096;		// ラダーPVPランキング報酬
+	public const int FLAG_GUILD_BOSS						= 8192;		// ギルドボス
+	public const int FLAG_GUILD_BOSS_TOTAL_REWARD_DETAIL	= 16384;	// ギルドボス累計報酬詳細
+	public const int FLAG_GUILD_BOSS_DAILY_REWARD_DETAIL	= 32768;	// ギルドボスデイリー報酬詳細
+	public const int FLAG_GUILD_BOSS_LOGIN_REWARD_DETAIL	= 65536;	// ギルドボスログイン報酬詳細
+	public const int FLAG_GUILD_BOSS_NEWBIE					= 131072;	// ギルドボス(新規)
+	public const int FLAG_CATE_TRIAL						= 262144;	// 試練
 }

@@ -79,13 +79,13 @@ public class GVSelGridCateStorage : SelGridBase
 	protected bool FUNC_CHILD_TRADEGOODS( int _type, object _param )
 	{
 		switch( _type ){
-			case GVChildCateTradeGoods.IVENTID_SAVE:
+			case (int)GVChildCateTradeGoods.E_COM.SAVE:
 				PostCommand(ID, (int)E_COM.SAVE, _param);
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_GET:
+			case (int)GVChildCateTradeGoods.E_COM.GET:
 				PostCommand( ID, (int)E_COM.GET, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_RESERVE:
+			case (int)GVChildCateTradeGoods.E_COM.RESERVE:
 				PostCommand( ID, (int)E_COM.RESERVE, _param );
 				return( true );
 			default:
@@ -216,13 +216,13 @@ public class GVSelItemCateStorage : SelItemBase
 	protected bool FUNC_CHILD_TRADEGOODS( int _type, object _param )
 	{
 		switch( _type ){
-			case GVChildCateTradeGoods.IVENTID_SAVE:
+			case (int)GVChildCateTradeGoods.E_COM.SAVE:
 				PostCommand(ID, (int)E_COM.SAVE, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_GET:
+			case (int)GVChildCateTradeGoods.E_COM.GET:
 				PostCommand( ID, (int)E_COM.GET, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_RESERVE:
+			case (int)GVChildCateTradeGoods.E_COM.RESERVE:
 				PostCommand( ID, (int)E_COM.RESERVE, _param );
 				return( true );
 			default:

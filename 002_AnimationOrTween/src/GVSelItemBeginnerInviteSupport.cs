@@ -105,9 +105,9 @@ public class GVSelItemBeginnerInviteSupport : SelItemBase
 
 		GVSPItemBeginnerInviteSupport param = GetParam<GVSPItemBeginnerInviteSupport> ();
 
-		// Only the NORMAL status gets a button; any other status leaves the row without one.
+		// Only the INVALID status (not yet a friend) gets a button; any other status leaves the row without one.
 		switch (param.STATUS) {
-		case E_FRIEND_STATUS.NORMAL:
+		case E_FRIEND_STATUS.INVALID:
 			{
 				IWBtnBtn iwBtn = new IWBtnBtn(ID_BTN1, 1, center, y, btnW, btnH, wndParent);
 				iwBtn.TITLE = MgrGVFix.GetMes(E_SYS_MES.General_MSG_FRIEND_APPLY);

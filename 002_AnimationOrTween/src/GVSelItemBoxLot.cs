@@ -119,8 +119,8 @@ public class GVSelItemBoxLot  : SelItemBase
 			}
 
 			InfoWnd wnd = null;
-			// Items whose own category is PET are drawn as a larger face using IMAGE_ID and POWER.
-			if( category == (int)DefsReward.E_TYPE.PET ) {
+			// Items whose own category is SKILL_CARD (6) are drawn as a larger face using IMAGE_ID and POWER.
+			if( category == (int)E_ITEM_KIND.SKILL_CARD ) {
 				wnd = new InfoWnd(0,  0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE, this );
 				wnd.PARAM = new GVWPFFace( imageID, power );
 			}else {
@@ -131,12 +131,12 @@ public class GVSelItemBoxLot  : SelItemBase
 			wnd.X = ICON_POS_X;
 			wnd.Y = ICON_POS_Y;
 			
-			var size = (int)(category == (int)DefsReward.E_TYPE.PET ? OFFICER_ICON_SIZE : ICON_SIZE);
+			var size = (int)(category == (int)E_ITEM_KIND.SKILL_CARD ? OFFICER_ICON_SIZE : ICON_SIZE);
 			wnd.WIDTH = size;
 			wnd.HEIGHT = size;
 
 			WndBase iconWnd = null;
-			if ( category == (int)DefsReward.E_TYPE.PET ) {
+			if ( category == (int)E_ITEM_KIND.SKILL_CARD ) {
 				iconWnd = GVWndFFace.CreateFunc (wnd);
 			} else {
 				iconWnd = GVWndFStill.CreateFunc (wnd);
@@ -148,7 +148,7 @@ public class GVSelItemBoxLot  : SelItemBase
 				int numY = NUM_POS_BTM_Y;
 
 				// Pet faces fill the larger icon, so the count sits nearer the corner.
-				if (category == (int)DefsReward.E_TYPE.PET) {
+				if (category == (int)E_ITEM_KIND.SKILL_CARD) {
 					numX = 1;
 					numY = 1;
 				}

@@ -423,7 +423,7 @@ public class GVSelItemBuildShip : SelItemBase {
 		switch (_type)
 		{
 			
-		case GVChildShipAvailInfo.CHILD_END:
+		case (int)GVChildShipAvailInfo.E_COM.CLOSE:
 			// The child is destroyed by its ID, so the row can open it again later.
 			MgrWnd.FindDestroy(ID_WND_SHIP_AVAIL);
 			return true;

@@ -122,7 +122,7 @@ public class GVSelItemCateShip : SelItemBase
 		//クリエイション対象物は右上前提
 		const int RENTAL_MARK_X = -2;
 		const int RENTAL_MARK_Y = -2;
-		IWIconSprC rSprRentalMark = new IWIconSprC(((int)E_SYS_ICON.RENTAL),
+		IWIconSprC rSprRentalMark = new IWIconSprC(((int)E_SYS_ICON.MENU_RENTAL),
 														RENTAL_MARK_X, 
 														RENTAL_MARK_Y, rRentalBase);
 		MgrWnd.CreateSpr(rSprRentalMark);
@@ -312,12 +312,12 @@ public class GVSelItemCateShip : SelItemBase
 		
 		// パネル交換。ここでは絵フェイスのみ。
 		rCapture.DirectPost(rCapture.ID
-							, (int)IWShipSpr.E_COM.SCR_FACE
+							, 23
 							, rInfoReceive
 						);
 		
 		rReceive.DirectPost(rReceive.ID
-							, (int)IWShipSpr.E_COM.SCR_FACE
+							, 23
 							, rInfoCapture
 						);
 	}
@@ -356,7 +356,7 @@ public class GVSelItemCateShip : SelItemBase
 			BeginCapture();
 			break;
 
-		case (int)E_COMBTN.TOUCH_OFF:
+		case (int)E_COMMAND_TYPE.RELEASE:
 			EndCapture(); // 既にドロップしていても、なんらかの原因で掴んだままであればボタンを離して取得させる
 			break;
 		}
@@ -366,13 +366,13 @@ public class GVSelItemCateShip : SelItemBase
 	protected bool FUNC_CHILD_TRADEGOODS( int _type, object _param )
 	{
 		switch( _type ){
-			case GVChildCateTradeGoods.IVENTID_SAVE:
+			case (int)GVChildCateTradeGoods.E_COM.SAVE:
 				PostCommand(ID, (int)E_COM.SAVE, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_GET:
+			case (int)GVChildCateTradeGoods.E_COM.GET:
 				PostCommand( ID, (int)E_COM.GET, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_RESERVE:
+			case (int)GVChildCateTradeGoods.E_COM.RESERVE:
 				PostCommand( ID, (int)E_COM.RESERVE, _param );
 				return( true );
 			default:

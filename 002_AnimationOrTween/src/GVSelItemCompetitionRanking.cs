@@ -5,6 +5,13 @@ using UnityEngine;
 /// </summary>
 public class GVSelItemCompetitionRanking : SelItemBase
 {
+	// 表示フラグ (リストを作るウィンドウが渡す数)
+	public enum E_FLAG_COMPETITION_RANKING
+	{
+		FORCE_RANKING	= 1,	// 勢力ランキング
+		SPECIAL_RANKING	= 2,	// 個人・ブロック報酬
+	}
+
 	private int ID_CHECK_FRAME = MgrWnd.GetNewWindowID();
 
 	public GVSelItemCompetitionRanking()
@@ -156,12 +163,12 @@ public class GVSelItemCompetitionRanking : SelItemBase
 
 		// Each prize slot is shifted 198 to the right: slot 0 at x 465, slot 1 at 663, and its
 		// amount at 538, then 736.
-		for( int i = 0; i < (int)E_REWARD.MAX; ++i )
+		for( int i = 0; i < S_FIX_COMPETITION_FORCE_RANKING_REWARD.NUM_REWARD; ++i )
 		{
 			int OFFSET = 198;
 			int icon_w = 68;
 			int icon_h = 68;
-			if( rewardItem.REWARD_TYPE[i] == (int)E_REWARD_TYPE.CHARA )
+			if( rewardItem.REWARD_TYPE[i] == (int)E_REWARD_TYPE.OFFICER )
 			{
 				S_FIX_CARD tA = MgrGVFix.FindDataCard( rewardItem.REWARD_ID[i] );
 				// A missing card returns and drops every later slot, while a missing item below
@@ -186,7 +193,7 @@ public class GVSelItemCompetitionRanking : SelItemBase
 				image_id = tA.IMAGE_ID;
 				
 				// 共通素材
-				if( rewardCategory == (int)E_ITEM.GENERAL )
+				if( rewardCategory == (int)E_ITEM_KIND.SKILL_CARD )
 				{
 					InfoWnd faceIcon = new InfoWnd(X_REWARD + i * OFFSET, 5, icon_w, icon_h, this);
 					faceIcon.PARAM = new GVWPFFace( image_id, rewardRank, 0);

@@ -63,7 +63,7 @@ public class GVSelItemDailyQuestReward : SelItemBase
 			int box_pos_y = 6;
 			int box_icon_w = 36;
 			int box_icon_h = 36;
-			IWBtnSpr box = new IWBtnSpr((int)E_IMAGE_INDEX.ORDER_MARK,
+			IWBtnSpr box = new IWBtnSpr((int)E_SYS_BTN.GENERIC_SQU,
 											box_pos_x, box_pos_y,
 											box_icon_w, box_icon_h,
 											this);
@@ -73,10 +73,10 @@ public class GVSelItemDailyQuestReward : SelItemBase
 			// 達成ボックス数値
 			int mark_icon_w = 18;
 			int mark_icon_h = 18;
-			// ORDER picks the mark sprite counting from CHECK_ALPHA, so ORDER 1 uses CHECK_ALPHA
+			// ORDER picks the mark sprite counting from NUM_1, so ORDER 1 uses NUM_1
 			// itself; ORDER must be 1 or more.
 			IWIconSprC mark = new IWIconSprC(MgrWnd.GetNewWindowID(),
-																   (int)E_IMAGE_INDEX.CHECK_ALPHA + pdata.ORDER - 1,
+																   (int)E_SYS_ICON.NUM_1 + pdata.ORDER - 1,
 																   -1, -1, mark_icon_w, mark_icon_h,
 																   box_sp);
 			MgrWnd.CreateSpr(mark);
@@ -121,7 +121,7 @@ public class GVSelItemDailyQuestReward : SelItemBase
 		// 達成文言
 		if( pdata.ORDER <= pdata.CLEAR_CNT )
 		{
-			IWIconSprR complete = new IWIconSprR((int)E_IMAGE_INDEX.COMPLETE,
+			IWIconSprR complete = new IWIconSprR((int)E_SYS_ICON.QUEST_COMPLETE,
 																		 X_COMPLETE, Y_COMPLETE,
 																		 this);
 

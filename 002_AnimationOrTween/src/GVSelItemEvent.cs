@@ -404,7 +404,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
             
-            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.REWARD_ID[i]);
                 if (fix_card == null)
@@ -519,7 +519,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
 
-            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.REWARD_ID[i]);
                 if (fix_card == null)
@@ -581,7 +581,7 @@ public class GVSelItemEvent : SelItemBase
         InfoWndLbl rInfo = new InfoWndLbl(sMes, DefsCol.UI, POINT_X, POINT_Y, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
         MgrWnd.CreateLbl(rInfo);
 
-        if (fix.REWARD_TYPE == (int)E_REWARD_TYPE.XP_CARD)
+        if (fix.REWARD_TYPE == (int)E_REWARD_TYPE.OFFICER)
         {
             S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.REWARD_ID);
             if (fix_card == null)
@@ -1013,7 +1013,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
 
-            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.REWARD_ID[i]);
                 if (fix_card == null)
@@ -1098,7 +1098,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
 
-            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.REWARD_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.REWARD_ID[i]);
                 if (fix_card == null)
@@ -1388,7 +1388,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
 
-            if (fix.ITEM_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.ITEM_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.ITEM_ID[i]);
                 if (fix_card == null)
@@ -1480,7 +1480,7 @@ public class GVSelItemEvent : SelItemBase
             const int SPR_W = 68;
             const int SPR_H = 68;
 
-            if (fix.ITEM_TYPE[i] == (int)E_REWARD_TYPE.XP_CARD)
+            if (fix.ITEM_TYPE[i] == (int)E_REWARD_TYPE.OFFICER)
             {
                 S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.ITEM_ID[i]);
                 if (fix_card == null)
@@ -1551,7 +1551,7 @@ public class GVSelItemEvent : SelItemBase
 
         // Here a missing card or missing icon info ends the method, so no "x N" label is drawn
         // either.
-        if (fix.ITEM_TYPE[nIndex] == (int)E_REWARD_TYPE.XP_CARD)
+        if (fix.ITEM_TYPE[nIndex] == (int)E_REWARD_TYPE.OFFICER)
         {
             S_FIX_CARD fix_card = MgrGVFix.FindDataCard(fix.ITEM_ID[nIndex]);
             if (fix_card == null)

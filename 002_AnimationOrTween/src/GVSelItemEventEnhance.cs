@@ -254,7 +254,7 @@ public class GVSelItemEventEnhance : SelItemBase
         if (param.IS_GET == true)
         {
             // The received mark is anchored at the title position and shifted 20 pixels left.
-            IWIconSprR iwGetMark = new IWIconSprR((int)IMAGE_ID.GV_EVENT_0340, X_TITLE, Y_TITLE, this);
+            IWIconSprR iwGetMark = new IWIconSprR((int)E_SYS_ICON.QUEST_COMPLETE, X_TITLE, Y_TITLE, this);
             {
                 iwGetMark.SetRect(iwGetMark.X - 20, iwGetMark.Y, 102, 52);
                 iwGetMark.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
@@ -394,7 +394,7 @@ public class GVSelItemEventEnhance : SelItemBase
         }
 
         // [EVENT_DIG]次トレジャーの場合は、発見済みタイプの項目は強化を出来ない
-        if (rEvent.IsDigEvent() == true && rEvent.IsNextRound() == true && rGroupData.ENHANCE_CATEGORY_ID == (int)E_EVENT_ENHANCE_CATEGORY.TREASURE_DISCOVERED_TYPE)
+        if (rEvent.IsDigEvent() == true && rEvent.IsNextRound() == true && rGroupData.ENHANCE_CATEGORY_ID == (int)E_EVENT_ENHANCE_CATEGORY.CHANGE_SUBJECT)
         {
             return false;
         }

@@ -216,8 +216,8 @@ public class GVSelItemExcursionReward : SelItemBase
             // 報酬
             GVWndIconLblBtn btn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_RECV, 1, X_BTN, Y_BTN, REWARD_W, REWARD_H, rRoot) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD_BUTTON) });
 
-            // A NOT_ENOUGH_CLEARNUM state keeps the button visible but disabled.
-            if (param.STATE == GVSPItemExcursionReward.E_STATE.NOT_ENOUGH_CLEARNUM)
+            // A DISABLE state (clear count not reached) keeps the button visible but disabled.
+            if (param.STATE == GVSPItemExcursionReward.E_STATE.DISABLE)
             {
                 btn.SetEnable(false);
             }

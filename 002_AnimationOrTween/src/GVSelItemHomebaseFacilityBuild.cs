@@ -122,7 +122,7 @@ public class GVSelItemHomebaseFacilityBuild : SelItemBase {
 	public int GetIdentify() {
 		var param = GetParam<GVSPItemHomebaseFacilityBuild>();
 		if (param != null) {
-			return param.ID;
+			return (int)param.ID;
 		}
 		// Returns 0 when there is no parameter, so callers cannot tell a missing entry from an ID
 		// of 0.

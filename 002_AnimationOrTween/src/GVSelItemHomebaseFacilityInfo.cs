@@ -85,7 +85,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 		#region IconSprite
 
 		// 番号スプライト
-		int id = Util.IDXtoID(param.ID);
+		int id = Util.IDXtoID((int)param.ID);
 		int texno = 85;
 		IWBtnSpr icon = new IWBtnSpr(
 			texno,
@@ -152,7 +152,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 	public int GetIdentify() {
 		var param = GetParam<GVSPItemHomebaseFacilityInfo>();
 		if (param != null) {
-			return param.ID;
+			return (int)param.ID;
 		}
 		return 0;
 	}

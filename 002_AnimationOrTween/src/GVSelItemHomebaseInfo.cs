@@ -138,7 +138,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
         string                          strText         = rData.NAME;
         // STATE is stored as an offset from BASE, so each enum value has BASE subtracted before
         // the compare. While on the move, the town name is wrapped in an "on the road" message.
-        if ( MgrGVPlayer.HOMEBASE.STATE == (int)((E_HOMEBASE_STATE.ON_TRANSFER)-(E_HOMEBASE_STATE.BASE)) ) {
+        if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.RELOCATE ) {
             strText          = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_MOVE_ONTHEROAD, strText );
         }
         
@@ -205,7 +205,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
         string          strLbl          = string.Empty;         // 表示文字
         InfoWndLbl      rLbl            = null;
         
-        if ( MgrGVPlayer.HOMEBASE.STATE == (int)( ( E_HOMEBASE_STATE.UPDATE )-( E_HOMEBASE_STATE.BASE ) ) ) {
+        if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.EXTENSION ) {
             
             string      strCommand      = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_COMMAND_HOMEBASE );
             // The text names the level being reached, which is the current LV plus one. For
@@ -363,14 +363,14 @@ public class GVSelItemHomebaseInfo : SelItemBase
 
     /// <summary>
     /// Builds the destination text for the current expedition. A missing point or sea record gives
-    /// an empty string, and NONE also gives an empty string.
+    /// an empty string, and INVALID (none) also gives an empty string.
     /// </summary>
     protected string GetInfoText( S_INFO_HOMEBASE_CONQUEST rConquest  )
     {
         string                      strLbl      = string.Empty;
         
         switch ( rConquest.CATEGORY ) {
-            case (int)E_HOMEBASE_CONQUEST_CATEGORY.POINT:
+            case (int)E_HOMEBASE_CONQUEST_TYPE.ADVENTURE:
                 // POINT and INT_CONTENTS both look up POINT_ID in the point table. SEA uses
                 // AREA_ID in the sea table instead.
                 S_FIX_POINT_BASE    rData_BASE      = MgrGVFix.FindDataPointBase( rConquest.POINT_ID );
@@ -379,21 +379,21 @@ public class GVSelItemHomebaseInfo : SelItemBase
                 }
                 strLbl          = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rData_BASE.NAME );
                 break;
-            case (int)E_HOMEBASE_CONQUEST_CATEGORY.SEA:
+            case (int)E_HOMEBASE_CONQUEST_TYPE.BATTLE:
                 S_FIX_SEA           rData_SEA       = MgrGVFix.FindDataSea( rConquest.AREA_ID );
                 if ( rData_SEA == null )    {
                     return strLbl;
                 }
                 strLbl          = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rData_SEA.NAME );
                 break;
-			case (int)E_HOMEBASE_CONQUEST_CATEGORY.INT_CONTENTS:
+			case (int)E_HOMEBASE_CONQUEST_TYPE.COMMERCE:
                 S_FIX_POINT_BASE    rData_INT_CONTENTS       = MgrGVFix.FindDataPointBase( rConquest.POINT_ID );
                 if ( rData_INT_CONTENTS == null )   {
                     return strLbl;
                 }
                 strLbl          = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rData_INT_CONTENTS.NAME );
                 break;
-            case (int)E_HOMEBASE_CONQUEST_CATEGORY.NONE:
+            case (int)E_HOMEBASE_CONQUEST_TYPE.INVALID:
                 strLbl      = string.Empty;
                 break;
             default:
@@ -460,13 +460,13 @@ public class GVSelItemHomebaseInfo : SelItemBase
         string                          strLeftTime         = GetLeftTime( MgrGVPlayer.HOMEBASE.UPDATE_END_DATE );
         InfoWndLbl                      rLblTime            = new InfoWndLbl( ID_LBL_TIMER, strLeftTime, DefsCol.UI, LBL_TIMER_X, LBL_Y, MgrSystem.FS_W16, this );
         MgrWnd.CreateLbl( rLblTime );
-        if ( MgrGVPlayer.HOMEBASE.STATE == (int)((E_HOMEBASE_STATE.ON_TRANSFER)-(E_HOMEBASE_STATE.BASE)) ) {
+        if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.RELOCATE ) {
 			// Any earlier finish button with this ID is destroyed first. Rebuilding the row then
 			// cannot leave two windows with the same ID.
 			MgrWnd.FindDestroy( ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH );
             // PARAM tells the confirm flow that this finish is a home base relocation. The button
             // is created as a SLAVE child of this item.
-            GVWndIconLblBtn.CreateFunc( new IWBtnBtn(ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH, 1, LBL_TIMER_X, Y_BTN_FINISH, W_BTN_FINISH, H_BTN_FINISH, this){ TITLE=MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_COMPLETE_BUTTON ),PARAM=(int)(GVConfirmCommon.E_COMMON.HOMEBASE_RELOCATE),CHILD_TYPE=InfoWnd.E_CHILD_TYPE.SLAVE} );
+            GVWndIconLblBtn.CreateFunc( new IWBtnBtn(ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH, 1, LBL_TIMER_X, Y_BTN_FINISH, W_BTN_FINISH, H_BTN_FINISH, this){ TITLE=MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_COMPLETE_BUTTON ),PARAM=(int)(E_HOMEBASE_ACTION_TYPE.RELOCATE_INSTANT_FINISH),CHILD_TYPE=InfoWnd.E_CHILD_TYPE.SLAVE} );
             
             RegCommand( ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH, new WndBase.CmdTable( FUNC_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH ) );
         }
@@ -501,7 +501,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
         if ( _type == (int)E_COMMAND_TYPE.PRESS ) {
             // The state is checked again at press time. The move may already have ended while the
             // button was still shown, and then the press is swallowed.
-            if ( MgrGVPlayer.HOMEBASE.STATE != (int)((E_HOMEBASE_STATE.ON_TRANSFER)-(E_HOMEBASE_STATE.BASE)) ) { return true; }
+            if ( MgrGVPlayer.HOMEBASE.STATE != (int)E_HOMEBASE_STATUS.RELOCATE ) { return true; }
             // The jewel cost is derived from the same end date the timer counts down to.
             int                             iJewel      = MgrGVPlayer.HOMEBASE.CalcInstantFinishJewel( MgrGVPlayer.HOMEBASE.UPDATE_END_DATE );
             
@@ -633,7 +633,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
             // for a move that is already finished.
             WndBase         rLblBtnFinish   = MgrWnd.Find( ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH );
             if ( rLblBtnFinish != null )    { rLblBtnFinish.SetEnable(false); }
-            if ( MgrGVPlayer.HOMEBASE.STATE == (int)( ( E_HOMEBASE_STATE.ON_TRANSFER )-( E_HOMEBASE_STATE.BASE ) ) ) {
+            if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.RELOCATE ) {
 			    // If the state still shows the move in progress after the end time, this item is
 			    // sent EXIT_SYSTEM.
 			    PostCommand( ID, (int)( E_COMMAND.EXIT_SYSTEM ), null );
@@ -787,7 +787,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
         // handlers can read it.
         MgrGVRecv.SetData( _proto, _param );
 
-        PostCommand( ID, (int)(COMMON_MES_CB_PARAM.E_COMMAND.PL_HOMEBASE_CONQUEST_RESULT_S+1), _param );
+        PostCommand( ID, (int)GVChildHomebaseInfo.E_COM.CONQUEST_RESULT, _param );
         return true;
     }
 	/// <summary>

@@ -99,8 +99,8 @@ public class GVSelItemLotParts : SelItemBase
 
 		// Any kind other than blueprint or material is read as a ship part, so an unknown kind
 		// still goes to the ship part lookup.
-		switch( ( E_LOTTERY_PART_LOT_KIND )pItemLotParts.PART_KIND ) {
-		case E_LOTTERY_PART_LOT_KIND.BLUEPRINT : {
+		switch( ( E_REWARD_TYPE )pItemLotParts.PART_KIND ) {
+		case E_REWARD_TYPE.BLUEPRINT : {
 			S_FIX_BLUE_PRINT pBluePrint = MgrGVFix.FindDataBluePrint( pItemLotParts.PART_ID );
 			// A blueprint has no picture of its own; its name, description and image come from the
 			// ship it builds.
@@ -125,7 +125,7 @@ public class GVSelItemLotParts : SelItemBase
 			strRarity = pBluePrint.RARITY.ToString();
 		}
 		break;
-		case E_LOTTERY_PART_LOT_KIND.MATERIAL : {
+		case E_REWARD_TYPE.MATERIAL : {
 			pIWIcon = new IWIconSpr(
 				ID_STILL,
 				208,
@@ -201,15 +201,15 @@ public class GVSelItemLotParts : SelItemBase
 		m_Sizer.BeginHorizontal();
 		// This must pick the same branch as the switch above, because only the sprite made there
 		// is non-null.
-		switch( ( E_LOTTERY_PART_LOT_KIND )pItemLotParts.PART_KIND ) {
-		case E_LOTTERY_PART_LOT_KIND.BLUEPRINT : {
+		switch( ( E_REWARD_TYPE )pItemLotParts.PART_KIND ) {
+		case E_REWARD_TYPE.BLUEPRINT : {
 			m_Sizer.Insert(
 				GVWndFStill.CreateFunc,
 				pIWShip
 			);
 		}
 		break;
-		case E_LOTTERY_PART_LOT_KIND.MATERIAL : {
+		case E_REWARD_TYPE.MATERIAL : {
 			m_Sizer.Insert(
 				GVWndFStill.CreateFunc,
 				pIWIcon
@@ -267,8 +267,8 @@ public class GVSelItemLotParts : SelItemBase
 		// that word; it is not multiplied by 100.
 		string strProbability = ( pItemLotParts.PROB ).ToString( "0.00" ) + MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PERCENT );
 
-		switch( ( E_LOTTERY_PART_LOT_KIND )pItemLotParts.PART_KIND ) {
-		case E_LOTTERY_PART_LOT_KIND.BLUEPRINT : {
+		switch( ( E_REWARD_TYPE )pItemLotParts.PART_KIND ) {
+		case E_REWARD_TYPE.BLUEPRINT : {
 			S_FIX_BLUE_PRINT pBluePrint = MgrGVFix.FindDataBluePrint( pItemLotParts.PART_ID );
 			S_FIX_SHIP_BASE pShip = MgrGVFix.FindDataShipBase( pBluePrint.SHIP_ID );
 			// The rank name is appended straight after the ship name, with no separator.
@@ -277,7 +277,7 @@ public class GVSelItemLotParts : SelItemBase
 			strRarityKeyword = MgrGVFix.GetMes( E_SYS_MES.Info_INFO_SHIP_PLANS );
 		}
 		break;
-		case E_LOTTERY_PART_LOT_KIND.MATERIAL : {
+		case E_REWARD_TYPE.MATERIAL : {
 			strName = MgrGVFix.GetMes( E_SYS_MES.Info_INFO_SHIP_MATERIALS );
 			// As in the full layout, a material's PART_ID is its count and no fixed data is looked
 			// up for it.

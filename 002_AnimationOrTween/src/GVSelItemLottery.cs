@@ -287,7 +287,7 @@ public class GVSelItemLottery : SelItemBase
 							{
 								// The max sprite is placed 10 Z units above the gauge so it draws
 								// on top.
-								wndBase2.SetZ(gVWndBarChargeScout.GetZ() + 10f);
+								wndBase2.SetZ(gVWndBarChargeScout.GetZ() + 10);
 								wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.2f, 2f, null, 0f);
 							}
 							int size = MgrSystem.FS_W12;
@@ -543,7 +543,7 @@ public class GVSelItemLottery : SelItemBase
 			wndBase4 = MgrWnd.CreateSpr(pWndInfo7);
 			if (wndBase3 != null)
 			{
-				wndBase4.SetZ(wndBase3.GetZ() + 10f);
+				wndBase4.SetZ(wndBase3.GetZ() + 10);
 			}
 			if (flag2 && wndBase4 != null)
 			{

@@ -132,7 +132,7 @@ public class GVSelItemMarketDetail : SelItemBase
             GVChildMarketPosess.E_SHIP_SKILL_FLAG eSkillFlag =
                 MgrGVPlayer.FLEET.GetTradeShipSkillFlag(i, param.TRADE_GOODS_ID);
 
-            if (eSkillFlag == GVChildMarketPosess.E_SHIP_SKILL_FLAG.INVALID)
+            if (eSkillFlag == GVChildMarketPosess.E_SHIP_SKILL_FLAG.NONE)
             {
                 //取扱不可の船は配置しない.
                 continue;

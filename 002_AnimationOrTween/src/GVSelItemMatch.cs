@@ -112,7 +112,7 @@ public class GVSelItemMatch : SelItemBase
         if (param.FRIEND)
         { 
             var spr = new IWIconSpr_SP(
-                (int)E_SYS_ICON.FRIEND_ICON, 
+                (int)E_SYS_ICON.FRIEND, 
                 X_FRIEND_ICON, Y_FRIEND_ICON,
                 this
             );

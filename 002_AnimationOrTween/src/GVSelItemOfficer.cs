@@ -523,7 +523,7 @@ public class GVSelItemOfficer : SelItemBase
                 return true;
 
             case CMD_BTN_ORG_SHIP:
-                GVSPItemOrgShip param = new GVSPItemOrgShip(GVSPItemOrgShip.E_TYPE.ON_SLOT);
+                GVSPItemOrgShip param = new GVSPItemOrgShip(0);
                 param.AP = _param as S_INFO_UID;
                 PostCommand(m_nID, _type, param);
                 return true;

@@ -110,9 +110,9 @@ private		int		ID_CHILD_ORDER			= MgrWnd.GetNewWindowID();
 		switch ( eKind ) {
 		// Goes through the same command path as a drag swap, so setting a slot also notifies the
 		// organise window.
-		case E_OFFICER_POW_KIND.AP:	FUNC_BTN_OFFICER_AP( (int)E_WND_CMD.GV_CHANGE_SHIP, rUID );	break;
-		case E_OFFICER_POW_KIND.BP:	FUNC_BTN_OFFICER_BP( (int)E_WND_CMD.GV_CHANGE_SHIP, rUID );	break;
-		case E_OFFICER_POW_KIND.CP:	FUNC_BTN_OFFICER_CP( (int)E_WND_CMD.GV_CHANGE_SHIP, rUID );	break;
+		case E_OFFICER_POW_KIND.AP:	FUNC_BTN_OFFICER_AP( (int)GVWndOrganize.E_COM.SWAP, rUID );	break;
+		case E_OFFICER_POW_KIND.BP:	FUNC_BTN_OFFICER_BP( (int)GVWndOrganize.E_COM.SWAP, rUID );	break;
+		case E_OFFICER_POW_KIND.CP:	FUNC_BTN_OFFICER_CP( (int)GVWndOrganize.E_COM.SWAP, rUID );	break;
 		}
 
 		// The new UID is only stored in the param, so the row is marked for redraw.
@@ -510,22 +510,22 @@ private		int		ID_CHILD_ORDER			= MgrWnd.GetNewWindowID();
 		}
 
 		// 情報を入れ替える
-		rLink.DirectPost( rLink.ID, (int)E_WND_CMD.GV_CHANGE_SHIP, _param );
-		rRecv.DirectPost( rRecv.ID, (int)E_WND_CMD.GV_CHANGE_SHIP, _param2 );
+		rLink.DirectPost( rLink.ID, (int)GVWndOrganize.E_COM.SWAP, _param );
+		rRecv.DirectPost( rRecv.ID, (int)GVWndOrganize.E_COM.SWAP, _param2 );
 	}
 
 	// コンボボックス選択
 	protected bool FUNC_CHILD_ORDER( int _type, object _param )
 	{
-		switch( (E_WND_CMD)_type ) {
-		case E_WND_CMD.BTN_COMBO_SELECT:
+		switch( _type ) {
+		case (int)E_COMMAND_TYPE.COMBO_CHANGE:
 			int post = int.Parse( m_objParam.ToString() );
 			int link = int.Parse( _param.ToString() );
 				
 			// x carries this item's param and y the chosen combo entry, both parsed from text, so
 			// non-numeric values throw.
 			Vector2 v = new Vector2( post, link );
-			PostCommand( ID, (int)E_WND_CMD.GV_CHANGE_ORDER, v );
+			PostCommand( ID, (int)GVWndOrganize.E_COM.ORDER, v );
 			return true;
 		}
 		return false;
@@ -534,24 +534,24 @@ private		int		ID_CHILD_ORDER			= MgrWnd.GetNewWindowID();
 	// 船ボタン
 	protected bool FUNC_BTN_SHIP( int _type, object _param )
 	{
-		switch( (E_WND_CMD)_type ) {
-		case E_WND_CMD.BTN_BTN_DWN:
+		switch( _type ) {
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVSPItemOrgShip cParamItem	= this.GetParam<GVSPItemOrgShip>();
 			// 一定時間、長押し
 			if ( MgrInput.Inst.IsLongPress(this) ) {
 				GVSPItemOrgShip cParam		= new GVSPItemOrgShip(0);
 				cParam.SHIP					= cParamItem.SHIP;
 
-				if ( PostCommand( ID, (int)E_WND_CMD.GV_CHANGE_ORDER_CANCEL, cParam ) ) {
+				if ( PostCommand( ID, (int)E_COMMAND_TYPE.LONG_PRESS, cParam ) ) {
 					return true;
 				}
 			}
 
-			PostCommand( ID, (int)E_WND_CMD.GV_SELECT_SHIP, cParamItem.SHIP );
+			PostCommand( ID, (int)GVWndOrganize.E_COM.SELSHIP, cParamItem.SHIP );
 			return true;
 
-		case E_WND_CMD.BTN_CAPTURE_BEGIN:	BeginCapture();	break;
-		case E_WND_CMD.BTN_CAPTURE_END:		EndCapture();	break;
+		case (int)E_COMMAND_TYPE.LONG_PRESS:	BeginCapture();	break;
+		case (int)E_COMMAND_TYPE.RELEASE:		EndCapture();	break;
 		}
 		return false;
 	}
@@ -573,17 +573,17 @@ private		int		ID_CHILD_ORDER			= MgrWnd.GetNewWindowID();
 	
 	private bool FUNC_BTN_OFFICER( E_OFFICER_POW_KIND eKind,  int _type, object _param )
 	{
-		switch( (E_WND_CMD)_type ) {
-		case E_WND_CMD.BTN_BTN_CAPTURE:
-			PostCommand( m_nID, (int)E_WND_CMD.BTN_BTN_CAPTURE, _param );
+		switch( _type ) {
+		case (int)E_COMMAND_TYPE.PRESS:
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.PRESS, _param );
 			return true;
 
-		case E_WND_CMD.BTN_BTN_RELEASE:
+		case (int)E_COMMAND_TYPE.RELEASE:
 
-			PostCommand( m_nID, (int)E_WND_CMD.BTN_BTN_RELEASE, _param );
+			PostCommand( m_nID, (int)E_COMMAND_TYPE.RELEASE, _param );
 			return true;
 
-		case E_WND_CMD.GV_CHANGE_ORDER_CANCEL:
+		case (int)E_COMMAND_TYPE.LONG_PRESS:
 			
 			// 自分のボタンの情報から自分のShip_ID
 			GVSPItemOrgShip post = new GVSPItemOrgShip(0);
@@ -593,12 +593,12 @@ private		int		ID_CHILD_ORDER			= MgrWnd.GetNewWindowID();
 			PostCommand( m_nID, (int)_type, post );
 			return true;
 		
-		case E_WND_CMD.BTN_BTN_DWN:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// 長押し
 			PostCommand( m_nID, (int)_type, _param );
 			break;
 
-		case E_WND_CMD.GV_CHANGE_SHIP:
+		case (int)GVWndOrganize.E_COM.SWAP:
 			S_INFO_UID rUid = _param as S_INFO_UID;
 
 			// 士官のUIDの入れ替え

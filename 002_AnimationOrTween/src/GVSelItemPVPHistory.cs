@@ -97,11 +97,11 @@ public class GVSelItemPVPHistory : SelItemBase
 
 			// 結果
 			string sResult			= MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_PVP_RESULT_WIN);
-			// WIN_FORF and WIN_GVUP show the lose text, EVEN shows the draw text, and every other
+			// LOSE_INFERIORITY and LOSE_COMPLETE show the lose text, DRAW shows the draw text, and every other
 			// result shows win.
-			if ( param.MATCH_HISTORY.MATCH_RESULT == (int)GVWndPVP.E_PVP_RESULT.WIN_FORF || param.MATCH_HISTORY.MATCH_RESULT == (int)GVWndPVP.E_PVP_RESULT.WIN_GVUP ) {
+			if ( param.MATCH_HISTORY.MATCH_RESULT == (int)E_BATTLE_RESULT.LOSE_INFERIORITY || param.MATCH_HISTORY.MATCH_RESULT == (int)E_BATTLE_RESULT.LOSE_COMPLETE ) {
 				sResult				= MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_PVP_RESULT_LOSE);
-			} else if ( param.MATCH_HISTORY.MATCH_RESULT == (int)GVWndPVP.E_PVP_RESULT.EVEN ) {
+			} else if ( param.MATCH_HISTORY.MATCH_RESULT == (int)E_BATTLE_RESULT.DRAW ) {
 				sResult				= MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_PVP_RESULT_EVEN);
 			}
 			InfoWndLbl label4		= new InfoWndLbl( sResult,									col, RES_X, NAME_Y, MgrSystem.FS_W16, this );
@@ -190,8 +190,8 @@ public class GVSelItemPVPHistory : SelItemBase
 	// プロフィールボタン
 	protected bool FUNC_BTN_PROFILE( int _type, object _param )
 	{
-		switch( (E_WND_CMD)_type ) {
-		case E_WND_CMD.BTN_BTN_DWN:
+		switch( _type ) {
+		case (int)E_COMMAND_TYPE.COMMAND:
 			S_SEND_OTHER_PROFILE_READY_DATA cSend	= new S_SEND_OTHER_PROFILE_READY_DATA();
 			cSend.TARGET_ID					= (int)_param;
 			MgrGVProtcol.Send( E_PROTO.OTHER_PROFILE_READY, cSend );

@@ -81,9 +81,9 @@ public class GVSelItemPointMall : SelItemBase
             return;
         }
 
-        // Only DEFAULT and GUILD_BOSS point types draw content; any other type leaves the row
+        // Only MILE_POINT and GUILD_BOSS point types draw content; any other type leaves the row
         // blank.
-        if (param.POINT_MALL.POINT_TYPE == S_INFO_POINT_MALL.E_POINT_TYPE.DEFAULT)
+        if (param.POINT_MALL.POINT_TYPE == S_INFO_POINT_MALL.E_POINT_TYPE.MILE_POINT)
         {
             MakeIcon(param.POINT_MALL);
             MakeName(param.POINT_MALL);
@@ -111,7 +111,7 @@ public class GVSelItemPointMall : SelItemBase
         var layer = MgrWnd.Find(ID_LAYER_BUTTON);
         if (layer == null) return;
 
-        if (param.POINT_MALL.POINT_TYPE == S_INFO_POINT_MALL.E_POINT_TYPE.DEFAULT)
+        if (param.POINT_MALL.POINT_TYPE == S_INFO_POINT_MALL.E_POINT_TYPE.MILE_POINT)
         {
             MakeButton(param.POINT_MALL, layer);
         }

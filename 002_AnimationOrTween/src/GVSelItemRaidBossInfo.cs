@@ -175,9 +175,9 @@ public class GVSelItemRaidBossInfo : SelItemBase
 		string strLbl  = string.Empty;
 		string strTime = string.Empty;
 
-		// DISCOVERY shows a live countdown, LOG shows a fixed end time; any other mode leaves both
+		// TARGET shows a live countdown, LOG shows a fixed end time; any other mode leaves both
 		// labels empty.
-		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.DISCOVERY )
+		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.TARGET )
 		{
 			strLbl  = MgrGVFix.GetMes( E_SYS_MES.Adventure_MSG_ADV_DIG_GOLDRUSH_TIME );
 			strTime = GetLeftTime( cParam.END_DATE );
@@ -191,7 +191,7 @@ public class GVSelItemRaidBossInfo : SelItemBase
 		InfoWndLbl lblTLine = new InfoWndLbl( strLbl ,DefsCol.UI, MgrSystem.FS_W16, this );
 		InfoWndLbl lblTTime = new InfoWndLbl( ID_LBL_TIMER ,strTime ,DefsCol.UI, MgrSystem.FS_W16, this );
 
-		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.DISCOVERY )
+		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.TARGET )
 		{
 			// Refresh the countdown once a second; UpdateRemainBossTimer stops it when time runs
 			// out.
@@ -258,7 +258,7 @@ public class GVSelItemRaidBossInfo : SelItemBase
 			return;
 		}
 
-		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.DISCOVERY )
+		if( cParam.MODE == GVSPItemRaidBossInfo.E_MODE.TARGET )
 		{
 			WndBase layer = MgrWnd.Find( base.ID_LAYER_BUTTON );
 			IWBtnBtnRB iBegin = new IWBtnBtnRB( ID_BTN_BEGIN, 1, 5, 8,67, 29, layer );

@@ -137,7 +137,7 @@ public class GVSelItemSerialOutput : SelItemBase
                 TITLE = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_SERIAL_OUTPUT_BTN),
 
             });
-            if (nParam.STATE == GVSPItemSerialOutputList.E_STATE.NOT_WORKED)
+            if (nParam.STATE == GVSPItemSerialOutputList.E_STATE.DISABLE)
             {
                 nWndOkBtn.SetEnable(false, true);
             }

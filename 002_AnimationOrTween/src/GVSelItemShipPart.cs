@@ -147,7 +147,7 @@ internal class GVSelItemShipPart : SelItemBase
 			return;
 		}
 		
-		if( rPrm.TYPE == GVSPItemShipPart.CONTENT_TYPE.PARTSS && rPrm.FIX_ID == 0 )
+		if( rPrm.TYPE == GVSPItemShipPart.CONTENT_TYPE.SHIP_PART && rPrm.FIX_ID == 0 )
 		{
 			return;
 		}
@@ -380,7 +380,7 @@ internal class GVSelItemShipPart : SelItemBase
 				iSell = rBlue.GetSellNP();
 			}
 		}
-		if( rParam.TYPE == GVSPItemShipPart.CONTENT_TYPE.PARTSS && rFixParts != null )
+		if( rParam.TYPE == GVSPItemShipPart.CONTENT_TYPE.SHIP_PART && rFixParts != null )
 		{
 			wParent =  GVWndFStill.CreateFunc( new IWShipPartSprFlex( ID_BTN_PART, rFixParts.IMAGE_ID, ICON_X, ICON_Y, this ){ PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, rParam.UPGRADE_COUNT ) } );
 			iSell = rFixParts.GetSellNP();

@@ -138,7 +138,7 @@ public class GVSelItemShopItem : SelItemBase
 		});
 
 		// ジュエルショップの残り購入可能数を表示
-		if(m_nShopKind == (int)GVDefineEnum.E_JEWEL_SHOP_KIND.ITEM) {
+		if(m_nShopKind == (int)GVSPItemShop.E_SHOPKIND.E_SHOP_ITEM) {
 			// Any old limit label is destroyed first so that rebuilding the child windows does not
 			// stack labels.
 			MgrWnd.FindDestroy(this.ID_LBL_LIMIT_NUM);
@@ -181,7 +181,7 @@ public class GVSelItemShopItem : SelItemBase
 		// The welcome label shows only for paid-currency packs with a nonzero ID that are not
 		// daily-reward packs, and only while the player is still eligible for the first-charge
 		// bonus.
-		if ( this.m_nShopKind == (int)GVDefineEnum.E_JEWEL_SHOP_KIND.JEWEL && 0 < this.m_nShopItem_ID && 
+		if ( this.m_nShopKind == (int)GVSPItemShop.E_SHOPKIND.E_SHOP_JEWEL && 0 < this.m_nShopItem_ID && 
 		    (JewelShowData.ID_DAILY_REWARD == 0 && MgrGVPlayer.STATUS.IsFirstCharge() == true ) ){
 			
 			InfoWndLbl WelcomeLbl = new InfoWndLbl(this.ID_FIRST_CHARGE, MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_NEW_PLAYER_JEWEL_CP_SHOP_2), DefsCol.UI_RED,
@@ -208,9 +208,9 @@ public class GVSelItemShopItem : SelItemBase
 	protected void MakeItemContents(GVSPItemShop _rData)
 	{
 		
-		switch((GVDefineEnum.E_JEWEL_SHOP_KIND)_rData.SHOP_KIND) {
+		switch((GVSPItemShop.E_SHOPKIND)_rData.SHOP_KIND) {
 			
-		case GVDefineEnum.E_JEWEL_SHOP_KIND.JEWEL:
+		case GVSPItemShop.E_SHOPKIND.E_SHOP_JEWEL:
 			this.MakeShopJewelContents(_rData);
 			break;
 			
@@ -261,7 +261,7 @@ public class GVSelItemShopItem : SelItemBase
 			
 			WndBase iwItem = null;
 			// キャラ
-			if(ItemData.CATEGORY == (int)GVDefineEnum.E_ITEM_KIND.Character) {
+			if(ItemData.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
 	        	InfoWnd InfoItem = new InfoWnd(ICON_POS_X, ICON_POS_Y, ICON_SIZE_S, ICON_SIZE_S, this);
 				InfoItem.PARAM = new GVWPFFace(ItemData.IMAGE_ID, ItemData.POWER);
 				iwItem = MgrWnd.CreateWindow<GVWndFFace>(InfoItem);
@@ -909,9 +909,9 @@ public class GVSelItemShopItem : SelItemBase
 		//サイズ
 		int nWidth	= GVWndItemPackDetail.CalcWidth();
 		int nHeight = GVWndItemPackDetail.CalcHeight();
-		int nPosX	= ( SystemManager.SYSTEM_WIDTH / 2 ) - ( nWidth / 2 );
+		int nPosX	= ( MgrSystem.IMAGE_WIDTH / 2 ) - ( nWidth / 2 );
 		// 26ピクセル下げる。
-		int nPosY	= ( SystemManager.SYSTEM_HEIGHT / 2 ) - ( nHeight / 2 ) + 26;
+		int nPosY	= ( MgrSystem.IMAGE_HEIGHT / 2 ) - ( nHeight / 2 ) + 26;
 		
 		
 		MgrWnd.CreateSubUI<GVWndItemPackDetail>( 
@@ -919,8 +919,8 @@ public class GVSelItemShopItem : SelItemBase
 			{
 				ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
                 PARAM = new GVWPItemPackDetail(nPackItemID),
-				PARAM_SUBUI = new WndParamSubUIC(0, 0, SystemManager.SYSTEM_WIDTH, SystemManager.SYSTEM_HEIGHT)
-			} , MgrWnd.LAYER_LIST.LAYER_SUB_UI);
+				PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT)
+			} , 2);
 
 		this.RegCommand(this.ID_WND_ITEMPACK_DETAIL, this.FUNC_WND_ITEMPACK_DETAIL);
 	}
@@ -928,7 +928,7 @@ public class GVSelItemShopItem : SelItemBase
 	// パック詳細ウィンドウ（生成）の処理
     protected bool FUNC_WND_ITEMPACK_DETAIL(int _type, object _param)
     {
-    	if ( _type == GVWndItemPackDetail.TYPE_CANCEL )
+    	if ( _type == (int)GVWndItemPackDetail.E_COM.CLOSE )
     	{
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(this.ID_WND_ITEMPACK_DETAIL);
@@ -936,7 +936,7 @@ public class GVSelItemShopItem : SelItemBase
     		
     		return true;
     	}
-    	else if ( _type == GVWndItemPackDetail.TYPE_BUY )
+    	else if ( _type == (int)GVWndItemPackDetail.E_COM.BUY )
     	{
 			GVSPItemShop		param		=	GetParam<GVSPItemShop>();
 			

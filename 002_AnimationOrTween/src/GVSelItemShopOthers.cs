@@ -306,7 +306,7 @@ public class GVSelItemShopOthers : SelItemBase
 		S_FIX_ITEM pItemData = MgrGVFix.FindDataItem( pShopData.ITEM_ID );
 		if( pItemData == null ){ return; }
 
-		if( pItemData.CATEGORY != (int)DefsGVItemEnum.E_TYPE.PRMIUM_SERVICE ){ return; }
+		if( pItemData.CATEGORY != (int)E_ITEM_KIND.PREMIUM_SEVICE ){ return; }
 
 
 		InfoWndLbl pItemNameLbl				= new InfoWndLbl( pShopData.NAME, DefsCol.UI, MgrSystem.FS_W16, this);
@@ -321,7 +321,7 @@ public class GVSelItemShopOthers : SelItemBase
 															this );
 		pIconSpr.PARAM						= new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
 
-		IWIconSpr pJewelIconSpr				= new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pJewelIconSpr				= new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 															0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 															this );
 
@@ -416,11 +416,11 @@ public class GVSelItemShopOthers : SelItemBase
 												DefsCol.UI, MgrSystem.FS_W16, this);
 		pExpLabel.PARAM = new GVWPTextArea( 13, -20 );
 		// 将官拡大アイコン
-		IWIconSpr pCardExpandSpr = new IWIconSpr( ICON_SPRITE_ID.CARD_STOCK_MAX,
+		IWIconSpr pCardExpandSpr = new IWIconSpr( (int)E_SYS_ICON.AWARD_EXPANSION3,
 													 0, 0, ICON_SIZE_S, ICON_SIZE_S,
 													this);
 		pCardExpandSpr.PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
-		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 													  0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 													this);
 		//所持数
@@ -483,12 +483,12 @@ public class GVSelItemShopOthers : SelItemBase
 										DefsCol.UI, MgrSystem.FS_W16, this);
 		pExpLabel.PARAM = new GVWPTextArea( 13, -20 );
 		// 将官拡大アイコン
-		IWIconSpr pStockExpandSpr = new IWIconSpr( ICON_SPRITE_ID.OFFICER_STANDBY,
+		IWIconSpr pStockExpandSpr = new IWIconSpr( (int)E_SYS_ICON.AWARD_EXPANSION2,
 													 0, 0, ICON_SIZE_S, ICON_SIZE_S,
 													this);
 		pStockExpandSpr.PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
 
-		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 													  0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 													this);
 		//所持数
@@ -547,12 +547,12 @@ public class GVSelItemShopOthers : SelItemBase
 										 DefsCol.UI, MgrSystem.FS_W16, this);
 		pExpLabel.PARAM = new GVWPTextArea( 13, -20 );
 		// 艦魂拡張アイコン
-		IWIconSpr pShipExpandSpr = new IWIconSpr( ICON_SPRITE_ID.SHIP_STOCK_MAX,
+		IWIconSpr pShipExpandSpr = new IWIconSpr( (int)E_SYS_ICON.AWARD_EXPANSION,
 													 0, 0, ICON_SIZE_S, ICON_SIZE_S,
 													this);
 		pShipExpandSpr.PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
 
-		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 													  0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 													this);
 
@@ -612,12 +612,12 @@ public class GVSelItemShopOthers : SelItemBase
 										DefsCol.UI, MgrSystem.FS_W16, this);
 		pExpLabel.PARAM = new GVWPTextArea( 13, -20 );
 		// 艤装拡張アイコン
-		IWIconSpr pPartExpandSpr = new IWIconSpr( ICON_SPRITE_ID.PART_STOCK_MAX,
+		IWIconSpr pPartExpandSpr = new IWIconSpr( (int)E_SYS_ICON.AWARD_MATERIAL,
 													 0, 0, ICON_SIZE_S, ICON_SIZE_S,
 													this);
 		pPartExpandSpr.PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
 
-		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 													  0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 													this);
 
@@ -677,12 +677,12 @@ public class GVSelItemShopOthers : SelItemBase
 										DefsCol.UI, MgrSystem.FS_W16, this);
 		pExpLabel.PARAM = new GVWPTextArea( 13, -20 );
 		// 船図拡張アイコン
-		IWIconSpr pBluePrintExpandSpr = new IWIconSpr( ICON_SPRITE_ID.BLUEPRINT_STOCK_MAX,
+		IWIconSpr pBluePrintExpandSpr = new IWIconSpr( (int)E_SYS_ICON.AWARD_PLAN,
 													 0, 0, ICON_SIZE_S, ICON_SIZE_S,
 													this);
 		pBluePrintExpandSpr.PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, true, 0 );
 
-		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), ICON_SPRITE_ID.JEWEL,
+		IWIconSpr pCrystalSpr = new IWIconSpr( MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_GEM,
 													  0, 0, ICON_JEWEL_SIZE, ICON_JEWEL_SIZE,
 													this);
 

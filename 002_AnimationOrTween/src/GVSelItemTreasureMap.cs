@@ -156,7 +156,7 @@ public class GVSelItemTreasureMap : SelItemBase
             return;
         }
         //詳細ボタン
-        MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_DETAIL, (int)MgrWnd.E_WND_GROUP.BUTTON, BTN_DETAIL_POS_X, BTN_POS_Y, BTN_SIZE_X, BTN_SIZE_Y, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_DETAIL) });
+        MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_DETAIL, 1, BTN_DETAIL_POS_X, BTN_POS_Y, BTN_SIZE_X, BTN_SIZE_Y, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_DETAIL) });
 
         //解除ボタン
         UnityEngine.Debug.Log("rParam.STATUS" + m_rSelTreasureMap.STATUS);
@@ -164,7 +164,7 @@ public class GVSelItemTreasureMap : SelItemBase
         // but disabled, so the layout stays the same.
         if (m_rSelTreasureMap.STATUS == (int)E_STATUS.READY)
         {
-            GVWndIconLblBtn rButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_UNLOCK, (int)MgrWnd.E_WND_GROUP.BUTTON, BTN_UNLOCK_POS_X, BTN_POS_Y, BTN_SIZE_X, BTN_SIZE_Y, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK) });
+            GVWndIconLblBtn rButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_UNLOCK, 1, BTN_UNLOCK_POS_X, BTN_POS_Y, BTN_SIZE_X, BTN_SIZE_Y, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK) });
 
             if (m_rSelTreasureMap.DISP_MODE == GVSPItemTreasureMap.E_MODE.ORGANIZE)
             {
@@ -209,7 +209,7 @@ public class GVSelItemTreasureMap : SelItemBase
             nIconbInfo = 129;
         }
 
-        GVWndFStill rIcon = GVWndFStill.CreateFunc(
+        GVWndFStill rIcon = (GVWndFStill)GVWndFStill.CreateFunc(
             new IWItemSpr(nIconbInfo, this)
             {
                 PARAM       = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true, 0),
@@ -306,7 +306,7 @@ public class GVSelItemTreasureMap : SelItemBase
             int nGrade = _rData.GRADE;
 
             // 難易度のアイコン表示
-            IWIconSpr rInfoColonSpr = new IWIconSpr(IC.ITEM_STAR, X_DIFFICULITY + nTextWidth, Y_DIFFICULITY + 2, nSize, nSize, this);
+            IWIconSpr rInfoColonSpr = new IWIconSpr((int)E_SYS_ICON.QUEST_DIFFICULTY, X_DIFFICULITY + nTextWidth, Y_DIFFICULITY + 2, nSize, nSize, this);
             MgrWnd.CreateSpr(rInfoColonSpr);
             // 文字表示
             InfoWndLbl rGradeLabel = new InfoWndLbl(nGrade.ToString(), DefsCol.UI, X_DIFFICULITY + nTextWidth + nSize, Y_DIFFICULITY, MgrSystem.FS_W18, this);
@@ -467,13 +467,13 @@ public class GVSelItemTreasureMap : SelItemBase
 	protected bool FUNC_WND_TREASURE_UNLOCK(int _type, object _param)
 	{
 		// 戻るボタン
-		if( _type == GVWndGameCommon.PUSHED_NO_BUTTON )
+		if( _type == (int)GVWndTreasureUnlock.E_COM.CLOSE )
 		{
 			MgrWnd.FindDestroy( ID_WND_SALVAGE_RESULT_DETAIL );
 			return true;	 // デフォルト遷移無効
 		}
         // 破棄ボタン
-        if (_type == GVWndGameCommon.PUSHED_YES_BUTTON)
+        if (_type == (int)GVWndTreasureUnlock.E_COM.PROCESSED)
         {
             // The YES result posts DESTROY with this map's ID to the owner; the dialog itself is
             // not closed here.
@@ -492,7 +492,7 @@ public class GVSelItemTreasureMap : SelItemBase
         GVSPItemTreasureMap rParam = GetParam<GVSPItemTreasureMap>();
 
 		// 戻るボタン
-		if( _type == GVWndGameCommon.PUSHED_NO_BUTTON )
+		if( _type == (int)E_COMMAND_TYPE.YESNO_NO )
 		{
             // Back releases the lock and closes the detail dialog.
             MgrWnd.LockDel();
@@ -501,7 +501,7 @@ public class GVSelItemTreasureMap : SelItemBase
 		}
 
         //解除ボタン
-        if (_type == GVWndGameCommon.PUSHED_YES_BUTTON)
+        if (_type == (int)E_COMMAND_TYPE.YESNO_YES)
         {
             // The dialog is closed before posting. Both unlock and discard send the same structure
             // and command, and DESTROY_FLAG alone tells them apart.
@@ -519,7 +519,7 @@ public class GVSelItemTreasureMap : SelItemBase
             return true;
         }
         //破棄ボタン
-        if (_type == GVWndGameCommon.PUSHED_CANCEL_BUTTON)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // 破棄開始
             MgrWnd.FindDestroy(ID_WND_TREASURE_MAP_DETAIL);

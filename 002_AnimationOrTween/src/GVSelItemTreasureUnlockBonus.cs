@@ -78,7 +78,7 @@ public class GVSelItemTreasureUnlockBonus : SelItemBase
 
             // 名称フレーム
             IWIconSpr SprName = new IWIconSpr(
-                    (int)IC.PARTNAME_FRAME,
+                    (int)E_SYS_ICON.QUEST_COMPLETE,
                     nIconX, nIconY, nIconW, nIconH, this
                 )
             { CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE };

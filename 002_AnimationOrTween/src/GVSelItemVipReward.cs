@@ -176,9 +176,9 @@ public class GVSelItemVipReward : SelItemBase
         else
         {
             //受け取りボタンの表示
-            GVWndIconLblBtn rButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_RECV, (int)MgrWnd.E_WND_GROUP.BUTTON, X_BTN, Y_BTN, REWARD_W, REWARD_H, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD_BUTTON) });
-            // AVAILABLE disables the button; every other remaining state enables it.
-            if (rParam.STATE == GVSPItemVipReward.E_STATE.AVAILABLE)
+            GVWndIconLblBtn rButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_RECV, 1, X_BTN, Y_BTN, REWARD_W, REWARD_H, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD_BUTTON) });
+            // DISABLE disables the button; every other remaining state enables it.
+            if (rParam.STATE == GVSPItemVipReward.E_STATE.DISABLE)
             {
                 rButton.SetEnable(false, true);
             }
@@ -191,7 +191,7 @@ public class GVSelItemVipReward : SelItemBase
         //ログイン数報酬詳細ボタンの表示
         if (m_nSubjectID == 1 || m_nSubjectID == 2)
         {
-            GVWndIconLblBtn rDetailButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_DETAIL, (int)MgrWnd.E_WND_GROUP.BUTTON, 440, Y_BTN, REWARD_W, REWARD_H, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_BTN_LOGIN_DETAIL) });
+            GVWndIconLblBtn rDetailButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_DETAIL, 1, 440, Y_BTN, REWARD_W, REWARD_H, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_BTN_LOGIN_DETAIL) });
             if (m_nSubjectID == 2)
             {
                 rDetailButton.SetParam(GVWndVipRewardDetail.E_KIND.LOGIN_7_DAYS);

@@ -112,13 +112,13 @@ public class GVSelListCateShip : SelListBase
 	protected bool FUNC_CHILD_TRADEGOODS( int _type, object _param )
 	{
 		switch( _type ){
-			case GVChildCateTradeGoods.IVENTID_SAVE:
+			case (int)GVChildCateTradeGoods.E_COM.SAVE:
 				PostCommand(ID, (int)E_COM.SAVE, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_GET:
+			case (int)GVChildCateTradeGoods.E_COM.GET:
 				PostCommand( ID, (int)E_COM.GET, _param );
 				return( true );
-			case GVChildCateTradeGoods.IVENTID_RESERVE:
+			case (int)GVChildCateTradeGoods.E_COM.RESERVE:
 				PostCommand( ID, (int)E_COM.RESERVE, _param );
 				return( true );
 			default:
