@@ -124,7 +124,7 @@ public class GVWndAlbumOfficer : WndBase
         MakePageButton();
 
         // フッタメッセージ
-        GVWndFooter wndFooter   = MgrWnd.Find((int)MgrWnd.E_VAR_ID.FOOTER_WND) as GVWndFooter;
+        GVWndFooter wndFooter   = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         // This assumes the footer window exists; its guide text is set again whenever a sub list
         // closes.
         wndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ALBUM_01));
@@ -306,7 +306,7 @@ public class GVWndAlbumOfficer : WndBase
     {
         switch (_type)
         {
-        case (int)IWGlobal.E_INFO.E_SKILL:
+        case (int)GVChildOfficerDetail.E_COM.HISTORY_DETAIL:
             {
                 int nPX = 121;
                 int nPY = 27;
@@ -413,7 +413,7 @@ public class GVWndAlbumOfficer : WndBase
     // テキスト一覧ボタン
     protected bool FUNC_OFFICER_ANECDOTE(int _type, object _param)
     {
-        if (_type == (int)E_GVCOM.GV_PRESS)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The callback is registered before the request is sent, so the reply cannot arrive
             // with no handler in place.
@@ -458,7 +458,7 @@ public class GVWndAlbumOfficer : WndBase
             if (wndOfficer != null)
             {
                 wndOfficer.Show();
-                GVWndFooter wndFooter   = MgrWnd.Find((int)MgrWnd.E_VAR_ID.FOOTER_WND) as GVWndFooter;
+                GVWndFooter wndFooter   = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
                 wndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ALBUM_01));
             }
         }
@@ -483,7 +483,7 @@ public class GVWndAlbumOfficer : WndBase
             if (wndOfficer != null)
             {
                 wndOfficer.Show();
-                GVWndFooter wndFooter   = MgrWnd.Find((int)MgrWnd.E_VAR_ID.FOOTER_WND) as GVWndFooter;
+                GVWndFooter wndFooter   = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
                 wndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ALBUM_01));
             }
         }
@@ -494,7 +494,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>子画面：ページボタン</summary>
     protected bool FUNC_CHILD_PAGEBTNS(int _type, object _param)
     {
-        if (_type == (int)E_GVCOM.GV_PAGE_CHANGE)
+        if (_type == (int)GVChildPageButtons.E_COM.REFRESH)
         {
             if (m_eAlbumAll == E_COM.INVALID)
             {

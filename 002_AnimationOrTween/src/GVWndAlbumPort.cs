@@ -86,14 +86,14 @@ public class GVWndAlbumPort : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVChildListPort.E_COM.DETAIL:
+            case ( int )E_COMMAND_TYPE.LIST_SELECT:
                 {
                     int x = 171;
                     int y = 38;
                     InfoWnd info = new InfoWnd( ID_WND_PORT_INFO, x, y, GVChildPortInfo.CalcWidth(), GVChildPortInfo.CalcHeight()
                                                     , this );
                     info.PARAM      = _param;
-                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H );
+                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT );
 
                     MgrWnd.CreateModal<GVChildPortInfo>( info );
                 }
@@ -244,7 +244,7 @@ public class GVWndAlbumPort : WndBase
                     int h = GVChildAlbumBonus.CalcHeight();
                     InfoWnd info = new InfoWnd( ID_LIST_ALBUM_BONUS, x, y, w, h
                                                     , this );
-                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
                     // The panel is told it is showing the city album bonus.
                     info.PARAM      = E_ALBUM_TYPE.CITY;
 

@@ -43,7 +43,7 @@ public class GVWndAlbumTrade : WndBase
         GVWndUtilCombo.CreateTradeGoodsFilter( ID_COMBO_TYPE_FILTER, X_FILTER, Y_FILTER, this );
         GVWndUtilCombo.CreateSortForTradeGoods( ID_COMBO_SORT, X_SORT, Y_FILTER, this, ( int )m_eSortFilter );
 
-        IWBtnBtn btnInfo = new IWBtnBtn( ID_BTN_SEARCH, ( int )GVWitSlotObj.E_COM.DECIDE, SEARCH_BTN_X
+        IWBtnBtn btnInfo = new IWBtnBtn( ID_BTN_SEARCH, 1, SEARCH_BTN_X
                                     , Y_FILTER, SEARCH_BTN_W, SEARCH_BTN_H, this )
         {
             TITLE = MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_SEARCH ),
@@ -212,7 +212,7 @@ public class GVWndAlbumTrade : WndBase
             bool bAvailable = false;
             // A good passes when any of its category slots, up to TRADE_GOODS_TYPE_LIMIT, matches
             // the selected class.
-            for ( int i = 0; i < DefsGame.TRADE_GOODS_TYPE_LIMIT; i++ )
+            for ( int i = 0; i < S_FIX_TRADE_GOODS.NUM_CATEGORY; i++ )
             {
                 if ( IsFiltered( ( E_TRADEGOODS_CLASS )goods.GetCategory( i ) ) )
                 {
@@ -281,8 +281,8 @@ public class GVWndAlbumTrade : WndBase
         bool bFilter = false;
         switch ( m_eSelectFilter )
         {
-            // ALL lets every class pass; any other filter needs an exact class match.
-            case E_TRADEGOODS_CLASS.ALL:
+            // INVALID (all) lets every class pass; any other filter needs an exact class match.
+            case E_TRADEGOODS_CLASS.INVALID:
                 bFilter = true;
                 break;
 
@@ -368,7 +368,7 @@ public class GVWndAlbumTrade : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVChildGridAlbumTrade.E_COM.INFO:
+            case ( int )E_COMMAND_TYPE.GRID_SELECT:
                 {
                     // The grid sends the cell index as text; it indexes m_arList, so it must refer
                     // to the list this grid was built from.
@@ -403,7 +403,7 @@ public class GVWndAlbumTrade : WndBase
             InfoWnd info = new InfoWnd( ID_CHILD_SEARCH, x, y, w, h
                                             , this);
 
-            info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+            info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
             info.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
             info.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
@@ -418,7 +418,7 @@ public class GVWndAlbumTrade : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVWndTradeSearch.E_COM.DECIDE:
+            case ( int )GVWndTradeSearch.E_COM.UPDATE:
                 {
                     // On a hit the search string is kept and paging resets to page 0; on no hit
                     // the previous list stays and a result notice opens instead.
@@ -437,7 +437,7 @@ public class GVWndAlbumTrade : WndBase
                         int h = GVWndTradeSearchResult.CalcHeight();
                         InfoWnd info = new InfoWnd( ID_CHILD_SEARCH_RESULT, x, y, w, h
                                                         , this );
-                        info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+                        info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
                         info.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
                         info.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
@@ -447,7 +447,7 @@ public class GVWndAlbumTrade : WndBase
                 return true;
 
 
-            case ( int )GVWndTradeSearch.E_COM.CANCEL:
+            case ( int )GVWndTradeSearch.E_COM.CLOSE:
                 MgrWnd.CloseModal( true );
                 return true;
         }
@@ -476,7 +476,7 @@ public class GVWndAlbumTrade : WndBase
                                         , this );
 
         info.PARAM      = item;
-        info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+        info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
         MgrWnd.CreateModal<GVWndAlbumTradeDetail>( info );
     }
 
@@ -582,7 +582,7 @@ public class GVWndAlbumTrade : WndBase
                     int h = GVChildAlbumBonus.CalcHeight();
                     InfoWnd info = new InfoWnd( ID_LIST_ALBUM_BONUS, x, y, w, h
                                                     , this);
-                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
                     info.PARAM      = E_ALBUM_TYPE.TRADE;
 
                     MgrWnd.CreateModal<GVChildAlbumBonus>( info, null, true );
@@ -660,7 +660,7 @@ public class GVWndAlbumTrade : WndBase
 
     E_SORT m_eSortFilter = E_SORT.NAME;
     int ID_COMBO_SORT   = MgrWnd.GetNewWindowID();
-    E_TRADEGOODS_CLASS m_eSelectFilter  = E_TRADEGOODS_CLASS.ALL;
+    E_TRADEGOODS_CLASS m_eSelectFilter  = E_TRADEGOODS_CLASS.INVALID;
 
     int ID_COMBO_TYPE_FILTER   = MgrWnd.GetNewWindowID();
     int ID_CHILD_GRID         = MgrWnd.GetNewWindowID();

@@ -145,11 +145,11 @@ public class GVWndAlbumTradeDetail : WndBase
 		// 分類
 		string class_name = string.Empty;
 		int cnt = 0;
-		// Up to three category slots are read. NONE slots are skipped, and a middle dot goes only
+		// Up to three category slots are read. INVALID (empty) slots are skipped, and a middle dot goes only
 		// between names that are actually shown, so no separator leads or trails.
 		for (int i = 0; i < 3; i++) {
 			E_TRADEGOODS_CLASS category = (E_TRADEGOODS_CLASS)goods_info.GetCategory (i);
-			if (category == E_TRADEGOODS_CLASS.NONE) {
+			if (category == E_TRADEGOODS_CLASS.INVALID) {
 				continue;
 			}
 			if (cnt > 0) {		// 2周目以降は中黒調整を付加

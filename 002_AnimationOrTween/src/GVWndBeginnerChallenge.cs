@@ -134,17 +134,17 @@ public class GVWndBeginnerChallenge : WndBase
 		m_nPage = recv.CHALLENGE_PART;
 
 		int X = -85;
-		int btnH = MgrGVAtlas.HeightBtn( (int)GC_GV_ATLAS.SC_QUEST_ARROW );
+		int btnH = MgrGVAtlas.HeightBtn( (int)E_SYS_BTN.GENERIC_ALLOW_L );
 
 		int Y = CalcHeight() / 2 - btnH / 2;
-		IWBtnBtn btnInfo = new IWBtnBtn( ID_BTN_L, (int)GC_GV_ATLAS.SC_QUEST_ARROW, X, Y, this );
+		IWBtnBtn btnInfo = new IWBtnBtn( ID_BTN_L, (int)E_SYS_BTN.GENERIC_ALLOW_L, X, Y, this );
 		WndBase L = MgrWnd.CreateBtn( btnInfo );
 		L.SetTweenScale( S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2( 1.2f, 1.2f ), 1.0f );
 
 		int X2 =  -85;
 
 		int Y2 = CalcHeight() / 2 - btnH / 2;
-		IWBtnBtnR R_InfoBtn = new IWBtnBtnR( ID_BTN_R, (int)GC_GV_ATLAS.SC_QUEST_ARROW_2, X2, Y2, this );
+		IWBtnBtnR R_InfoBtn = new IWBtnBtnR( ID_BTN_R, (int)E_SYS_BTN.GENERIC_ALLOW_R, X2, Y2, this );
 		WndBase R = MgrWnd.CreateBtn( R_InfoBtn );
 		R.SetTweenScale( S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2( 1.2f, 1.2f ), 1.0f );
 
@@ -152,7 +152,7 @@ public class GVWndBeginnerChallenge : WndBase
 		InfoWndLbl iLblResultMes = new InfoWndLbl( ID_LBL_SPECAIL_TITLE, textReward , DefsCol.UI, X_SPECIAL, 220, MgrSystem.FS_W18, this );
 		WndLbl.CreateFunc( iLblResultMes );
 
-		IWIconSpr iImg = new IWIconSpr( ID_LBL_SPECAIL_IMG, (int)GC_GV_ATLAS.SC_GE_STILL, this );
+		IWIconSpr iImg = new IWIconSpr( ID_LBL_SPECAIL_IMG, (int)E_SYS_ICON.AWARD_JEWEL, this );
 		iImg.X = X_SPECIAL;
 		iImg.Y = Y_SPECIAL;
 
@@ -229,7 +229,7 @@ public class GVWndBeginnerChallenge : WndBase
 
 		MgrWnd.FindDestroy(ID_LBL_TITLE);
 
-		IWIconSpr R_No1 = new IWIconSpr( (int)GC_GV_ATLAS.SC_TSK_WING_A, X_WING, Y_WING, this );
+		IWIconSpr R_No1 = new IWIconSpr( (int)E_SYS_ICON.GEN_WING_L, X_WING, Y_WING, this );
 		MgrWnd.CreateSpr( R_No1 );
 
 
@@ -255,7 +255,7 @@ public class GVWndBeginnerChallenge : WndBase
 		InfoWndLblC iLblTitle = new InfoWndLblC( ID_LBL_TITLE, partinfo , DefsCol.UI, 0, -CalcHeight()/2 + 35, MgrSystem.FS_W24, this );
 		WndLbl.CreateFunc( iLblTitle );
 
-		IWIconSprR R_No2 = new IWIconSprR( (int)GC_GV_ATLAS.SC_TSK_WING_B, X_WING, Y_WING, this );
+		IWIconSprR R_No2 = new IWIconSprR( (int)E_SYS_ICON.GEN_WING_R, X_WING, Y_WING, this );
 		MgrWnd.CreateSpr( R_No2 );
 
 		S_RECV_BEGINNER_CHALLENGE_DATA recv = INIT_INFO.PARAM as S_RECV_BEGINNER_CHALLENGE_DATA;
@@ -326,7 +326,7 @@ public class GVWndBeginnerChallenge : WndBase
 
 		E_STATE eState = GetState();
 
-		IWBtnBtn btnSPECAIL = new IWBtnBtn( ID_BTN_SPECAIL, (int)GC_GV_ATLAS.SC_RIGHT_BTN_03, 600, 260, REWARD_W, REWARD_H, this );
+		IWBtnBtn btnSPECAIL = new IWBtnBtn( ID_BTN_SPECAIL, 1, 600, 260, REWARD_W, REWARD_H, this );
 		btnSPECAIL.PARAM = 0;
 
 		// ENABLE still draws the button, but disabled.
@@ -472,7 +472,7 @@ public class GVWndBeginnerChallenge : WndBase
 		// throws.
 		int nChallengeID = int.Parse(_param.ToString());
 
-		if( _type == (int)GVChildGridBeginnerChallenge.E_CHGT_BEGINNERCHALLENGEGRID.FOCUS )
+		if( _type == (int)E_COMMAND_TYPE.GRID_SELECT )
 		{
 			// 焦点
 			CreateChallengeInfo(nChallengeID, m_nPage);

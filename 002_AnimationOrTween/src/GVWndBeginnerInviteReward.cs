@@ -78,7 +78,7 @@ public class GVWndBeginnerInviteReward : WndBase
 
         // リンクお知らせ
         string kLinkNotice = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_LINKNOTICE_1);
-        GVWndTextArea.CreateFunc(new GVWndBeginnerInviteReward.InfoWndLbl(
+        GVWndTextArea.CreateFunc(new InfoWndLbl(
                 kLinkNotice, DefsCol.UI, X_TIPS, Y_TIPS, 
                 MgrSystem.FS_W16, this)
             {PARAM = new GVWPTextArea(X_LIST, MgrWnd.E_INNER_PIVOT.LEFT)}

@@ -115,21 +115,21 @@ public class GVWndBeginnerInviteSupport : WndBase
         S_RECV_BEGINNER_INVITE_LIST_DATA rData = INIT_INFO.PARAM as S_RECV_BEGINNER_INVITE_LIST_DATA;
         string kExplain = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_NEW_PLAYER_RECEIVED);
 
-        GVWndTextArea.CreateFunc(new GVWndBeginnerInviteReward.InfoWndLblC(
+        GVWndTextArea.CreateFunc(new InfoWndLblC(
                 kExplain, DefsCol.UI, X_TEXT, Y_TEXT, 
                 MgrSystem.FS_W18, this)
             { PARAM = new GVWPTextArea(48, MgrWnd.E_INNER_PIVOT.LEFT) }
         );
 
         kExplain = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_NEW_PLAYER_RECEIVED_EXPLAIN);
-        GVWndTextArea.CreateFunc(new GVWndBeginnerInviteReward.InfoWndLbl(
+        GVWndTextArea.CreateFunc(new InfoWndLbl(
                 kExplain, DefsCol.UI, X_DETAIL, Y_DETAIL,
                 MgrSystem.FS_W18, this)
             { PARAM = new GVWPTextArea(48, MgrWnd.E_INNER_PIVOT.LEFT) }
             );
         
         string kName = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_NEW_PLAYER_RECEIVED_HELP_1);
-        GVWndComBtn kButton = GVWndComBtn.CreateFunc(new GVWndBeginnerInviteSupport.InfoWnd(
+        GVWndComBtn kButton = GVWndComBtn.CreateFunc(new InfoWnd(
                 ID_BTN_SUPPORT, nX, nY, 0,0, this)
             { PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, kName) }
         );
@@ -155,7 +155,7 @@ public class GVWndBeginnerInviteSupport : WndBase
         int nX = 575 + 20;
         int nY = 426;
         string kName = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_NEW_PLAYER_RECEIVED_HELP_1);
-        GVWndComBtn kButton = GVWndComBtn.CreateFunc(new GVWndBeginnerInviteSupport.InfoWnd(
+        GVWndComBtn kButton = GVWndComBtn.CreateFunc(new InfoWnd(
                 ID_BTN_SUPPORT, nX, nY, 0, 0, this)
             { PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, kName) }
         );

@@ -209,7 +209,7 @@ public class GVWndBoxLot : WndBase
 		int nWidth = GVChildBoxLot.CalcWidth();
 		int nHeight = GVChildBoxLot.CalcHeight();
 		
-		GVWndBoxLot.InfoWnd kInfo = new GVWndBoxLot.InfoWnd(
+		InfoWnd kInfo = new InfoWnd(
 			ID_WND_CHILD, 
 			CHILD_X, CHILD_Y,
 			nWidth, nHeight,
@@ -220,7 +220,7 @@ public class GVWndBoxLot : WndBase
 		kInfo.PARAM = new GVWPBoxLot(eMode, m_arInfo);
 		if(bAnime)
 		{
-			kInfo.ANIME_TYPE = GVWndBoxLot.InfoWnd.E_OPEN_ANIME.SLIDE_R_ALPHA;
+			kInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.SLIDE_R_ALPHA;
 		}
 		
 		MgrWnd.CreateWindow<GVChildBoxLot>(kInfo);

@@ -42,7 +42,7 @@ public class GVWndBtlAlgoForeCast : WndBase
 	{
 		GVWPBtlAlgoForecast param = base.GetParam<GVWPBtlAlgoForecast>();
 		E_SKILL_EFF_CONTENTS e_SKILL_EFF_CONTENTS = E_SKILL_EFF_CONTENTS.INVALID;
-		S_INFO_SKILL_SLOT skill = param.SKILL;
+		S_INFO_SKILL skill = param.SKILL;
 		if (skill != null)
 		{
 			S_FIX_SKILL s_FIX_SKILL = MgrGVFix.FindDataSkill(skill.SKILL_ID);

@@ -264,7 +264,7 @@ public class GVWndBtlArmySelect : WndBase
 		{
 			// The ally slot counter still advances for empty or target-less ships, so colours and
 			// positions stay tied to the slot.
-			if (s_BTL_SHIP == null || s_BTL_SHIP.TARGET_MANAGE_ID == 0UL)
+			if (s_BTL_SHIP == null || s_BTL_SHIP.TARGET_MANAGE_ID == 0)
 			{
 				num++;
 			}

@@ -139,7 +139,7 @@ public class GVWndBtlCaptain : WndBase
 		int nH = CalcHeight();
 
 		// 既存のものを削除
-		MgrWnd.FindDestroy((int)GVWndBtlCaptain.E_WND.SLAVE_BTL_CAPTAIN_ALLY);
+		MgrWnd.FindDestroy((int)E_WND.SLAVE_BTL_CAPTAIN_ALLY);
 
 		// 生成実行
 		return MgrWnd.CreateWindow<GVWndBtlCaptain>(
@@ -160,7 +160,7 @@ public class GVWndBtlCaptain : WndBase
 		int nH = CalcHeight();
 
 		// 既存のものを削除
-		MgrWnd.FindDestroy((int)GVWndBtlCaptain.E_WND.SLAVE_BTL_CAPTAIN_ENEMY);
+		MgrWnd.FindDestroy((int)E_WND.SLAVE_BTL_CAPTAIN_ENEMY);
 
 		// 生成実行
 		return MgrWnd.CreateWindow<GVWndBtlCaptain>(
@@ -265,7 +265,7 @@ public class GVWndBtlCaptain : WndBase
 		
 		// URカードかどうか
 		bool bIsURCard = (CardFix.GetRareRank() >= 10);
-		UInt16 nOfficerID = CardFix.OFFICER_ID;
+		UInt16 nOfficerID = (UInt16)CardFix.OFFICER_ID;
 		int nCharacter = fixOfficer.CHARACTER;
 		
 		string strRaidBossName =  string.Empty;
@@ -396,7 +396,7 @@ public class GVWndBtlCaptain : WndBase
 		
 		// URカードかどうか
 		bool bIsURCard = (CardFix.GetRareRank() >= 10);
-		UInt16 nOfficerID = CardFix.OFFICER_ID;
+		UInt16 nOfficerID = (UInt16)CardFix.OFFICER_ID;
 		int nCharacter = fixOfficer.CHARACTER;
 		
 		string strRaidBossName =  string.Empty;
@@ -525,7 +525,7 @@ public class GVWndBtlCaptain : WndBase
 			strName			= fixOfficer.NAME_FULL;
 			nCharacter		= fixOfficer.CHARACTER;
 			bIsURCard = (CardFix.GetRareRank() >= 10);
-			nOfficerID = CardFix.OFFICER_ID;
+			nOfficerID = (UInt16)CardFix.OFFICER_ID;
 		}
 		else
 		{

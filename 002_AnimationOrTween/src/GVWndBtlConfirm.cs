@@ -184,7 +184,7 @@ public class GVWndBtlConfirm : WndBase {
 		//モード！
 		if(param.KIND == E_LOGBOOK_KIND.BATTLE_QUEST) {
 			int X = 48, Y = 18, W = 40, H = 40;
-			IWIconSpr spr = new IWIconSpr(E_ICON.QUEST, X, Y, W, H, this);
+			IWIconSpr spr = new IWIconSpr((int)E_SYS_ICON.SYMBOL_QUEST, X, Y, W, H, this);
 			MgrWnd.CreateSpr(spr);
 		}
 		{
@@ -231,7 +231,7 @@ public class GVWndBtlConfirm : WndBase {
 			InfoWndLbl lbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_HISTORY_DETAIL_DIFFICULTY), DefsCol.UI, X, Y, N, this);
 			MgrWnd.CreateLbl(lbl);
 			for(int i=0; i<rFixNPCDeck.RANK; i++) {
-				IWIconSpr spr = new IWIconSpr(E_ICON.GOLD_STAR, IX + W * i, Y, W, W, this);
+				IWIconSpr spr = new IWIconSpr((int)E_SYS_ICON.QUEST_DIFFICULTY, IX + W * i, Y, W, W, this);
 				MgrWnd.CreateSpr(spr);
 			}
 		}
@@ -285,7 +285,7 @@ public class GVWndBtlConfirm : WndBase {
 			btnEnemy.SetParam(i);
 			//艦番号
 			int NO_X = 57, NO_Y = -3, NO_A = 35;
-			IWBtnSpr sprNo = new IWBtnSpr(E_IMAGE.GENERIC_03, NO_X, NO_Y, NO_A, NO_A, func);
+			IWBtnSpr sprNo = new IWBtnSpr((int)E_SYS_BTN.GENERIC_SQU, NO_X, NO_Y, NO_A, NO_A, func);
 			sprNo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			WndBase btnNo = MgrWnd.CreateSpr(sprNo);
 			// Number sprites follow one after another from 30, so slot i shows sprite 30 + i.
@@ -311,7 +311,7 @@ public class GVWndBtlConfirm : WndBase {
 			funcFace.SetParam(i);
 			
 			//[通]ラベル
-			IWIconSpr spr = new IWIconSpr(E_IMAGE.BATTLE_COMMANDER_ARCH, X, 315, this);
+			IWIconSpr spr = new IWIconSpr((int)E_SYS_ICON.EVENT_STATE_E, X, 315, this);
 			MgrWnd.CreateSpr(spr);
 
 			//戦闘力
@@ -345,7 +345,7 @@ public class GVWndBtlConfirm : WndBase {
 			
 			//撃沈マーク
 			if( bIsEnemyTarget && MgrGVPlayer.EVENT_ENEMY.IsAlive(i) == false) {
-				IWTextCGSprC textCg = new IWTextCGSprC(E_IMAGE.GENERIC_27, 0, 0, func);
+				IWTextCGSprC textCg = new IWTextCGSprC((int)E_SYS_TEXTCG.BTL_SINKING, 0, 0, func);
 				textCg.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 				MgrWnd.CreateSpr(textCg);
 			}
@@ -434,7 +434,7 @@ public class GVWndBtlConfirm : WndBase {
 
 		//艦番号
 		int NO_X = -12, NO_Y = -4, NO_A = 35;
-		IWBtnSpr sprNo = new IWBtnSpr(E_IMAGE.GENERIC_03, NO_X, NO_Y, NO_A, NO_A, func);
+		IWBtnSpr sprNo = new IWBtnSpr((int)E_SYS_BTN.GENERIC_SQU, NO_X, NO_Y, NO_A, NO_A, func);
 		sprNo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 		WndBase btnNo = MgrWnd.CreateSpr(sprNo);
 		IWIconSprC numSpr = new IWIconSprC(MgrWnd.GetNewWindowID(), 30, -1, -1, 17, 17, btnNo);
@@ -664,7 +664,7 @@ public class GVWndBtlConfirm : WndBase {
 		UpdateDrivePoint();
 		
 		if(MgrGVPlayer.EVENT_LIST.IsActive() && MgrGVPlayer.EVENT_LIST.CURRENT_TYPE == E_EVENT_TYPE.BTL) {
-			GVWndIconLblBtn.CreateFunc( new IWBtnBtn(ID_BTN_RECOVERY, E_IMAGE.FLEETPART_BTN_NEW, 552, 421, 115, 52, this) { PARAM = (object)S_SE.WIND_BUTTON, TITLE = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER) } );
+			GVWndIconLblBtn.CreateFunc( new IWBtnBtn(ID_BTN_RECOVERY, (int)E_SYS_BTN.RECOVERY, 552, 421, 115, 52, this) { PARAM = (int)E_SYS_ICON.GEN_ACTION, TITLE = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER) } );
 			RegCommand(ID_BTN_RECOVERY, new CmdTable(FUNC_BTN_RECOVERY));
 		}
 	}//end MakeDeptButton()

@@ -58,7 +58,7 @@ public class GVWndBtlCritical : WndBase
 		int nMargin = W_MARGIN;
 
 		switch( ID ){
-		case MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ALLY :
+		case (int)E_USER_CTRL.BTL_SKILL_ALLY :
 			if( !m_bShow && bShow ){
 				m_fPastTime = 0.0f;
 				// The ally window is created at x = -540 - 85 - 42 = -667, so a +710 slide brings
@@ -74,7 +74,7 @@ public class GVWndBtlCritical : WndBase
 				m_bShow = false;
 			}
 			break;
-		case MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ENEMY :
+		case (int)E_USER_CTRL.BTL_SKILL_ENEMY :
 			if( !m_bShow && bShow ){
 				m_fPastTime = 0.0f;
 				// The enemy window is created at x = 1087, so a -710 slide brings it to x = 377.
@@ -107,8 +107,8 @@ public class GVWndBtlCritical : WndBase
 		int nH = CalcHeight();
 
 		// Only one ally critical panel exists at a time; any previous one is destroyed first.
-		MgrWnd.FindDestroy( MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ALLY );
-		InfoWnd	infoWnd = new InfoWndB( MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ALLY, nX, nY, nW, nH );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.BTL_SKILL_ALLY );
+		InfoWnd	infoWnd = new InfoWndB( (int)E_USER_CTRL.BTL_SKILL_ALLY, nX, nY, nW, nH, null );
 		infoWnd.PARAM = rShip;
 		infoWnd.LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER;
 		return MgrWnd.CreateWindow< GVWndBtlCritical >( infoWnd );
@@ -124,8 +124,8 @@ public class GVWndBtlCritical : WndBase
 		int nH = CalcHeight();
 
 		// Only one enemy critical panel exists at a time; any previous one is destroyed first.
-		MgrWnd.FindDestroy( MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ENEMY );
-		InfoWnd	infoWnd = new InfoWndB( MgrWnd.E_ID.PLAYER_BATTLE_CRITICAL_ENEMY, nX, nY, nW, nH );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.BTL_SKILL_ENEMY );
+		InfoWnd	infoWnd = new InfoWndB( (int)E_USER_CTRL.BTL_SKILL_ENEMY, nX, nY, nW, nH, null );
 		infoWnd.PARAM = rTarget;
 		infoWnd.LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER;
 		return MgrWnd.CreateWindow< GVWndBtlCritical >( infoWnd );

@@ -54,7 +54,7 @@ public class GVWndBtlMessage : WndBase
 	//------------------------------------------------------
 	public	static	void	Queue( string strMes )
 	{
-		GVWndBtlMessage	wdn = (MgrWnd.Find( MgrWnd.E_ID.COMBAT_MESSAGE ) as GVWndBtlMessage);
+		GVWndBtlMessage	wdn = (MgrWnd.Find( (int)E_USER_CTRL.BTL_MESSAGE ) as GVWndBtlMessage);
 		if( wdn != null ){
 			wdn.QueueMessage( strMes );
 		}
@@ -62,7 +62,7 @@ public class GVWndBtlMessage : WndBase
 	//------------------------------------------------------
 	public	static	bool	IsDequeue()
 	{
-		var wdn = (MgrWnd.Find( MgrWnd.E_ID.COMBAT_MESSAGE ) as GVWndBtlMessage);
+		var wdn = (MgrWnd.Find( (int)E_USER_CTRL.BTL_MESSAGE ) as GVWndBtlMessage);
 		if( wdn != null ){
 			return wdn.IsFinish();
 		}

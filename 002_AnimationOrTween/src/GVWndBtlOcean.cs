@@ -88,8 +88,8 @@ public class GVWndBtlOcean : WndBase
 			if( rData == null )		return string.Empty;
 
 			// 出撃中のSeaMapId
-			int nSeaMapId = rData.SEAMAP_ID;
-			S_FIX_SEA	rWork = MgrGVFix.FindDataSea( nSeaMapId );
+			int nPvpSeaMapId = rData.SEAMAP_ID;
+			S_FIX_SEA	rWork = MgrGVFix.FindDataSea( nPvpSeaMapId );
 			if( rWork == null )		return string.Empty;
 			
 			return rWork.NAME;

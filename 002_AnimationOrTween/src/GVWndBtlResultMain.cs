@@ -669,7 +669,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			float flDelay = 0.5f;
 			if( rInfo.SILVER > 0 )
 			{
-				GVSPItemReward rSilver = new GVSPItemReward( ( int )E_GAIN_CATEGORY.SILVER, rInfo.SILVER );
+				GVSPItemReward rSilver = new GVSPItemReward( ( int )E_FLAG_GR.SILVER, rInfo.SILVER );
 				rSilver.SetShift( nShiftCnt );
 				rSilver.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -679,7 +679,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			
 			if( rInfo.MATERIAL > 0 )
 			{
-				GVSPItemReward rMaterial = new GVSPItemReward( ( int )E_GAIN_CATEGORY.MATERIAL, ( int )rInfo.MATERIAL );
+				GVSPItemReward rMaterial = new GVSPItemReward( ( int )E_FLAG_GR.MATERIAL, ( int )rInfo.MATERIAL );
 				rMaterial.SetShift( nShiftCnt );
 				rMaterial.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -689,7 +689,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 			if ( rInfo.FOOD > 0 )
 			{
-				GVSPItemReward rFood = new GVSPItemReward(( int )E_GAIN_CATEGORY.FOOD, ( int )rInfo.FOOD);
+				GVSPItemReward rFood = new GVSPItemReward(( int )E_FLAG_GR.FOOD, ( int )rInfo.FOOD);
 				rFood.SetShift(nShiftCnt);
 				rFood.SetDelay(flDelay);
 				flDelay += 0.5f;
@@ -699,7 +699,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 			if ( rInfo.NP > 0 )
 			{
-				GVSPItemReward rNP = new GVSPItemReward(( int )E_GAIN_CATEGORY.NP, ( int )rInfo.NP);
+				GVSPItemReward rNP = new GVSPItemReward(( int )E_FLAG_GR.NP, ( int )rInfo.NP);
 				rNP.SetShift(nShiftCnt);
 				rNP.SetDelay(flDelay);
 				flDelay += 0.5f;
@@ -710,7 +710,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			for( int i = 0; i < rInfo.PARTS_ID.Length; i++ )
 			{
 				if( rInfo.PARTS_ID[ i ] == 0 )continue;
-				GVSPItemReward rParts = new GVSPItemReward( ( int )E_GAIN_CATEGORY.PARTS, ( int )rInfo.PARTS_ID[ i ] );
+				GVSPItemReward rParts = new GVSPItemReward( ( int )E_FLAG_GR.PARTS, ( int )rInfo.PARTS_ID[ i ] );
 				rParts.SetShift( nShiftCnt );
 				rParts.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -720,7 +720,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
             if (m_nSeason_CP_Item_Gain > 0)
             {
-                GVSPItemReward rCPItem = new GVSPItemReward( (int)E_GAIN_CATEGORY.SEASON_CP, 1);
+                GVSPItemReward rCPItem = new GVSPItemReward( (int)E_FLAG_GR.SEASON_CP_ITEM, 1);
                 rCPItem.SetShift(nShiftCnt);
                 rCPItem.SetDelay(flDelay);
                 flDelay += 0.5f;
@@ -733,7 +733,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 				case E_SEA_SEARCH_OBTAIN_TREASURE_MAP_STATUS.GET:
 				case E_SEA_SEARCH_OBTAIN_TREASURE_MAP_STATUS.OVER:
 				{
-					GVSPItemReward rCPItem = new GVSPItemReward( ( int )E_GAIN_CATEGORY.MAP, 1 );
+					GVSPItemReward rCPItem = new GVSPItemReward( ( int )E_FLAG_GR.TREASURE_MAP, 1 );
 					rCPItem.SetShift(nShiftCnt);
 					rCPItem.SetDelay(flDelay);
 					flDelay += 0.5f;
@@ -943,7 +943,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 						int nX = 0;
 						int nY = 45;//艦戦闘結果アイコンに合わせて通常なら30推奨
 
-						IWTextCGSprC rSpr = new IWTextCGSprC( ( int )E_SYS_TEXTCG.BATTLE_CHANCE, nX, nY, rWnd );
+						IWTextCGSprC rSpr = new IWTextCGSprC( ( int )E_SYS_TEXTCG.SKILL_EMIT, nX, nY, rWnd );
 						WndBase rSprWnd = MgrWnd.CreateSpr( rSpr );
 						rSprWnd.SetScale(0.33f, 0.33f);
 						rSprWnd.SetRotLocal(0, 0, 30);
@@ -1014,7 +1014,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 	
 	protected bool FUNC_WND_SKILL_MULTI(int _type, object _param)
 	{
-		if( _type == ( int )E_PROD_CMD.END )
+		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_SKILL_MULTI );
@@ -1094,8 +1094,8 @@ public class GVWndBtlResultMain : GVWndViewBase
 			if( MgrGVPlayer.EVENT_ENEMY.DECKID == nNPC_Deck_ID
 				&& MgrGVPlayer.EVENT_ENEMY.DECKID == nNPC_Deck_ID )
 			{
-				if( rNPCDeck.TYPE == ( int )E_EVENT_FLEET_TYPE.HARD_STAGE
-					|| rNPCDeck.TYPE == ( int )E_EVENT_FLEET_TYPE.VERYHARD_STAGE )
+				if( rNPCDeck.TYPE == 5
+					|| rNPCDeck.TYPE == 6 )
 				{
 					isEventFleet = true;
 				}
@@ -1146,7 +1146,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			float flDelay = 0.5f;
 			if( rInfo.SILVER > 0 )
 			{
-                GVSPItemReward rSilver = new GVSPItemReward( ( int )E_GAIN_CATEGORY.SILVER, rInfo.SILVER );
+                GVSPItemReward rSilver = new GVSPItemReward( ( int )E_FLAG_GR.SILVER, rInfo.SILVER );
 				rSilver.SetShift( nShiftCnt );
 				rSilver.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -1156,7 +1156,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			
 			if( rInfo.MATERIAL > 0 )
 			{
-                GVSPItemReward rMaterial = new GVSPItemReward( ( int )E_GAIN_CATEGORY.MATERIAL, ( int )rInfo.MATERIAL );
+                GVSPItemReward rMaterial = new GVSPItemReward( ( int )E_FLAG_GR.MATERIAL, ( int )rInfo.MATERIAL );
 				rMaterial.SetShift( nShiftCnt );
 				rMaterial.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -1166,7 +1166,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 			if ( rInfo.FOOD > 0 )
 			{
-                GVSPItemReward rFood = new GVSPItemReward(( int )E_GAIN_CATEGORY.FOOD, ( int )rInfo.FOOD);
+                GVSPItemReward rFood = new GVSPItemReward(( int )E_FLAG_GR.FOOD, ( int )rInfo.FOOD);
 				rFood.SetShift(nShiftCnt);
 				rFood.SetDelay(flDelay);
 				flDelay += 0.5f;
@@ -1176,7 +1176,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 			if ( rInfo.NP > 0 )
 			{
-                GVSPItemReward rNP = new GVSPItemReward(( int )E_GAIN_CATEGORY.NP, ( int )rInfo.NP);
+                GVSPItemReward rNP = new GVSPItemReward(( int )E_FLAG_GR.NP, ( int )rInfo.NP);
 				rNP.SetShift(nShiftCnt);
 				rNP.SetDelay(flDelay);
 				flDelay += 0.5f;
@@ -1187,7 +1187,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 			for( int i = 0; i < rInfo.PARTS_ID.Length; i++ )
 			{
 				if( rInfo.PARTS_ID[ i ] == 0 )continue;
-                GVSPItemReward rParts = new GVSPItemReward((int)E_GAIN_CATEGORY.PARTS, (int)rInfo.PARTS_ID[i]);
+                GVSPItemReward rParts = new GVSPItemReward((int)E_FLAG_GR.PARTS, (int)rInfo.PARTS_ID[i]);
 				rParts.SetShift( nShiftCnt );
 				rParts.SetDelay( flDelay );
 				flDelay += 0.5f;
@@ -1354,7 +1354,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 	protected bool FUNC_WND_PRODUCT( int _type, object _param )
 	{
-		if( _type == ( int )E_PROD_CMD.END )
+		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END )
 		{
 			m_bNeedDelLock = true;
 			DispNextEmit();
@@ -1392,7 +1392,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 
 	protected bool FUNC_WND_PRODUCT2( int _type, object _param )
 	{
-		if( _type == ( int )E_PROD_CMD.END )
+		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.FindDestroy( ID_PRODUCT_V_CHANCE );
 			// The lock is released here, and DispNextEmit then adds a new one because
@@ -1431,7 +1431,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 	
 	protected bool FUNC_WND_CHART_MISSION( int _type, object _param )
 	{
-		if( _type == ( int )E_PROD_CMD.END )
+		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.FindDestroy( ID_WND_CHART_MISSION );
 			MgrWnd.LockDel();
@@ -1785,7 +1785,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 	/// <param name="_param">Parameter.</param>
 	protected bool FUNC_ORGANIZE_TREASURE_MAP_WINDOW( int _type, object _param )
 	{
-		if( _type == ( int )E_PROD_CMD.END || 24 == _type )
+		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END || 24 == _type )
 		{
 			// This release matches a lock taken while the organize window was open.
 			MgrWnd.LockDel();

@@ -77,7 +77,7 @@ public class GVWndBundleReward : WndBase {
 		// regist protocol.
 		MgrGVProtcol.RegCallBack( E_PROTO.BUNDLE_REWARD_GET, CB_BUNDLE_REWARD_GET );
         
-        GVWndFooter footer = MgrWnd.Find( (int) MgrWnd.SYS_WND.FOOTER_MENU ) as GVWndFooter;
+        GVWndFooter footer = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 
         if ( null != footer ) {
 

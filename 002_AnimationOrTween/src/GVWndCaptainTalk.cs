@@ -326,7 +326,7 @@ public class GVWndCaptainTalk : WndBase
 
 		// UR船長かどうか
 		bool UrFlag = rFixCard.GetRareRank() >= 10;
-		ushort OfficerID = rFixCard.OFFICER_ID;
+		ushort OfficerID = (ushort)rFixCard.OFFICER_ID;
 
 
 		string Comment = string.Empty;

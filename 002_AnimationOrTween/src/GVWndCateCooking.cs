@@ -339,7 +339,7 @@ public class GVWndCateCooking : WndBase
                     bool isAssamble = true;
                     for(int i = 0 ; i < m_nMaterialCnt ; ++i )
                     {
-                        if(rSauceKinds[i] != GVChildCateCookingDetail.E_SAUCE_KIND.NONE)
+                        if(rSauceKinds[i] != GVChildCateCookingDetail.E_SAUCE_KIND.INVALID)
                         {
                             isAssamble = false;
                             break;
@@ -449,7 +449,7 @@ public class GVWndCateCooking : WndBase
         for (int i = 0; i < m_nMaterialCnt; ++i)
         {
             // 未設定は除外
-            if (rSauceKinds[i] == GVChildCateCookingDetail.E_SAUCE_KIND.NONE)
+            if (rSauceKinds[i] == GVChildCateCookingDetail.E_SAUCE_KIND.INVALID)
             {
                 continue;
             }
@@ -526,7 +526,7 @@ public class GVWndCateCooking : WndBase
     {
         switch(_type)
         {
-            case (int)GVChildCateCookingDetail.E_COM.UPDATE_STATE:
+            case (int)GVChildCateCookingDetail.E_COOKING_FUNC.SELECT:
                 {
                     //レシピ情報取得
                     S_FIX_EVENT_CATE_RECIPE rFixRecipe = MgrGVFix.FindDataEventCateRecipe(MgrGVPlayer.CATE_INFO.RECIPE_ID);
@@ -547,18 +547,18 @@ public class GVWndCateCooking : WndBase
                         }
                     }
                 }break;
-            case (int)GVChildCateCookingDetail.E_COM.SPEED_UP:
+            case (int)GVChildCateCookingDetail.E_COOKING_FUNC.CONFIRM:
                 {
                     // 料理終了
                     CookingConfirm();
                 }break;
-            case (int)GVChildCateCookingDetail.E_COM.COMPLETE:
+            case (int)GVChildCateCookingDetail.E_COOKING_FUNC.COMPLETE:
                 {
                     //◆料理を完了させるボタン。
                     string strMes = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_COOKING_FINISH_NOW_CONFIRM);
                     GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strMes, DefsCol.UI), CB_BTN_COMPLETE_YES, null);
                 }break;
-            case (int)GVChildCateCookingDetail.E_COM.SPEED_UP_CHECK:
+            case (int)GVChildCateCookingDetail.E_COOKING_FUNC.SPEED_UP:
                 {
                     //◆時短を確認するボタン
                     string strMes = string.Empty;
@@ -725,7 +725,7 @@ public class GVWndCateCooking : WndBase
         // 調合開始不可チェック
         GVChildCateCookingDetail rDetail = MgrWnd.Find(ID_WND_DETAIL) as GVChildCateCookingDetail;
         GVChildCateCookingDetail.E_STATES eState = rDetail.GetStates();
-        if (eState != GVChildCateCookingDetail.E_STATES.EMPTY)
+        if (eState != GVChildCateCookingDetail.E_STATES.READY)
         {
             return false;
         }
@@ -754,7 +754,7 @@ public class GVWndCateCooking : WndBase
         for (int i = 0; i < m_nMaterialCnt; ++i)
         {
             // 未設定は除外
-            if (rSauceKinds[i] != GVChildCateCookingDetail.E_SAUCE_KIND.NONE)
+            if (rSauceKinds[i] != GVChildCateCookingDetail.E_SAUCE_KIND.INVALID)
             {
 				isSauce = true;
                 break;
@@ -771,7 +771,7 @@ public class GVWndCateCooking : WndBase
         GVChildCateCookingDetail rDetail = MgrWnd.Find(ID_WND_DETAIL) as GVChildCateCookingDetail;
         GVChildCateCookingDetail.E_STATES eState = rDetail.GetStates();
         // 空っぽの時のみ表示する
-        if (eState == GVChildCateCookingDetail.E_STATES.EMPTY)
+        if (eState == GVChildCateCookingDetail.E_STATES.READY)
         {
             return true;
         }

@@ -358,12 +358,12 @@ public class GVWndCateStorage : WndBase
 		switch(_type)
 		{
 		// データ更新
-		case (int)WE_NTFY.DATA:
+		case (int)GVChildCateStorage.E_COM.REBUILD:
 			UpdateDecideButton();
 			return true;
 
 		// デコ操作
-		case (int)WE_NTFY.RBTN:
+		case (int)GVChildCateStorage.E_COM.GET:
 		{
 			S_CAPTURE_TRADE_INFO captured	= _param as S_CAPTURE_TRADE_INFO;
 			if (captured == null)
@@ -443,7 +443,7 @@ public class GVWndCateStorage : WndBase
 		}
 
 		// マウスオーバー
-		case (int)WE_NTFY.OVERRAY:
+		case (int)GVChildCateStorage.E_COM.RESERVE:
 			return true;
 
 		default:
@@ -462,7 +462,7 @@ public class GVWndCateStorage : WndBase
 		switch(_type)
 		{
 		// データ更新
-		case (int)WE_NTFY.DATA:
+		case (int)GVChildCateShipInfo.E_COM.REBUILD:
 			UpdateDecideButton();
 			return true;
 
@@ -508,10 +508,10 @@ public class GVWndCateStorage : WndBase
 		}
 
 		// 右クリック
-		case (int)WE_NTFY.RBTN:
+		case (int)GVChildCateShipInfo.E_COM.GET:
 			return true;
 
-		case (int)WE_NTFY.OVERRAY:
+		case (int)GVChildCateShipInfo.E_COM.RESERVE:
 			return true;
 	
 		default:

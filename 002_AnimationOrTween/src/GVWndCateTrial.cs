@@ -92,7 +92,7 @@ public class GVWndCateTrial : WndBase
 		// サーバーから送られた情報。報酬獲得情報と達成状況。
 		int cnt = 1;
 		// Row numbers start at 1. Padding rows created below use 0, which marks them as empty.
-		foreach( var fix in rFixArray ){
+		foreach( S_FIX_EVENT_CATE_TRIAL fix in rFixArray ){
 			
 			GVSPItemEvent rParamItem = new GVSPItemEvent( cnt, max );
 			// 記述を取得
@@ -139,7 +139,7 @@ public class GVWndCateTrial : WndBase
 						// A reward claimed while this window is open overrides the server flag, so
 						// the row cannot be claimed twice before the server data is refreshed.
 						if( m_rRewardList.Contains( rParam.TRIAL_ID[i] ) ){
-							flag = (int)E_EVENT_CATE_TRIAL_FLAG.NON;
+							flag = 1;
 						}
 						else{
 							// TRIAL_REWARD_FLAG is read with an index from TRIAL_ID. It is
@@ -205,11 +205,11 @@ public class GVWndCateTrial : WndBase
 	{
 		// The list posts this event after a reward is claimed. Its parameter must be the claimed
 		// trial ID as an int.
-		if( _type == ChildListEvent.COM_CHANGE_LIST )
+		if( _type == (int)GVSelItemEvent.E_COM.BTN_GET_REWARD )
 		{
 			// 報酬を受け取ったのでTRIALを受け取り済みとして記録し、チェックできないようにする
 			int id = (int)_param;
-			// Adding the ID before MakeList makes the rebuilt row show the NON flag.
+			// Adding the ID before MakeList makes the rebuilt row show flag 1 (claimed).
 			m_rRewardList.Add( id );
 			// リスト更新
 			MakeList();

@@ -480,9 +480,9 @@ public class GVWndChangeChart : WndBase
 	/// <returns></returns>
 	protected bool FUNC_CHILD_CHANGE_CHART(int _type, object _param)
 	{
-		if(_type == (int)GVChildChangeChart.E_COM.SELECT_CHART)
+		if(_type == (int)GVChildChangeChart.E_COM.CHANGE)
 		{
-			// The lock is released by FUNC_WND_SELECT_CHART on either SELECT or RETURN.
+			// The lock is released by FUNC_WND_SELECT_CHART on either CHANGE or CANCEL.
 			MgrWnd.LockAdd();
 
 			//作成子ウィンドウ
@@ -500,7 +500,7 @@ public class GVWndChangeChart : WndBase
 			MgrWnd.CreateSubUI<GVWndSelectChart>(rInfo, 2);
 			return true;
 		}
-		else if(_type == (int)GVChildChangeChart.E_COM.CHART_MISSION)
+		else if(_type == (int)GVChildChangeChart.E_COM.INFO)
 		{
 			int nSeaMap = (int)_param;
 
@@ -520,7 +520,7 @@ public class GVWndChangeChart : WndBase
 	/// <returns></returns>
 	protected bool FUNC_WND_SELECT_CHART(int _type, object _param)
 	{
-		if(_type == (int)InfoWnd.E_RESULT.SELECT)
+		if(_type == (int)GVWndSelectChart.E_COM.CHANGE)
 		{
 			MgrWnd.FindDestroy(ID_WND_SELECT_CHART);
 
@@ -543,7 +543,7 @@ public class GVWndChangeChart : WndBase
 
 			return true;
 		}
-		else if(_type == (int)InfoWnd.E_RESULT.RETURN)
+		else if(_type == (int)GVWndSelectChart.E_COM.CANCEL)
 		{
 			MgrWnd.FindDestroy(ID_WND_SELECT_CHART);
 			MgrWnd.LockDel();

@@ -913,7 +913,7 @@ public class GVWndCharaBring : WndBase
 		InfoWndLbl rPriceLable = new InfoWndLbl( ID_LBL_PRIVE_VAL, strCost, col, X_COST_VAL, Y_COST, nFontSize, this, MgrWnd.E_INNER_PIVOT.RIGHT );
 		WndLbl.CreateFunc( rPriceLable );
 
-		GVWndFooter rFooter = MgrWnd.Find( (int)MgrWnd.E_FIX_WND.FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		// Each active boost counts once. A bring campaign counts toward both cost and experience,
 		// so the pair of counts, each 0..2, picks one footer message.
 		int nTimeCampaignCnt = 0;
@@ -1104,7 +1104,7 @@ public class GVWndCharaBring : WndBase
 		GVWndUtilCombo.CreateSortForTargetSelection( ID_COMBO_TARGET_SORTING,
 		nFilterX, nFilterY, this, (int)m_eTargetSorting );
 
-		GVWndFooter rFooter = MgrWnd.Find( (int)MgrWnd.E_FIX_WND.FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		int iTimeCampaignCnt = 0;
 		int iEvieCampaignCnt = 0;
 		if( MgrGVPlayer.CAMPAIGN_LIST.GetActiveBringCampaign() != null )

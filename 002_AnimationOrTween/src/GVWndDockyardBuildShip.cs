@@ -135,7 +135,7 @@ public class GVWndDockyardBuildShip : WndBase {
     {
         // Each screen starts one screen width to the right and slides left into place over
         // CUTTING_TIME seconds.
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBlueprintList >(
 			new InfoWnd( ID_WND_BLUEPRINT_LIST, 
 						 0, 0, 
@@ -165,7 +165,7 @@ public class GVWndDockyardBuildShip : WndBase {
             return;
         }
 
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBuildShip >(
 			new InfoWnd( ID_WND_BUILD_PROCESS,
 						 0, 0,
@@ -195,7 +195,7 @@ public class GVWndDockyardBuildShip : WndBase {
 	protected void OpenResult()
 	{
 
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBuildResult >(
 			new InfoWnd( ID_WND_BUILD_RESULT,
 						 X_BUILT_RESULT + nX, 0,

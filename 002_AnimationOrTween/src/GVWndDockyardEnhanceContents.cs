@@ -48,7 +48,7 @@ public class GVWndDockyardEnhanceContents : WndBase {
 		MakeList();
 		RegCommand( ID_CHILD_LIST,	new CmdTable(FUNC_WND_CHILD_LIST) );
 
-		GVWndFooter footer = MgrWnd.Find( (int)WndBase.E_SYS_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		// Assumes the footer window already exists; a missing footer would throw here.
 		footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Institution_MSG_SHIPYARD_GUIDE_RENOVATION ) );
 

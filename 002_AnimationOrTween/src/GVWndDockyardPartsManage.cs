@@ -64,7 +64,7 @@ public class GVWndDockyardPartsManage : WndBase
 		
 		MgrGVProtcol.RegCallBack( E_PROTO.SHIP_PARTS_CHANGE_LOCK_FLAG,	new MgrGVProtcol.CallBackProtocol( CB_CHANGE_LOCK_S ),		new MgrGVProtcol.CallBackProtocol( CB_CHANGE_LOCK_F ) );
 		
-		GVWndFooter wnd = MgrWnd.Find( (int)MgrWnd.FIXID.FOOTER ) as GVWndFooter;
+		GVWndFooter wnd = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		if( wnd != null )
 		{
 			// ガイドメッセージ変更

@@ -108,7 +108,7 @@ public class GVWndDockyardRebuildShip : WndBase
 		MgrGVProtcol.RegCallBack( E_PROTO.SHIP_REBUILD, CB_SHIP_REBUILD_S, null );
 		MgrGVProtcol.RegCallBack( E_PROTO.SHOP_READY, CB_SHOP_READY_S, null );
 		
-		GVWndFooter wndFooter = MgrWnd.Find( (int)MgrWnd.FIXID.FOOTER ) as GVWndFooter;
+		GVWndFooter wndFooter = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_SHIP_REBUILD_EXPLAIN_07 ) );
 
 		base.OnCreate();

@@ -331,7 +331,7 @@ public class GVWndDockyardRemodel : WndBase
         GVWndComBtn.CreateFunc(infowndBack);
 
         // 造船所共通ガイドメッセージを変更する
-        GVWndFooter kWndFooter = MgrWnd.Find(MgrSystem.SYS_COMMON_BOTTOM_ID) as GVWndFooter;
+        GVWndFooter kWndFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         kWndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_GUIDE_REMODEL_01));
     }
 #endregion
@@ -449,7 +449,7 @@ public class GVWndDockyardRemodel : WndBase
         GVWndComBtn.CreateFunc(kInfoBack);
 
         // 造船所共通ガイドメッセージを変更する
-        GVWndFooter kWndFooter = MgrWnd.Find(MgrSystem.SYS_COMMON_BOTTOM_ID) as GVWndFooter;
+        GVWndFooter kWndFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         kWndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_GUIDE_REMODEL_02_SP));
     }
 

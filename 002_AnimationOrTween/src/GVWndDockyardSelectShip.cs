@@ -125,7 +125,7 @@ public class GVWndDockyardSelectShip : WndBase {
 			break;
 		}
 		
-		GVWndFooter footer = MgrWnd.Find( (int)WndBase.E_SYS_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		// Assumes the footer exists; a missing footer would throw.
 		footer.ChangeGuideMsg( sGuide );
 
