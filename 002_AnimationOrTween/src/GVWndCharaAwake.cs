@@ -437,7 +437,7 @@ public class GVWndCharaAwake : WndBase
 		}
 
 		// フッター設定
-		GVWndFooter footer = MgrWnd.Find((int)GVWND.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		// priceUpEvent counts the active bring campaign and the bring-cost boost, while bringEvent
 		// counts only the campaign. Both active gives 2/1, only the campaign gives 1/1, and only
 		// the boost gives 1/0, and each case shows its own blue guide message.
@@ -675,7 +675,7 @@ public class GVWndCharaAwake : WndBase
 		}
 
 		// フッター設定
-		GVWndFooter footer = MgrWnd.Find((int)GVWND.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		int priceUpEvent = 0;
 		int bringEvent = 0;
 		if (MgrGVPlayer.CAMPAIGN_LIST.GetActiveBringCampaign() != null)
@@ -736,7 +736,7 @@ public class GVWndCharaAwake : WndBase
 		if (count < 1) return;
 
 		// This lock is released in FUNC_WND_PRODUCT, or in FUNC_WND_PRODUCT_TUTO, when the effect
-		// sends CMD_FINISH.
+		// sends PRODUCT_END.
 		MgrWnd.LockAdd();
 
 		int _width = GVProductAwake.CalcWidth();
@@ -750,7 +750,7 @@ public class GVWndCharaAwake : WndBase
 		_info_wnd.PARAM			= product_param;
 		WndParamSubUIC _ui_info = new WndParamSubUIC(0, 0, _width, _height);
 		_info_wnd.PARAM_SUBUI	= _ui_info;
-		MgrWnd.CreateSubUI<GVProductAwake>(_info_wnd,(int)MgrWnd.E_SORT_OFFSET.PREF_TOP);
+		MgrWnd.CreateSubUI<GVProductAwake>(_info_wnd,2);
 	}
 
 	protected void ProductBreakPage()
@@ -780,11 +780,11 @@ public class GVWndCharaAwake : WndBase
 		_info_wnd.PARAM			= product_param;
 		WndParamSubUIC _ui_info = new WndParamSubUIC(0, 0, _width, _height);
 		_info_wnd.PARAM_SUBUI	= _ui_info;
-		MgrWnd.CreateSubUI<GVProductBreak>(_info_wnd,(int)MgrWnd.E_SORT_OFFSET.PREF_TOP);
+		MgrWnd.CreateSubUI<GVProductBreak>(_info_wnd,2);
 	}
 	protected bool FUNC_WND_PRODUCT( int _type, object _param )
 	{
-		if (_type == GVProductAwake.CMD_FINISH)
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
 		{
 			MgrWnd.FindDestroy(ID_WND_PRODUCT);
 			MgrWnd.LockDel();
@@ -798,7 +798,7 @@ public class GVWndCharaAwake : WndBase
 
 	protected bool FUNC_WND_PRODUCT_TUTO(int _type, object _param)
 	{
-		if (_type == GVProductAwake.CMD_FINISH)
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
 		{
 			MgrWnd.FindDestroy(ID_WND_PRODUCT);
 			MgrWnd.LockDel();
@@ -811,7 +811,7 @@ public class GVWndCharaAwake : WndBase
 
 	protected bool FUNC_WND_PRODUCT_BREAK( int _type, object _param )
 	{
-		if (_type == GVProductAwake.CMD_FINISH)
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
 		{
 			MgrWnd.FindDestroy(ID_WND_PRODUCT_BREAK);
 			MgrWnd.LockDel();
@@ -1627,7 +1627,7 @@ public class GVWndCharaAwake : WndBase
 		info_wnd.PARAM_SUBUI	= _ui_info;
 
 		// 表示  
-		MgrWnd.CreateSubUI<GVProductAwake>(info_wnd, (int)MgrWnd.E_SORT_OFFSET.PREF_TOP);
+		MgrWnd.CreateSubUI<GVProductAwake>(info_wnd, 2);
 	    // ## 
 	    
 	    // [SET] Card Info, Quest

@@ -135,7 +135,7 @@ public class GVWndCharaFiring : WndBase
 			}
 		);
 		// ナビゲータメッセージに
-		(MgrWnd.Find((int)E_SYS_UI.GUIDE) as  GVWndFooter).ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_MES_002));
+		(MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as  GVWndFooter).ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_MES_002));
 		
 		// 関数登録
 		RegCommand(ID_COMBO_TYPE_FILTER, FUNC_COMBO_TYPE_FILTER);
@@ -268,7 +268,7 @@ public class GVWndCharaFiring : WndBase
 	//-------------------------------------------------------------------
 	protected bool FUNC_COMBO_SORTING( int _type,System.Object _param)
 	{
-		if ((int)E_COM_CMD.COMBO == _type)
+		if ((int)E_COMMAND_TYPE.COMBO_CHANGE == _type)
 		{
 			int nSel = int.Parse(_param.ToString());
 			m_eSorting = (S_LIST_CARD.E_SORTING)nSel;
@@ -294,7 +294,7 @@ public class GVWndCharaFiring : WndBase
 	//-------------------------------------------------------------------
 	protected bool FUNC_COMBO_TYPE_FILTER( int _type,System.Object _param)
 	{
-		if ((int)E_COM_CMD.COMBO == _type)
+		if ((int)E_COMMAND_TYPE.COMBO_CHANGE == _type)
 		{
 			int nSel = int.Parse(_param.ToString());
 			m_eFilter = (S_LIST_CARD.E_FILTER)nSel;
@@ -482,7 +482,7 @@ public class GVWndCharaFiring : WndBase
 	//-------------------------------------------------------------------
 	protected bool FUNC_CHILD_PAGEBTNS( int _type,System.Object _param)
 	{
-		if ((int)GVWndUtilPageButton.E_COM.SEEK == _type)
+		if ((int)GVChildPageButtons.E_COM.REFRESH == _type)
 		{
 			GVChildCharaList list = MgrWnd.Find(ID_CHILD_COMMISSION) as GVChildCharaList;
 			if (list == null)				{ return (true); }

@@ -207,7 +207,7 @@ public class GVWndChatPrivate : WndBase
 				else
 				{
 					S_SEND_CHAT_ADD_DATA param = new S_SEND_CHAT_ADD_DATA();
-					param.TYPE = 	(int)MgrGVChatSystem.E_CH_TYPE.PRIVATE;
+					param.TYPE = 	(int)E_CHATSYSTEM_TYPE.CHAT_PRIVATE;
 					param.RECVTYPE = 0;
 					param.RID = m_TargetID;			//ターゲットID
 					param.MSG = strText;			//メッセージ

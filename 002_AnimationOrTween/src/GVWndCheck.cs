@@ -79,7 +79,7 @@ public class GVWndCheck : WndBase
 				IWIconSprFlex infoSpr = new IWIconSprFlex(ID_SPR_CHECK, E_SYS_ICON.GEN_CHECK, 0,0, this);
 				winSpr = MgrWnd.CreateSpr(infoSpr);
 			} else {
-				IWIconSpr infoSpr = new IWIconSpr(ID_SPR_CHECK, ICON.GENERAL_CHECK, 0,0, this);
+				IWIconSpr infoSpr = new IWIconSpr(ID_SPR_CHECK, (int)E_SYS_ICON.GEN_CHECK, 0,0, this);
 				winSpr = MgrWnd.CreateSpr(infoSpr);
 			}
 			

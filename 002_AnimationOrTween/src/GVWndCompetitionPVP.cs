@@ -122,7 +122,7 @@ public class GVWndCompetitionPVP : WndBase
 		MakeSelectFrame();
 
 		// ヘルプ
-		GVWndFooter footer = MgrWnd.Find((int)ENUM.WND.FOOTER_FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		if (footer != null)
 		{
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_GUIDE_BATTLE));

@@ -471,7 +471,7 @@ public class GVWndDiscoverList : WndBase
 	{
 		switch ( _type )
 		{   
-		case WndBase.CmdEvent.Select:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			PostCommand( ID, (int)E_COM.CLOSE, _param );
 			return true;
 		}
@@ -488,7 +488,7 @@ public class GVWndDiscoverList : WndBase
 		
 		switch ( _type )
 		{   
-		case WndBase.CmdEvent.SelLClick:
+		case (int)E_COMMAND_TYPE.GRID_SELECT:
 			int nId = Int32.Parse( _param.ToString() );
 			// During the report tutorial, clicks on any entry other than CARNAC_ID are ignored.
 			if(TBL_TUTORIAL.IsReportTutorial() && nId != GVSelGridDiscover.CARNAC_ID ) return false;
@@ -518,7 +518,7 @@ public class GVWndDiscoverList : WndBase
 			default:
 				// Outside the album view, the click is passed up to the owner window as the grid's
 				// own click command.
-				PostCommand( ID, (int)GVSelGridDiscover.E_COM.SEL_L_CLICK, _param );
+				PostCommand( ID, (int)E_COMMAND_TYPE.GRID_SELECT, _param );
 				break;
 			}
 			
@@ -535,7 +535,7 @@ public class GVWndDiscoverList : WndBase
 	{		
 		switch ( _type )
 		{   
-		case WndBase.CmdEvent.ChangeIndex:
+		case (int)E_COMMAND_TYPE.COMBO_CHANGE:
 			int nTab = int.Parse( _param.ToString() );
 			ChangeTab( (E_DIG_DISCOV_KIND)nTab );
 			return true;
@@ -567,7 +567,7 @@ public class GVWndDiscoverList : WndBase
 	{		
 		switch ( _type )
 		{   
-		case WndBase.CmdEvent.ChangeIndex:
+		case (int)E_COMMAND_TYPE.COMBO_CHANGE:
 			int nSort = int.Parse( _param.ToString() );
 			ChangeSort( (S_INFO_DISCOVER.E_SORT)nSort );
 			return true;
@@ -598,7 +598,7 @@ public class GVWndDiscoverList : WndBase
 	{
 		switch ( _type )
 		{   
-		case WndBase.CmdEvent.Select:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// The list hides itself while the bonus modal is open, and FUNC_ALBUM_BONUS_CLOSE
 			// shows it again.
 			WndBase Wnd = MgrWnd.Find( ID ) as WndBase;
@@ -636,7 +636,7 @@ public class GVWndDiscoverList : WndBase
 		switch( _type )
 		{
 		
-		case WndBase.COM_ADD://閉じるボタン押下
+		case 23://閉じるボタン押下
 			// The modal is closed before the bonus window is destroyed, and the list is shown
 			// again only after that.
 			MgrWnd.CloseModal(true);
@@ -652,7 +652,7 @@ public class GVWndDiscoverList : WndBase
 			if( Wnd != null )
 			{ 
 				Wnd.Show();
-				GVWndFooter wndF = MgrWnd.Find((int)GVWndControl.E_CTLR.FOOTER) as GVWndFooter;
+				GVWndFooter wndF = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 				// This assumes the footer window exists; if the lookup returns null, this line
 				// throws.
 				wndF.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_04 ) );
@@ -674,7 +674,7 @@ public class GVWndDiscoverList : WndBase
 		
 		// A page change only rebuilds the grid; the page buttons stay as they are, keeping the
 		// current page.
-		case WndBase.COM_ADD:
+		case (int)GVChildPageButtons.E_COM.REFRESH:
 			this.MakeItemList();
 			return true;
 		}

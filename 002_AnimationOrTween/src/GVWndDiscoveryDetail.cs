@@ -319,7 +319,7 @@ public class GVWndDiscoveryDetail : WndBase
 	{
 		switch ( _type )
 		{
-		case WndBase.CmdEvent.Select:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// The close request goes to the owner window, which closes the modal in its
 			// FUNC_WND_DETAIL.
 			PostCommand( ID, (int)E_COM.CLOSE, _param );

@@ -220,7 +220,7 @@ public class GVWndDockyardBuildShip : WndBase {
         switch( _type )
         {
 
-        case WndBase.CmdEvent.Select:
+        case (int)E_COMMAND_TYPE.COMMAND:
             // Only the state changes here; the next Rebuild opens the new screen.
             m_rBluePrint = (S_INFO_SHIP_BLUEPRINT)_param;
             m_eTransit = E_TRANSIT.BUILD;
@@ -239,14 +239,14 @@ public class GVWndDockyardBuildShip : WndBase {
         switch(_type)
         {
     
-        case WndBase.CmdEvent.Select:
+        case (int)E_COMMAND_TYPE.COMMAND:
             // If the parameter is not an S_INFO_UID, the result ID becomes null.
             m_rResultUID = _param as S_INFO_UID;
 			m_eTransit = E_TRANSIT.RESULT;
             this.m_bInvalidate = true;
             return true;
 
-        case WndBase.CmdEvent.InfoClose:
+        case (int)E_COMMAND_TYPE.YESNO_NO:
 			m_eTransit = E_TRANSIT.LIST;
             this.m_bInvalidate = true;
 			return true;

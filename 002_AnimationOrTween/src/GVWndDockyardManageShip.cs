@@ -158,11 +158,11 @@ public class GVWndDockyardManageShip : WndBase
 		_wnd.SetEnable( false );
 		
 		IWIconSpr _iw_sprite = new IWIconSpr(
-			(int)GVWndCommon.E_WND_ICON.ARROW_RIGHT,
+			(int)E_SYS_ICON.PROFILE_ARROW,
 			X_ALLOW, Y_ALLOW,
 			this
 		);
-		WndSprite _wnd_sprite = WndSprite.CreateFunc( _iw_sprite );
+		WndSprite _wnd_sprite = (WndSprite)WndSprite.CreateFunc( _iw_sprite );
 	}
 	
 	

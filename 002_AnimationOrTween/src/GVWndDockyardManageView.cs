@@ -573,14 +573,14 @@ public class GVWndDockyardManageView : WndBase
 	/// </summary>
 	protected bool FUNC_WND_SKILL_RESET( int _type, object _param )
 	{
-		if( _type == (int)GVWndDockyardSkillReset.E_COM.ENTER )
+		if( _type == 24 )
 		{
 			// そのまま反映.
 			PostCommand( ID, _type, _param );
 			return true;
 		}
 
-		if( _type == (int)GVWndDockyardSkillReset.E_COM.RETURN )
+		if( _type == 25 )
 		{
 			// 戻る.
 			ChangeTransit( GVWndDockyardManageView.E_TRANSIT.REPAIR );

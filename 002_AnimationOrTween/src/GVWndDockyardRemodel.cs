@@ -305,7 +305,7 @@ public class GVWndDockyardRemodel : WndBase
         InfoWnd kInfoModel = new InfoWndR(ID_WND_SHIP_MODEL, nModelX, nModelY, nModelWidth, nModelHeight, this);
         kInfoModel.PARAM = kModelContent;
         kInfoModel.PARAM_SUBUI = new WndParamSubUI(nMemoX, nMemoY, nModelWidth, nModelHeight, this, false);
-        MgrWnd.CreateSubUI<GVWndShipModel>(kInfoModel, (int)MgrSystem.E_SEGMENT_WITH_LAYER.TOP_FIXED_FRAME);
+        MgrWnd.CreateSubUI<GVWndShipModel>(kInfoModel, 2);
 
         /////////////////////
         //  艦艇詳細
@@ -824,7 +824,7 @@ public class GVWndDockyardRemodel : WndBase
 			{
 				PARAM = param,
 				PARAM_SUBUI = new WndParamSubUI((int)(movePos.x - nHalfWidth), (int)(movePos.y - nHalfHeight), nSprWidth, nSprHeight, this, false),
-			}, (int)MgrSystem.E_SEGMENT_WITH_LAYER.TOP_FIXED_FRAME);
+			}, 2);
 		}
 		else
 		{
@@ -1077,7 +1077,7 @@ public class GVWndDockyardRemodel : WndBase
 	// ------------------------------------------------------------------ //
     private bool FUNC_WND_SHIP_LIST(int _type, System.Object _param)
     {
-        if (_type == (int)MgrWnd.E_WND_CALL_BACK.SELECT)	//子ウィンドウで何かが選択された
+        if (_type == (int)E_COMMAND_TYPE.GRID_SELECT)	//子ウィンドウで何かが選択された
         {
             S_INFO_UID shipUID = (S_INFO_UID)_param;
             m_rSlectedUID = shipUID;
@@ -1089,7 +1089,7 @@ public class GVWndDockyardRemodel : WndBase
 
 	private bool FUNC_BTN_SELECT_SHIP (int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			InitData();
 			ChangePage(E_PAGE.MAIN);
@@ -1100,7 +1100,7 @@ public class GVWndDockyardRemodel : WndBase
 
 	private bool FUNC_BTN_BACK(int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Going back steps to the previous page value, which only works while MAIN directly
 			// follows TOP in the enum.
@@ -1112,7 +1112,7 @@ public class GVWndDockyardRemodel : WndBase
 
     protected bool FUNC_BTN_BACK_TO_LIST(int _type, System.Object _param)
     {
-        if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COMMAND.WND_BACK_TO_LIST, _param);
             return true;
@@ -1122,7 +1122,7 @@ public class GVWndDockyardRemodel : WndBase
 
 	private bool FUNC_BTN_CONFIRM(int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
             // The handler still returns early on zero cost, because the button can receive
             // callbacks while disabled.
@@ -1216,7 +1216,7 @@ public class GVWndDockyardRemodel : WndBase
 
 	private bool FUNC_BTN_RESET(int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			InitData();
 			m_bInvalidate = true;
@@ -1400,7 +1400,7 @@ public class GVWndDockyardRemodel : WndBase
 	/// パーツ一括外し
 	protected bool FUNC_BTN_REMOVE_ALL(int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			DropAllParts();
 			return true;
@@ -1411,7 +1411,7 @@ public class GVWndDockyardRemodel : WndBase
 	/// パーツと紋章を切り替える
 	protected bool FUNC_BTN_CHANGE_KIND(int _type, System.Object _param)
 	{
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			ChangeKind();
             if (m_bPossessionSelected)
@@ -1432,7 +1432,7 @@ public class GVWndDockyardRemodel : WndBase
 	{
 		// Color selection runs only in emblem mode.
 		if (m_eEquipMode != E_EQUIP_MODE.EMBLEM) return false;				//艦型紋章の編集モード以外の時は透かす
-		if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
             // Input is locked while the color picker is open; both exits from the picker release
             // the lock.
@@ -1445,7 +1445,7 @@ public class GVWndDockyardRemodel : WndBase
 			infoChangeColor.PARAM = kContent;
 
 			infoChangeColor.PARAM_SUBUI = new WndParamSubUI(157 + 4, 28, GVChildChangeSymbolColor.CalcWidth(), GVChildChangeSymbolColor.CalcHeight(), null, false);
-			MgrWnd.CreateSubUI<GVChildChangeSymbolColor>(infoChangeColor, (int)MgrSystem.E_SEGMENT_WITH_LAYER.TOP_FIXED_FRAME);
+			MgrWnd.CreateSubUI<GVChildChangeSymbolColor>(infoChangeColor, 2);
 			return true;
 		}
 		return false;
@@ -1476,8 +1476,8 @@ public class GVWndDockyardRemodel : WndBase
 	{
 		S_RECV_SHIP_PARTS_REPLACE_DATA vSRecvShipPartsReplaceData = (S_RECV_SHIP_PARTS_REPLACE_DATA)_param;
 
-		S_INFO_SHIP[] arSrcShip = vSRecvShipPartsReplaceData.GET_SHIP();
-		S_INFO_SHIP_PART[] arSrcShipParts = vSRecvShipPartsReplaceData.GET_SHIP_PARTS();
+		S_UT_SHIP arSrcShip = vSRecvShipPartsReplaceData.GET_SHIP();
+		S_UT_SHIP_PARTS arSrcShipParts = vSRecvShipPartsReplaceData.GET_SHIP_PARTS();
 		// The ship and part lists are rebuilt from the server reply before the screen reloads its
 		// working copies from them.
 		MgrGVPlayer.SHIP_LIST.Init(arSrcShip);

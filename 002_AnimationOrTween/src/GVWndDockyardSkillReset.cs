@@ -283,7 +283,7 @@ public class GVWndDockyardSkillReset : WndBase {
 	protected bool FUNC_WND_SHIP_LIST( int _type, object _param ) {
 		// The grid's command param is the UID of the chosen ship. Other grid commands are still
 		// reported as handled.
-		if (_type == (int) GVChildGridShip.E_COM.SELECT_DETAIL) {
+		if (_type == (int) E_COMMAND_TYPE.GRID_SELECT) {
 			S_INFO_UID rSelectedUID = _param as S_INFO_UID;
 			m_rSelectedUID = rSelectedUID;
 			UpdateShipInfo();

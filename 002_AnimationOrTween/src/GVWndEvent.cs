@@ -509,7 +509,7 @@ public class GVWndEvent : WndBase
         portWnd.Show();
 
         // FlashBackの描画後にプレイヤーステータスを再表示
-        GVWndPlayerStatus rWndPlayerStatus = MgrWnd.Find<GVWndPlayerStatus>(E_WNDID.GVWndPlayerStatus);
+        GVWndPlayerStatus rWndPlayerStatus = MgrWnd.Find<GVWndPlayerStatus>((int)E_USER_CTRL.WND_PLAYER_STATUS);
         if (rWndPlayerStatus != null && !rWndPlayerStatus.IsShow())
         {
             rWndPlayerStatus.Show();
@@ -519,7 +519,7 @@ public class GVWndEvent : WndBase
         MgrScene.Inst.FADE.In();
 
         // フッターを非表示にする
-        GVWndFooter footer = MgrWnd.Find(E_WNDID.GVWndFooter) as GVWndFooter;
+        GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         if (footer != null)
         {
             footer.Hide();
@@ -583,7 +583,7 @@ public class GVWndEvent : WndBase
             MgrWnd.LockDel();
 
             // FlashBack描画時にプレイヤーステータスが見えないように非表示にする
-            GVWndPlayerStatus rWndPlayerStatus = MgrWnd.Find<GVWndPlayerStatus>(E_WNDID.GVWndPlayerStatus);
+            GVWndPlayerStatus rWndPlayerStatus = MgrWnd.Find<GVWndPlayerStatus>((int)E_USER_CTRL.WND_PLAYER_STATUS);
             if (rWndPlayerStatus != null)
             {
                 rWndPlayerStatus.Hide();

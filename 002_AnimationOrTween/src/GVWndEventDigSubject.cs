@@ -269,7 +269,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_CHILD_TREASURE( int nType, object rParam )
 	{
-		if( nType == (int)GVChildEventDigTreasure.E_COM.DECIDE )
+		if( nType == (int)GVChildEventDigTreasure.E_COM.SELITEM )
 		{
 			GVSPItemEventDigTreasure rTreasure = rParam as GVSPItemEventDigTreasure;
 			if( rTreasure == null ){	return false;	}
@@ -281,7 +281,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_WND_TREASURE_ACTION( int nType, object rParam )
 	{
-		if( nType == (int)GVWndEventDigTreasureAction.E_COM.DECIDE )
+		if( nType == (int)GVWndEventDigTreasureAction.E_COM.PLUNDER )
 		{
 			// Sending before closing the modal lets the request use the treasure passed in with
 			// the command.
@@ -535,7 +535,7 @@ public class GVWndEventDigSubject : WndBase
 	//============================================================
 	protected bool FUNC_WND_REPORT( int nType, object rParam )
 	{
-		if( nType == (int)GVWndEventDigReport.E_COM.DECIDE )
+		if( nType == (int)GVWndEventDigReport.E_COM.CLOSE )
 		{
 			// The report window is destroyed, the screen is shown again and the modal layer is
 			// closed before any sub-event scenario plays.
