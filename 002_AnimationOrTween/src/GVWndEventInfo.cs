@@ -415,11 +415,11 @@ public class GVWndEventInfo : WndBase {
 		const float Y = 286;
 				
 		// 幅取得
-		int nW = MgrGVAtlas.WidthBtn( IM.E_BTN.BTN_BANNER_NEXT );
+		int nW = MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.GENERIC_ALLOW_R );
 
 		// ボタン作る
 		IWBtnBtnR param = 
-			new IWBtnBtnR( ID_BTN_BUNNER_SWITCH, IM.E_BTN.BTN_BANNER_NEXT,	
+			new IWBtnBtnR( ID_BTN_BUNNER_SWITCH, (int)E_SYS_BTN.GENERIC_ALLOW_R,	
 							(int)(X - nW), (int)(Y), this );
 							
 		var wndBtn = MgrWnd.CreateCircleBtn( param );
@@ -680,7 +680,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndBeginnerEventView.CalcWidth();
 		int nH = GVWndBeginnerEventView.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.BEGINORDAER_VIEW, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE, nPosX, nPosY, nW, nH, ctrl);
 		MgrWnd.CreateWindow<GVWndBeginnerEventView>(rInfo);
 
 		return true;
@@ -883,7 +883,7 @@ public class GVWndEventInfo : WndBase {
 		if( rInfo != null ) {
 			// A campaign with a direct jump target sends BANNER_JUMP instead of opening the
 			// campaign window.
-			if( rInfo.JUMP_DIRECT != E_INFO_WND.INVALID ) {
+			if( rInfo.JUMP_DIRECT != E_EVENT_BANNER_JUMP.INVALID ) {
 
 				// 遷移命令
 				PostCommand( ID , (int)E_COM.BANNER_JUMP, rInfo.JUMP_DIRECT );
@@ -905,7 +905,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndToolCampaign.CalcWidth();
 		int nH = GVWndToolCampaign.CalcHeight();
 
-		InfoWnd rInfoWnd = new InfoWnd(WND.CAMPAIGN_VIEW, 0 , 0 , nW, nH , ctrl );
+		InfoWnd rInfoWnd = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.TOOLCAMPAIGN, 0 , 0 , nW, nH , ctrl );
 		rInfoWnd.PARAM = nGroupID;
 		rInfoWnd.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 		// The sub-UI is offset by X_TOOLCAMPAIGN/Y_TOOLCAMPAIGN and is 40 taller than the window.
@@ -980,7 +980,7 @@ public class GVWndEventInfo : WndBase {
 	protected bool FUNC_CHILD_BUNNER( int _type , object _param ) {
 		switch (_type)
 		{
-		case (int)GVChildEventInfo.E_COM.JUMP:
+		case (int)GVChildEventInfo.E_COM.COMMAND:
 			{
 				S_INFO_EVENT rInfo = _param as S_INFO_EVENT;
 				if (rInfo == null)
@@ -1085,7 +1085,7 @@ public class GVWndEventInfo : WndBase {
 			int nW = GVWndDailyQuestInfo.CalcWidth();
 			int nH = GVWndDailyQuestInfo.CalcHeight();
 
-			InfoWnd rInfo = new InfoWnd(WND.TODAY_QUEST_INFO, nInitPosX, nInitPosY, nW, nH, ctrl);
+			InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST, nInitPosX, nInitPosY, nW, nH, ctrl);
 
 			List<int> listId = new List<int>(rData.ID);
 			List<byte> listReward = new List<byte>(rData.DAILY_REWARD_ID);
@@ -1135,7 +1135,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndExcursionTitle.CalcWidth();
 		int nH = GVWndExcursionTitle.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.EXPEDITION, nPosX, nPosY, nW, nH, this);
+		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION, nPosX, nPosY, nW, nH, this);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;
@@ -1420,7 +1420,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndSeasonCP.CalcWidth();
 		int nH = GVWndSeasonCP.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.CP_SEASON, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.SEASON_CP, nPosX, nPosY, nW, nH, ctrl);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;

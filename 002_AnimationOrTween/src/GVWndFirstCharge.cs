@@ -82,7 +82,7 @@ public class GVWndFirstCharge : WndBase
         int BTN_SYS_SHOP_H = 78;
         // The shop button is parented to the inner frame, so its 107/232 position is relative to
         // the frame and not to the window.
-        IWBtnBtn SYS_SHOP_INFO = new IWBtnBtn(ID_BTN_SYS_SHOP, (int)BTN_COM.SQU_B,
+        IWBtnBtn SYS_SHOP_INFO = new IWBtnBtn(ID_BTN_SYS_SHOP, (int)E_SYS_BTN.GENERIC_SQU,
             BTN_SYS_SHOP_X, BTN_SYS_SHOP_Y, BTN_SYS_SHOP_W, BTN_SYS_SHOP_H, FISH_WND);
         WndBase WND_SYS_SHOP = MgrWnd.CreateBtn(SYS_SHOP_INFO);
 

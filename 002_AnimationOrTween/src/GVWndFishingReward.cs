@@ -92,7 +92,7 @@ public class GVWndFishingReward : WndBase
 	{
 		// This is the SQU_A button height minus 2 pixels on each side. For example, a height of 60
 		// gives 56.
-		int h = MgrGVAtlas.HeightBtn( (int)BTN_COM.SQU_A );
+		int h = MgrGVAtlas.HeightBtn( (int)E_SYS_BTN.GENERIC_SQU );
 		return h - (2 * 2);
 	}
 
@@ -193,7 +193,7 @@ public class GVWndFishingReward : WndBase
     //=====================================
     protected void MakeButtons()
     {
-        int BTN_W = MgrGVAtlas.WidthBtn( (int)BTN_COM.SQU_C );
+        int BTN_W = MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.GENERIC_SQU );
         // The OK button is centred using the SQU_C width. For example, a 200-wide button gives
         // (541-200)/2 = 170.
         int BTN_X = (CalcWidth() - BTN_W) / 2;

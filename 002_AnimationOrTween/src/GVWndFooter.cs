@@ -65,7 +65,7 @@ public class GVWndFooter : WndBase
                     MgrWnd.FindDestroy(ID_BTN_TWEET);
                     // The negative Y places the button above the footer strip, and the FRONT layer
                     // keeps it drawn over other windows.
-                    MgrWnd.CreateBtn(new IWBtnBtn(ID_BTN_TWEET, (int)BTN_COM.BIRD, 10, -33, this)
+                    MgrWnd.CreateBtn(new IWBtnBtn(ID_BTN_TWEET, (int)E_SYS_BTN.CHAT_SP, 10, -33, this)
                     {
                         LAYER_TYPE = InfoWnd.E_LAYER_TYPE.FRONT,
                     });
@@ -101,7 +101,7 @@ public class GVWndFooter : WndBase
                     true
                 );
                 TWEET_INFO.PARAM_SUBUI = new WndParamSubUI(child_x, child_y, child_w, child_h, this, false);
-                MgrWnd.CreateSubUI<ChildAnimeLbl>(TWEET_INFO, MgrWnd.T_SUB_WINDOW_ID.TOSS);
+                MgrWnd.CreateSubUI<ChildAnimeLbl>(TWEET_INFO, 2);
                 
                 RegCommand(ID_CHILD_TWEET, new CmdTable(FUNC_CHILD_TWEET)); //tweet本文クリックでつぶやき
                 // Registering here lets the friend/block subwindow opened from a tweet click
@@ -140,7 +140,7 @@ public class GVWndFooter : WndBase
                     true
                 );
                 TWEET_INFO_.PARAM_SUBUI = new WndParamSubUI(child_x_, child_y_, child_w_, child_h_, this, false);
-                MgrWnd.CreateSubUI<ChildAnimeLbl>(TWEET_INFO_, MgrWnd.T_SUB_WINDOW_ID.TOSS);
+                MgrWnd.CreateSubUI<ChildAnimeLbl>(TWEET_INFO_, 2);
 
                 break;
 
@@ -344,7 +344,7 @@ public class GVWndFooter : WndBase
                 // tweet button at -33.
                 if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.TWEET))
                 {
-                    WndBtn BTN_RING = MgrWnd.CreateBtn(new IWBtnBtn(ID_BTN_CHAT_SYSTEM, (int)BTN_COM.RING, 10, -88, this)
+                    WndBtn BTN_RING = MgrWnd.CreateBtn(new IWBtnBtn(ID_BTN_CHAT_SYSTEM, (int)E_SYS_BTN.CHAT, 10, -88, this)
                     {
                         LAYER_TYPE = InfoWnd.E_LAYER_TYPE.FRONT,
                     });
@@ -514,7 +514,7 @@ public class GVWndFooter : WndBase
                 }
                 // The tweet modal is placed at 97,319 and parented to the current view. Its sub-UI
                 // area covers the full 960x600 screen.
-                InfoWnd T_INFO = new InfoWnd( MgrWnd.T_MODAL_WINDOW_ID.TWEET, 97, 319, GVWndTweet.CalcWidth(), GVWndTweet.CalcHeight(), ROOT )
+                InfoWnd T_INFO = new InfoWnd( MgrWnd.GetNewWindowID(), 97, 319, GVWndTweet.CalcWidth(), GVWndTweet.CalcHeight(), ROOT )
                 {
                     PARAM_SUBUI = new WndParamSubUI( 0, 0, 960, 600, null, false ),
                     CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE,
@@ -558,7 +558,7 @@ public class GVWndFooter : WndBase
                 {
                     // A tap proceeds only for a current tweet from a user that is not blocked, has
                     // a user tweet type, has the TWEET_FRIEND tutorial open, and has an ID above
-                    // DefsTweet.SYSTEM. Every other case returns true and opens nothing.
+                    // 0, the ID system messages carry. Every other case returns true and opens nothing.
                     S_MESSAGE tweet = MgrGVTweet.Inst.GetCurTweet();
                     if( null == tweet )
                     {
@@ -587,7 +587,7 @@ public class GVWndFooter : WndBase
                         return true;
                     }
 
-                    if( tweet.m_TargetID <= (uint)DefsTweet.SYSTEM )
+                    if( tweet.m_TargetID <= 0 )
                     {
                         return true;
                     }
@@ -631,13 +631,13 @@ public class GVWndFooter : WndBase
                     int WND_X = 0;
                     // The Y position is the bottom-relative 600-324 = 276.
                     int WND_Y = 600 - 324;
-                    GVTPFriendBtn _param = new GVTPFriendBtn(frd_req, (int)tweet.m_TargetID, frd_name);
+                    GVTPFriendBtn _frdParam = new GVTPFriendBtn(frd_req, (int)tweet.m_TargetID, frd_name);
                     MgrWnd.CreateSubUI< GVWndTweetFriendAndBlock >( new InfoWndC( ID_WND_FRIEND_BLOCK, WND_X, WND_Y, WND_W, WND_H, this )
                     {
-                        PARAM = _param,
+                        PARAM = _frdParam,
                         PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600),
                         ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
-                    }, (int)MgrWnd.T_SUB_WINDOW_ID.TOSS );
+                    }, 2 );
                 }
                 return true;
             }
@@ -672,7 +672,7 @@ public class GVWndFooter : WndBase
     {
         switch (_type)
         {
-            case (int)E_SYS_WIDGET.CLOSE:
+            case (int)GVWndTweetFriendAndBlock.E_COM.CLOSE:
             {
                 // The subwindow is destroyed before the lock is released, which pairs with the
                 // LockAdd in FUNC_CHILD_TWEET.

@@ -282,12 +282,12 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         // Callbacks from the campaign and dialog views are routed through the view IDs as
         // commands, not through the button IDs.
-        RegCommand((int)UseView.DAILY_QUEST, new CmdTable(FUNC_WND_DAILY_QUEST));
-        RegCommand((int)UseView.TOOLCAMPAIGN, new CmdTable(FUNC_WND_TOOLCAMPAIGN));
-        RegCommand((int)UseView.SPECIAL_EXCURSION, new CmdTable(FUNC_WND_SP_EXCURSION));
-        RegCommand((int)UseView.CAMPAIGN, new CmdTable(FUNC_WND_EVENT));       // イベント系キャンペーン画面からのコールバック.
-        RegCommand((int)UseView.SEASON_CP, new CmdTable(FUNC_WND_SEASON_CP));
-        RegCommand((int)UseView.FIRST_CHARGE, new CmdTable(FUNC_WND_FIRST_CHARGE));
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST, new CmdTable(FUNC_WND_DAILY_QUEST));
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.TOOLCAMPAIGN, new CmdTable(FUNC_WND_TOOLCAMPAIGN));
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION, new CmdTable(FUNC_WND_SP_EXCURSION));
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.CAMPAIGN, new CmdTable(FUNC_WND_EVENT));       // イベント系キャンペーン画面からのコールバック.
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.SEASON_CP, new CmdTable(FUNC_WND_SEASON_CP));
+        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE, new CmdTable(FUNC_WND_FIRST_CHARGE));
 
         // The base class is called last, after all commands and callbacks of this view are
         // registered.
@@ -314,7 +314,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
                                                           null));
 
         // このViewに存在する拡張ボタンの高さを求める
-        int iBtnH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_DEPT) + 64;
+        int iBtnH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DEPT) + 64;
 
         // ボタンのローカル座標用変数
         int iLx = 5;
@@ -325,12 +325,12 @@ public class GVWndPortView : GVWndPortViewTowGoal
         // 部署ボタン
         if (IsOpenDept() == true)
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_DEPT);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_DEPT);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.DEPT);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DEPT);
             // The department button is made in both branches; only the enable state differs, so
             // the rest of the row keeps its position.
             IWBtnBtnR initDept = new IWBtnBtnR(ID_BTN_DEPT,
-                                              (int)E_SYS_BTN.BTN_MAIN_DEPT,
+                                              (int)E_SYS_BTN.DEPT,
                                               iLx,
                                               -iH,
                                               rBtnWnd);
@@ -349,10 +349,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         }
         else
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_DEPT);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_DEPT);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.DEPT);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DEPT);
             IWBtnBtnR initDept = new IWBtnBtnR(ID_BTN_DEPT,
-                                              (int)E_SYS_BTN.BTN_MAIN_DEPT,
+                                              (int)E_SYS_BTN.DEPT,
                                               iLx,
                                               -iH,
                                               rBtnWnd);
@@ -365,10 +365,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         // 交易所ボタン
         if (true == IsOpenMarket())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_MARKET);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_MARKET);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.MARKET);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.MARKET);
             IWBtnBtnR initMarket = new IWBtnBtnR(ID_BTN_MARKET,
-                                                 (int)E_SYS_BTN.BTN_MAIN_MARKET,
+                                                 (int)E_SYS_BTN.MARKET,
                                                  iLx,
                                                  -iH,
                                                  rBtnWnd);
@@ -399,10 +399,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
             // an event or a depot, no slot is taken.
             if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.MARKET) == false)
             {
-                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_MARKET);
-                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_MARKET);
+                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.MARKET);
+                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.MARKET);
                 IWBtnBtnR initMarket = new IWBtnBtnR(ID_BTN_MARKET,
-                                                     (int)E_SYS_BTN.BTN_MAIN_MARKET,
+                                                     (int)E_SYS_BTN.MARKET,
                                                      iLx,
                                                      -iH,
                                                      rBtnWnd);
@@ -415,10 +415,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         if (true == IsOpenDock())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_SHIP);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_SHIP);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.DOCK);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DOCK);
             IWBtnBtnR initDock = new IWBtnBtnR(ID_BTN_FLEET,
-                                               (int)E_SYS_BTN.BTN_MAIN_SHIP,
+                                               (int)E_SYS_BTN.DOCK,
                                                iLx,
                                                -iH,
                                                rBtnWnd);
@@ -435,10 +435,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         {
             if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.FLEET) == false)
             {
-                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_SHIP);
-                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_SHIP);
+                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.DOCK);
+                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DOCK);
                 IWBtnBtnR initDock = new IWBtnBtnR(ID_BTN_FLEET,
-                                                   (int)E_SYS_BTN.BTN_MAIN_SHIP,
+                                                   (int)E_SYS_BTN.DOCK,
                                                    iLx,
                                                    -iH,
                                                    rBtnWnd);
@@ -452,10 +452,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         if (true == IsOpenRequest())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_REQ);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_REQ);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.QUEST);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.QUEST);
             IWBtnBtnR initRequest = new IWBtnBtnR(ID_BTN_REQUEST,
-                                                  (int)E_SYS_BTN.BTN_MAIN_REQ,
+                                                  (int)E_SYS_BTN.QUEST,
                                                   iLx,
                                                   -iH,
                                                   rBtnWnd);
@@ -475,10 +475,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         {
             if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.REQUEST) == false)
             {
-                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_REQ);
-                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_REQ);
+                int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.QUEST);
+                int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.QUEST);
                 IWBtnBtnR initRequest = new IWBtnBtnR(ID_BTN_REQUEST,
-                                                      (int)E_SYS_BTN.BTN_MAIN_REQ,
+                                                      (int)E_SYS_BTN.QUEST,
                                                       iLx,
                                                       -iH,
                                                       rBtnWnd);
@@ -492,10 +492,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         
         if (true == IsOpenPalace())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_PALACE);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_PALACE);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.PALACE);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.PALACE);
             IWBtnBtnR initPalace = new IWBtnBtnR(ID_BTN_PALACE,
-                                                 (int)E_SYS_BTN.BTN_MAIN_PALACE,
+                                                 (int)E_SYS_BTN.PALACE,
                                                  iLx,
                                                  -iH,
                                                  rBtnWnd);
@@ -514,7 +514,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         if (true == IsOpenHomebase())
         {
             // The home base uses its own button image index for width, height and image alike.
-            int _index = (int)E_SYS_BTN.BTN_HOME_BASE;
+            int _index = (int)E_SYS_BTN.HOMEBASE;
             int iW = MgrGVAtlas.WidthBtn(_index);
             int iH = MgrGVAtlas.HeightBtn(_index);
             IWBtnBtnR initHomebase = new IWBtnBtnR(ID_BTN_HOMEBASE,
@@ -532,10 +532,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         {
             // Width and height come from the palace button, while the image index is the home base
             // button; the slot size follows the palace image.
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_PALACE);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_PALACE);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.PALACE);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.PALACE);
             IWBtnBtnR initPalace = new IWBtnBtnR(ID_BTN_MILLIONAIRE,
-                                                 (int)E_SYS_BTN.BTN_MAIN_HOMEBASE,
+                                                 (int)E_SYS_BTN.HOMEBASE,
                                                  iLx,
                                                  -iH,
                                                  rBtnWnd);
@@ -547,10 +547,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
         
         if (true == IsOpenEnhance())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_BOOST);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_BOOST);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_SHIP_BONUS);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_SHIP_BONUS);
             IWBtnBtnR initEnhance = new IWBtnBtnR(ID_BTN_ENHANCE,
-                                                 (int)E_SYS_BTN.BTN_BOOST,
+                                                 (int)E_SYS_BTN.BTN_SHIP_BONUS,
                                                  iLx,
                                                  -iH,
                                                  rBtnWnd);
@@ -562,10 +562,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         if (true == IsOpenCookingRoom())
         {
-            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTN_MAIN_COOKING);
-            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_COOKING);
+            int iW = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.BTL_COOKING_ROOM);
+            int iH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTL_COOKING_ROOM);
             IWBtnBtnR initCooking = new IWBtnBtnR(ID_BTN_COOKING,
-                                                 (int)E_SYS_BTN.BTN_MAIN_COOKING,
+                                                 (int)E_SYS_BTN.BTL_COOKING_ROOM,
                                                  iLx,
                                                  -iH,
                                                  rBtnWnd);
@@ -618,7 +618,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
                                                              null,
                                                              null));
 
-        int iFooterBtnH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.BTN_MAIN_DEPT);
+        int iFooterBtnH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.DEPT);
 
         int iFillOpenBtnLx = 761;
         int iPvpOpenBtnLx = 658;
@@ -626,7 +626,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         if (true == IsOpenGuild())
         {
             IWBtnBtn init = new IWBtnBtn(ID_BTN_GUILD,
-                                         (int)E_SYS_BTN.BTN_MAIN_GUILD,
+                                         (int)E_SYS_BTN.GUILD,
                                          iFillOpenBtnLx,
                                          50,
                                          rFooterBtnWnd);
@@ -638,7 +638,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         if (true == IsOpenPVP())
         {
             IWBtnBtn init = new IWBtnBtn(ID_BTN_PVP,
-                                         (int)E_SYS_BTN.BTN_MAIN_HYPER,
+                                         (int)E_SYS_BTN.MATCH,
                                          iPvpOpenBtnLx,
                                          50,
                                          rFooterBtnWnd);
@@ -1334,13 +1334,13 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_DAILY_QUEST(int _type, object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TUTORIAL)
+        if (_type == (int)GVWndDailyQuest.E_COM.CONFIRM)
         {
             MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DAILY_CONFIRM, (int)_param);
         }
-        else if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TOP || _type == (int)E_COM_CALLBACK.VIEW_CHANGE_BOTTOM)
+        else if (_type == (int)GVWndDailyQuest.E_COM.CANCEL || _type == (int)GVWndDailyQuest.E_COM.CLOSE)
         {
-            MgrWnd.FindDestroy((int)UseView.DAILY_QUEST);
+            MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST);
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
             GVWndViewBase _rView = MgrGVApp.GetView();
             if (_rView != null)
@@ -1349,7 +1349,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
             }
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[E]
             //! メニューボタンを再作成
-            GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)UseView.FOOTER) as GVWndFooter;
+            GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
             // The footer is rebuilt only when it was made as a menu footer; other footers stay as
             // they are.
             GVWndViewBase.E_VIEW_TYPE _type2 = (GVWndViewBase.E_VIEW_TYPE)(_rFooter.INIT_INFO.PARAM);
@@ -1369,10 +1369,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_FIRST_CHARGE(int _type, object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TOP)
+        if (_type == (int)GVWndFirstCharge.E_COM.CANCEL)
         {
                 // [cache] タイトルへ移動して初回課金アイコンが非表示にならないための対処 [S]
-                MgrWnd.FindDestroy((int)UseView.FIRST_CHARGE);
+                MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE);
                 // [cache] タイトルへ移動して初回課金アイコンが非表示にならないための対処 [E]
 
                 // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
@@ -1383,7 +1383,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
                 }
                 // [ADD]2014.02.25 キャッシュ系キャンペーン用[E]
                 //! メニューボタンを再作成
-                GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)UseView.FOOTER) as GVWndFooter;
+                GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
                 GVWndViewBase.E_VIEW_TYPE _type2 = (GVWndViewBase.E_VIEW_TYPE)(_rFooter.INIT_INFO.PARAM);
                 if (_type2 == GVWndViewBase.E_VIEW_TYPE.MENU)
             {
@@ -1400,7 +1400,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_EVENT(int _type, object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TOP)
+        if (_type == (int)GVWndEventInfo.E_COM.BANNER_JUMP)
         {
             // targetに合わせてリクエスト作成
             SendCampaignJump((E_EVENT_BANNER_JUMP)(int)_param);
@@ -1533,7 +1533,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_TOOLCAMPAIGN(int _type, object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TUTORIAL)
+        if (_type == (int)GVWndToolCampaign.E_COM.CLOSE)
         {
             MgrWnd.CloseModal(true);
 
@@ -1546,7 +1546,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[E]
             return true;
         }
-        else if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_BOTTOM)
+        else if (_type == (int)GVWndToolCampaign.E_COM.BANNER_BTN_JUMP)
         {
             SendCampaignJump((E_EVENT_BANNER_JUMP)(int)_param);
             return true;
@@ -1559,10 +1559,10 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_SP_EXCURSION(int _type, object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_TUTORIAL)
+        if (_type == (int)GVWndExcursionTitle.E_COM.CLOSE)
         {
             MgrWnd.CloseModal(true);
-            MgrWnd.FindDestroy((int)UseView.SPECIAL_EXCURSION);
+            MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION);
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
             GVWndViewBase _rView = MgrGVApp.GetView();
             if (_rView != null)
@@ -1581,7 +1581,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
     /// </summary>
     protected bool FUNC_WND_SEASON_CP(int _type , object _param)
     {
-        if (_type == (int)E_COM_CALLBACK.VIEW_CHANGE_BOTTOM)
+        if (_type == (int)GVWndSeasonCP.E_COM.CLOSE)
         {
             MgrWnd.CloseModal(true);
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
@@ -2347,7 +2347,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         int _cmpbtnpos = -30;
         int _cmpbtnpos2 = 0;
 
-        InfoWnd initInfo = new InfoWnd((int)UseView.EX_TITLE,
+        InfoWnd initInfo = new InfoWnd((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION,
                                 36 + _cmpbtnpos,
                                 114 + _cmpbtnpos2,
                                 GVWndExcursionTitle.CalcWidth(),
