@@ -79,4 +79,7 @@ public class GVChildListExcursionTitle : ChildListBase
 		// Example: item height 48 with 5 shown gives 240.
 		return GVSelItemExcursionTitle.CalcHeight() * _show;
 	}
+
+	// 称号一覧に並べる最大数
+	public const int LIST_MAX = 20;
 }

@@ -116,7 +116,7 @@ public class GVWndEventDigTreasureAction : WndBase
 		// 奪取ボタン
 		GVWndIconLblBtn.CreateFunc(
 					new IWBtnBtn(ID_BTN_PLUNDER,  
-								 GVWndIconLblBtn.E_ICON.PLUNDER,
+								 1,
 								 X_BTN_PLUNDER, Y_BTN_PLUNDER,
 								 W_BTN, H_BTN, this)
 					{TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_TREASURE_BUTTON)});
@@ -124,7 +124,7 @@ public class GVWndEventDigTreasureAction : WndBase
 		// 罠ボタン
 		GVWndIconLblBtn.CreateFunc(
 					new IWBtnBtn(ID_BTN_TRAP,  
-								 GVWndIconLblBtn.E_ICON.PLUNDER,
+								 1,
 								 X_BTN_TRAP, Y_BTN_TRAP,
 								 W_BTN, H_BTN, this)
 					{TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_SET_TRAP_BUTTON)});

@@ -117,9 +117,9 @@ public class GVWndEventEnhance : WndBase
 		InfoWndLbl infoLbl1 = new InfoWndLbl(strLbl1, DefsCol.UI, TITLE_X, WING_Y, MgrSystem.FS_W30, this);
 		
 		// 強化翼左
-		IWIconSpr	iwWingL	= new IWIconSpr((int)E_EVENT_ENHANCE_IMG.WING_L, WING_L_X, WING_Y, WING_W, WING_H, this);
+		IWIconSpr	iwWingL	= new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, WING_L_X, WING_Y, WING_W, WING_H, this);
 		// 強化翼右
-		IWIconSpr	iwWingR	= new IWIconSpr((int)E_EVENT_ENHANCE_IMG.WING_R, WING_R_X, WING_Y, WING_W, WING_H, this);
+		IWIconSpr	iwWingR	= new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, WING_R_X, WING_Y, WING_W, WING_H, this);
 	
 		MgrWnd.CreateSpr(iwWingL);
 		MgrWnd.CreateSpr(iwWingR);
@@ -189,7 +189,7 @@ public class GVWndEventEnhance : WndBase
 			
 			if (isClosed)
 			{
-				E_EVENT_ENHANCE_CATEGORY category = E_EVENT_ENHANCE_CATEGORY.NONE;
+				E_EVENT_ENHANCE_CATEGORY category = E_EVENT_ENHANCE_CATEGORY.INVALID;
 
 				// A row whose group has no data for the current step is dropped from the ended
 				// list.
@@ -237,13 +237,13 @@ public class GVWndEventEnhance : WndBase
 	{
 		switch (_nType)
 		{
-		case GVChildEventEnhanceList.COM_GET:
+		case (int)GVSelItemEventEnhance.E_COM.EXEC_ENHANCE:
 			{
 				GVSPItemEventEnhance info = _param as GVSPItemEventEnhance;
 				MakeConfirmDialog(info);
 				return true;
 			}
-		case GVChildEventEnhanceList.COM_DETAIL:
+		case (int)GVSelItemEventEnhance.E_COM.DETAIL:
 			{
 				int nGroupID = (int)_param;
 				S_INFO_EVENT info = MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent();
@@ -282,8 +282,8 @@ public class GVWndEventEnhance : WndBase
 			{
 				// A count of 1 shows just the name; larger counts show the name with the number.
 				string itemName = (fixGroupData.REWARD_NUM > 1)
-										? DefsReward.GetRewardNameWithNum((E_REWARD_TYPE)fixGroupData.REEWARD_TYPE, fixGroupData.REWARD_ID, fixGroupData.REWARD_NUM)
-										: DefsReward.GetRewardName((E_REWARD_TYPE)fixGroupData.REEWARD_TYPE, fixGroupData.REWARD_ID);
+										? DefsReward.GetRewardNameWithNum(fixGroupData.REEWARD_TYPE, fixGroupData.REWARD_ID, fixGroupData.REWARD_NUM)
+										: DefsReward.GetRewardName(fixGroupData.REEWARD_TYPE, fixGroupData.REWARD_ID);
 
 				strConfirm = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EXCHANGE_GET_YN, itemName);
 			}

@@ -44,7 +44,7 @@ public class GVWndEventExp : WndBase
 	//---------------------------------------------------
 	public override void OnCreate()
 	{
-		m_infoInit.ATTR |= WndCommand.ATTR_FLG_SONERU;
+		m_infoInit.ATTR |= 32;
 
 		int wChild = GVChildEventExp.CalcWidth();
 		m_nChildHeight = GVChildEventExp.CalcHeight();
@@ -64,7 +64,7 @@ public class GVWndEventExp : WndBase
 		MgrWnd.CreateScr(new InfoWnd(ID_SCROLL, MARGIN + wChild, MARGIN, 18, m_nViewHeight, this)
 						 {PARAM = new ChildParamScrollBarV(0.25f)});
 
-		int x = GVWndComBtn.ComX(CalcWidth(), WndCommand.POS_FRAME_RIGHT, 0);
+		int x = GVWndComBtn.ComX(CalcWidth(), (int)E_SYS_BTN.GENERIC_DECO, 0);
 		int y = GVWndComBtn.ComY(CalcHeight());
 		
 		// 閉じるボタン
@@ -156,7 +156,7 @@ public class GVWndEventExp : WndBase
 	{
 		switch (_type)
 		{
-		case UiDragScroll.NOTIFY_SCROLL:
+		case (int)E_COMMAND_TYPE.FLICK:
 			{
 				int n = (int)_param;
 				S_INFO_FLICK info = new S_INFO_FLICK(n);
@@ -167,7 +167,7 @@ public class GVWndEventExp : WndBase
 				
 			}
 			return true;
-		case WndCommand.NOTIFY_CAPTUR:
+		case (int)E_COMMAND_TYPE.DRAG:
 			{
 				// キャプチャ先を取得してスクロールに転送
 				WndBase wnd = MgrWnd.Find((int)_param);

@@ -296,7 +296,7 @@ public class GVWndEventRanking : WndBase
         btn_width = W_DETAIL_BTN;
         btn_height = H_DETAIL_BTN;
         // REVIEW:TEXT:報酬国家
-        GVWndIconLblBtn detail = GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_REWARD_DETAIL, 1, btn_x, btn_y, btn_width, btn_height, this) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANKING_REWARD_OFFICER), PARAM = 0 });
+        GVWndIconLblBtn detail = (GVWndIconLblBtn)GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_REWARD_DETAIL, 1, btn_x, btn_y, btn_width, btn_height, this) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANKING_REWARD_OFFICER), PARAM = 0 });
 
         // 総合順位
         int rank = ev.RANK_TOTAL;
@@ -1202,7 +1202,7 @@ public class GVWndEventRanking : WndBase
             // 取得イベント
             param.EVENT_ID = (ushort)ev.EVENT_ID;
             // 受取アクション
-            param.ACTION = (byte)E_EVENT_ACTION.RANKING_REWARD;
+            param.ACTION = (byte)E_EVENT_ACTION.REWARD;
 
             // The callbacks are registered before sending so that a reply cannot arrive with no
             // handler in place.
@@ -1227,7 +1227,7 @@ public class GVWndEventRanking : WndBase
             // 取得イベント
             param.EVENT_ID = (ushort)ev.EVENT_ID;
             // 受取アクション
-            param.ACTION = (byte)E_EVENT_ACTION.GUILD_RANKING_REWARD;
+            param.ACTION = (byte)E_EVENT_ACTION.GUILD_REWARD;
 
             // The guild claim shares both callbacks with the personal claim. CB_REWARD_S tells
             // them apart by the ACTION_ID in the reply.
@@ -1285,7 +1285,7 @@ public class GVWndEventRanking : WndBase
         // Only a personal ranking claim sets the flag on the event record. Every other action is
         // taken as the guild claim and sets the shared state to 2, the value that disables the
         // guild button.
-        if ( rRecv.ACTION_ID == (int)E_EVENT_ACTION.RANKING_REWARD ) {
+        if ( rRecv.ACTION_ID == (int)E_EVENT_ACTION.REWARD ) {
             ev.SetRewardTakenFlag(true);
         } else {
             MgrGVPlayer.EVENT_LIST.GUILDRANK_REWARD_TAKEN = 2;

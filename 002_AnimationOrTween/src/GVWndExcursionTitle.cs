@@ -27,6 +27,7 @@ public class GVWndExcursionTitle : WndBase
     private int ID_BTN_CLOSE = MgrWnd.GetNewWindowID();
     private int ID_BTN_SUBJECT = MgrWnd.GetNewWindowID();
     private int ID_BTN_URL = MgrWnd.GetNewWindowID();
+    private int ID_WND_REWARD = MgrWnd.GetNewWindowID();
 
     public enum E_COM
     {
@@ -81,9 +82,9 @@ public class GVWndExcursionTitle : WndBase
         RegCommand(ID_BTN_CLOSE, new CmdTable(FUNC_BTN_CLOSE));
         RegCommand(ID_BTN_SUBJECT, new CmdTable(FUNC_BTN_SUBJECT));
         RegCommand(ID_BTN_URL, new CmdTable(FUNC_BTN_URL));
-        // The reward window is created with this fixed ID, so its close command comes back through
+        // The reward window is created with this ID, so its close command comes back through
         // this table.
-        RegCommand((int)GVWiStoryDefines.E_COM.EXCURSION_REWARD, new CmdTable(FUNC_WND_REWARD));
+        RegCommand(ID_WND_REWARD, new CmdTable(FUNC_WND_REWARD));
 
         // The server's answer to the outing send arrives in CB_EXCURSION_READY_S.
         MgrGVProtcol.RegCallBack(E_PROTO.EXCURSION_READY, new MgrGVProtcol.CallBackProtocol(CB_EXCURSION_READY_S));
@@ -211,7 +212,7 @@ public class GVWndExcursionTitle : WndBase
         int nWidth = GVChildInfoExcursionTitle.CalcWidth();
         int nHeight = 0;
         // Collaboration outings get a wider, differently sized panel placed further left.
-        if (rData.EXCURSION_TITLE_EXP_TYPE[nIndex] == (int)GVDefExcursion.E_EXCURSION_TYPE.COLLABO)
+        if (rData.EXCURSION_TITLE_EXP_TYPE[nIndex] == (int)E_EXCURSION_EXP_TYPE.THREE)
         {
             nWidth = GVChildInfoExcursionTitle.CalcWidthThree();
             nPosX = X_INFO_THREE;
@@ -233,7 +234,7 @@ public class GVWndExcursionTitle : WndBase
 
     protected void UpdateGuideMsg()
     {
-        GVWndFooter pFooter = MgrWnd.Find((int)MgrGVBase.WINDOW_ID.FOOTER) as GVWndFooter;
+        GVWndFooter pFooter = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
         string strMessage = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MENU_GUIDEMSG_LINKTITLE);
         // Has no null check, so the footer window has to exist whenever the list is built or the
         // reward window closes.
@@ -244,7 +245,7 @@ public class GVWndExcursionTitle : WndBase
     {
         switch (_type)
         {
-            case (int)GVChildListExcursionTitle.E_COM.SELECT:
+            case (int)E_COMMAND_TYPE.LIST_SELECT:
                 // The list sends the chosen title ID as its parameter, and its text form is parsed
                 // back to an int.
                 int nSelectIndex = int.Parse(_param.ToString());
@@ -259,7 +260,7 @@ public class GVWndExcursionTitle : WndBase
 
     protected bool FUNC_CHILD_TITLE_INFO(int _type, object _param)
     {
-        if (_type == (int)GVChildInfoExcursionTitle.E_COM.DETAIL)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             return true;
         }
@@ -295,7 +296,7 @@ public class GVWndExcursionTitle : WndBase
                 // the server replied.
                 Show();
                 UpdateGuideMsg();
-                MgrWnd.FindDestroy((int)GVWiStoryDefines.E_COM.EXCURSION_REWARD);
+                MgrWnd.FindDestroy(ID_WND_REWARD);
                 return true;
             default:
                 break;
@@ -335,7 +336,7 @@ public class GVWndExcursionTitle : WndBase
 
         GVWPExcursionReward wpParam = new GVWPExcursionReward(rData.TITLE_ID, m_nSpecialID, rData.TITLE_NAME, rData.GET_EXCURSION());
 
-        MgrWnd.CreateWindow<GVWndExcursionReward>(new InfoWnd((int)GVWiStoryDefines.E_COM.EXCURSION_REWARD, X_SUBJECT_WND, 0, GVWndExcursionReward.CalcWidth(), GVWndExcursionReward.CalcHeight(), this) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = wpParam });
+        MgrWnd.CreateWindow<GVWndExcursionReward>(new InfoWnd(ID_WND_REWARD, X_SUBJECT_WND, 0, GVWndExcursionReward.CalcWidth(), GVWndExcursionReward.CalcHeight(), this) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = wpParam });
         return true;
     }
 
@@ -371,7 +372,7 @@ public class GVWndExcursionTitle : WndBase
             if (PARENT != null)
             {
                 // If the parent is no longer the story screen, the window is marked to be redrawn.
-                if (PARENT.ID != GVWiStory.ID)
+                if (PARENT.ID != MgrWnd.T_TOP_WINDOW_ID.CAMPAIGN)
                 {
                     m_bInvalidate = true;
                 }

@@ -43,6 +43,7 @@ public class GVWndExp : WndBase
 	int ID_LBL_EXP = MgrWnd.GetNewWindowID();
 	int ID_CHILD_BAR = MgrWnd.GetNewWindowID();
     int ID_LBL_UP = MgrWnd.GetNewWindowID();
+    static readonly int ID_WND_EXP = MgrWnd.GetNewWindowID();
 
 	public void Start() {
 		base.Start();
@@ -115,10 +116,10 @@ public class GVWndExp : WndBase
 
     public static void Notify(int nLv, int nAdd, int nStart)
 	{
-        MgrWnd.FindDestroy(GVWndFooterHead.ID_WND_EXP);
+        MgrWnd.FindDestroy(ID_WND_EXP);
 		int nPosX = 960;
         int nPosY = 75;
-		GVWndExp rExp = MgrWnd.CreateWindow<GVWndExp>(new InfoWnd(GVWndFooterHead.ID_WND_EXP, nPosX, nPosY, CalcWidth(), CalcHeight(), null)
+		GVWndExp rExp = MgrWnd.CreateWindow<GVWndExp>(new InfoWnd(ID_WND_EXP, nPosX, nPosY, CalcWidth(), CalcHeight(), null)
         {
             Z = MgrWnd.Inst.FindFrontLayer()
         });
@@ -144,8 +145,8 @@ public class GVWndExp : WndBase
 		InfoWndLbl iwGain = new InfoWndLbl(ID_LBL_GAIN, strGain, DefsCol.UI, X_GAIN, Y_GAIN, MgrSystem.FS_W16, w);
 		MgrWnd.CreateLbl(iwGain);
 
-        if ((MgrGVPlayer.STATUS.VIP_LEVEL > 0 && MgrGVPlayer.STATUS.LEVEL < GVDefCommon.VIP_BONUS_LIMIT_LV) ||
-            (MgrGVPlayer.STATUS.VIP_LEVEL > GVDefCommon.VIP_BONUS_MIN_LV && MgrGVPlayer.STATUS.LEVEL < GVDefCommon.MAX_USERLVL))
+        if ((MgrGVPlayer.STATUS.VIP_LEVEL > 0 && MgrGVPlayer.STATUS.LEVEL < 40) ||
+            (MgrGVPlayer.STATUS.VIP_LEVEL > 4 && MgrGVPlayer.STATUS.LEVEL < 60))
         {
             //おかわり登録ボーナス分加算
             string strUP = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_EXP_UP);

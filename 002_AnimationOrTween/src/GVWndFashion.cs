@@ -50,9 +50,9 @@ public class GVWndFashion : WndBase
         int nX7 = 258;
         int nX8 = nX7 + 432;
 
-        IWIconSpr iwSpr1 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.ICON_NORMAL, nX2, nY2, nX1, nY1, this);
-        IWIconSpr iwSpr2 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.ICON_ARROW_NORMAL, nX3, nY2, nX1, nY1, this);
-		IWIconSpr iwSpr3 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.FASHION_ARROW,nX7,nY2,this);
+        IWIconSpr iwSpr1 = new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, nX2, nY2, nX1, nY1, this);
+        IWIconSpr iwSpr2 = new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, nX3, nY2, nX1, nY1, this);
+		IWIconSpr iwSpr3 = new IWIconSpr((int)E_SYS_ICON.GEN_UP,nX7,nY2,this);
         InfoWndLbl iwLbl1 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_TOPIC_NAME_FASHION), DefsCol.UI, nX5, nY2 -2, MgrSystem.FS_W20, this);
 
         MgrWnd.CreateSpr(iwSpr1);
@@ -61,10 +61,10 @@ public class GVWndFashion : WndBase
         WndSprite wSprite1 = MgrWnd.CreateSpr(iwSpr3);
         wSprite1.SetColor(DefsCol.RATIO_UP, true);
 
-        iwSpr1 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.ICON_NORMAL, nX4 - nOff, nY2, nX1, nY1, this);
-        iwSpr2 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.ICON_ARROW_NORMAL, nX4, nY2, nX1, nY1, this);
+        iwSpr1 = new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, nX4 - nOff, nY2, nX1, nY1, this);
+        iwSpr2 = new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, nX4, nY2, nX1, nY1, this);
         iwLbl1 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_TOPIC_NAME_DISREPUTE), DefsCol.UI, nX6, nY2 -2, MgrSystem.FS_W20, this);
-        iwSpr3 = new IWIconSpr((int)GVWiStoryDefines.E_SPR.DISREPUTE_ARROW, nX8, nY2, this);
+        iwSpr3 = new IWIconSpr((int)E_SYS_ICON.GEN_DOWN, nX8, nY2, this);
 
        
         MgrWnd.CreateSpr(iwSpr1);
@@ -79,9 +79,9 @@ public class GVWndFashion : WndBase
             {
                 PARAM_SUBUI = new WndParamSubUI(X_FASHION_TABLE, Y_FASHION_TABLE, W_FASHION_TABLE, H_FASHION_TABLE, this, false)
             },
-            (int)MgrGVBase.WINDOW_ID.WI_UI_DETAIL);
+            2);
         //ドラッグ用
-        this.m_infoInit.ATTR |= MgrGVBase.INIT_INFO_FLAG_FLICK;
+        this.m_infoInit.ATTR |= 32;
 
 		MgrWnd.CreateScr(new InfoWnd(ID_SCROLL, X_FASHION_TABLE+GVChildFashionList.CalcWidth(), Y_FASHION_TABLE, 18, H_FASHION_TABLE, this) { PARAM = new ChildParamScrollBarV(0.25f) });
 
@@ -151,7 +151,7 @@ public class GVWndFashion : WndBase
     {
         switch (_type)
         {
-            case GVChildScrollBarFrame.COMMAND_SLIDE:
+            case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
                 ApplyScrValue();
                 break;
             default:

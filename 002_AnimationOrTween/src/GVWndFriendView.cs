@@ -814,7 +814,7 @@ public class GVWndFriendView : GVWndViewBase
 
 			// The guide message is reset for the list being returned to, since the profile window
 			// may have changed it.
-			GVWndFooter footer = MgrWnd.Find(WND_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 			if (footer != null)
 			{
 				if (m_eTransit == E_TRANSIT.FRIEND)

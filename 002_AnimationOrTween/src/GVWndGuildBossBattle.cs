@@ -144,7 +144,7 @@ public class GVWndGuildBossBattle : GVChargeBase
         MgrGVProtcol.RegCallBack(E_PROTO.GUILD_BOSS_BATTLE, CB_GUILD_BOSS_BATTLE_S, CB_GUILD_BOSS_BATTLE_F);
         MgrGVProtcol.RegCallBack(E_PROTO.GUILD_BOSS_REFRESH, CB_GUILD_BOSS_REFRESH_S, null);
 		
-		GVWndFooter IWFooter = MgrWnd.Find((int)MgrWnd.ID.FOOTER) as GVWndFooter;
+		GVWndFooter IWFooter = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 		IWFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUIDE_CHALLENGE));
 
 		base.OnCreate();

@@ -48,7 +48,7 @@ public class GVWndGuildBossExplain : WndBase {
     // ■ 生成
     //==============================
     public override void OnCreate() {
-        m_infoInit.ATTR |= MgrWnd.ATTR_TOP;
+        m_infoInit.ATTR |= 32;
 
         //------------------------
         // コンテンツ子ウインドウ
@@ -84,7 +84,7 @@ public class GVWndGuildBossExplain : WndBase {
         InfoWnd infoScroll = new InfoWnd(ID_SCROLL,
                                          MARGIN + childWidth,
                                          MARGIN,
-                                         GVSPScrollBarEvent.WIDTH,
+                                         SCR_W,
                                          m_nViewHeight,
                                          this);
         infoScroll.PARAM = new ChildParamScrollBarV(0.25f);
@@ -188,7 +188,7 @@ public class GVWndGuildBossExplain : WndBase {
             }
             return true;
             //========================
-            case GVChildListEvent.EVENT_FLICK: {
+            case (int)E_COMMAND_TYPE.DRAG: {
                 // For this event, _param is the ID of the window being flicked. The step is
                 // skipped if that window is already gone.
                 WndBase wndFlick = MgrWnd.Find((int)_param);
