@@ -329,7 +329,7 @@ public class GVWndFleetView : GVWndViewBase
 	//--------------------------------
 	protected void OpenShipSkillResetExecWindow( S_INFO_UID _rUID )
 	{
-		int x = (int)GV.RES.MODEL_WND_POS_X;
+		int x = 960;
 		GVWndDockyardSkillResetExec rWnd = MgrWnd.Find<GVWndDockyardSkillResetExec>( ID_WND_SHIP_SKILL_EXEC );
 		if ( rWnd == null ) {
 			rWnd = MgrWnd.CreateWindow<GVWndDockyardSkillResetExec>( 
@@ -410,7 +410,7 @@ public class GVWndFleetView : GVWndViewBase
 		// together.
 		if ( _type == (int) E_COM.OPEN_SKILL_RESET_EXEC ) {
 			//Upがでてる間にスキルリセット画面出すので外側へ
-			int x = (int)GV.RES.MODEL_WND_POS_X;
+			int x = 960;
 			GVWndDockyardManageView rWnd = MgrWnd.Find<GVWndDockyardManageView>( ID_WND_MANAGE_SHIP );
 			if ( rWnd != null ) {
 				rWnd.SetTweenTrans( S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2( -x, 0.0f ), 0.5f );
@@ -432,7 +432,7 @@ public class GVWndFleetView : GVWndViewBase
 		// Reverses the slide from FUNC_WND_MANAGE_SHIP: both windows move right by
 		// MODEL_WND_POS_X, and the manage view refreshes its skill-reset state first.
 		if ( _type == (int) E_COM.OPEN_MANAGE ) {
-			int x = (int)GV.RES.MODEL_WND_POS_X;
+			int x = 960;
 			GVWndDockyardManageView rWnd = MgrWnd.Find<GVWndDockyardManageView>( ID_WND_MANAGE_SHIP );
 			if ( rWnd != null ) {
 				rWnd.UpdateWndSkillReset();

@@ -49,6 +49,7 @@ public class GVWndFriendView : GVWndViewBase
 //for 初心者招待
 	private int		ID_BTN_INVITE		= MgrWnd.GetNewWindowID();
 	private int		ID_WND_INVITE		= MgrWnd.GetNewWindowID();		// 初心者招待の受け取りウォリアー
+	private int		ID_WND_PROFILE		= MgrWnd.GetNewWindowID();		// プロフィールの受け取りウォリアー
 
 	//================================================================
 	//	ＵＩ系
@@ -523,7 +524,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -546,7 +547,7 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 		// フレンドウィンドウ閉じ.
-		case WndBase.BUTTON_BACK:
+		case (int)GVWndFriend.E_COM.BEGINNER_INVITE:
 			// Closing the friend panel with back requests the invite data, so back flips between
 			// the friend list and the invite page; the callback is registered here rather than in
 			// OnCreate.
@@ -564,7 +565,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -586,7 +587,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -609,7 +610,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -633,7 +634,7 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 			// 初心者招待ウィンドウ閉じ.
-		case WndBase.BUTTON_BACK:
+		case (int)GVWndBeginnerInvite.E_COM.FRIEND:
 			// Back from the invite page requests the friend list, and CB_FRIEND_LIST_S switches
 			// the tab back to FRIEND.
 			MgrGVProtcol.Send(E_PROTO.FRIEND_LIST, new JSONPack());
@@ -649,7 +650,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -783,7 +784,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_BACK:
+		case (int)GVWndProfileOther.E_COM.CLOSE:
 			MgrWnd.FindDestroy(ID_WND_PROFILE);
 			// 前窓ロック解除と戻る音.
 			MgrWnd.CloseModal(true);

@@ -595,7 +595,7 @@ public class GVWndGuildApproval : WndBase
 	protected void CB_OFFER_CANCEL_YN_S(object _param)
 	{
 		S_SEND_GUILD_ORGANIZE_DATA sSend = new S_SEND_GUILD_ORGANIZE_DATA();
-		sSend.COMMAND = (int)E_GUILD_ORGANIZE_COM.INVITE_CANCEL;
+		sSend.COMMAND = (int)E_GUILD_ORGANIZE_COM.OFFER_CANCEL;
 		sSend.PARAM = m_nSendID;
 		MgrGVProtcol.Send(E_PROTO.GUILD_ORGANIZE, sSend);
 	}
@@ -685,7 +685,7 @@ public class GVWndGuildApproval : WndBase
 
 		// The join is issued by posting CLOSE to the parent, after the detail is removed and this
 		// window is shown again.
-		case (int)GVWndGuildCommonInfo.E_COM.APPROVAL_OFFER:
+		case (int)GVWndGuildCommonInfo.E_COM.UPDATE:
 			// 一度詳細ウィンドウを閉じる
 			MgrWnd.FindDestroy(54);
 			MgrWnd.CloseModal(true);
@@ -699,7 +699,7 @@ public class GVWndGuildApproval : WndBase
 			return true;
 
 		// The detail is only hidden so it can be shown again when the member list closes.
-		case (int)GVWndGuildCommonInfo.E_COM.MEMBERLIST:
+		case (int)GVWndGuildCommonInfo.E_COM.MEMBER:
 			// メンバーリストを開くよ
 			MgrWnd.Find(54).Hide();
 

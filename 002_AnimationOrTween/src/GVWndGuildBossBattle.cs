@@ -137,7 +137,7 @@ public class GVWndGuildBossBattle : GVChargeBase
 
         RegCommand(ID_BTN_UPDATE, FUNC_BTN_UPDATE);
 
-        RegCommand((int)GVChargeBase.ID.CHARGE_STATUS, FUNC_WND_CHARGE_ENERGY);
+        RegCommand(GVChargeBase.ID_CHARGE_STATUS, FUNC_WND_CHARGE_ENERGY);
 
         // The battle and refresh replies are routed to this window for as long as it exists. The
         // READY callback is registered only when a refresh is requested.
@@ -444,7 +444,7 @@ public class GVWndGuildBossBattle : GVChargeBase
         // One star per difficulty level. A DIFFICULT of 0 or less draws none.
         for (int i = 0; i < nDifficult; i++)
         {
-            IWIconSpr pIWIconSpr = new IWIconSpr((int)MgrWnd.ID.SPR_STAR, 0, 0, nIconSize, nIconSize, this);
+            IWIconSpr pIWIconSpr = new IWIconSpr((int)E_SYS_ICON.GEN_STAR, 0, 0, nIconSize, nIconSize, this);
             m_Sizer.Insert(MgrWnd.CreateSpr, pIWIconSpr);
         }
         m_Sizer.EndHorizontal();
@@ -765,7 +765,7 @@ public class GVWndGuildBossBattle : GVChargeBase
                     // The sub-UI covers a 960 by 600 area.
                     pInfo.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600, null, false);
 
-                    MgrWnd.CreateSubUI<GVChildGuildBossKillerCard>(pInfo, (int)WndBase.E_ZORDER.POPUP);
+                    MgrWnd.CreateSubUI<GVChildGuildBossKillerCard>(pInfo, 75);
                     return true;
                 }
         }
@@ -790,7 +790,7 @@ public class GVWndGuildBossBattle : GVChargeBase
                     InfoWndC pInfo = new InfoWndC(ID_WND_APPOINT, x, y, w, h, this);
                     pInfo.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600, null, false);
 
-                    MgrWnd.CreateSubUI<GVChildGuildBossAppoint>(pInfo, (int)WndBase.E_ZORDER.POPUP);
+                    MgrWnd.CreateSubUI<GVChildGuildBossAppoint>(pInfo, 75);
                     return true;
                 }
         }
@@ -802,7 +802,7 @@ public class GVWndGuildBossBattle : GVChargeBase
     {
         switch (_type)
         {
-            case (int)WndChildOK.E_ACTION.OK:
+            case (int)GVChildGuildBossAppoint.E_COM.CLOSE:
                 {
                     // After an appointment is confirmed, the time labels and the buttons are
                     // redrawn from the updated appoint time.
@@ -859,7 +859,7 @@ public class GVWndGuildBossBattle : GVChargeBase
                             PARAM = new GVWPBtlConfirm(m_nBossID, (int)fixDataShip.MAX_CREW, (int)fixDataShip.MAX_CREW),
                             PARAM_SUBUI = new WndParamSubUIC(0, 40, GVWndBtlConfirm.CalcWidth(), GVWndBtlConfirm.CalcHeight())
                         },
-                        (int)WndBase.E_ZORDER.POPUP);
+                        75);
                     return true;
                 }
         }
@@ -890,7 +890,7 @@ public class GVWndGuildBossBattle : GVChargeBase
         // END closes the confirm window, releases the lock and shows the battle view again. START
         // sends the battle request for the current round and leaves the window open until the
         // reply arrives.
-        if (_type == (int)WndChildOK.E_ACTION.END)
+        if (_type == (int)GVWndBtlConfirm.E_COM.DEPT_CANCEL)
         {
             MgrWnd.FindDestroy(ID_WND_ENEMY);
             MgrWnd.LockDel();
@@ -906,7 +906,7 @@ public class GVWndGuildBossBattle : GVChargeBase
             return true;
         }
 
-        if (_type == (int)WndChildOK.E_ACTION.START)
+        if (_type == (int)GVWndBtlConfirm.E_COM.DEPT_GO)
         {
             S_SEND_GUILD_BOSS_BATTLE_DATA param = new S_SEND_GUILD_BOSS_BATTLE_DATA();
             param.BATTLE_ROUND = MgrGVPlayer.GUILD_BOSS.ROUND;
@@ -949,7 +949,7 @@ public class GVWndGuildBossBattle : GVChargeBase
 	{
 		switch (_type)
 		{
-		case (int)WndChildOK.E_ACTION.OK:
+		case (int)GVChargeGuildBossEnergy.E_COM.CLOSE:
 			MakeBossInfo();
 			return true;
 		}
@@ -999,7 +999,7 @@ public class GVWndGuildBossBattle : GVChargeBase
 
         // The result sub-UI is made 5 pixels plus one button height taller than the result window,
         // leaving room for the button.
-        int nStampH = MgrGVAtlas.HeightBtn((int)E_ATLAS_BTN.END) + 5;            //ハンコを押下するボタンのサイズ
+        int nStampH = MgrGVAtlas.HeightBtn((int)E_SYS_BTN.GENERIC_DECO) + 5;            //ハンコを押下するボタンのサイズ
         int nStampX = 0;
         int nStampY = 0;
 
@@ -1012,7 +1012,7 @@ public class GVWndGuildBossBattle : GVChargeBase
                 PARAM = recv,
                 PARAM_SUBUI = new WndParamSubUIC(nStampX, nStampY, nBlowW, nBlowH + nStampH, this)
             },
-            (int)WndBase.E_ZORDER.POPUP);
+            75);
         return true;
     }
 
@@ -1112,7 +1112,7 @@ public class GVWndGuildBossBattle : GVChargeBase
 	{
 		// Closing the result releases the lock that was taken when the battle started, and then
 		// redraws for the new stage.
-		if (_type == (int)GVChildGuildBossBattleResultMain.E_ACTION.CLOSE)
+		if (_type == (int)GVChildGuildBossBattleResultMain.E_COM.CLOSE)
 		{
 			MgrWnd.FindDestroy(ID_WND_BATTLE_RESULT);
 			MgrWnd.LockDel();

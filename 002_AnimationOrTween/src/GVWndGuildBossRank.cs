@@ -18,6 +18,13 @@ public class GVWndGuildBossRank : WndBase {
     //==============================
     private const int DETAIL_W = 64;
     private const int DETAIL_H = 30;
+    // The boss rounds last seven days (BOSS1 to BOSS7); after that only the total and yesterday
+    // standings are shown.
+    private const int ALLRANK_DAY = 7;
+    // Daily rank rewards use IDs 8 to 14 (7 + day), as GVChildGuildBossRankRewardDaily sends.
+    private const int MAX_DAY_RANK = 7;
+    // The total rank reward takes the ID after the daily ones.
+    private const int REWARD_ID_TOTAL = 15;
     /// <summary>
     /// Today is the default view. OnCreate changes it to total once the event day is past
     /// ALLRANK_DAY.
@@ -99,7 +106,7 @@ public class GVWndGuildBossRank : WndBase {
     public override void OnCreate() {
 
         //毎日イベント当日かどうか
-        if(MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > GVMGPGuildBoss.ALLRANK_DAY) {
+        if(MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > ALLRANK_DAY) {
             m_eTran = E_TRAN.TOTAL;
         }
 
@@ -344,7 +351,7 @@ public class GVWndGuildBossRank : WndBase {
         else if(m_eTran == E_TRAN.TOTAL) {
             // The total reward opens only after ALLRANK_DAY. A rank of 0 means the guild did not
             // take part.
-            if(MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY <= GVMGPGuildBoss.ALLRANK_DAY) {
+            if(MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY <= ALLRANK_DAY) {
                 bActive = false;
                 presentBtn.SetEnable(false, true);
             }
@@ -432,7 +439,7 @@ public class GVWndGuildBossRank : WndBase {
         int[] pointList = null;
         int[] idList = null;
         int[] badgeList = null;
-        int eventType = DefsLocalMessage.EVENT_GUILD_BOSS;
+        int eventType = GVSPItemEvent.FLAG_GUILD_BOSS;
 
         //対象のを取得
         if (m_eTran == E_TRAN.TODAY) {
@@ -446,7 +453,7 @@ public class GVWndGuildBossRank : WndBase {
             pointList = _param.GUILD_POINT_TOTAL;
             idList = _param.GUILD_ID_TOTAL;
             badgeList = _param.GUILD_BADGE_TOTAL;
-            eventType = DefsLocalMessage.EVENT_GUILD_BOSS_TOTAL;
+            eventType = GVSPItemEvent.FLAG_GUILD_BOSS;
         }
         else if (m_eTran == E_TRAN.YESTERDAY) {
             nameList = _param.GUILD_NAME_YESTERDAY;
@@ -506,7 +513,7 @@ public class GVWndGuildBossRank : WndBase {
     protected void ChangeTran(bool bRight) {
 
         //２日前
-        if (MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > GVMGPGuildBoss.ALLRANK_DAY) {
+        if (MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > ALLRANK_DAY) {
             switch (m_eTran) {
                 case E_TRAN.TOTAL: 
                     m_eTran = E_TRAN.YESTERDAY;
@@ -558,7 +565,7 @@ public class GVWndGuildBossRank : WndBase {
     // □ 報酬用のIDを取得
     //==========================================================================
     protected int GetRewardID() {
-        // Reward IDs: today's ID equals the event day, the total reward uses E_REWARD_ID.TOTAL,
+        // Reward IDs: today's ID equals the event day, the total reward uses REWARD_ID_TOTAL,
         // and yesterday's ID is MAX_DAY_RANK + day. For example, on day 3 today's ID is 3 and
         // yesterday's is MAX_DAY_RANK + 3.
         int id = 0;
@@ -568,11 +575,11 @@ public class GVWndGuildBossRank : WndBase {
 
         //総合報酬!!
         else if(m_eTran == E_TRAN.TOTAL) {
-            return (int)GVMGPGuildBoss.E_REWARD_ID.TOTAL;
+            return REWARD_ID_TOTAL;
         }
 
         //通常日↓
-        id = GVMGPGuildBoss.MAX_DAY_RANK;
+        id = MAX_DAY_RANK;
 
         return id + MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY;
     }
@@ -588,7 +595,7 @@ public class GVWndGuildBossRank : WndBase {
         }
 
         //２日前のところで当日報酬はない!!
-        if( m_eTran == E_TRAN.TODAY && MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > GVMGPGuildBoss.ALLRANK_DAY) {
+        if( m_eTran == E_TRAN.TODAY && MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY > ALLRANK_DAY) {
             return false;
         }
 
@@ -644,14 +651,14 @@ public class GVWndGuildBossRank : WndBase {
                 Hide();
 
                 InfoWnd infoDetail = new InfoWnd(ID_WND_DETAIL,
-                                                 (InitRoot.BASE_WIDTH - GVWndGuildBossRewardDetail.CalcWidth()) / 2,
-                                                 (InitRoot.BASE_HEIGHT - GVWndGuildBossRewardDetail.CalcHeight()) / 2,
+                                                 (MgrSystem.IMAGE_WIDTH - GVWndGuildBossRewardDetail.CalcWidth()) / 2,
+                                                 (MgrSystem.IMAGE_HEIGHT - GVWndGuildBossRewardDetail.CalcHeight()) / 2,
                                                  GVWndGuildBossRewardDetail.CalcWidth(),
                                                  GVWndGuildBossRewardDetail.CalcHeight(),
                                                  this) {
                     PARAM = m_eTran,
                     PARAM_SUBUI = new WndParamSubUIC(0, 0,
-                                                     InitRoot.BASE_WIDTH, InitRoot.BASE_HEIGHT,
+                                                     MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT,
                                                      null)
                 };
 
@@ -705,13 +712,13 @@ public class GVWndGuildBossRank : WndBase {
                 //受け取れないわよ!!
                 else {
                     InfoWnd infoDailyRank = new InfoWnd(ID_WND_DAILY_RANK,
-                                                        (InitRoot.BASE_WIDTH - GVChildGuildBossRankInfo.CalcWidth()) / 2,
-                                                        (InitRoot.BASE_HEIGHT - GVChildGuildBossRankInfo.CalcHeight()) / 2,
+                                                        (MgrSystem.IMAGE_WIDTH - GVChildGuildBossRankInfo.CalcWidth()) / 2,
+                                                        (MgrSystem.IMAGE_HEIGHT - GVChildGuildBossRankInfo.CalcHeight()) / 2,
                                                         GVChildGuildBossRankInfo.CalcWidth(),
                                                         GVChildGuildBossRankInfo.CalcHeight(),
                                                         this) {
                         PARAM_SUBUI = new WndParamSubUIC(0, 0,
-                                                       InitRoot.BASE_WIDTH, InitRoot.BASE_HEIGHT,
+                                                       MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT,
                                                        null)
                     };
 
@@ -782,7 +789,7 @@ public class GVWndGuildBossRank : WndBase {
                                             ) {
                                                 PARAM = new GVCPGuildBossRankingReward(E_TRAN.TOTAL, nRank),
                                                 PARAM_SUBUI = new WndParamSubUI(0, 0,
-                                                                              InitRoot.BASE_WIDTH, InitRoot.BASE_HEIGHT, 
+                                                                              MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, 
                                                                               null)
                 };
 

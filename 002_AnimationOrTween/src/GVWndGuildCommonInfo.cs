@@ -206,15 +206,15 @@ public class GVWndGuildCommonInfo : WndBase
         GVWGCommonInfo info = GetParam<GVWGCommonInfo>();
         if( info == null ) return;
         
-        // In NORMAL display (the player's own guild view) there is no join, member or close
+        // In MYSELF display (the player's own guild view) there is no join, member or close
         // button.
-        if( info.DISP == GVWGCommonInfo.E_DISP.NORMAL ) return;
+        if( info.DISP == GVWGCommonInfo.E_DISP.MYSELF ) return;
         
 		// The join button is offered only from search, and only to players with no guild, players
 		// under an offer limit, or players who were expelled.
 		if( info.DISP == GVWGCommonInfo.E_DISP.SEARCH )
         {
-        	if( MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.NULL
+        	if( MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.INVALID
         	 || MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.LIMIT_OFFER
         	 || MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.EXPULSION )
         	{
@@ -310,7 +310,7 @@ public class GVWndGuildCommonInfo : WndBase
 
         // The badge bonus block is shown only for the player's own guild view, while joined, and
         // while the guild boss effect is active.
-        if( info.DISP == GVWGCommonInfo.E_DISP.NORMAL )
+        if( info.DISP == GVWGCommonInfo.E_DISP.MYSELF )
         {
             if( MgrGVPlayer.GUILD.STATE == E_GUILD_PLAYER_STATE.JOINED )
             {
@@ -403,7 +403,7 @@ public class GVWndGuildCommonInfo : WndBase
         // A marker icon is placed on the page-switch button when a ranking reward is unclaimed
         // (REWARD_FLAG 0) and the guild is ranked. This hints that the reward is on the other
         // page.
-        if( param.DISP == GVWGCommonInfo.E_DISP.NORMAL )
+        if( param.DISP == GVWGCommonInfo.E_DISP.MYSELF )
         {
         	if( param.REWARD_FLAG == 0 && IsRanking() )
         	{
@@ -434,7 +434,7 @@ public class GVWndGuildCommonInfo : WndBase
         
         // Only the leader, in the own-guild view, gets the edit button. Everyone else sees
         // read-only text.
-        if( param.DISP == GVWGCommonInfo.E_DISP.NORMAL && MgrGVPlayer.GUILD.IsLeader() )
+        if( param.DISP == GVWGCommonInfo.E_DISP.MYSELF && MgrGVPlayer.GUILD.IsLeader() )
         {
 			MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_EDIT_INTRODUCE, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_EDIT_BUTTON) });
         }
@@ -473,7 +473,7 @@ public class GVWndGuildCommonInfo : WndBase
         CreateRankingLabel(window, E_RANKING_RANKING_KIND.RANKING_TRADE			, 3);
         CreateRankingLabel(window, E_RANKING_RANKING_KIND.RANKING_HELP_POINT	, 4);
 
-        if( param.DISP == GVWGCommonInfo.E_DISP.NORMAL )
+        if( param.DISP == GVWGCommonInfo.E_DISP.MYSELF )
         {
 			GVWndIconLblBtn receive = MgrWnd.CreateWindow<GVWndIconLblBtn>       ( new IWBtnBtn( ID_BTN_GUILD_REWARD, 1, X_BTN2, Y_BTN, W_BTN, H_BTN, this ) { TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_REMUNERATION_RECEIVED) });
         	// The reward button stays visible but is disabled when the reward has already been
@@ -586,9 +586,9 @@ public class GVWndGuildCommonInfo : WndBase
         
         if( eKind == E_RANKING_RANKING_KIND.INVALID )
         {
-        	string main_mes = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_WEEK_RANKING);
+        	string head_mes = MgrGVFix.GetMes(E_SYS_MES.Guild_MSG_GUILD_INFO_WEEK_RANKING);
 	        // The header label sits 10 px below where row 0 would start, i.e. at y 174.
-	        InfoWndLbl update	= new InfoWndLbl( main_mes, DefsCol.UI, x_name, y + 10, MgrSystem.FS_W20, rParent ) ;
+	        InfoWndLbl update	= new InfoWndLbl( head_mes, DefsCol.UI, x_name, y + 10, MgrSystem.FS_W20, rParent ) ;
         	MgrWnd.CreateLbl(update);
         	return;
         }
@@ -734,7 +734,7 @@ public class GVWndGuildCommonInfo : WndBase
 		// m_eReq is set before sending so CallbackCommonInfo can match the reply to this join
 		// request.
 		m_eReq = E_GUILD_ORGANIZE_COM.REQUEST;
-        protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.GUILD_REQUEST_POST;
+        protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.REQUEST;
         protocol.PARAM = param.GUILD_ID;
         MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, protocol );
 	}
@@ -785,7 +785,7 @@ public class GVWndGuildCommonInfo : WndBase
 			// Marks the pending request so the reply triggers the profile update in
 			// CallbackCommonInfo.
 			m_eReq = E_GUILD_ORGANIZE_COM.CHANGE_PROFILE;
-            protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.GUILD_PROFILE_POST;
+            protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.CHANGE_PROFILE;
             protocol.STR = send_text;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, protocol );
         	return true;
@@ -804,7 +804,7 @@ public class GVWndGuildCommonInfo : WndBase
         {
             S_SEND_GUILD_ORGANIZE_DATA protocol = new S_SEND_GUILD_ORGANIZE_DATA();
 			m_eReq = E_GUILD_ORGANIZE_COM.REWARD_RECEIVE;
-            protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.GUILD_RANKING_REWARD_POST_POST;
+            protocol.COMMAND = (int)E_GUILD_ORGANIZE_COM.REWARD_RECEIVE;
 			MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, protocol );
         }
     	return false;

@@ -360,19 +360,19 @@ public class GVWndHomebaseFacilityInfo : WndBase
 					int base_width = GVWndHomebaseFacilityDetailwithOfficer.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailwithOfficer.CalcHeight();
 					// This centres the detail window on screen, shifted down by the title height.
-					// For example, a width of 600 gives x = RESOLUTION_X_HALF - 300.
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					// For example, a width of 600 gives x = IMAGE_WIDTH / 2 - 300.
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 				else
 				{
 					// サブウィンドウセット
 					int base_width = GVWndHomebaseFacilityDetailBase.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailBase.CalcHeight();
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 			}
 
