@@ -65,4 +65,6 @@ public enum E_SKILL_SHIP_SKILL_EFFECT
 	GET_ACHIEVEMENT_UP,	// 戦績入手上昇
 	AVOID_CYCLONE,		// サイクロンを回避上昇
 	AVOID_HEAVYSTORM,	// 台風を回避上昇
+	SPECIAL_FLEET_ORDER_SPEED,	// 特殊形：艦隊命令速度
+	SPECIAL_DESTROY_RESOURCE_CAP,	// 特殊形：資源破壊上限
 };

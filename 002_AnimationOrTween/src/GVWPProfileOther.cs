@@ -15,6 +15,7 @@ public class GVWPProfileOther {
 		SEARCH,
 		BLOCK,
 		OTHER,
+		INVALID = -1,	// 呼び出し元なし
 	}
 
 

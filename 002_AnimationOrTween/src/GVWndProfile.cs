@@ -100,7 +100,7 @@ public class GVWndProfile : WndBase
 
         //구입/수정 창에서 버튼을 눌렀을 떄
         RegCommand( EDIT_BTN_H, new CmdTable( FUNC_WND_REWARD ) );
-        RegCommand( (int)IDX_ADDITION.IDX_LEVEL_REWARD, new CmdTable( FUNC_LEVEL_REWARD ) );
+        RegCommand( (int)E_USER_CTRL.WND_LEVEL_REWARD, new CmdTable( FUNC_LEVEL_REWARD ) );
         RegCommand( ID_BTN_CLOSE, new CmdTable( FUNC_BTN_CLOSE ) );
 
 
@@ -380,7 +380,7 @@ public class GVWndProfile : WndBase
         
         // This assumes the info window exists; if it is visible it is hidden so it does not
         // overlap the level reward window.
-        WndBase wnd = MgrWnd.Find((int)PW_WND_ID.WND_GV_INFO);
+        WndBase wnd = MgrWnd.Find((int)E_USER_CTRL.WND_INFO);
         if (wnd.IsShow())
             wnd.Hide();
         
@@ -392,7 +392,7 @@ public class GVWndProfile : WndBase
         
         // The id here must match the command registered for FUNC_LEVEL_REWARD so that its close
         // returns control to this window.
-        InfoWnd levelrewardwnd = new InfoWndC( (int)IDX_ADDITION.IDX_LEVEL_REWARD, 0, 0, GVWndLevelReward.CalcWidth(), GVWndLevelReward.CalcHeight(), this ) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = recvData };
+        InfoWnd levelrewardwnd = new InfoWndC( (int)E_USER_CTRL.WND_LEVEL_REWARD, 0, 0, GVWndLevelReward.CalcWidth(), GVWndLevelReward.CalcHeight(), this ) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = recvData };
         MgrWnd.CreateWindow<GVWndLevelReward>( levelrewardwnd );
 
         return true;
@@ -415,7 +415,7 @@ public class GVWndProfile : WndBase
                 wndRanking.Hide();
             }
 
-            MgrWnd.FindDestroy( (int)IDX_ADDITION.IDX_LEVEL_REWARD );
+            MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_LEVEL_REWARD );
 
             return true;
         }

@@ -196,7 +196,7 @@ public class GVWndProfileOther : WndBase
 				int BTN_Y = -6;
 				int BTN_W = 36;
 				int BTN_H = 18;
-				IWBtnSpr btnSpr = new IWBtnSpr((int)E_SHIP_DETAIL.BTN_DETAIL, BTN_X, BTN_Y, BTN_W, BTN_W, wndBase);
+				IWBtnSpr btnSpr = new IWBtnSpr((int)E_SYS_BTN.RENTAL_NUM, BTN_X, BTN_Y, BTN_W, BTN_W, wndBase);
 				btnSpr.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 				WndBase wb= MgrWnd.CreateSpr(btnSpr);
 	
@@ -234,7 +234,7 @@ public class GVWndProfileOther : WndBase
 		swEdit = new InfoWnd(ID_EDIT_INTRODUCE, EDIT_W, EDIT_H, EDIT_X, EDIT_Y, this);
 		swEdit.PARAM = new ChildParamEdit(MgrSystem.FS_W16,rRecvOtherProfileReadyData.PROFILE_SELF_INTRODUCE,6,-2);
 		ChildEdit cEdit = MgrWnd.CreateEdit(swEdit);
-		cEdit.SetMaxChars(DefsGVCommon.MAX_CHAR_PROFILE_SELF_INTRO);
+		cEdit.SetMaxChars(DefsLimit.PLAYER_MAX_SELF_INTRODUCTION);
 		cEdit.SetMultiLine(FS_EDIT, 515);
 		cEdit.SetEnableEdit(false);
 		cEdit.ChangeBackground( MgrWnd.Inst.PATH_FRAME_CHILD );
@@ -327,7 +327,7 @@ public class GVWndProfileOther : WndBase
 		
 		// The footer is assumed to exist; the "as" cast gives null if the window found is not a
 		// GVWndFooter.
-		GVWndFooter wndFooter = MgrWnd.Find(MgrWnd.ID_FOOTER) as GVWndFooter;
+		GVWndFooter wndFooter = MgrWnd.Find(16) as GVWndFooter;
 		wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_PRIFILE_04, rRecvOtherProfileReadyData.PROFILE_NAME ) );
 		
 		RegCommand(ID_BTN_CLOSE, FUNC_BTN_CLOSE);
@@ -512,7 +512,7 @@ public class GVWndProfileOther : WndBase
 		}
 
 		RegCommand(ID_BTN_GUILD_2, FUNC_BTN_GUILD_DETAIL);
-		RegCommand(GVBaseWnd.ID_WND_GUILD_DETAIL, FUNC_WND_GUILD_DETAIL);
+		RegCommand(ID_WND_GUILD, FUNC_WND_GUILD_DETAIL);
 
 		string strLabel = string.Empty;
 		string strGuildName = string.Empty;
@@ -549,9 +549,9 @@ public class GVWndProfileOther : WndBase
 		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			GVTPFriendBtn rData = _param as GVTPFriendBtn;
-			// Targets at or below SPECIAL_NUM are ignored, but the press is still reported as
+			// Targets at or below 10000 are ignored, but the press is still reported as
 			// handled.
-			if(rData.TARGET <= DefsGVCommon.SPECIAL_NUM) { return true; }
+			if(rData.TARGET <= 10000) { return true; }
 		
 			string strMessage = string.Empty;
 			switch( rData.REQUEST )
@@ -594,7 +594,7 @@ public class GVWndProfileOther : WndBase
 	protected void CB_YN_FRIEND_Y(object _param)
 	{
 		GVTPFriendBtn rData = _param as GVTPFriendBtn;
-		if(rData.TARGET <= DefsGVCommon.SPECIAL_NUM)
+		if(rData.TARGET <= 10000)
 			return;
 
 		switch( rData.REQUEST )
@@ -810,7 +810,7 @@ public class GVWndProfileOther : WndBase
 			{
 				strMessage = MgrGVFix.GetMes(E_SYS_MES.General_MSG_BLOCK_05,rData.NAME);
 				// Blocking someone who is currently a friend shows a different confirmation text.
-				if(MgrGVPlayer.FRIEND_LIST.GetFriendStatus((ulong)rData.TARGET) == (PDefine.E_FRIEND_STATUS_FRIEND))
+				if(MgrGVPlayer.FRIEND_LIST.GetFriendStatus((ulong)rData.TARGET) == ((int)E_FRIEND_STATUS.FRIEND))
 				{
 					strMessage = MgrGVFix.GetMes(E_SYS_MES.General_MSG_BLOCK_10, rData.NAME);
 				}
@@ -858,7 +858,7 @@ public class GVWndProfileOther : WndBase
 		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{			
 			// reset
-			MgrWnd.FindDestroy(GVBaseWnd.ID_WND_GUILD_DETAIL);
+			MgrWnd.FindDestroy(ID_WND_GUILD);
 			
 			GVWPProfileOther p = GetParam<GVWPProfileOther>();
 			S_RECV_OTHER_PROFILE_READY_DATA r = p.PARAM;
@@ -905,23 +905,23 @@ public class GVWndProfileOther : WndBase
 		{
 			case (int)GVWndGuildCommonInfo.E_COM.CLOSE:
 			{
-				MgrWnd.FindDestroy(GVBaseWnd.ID_WND_GUILD_DETAIL);
+				MgrWnd.FindDestroy(ID_WND_GUILD);
 				MgrWnd.CloseModal(true);
 				MgrWnd.LockDel();
 				Show();
 			}
 			return true;
-			case (int)GVWndGuildCommonInfo.E_COM.CLOSE_REQ:
+			case (int)GVWndGuildCommonInfo.E_COM.UPDATE:
 			{
-				MgrWnd.FindDestroy(GVBaseWnd.ID_WND_GUILD_DETAIL);
+				MgrWnd.FindDestroy(ID_WND_GUILD);
 				MgrWnd.CloseModal(true);
 				MgrWnd.LockDel();
 				Show();
-				// CLOSE_REQ closes both the guild detail and this profile window.
+				// UPDATE (a join request sent) closes both the guild detail and this profile window.
 				PostCommand(ID, (int)E_COM.CLOSE, _param);
 			}
 			return true;
-			case (int)GVWndGuildCommonInfo.E_COM.OPEN_MEMBER_LIST:
+			case (int)GVWndGuildCommonInfo.E_COM.MEMBER:
 			{
 				GVWndGuildCommonInfo rGuildDetal = MgrWnd.Find<GVWndGuildCommonInfo>(ID_WND_GUILD);
 				if(null != rGuildDetal)
@@ -942,8 +942,8 @@ public class GVWndProfileOther : WndBase
 	protected void CB_YN_BLOCK_Y(object _param)
 	{
 		GVTPBlockBtn rData = _param as GVTPBlockBtn;
-		// Targets at or below SPECIAL_NUM are dropped without sending a request.
-		if(rData.TARGET <= DefsGVCommon.SPECIAL_NUM)
+		// Targets at or below 10000 are dropped without sending a request.
+		if(rData.TARGET <= 10000)
 		{
 			return;
 		}
@@ -994,12 +994,12 @@ public class GVWndProfileOther : WndBase
 	protected void CB_YN_GUILD_Y(object _param)
 	{
 		GVTPFriendBtn rData = _param as GVTPFriendBtn;
-		if(rData.TARGET <= DefsGVCommon.SPECIAL_NUM)
+		if(rData.TARGET <= 10000)
 			return;
 
 		S_SEND_GUILD_ORGANIZE_DATA rData2 = new S_SEND_GUILD_ORGANIZE_DATA();
-		rData2.COMMAND = MgrProtocol.GUILD_S_FRIEND_INVITE_CONFIRM;
-		rData2.PARAM = (ulong)rData.TARGET;
+		rData2.COMMAND = (int)E_GUILD_ORGANIZE_COM.OFFER;
+		rData2.PARAM = (int)rData.TARGET;
 		MgrGVProtcol.Send(E_PROTO.GUILD_ORGANIZE, rData2);
 	}
 
@@ -1025,7 +1025,7 @@ public class GVWndProfileOther : WndBase
 		if(_type == (int)GVWndGuildCommonInfo.E_COM.CLOSE)
 		{
 			MgrWnd.FindDestroy(ID_WND_GUILD);
-			GVWndProfileOther rProfile = MgrWnd.Find<GVWndProfileOther>(MgrWnd.ID_WND_PLAYER_DETAIL);
+			GVWndProfileOther rProfile = MgrWnd.Find<GVWndProfileOther>(ID);
 			if(null != rProfile)
 			{
 				rProfile.Show();
@@ -1034,11 +1034,11 @@ public class GVWndProfileOther : WndBase
 			// Returning false after handling CLOSE lets other handlers still see this command.
 			return false;
 		}
-		else if(_type == (int)GVWndGuildCommonInfo.E_COM.CLOSE_REQ)
+		else if(_type == (int)GVWndGuildCommonInfo.E_COM.UPDATE)
 		{
 
 		}
-		else if(_type == (int)GVWndGuildCommonInfo.E_COM.OPEN_MEMBER_LIST)
+		else if(_type == (int)GVWndGuildCommonInfo.E_COM.MEMBER)
 		{
 			GVWndGuildCommonInfo rGuildDetal = MgrWnd.Find<GVWndGuildCommonInfo>(ID_WND_GUILD);
 			if(null != rGuildDetal)

@@ -122,7 +122,7 @@ public class GVWndSerialOutput : WndBase {
         int nListIndex = 1;
 
         List<GVSPItemSerialOutputList> spList = new List<GVSPItemSerialOutputList>();
-        S_FIX_SERIAL_OUTPUT[] arFix = MgrGVFix.GetArraySerialOutput();
+        S_FIX_ARRAY_SERIAL_OUTPUT arFix = MgrGVFix.GetArraySerialOutput();
         foreach (S_FIX_SERIAL_OUTPUT rFix in arFix) {
             // Subjects outside their BEGIN_DATE..FINAL_DATE window at server time are skipped
             // entirely.

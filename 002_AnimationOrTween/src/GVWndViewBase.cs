@@ -35,6 +35,7 @@ public class GVWndViewBase : WndBase
 	protected int					ID_BTN_BACKLOG  = MgrWnd.GetNewWindowID();		/**< 出来事管理 */
 	protected int					ID_BTN_EVENTEXIT		= MgrWnd.GetNewWindowID();		/**< イベントたびを止める */
 	protected int					ID_BTN_VILLAGE			= MgrWnd.GetNewWindowID();		/**< ビレッジ */
+	protected int					ID_BTN_HELP				= MgrWnd.GetNewWindowID();		/**< ヘルプ */
 	protected int					ID_WND_BTN_MGR_B		= MgrWnd.GetNewWindowID();		/**< ミッション管理ボタン */	
 	//---------------------------------------------------------------.
 	protected float					m_fTabLock		= TAB_LOCK;				/**< タブロック	*/
@@ -171,7 +172,7 @@ public class GVWndViewBase : WndBase
 		RegCommand( ID_BTN_RETURN, new CmdTable( this.FUNC_BTN_RETURN ) );
 		
 		// 音量調整
-		RegCommand( (int)MgrWnd.TYPE.WF_VOLUME_CTRL,	new CmdTable( this.FUNC_WND_VOLUME_CTRL ) );
+		RegCommand( (int)E_USER_CTRL.WND_VOLUME_CONTROL,	new CmdTable( this.FUNC_WND_VOLUME_CTRL ) );
 		
 		// Commands are registered before the base creation runs, so the return and volume handlers
 		// exist by the time creation finishes.
@@ -212,7 +213,7 @@ public class GVWndViewBase : WndBase
 		m_aQuestID	= aQuestID;
 
 		// プレイヤーステータスを隠す
-		GVWndPlayerStatus wndStatus=MgrWnd.Find<GVWndPlayerStatus>( (int)MgrWnd.TYPE.WF_PLAYER_STSTUS );
+		GVWndPlayerStatus wndStatus=MgrWnd.Find<GVWndPlayerStatus>( (int)E_USER_CTRL.WND_PLAYER_STATUS );
 		// The status window may not exist; hiding is skipped in that case.
 		if(wndStatus!=null){
 			wndStatus.Hide();
@@ -263,10 +264,10 @@ public class GVWndViewBase : WndBase
 		// buttons.
 		int[] anID = 
 		{   
-			(int)MgrWnd.TYPE.WF_BTN_MENU,
+			(int)E_USER_CTRL.WND_MENU,
 			ID_WND_BTN_MGR,
 			ID_BTN_BACKLOG,
-			(int)MgrWnd.TYPE.WF_BTN_HELP,
+			ID_BTN_HELP,
 			ID_BTN_EVENTEXIT,
 			ID_BTN_VILLAGE,
 			ID_WND_BTN_MGR_B, 
@@ -291,10 +292,10 @@ public class GVWndViewBase : WndBase
 		m_bPortViewVisible = false;
 		int[] anID = 
 		{   
-			(int)MgrWnd.TYPE.WF_BTN_MENU,
+			(int)E_USER_CTRL.WND_MENU,
 			ID_WND_BTN_MGR,
 			ID_BTN_BACKLOG,
-			(int)MgrWnd.TYPE.WF_BTN_HELP,
+			ID_BTN_HELP,
 			ID_BTN_EVENTEXIT,
 			ID_BTN_VILLAGE, 
 			ID_WND_BTN_MGR_B,
@@ -602,7 +603,7 @@ public class GVWndViewBase : WndBase
 		InfoWnd info = new InfoWnd( arID[ i ], iX, Y_TAB, 0, 0, this );
 		info.PARAM = new GVWPComBtnFlex( E_SYS_BTN.GENERIC_CIR, strLabel, GVWPComBtnFlex.E_SIZE.SP );
 		GVWndComBtn Btn = GVWndComBtn.CreateFunc( info );
-		Btn.ExpandColSize();
+		Btn.ExpandColSize( 1.0f, 1.5f );
 		return Btn;
 	}
 
@@ -632,10 +633,10 @@ public class GVWndViewBase : WndBase
                     nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_AFRICA;
                 }
                 if( pointFix.IsIndia() ){
-                    nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_INDIA;
+                    nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_ASIA;
                 }
                 if( pointFix.IsSEAsia() ){
-                    nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_NANBAN;
+                    nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_SE_ASIA;
                 }
                 if( pointFix.IsChina() || pointFix.IsTaiwan() || pointFix.IsKorea() ){
                     nStillID = (int)E_SYS_VIEW_FACILITY.MARKET_EASTASIA;
@@ -707,38 +708,38 @@ public class GVWndViewBase : WndBase
 			// Guild level bands: below 20, 20–39, 40–59, and 60 and above. For example, level 45
 			// selects GUILD_03_3.
 			if ( nLevel < 20 ){
-				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_01_1;
+				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_SMALL;
 			}
 			else if ( ( 20 <= nLevel ) && ( nLevel < 40 ) ){
-				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_02_2;
+				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_MIDIUM;
 			}
 			else if ( ( 40 <= nLevel ) && ( nLevel < 60 ) ){
-				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_03_3;
+				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_LARGE;
 			}
 			else if ( ( 60 <= nLevel ) ){
-				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_04_4;
+				nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_HUGE;
 			}
 			break;
 		case E_VIEW_TYPE.BOX:
 			nStillID = (int)E_SYS_VIEW_FACILITY.BAR_EUROPE;
 			break;
 		case E_VIEW_TYPE.MILLIONAIRE:
-			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_03_3;
+			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_LARGE;
 			break;
 		case E_VIEW_TYPE.PVP:
-			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_03_3;
+			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_LARGE;
 			break;
 		case E_VIEW_TYPE.HOMEBASE:
 			nStillID = (int)E_SYS_VIEW_FACILITY.ROYAL_TOLEDO;
 			break;
 		case E_VIEW_TYPE.LADDER:
-			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_04_4;
+			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_HUGE;
 			break;
 		case E_VIEW_TYPE.COMPETITION:
-			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_03_3;
+			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_LARGE;
 			break;
 		case E_VIEW_TYPE.UR_SCOUT:
-			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_04_4;
+			nStillID = (int)E_SYS_VIEW_FACILITY.GUILD_HUGE;
 			break;
 		case E_VIEW_TYPE.GUILD_BOSS:
 			nStillID = (int)E_SYS_VIEW_FACILITY.BAR_WEST_AFRICA;
@@ -1206,11 +1207,11 @@ public class GVWndViewBase : WndBase
 			InfoWnd info	= new InfoWnd( ID_BTN_RETURN, iX, iY, 0, 0, this );
 			info.PARAM		= new GVWPComBtnFlex(E_SYS_BTN.GENERIC_CIR, strLabel, GVWPComBtnFlex.E_SIZE.SP );
 			GVWndComBtn Btn = GVWndComBtn.CreateFunc( info );
-			Btn.ExpandColSize();
+			Btn.ExpandColSize( 1.0f, 1.5f );
 		}
 
 		//footer
-		MgrWnd.FindDestroy( (int)MgrWnd.TYPE.WF_FOOTER );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_FOOTER );
 		// Main views get the B footer; all other views get the sliding half footer.
 		if ( IsNeedComment() )
 		{
@@ -1227,13 +1228,13 @@ public class GVWndViewBase : WndBase
 	 */
 	public static WndBase CreateFooterB( E_VIEW_TYPE _type, WndBase _parent = null )
 	{
-		return MgrWnd.CreateWindow<GVWndFooter>( new InfoWndB( (int)MgrWnd.TYPE.WF_FOOTER, 0, 0, GVWndFooter.CalcWidth(), GVWndFooter.CalcHeight(), _parent ) { PARAM = _type } );
+		return MgrWnd.CreateWindow<GVWndFooter>( new InfoWndB( (int)E_USER_CTRL.WND_FOOTER, 0, 0, GVWndFooter.CalcWidth(), GVWndFooter.CalcHeight(), _parent ) { PARAM = _type } );
 	}
 	public static GVWndFooter CreateFooter( E_VIEW_TYPE _type, WndBase _parent = null )
 	{
 		// The footer is created 600 px to the left and anchored to the bottom of the 600-high
 		// view. The tween then moves it 600 px right over CUTIN_TIME.
-		InfoWnd info		= new InfoWnd( (int)MgrWnd.TYPE.WF_FOOTER, MgrWnd.Inst.ATLAS, MgrWnd.PATH_HALF_FOOTER, -600, 600-GVWndFooter.CalcHeight(), 600, GVWndFooter.CalcHeight(), _parent );
+		InfoWnd info		= new InfoWnd( (int)E_USER_CTRL.WND_FOOTER, MgrWnd.Inst.ATLAS, MgrWnd.PATH_HALF_FOOTER, -600, 600-GVWndFooter.CalcHeight(), 600, GVWndFooter.CalcHeight(), _parent );
 		info.PARAM			= _type;
 		info.LAYER_TYPE		= InfoWnd.E_LAYER_TYPE.FRONT;
 		WndBase wnd			= MgrWnd.CreateWindow<GVWndFooter>( info );
@@ -1327,7 +1328,7 @@ public class GVWndViewBase : WndBase
 		if ( (int)GVWndMenu.LIST.CLOSE == _type ){
 			// The control is destroyed before the window lock is released, so nothing is reopened
 			// while it is still alive.
-			MgrWnd.FindDestroy( (int)MgrWnd.TYPE.WF_VOLUME_CTRL );
+			MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_VOLUME_CONTROL );
 			MgrWnd.LockDel();
 
 			return true;

@@ -271,7 +271,7 @@ public class GVWndVipRewardDetail : WndBase {
 
     // 閉じるボタン
     var closeInitData =
-        new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.GENERIC_CLOSE, 0, 0, this);
+        new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, 0, 0, this);
     // The close button is created in both layouts, and its command is registered before
     // base.OnCreate runs.
     MgrWnd.CreateBtn(closeInitData);

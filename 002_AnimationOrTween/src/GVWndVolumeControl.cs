@@ -162,8 +162,8 @@ public class GVWndVolumeControl : WndBase {
     var tglData =
         new IWBtnBtn(ID_BTN_BGM, 91, nPosYTogleBGM, nSizeTogleBGM, 48, 48, this);
     WndTgl tglBGM = MgrWnd.CreateTgl(tglData);
-    // State _1 is the muted look and is used only when the volume is 0, matching UpdateToggleBtns.
-    tglBGM.SetState(m_nBGMVol == 0 ? WndTgl.E_STATE._1 : WndTgl.E_STATE._0);
+    // State DOWN is the muted look and is used only when the volume is 0, matching UpdateToggleBtns.
+    tglBGM.SetState(m_nBGMVol == 0 ? WndTgl.E_STATE.DOWN : WndTgl.E_STATE.UP);
 
     MakeVolumePin(E_SOUND_TYPE.BGM);
 
@@ -187,7 +187,7 @@ public class GVWndVolumeControl : WndBase {
         new IWBtnBtn(ID_BTN_SE, 91, nPosYTogleSE, nSizeTogleSE, 48, 48, this);
     // The variable is reused for the SE toggle, despite its name.
     tglBGM = MgrWnd.CreateTgl(tglData);
-    tglBGM.SetState(m_nSEVol == 0 ? WndTgl.E_STATE._1 : WndTgl.E_STATE._0);
+    tglBGM.SetState(m_nSEVol == 0 ? WndTgl.E_STATE.DOWN : WndTgl.E_STATE.UP);
 
     MakeVolumePin(E_SOUND_TYPE.SE);
 
@@ -210,24 +210,24 @@ public class GVWndVolumeControl : WndBase {
 
     // BGM
     var iconlabelBtnData =
-        new IWBtnBtn(ID_BTN_BGM_VOLUME_ADD, (int)E_SYS_BTN.GENERIC_PULSE, nPosXOffset,
+        new IWBtnBtn(ID_BTN_BGM_VOLUME_ADD, (int)E_SYS_BTN.GENERIC_BLOCK, nPosXOffset,
                      nPosYOffset, nWidthBtn, nHeightBtn, this) { PARAM = 0,
                                                                  TITLE = strPlus };
     GVWndIconLblBtn.CreateFunc(iconlabelBtnData);
     iconlabelBtnData =
-        new IWBtnBtn(ID_BTN_BGM_VOLUME_DEC, (int)E_SYS_BTN.GENERIC_PULSE, nPosXOffsetM,
+        new IWBtnBtn(ID_BTN_BGM_VOLUME_DEC, (int)E_SYS_BTN.GENERIC_BLOCK, nPosXOffsetM,
                      nPosYOffset, nWidthBtn, nHeightBtn, this) { PARAM = 0,
                                                                  TITLE = strMinus };
     GVWndIconLblBtn.CreateFunc(iconlabelBtnData);
 
     // SE
     iconlabelBtnData =
-        new IWBtnBtn(ID_BTN_SE_VOLUME_ADD, (int)E_SYS_BTN.GENERIC_PULSE, nPosXOffset,
+        new IWBtnBtn(ID_BTN_SE_VOLUME_ADD, (int)E_SYS_BTN.GENERIC_BLOCK, nPosXOffset,
                      nPosYOffsetSE, nWidthBtn, nHeightBtn, this) { PARAM = 0,
                                                                    TITLE = strPlus };
     GVWndIconLblBtn.CreateFunc(iconlabelBtnData);
     iconlabelBtnData =
-        new IWBtnBtn(ID_BTN_SE_VOLUME_DEC, (int)E_SYS_BTN.GENERIC_PULSE, nPosXOffsetM,
+        new IWBtnBtn(ID_BTN_SE_VOLUME_DEC, (int)E_SYS_BTN.GENERIC_BLOCK, nPosXOffsetM,
                      nPosYOffsetSE, nWidthBtn, nHeightBtn, this) { PARAM = 0,
                                                                    TITLE = strMinus };
     GVWndIconLblBtn.CreateFunc(iconlabelBtnData);
@@ -246,7 +246,7 @@ public class GVWndVolumeControl : WndBase {
 
     // 閉じるボタン
     var closeInitData =
-        new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.GENERIC_CLOSE, 0, 0, this);
+        new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, 0, 0, this);
     MgrWnd.CreateBtn(closeInitData);
 
     // コマンド登録
@@ -319,7 +319,7 @@ public class GVWndVolumeControl : WndBase {
       WndTgl tgl = MgrWnd.CreateTgl(infoData);
 
       // 現在ボリュームが、for文のi以下＝OFF
-      tgl.SetState(nowVolume <= i ? WndTgl.E_STATE._1 : WndTgl.E_STATE._0);
+      tgl.SetState(nowVolume <= i ? WndTgl.E_STATE.DOWN : WndTgl.E_STATE.UP);
 
       // パラメータをセット
       tgl.SetParam(Util.IDXtoID(i));
@@ -345,14 +345,14 @@ public class GVWndVolumeControl : WndBase {
     for (int i = 0; i < 10; ++i) {
       WndTgl tgl = MgrWnd.Find(ID_TGL_BGM_PINS[i]) as WndTgl;
       if (tgl == null) continue;
-      tgl.SetState(m_nBGMVol <= i ? WndTgl.E_STATE._1 : WndTgl.E_STATE._0);
+      tgl.SetState(m_nBGMVol <= i ? WndTgl.E_STATE.DOWN : WndTgl.E_STATE.UP);
     }
 
     // SEのピンを更新
     for (int i = 0; i < 10; ++i) {
       WndTgl tgl = MgrWnd.Find(ID_TGL_SE_PINS[i]) as WndTgl;
       if (tgl == null) continue;
-      tgl.SetState(m_nSEVol <= i ? WndTgl.E_STATE._1 : WndTgl.E_STATE._0);
+      tgl.SetState(m_nSEVol <= i ? WndTgl.E_STATE.DOWN : WndTgl.E_STATE.UP);
     }
   }
 
@@ -387,9 +387,9 @@ public class GVWndVolumeControl : WndBase {
     // If either toggle is missing, neither is updated.
     if (tglBGM == null || tglSE == null) return;
 
-    // 0なら_1、違うなら_0
-    tglBGM.SetState(m_nBGMVol > 0 ? WndTgl.E_STATE._0 : WndTgl.E_STATE._1);
-    tglSE.SetState(m_nSEVol > 0 ? WndTgl.E_STATE._0 : WndTgl.E_STATE._1);
+    // 0ならDOWN、違うならUP
+    tglBGM.SetState(m_nBGMVol > 0 ? WndTgl.E_STATE.UP : WndTgl.E_STATE.DOWN);
+    tglSE.SetState(m_nSEVol > 0 ? WndTgl.E_STATE.UP : WndTgl.E_STATE.DOWN);
   }
 
   //------------------------------------------
@@ -496,9 +496,9 @@ public class GVWndVolumeControl : WndBase {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_BGM) as WndTgl;
       if (tgl == null) return true;
-      // The toggle has already flipped when this runs, so any state other than _0 means it was
+      // The toggle has already flipped when this runs, so any state other than UP means it was
       // just switched to mute.
-      bool bIsOff = (tgl.STATE != WndTgl.E_STATE._0);
+      bool bIsOff = (tgl.STATE != WndTgl.E_STATE.UP);
 
       // 状態によるボリューム変更
       if (bIsOff) {
@@ -525,7 +525,7 @@ public class GVWndVolumeControl : WndBase {
       // 押された後の状態を知る
       WndTgl tgl = MgrWnd.Find(ID_BTN_SE) as WndTgl;
       if (tgl == null) return true;
-      bool bIsOff = (tgl.STATE != WndTgl.E_STATE._0);
+      bool bIsOff = (tgl.STATE != WndTgl.E_STATE.UP);
 
       // 状態によるボリューム変更
       if (bIsOff) {
@@ -559,7 +559,7 @@ public class GVWndVolumeControl : WndBase {
         // mute toggle's state. Otherwise the volume jumps to the pin's value. There is no clamp
         // here.
         m_nBGMVol =
-            (tgl.STATE == WndTgl.E_STATE._0) ? m_nBGMVol - 1 : m_nBGMVol + 1;
+            (tgl.STATE == WndTgl.E_STATE.UP) ? m_nBGMVol - 1 : m_nBGMVol + 1;
       }
       else {
         m_nBGMVol = (int)_param;
@@ -587,7 +587,7 @@ public class GVWndVolumeControl : WndBase {
       // ボリュームを決定
       if (m_nSEVol == (int)_param) {
         m_nSEVol =
-            (tgl.STATE == WndTgl.E_STATE._0) ? m_nSEVol - 1 : m_nSEVol + 1;
+            (tgl.STATE == WndTgl.E_STATE.UP) ? m_nSEVol - 1 : m_nSEVol + 1;
       }
       else {
         m_nSEVol = (int)_param;

@@ -83,7 +83,7 @@ public class GVWndWorldMap : WndBase
         wndMapBackBase.SetColor(DefsCol.Get(E_COL.LIGHT_BROWN), true);
         wndMapBackBase.SetAlpha(0.5f);
         //海図を作る
-        S_FIX_SEA[] tSeaMap = MgrGVFix.GetArraySea();
+        S_FIX_ARRAY_SEA tSeaMap = MgrGVFix.GetArraySea();
         foreach (S_FIX_SEA tFixData in tSeaMap)
         {
             // Sea IDs above 74 are not drawn on this map.

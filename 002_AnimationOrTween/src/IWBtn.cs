@@ -141,7 +141,7 @@ public class IWBtnSprFlex : IWBtnSpr
 	{
 		switch (nBtnID)
 		{
-			case E_SYS_BTN.REPAIR_COST_BTN://黒丸２ 修復（ドック）
+			case E_SYS_BTN.REPAIR://黒丸２ 修復（ドック）
 				break;
 
 			case E_SYS_BTN.RENTAL_NUM://黒丸傭兵オーダーS

@@ -88,8 +88,8 @@ public class MgrGVBtlProduct : MonoBehaviour
 	// 戦闘演出計算に必要な場所
 	private S_BTL_SHIP m_rAlly = null;
 	private S_BTL_SHIP m_rEnemy = null;
-	private E_BATTLE_ATTR m_eAlgoAlly = E_BATTLE_ATTR.NONE;
-	private E_BATTLE_ATTR m_eAlgoEnemy = E_BATTLE_ATTR.NONE;
+	private E_BATTLE_ATTR m_eAlgoAlly = E_BATTLE_ATTR.INVALID;
+	private E_BATTLE_ATTR m_eAlgoEnemy = E_BATTLE_ATTR.INVALID;
 
 	// 生成したバレット一覧
 	private List<BtlBullet> m_arBullet;

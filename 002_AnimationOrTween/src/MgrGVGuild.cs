@@ -910,7 +910,7 @@ public class S_INFO_GUILD
 	/// ギルドからの通知があるか.
 	/// </summary>
 	public bool IsNotice() {
-		if(m_eNoticeFlag != E_GUILD_NOTICE_TYPE.NONE) {
+		if(m_eNoticeFlag != E_GUILD_NOTICE_TYPE.INVALID) {
 			return true;
 		}
 

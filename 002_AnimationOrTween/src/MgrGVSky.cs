@@ -414,7 +414,7 @@ public class MgrGVSky : MonoBehaviour
 
 		MgrWnd.CreateWindow<GVWnd2DEffect>(
 			new InfoWndC (
-				ID_WND_WEATHER
+				ID_WND_WEATHER, 0, 0, 0, 0, null
 				)
 			{
 				PARAM = new GVWP2DEffect(weather)

@@ -107,6 +107,9 @@ public class S_FIX_BASE
 			Debug.LogError("The index has shifted. scp:" + ToString() + " id1=" + _id1 + " id2=" + _id2);
 		}
 	}
+
+	// 列の区切り文字
+	protected const char SPLIT_CHAR = ',';
 }
 
 /// <summary>

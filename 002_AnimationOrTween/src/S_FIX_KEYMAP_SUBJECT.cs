@@ -184,7 +184,7 @@ public class S_FIX_KEYMAP_SUBJECT : S_FIX_BASE
 				// dereferenced without a check.
 				S_FIX_QUEST per_QUEST = MgrGVFix.FindDataQuest(per_quest);
 				int nPurposeID = per_QUEST.MIDDLE_TITLE_ID;
-				S_FIX_KEYMAP_SUBJECT[] datas = MgrGVFix.GetArrayKeyMapSubject();
+				S_FIX_ARRAY_KEYMAP_SUBJECT datas = MgrGVFix.GetArrayKeyMapSubject();
 				// This is a full scan of all subjects for each required quest.
 				foreach (S_FIX_KEYMAP_SUBJECT data in datas)
 				{

@@ -191,7 +191,7 @@ public class S_FIX_SCOUT_MANAGE : S_FIX_BASE
         // For example, VARIOUS_NUM 250 and GET_NUM 10 give 25 per card, and GetNum() of 4 gives
         // 100. Integer division drops the remainder, so 255 / 10 also gives 25. GET_NUM must be
         // non-zero here.
-        if( m_nCategory == (int)E_LOTTERY_CATEGORY.CATEGORY_SCOUT &&  IsFree() == false)
+        if( m_nCategory == (int)E_LOTTERY_CATEGORY.OFFICER &&  IsFree() == false)
         {//通常スカウトの場合は変動する
             int nPerAmount = VARIOUS_NUM / GET_NUM;
             return GetNum() * nPerAmount;             
@@ -218,7 +218,7 @@ public class S_FIX_SCOUT_MANAGE : S_FIX_BASE
     {
         // Normal scouts that are not free draw a variable count. Every other scout always returns
         // the fixed GET_NUM column.
-        if (m_nCategory == (int)E_LOTTERY_CATEGORY.CATEGORY_SCOUT && IsFree() == false)
+        if (m_nCategory == (int)E_LOTTERY_CATEGORY.OFFICER && IsFree() == false)
         {//通常スカウトの場合は変動する
             // With no points, bMin decides whether the result reads as 1 for display and pricing
             // or as 0 for "cannot draw".

@@ -84,29 +84,29 @@ public class S_FIX_SCOUT_PROBABILITY : S_FIX_BASE
         // A rank with no matching case returns 0.
         switch (nRank)
         {
-            case (int)CardDefine.E_RARE.NORMAL:
+            case (int)E_OFFICER_RANK.NORMAL:
                 return NORMAL;
-            case (int)CardDefine.E_RARE.NORMAL_PLUS:
+            case (int)E_OFFICER_RANK.NORMAL_PLUS:
                 return NORMAL_PLUS;
-            case (int)CardDefine.E_RARE.HIGH_NORMAL:
+            case (int)E_OFFICER_RANK.HIGHNORMAL:
                 return HIGH_NORMAL;
-            case (int)CardDefine.E_RARE.RARE:
+            case (int)E_OFFICER_RANK.RARE:
                 return RARE;
-            case (int)CardDefine.E_RARE.RARE_PLUS:
+            case (int)E_OFFICER_RANK.RARE_PLUS:
                 return RARE_PLUS;
-            case (int)CardDefine.E_RARE.HIGH_RARE:
+            case (int)E_OFFICER_RANK.HIGHRARE:
                 return HIGH_RARE;
-            case (int)CardDefine.E_RARE.S_RARE:
+            case (int)E_OFFICER_RANK.SUPERRARE:
                 return S_RARE;
-            case (int)CardDefine.E_RARE.S_RARE_PLUS:
+            case (int)E_OFFICER_RANK.SUPERRARE_PLUS:
                 return S_RARE_PLUS;
-            case (int)CardDefine.E_RARE.SS_RARE:
+            case (int)E_OFFICER_RANK.S_SUPERRARE:
                 return SS_RARE;
-            case (int)CardDefine.E_RARE.ULTRA_RARE:
+            case (int)E_OFFICER_RANK.ULTRARARE:
                 return ULTRA_RARE;
-            case (int)CardDefine.E_RARE.ULTRA_RARE_PLUS:
+            case (int)E_OFFICER_RANK.ULTRARARE_PLUS:
                 return ULTRA_RARE_PLUS;
-            case (int)CardDefine.E_RARE.SUPER_ULTRA_RARE:
+            case (int)E_OFFICER_RANK.S_ULTRARARE:
                 return SUPER_ULTRA_RARE;
         }
         return 0;
@@ -370,7 +370,7 @@ public class S_FIX_ARRAY_SCOUT_SPECIAL : S_FIX_ARRAY_BASE
     {
         switch (nOptionKind)
         {
-        case (int)CardDefine.E_SCOUT_OPTION_KIND.SPECIAL_NOIZE:
+        case 7:
             return true;
         }
         return false;

@@ -95,11 +95,11 @@ public class S_FIX_SKILL : S_FIX_BASE
 		// Kinds other than ADV, BTL and TRD fall through to white.
 		switch(m_nKind)
 		{
-		case (int)E_SKILL_KIND.ADV:
+		case (int)E_SKILL_KIND.EXPLORE:
 			return DefsCol.SKILL_ADV;
-		case (int)E_SKILL_KIND.BTL:
+		case (int)E_SKILL_KIND.BATTLE:
 			return DefsCol.SKILL_BTL;
-		case (int)E_SKILL_KIND.TRD:
+		case (int)E_SKILL_KIND.TRADE:
 			return DefsCol.SKILL_TRD;
 		}
 		//該当無しの場合はデフォルトカラー

@@ -148,4 +148,13 @@ public class S_FIX_SKILL_EFFECT : S_FIX_BASE
 		return (int)(E_FORECAST_SKILL_PRIORITY.NONE);
 	}
 	  
+	// 戦術予測スキルの優先度（値が大きいほど優先）
+	public enum E_FORECAST_SKILL_PRIORITY
+	{
+		NONE,
+		GET,
+		PROTECT,
+		UP,
+		DOWN,
+	}
 }

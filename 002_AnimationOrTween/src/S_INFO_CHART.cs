@@ -171,10 +171,10 @@ public class S_INFO_CHART
     public int GetMapType(int nSeaMapID)
     {
         // Sea map IDs are 1-based: ID 1 reads index 0 and ID 89 reads index 88; anything outside
-        // that range is treated as Non.
+        // that range is treated as none (0).
         if (nSeaMapID <= 0 || nSeaMapID > 89)
         {
-            return (int)E_SEAMAP_AREA_SET.Non;
+            return 0;
         }
 
         return m_nSeaMap[nSeaMapID - 1];
@@ -190,7 +190,7 @@ public class S_INFO_CHART
             return false;
         }
 
-        return m_nSeaMap[nSeaMapID - 1] != (byte)E_SEAMAP_AREA_SET.Non;
+        return m_nSeaMap[nSeaMapID - 1] != 0;
     }
 
     /// <summary>

@@ -188,7 +188,7 @@ public class S_INFO_GUILD_BOSS
 	{
 		int nSprW = 25 ;
 		int nSprH = 25 ;
-		IWIconSpr iconspr = new IWIconSpr( E_IWICONSPR.ICON_STADIUM_CROWN , -nSprW 	, 0 , nSprW ,nSprH , wndParent );
+		IWIconSpr iconspr = new IWIconSpr( (int)E_SYS_ICON.QUEST_CROWN , -nSprW 	, 0 , nSprW ,nSprH , wndParent );
 		WndBase wndIcon = MgrWnd.CreateSpr(iconspr);
 	}
 

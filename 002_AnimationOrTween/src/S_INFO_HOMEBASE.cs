@@ -338,7 +338,7 @@ public class S_INFO_HOMEBASE
 	/// <returns></returns>
 	public bool IsExtensionStatusHomebase()
 	{
-		if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.EXTEND )
+		if ( MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.EXTENSION )
 		{
 			return true;
 		}
@@ -372,7 +372,7 @@ public class S_INFO_HOMEBASE
 		{
 			S_INFO_HOMEBASE_FACILITY rInfo = (S_INFO_HOMEBASE_FACILITY)pair.Value;
 			
-			if ( rInfo.STATUS == (int)E_HOMEBASE_FACILITY_STATUS.UPGRADE )
+			if ( rInfo.STATUS == (int)E_HOMEBASE_FACILITY_STATUS.BUILDING )
 			{
 				return true;
 			}
@@ -430,7 +430,7 @@ public class S_INFO_HOMEBASE
 		foreach( KeyValuePair<byte, S_INFO_HOMEBASE_FACILITY> pair in m_htFacilityList )
 		{
 			S_INFO_HOMEBASE_FACILITY rInfo = (S_INFO_HOMEBASE_FACILITY)pair.Value;
-			if ( rInfo.STATUS == (int)E_HOMEBASE_FACILITY_STATUS.UPGRADE )
+			if ( rInfo.STATUS == (int)E_HOMEBASE_FACILITY_STATUS.BUILDING )
 			{
 				nCategory = rInfo.TYPE;
 				break;
@@ -474,8 +474,8 @@ public class S_INFO_HOMEBASE
 	/// <returns></returns>
 	public bool IsConquest()
 	{
-		// Only the PREPARE status counts as exploring.
-		return m_rConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.PREPARE;
+		// Only the CONQUEST status counts as exploring.
+		return m_rConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.CONQUEST;
 	}
 
 	/// <summary>
@@ -484,7 +484,7 @@ public class S_INFO_HOMEBASE
 	/// <returns></returns>
 	public bool IsConquestFinish()
 	{
-		return m_rConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.END;
+		return m_rConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.WAIT_RESULT;
 	}
 	
 	/// <summary>

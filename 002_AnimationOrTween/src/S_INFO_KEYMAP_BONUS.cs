@@ -323,7 +323,7 @@ public class S_INFO_KEYMAP_BONUS
 	//--------------------------------------------------
 	private bool CheckNationSituation(E_KEYMAP_BONUS_NATION eNation, E_KEYMAP_BONUS_CHECK_TARGET eCheck, S_ORGANIZE_SETTING rSetting)
 	{
-		if (eNation == E_KEYMAP_BONUS_NATION.NONE)
+		if (eNation == E_KEYMAP_BONUS_NATION.INVALID)
 			return true;
 
 		byte nID = GetCompareNationID(eNation, rSetting);
@@ -353,7 +353,7 @@ public class S_INFO_KEYMAP_BONUS
 	//--------------------------------------------------
 	private bool CheckRarity(E_KEYMAP_BONUS_RARITY eRarity, E_KEYMAP_BONUS_CHECK_TARGET eCheck, S_ORGANIZE_SETTING rSetting)
 	{
-		if (eRarity == E_KEYMAP_BONUS_RARITY.NONE)
+		if (eRarity == E_KEYMAP_BONUS_RARITY.INVALID)
 			return true;
 
 		List<S_INFO_UID> arrInfoUID = GetTargetList(eCheck, rSetting);

@@ -118,6 +118,6 @@ public class S_INFO_SEA_SEARCH
     public E_SYS_ICON GetMyIcon()
     {
         // Any nonzero towing status, both 1 and 2, shows the sea icon.
-        return TOWING_STATUS > 0 ? E_SYS_ICON.SEA : E_SYS_ICON.DEFAULT;
+        return TOWING_STATUS > 0 ? E_SYS_ICON.CHART_TOW : E_SYS_ICON.CHART_MYSELF;
     }
 }

@@ -421,7 +421,7 @@ public class S_INFO_SHIP {
 		m_rUID = new S_INFO_UID( 0 );	// UIDはレンタル船なので持たない
 		m_strName = rBorrow.SHIP_NAME;
 		m_nKindID = rBorrow.SHIP_ID;
-		m_nState = (byte)E_FLEET_SHIP_STATUS.IN;	// 固定
+		m_nState = (byte)E_SHIP_STATE.COMMISION;	// 固定
 		m_nCondition = 100;
 		m_nCrew = rBorrow.MAX_CREW;	// 最大乗員数, 現在と最大は同値
 		m_nMaxParts = 8;  // 基本のスロット数. たぶん追加が可能.
@@ -509,7 +509,7 @@ public class S_INFO_SHIP {
 	public void Init( S_UT_MATCH_TARGET rUtMatch, int nIndex, int nListID = 0, byte nWaveResist = 100 ) {
 		// 基本データ
 		m_rUID = new S_INFO_UID( 0 );	// UIDはレンタル船なので持たない
-		m_nState = (byte)E_FLEET_SHIP_STATUS.IN;	// 固定
+		m_nState = (byte)E_SHIP_STATE.COMMISION;	// 固定
 		m_nCondition = 100;
 		// Opponent ships carry no cargo or cruise base, so the maxima come only from enhancements.
 		m_nMaxCargo = 0;
@@ -853,7 +853,7 @@ public class S_INFO_SHIP {
 		// Otherwise 0 means no emblem.
 		if( nFixID > 0 ) {
 			S_FIX_SHIP_PARTS rParts = MgrGVFix.FindDataShipParts(nFixID);
-			if( rParts != null && rParts.KIND == (int)E_SHIP_SHIP_KIND.EMBLEM ) {
+			if( rParts != null && rParts.KIND == (int)E_SHIP_EQUIPMENT_KIND.SYMBOL ) {
 				return nFixID;
 			}
 		}
@@ -861,7 +861,7 @@ public class S_INFO_SHIP {
 	}
 	public int GetRentalSymbolID() {
 		S_FIX_SHIP_PARTS rParts = MgrGVFix.FindDataShipParts(m_nRentalEmblemID);
-		if( rParts != null && rParts.KIND == (int)E_SHIP_SHIP_KIND.EMBLEM ) {
+		if( rParts != null && rParts.KIND == (int)E_SHIP_EQUIPMENT_KIND.SYMBOL ) {
 			return m_nRentalEmblemID;
 		}
 		return 0;

@@ -84,15 +84,15 @@ public class S_INFO_STATUS
 
     private int m_nPlatformMemberGrade = 0;
 
-    private E_EVENT_BTL_FEVER m_eBtlEventFerver = E_EVENT_BTL_FEVER.NONE;
+    private E_EVENT_BTL_FEVER m_eBtlEventFerver = E_EVENT_BTL_FEVER.INVALID;
 
-    private E_EVENT_INVEST_FEVER m_eInvestEventFerver = E_EVENT_INVEST_FEVER.NONE;
+    private E_EVENT_INVEST_FEVER m_eInvestEventFerver = E_EVENT_INVEST_FEVER.INVALID;
 
-    private E_EVENT_MATCH_FEVER m_eMatchEventFerver = E_EVENT_MATCH_FEVER.NONE;
+    private E_EVENT_MATCH_FEVER m_eMatchEventFerver = E_EVENT_MATCH_FEVER.INVALID;
 
-    private E_EVENT_DIG_FEVER m_eDigEventFerver = E_EVENT_DIG_FEVER.NONE;
+    private E_EVENT_DIG_FEVER m_eDigEventFerver = E_EVENT_DIG_FEVER.INVALID;
 
-    private E_EVENT_CATE_FEVER m_eCateEventFerver = E_EVENT_CATE_FEVER.NONE;
+    private E_EVENT_CATE_FEVER m_eCateEventFerver = E_EVENT_CATE_FEVER.INVALID;
 
     private E_STATUS_PACK m_eStatusPack = E_STATUS_PACK.OFFCER;
 

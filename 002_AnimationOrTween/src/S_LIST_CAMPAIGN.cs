@@ -71,7 +71,7 @@ public class S_LIST_CAMPAIGN
 		foreach ( var v in m_arCampaign )
 		{
 			if ( !v.IsActive() ) continue;
-			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.JEWEL_BONUS ) continue;
+			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.JEWEL_UP ) continue;
 			if ( v.IsExistTarget( nFixID ) )
 			{
 				rDate = v.END;
@@ -269,7 +269,7 @@ public class S_LIST_CAMPAIGN
 	public bool IsActiveWeakEnemy()
 	{
 		foreach( var v in m_arCampaign ) {
-			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.WEAK_ENEMY ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.ENEMY_WEAK ) continue;
 			if( v.IsActive() )
 				return true;
 		}
@@ -280,7 +280,7 @@ public class S_LIST_CAMPAIGN
 	public bool IsActiveInvest()
 	{
 		foreach( var v in m_arCampaign ) {
-			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.SHIP_INVEST ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.INVEST ) continue;
 			if( v.IsActive() )
 				return true;
 		}
@@ -291,7 +291,7 @@ public class S_LIST_CAMPAIGN
 	public bool IsActiveBring()
 	{
 		foreach( var v in m_arCampaign ) {
-			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.SHIP_BUILD ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.BRING ) continue;
 			if( v.IsActive() )
 				return true;
 		}
@@ -318,7 +318,7 @@ public class S_LIST_CAMPAIGN
 		List<int> arIDList = new List<int>();
 
 		foreach( var v in m_arCampaign ){
-			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.EX_BLUEPRINT_LOT ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.LOT_SPECIAL_BLUEPRINT ) continue;
 			if( !v.IsActive() ) continue;
 			if( !v.TARGET_ARRAY.Contains( nLotID ) ) continue;
 
@@ -347,7 +347,7 @@ public class S_LIST_CAMPAIGN
 		List<int> arIDList = new List<int>();
 
 		foreach( var v in m_arCampaign ){
-			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.EX_BLUEPRINT_LOT ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.LOT_SPECIAL_BLUEPRINT ) continue;
 			if( !v.IsActive() ) continue;
 			if( !v.TARGET_ARRAY.Contains( nLotID ) ) continue;
 
@@ -430,7 +430,7 @@ public class S_LIST_CAMPAIGN
 	public S_INFO_CAMPAIGN GetActiveKeyMapCampaign()
 	{
 		foreach ( var v in m_arCampaign ) {
-			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.KEY_MAP_ADVENTURE ) continue;
+			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.KEYMAP_BOOST_CAMPAIGN ) continue;
 			if ( v.IsActive() )	return v;
 		}
 		return null;
@@ -536,7 +536,7 @@ public class S_LIST_CAMPAIGN
 	public S_INFO_CAMPAIGN GetActiveBringCampaign()
 	{
 		foreach ( var v in m_arCampaign ) {
-			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.SHIP_BUILD ) continue;
+			if ( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.BRING ) continue;
 			if ( v.IsActive() )	return v;
 		}
 		return null;

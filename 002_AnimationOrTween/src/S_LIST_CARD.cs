@@ -850,4 +850,15 @@ public class S_LIST_CARD
 		SKILL				= 24,
 		STORY				= 25
 	};
+
+	/// <summary>
+	/// 武官カードの状態（S_INFO_CARD.STATE の値）
+	/// </summary>
+	public enum E_OFFICER_CARD_STATE
+	{
+		INVALID		= 0,	// 現役
+		STOCK		= 1,	// 控え
+		HOME		= 2,	// 拠点
+		UR_KEYMAN	= 3,	// UR人物
+	};
 }

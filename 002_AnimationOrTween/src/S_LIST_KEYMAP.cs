@@ -144,7 +144,7 @@ public class S_LIST_KEYMAP
         {
             foreach( S_INFO_KEYMAP_SUBJECT rInfoSubject in rInfo.SUBJECTS )
             {
-                if( rInfoSubject.STATE != E_QUEST_STEP.IN_PROGRESS )
+                if( rInfoSubject.STATE != E_QUEST_STEP.CONTRACT )
                 {
                     nSubjectNum++;
                 }

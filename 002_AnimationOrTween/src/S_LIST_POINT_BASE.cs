@@ -177,4 +177,16 @@ public class S_LIST_POINT_BASE
         }
         return false;           // 交易品目いずれかに一致せず.
     }
+
+    /// <summary>
+    /// 開発スロットの番号（S_FIX_POINT.SPECIALITY_ID/LEVEL の添字、0は基本特産品）
+    /// </summary>
+    public enum E_POINT_DEV_SLOT
+    {
+        FIRST = 1,
+        SECOND,
+        THIRD,
+        FORTH,
+        FIFTH,
+    }
 }

@@ -67,7 +67,7 @@ public class S_LIST_QUEST_GUIDE
 		// Clearing first lets Init be called again on relogin without stacking duplicate entries.
 		this.Clear();
 		
-		List<S_FIX_QUEST_GUIDE>	arFixQuestGuide	= MgrGVFix.GetArrayQuestGuide();
+		S_FIX_ARRAY_QUEST_GUIDE	arFixQuestGuide	= MgrGVFix.GetArrayQuestGuide();
 
 		foreach( S_FIX_QUEST_GUIDE rQuestGuide in arFixQuestGuide )
 		{

@@ -176,11 +176,11 @@ public class S_LIST_RUIN
 		// 遺跡番号により探索可能かを調べる
 		if( bChkProgress == true )
 		{
-			// With bChkProgress set, only ruins at SEARCHED_LV1 or beyond are listed; the enum
+			// With bChkProgress set, only ruins at COMPLETE or beyond are listed; the enum
 			// order is what makes this comparison work.
 			for( int i=0; i<m_arRuin.Count; i++ )
 			{
-				if( m_arRuin[i].STATE < E_DIG_RUIN_SEARCH.SEARCHED_LV1 )
+				if( m_arRuin[i].STATE < E_DIG_RUIN_SEARCH.COMPLETE )
 				{
 					continue;
 				}

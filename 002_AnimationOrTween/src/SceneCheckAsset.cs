@@ -11,7 +11,7 @@ public class SceneCheckAsset : SceneBase
         base.Start();
         
         //スプライト作成
-        var pParam = new IWViewFacilitySprC((int)MgrResource.MAIN.E_TEX_NO.TEX_NOW_LOADING, 0, 0);
+        var pParam = new IWViewFacilitySprC((int)MgrResource.MAIN.E_TEX_NO.TEX_NOW_LOADING, 0, 0, null);
         pParam.LAYER_TYPE = InfoWnd.E_LAYER_TYPE.MIDDLEBACK;
         var pBack = MgrWnd.CreateSpr( pParam );
 

@@ -31,7 +31,7 @@ public class SceneLot : SceneBase
         GVWndPlayerStatus.Create();
         // Relies on GVWndPlayerStatus.Create having made the PORT_INFO window; if the find or cast
         // fails, WPPI is null and Change throws.
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.LOT);
         MgrScene.FinishBuild();
     }

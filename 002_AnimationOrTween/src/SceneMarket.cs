@@ -25,7 +25,7 @@ public class SceneMarket : SceneBase
     {
         // The status panel has to exist before PORT_INFO can be found.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.MARKET);
         InfoWnd IWI = new InfoWnd(ID_WND_MARKET_VIEW, 0, 0, GVWndMarketView.CalcWidth(), GVWndMarketView.CalcHeight());
         MgrWnd.CreateWindow<GVWndMarketView>(IWI);

@@ -30,7 +30,7 @@ public class SceneMillionaire : SceneBase
         MgrGVApp.RegSceneInfo(SIS);
         // Must run before the PORT_INFO lookup, because a null result would make Change throw.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         // The enum member is spelled MILLIANAIRE.
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.MILLIANAIRE);
         InfoWnd IWI = new InfoWnd(ID_WND_MILLIONAIRE_VIEW, 0, 0, GVWndMillionaireView.CalcWidth(), GVWndMillionaireView.CalcHeight());

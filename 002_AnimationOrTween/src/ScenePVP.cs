@@ -30,7 +30,7 @@ public class ScenePVP : SceneBase
         // next line.
         GVWndPlayerStatus.Create();
         // If the cast fails, WPPI is null and Change throws.
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.PVP);
         InfoWnd IWI = new InfoWnd(ID_WND_PVP_VIEW, 0, 0, GVWndPVPView.CalcWidth(), GVWndPVPView.CalcHeight());
         MgrWnd.CreateWindow<GVWndPVPView>(IWI);

@@ -25,7 +25,7 @@ public class ScenePier : SceneBase
     {
         // The status panel comes first so that PORT_INFO is found.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.PIER);
         InfoWnd IWI = new InfoWnd(ID_WND_PIER_VIEW, 0, 0, GVWndPierView.CalcWidth(), GVWndPierView.CalcHeight());
         MgrWnd.CreateWindow<GVWndPierView>(IWI);

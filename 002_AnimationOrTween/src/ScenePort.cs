@@ -49,7 +49,7 @@ public class ScenePort : SceneBase
             return;
         }
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.PORT);
         int WPPI_ID = MgrGVPlayer.FLEET.POINT_ID;
         // The view kind comes from the fleet's current point id.

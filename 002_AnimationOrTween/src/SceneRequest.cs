@@ -34,7 +34,7 @@ public class SceneRequest : SceneBase
         MgrGVApp.RegSceneInfo(SIS);
         // PORT_INFO is looked up after this call, so the order must be kept.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.QUEST);
         InfoWnd IWI = new InfoWnd(ID_WND_REQUEST_VIEW, 0, 0, GVWndRequestView.CalcWidth(), GVWndRequestView.CalcHeight());
         MgrWnd.CreateWindow<GVWndRequestView>(IWI);

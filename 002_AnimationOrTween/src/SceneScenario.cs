@@ -27,7 +27,7 @@ public class SceneScenario : SceneBase
             MgrGVBGM.PlayMain();
         }
         // Uses the SCENARIO window kind as its id, with a fixed size of 960 by 600.
-        InfoWnd IWI = new InfoWnd(WND_KIND.SCENARIO, 0, 0, 960, 600);
+        InfoWnd IWI = new InfoWnd(51, 0, 0, 960, 600);
         GVWPScenario WP = null;
         // Replay mode is taken from the app's reserved command; any other value gives normal mode.
         if (MgrGVApp.RESERVE_COM == E_COM_RESERVE.SCENARIO_PLAY_BACK)

@@ -61,7 +61,7 @@ public class SceneSea : SceneBase
         MgrGVEventField.Inst.Ready();
         MgrGVSailing.Inst.Init();
         // The old footer is destroyed first so that only the SEA3D footer remains.
-        MgrWnd.FindDestroy(WND_KIND.VIEW_FOOTER);
+        MgrWnd.FindDestroy(16);
         GVWndViewBase.CreateFooterB(GVWndViewBase.E_VIEW_TYPE.SEA3D);
         S_INFO_SCENE SIS = new S_INFO_SCENE();
         MgrGVApp.RegSceneInfo(SIS);

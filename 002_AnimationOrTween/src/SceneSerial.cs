@@ -26,7 +26,7 @@ public class SceneSerial : SceneBase
         // This has to come before the PORT_INFO lookup; if the cast fails, WPPI is null and Change
         // throws.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.SERIAL);
         InfoWnd IWI = new InfoWnd(ID_WND_SERIAL_VIEW, 0, 0, GVWndSerialView.CalcWidth(), GVWndSerialView.CalcHeight());
         MgrWnd.CreateWindow<GVWndSerialView>(IWI);

@@ -25,7 +25,7 @@ public class SceneShop : SceneBase
     {
         // Provides the PORT_INFO window that the next line expects to find.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.SHOP);
         InfoWnd IWI = new InfoWnd(ID_WND_SHOP_VIEW, 0, 0, GVWndShopView.CalcWidth(), GVWndShopView.CalcHeight());
         MgrWnd.CreateWindow<GVWndShopView>(IWI);

@@ -24,7 +24,7 @@ public class SceneTesterChara : SceneBase
     public override void BuildScene()
     {
         // Uses InfoWndC rather than InfoWnd. There is no registration, status panel or port info.
-        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_CHARA_VIEW, 0, 0, GVWndTesterCharaView.CalcWidth(), GVWndTesterCharaView.CalcHeight());
+        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_CHARA_VIEW, 0, 0, GVWndTesterCharaView.CalcWidth(), GVWndTesterCharaView.CalcHeight(), null);
         MgrWnd.CreateWindow<GVWndTesterCharaView>(IWI);
         MgrScene.FinishBuild();
     }

@@ -24,7 +24,7 @@ public class SceneTesterProduct : SceneBase
     public override void BuildScene()
     {
         // Uses InfoWndC. There is no registration and no status panels.
-        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_PRODUCT_VIEW, 0, 0, GVWndTesterProductView.CalcWidth(), GVWndTesterProductView.CalcHeight());
+        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_PRODUCT_VIEW, 0, 0, GVWndTesterProductView.CalcWidth(), GVWndTesterProductView.CalcHeight(), null);
         MgrWnd.CreateWindow<GVWndTesterProductView>(IWI);
         MgrScene.FinishBuild();
     }

@@ -24,7 +24,7 @@ public class SceneTesterSkill : SceneBase
     public override void BuildScene()
     {
         // Built with InfoWndC and not registered.
-        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_SKILL_VIEW, 0, 0, GVWndTesterSkillView.CalcWidth(), GVWndTesterSkillView.CalcHeight());
+        InfoWndC IWI = new InfoWndC(ID_WND_TESTER_SKILL_VIEW, 0, 0, GVWndTesterSkillView.CalcWidth(), GVWndTesterSkillView.CalcHeight(), null);
         MgrWnd.CreateWindow<GVWndTesterSkillView>(IWI);
         MgrScene.FinishBuild();
     }

@@ -25,7 +25,7 @@ public class SceneURScout : SceneBase
     {
         // PORT_INFO is found only after this call, and a null result would make Change throw.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.UR_SCOUT);
         InfoWnd IWI = new InfoWnd(ID_WND_UR_SCOUT_VIEW, 0, 0, GVWndURScoutView.CalcWidth(), GVWndURScoutView.CalcHeight());
         MgrWnd.CreateWindow<GVWndURScoutView>(IWI);

@@ -26,12 +26,12 @@ public class SceneVillage : SceneBase
         MgrGVBGM.PlayMain();
         // This must run before the PORT_INFO lookup.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.VILLAGE);
         InfoWnd IWI = new InfoWnd(ID_WND_VILLAGE_VIEW, 0, 0, GVWndVillageView.CalcWidth(), GVWndVillageView.CalcHeight());
         MgrWnd.CreateWindow<GVWndVillageView>(IWI);
         // The existing footer is removed before the SEA3D footer is created, so only one remains.
-        MgrWnd.FindDestroy(WND_KIND.VIEW_FOOTER);
+        MgrWnd.FindDestroy(16);
         GVWndViewBase.CreateFooterB(GVWndViewBase.E_VIEW_TYPE.SEA3D);
         // The village view id is registered last, just before finishing.
         S_INFO_SCENE SIS = new S_INFO_SCENE();

@@ -25,7 +25,7 @@ public class SceneVoyageResult : SceneBase
     {
         // PORT_INFO is expected to exist after this call.
         GVWndPlayerStatus.Create();
-        GVWndPortInfo WPPI = MgrWnd.Find(WND_KIND.PORT_INFO) as GVWndPortInfo;
+        GVWndPortInfo WPPI = MgrWnd.Find(6) as GVWndPortInfo;
         WPPI.Change(GVWndPortInfo.E_INFO_TYPE.ARRIVAL);
         MgrWnd.CreateWindow<GVWndVoyageResultView>(new InfoWnd(ID_WND_VOYAGE_RESULT, 0, 0, GVWndVoyageResultView.CalcWidth(), GVWndVoyageResultView.CalcHeight()));
         S_INFO_SCENE SIS = new S_INFO_SCENE();

@@ -137,8 +137,8 @@ public class ShipBattle : ShipBase
 		// A sinking ship gets no new trouble effects.
 		if( m_eState == E_STATE.SINKING )return;
 
-		if( eTrouble == E_SHIP_TROUBLE.NONE )return;
-		// The effect table has no slot for NONE, hence the minus one.
+		if( eTrouble == E_SHIP_TROUBLE.INVALID )return;
+		// The effect table has no slot for INVALID, hence the minus one.
 		var	index = (int)eTrouble - 1;
 
 		int	nEffectID = EmitEffect( m_effectTable[index], false );

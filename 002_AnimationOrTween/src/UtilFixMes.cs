@@ -6,7 +6,7 @@ public class UtilFixMes {
 	}
 
 	public static string GetMes( E_FIX_MES eMes ) {
-		if (eMes == E_FIX_MES.NONE) {
+		if (eMes == E_FIX_MES.INVALID) {
 			return string.Empty;
 		}
 		// The array order must match the E_FIX_MES values. An enum value past the last entry
