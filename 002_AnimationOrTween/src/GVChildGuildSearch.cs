@@ -407,7 +407,7 @@ public class GVChildGuildSearchResult : ChildBase
         RegCommand( ID_BTN_CHANGE_FILTER,   FUNC_BTN_CHANGE_FILTER );
         RegCommand( ID_BTN_CLOSE,	        FUNC_CLOSE_BTN );
         RegCommand( ID_WND_GUILD_LIST,	    FUNC_WND_GUILD_LIST );
-        RegCommand( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL,	FUNC_WND_DETAIL );
+        RegCommand( 54,	FUNC_WND_DETAIL );
 
         base.OnCreate();
     }
@@ -431,7 +431,7 @@ public class GVChildGuildSearchResult : ChildBase
     {
         if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
-            PostCommand( ID, (int)GVWndGuildSearchResult.COMMAND.CHANGE_FILTER, _param );
+            PostCommand( ID, (int)GVWndGuildSearch.E_COM.CHANGE_FILTER, _param );
 
             return true;
         }
@@ -445,7 +445,7 @@ public class GVChildGuildSearchResult : ChildBase
     {
         if( _type == (int)E_COMMAND_TYPE.COMMAND )
         {
-            PostCommand( ID, (int)GVWndGuildSearchResult.COMMAND.CLOSE, _param );
+            PostCommand( ID, (int)GVWndGuildSearch.E_COM.CLOSE, _param );
 
 			return true;
         }
@@ -535,7 +535,7 @@ public class GVChildGuildSearchResult : ChildBase
         MgrWnd.LockDel();
 
         // enable
-        MgrWnd.Find( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL ).Show();
+        MgrWnd.Find( 54 ).Show();
 
         return true;
     }
@@ -549,7 +549,7 @@ public class GVChildGuildSearchResult : ChildBase
         if( _type == (int)GVWGCommonInfo.E_BTN_CMD.CLOSE )
         {
             // 消積極に敬意を表すそして破壊
-            MgrWnd.FindDestroy( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL );
+            MgrWnd.FindDestroy( 54 );
 
             // window
             MgrWnd.CloseModal( true );
@@ -565,14 +565,14 @@ public class GVChildGuildSearchResult : ChildBase
         if( _type == (int)GVWGCommonInfo.E_BTN_CMD.APPLICATION )
         {
             // 消積極に敬意を表すそして破壊
-            MgrWnd.FindDestroy( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL );
+            MgrWnd.FindDestroy( 54 );
 
             // window
             MgrWnd.CloseModal( true );
             MgrWnd.LockDel();
 
             // ギルド申請を出させる
-            PostCommand( ID, (int)GVWndGuildSearchResult.COMMAND.APPLICATION_SUBMIT, null );
+            PostCommand( ID, (int)GVWndGuildSearch.E_COM.UPDATE, null );
 
             return true;
         }
@@ -581,7 +581,7 @@ public class GVChildGuildSearchResult : ChildBase
         if( _type == (int)GVWGCommonInfo.E_BTN_CMD.MEMBER_LIST )
         {
             // hide
-            MgrWnd.Find( (int)GVWndGuildSearchResult.COMMAND.WND_DETAIL ).Hide();
+            MgrWnd.Find( 54 ).Hide();
 
             S_RECV_GUILD_INFO_DATA sData = _param as S_RECV_GUILD_INFO_DATA;
             OpenGuildMemberList( sData.GET_GUILD_INFO() );

@@ -27,7 +27,7 @@ public class SceneBattleResult : SceneBase
         //プレイヤー資源
         GVWndPlayerStatus.Create();
         //パート情報
-        GVWndPortInfo pPortWnd = MgrWnd.Find( (int)GVWndCmnStc.E_ID.PART_INFO ) as GVWndPortInfo;
+        GVWndPortInfo pPortWnd = MgrWnd.Find( 6 ) as GVWndPortInfo;
         pPortWnd.Change( GVWndPortInfo.E_INFO_TYPE.BTL_RESULT );
 
         //戦績

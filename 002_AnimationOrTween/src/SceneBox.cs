@@ -41,7 +41,7 @@ public class SceneBox : SceneBase
         //プレイヤー資源
         GVWndPlayerStatus.Create();
         //パート情報
-        GVWndPortInfo pPortWnd = MgrWnd.Find( (int)GVWndCmnStc.E_ID.PART_INFO ) as GVWndPortInfo;
+        GVWndPortInfo pPortWnd = MgrWnd.Find( 6 ) as GVWndPortInfo;
         pPortWnd.Change( GVWndPortInfo.E_INFO_TYPE.BOX );
 
         //完了

@@ -31,7 +31,7 @@ public class SceneGuild : SceneBase
         //プレイヤー資源
         GVWndPlayerStatus.Create();
         //パート情報
-        GVWndPortInfo pPortWnd = MgrWnd.Find( (int)GVWndCmnStc.E_ID.PART_INFO ) as GVWndPortInfo;
+        GVWndPortInfo pPortWnd = MgrWnd.Find( 6 ) as GVWndPortInfo;
         pPortWnd.Change( GVWndPortInfo.E_INFO_TYPE.GUILD );
         
         //冒険者スカウト情報
