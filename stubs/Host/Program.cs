@@ -1,11 +1,12 @@
 // Stand-in for the Unity player (not part of this project): the host program that does Unity's part.
 // It loads the game's assembly and its first scene, runs frames at a fixed time step, loads each scene
 // the game asks for (the engine stand-in applies SceneManager.LoadScene at the end of a frame), stands in
-// for the finger (taps through the engine's Input, which the UI's UICamera and the game's MgrInput read)
-// and for the screen (prints the open windows, their labels and sprites).
+// for the finger (taps through the engine's Input, which the UI's UICamera and the game's MgrInput read),
+// for the keyboard (typed text through Engine.TypeText) and for the screen (prints the open windows, their
+// labels and sprites).
 //
 //   Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]
-//            [--tap FRAME X Y]... [--print FRAME]... [--quit FRAME] [--script FILE]
+//            [--tap FRAME X Y]... [--type FRAME TEXT]... [--print FRAME]... [--quit FRAME] [--script FILE]
 //
 //   --game     the game's assembly (default 002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
 //   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
@@ -15,9 +16,13 @@
 //   --server   start the game-server stand-in in this process (127.0.0.1:18080, stubs/GameServer/data)
 //   --tap F X Y    tap at screen point X,Y (pixels, origin bottom left, as Input.mousePosition) at frame F:
 //                  the finger is down in frame F and lifted in frame F+1
+//   --type F TEXT  type TEXT before frame F: into the on-screen keyboard while a text field has it open
+//                  (on the phone platforms the engine stands for), else as that frame's Input.inputString;
+//                  \n is the return key (it closes the keyboard with Done), \b backspace, \\ a backslash
 //   --print F      print the screen after frame F (the screen is always printed when the run stops)
 //   --quit F       stop after frame F
-//   --script FILE  one action a line, "FRAME tap X Y", "FRAME print" or "FRAME quit"; '#' starts a comment
+//   --script FILE  one action a line, "FRAME tap X Y", "FRAME type TEXT" (the rest of the line, spaces kept),
+//                  "FRAME print" or "FRAME quit"; '#' starts a comment
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +43,7 @@ namespace Host
 			public int frame;
 			public string kind;
 			public Vector2 pos;
+			public string text;
 		}
 
 		public static int Main(string[] args)
@@ -70,13 +76,21 @@ namespace Host
 							Engine.SetScreenSize(int.Parse(wh[0], CultureInfo.InvariantCulture), int.Parse(wh[1], CultureInfo.InvariantCulture));
 							break;
 						case "--tap": actions.Add(ParseAction(new[] { args[i + 1], "tap", args[i + 2], args[i + 3] })); i += 3; break;
+						case "--type": actions.Add(TypeAction(args[i + 1], args[i + 2])); i += 2; break;
 						case "--print": actions.Add(ParseAction(new[] { args[++i], "print" })); break;
 						case "--quit": actions.Add(ParseAction(new[] { args[++i], "quit" })); break;
 						case "--script":
 							foreach (string line in File.ReadAllLines(args[++i]))
 							{
 								string text = line.Split('#')[0].Trim();
-								if (text.Length > 0) actions.Add(ParseAction(text.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)));
+								if (text.Length == 0) continue;
+								string[] words = text.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+								if (words.Length > 2 && words[1] == "type")
+								{
+									int at = text.IndexOf("type", words[0].Length, StringComparison.Ordinal) + 4;
+									actions.Add(TypeAction(words[0], text.Substring(at + 1)));
+								}
+								else actions.Add(ParseAction(words));
 							}
 							break;
 						default: throw new FormatException("unknown argument " + args[i]);
@@ -87,7 +101,7 @@ namespace Host
 			{
 				output.WriteLine("Host: " + e.Message);
 				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
-				output.WriteLine("                [--tap FRAME X Y]... [--print FRAME]... [--quit FRAME] [--script FILE]");
+				output.WriteLine("                [--tap FRAME X Y]... [--type FRAME TEXT]... [--print FRAME]... [--quit FRAME] [--script FILE]");
 				return 2;
 			}
 
@@ -125,6 +139,15 @@ namespace Host
 			{
 				throw new FormatException("unknown action: " + string.Join(" ", words));
 			}
+			return a;
+		}
+
+		static Action TypeAction(string frame, string text)
+		{
+			Action a = new Action();
+			a.frame = int.Parse(frame, CultureInfo.InvariantCulture);
+			a.kind = "type";
+			a.text = text.Replace("\\\\", "\0").Replace("\\n", "\n").Replace("\\b", "\b").Replace("\0", "\\");
 			return a;
 		}
 
@@ -171,6 +194,12 @@ namespace Host
 					lift = frame + 1;
 					output.WriteLine("-- frame " + frame + ": tap " + Num(finger.x) + "," + Num(finger.y));
 					SetFinger(finger, TouchPhase.Began, true);
+				}
+				foreach (Action a in actions)
+				{
+					if (a.frame != frame || a.kind != "type") continue;
+					output.WriteLine("-- frame " + frame + ": type \"" + a.text.Replace("\n", "\\n").Replace("\b", "\\b") + "\"");
+					Engine.TypeText(a.text);
 				}
 
 				Engine.RunFrame(dt);

@@ -2,7 +2,9 @@
 // object) it takes the typed text that UICamera sends as OnInput, runs each character through the
 // validator, keeps at most maxChars, and shows the text with a caret on its label. Return submits
 // a single-line field: onSubmit is called and functionName is sent to eventReceiver (its own
-// object when unset) with the text, and the field is deselected.
+// object when unset) with the text, and the field is deselected. On a phone (Android, iPhone)
+// selecting it opens the on-screen keyboard (mKeyboard) with its text: each frame the keyboard's
+// text, run through the validator, becomes the field's, and the keyboard's Done key submits.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -27,6 +29,7 @@ public class UIInput : MonoBehaviour
 	protected bool mDoInit = true;
 	protected UIWidget.Pivot mPivot = UIWidget.Pivot.Left;
 	protected float mPosition = 0f;
+	protected TouchScreenKeyboard mKeyboard;
 	Color mDefaultColor = Color.white;
 
 	public string text
@@ -72,10 +75,26 @@ public class UIInput : MonoBehaviour
 		}
 	}
 
+	static bool IsPhone
+	{
+		get { return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer; }
+	}
+
 	void OnSelect(bool isSelected)
 	{
 		if (mDoInit) Init();
-		if (label == null || !enabled) return;
+		if (!enabled) return;
+
+		if (isSelected && IsPhone)
+		{
+			mKeyboard = TouchScreenKeyboard.Open(mText);
+		}
+		else if (!isSelected && mKeyboard != null)
+		{
+			mKeyboard.active = false;
+			mKeyboard = null;
+		}
+		if (label == null) return;
 
 		if (isSelected)
 		{
@@ -86,6 +105,32 @@ public class UIInput : MonoBehaviour
 			label.color = mDefaultColor;
 		}
 		UpdateLabel();
+	}
+
+	void Update()
+	{
+		if (mKeyboard == null) return;
+
+		string typed = mKeyboard.text;
+		if (typed != mText)
+		{
+			mText = string.Empty;
+			for (int i = 0; i < typed.Length; ++i)
+			{
+				char c = typed[i];
+				if (validator != null) c = validator(mText, c);
+				if (c != '\0') mText += c;
+			}
+			if (maxChars > 0 && mText.Length > maxChars) mText = mText.Substring(0, maxChars);
+			UpdateLabel();
+			if (mText != typed) mKeyboard.text = mText;
+		}
+
+		if (mKeyboard.done)
+		{
+			mKeyboard = null;
+			Submit();
+		}
 	}
 
 	void OnInput(string input)

@@ -30,8 +30,12 @@ namespace UnityEngine
             get { Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; }
         }
 
-        // Camera space looks down -z, as in Unity.
-        public Matrix4x4 worldToCameraMatrix { get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * transform.worldToLocalMatrix; } }
+        // Camera space looks down -z, as in Unity; it is built from the camera's position and rotation
+        // only: a scale on the camera's transform or its parents (a UI camera under UIRoot) does not count.
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse; }
+        }
         internal Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
         internal Matrix4x4 projectionMatrix
         {

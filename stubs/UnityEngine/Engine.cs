@@ -14,6 +14,9 @@
 //   Engine.SetScreenSize(int w, int h)   Screen.width/height (default 960x640)
 //   Engine.SetMousePosition(Vector3), Engine.SetMouseButton(int button, bool down), Engine.SetKey(KeyCode, bool down),
 //   Engine.SetTouches(params Touch[])    the input state the next frames see (GetMouseButtonDown etc. report the change)
+//   Engine.TypeText(string text)         type text as the device's user: into the on-screen keyboard while one is
+//                                        open (TouchScreenKeyboard; '\n' presses its Done key), else as the
+//                                        next frame's Input.inputString ('\b' is backspace, '\n' return)
 //   Engine.QuitRequested                 true once Application.Quit was called
 //   Engine.ErrorCount, Engine.Errors     how many errors / which messages Debug.LogError and LogException logged
 //   Engine.ResourcesRoot                 folder Resources.Load reads (default: a Resources folder next to the game's
@@ -68,6 +71,12 @@ namespace UnityEngine
             else Input.s_Keys.Remove(key);
         }
         public static void SetTouches(params Touch[] touches) { Input.s_Touches = touches ?? new Touch[0]; }
+        public static void TypeText(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return;
+            if (TouchScreenKeyboard.s_Open != null) TouchScreenKeyboard.s_Open.Type(text);
+            else Input.s_Typed += text;
+        }
 
         public static void LoadScene(string sceneName)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Input. There is no device: the host sets the state through Engine
-// (SetMousePosition, SetMouseButton, SetKey, SetTouches); Get*Down/Up report changes between frames.
+// (SetMousePosition, SetMouseButton, SetKey, SetTouches, TypeText); Get*Down/Up report changes between
+// frames, and inputString holds what was typed for the next frame, in that frame only.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,12 +15,16 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_KeysLast = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_KeysFrame = new HashSet<KeyCode>();
         internal static Touch[] s_Touches = new Touch[0];
+        internal static string s_Typed = string.Empty;
+        static string s_InputString = string.Empty;
 
         internal static void BeginFrame()
         {
             for (int i = 0; i < 3; i++) s_MouseFrame[i] = s_Mouse[i];
             s_KeysFrame.Clear();
             s_KeysFrame.UnionWith(s_Keys);
+            s_InputString = s_Typed;
+            s_Typed = string.Empty;
         }
 
         internal static void EndFrame()
@@ -27,6 +32,7 @@ namespace UnityEngine
             for (int i = 0; i < 3; i++) s_MouseLast[i] = s_MouseFrame[i];
             s_KeysLast.Clear();
             s_KeysLast.UnionWith(s_KeysFrame);
+            s_InputString = string.Empty;
         }
 
         internal static void ResetState()
@@ -36,6 +42,8 @@ namespace UnityEngine
             s_KeysLast.Clear();
             s_KeysFrame.Clear();
             s_Touches = new Touch[0];
+            s_Typed = s_InputString = string.Empty;
+            TouchScreenKeyboard.s_Open = null;
             s_MousePosition = Vector3.zero;
         }
 
@@ -54,7 +62,7 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { return s_Touches[index]; }
 
         public static string compositionString { get { return string.Empty; } }
-        public static string inputString { get { return string.Empty; } }
+        public static string inputString { get { return s_InputString; } }
     }
 
     public struct Touch

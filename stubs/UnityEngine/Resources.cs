@@ -4,12 +4,26 @@
 // is given), except a TextAsset, which loads as null; the same path and type give back the same object.
 //
 // Prefabs of this stand-in: a file NAME.prefab in the Resources folder describes the prefab NAME, one
-// object a line: "PATH: Type, Type", PATH being "." for the prefab's root or the path of a child below it
-// ("Body/Wheel"; a parent's line comes before its children's), and the types the components added to that
-// object (named as in the code, found in the loaded assemblies). Lines starting with # are comments.
-// Loaded as GameObject (or Object, or a component type), it gives that tree of objects, outside the scene.
+// object a line:
+//     PATH: Type, Type{member=value; member=value}, ...
+// PATH is "." for the prefab's root or the path of a child below it ("Body/Wheel"; objects on the way are
+// made when missing), then the components added to that object, named as in the code (found in the loaded
+// assemblies and the assemblies they reference that lie beside them). Braces after a type set members of
+// the component just added: a field (public or not) or a property with a setter, found by name. The names
+// GameObject and Transform stand for the object itself and its transform, which are not added again
+// ("Transform{localPosition=(0, 0, -10)}", "GameObject{layer=NGUI; tag=MainCamera}").
+// Values: numbers and true/false as in C# (invariant culture); enum members by name ("TopLeft"; several
+// joined by | for flags); Vector2/3/4, Quaternion, Color and Rect as their numbers in brackets, in the order
+// of their constructor ("(1, 0.5, 0, 1)"); strings as they stand, or in double quotes to keep spaces, commas,
+// semicolons or braces. Layers are written by name: GameObject.layer takes one layer name (its number by
+// LayerMask.NameToLayer), and a LayerMask, or an int member given a name rather than a number (a camera's
+// cullingMask), takes layer names joined by | for the mask of those layers ("NGUI|Lock"). As in Unity, only
+// what a prefab keeps survives Instantiate: public fields, [SerializeField] fields and auto-properties.
+// Lines starting with # are comments. Loaded as GameObject (or Object, or a component type), it gives that
+// tree of objects, outside the scene.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 
@@ -170,23 +184,180 @@ namespace UnityEngine
                     }
                 }
                 if (colon < 0) continue;
-                foreach (string typeName in line.Substring(colon + 1).Split(','))
+                foreach (string item in SplitTop(line.Substring(colon + 1), ','))
                 {
-                    string n = typeName.Trim();
+                    string n = item.Trim();
                     if (n.Length == 0) continue;
-                    Type type = FindComponentType(n);
-                    if (type == null) Debug.LogError("Prefab " + name + ": no component type " + n);
-                    else t.gameObject.AddComponent(type);
+                    string members = null;
+                    int brace = n.IndexOf('{');
+                    if (brace >= 0)
+                    {
+                        members = n.Substring(brace + 1, n.LastIndexOf('}') > brace ? n.LastIndexOf('}') - brace - 1 : n.Length - brace - 1);
+                        n = n.Substring(0, brace).Trim();
+                    }
+                    object target;
+                    if (n == "GameObject") target = t.gameObject;
+                    else if (n == "Transform") target = t;
+                    else
+                    {
+                        Type type = FindComponentType(n);
+                        if (type == null) { Debug.LogError("Prefab " + name + ": no component type " + n); continue; }
+                        target = t.gameObject.AddComponent(type);
+                    }
+                    if (members != null) SetMembers(target, members, name);
                 }
             }
             return root;
         }
 
+        // Splits at the separators that stand outside brackets, braces and double quotes.
+        static List<string> SplitTop(string text, char separator)
+        {
+            var parts = new List<string>();
+            int depth = 0, start = 0;
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (c == '"') quoted = !quoted;
+                else if (quoted) continue;
+                else if (c == '{' || c == '(') depth++;
+                else if (c == '}' || c == ')') depth--;
+                else if (c == separator && depth == 0)
+                {
+                    parts.Add(text.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(text.Substring(start));
+            return parts;
+        }
+
+        static void SetMembers(object target, string members, string prefab)
+        {
+            foreach (string assignment in SplitTop(members, ';'))
+            {
+                if (assignment.Trim().Length == 0) continue;
+                int eq = assignment.IndexOf('=');
+                string member = (eq < 0 ? assignment : assignment.Substring(0, eq)).Trim();
+                string text = eq < 0 ? string.Empty : assignment.Substring(eq + 1).Trim();
+                try
+                {
+                    if (!SetMember(target, member, text))
+                        Debug.LogError("Prefab " + prefab + ": " + target.GetType().Name + " has no member " + member + " to set");
+                }
+                catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is TargetInvocationException)
+                {
+                    Debug.LogError("Prefab " + prefab + ": " + target.GetType().Name + "." + member + " can't take " + text + " (" + e.Message + ")");
+                }
+            }
+        }
+
+        static bool SetMember(object target, string member, string text)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(member, flags);
+                if (f != null && !f.IsInitOnly)
+                {
+                    f.SetValue(target, ParseValue(f.FieldType, text, target is GameObject && member == "layer"));
+                    return true;
+                }
+                PropertyInfo p = t.GetProperty(member, flags);
+                if (p != null && p.GetSetMethod(true) != null && p.GetIndexParameters().Length == 0)
+                {
+                    p.SetValue(target, ParseValue(p.PropertyType, text, false), null);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        static object ParseValue(Type type, string text, bool layer)
+        {
+            CultureInfo inv = CultureInfo.InvariantCulture;
+            if (text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"') text = text.Substring(1, text.Length - 2);
+            if (type == typeof(string)) return text;
+            if (type == typeof(bool)) return bool.Parse(text);
+            if (type.IsEnum) return Enum.Parse(type, text.Replace('|', ','), false);
+            if (type == typeof(LayerMask) || (type == typeof(int) && !IsNumber(text)))
+            {
+                int mask = 0;
+                if (IsNumber(text)) mask = int.Parse(text, inv);
+                else if (layer) mask = LayerMask.NameToLayer(text);
+                else foreach (string layerName in text.Split('|')) mask |= 1 << LayerMask.NameToLayer(layerName.Trim());
+                return type == typeof(LayerMask) ? (object)(LayerMask)mask : mask;
+            }
+            if (type.IsPrimitive) return Convert.ChangeType(text, type, inv);
+            if (type.IsValueType && text.StartsWith("(") && text.EndsWith(")"))
+            {
+                string[] parts = text.Substring(1, text.Length - 2).Split(',');
+                object[] args = new object[parts.Length];
+                Type[] argTypes = new Type[parts.Length];
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    args[i] = float.Parse(parts[i].Trim(), inv);
+                    argTypes[i] = typeof(float);
+                }
+                ConstructorInfo ctor = type.GetConstructor(argTypes);
+                if (ctor == null) throw new FormatException("no constructor of " + parts.Length + " numbers");
+                return ctor.Invoke(args);
+            }
+            throw new FormatException("not a value of " + type.Name);
+        }
+
+        static bool IsNumber(string text)
+        {
+            double d;
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+        }
+
+        // The component type of that name (full or short) in the loaded assemblies; when none has it, the
+        // assemblies they reference that lie in their folder (the game's NGUI.dll before its first use) are
+        // loaded and searched too.
+        static readonly Dictionary<string, Type> s_ComponentTypes = new Dictionary<string, Type>();
+
         static Type FindComponentType(string name)
         {
-            Type found = null;
-            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+            Type found;
+            if (s_ComponentTypes.TryGetValue(name, out found)) return found;
+            var searched = new HashSet<Assembly>();
+            while (true)
             {
+                Assembly[] loaded = AppDomain.CurrentDomain.GetAssemblies();
+                found = FindComponentType(name, loaded, searched);
+                if (found != null) return s_ComponentTypes[name] = found;
+                bool more = false;
+                foreach (Assembly asm in loaded)
+                {
+                    if (asm.IsDynamic || string.IsNullOrEmpty(asm.Location)) continue;
+                    foreach (AssemblyName reference in asm.GetReferencedAssemblies())
+                    {
+                        if (IsLoaded(reference.Name)) continue;
+                        string path = Path.Combine(Path.GetDirectoryName(asm.Location), reference.Name + ".dll");
+                        if (!File.Exists(path)) continue;
+                        try { Assembly.LoadFrom(path); more = true; }
+                        catch (Exception e) when (e is IOException || e is BadImageFormatException) { }
+                    }
+                }
+                if (!more) return null;
+            }
+        }
+
+        static bool IsLoaded(string assemblyName)
+        {
+            foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                if (asm.GetName().Name == assemblyName) return true;
+            return false;
+        }
+
+        static Type FindComponentType(string name, Assembly[] assemblies, HashSet<Assembly> searched)
+        {
+            Type found = null;
+            foreach (Assembly asm in assemblies)
+            {
+                if (!searched.Add(asm)) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); }
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
