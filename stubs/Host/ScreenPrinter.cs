@@ -1,6 +1,7 @@
 // Stand-in for the Unity player (not part of this project): the screen, printed as text. It walks the
 // engine's scene graph: each active object holding a component derived from the game's WndBase is an
-// open window (printed with its type, name, world position, size and the screen point to tap it), and
+// open window (printed with its type, name, world position, size and the screen point to tap it, through the
+// UI camera it lies under, else the camera of highest depth drawing its layer), and
 // under it the enabled NGUI widgets of its own objects: a UILabel's text, a UISprite's sprite and atlas.
 // The game's and the UI's classes are found by name, so the host needs neither at compile time.
 using System;
@@ -77,7 +78,8 @@ namespace Host
 			Bounds area = new Bounds(p, Vector3.zero);
 			bool any = false;
 			Colliders(wnd.gameObject, true, ref area, ref any);
-			Camera cam = CameraFor(wnd.gameObject.layer);
+			Camera cam = wnd.GetComponentInParent<Camera>();
+			if (cam == null || !cam.enabled) cam = CameraFor(wnd.gameObject.layer);
 			if (cam != null)
 			{
 				Vector3 s = cam.WorldToScreenPoint(area.center);

@@ -15,13 +15,16 @@
 // Values: numbers and true/false as in C# (invariant culture); enum members by name ("TopLeft"; several
 // joined by | for flags); Vector2/3/4, Quaternion, Color and Rect as their numbers in brackets, in the order
 // of their constructor ("(1, 0.5, 0, 1)"); strings as they stand, or in double quotes to keep spaces, commas,
-// semicolons or braces. Layers are written by name: GameObject.layer takes one layer name (its number by
+// semicolons or braces; arrays and lists as their items in square brackets ("[5, 5, 5]"); an object of the
+// prefab (a GameObject, or a component found on it by the member's type) as its PATH, "." for the root, or
+// null. Layers are written by name: GameObject.layer takes one layer name (its number by
 // LayerMask.NameToLayer), and a LayerMask, or an int member given a name rather than a number (a camera's
 // cullingMask), takes layer names joined by | for the mask of those layers ("NGUI|Lock"). As in Unity, only
 // what a prefab keeps survives Instantiate: public fields, [SerializeField] fields and auto-properties.
 // Lines starting with # are comments. Loaded as GameObject (or Object, or a component type), it gives that
 // tree of objects, outside the scene.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -163,6 +166,7 @@ namespace UnityEngine
         static GameObject LoadPrefab(string file, string name)
         {
             GameObject root = GameObject.CreateAsset(name);
+            var settings = new List<KeyValuePair<object, string>>();
             foreach (string raw in File.ReadAllLines(file))
             {
                 string line = raw.Trim();
@@ -204,9 +208,10 @@ namespace UnityEngine
                         if (type == null) { Debug.LogError("Prefab " + name + ": no component type " + n); continue; }
                         target = t.gameObject.AddComponent(type);
                     }
-                    if (members != null) SetMembers(target, members, name);
+                    if (members != null) settings.Add(new KeyValuePair<object, string>(target, members));
                 }
             }
+            foreach (KeyValuePair<object, string> setting in settings) SetMembers(root.transform, setting.Key, setting.Value, name);
             return root;
         }
 
@@ -221,8 +226,8 @@ namespace UnityEngine
                 char c = text[i];
                 if (c == '"') quoted = !quoted;
                 else if (quoted) continue;
-                else if (c == '{' || c == '(') depth++;
-                else if (c == '}' || c == ')') depth--;
+                else if (c == '{' || c == '(' || c == '[') depth++;
+                else if (c == '}' || c == ')' || c == ']') depth--;
                 else if (c == separator && depth == 0)
                 {
                     parts.Add(text.Substring(start, i - start));
@@ -233,7 +238,7 @@ namespace UnityEngine
             return parts;
         }
 
-        static void SetMembers(object target, string members, string prefab)
+        static void SetMembers(Transform root, object target, string members, string prefab)
         {
             foreach (string assignment in SplitTop(members, ';'))
             {
@@ -243,7 +248,7 @@ namespace UnityEngine
                 string text = eq < 0 ? string.Empty : assignment.Substring(eq + 1).Trim();
                 try
                 {
-                    if (!SetMember(target, member, text))
+                    if (!SetMember(root, target, member, text))
                         Debug.LogError("Prefab " + prefab + ": " + target.GetType().Name + " has no member " + member + " to set");
                 }
                 catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is TargetInvocationException)
@@ -253,7 +258,7 @@ namespace UnityEngine
             }
         }
 
-        static bool SetMember(object target, string member, string text)
+        static bool SetMember(Transform root, object target, string member, string text)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -261,22 +266,47 @@ namespace UnityEngine
                 FieldInfo f = t.GetField(member, flags);
                 if (f != null && !f.IsInitOnly)
                 {
-                    f.SetValue(target, ParseValue(f.FieldType, text, target is GameObject && member == "layer"));
+                    f.SetValue(target, ParseValue(root, f.FieldType, text, target is GameObject && member == "layer"));
                     return true;
                 }
                 PropertyInfo p = t.GetProperty(member, flags);
                 if (p != null && p.GetSetMethod(true) != null && p.GetIndexParameters().Length == 0)
                 {
-                    p.SetValue(target, ParseValue(p.PropertyType, text, false), null);
+                    p.SetValue(target, ParseValue(root, p.PropertyType, text, false), null);
                     return true;
                 }
             }
             return false;
         }
 
-        static object ParseValue(Type type, string text, bool layer)
+        static object ParseValue(Transform root, Type type, string text, bool layer)
         {
             CultureInfo inv = CultureInfo.InvariantCulture;
+            Type element = type.IsArray ? type.GetElementType()
+                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (element != null && text.StartsWith("[") && text.EndsWith("]"))
+            {
+                List<string> items = SplitTop(text.Substring(1, text.Length - 2), ',');
+                if (items.Count == 1 && items[0].Trim().Length == 0) items.Clear();
+                IList list = type.IsArray ? (IList)Array.CreateInstance(element, items.Count) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    object v = ParseValue(root, element, items[i].Trim(), false);
+                    if (type.IsArray) list[i] = v;
+                    else list.Add(v);
+                }
+                return list;
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                if (text == "null") return null;
+                Transform t = text == "." ? root : root.Find(text);
+                if (t == null) throw new FormatException("no object " + text + " in the prefab");
+                if (type.IsAssignableFrom(typeof(GameObject))) return t.gameObject;
+                Component c = t.GetComponent(type);
+                if (c == null) throw new FormatException("no " + type.Name + " on " + text);
+                return c;
+            }
             if (text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"') text = text.Substring(1, text.Length - 2);
             if (type == typeof(string)) return text;
             if (type == typeof(bool)) return bool.Parse(text);
