@@ -107,6 +107,14 @@ public class UIInput : MonoBehaviour
 		UpdateLabel();
 	}
 
+	/// <summary>A field that goes away takes its on-screen keyboard with it.</summary>
+	void OnDisable()
+	{
+		if (mKeyboard == null) return;
+		mKeyboard.active = false;
+		mKeyboard = null;
+	}
+
 	void Update()
 	{
 		if (mKeyboard == null) return;
