@@ -142,9 +142,9 @@ public class GVWndAlbumPort : WndBase
             for ( int i = 0; i < data.GET_ALBUM_PORT().ID.Length; i++ )
             {
                 S_FIX_POINT_BASE fixPoint = MgrGVFix.FindDataPointBase( data.GET_ALBUM_PORT().ID[i] );
-                // Ports whose base type is CITY_FIRST are skipped and never appear in the album
+                // Ports whose base type is DEPOT are skipped and never appear in the album
                 // list.
-                if ( fixPoint.TYPE == ( int )E_CITY_TYPE.CITY_FIRST )
+                if ( fixPoint.TYPE == ( int )E_CULTURE_CITY_KIND.DEPOT )
                 {
                     continue;
                 }

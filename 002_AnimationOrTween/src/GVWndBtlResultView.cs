@@ -80,34 +80,34 @@ public class GVWndBtlResultView : GVWndViewBase
 			// NPC is the starting value and the final else sets it again. A dig event beats
 			// matching, which beats multi PvP, ladder and tutorial. PVP_FLAG tells matching (0)
 			// apart from multi and ladder (1).
-			cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.NPC;
+			cData.BATTLE_TYPE = 1;
 			if (MgrGVPlayer.EVENT_LIST.IsDigEvent())
 			{
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.PLUNDER;
+				cData.BATTLE_TYPE = 6;
 			} 
 			else if (MgrGVPlayer.MATCH.IsActive()) 
 			{											   // イベント種別が「マッチング」
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.PVP;
+				cData.BATTLE_TYPE = 3;
 				cData.PVP_FLAG = 0;
 			}
 			else if (MgrGVPlayer.PVP.IsActive())
 			{											   // マルチ
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.PVP;
+				cData.BATTLE_TYPE = 3;
 				cData.PVP_FLAG = 1;   
 			}
 			// ラダか
 			else if (MgrGVPlayer.LADDER_PVP.IsActive())
 			{											   // ラダー
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.LADDER_PVP;
+				cData.BATTLE_TYPE = 7;
 				cData.PVP_FLAG = 1;   
 			}
 			// チュートリアルか？
 			else if (TBL_TUTORIAL.IsBattleTutorial()) {
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.TUTORIAL;
+				cData.BATTLE_TYPE = 10;
 			}
 			else
 			{											   // ゲーム
-				cData.BATTLE_TYPE = (int)AmbGlobals.BATTLE_TYPE.NPC;
+				cData.BATTLE_TYPE = 1;
 			}
 		
 			// The guild bonus is sent only during matching or battle events and is narrowed to one
@@ -129,10 +129,10 @@ public class GVWndBtlResultView : GVWndViewBase
 			
 			switch(cRecv.BATTLE_TYPE)
 			{
-			case (int)AmbGlobals.BATTLE_TYPE.PVP:			// マッチング
+			case 3:			// マッチング
 				{
-					int nWidth = GVWndMatchResultMain.CalcWidth();
-					int nHeight = GVWndMatchResultMain.CalcHeight();
+					nWidth = GVWndMatchResultMain.CalcWidth();
+					nHeight = GVWndMatchResultMain.CalcHeight();
 					// Each sub-window's height grows by one tab button height plus 5 so the tab
 					// row fits, e.g. a 40 pixel button adds 45.
 					int nOffsetTab = MgrGVAtlas.HeightBtn(7)+5;
@@ -143,14 +143,14 @@ public class GVWndBtlResultView : GVWndViewBase
 							PARAM=new GVWPMatchResultMain(GVWPMatchResultMain.E_MODE.EVENT_AUTO),
 							PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 					
-						}, (int)WndBase.E_TARGET_AREA.TAIL);
+						}, 2);
 				}
 				break;
 			
 			default:
 				{
-					int nWidth = GVWndBtlResultMain.CalcWidth();
-					int nHeight = GVWndBtlResultMain.CalcHeight();
+					nWidth = GVWndBtlResultMain.CalcWidth();
+					nHeight = GVWndBtlResultMain.CalcHeight();
 					int nOffsetTab = MgrGVAtlas.HeightBtn(7)+5;
 					
 					MgrWnd.CreateSubUI<GVWndBtlResultMain>(
@@ -159,7 +159,7 @@ public class GVWndBtlResultView : GVWndViewBase
 							PARAM=new GVWPBtlResultMain(GVWPBtlResultMain.E_MODE.AUTO),
 							PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 					
-						}, (int)WndBase.E_TARGET_AREA.TAIL);
+						}, 2);
 				}
 				break;
 			}
@@ -189,11 +189,11 @@ public class GVWndBtlResultView : GVWndViewBase
 		// handler.
 		switch(cRecv.BATTLE_TYPE)
 		{
-		case (int)AmbGlobals.BATTLE_TYPE.PVP:
+		case 3:
 			return FinishPVPBattle(_param);					// 対人戦終了
-		case (int)AmbGlobals.BATTLE_TYPE.PLUNDER:
+		case 6:
 			return FinishPlunderBattle(_param);				// 略奪戦終了
-		case (int)AmbGlobals.BATTLE_TYPE.LADDER_PVP:
+		case 7:
 			return FinishLadderPVPBattle(_param);			// ラダー対人戦終了
 		default:
 			return FinishNPCBattle(_param);					// 対NPC戦終了
@@ -244,7 +244,7 @@ public class GVWndBtlResultView : GVWndViewBase
 					PARAM=new GVWPBtlResultMain(GVWPBtlResultMain.E_MODE.MANUAL),
 					PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 			
-				}, (int)WndBase.E_TARGET_AREA.TAIL);
+				}, 2);
 		}
 		
 		return true;
@@ -298,7 +298,7 @@ public class GVWndBtlResultView : GVWndViewBase
 					PARAM=new GVWPMatchResultMain(GVWPMatchResultMain.E_MODE.EVENT_MANUAL),
 					PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 			
-				}, (int)WndBase.E_TARGET_AREA.TAIL);
+				}, 2);
 		}
 		else
 		{
@@ -311,7 +311,7 @@ public class GVWndBtlResultView : GVWndViewBase
 					CHILD_TYPE=InfoWnd.E_CHILD_TYPE.SLAVE,
 					PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 			
-				}, (int)WndBase.E_TARGET_AREA.TAIL);
+				}, 2);
 		}
 		
 		return true;
@@ -359,7 +359,7 @@ public class GVWndBtlResultView : GVWndViewBase
 					PARAM=new GVWPMatchResultMain(GVWPMatchResultMain.E_MODE.EVENT_MANUAL),
 					PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 			
-				}, (int)WndBase.E_TARGET_AREA.TAIL);
+				}, 2);
 		}
 		else
 		{
@@ -372,7 +372,7 @@ public class GVWndBtlResultView : GVWndViewBase
 					CHILD_TYPE=InfoWnd.E_CHILD_TYPE.SLAVE,
 					PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 			
-				}, (int)WndBase.E_TARGET_AREA.TAIL);
+				}, 2);
 		}
 		
 		return true;
@@ -410,7 +410,7 @@ public class GVWndBtlResultView : GVWndViewBase
 			cWndInfo.PARAM = gvwp;
 			cWndInfo.PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false);
 			
-			MgrWnd.CreateSubUI<GVWndMatchResultMain>(cWndInfo, (int)WndBase.E_TARGET_AREA.TAIL);
+			MgrWnd.CreateSubUI<GVWndMatchResultMain>(cWndInfo, 2);
 		}
 		
 		return true;
@@ -455,7 +455,7 @@ public class GVWndBtlResultView : GVWndViewBase
 			PARAM=cRecv,
 			PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 	
-		}, (int)WndBase.E_TARGET_AREA.TAIL);
+		}, 2);
 		
 		return true;
 	}
@@ -497,7 +497,7 @@ public class GVWndBtlResultView : GVWndViewBase
 			CHILD_TYPE=InfoWnd.E_CHILD_TYPE.SLAVE,
 			PARAM_SUBUI = new WndParamSubUI(WND_X,WND_Y, nWidth, nHeight+nOffsetTab, this, false),
 	
-		}, (int)WndBase.E_TARGET_AREA.TAIL);
+		}, 2);
 		
 		return true;
 	}

@@ -105,22 +105,22 @@ public class GVWndCateTrial : WndBase
 			// Categories with no matching case keep an empty description.
 			switch( rFixCate.ID ){
 				// #####合成したアイテムの「#####」を##回までアイテムを合成する。
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.ITEM_SHIP:
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.PRE_ITEM_SHIP:
+				case (int)E_EVENT_CATE_TRIAL.COOKING_COMPLETE:
+				case (int)E_EVENT_CATE_TRIAL.SAUCE_EFFECT:
 					text0 = string.Format( rFixCate.INFO, 
 						MgrGVFix.FindDataEventCateRecipe( fix.CONDITION_1 ).NAME,
 						fix.REQUIRE_NUM );
 					break;
 
 				// 合成したアイテムの名称「#####」を##回までアイテムを合成する。
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.SHIP:
+				case (int)E_EVENT_CATE_TRIAL.SPEED_UP:
 					text0 = string.Format( rFixCate.INFO, fix.REQUIRE_NUM );
 					break;
 
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.SHIP_BRONZE:
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.SHIP_NON:
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.EMBLEM_ADVANCED:
-				case (int)E_EVENT_CATE_TRIAL_CATEGORY.EMBLEM_SUPERIOR:
+				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_C:
+				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_B:
+				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_A:
+				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_S:
 					text0 = string.Format( rFixCate.INFO,
 						MgrGVFix.FindDataEventCateRecipe( fix.CONDITION_1 ).NAME );
 					break;

@@ -543,9 +543,9 @@ public class GVWndCharaAwake : WndBase
 		int		_sortCnt = 0;
 		List<GVSPItemOfficer>	_itemBringCharaList = new List<GVSPItemOfficer>();
 		_sortCnt = 4104;
-		_sortCnt |= (int)GVSPItemOfficer.E_FLAG_PARAM.ON_HOMEBASE;		// 母港
+		_sortCnt |= 2097152;		// 母港
 		if (TBL_TUTORIAL.IsCharaAwakeTutorial() == true)
-			_sortCnt |= (int)GVSPItemOfficer.E_FLAG_PARAM.ON_TUTORIAL;
+			_sortCnt |= 1024;
 
 		// 艦隊
 		// 表示対象キャラをすべて取得
@@ -874,7 +874,7 @@ public class GVWndCharaAwake : WndBase
 	protected void OpenDetail(E_FLAG_PARAM_OD _flag, ulong nID)
 	{
 		// ﾊﾟﾋﾞｯﾄﾌﾗｸﾞ付与
-		int _convFlag = ((int)_flag | (int)E_FLAG_PARAM_OD.SLAVE);
+		int _convFlag = ((int)_flag | (int)E_FLAG_PARAM_OD.CLOSE);
 		int _x = X_TARGET + 89;
 		int _y = Y_TARGET + 57;
 		int _w = GVChildOfficerDetail.CalcWidth();
@@ -892,12 +892,12 @@ public class GVWndCharaAwake : WndBase
 		// The AWAKE and BREAK flags on the detail popup follow what the card can do right now.
 		if (infoCommission.IsEnableAwake())
 		{
-			detailDecide.FLAG |= (int)E_FLAG_PARAM_OD.AWAKE;
+			detailDecide.FLAG |= (int)E_FLAG_PARAM_OD.AWAKE_TARGET;
 		}
 
 		if (infoCommission.IsEnableBreak())
 		{
-			detailDecide.FLAG |= (int)E_FLAG_PARAM_OD.BREAK;
+			detailDecide.FLAG |= (int)E_FLAG_PARAM_OD.BREAK_TARGET;
 		}
 
 		infoDetail.PARAM = detailDecide;
@@ -1216,7 +1216,7 @@ public class GVWndCharaAwake : WndBase
 	// コンボ - Targetをフィルタリング
 	protected bool FUNC_COMBO_TARGET_TYPE_FILTER(int _type, object _param)
 	{
-		if (_type == GVWndScreenKeyboard.CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
 		{
 			int _nFilterNo = int.Parse(_param.ToString());
 			m_eTargetTypeFilter = (S_LIST_CARD.E_FILTER)_nFilterNo;
@@ -1229,7 +1229,7 @@ public class GVWndCharaAwake : WndBase
 	// コンボ - Targetをソーティング
 	protected bool FUNC_COMBO_TARGET_SORTING(int _type, object _param)
 	{
-		if (_type == GVWndScreenKeyboard.CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
 		{
 			int _nFilterNo = int.Parse(_param.ToString());
 			m_eTargetSorting = (S_LIST_CARD.E_SORTING)_nFilterNo;
@@ -1242,7 +1242,7 @@ public class GVWndCharaAwake : WndBase
 	// コンボ - 限界突破/物理破壊どちらにもかかる、訓練/限界突破/編成BOXから表示キャラをフィルタリング （分岐）
 	protected bool FUNC_COMBO_AWAKE_BREAK_FILTER(int _type, object _param)
 	{
-		if (_type == GVWndScreenKeyboard.CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
 		{
 			int _nFilterNo = int.Parse(_param.ToString());
 			m_eAwakeBreakFilter = (S_LIST_CARD.E_FILTER)_nFilterNo;
@@ -1255,7 +1255,7 @@ public class GVWndCharaAwake : WndBase
 	// コンボ - Materialをフィルタリング
 	protected bool FUNC_COMBO_MATERIAL_TYPE_FILTER(int _type, object _param)
 	{
-		if (_type == GVWndScreenKeyboard.CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
 		{
 			int _nFilterNo = int.Parse(_param.ToString());
 			m_eMaterialTypeFilter = (S_LIST_CARD.E_FILTER)_nFilterNo;
@@ -1268,7 +1268,7 @@ public class GVWndCharaAwake : WndBase
 	// コンボ - Materialをソーティング
 	protected bool FUNC_COMBO_MATERIAL_SORTING(int _type, object _param)
 	{
-		if (_type == GVWndScreenKeyboard.CMD_OK)
+		if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
 		{
 			int _nFilterNo = int.Parse(_param.ToString());
 			m_eMaterialSorting = (S_LIST_CARD.E_SORTING)_nFilterNo;
@@ -1296,7 +1296,7 @@ public class GVWndCharaAwake : WndBase
 	        OpenDetail(E_FLAG_PARAM_OD.COMMISSION, (UInt64)_param);
 	    	break;
    		}
-	    case GVWndAlbumThumbnail.CMD_DETAIL_MATERIAL:
+	    case (int)GVChildListCharaBring.E_COM.DECIDE_MATERIAL:
     	{
 			// Paramチェック
 	        if (!IsValidParam(_param))
@@ -1307,13 +1307,13 @@ public class GVWndCharaAwake : WndBase
 	        m_bInvalidate = true;
 	        break;
     	}
-    	case GVWndAlbumThumbnail.CMD_CLOSE:
+    	case (int)GVChildListCharaBring.E_COM.CANCEL_TARGET:
     	{		       
 	        // 詳細を閉じる
 	        MgrWnd.FindDestroy(ID_LIST_OFFICER);
 	        break;
       	}
-	    case GVWndAlbumThumbnail.CMD_CLOSE_WND:
+	    case (int)GVChildListCharaBring.E_COM.CANCEL_MATERIAL:
     	{
 	        MgrWnd.FindDestroy(ID_LIST_MATERIAL);
 	        break;
@@ -1334,7 +1334,7 @@ public class GVWndCharaAwake : WndBase
 	// W - Results Preview
 	protected bool FUNC_WND_RESULT_PREVIEW(int _type, object _param)
 	{
-		if (_type == GVWndCharaAwakeResult.CMD_SEND)
+		if (_type == (int)GVWndCharaAwakeResult.E_COM.PREVIEW_YES)
 		{
 			if (TBL_TUTORIAL.IsCharaAwakeTutorial()) {
 				SendAwakeRequestTutorial();
@@ -1365,7 +1365,7 @@ public class GVWndCharaAwake : WndBase
 	// W - Results
 	protected bool FUNC_WND_RESULT(int _type, object _param)
 	{
-		if (_type == GVWndCharaAwakeResult.CMD_ALBUM_CHECK)
+		if (_type == (int)GVWndCharaAwakeResult.E_COM.CLOSE)
 		{
 			S_INFO_CARD infoCard = MgrGVPlayer.CARD_LIST.FindAll(m_rTargetUID);
 			S_FIX_CARD  fixCard = MgrGVFix.FindDataCard(infoCard.ID);
@@ -1399,11 +1399,11 @@ public class GVWndCharaAwake : WndBase
 		switch (_type)
 		{
 		// 物理的に破壊
-		case GVWndCharaAwakeResult.CMD_SEND:
+		case (int)GVWndCharaAwakeResult.E_COM.PREVIEW_YES:
 			SendBreakRequest();
 			break;
 
-		case GVWndCharaAwakeResult.CMD_CANCEL:
+		case (int)GVWndCharaAwakeResult.E_COM.CLOSE:
 			m_eFlow = E_FLOW.TARGET;
 			break;
 		}
@@ -1418,7 +1418,7 @@ public class GVWndCharaAwake : WndBase
 	// W - Break Results
 	protected bool FUNC_WND_BREAK_RESULT(int _type, object _param)
 	{
-		if (_type == GVWndCharaAwakeResult.CMD_ALBUM_CHECK)
+		if (_type == (int)GVWndCharaAwakeResult.E_COM.CLOSE)
 		{
 			Show();
 			m_bInvalidate = true;
@@ -1463,11 +1463,11 @@ public class GVWndCharaAwake : WndBase
 		// break check, for the target that FUNC_CHILD_LIST chose.
 		switch (_type)
 		{
-		case GVWndAlbumThumbnail.CMD_DETAIL_MATERIAL:
+		case (int)GVChildOfficerDetail.E_COM.AWAKE_TARGET:
 			m_bInvalidate = true;
 			m_eFlow = E_FLOW.MATERIAL;
 			break;
-		case GVWndAlbumThumbnail.CMD_DETAIL_BREAK:	//物理的に破壊ボタン
+		case (int)GVChildOfficerDetail.E_COM.BREAK_TARGET:	//物理的に破壊ボタン
 			m_bInvalidate = true;
 			m_eFlow = E_FLOW.BREAK;
 			break;

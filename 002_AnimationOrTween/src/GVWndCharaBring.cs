@@ -146,7 +146,7 @@ public class GVWndCharaBring : WndBase
 			return( false );
 		}
 
-		if( rTarget.STATE == S_INFO_CARD.E_STATE.COMMISION )		// 2
+		if( rTarget.STATE == (byte)S_LIST_CARD.E_OFFICER_CARD_STATE.HOME )		// 2
 		{
 			// 依頼中なので保管されていたけど引き受けられない。
 			return( false );
@@ -457,7 +457,7 @@ public class GVWndCharaBring : WndBase
 
 		/* 素材槽の生成 */
 		int nFlag = 0;
-		nFlag = (int)InfoWndItem.E_FLAG_ID.TYPE_AEJ_BRING_15SLOT;
+		nFlag = 20;	// GVSelItemOfficer: FLAG_ONLY_FACE | FLAG_COMMISSION
 
 		List<GVSPItemOfficer> arMaterialSelect = new List<GVSPItemOfficer>( );
 
@@ -510,7 +510,7 @@ public class GVWndCharaBring : WndBase
 		m_FirstCard = new S_INFO_CARD( );
 		m_arPreCardList = new List<S_INFO_UID>( );
 
-		nFlag = (int)InfoWndItem.E_FLAG_ID.TYPE_AEJ_BRING_LIST | (int)InfoWndItem.E_FLAG_ID.USE_ENABLE | (int)InfoWndItem.E_FLAG_ID.INACTIVE_TARGET_ENABLE;
+		nFlag = 8216;	// GVWndCharaAwake の素材リストと同じ
 		List<S_INFO_CARD> rSortedMaterial = S_LIST_CARD.GetSortedList( m_arMaterialList
 										, S_LIST_CARD.E_FILTER.ALL
 										, m_eMaterialSorting
@@ -979,8 +979,8 @@ public class GVWndCharaBring : WndBase
 		int nNumRow = 4;
 		List<GVSPItemOfficer> arFoundCard = new List<GVSPItemOfficer>( );
 
-		int nFlag = (int)InfoWndItem.E_FLAG_ID.TYPE_AEJ_BRING_LIST | (int)InfoWndItem.E_FLAG_ID.USE_STATE;
-		nFlag |= (int)InfoWndItem.E_FLAG_ID.USE_ENABLE;
+		int nFlag = 4104;	// GVWndCharaAwake の対象リストと同じ
+		nFlag |= 2097152;
 
 		/* 自分以外の依頼中のキャラクターを挿入する。 */
 		#region {依頼中のキャラクターリスト作成}
@@ -1013,7 +1013,7 @@ public class GVWndCharaBring : WndBase
 			// is disabled.
 			if( TBL_TUTORIAL.IsCharaBringTutorial() && nTimerTag == 433 )
 			{
-				flag |= (int)InfoWndItem.E_FLAG_ID.USE_ARROW;
+				flag |= 1024;
 			}
 
 			GVSPItemOfficer rNewFound = new GVSPItemOfficer( flag );
@@ -1054,7 +1054,7 @@ public class GVWndCharaBring : WndBase
 			int flag = nFlag;
 			if( TBL_TUTORIAL.IsCharaBringTutorial() && nTimerTag == 433 )
 			{
-				flag |= (int)InfoWndItem.E_FLAG_ID.USE_ARROW;
+				flag |= 1024;
 			}
 			GVSPItemOfficer rNewFound = new GVSPItemOfficer( flag );
 			rNewFound.SetCommissionData( rCard.UID, rCard.LV, nTimerTag );
@@ -1237,7 +1237,7 @@ public class GVWndCharaBring : WndBase
 
 	protected void OpenDetail( E_FLAG_PARAM_OD _flag, ulong nID )
 	{
-		int nFlag = (int)_flag | (int)E_FLAG_PARAM_OD.CLOSE_DESIGNED_PUSHED;
+		int nFlag = (int)_flag | (int)E_FLAG_PARAM_OD.CLOSE;
 		
 		int	nWid		= 130;
 		int nHei		= 69;
@@ -1251,8 +1251,8 @@ public class GVWndCharaBring : WndBase
 
 		S_INFO_CARD rCard = MgrGVPlayer.CARD_LIST.FindAll( nID );
 		rInterior.SetCardData( rCard );
-		rInterior.FLAG |= (int)InfoWndItem.E_FLAG_ID.USE_FULL_DETAIL;
-		rInterior.FLAG |= (int)InfoWndItem.E_FLAG_ID.TYPE_AEJ_CHARA_RCV;
+		rInterior.FLAG |= (int)E_FLAG_PARAM_OD.CHARA_LIST;
+		rInterior.FLAG |= (int)E_FLAG_PARAM_OD.BRING_TARGET;
 
 		rInfo.PARAM = rInterior;
 		rInfo.PARAM_SUBUI = new WndParamSubUI( 0, 0, 960, 600, null, true );
@@ -1778,7 +1778,7 @@ public class GVWndCharaBring : WndBase
 		
 		switch( nCommandID )
 		{
-		case GVChildOfficerDetail.CLOSED:	// 詳細から戻ってきたので、もう一回描きなおし。
+		case (int)GVChildOfficerDetail.E_COM.BRING_TARGET:	// 詳細から戻ってきたので、もう一回描きなおし。
 											// 素材がなくなっていて、
 											// かつ、素材候補になるカードがベースの１枚しかない場合、
 											// そのままプログラムを進行したくないので処理を分ける。
@@ -1960,7 +1960,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_WND_POPUP( int _type, object _param )
 	{
-		if( _type == GVChildCharaBringPopup.ID_PROC )
+		if( _type == (int)E_COMMAND_TYPE.YESNO_YES )
 		{
 			/* 規定内で送ってみる。 */
 			if( TBL_TUTORIAL.IsCharaBringTutorial() )
@@ -1973,7 +1973,7 @@ public class GVWndCharaBring : WndBase
 			}
 			return true;
 		}
-		else if( _type == GVChildCharaBringPopup.ID_CANCEL )
+		else if( _type == (int)E_COMMAND_TYPE.YESNO_NO )
 		{
 			/* これと何も変わらないのでそのまま。 */
 			return true;
@@ -1984,7 +1984,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_WND_MATERIAL_SELECTED( int _type, object _param )
 	{
-		if( _type == GVChildGridOfficer.ID_CANCEL )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// _param arrives as a boxed ulong, and 0 is treated as a blank slot.
 			if( (ulong)_param > 0 )
@@ -2039,7 +2039,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_CHILD_LIST( int _type, object _param )
 	{
-		if( _type == GVChildListCharaBring.ID_ITEM_SELECTOR )
+		if( _type == (int)GVChildListCharaBring.E_COM.DECIDE_TARGET )
 		{
 			if( !IsValidParam( _param ) )
 			{
@@ -2053,7 +2053,7 @@ public class GVWndCharaBring : WndBase
 			OpenDetail( E_FLAG_PARAM_OD.COMMISSION, (ulong)_param );
 			return true;
 		} 
-		else if ( _type == GVChildListCharaBring.ID_ITEM_SELECTOR_LEFT )
+		else if ( _type == (int)GVChildListCharaBring.E_COM.DECIDE_MATERIAL )
 		{
 			if( !IsValidParam( _param ) )
 			{
@@ -2100,12 +2100,12 @@ public class GVWndCharaBring : WndBase
 			} 
 			return true;
 		}
-		else if( _type == GVChildListCharaBring.ID_LIST_HELP )
+		else if( _type == (int)GVChildListCharaBring.E_COM.CANCEL_TARGET )
 		{
 			MgrWnd.FindDestroy( ID_LIST_OFFICER );
 			return true;
 		}
-		else if( _type == GVChildListCharaBring.ID_MATERIAL_LIST_HELP )
+		else if( _type == (int)GVChildListCharaBring.E_COM.CANCEL_MATERIAL )
 		{
 			MgrWnd.FindDestroy( ID_LIST_MATERIAL );
 			return true;
@@ -2121,7 +2121,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_WND_PRODUCT( int _type, object _param )
 	{
-		if( _type == GVProductBring.ID_CANCEL )
+		if( _type == (int)GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.FindDestroy( ID_WND_PRODUCT );
 
@@ -2141,7 +2141,7 @@ public class GVWndCharaBring : WndBase
 
 	protected bool FUNC_WND_RESULT( int _type, object _param )
 	{
-		if( _type == GVWndCharaBringResult.EXPANDED )
+		if( _type == (int)GVWndCharaBringResult.E_COM.CLOSE )
 		{
 			/* 素材選択画面を復活させる。 */
 			Show( );

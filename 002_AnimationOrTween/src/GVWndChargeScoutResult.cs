@@ -122,16 +122,16 @@ public class GVWndChargeScoutResult : WndBase
 
 		// 羽
 		// Left&Up
-		IWIconSpr iw = new IWIconSpr( (int)E_SYS_ICON2.result_bg_wing_l256_1, -2, -1, this );
+		IWIconSpr iw = new IWIconSpr( 336, -2, -1, this );
 		MgrWnd.CreateSpr( iw );
 		// Left&Down
-		iw = new IWIconSpr( (int)E_SYS_ICON2.result_bg_wing_l256_2, -2, CalcHeight() - 49, this );
+		iw = new IWIconSpr( 335, -2, CalcHeight() - 49, this );
 		MgrWnd.CreateSpr( iw );
 		// Right&Up
-		iw = new IWIconSpr( (int)E_SYS_ICON2.result_bg_wing_r256_1, CalcWidth() - 53, -1, this );
+		iw = new IWIconSpr( 338, CalcWidth() - 53, -1, this );
 		MgrWnd.CreateSpr( iw );
 		// Right&Down
-		iw = new IWIconSpr( (int)E_SYS_ICON2.result_bg_wing_r256_2, CalcWidth() - 53, CalcHeight() - 48, this );
+		iw = new IWIconSpr( 337, CalcWidth() - 53, CalcHeight() - 48, this );
 		MgrWnd.CreateSpr( iw );
 
 		//----------------------------------------------
@@ -187,7 +187,7 @@ public class GVWndChargeScoutResult : WndBase
 		// animates the bar.
 		m_eState = E_STATE.BRING;
 		//
-		WndSprite.CreateFunc(new IWTextCGSprC(E_SYS_TEXTCG.RESULT_CHARGE_POINT_0, 0, SPR_GET_ADJ_Y, this)); 
+		WndSprite.CreateFunc(new IWTextCGSprC((int)E_SYS_TEXTCG.SEA_GET, 0, SPR_GET_ADJ_Y, this)); 
 
 		m_nMinPoint = 0;
 		m_nMaxPoint = 1000;

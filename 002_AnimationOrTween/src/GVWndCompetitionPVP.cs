@@ -244,7 +244,7 @@ public class GVWndCompetitionPVP : WndBase
 		MgrWnd.FindDestroy(ID_BTN_PVP);
 
 		IWBtnBtn _info = new IWBtnBtn(ID_BTN_PVP, 
-										(int)ENUM.ANI.SN_WINDOW_BTN_DIALOG, 
+										(int)E_SYS_BTN.SCOUT_EXEC, 
 										PVP_X, PVP_Y, PVP_W, PVP_H, 
 										this);
 
@@ -277,10 +277,10 @@ public class GVWndCompetitionPVP : WndBase
 														{PARAM = 8});
 
 		// 回復ボタン
-		WndBase recover = GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_CHARGE_BP, (int)ENUM.ANI.SN_WINDOW_BTN_ARRO_POWUP
+		WndBase recover = GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_CHARGE_BP, (int)E_SYS_BTN.GENERIC_BLOCK
 								 ,RECOVER_X, RECOVER_Y, RECOVER_W, RECOVER_H
 								 ,this)
-								{ PARAM = (int)ENUM.ITEM.MISS
+								{ PARAM = 0
 								, TITLE = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER)
 								, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE});
 
@@ -369,7 +369,7 @@ public class GVWndCompetitionPVP : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_CHARGE_PVP_POINT(int _type, object _param)
 	{
-		if (_type == (int)E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 方法選択ウィンドウの作成
 			GVChargeBP.Create(CallbackCharge, null, this, GVChargeBP.E_MODE.MATCH);
@@ -393,7 +393,7 @@ public class GVWndCompetitionPVP : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_CHILD_PVP_LIST(int _type, object _param)
 	{
-		if (_type == (int)GVChildListMatch.E_COM.SELECTED)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// 選択したプレイヤーのIDを受け取る
 			int nID = int.Parse(_param.ToString());
@@ -415,7 +415,7 @@ public class GVWndCompetitionPVP : WndBase
 	//-----------------------------------------------
 	protected bool FUNC_BTN_PVP(int _type, object _param)
 	{
-		if (_type == (int)E_COM.DECIDE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// パラメータ
 			S_RECV_COMPETITION_PVP_DATA rParam = GetParam<S_RECV_COMPETITION_PVP_DATA>();

@@ -362,7 +362,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 			//----------------------------------------
 
 			// 序列の表示.
-			IWBtnSpr _spr = new IWBtnSpr((int)ENUM.ANI.SN_ACTION_DECK_ITEM,  ORDER_X, ORDER_Y, 
+			IWBtnSpr _spr = new IWBtnSpr((int)E_SYS_BTN.GENERIC_SQU,  ORDER_X, ORDER_Y, 
 												ORDER_SIZE, ORDER_SIZE, 
 												_btn_ship);
 
@@ -371,7 +371,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 			WndBase _msg_bg = MgrWnd.CreateSpr(_spr);
 
 			IWIconSprC _spr_attr_bg = new IWIconSprC( MgrWnd.GetNewWindowID(), 
-													  (int)ENUM.ICON.FAKE_NUM + i,
+													  30 + i,
 													  ORDER_LBL_X, ORDER_LBL_Y,
 													  ORDER_LBL_SIZE, ORDER_LBL_SIZE,
 													  _msg_bg);
@@ -393,7 +393,7 @@ public class GVWndCompetitionPVPConfirm : WndBase
 			LIST_BTN_ENEMY_OFFICER.Add(nFaceID);
 
 			// 戦力アイコン.
-			IWIconSpr _icon_bpval = new IWIconSpr((int)ENUM.ICON.BTL_POINT, 
+			IWIconSpr _icon_bpval = new IWIconSpr(55, 
 												  x, BTL_ICON_Y,
 												  this);
 

@@ -311,7 +311,7 @@ public class GVWndDailyQuestInfo : WndBase
         {
             case 0:
                 /** タイトルに戻る. */
-                PostCommand(ID, (int)E_T.SE_RETURN, _param);
+                PostCommand(ID, (int)GVWndDailyQuest.E_COM.CLOSE, _param);
                 return true;
         }
         return false;

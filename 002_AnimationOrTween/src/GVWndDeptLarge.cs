@@ -883,12 +883,12 @@ public class GVWndDeptLarge : WndBase
 	{
 		switch (_type) {
 		//一時停止機能
-		case (int)GVChildChart.E_COMMAND.PAUSE_E:
+		case (int)GVChildChart.E_COM.REBUILD:
 			UpdateDeptButton();
 			break;
 
 		//ルートを決定した時の挙動
-		case (int)GVChildChart.E_COMMAND.SET_ROUTE:
+		case (int)GVChildChart.E_COM.UPDATED:
 			// A new setting object is filled from the chart. The panel refresh happens on the next
 			// Update through the flag.
 			GVChildChart rParent = MgrWnd.Find(ID_CHILD_CHART) as GVChildChart;
@@ -902,7 +902,7 @@ public class GVWndDeptLarge : WndBase
 			return true;
 
 		//遺跡選択
-		case (int)GVChildChart.E_COMMAND.CLICK_WARNING_MSGBOX:
+		case (int)GVChildChart.E_COM.RUINPOINT:
 
 			{
 				//リザルト中は起動しない
@@ -924,7 +924,7 @@ public class GVWndDeptLarge : WndBase
 			return true;
 
 		//海戦確認
-		case (int)GVChildChart.E_COMMAND.ROUTE_FORCING_DECISION_1BUTTON:
+		case (int)GVChildChart.E_COM.BTLPOINT:
 
 			// Outside events, a fleet already at sea can only explore, so battle and quest targets
 			// are refused.
@@ -965,7 +965,7 @@ public class GVWndDeptLarge : WndBase
 			return true;
 
 		//クエスト選択
-		case (int)GVChildChart.E_COMMAND.CLICK_QUEST_ID:
+		case (int)GVChildChart.E_COM.QUESTPOINT:
 
 			if (!MgrGVPlayer.EVENT_LIST.IsActive() && MgrGVPlayer.FLEET.IsFleetOnTheSea()) {//on the seaは探索以外はできない
 				MakeConfirmMsgBox(MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_TARGET_CANNOT_RESEARCH));	//探索はでません
@@ -1092,7 +1092,7 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_WND_SETTINGS(int _type, object _param)
 	{
 		switch (_type) {
-			case (int)GVChildDeptSettings.E_COMMAND.WEAPON_RETURN:	// 装備設定画面から戻る
+			case (int)GVChildDeptSettings.E_COM.CLOSE:	// 装備設定画面から戻る
 				MgrWnd.CloseModal(true);
 				MgrWnd.FindDestroy( ID_WND_SETTINGS );
 				
@@ -1369,7 +1369,7 @@ public class GVWndDeptLarge : WndBase
 	{
 		switch (_type) {
 
-		case (int)GVWndBtlConfirm.E_COMMAND.BTL_INFO_PERMIT:
+		case (int)GVWndBtlConfirm.E_COM.DEPT_GO:
 
 			// A battle event with zero drive points is refused, and the confirm window stays open.
 			if (MgrGVPlayer.EVENT_LIST.IsActive() && MgrGVPlayer.EVENT_LIST.GetCurrentEvent() != null &&
@@ -1392,7 +1392,7 @@ public class GVWndDeptLarge : WndBase
 
 			return true;
 
-		case (int)GVWndBtlConfirm.E_COMMAND.BTL_INFO_CANCEL:
+		case (int)GVWndBtlConfirm.E_COM.DEPT_CANCEL:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_BTLINFO);
 			Show();
@@ -1437,7 +1437,7 @@ public class GVWndDeptLarge : WndBase
 	{
 		switch (_type) {
 
-		case (int)GVWndMatchConfirm.E_COMMAND.MATCH_INFO_PERMIT:
+		case (int)GVWndMatchConfirm.E_COM.DECIDE:
 			int matchBtlPoint = MgrGVPlayer.PVP.BTL_POINT;
 			// A match is allowed with zero battle points only if item 41 or item 40 is held.
 			if (matchBtlPoint == 0 && 0 >= MgrGVPlayer.ITEM_LIST.GetItemCount(41) && 0 >= MgrGVPlayer.ITEM_LIST.GetItemCount(40)) {
@@ -1458,7 +1458,7 @@ public class GVWndDeptLarge : WndBase
 
 			return true;
 
-		case (int)GVWndMatchConfirm.E_COMMAND.MATCH_INFO_CANCEL:
+		case (int)GVWndMatchConfirm.E_COM.CANCEL:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_MATCHINFO);
 			Show();
@@ -1476,7 +1476,7 @@ public class GVWndDeptLarge : WndBase
 		switch (_type) {
 
 		//---通常の遺跡---
-		case (int)GVWndRuinConfirm.E_COMMAND.RUIN_INFO_PERMIT:
+		case (int)GVWndRuinConfirm.E_COM.DEPT_GO:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_RUININFO);
 			Show();
@@ -1490,7 +1490,7 @@ public class GVWndDeptLarge : WndBase
 
 			return true;
 
-		case (int)GVWndRuinConfirm.E_COMMAND.RUIN_INFO_CANCEL:
+		case (int)GVWndRuinConfirm.E_COM.DEPT_CANCEL:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_RUININFO);
 			Show();
@@ -1498,7 +1498,7 @@ public class GVWndDeptLarge : WndBase
 			UpdateDeptButton();
 			return true;
 
-		case (int)GVWndRuinConfirm.E_COMMAND.RUIN_INFO_LIST:
+		case (int)GVWndRuinConfirm.E_COM.DETAIL:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_RUININFO);
 			// The lock is released and taken again so that it stays held while the ruin list
@@ -1549,12 +1549,12 @@ public class GVWndDeptLarge : WndBase
 	protected bool FUNC_WND_RUIN_LIST(int _type, object _param)
 	{
 		switch(_type){
-			case (int)GVWndRuinList.E_COMMAND.DECISION:
+			case (int)GVWndRuinList.E_COM.UPDATE:
 				//レベル選択へ
 				CreateRuinList( E_LIST_RTS.LEVEL_SELECT, int.Parse( _param.ToString() ) );
 				return true;
 
-			case (int)GVWndRuinList.E_COMMAND.CANCEL:
+			case (int)GVWndRuinList.E_COM.CLOSE:
 				CreateRuinSelectDialog();	//遺跡選択
 				break;
 		}

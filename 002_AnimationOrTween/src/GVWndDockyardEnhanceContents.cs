@@ -106,7 +106,7 @@ public class GVWndDockyardEnhanceContents : WndBase {
 
 	// リスト
 	protected bool FUNC_WND_CHILD_LIST( int _type, object _param ){
-		if( _type == (int)E_SYS_RET.SEL_CHILD_LIST ){
+		if( _type == (int)E_COMMAND_TYPE.LIST_SELECT ){
 			// The selected item's parameter is parsed as an E_CONTENTS value; padding rows parse
 			// to EMPTY and fall through the switch, yet the event is still reported as handled.
 			E_CONTENTS eContents = (E_CONTENTS)int.Parse( _param.ToString() );

@@ -247,7 +247,7 @@ public class GVWndDockyardRepair : WndBase
 		string strMaterial	= MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_OWNED_REPAIR_MATERIAL );
 		InfoWndLbl rLblMaterial		= new InfoWndLbl( ID_LBL_MATERIAL, strMaterial, DefsCol.UI, MgrSystem.FS_W16, this );
 
-		int nMaterialVal = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_PARTS.REPAIR_MATERIAL );
+		int nMaterialVal = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.REPAIR );
 		string strMaterialVal	= Util.NumToFormatedString( nMaterialVal );
 		InfoWndLbl rMaterialVal		= new InfoWndLbl( ID_LBL_MATERIAL_VAL, strMaterialVal, DefsCol.UI, MgrSystem.FS_W16, this );
 
@@ -375,11 +375,11 @@ public class GVWndDockyardRepair : WndBase
 					GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, strMes, DefsCol.UI, rUID), FUNC_IDLE, null);
 					return true;
 				}
-				else if (nCost == 0 && MgrGVPlayer.ITEM_LIST.GetItemCount((int)E_PARTS.REPAIR_MATERIAL) >= 1)
+				else if (nCost == 0 && MgrGVPlayer.ITEM_LIST.GetItemCount((int)E_ITEM_ID.REPAIR) >= 1)
 				{
 					strMes = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REPAIR_P_MATERIALREPAIR_YN , rShip.NAME , MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_ONE) );
 				}
-				else if (nCost >0 && MgrGVPlayer.ITEM_LIST.GetItemCount((int)E_PARTS.REPAIR_MATERIAL) >= 1)
+				else if (nCost >0 && MgrGVPlayer.ITEM_LIST.GetItemCount((int)E_ITEM_ID.REPAIR) >= 1)
 				{
 					strMes = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REPAIR_P_MATERIALREPAIR_G_YN, rShip.NAME, MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_ONE) , nCost.ToString() );
 				}

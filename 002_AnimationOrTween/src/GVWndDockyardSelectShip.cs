@@ -132,7 +132,7 @@ public class GVWndDockyardSelectShip : WndBase {
 	}
 
 	protected void UpdateShipList( ){
-		int mode = (int)GVWndEx.E_MODE.SHIPYARD_ENHANCE;
+		int mode = 32;	// GVSelItemShip: SELECT_VIEW_R (GVWndDockyardSkillReset と同じ)
 
 		List<GVSPItemShip> arList = new List<GVSPItemShip>();
 		foreach( S_INFO_UID uid in MgrGVPlayer.FLEET.SHIP_ARRAY ){
@@ -249,7 +249,7 @@ public class GVWndDockyardSelectShip : WndBase {
 	}
 
 	protected bool FUNC_WND_SHIP_LIST( int _type, object _param ){
-		if( _type == (int)E_SYS_RET.CALLER_RETURN ){		// _param ... S_INFO_UID
+		if( _type == (int)E_COMMAND_TYPE.GRID_SELECT ){		// _param ... S_INFO_UID
 			S_INFO_UID ui = (S_INFO_UID)_param;
 
 			m_rSelectedUID	= ui;
@@ -264,14 +264,14 @@ public class GVWndDockyardSelectShip : WndBase {
 		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
 			// The confirm button posts the selected UID without checking it again; the enabled
 			// state of the button is the only guard.
-			PostCommand(ID, (int)E_SYS_RET.SEL_ENTER, m_rSelectedUID ); 
+			PostCommand(ID, (int)GVWndDockyardShipEnhance.E_COM.SELECT_SHIP, m_rSelectedUID ); 
 		}
 		return true;
 	}
 
 	protected bool FUNC_BTN_BACK_TO_LIST( int _type, object _param ){
 		if( _type == (int)E_COMMAND_TYPE.COMMAND ){
-			PostCommand(ID, (int)E_SYS_RET.BACK_TO_LIST, _param ); 
+			PostCommand(ID, (int)GVWndDockyardShipEnhance.E_COM.BACK_TO_LIST, _param ); 
 		}
 		return true;
 	}

@@ -250,7 +250,7 @@ public class GVWndDockyardShipEnhance : WndBase
 		switch (_type)
 		{
 		case (int)E_COM.BACK_TO_LIST:
-			PostCommand(ID, (int)E_COMMON_COMMAND.BACK, _param);
+			PostCommand(ID, (int)GVWndDockyardEnhanceView.E_COM.OPEN_LIST, _param);
 			break;
             
 		case (int)E_COM.SELECT_SHIP:
@@ -295,7 +295,7 @@ public class GVWndDockyardShipEnhance : WndBase
 		case (int)E_COM.BACK_TO_LIST:
 			// Passed on to this window's own parent as a common BACK command, closing the whole
 			// screen.
-			PostCommand(ID, (int)E_COMMON_COMMAND.BACK, _param);
+			PostCommand(ID, (int)GVWndDockyardEnhanceView.E_COM.OPEN_LIST, _param);
 			break;
 		}
 		

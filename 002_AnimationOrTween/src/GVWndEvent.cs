@@ -107,7 +107,7 @@ public class GVWndEvent : WndBase
             return;
         }
 
-        m_rEvent = new S_INFO_EVENT(rRecv.GET_EVENT_LIST(), rRecv.GET_EVENT_STATE());
+        m_rEvent = new S_INFO_EVENT(rRecv.GET_EVENT_LIST(), rRecv.GET_EVENT_STATE(), 0);
 
         // イメージ
         IWEvent iW = new IWEvent(m_rEvent.IMAGE_ID, this);
@@ -468,7 +468,7 @@ public class GVWndEvent : WndBase
             return;
         }
 
-        if (rIE.RESTRICTION > E_RESTRICTION_GBL.NONE && !MgrGVPlayer.FLEET.ChkCurFleetRestriction(rIE.RESTRICTION))
+        if (rIE.RESTRICTION > E_EVENT_BONUS_CONDITION.INVALID && !MgrGVPlayer.FLEET.ChkCurFleetRestriction(rIE.RESTRICTION))
         {
             WndParamYesNo rYesno = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_CONDITION_NOT_SATISFY_HEAD), DefsCol.UI);
             GVWndYesNo.Create(rYesno, FUNC_ACTION_EXEC_NO);
@@ -558,7 +558,7 @@ public class GVWndEvent : WndBase
             return false;
         }
 
-        if (rIE.RESTRICTION > E_RESTRICTION_GBL.NONE && !MgrGVPlayer.FLEET.ChkCurFleetRestriction(rIE.RESTRICTION))
+        if (rIE.RESTRICTION > E_EVENT_BONUS_CONDITION.INVALID && !MgrGVPlayer.FLEET.ChkCurFleetRestriction(rIE.RESTRICTION))
         {
             string title = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_CONDITION_GUIDE);
             string no = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN);

@@ -223,16 +223,16 @@ public class GVWndEventCateDigResult : WndBase
 
 		switch ( nRewardType )
 		{
-		case E_REWARD_TYPE.SILVER:				nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_SILVER;	break;
-		case E_REWARD_TYPE.MATERIAL:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_MATERIAL;	break;
-		case E_REWARD_TYPE.LOT_POINT:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_LOT_POINT;	break;
+		case E_REWARD_TYPE.SILVER:				nFlag	= (int)E_FLAG_GR.SILVER;	break;
+		case E_REWARD_TYPE.MATERIAL:			nFlag	= (int)E_FLAG_GR.MATERIAL;	break;
+		case E_REWARD_TYPE.LOT_POINT:			nFlag	= (int)E_FLAG_GR.NP;	break;
 
-		case E_REWARD_TYPE.CATE_SAUCE1:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_CATE_SAUCE1;	break;
-		case E_REWARD_TYPE.CATE_SAUCE2:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_CATE_SAUCE2;	break;
-		case E_REWARD_TYPE.CATE_SAUCE3:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_CATE_SAUCE3;	break;
+		case E_REWARD_TYPE.CATE_SAUCE1:			nFlag	= (int)E_FLAG_GR.CATE_SAUCE1;	break;
+		case E_REWARD_TYPE.CATE_SAUCE2:			nFlag	= (int)E_FLAG_GR.CATE_SAUCE2;	break;
+		case E_REWARD_TYPE.CATE_SAUCE3:			nFlag	= (int)E_FLAG_GR.CATE_SAUCE3;	break;
 
-		case E_REWARD_TYPE.CATE_BOOK:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_CATE_BOOK;	break;
-		case E_REWARD_TYPE.CATE_BRIGHT:			nFlag	= (int)S_INFO_ITEM_SPR.E_TYPE.E_CATE_BRIGHT;	break;
+		case E_REWARD_TYPE.CATE_BOOK:			nFlag	= (int)E_FLAG_GR.CATE_BOOK;	break;
+		case E_REWARD_TYPE.CATE_BRIGHT:			nFlag	= (int)E_FLAG_GR.CATE_BRIGHT;	break;
 
 		default: break;
 		}

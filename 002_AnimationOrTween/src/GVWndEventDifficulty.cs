@@ -184,7 +184,7 @@ public class GVWndEventDifficulty : WndBase {
 
 		// 回復
 		GVWndIconLblBtn.CreateFunc(
-		new IWBtnBtn( ID_BTN_RECOVERY, (int)E_IC_SIZE._48, 809, 348, 115, 52, this ){ PARAM= (int)E_IC_048.CHARGE_TYPE, TITLE=MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER) } );
+		new IWBtnBtn( ID_BTN_RECOVERY, (int)E_SYS_BTN.RECOVERY, 809, 348, 115, 52, this ){ PARAM= (int)E_SYS_ICON.GEN_ACTION, TITLE=MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER) } );
 	}
 //---------------------------------------------------
 	protected void CheckDifficulty() {
@@ -506,7 +506,7 @@ public class GVWndEventDifficulty : WndBase {
 			stInfo.PARAM = stSubParam;
 			stInfo.PARAM_SUBUI = new WndParamSubUIC(RAIDBOSS_INFO_X, RAIDBOSS_INFO_Y, nWidth, nHeight);
 
-			MgrWnd.CreateSubUI<GVWndBtlConfirm>(stInfo, COM_CHG_CONTENT.PREV);
+			MgrWnd.CreateSubUI<GVWndBtlConfirm>(stInfo, 2);
 			RegCommand( ID_WND_RAIDBOSS_INFO, new CmdTable(FUNC_WND_RAIDBOSS_INFO) );
 			
 		}return true;

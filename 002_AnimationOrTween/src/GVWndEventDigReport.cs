@@ -331,16 +331,16 @@ public class GVWndEventDigReport : WndBase
         E_SYS_TEXTCG eMESS = E_SYS_TEXTCG.MATCH_ECHONOMY_CHANCE;
         switch (rParam.FEVER)
         {
-        case (int)E_EVENT_BONUS_CHANCE.DOUBLE:
+        case (int)E_EVENT_DIG_FEVER.DOUBLE_CHANCE:
             eMESS = E_SYS_TEXTCG.EVENT_W_CHANCE;
             break;
-        case (int)E_EVENT_BONUS_CHANCE.POINT:
+        case (int)E_EVENT_DIG_FEVER.POINT_CHANCE:
             eMESS = E_SYS_TEXTCG.EVENT_POINT_CHANCE;
             break;
-        case (int)E_EVENT_BONUS_CHANCE.ECONOMY:
+        case (int)E_EVENT_DIG_FEVER.ECONOMY_CHANCE:
             eMESS = E_SYS_TEXTCG.EVENT_ECONOMY_CHANCE;
             break;
-        case (int)E_EVENT_BONUS_CHANCE.COLOR:
+        case (int)E_EVENT_DIG_FEVER.COLORFUL_CHANNCE:
             eMESS = E_SYS_TEXTCG.EVENT_COLOR_CHANCE;
             break;
         default:
@@ -363,7 +363,7 @@ public class GVWndEventDigReport : WndBase
 
         switch (_type)
         {
-        case (int)GVISubUICtrl_Product.E_COM.E_EMIT_EXIT:
+        case (int)GVProductBase.E_COM.PRODUCT_END:
             MgrWnd.FindDestroy(ID_PRODUCT_V_CHANCE);
             // This releases the lock taken in MakeFeverProduct. The chain lock stays held until
             // the confirm dialog is answered.
@@ -373,16 +373,16 @@ public class GVWndEventDigReport : WndBase
             string sText = string.Empty;
             switch (rParam.FEVER)
             {
-            case (int)E_EVENT_BONUS_CHANCE.DOUBLE:
+            case (int)E_EVENT_DIG_FEVER.DOUBLE_CHANCE:
                    sText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_INFO_DOUBLECHANCE);
                 break;
-            case (int)E_EVENT_BONUS_CHANCE.POINT:
+            case (int)E_EVENT_DIG_FEVER.POINT_CHANCE:
                 sText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_INFO_POINTCHANCE);
                 break;
-            case (int)E_EVENT_BONUS_CHANCE.ECONOMY:
+            case (int)E_EVENT_DIG_FEVER.ECONOMY_CHANCE:
                 sText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_INFO_ECONOMYCHANCE);
                 break;
-            case (int)E_EVENT_BONUS_CHANCE.COLOR:
+            case (int)E_EVENT_DIG_FEVER.COLORFUL_CHANNCE:
                 sText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_INFO_COLORFULCHANCE);
                 break;
             default:
@@ -436,7 +436,7 @@ public class GVWndEventDigReport : WndBase
 
         switch (_type)
         {
-        case (int)GVISubUICtrl_Product.E_COM.E_EMIT_EXIT:
+        case (int)GVProductBase.E_COM.PRODUCT_END:
             MgrWnd.FindDestroy(ID_PRODUCT_SKILL_EMIT);
             MgrWnd.LockDel();
             // 次の演出へいく.

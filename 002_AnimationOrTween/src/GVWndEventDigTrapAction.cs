@@ -98,13 +98,13 @@ public class GVWndEventDigTrapAction : WndBase
 
 		int sOx = 0, sOy = 0;
 		
-		InfoWndBtn infoClose = new IWBtnBtnR( ID_BTN_CLOSE, E_SYS_ICON.NORMAL_CLOSE, sOx, sOy, sx, sy, this );
+		InfoWndBtn infoClose = new IWBtnBtnR( ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, sOx, sOy, sx, sy, this );
 		MgrWnd.CreateBtn( infoClose );
 
 		int sbx = X_BTN_BUY, sby = Y_BTN_BUY, sbw = W_BTN_BUY, sbh = H_BTN_BUY;
 
 		string strBuy = MgrGVFix.GetMes( E_SYS_MES.Institution_MSG_SHIPYARD_SECONDHAND_BUY );
-		GVWndIconLblBtn.CreateFunc( new IWBtnBtn( this.ID_BTN_BUY, E_SYS_ICON_MESSAGE.SHOP, sbx, sby, sbw, sbh, this )
+		GVWndIconLblBtn.CreateFunc( new IWBtnBtn( this.ID_BTN_BUY, (int)E_SYS_BTN.SHOP, sbx, sby, sbw, sbh, this )
 		{ TITLE = strBuy, PARAM = 47 } );
 
 		int sdx = X_BTN_DECIDE, sdy = Y_BTN_DECIDE, sdw = W_BTN_DECIDE, sdh = H_BTN_DECIDE;
@@ -152,7 +152,7 @@ public class GVWndEventDigTrapAction : WndBase
 		//============================================================
 		// ストック.
 		//============================================================
-		int nItemCount = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM.TRAP_CASE );
+		int nItemCount = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.EVENTDIG_TRAP );
 
 		string sHave = MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ITEM_NUM, nItemCount );
 		InfoWndLbl infoHave = new InfoWndLbl( sHave, DefsCol.UI, X_LBL_HAVE, Y_LBL_HAVE, MgrSystem.FS_W14, this );
@@ -193,7 +193,7 @@ public class GVWndEventDigTrapAction : WndBase
 		// Limit is 9 traps per treasure, capped by owned trap cases: 4 placed and 7 owned gives
 		// min(7, 5) = 5.
 		int raw = Mathf.Max( 0, 9 - param.TRAP_NUM );
-		int item = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM.TRAP_CASE );
+		int item = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.EVENTDIG_TRAP );
 
 		return Mathf.Min( item, raw );
 	}
@@ -231,7 +231,7 @@ public class GVWndEventDigTrapAction : WndBase
 	//============================================================
 	protected bool FUNC_COMBO_TRAP_NUM( int _type, object _param )
 	{
-		if( _type == (int)E_WND_COMBO_ITEM.DECIDE )
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			// The combo passes the selected value as an object, and it is parsed back from its
 			// string form.
@@ -243,7 +243,7 @@ public class GVWndEventDigTrapAction : WndBase
 	//============================================================
 	protected bool FUNC_BTN_BUY( int nType, object rParam )
 	{
-		if( nType == (int)E_BTN_MESSAGE.DECIDE )
+		if( nType == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			JSONPack pack = new JSONPack();
 			MgrGVProtcol.Send( E_PROTO.SHOP_READY, pack );

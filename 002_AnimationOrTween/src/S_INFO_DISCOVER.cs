@@ -242,4 +242,11 @@ public class S_INFO_DISCOVER
 
         return fix;
     }
+
+    // 報告フラグ (REPORT) の値
+    public enum E_REPORT : int
+    {
+        UNREPORT = 0,   // 未報告
+        TIPS,           // 報告済み（Tips開放）
+    }
 }
