@@ -230,7 +230,7 @@ public class GVSelItemCompetitionForce : SelItemBase
 			);
 
 			// ボタン作成
-			GVWndIconLblBtn btn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_JOIN, (int)GVIconLblBtn.E_TYPE.ORANGE_CL_S,
+			GVWndIconLblBtn btn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_JOIN, (int)E_SYS_BTN.GENERIC_BLOCK,
 			                                                                   BTN_X, BTN_Y, BTN_W, BTN_H, layerButton)
 			{ PARAM = (int)0, TITLE = strMsg }
 			);
@@ -563,7 +563,7 @@ public class GVWndCompetitionExp : WndBase
 		switch(_type)
 		{
 		// スクロール
-		case (int)ChildFlickable.E_FLCB_CMD.SCROLL:
+		case (int)E_COMMAND_TYPE.FLICK:
 		{
 			int targetID = (int)_param;
 			S_INFO_FLICK info = new S_INFO_FLICK(targetID);
@@ -684,14 +684,13 @@ public class GVWndCompetitionForceInfo : WndBase
 	protected void MakeCompetitionExp()
 	{
 		// フレーム
-		InfoWnd info = new InfoWnd(MgrWnd.GetNewWindowID());
+		InfoWnd info = new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, this);
 		info.ATLAS = MgrWnd.Inst.ATLAS;
-		info.TEX = MgrWnd.Inst.PATH_FRAME_CHILD;
+		info.SPRITE = MgrWnd.Inst.PATH_FRAME_CHILD;
 		info.X = FRAME_X;
 		info.Y = FRAME_Y;
-		info.W = FRAME_W;
-		info.H = FRAME_H;
-		info.PARENT = this;
+		info.WIDTH = FRAME_W;
+		info.HEIGHT = FRAME_H;
 		MgrWnd.CreateWindow<WndBase>(info);
 
 		// イベントが開催前ならば説明文表示

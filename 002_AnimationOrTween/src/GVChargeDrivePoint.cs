@@ -104,10 +104,10 @@ public class GVChargeDrivePoint : GVChargeBase
     public static GVChargeDrivePoint Create(ChargeCallBack _charge, ChargeCallBack _cancel, WndBase _parent)
     {
         // 以前のウィンドウを削除
-        MgrWnd.FindDestroy(MgrWnd.E_MD_ID.GV_CHARGE_EVENT_POINT);
+        MgrWnd.FindDestroy((int)E_USER_CTRL.CHARGE_DRIVE_POINT);
 
         // 満タンの場合
-        if (MgrGVPlayer.STATUS.DRIVE_POINT == (int)FuncEvent.MAX_BTL.DEFAULT)
+        if (MgrGVPlayer.STATUS.DRIVE_POINT == DefsLimit.PLAYER_MAX_DRIVE_POINT)
         {
             // イベントポイントが満タンです
             string mes_enough = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT_FULL);
@@ -117,7 +117,7 @@ public class GVChargeDrivePoint : GVChargeBase
         }
 
         // ウィンドウ作成
-        InfoWnd wnd_info = new InfoWnd(MgrWnd.E_MD_ID.GV_CHARGE_EVENT_POINT, 0, 0, CalcWidth(), CalcHeight());
+        InfoWnd wnd_info = new InfoWnd((int)E_USER_CTRL.CHARGE_DRIVE_POINT, 0, 0, CalcWidth(), CalcHeight());
         wnd_info.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
         wnd_info.PARAM_SUBUI = new WndParamSubUIC(0, 0, CalcWidth(), CalcHeight());
 
@@ -252,10 +252,10 @@ public class GVChargeDrivePoint : GVChargeBase
         int num = MgrGVPlayer.ITEM_LIST.GetItemCount(ONE_ITEM_ID) + MgrGVPlayer.EVENT_LIST.GetCurrentEvent().LIMITED_ITEM_NUM;
         // The cap is whichever is smaller, the missing points or the held items. For example, max
         // 6, current 2 and 3 items gives 3, so buttons 4 to 6 are disabled.
-        int able_num = (int)FuncEvent.MAX_BTL.DEFAULT - MgrGVPlayer.STATUS.DRIVE_POINT;
+        int able_num = DefsLimit.PLAYER_MAX_DRIVE_POINT - MgrGVPlayer.STATUS.DRIVE_POINT;
         able_num = UnityEngine.Mathf.Min(able_num, num);
         
-        for (int i = 0; i < (int)FuncEvent.MAX_BTL.DEFAULT; ++i)
+        for (int i = 0; i < DefsLimit.PLAYER_MAX_DRIVE_POINT; ++i)
         {
             MgrWnd.FindDestroy(ID_BTN_LIST[i]);
 
@@ -284,7 +284,7 @@ public class GVChargeDrivePoint : GVChargeBase
         {
             const int HPMAX_ITEM_ID = 47;     // 体力全回復
             int now = MgrGVPlayer.STATUS.DRIVE_POINT;
-            int loop = (int)FuncEvent.MAX_BTL.DEFAULT;
+            int loop = DefsLimit.PLAYER_MAX_DRIVE_POINT;
             bool enable = false;
             // The full-recovery button stays active whenever the gauge is below max, whatever the
             // stock, because running out is handled later by the shop prompt.
@@ -293,7 +293,7 @@ public class GVChargeDrivePoint : GVChargeBase
                 enable = true;
             }
 
-            int i = (int)FuncEvent.MAX_BTL.DEFAULT;
+            int i = DefsLimit.PLAYER_MAX_DRIVE_POINT;
             MgrWnd.FindDestroy(ID_BTN_LIST[i]);
 
             x = GetBtnX(i, BTN_WIDTH);
@@ -374,7 +374,7 @@ public class GVChargeDrivePoint : GVChargeBase
         int hp_a = MgrGVPlayer.STATUS.DRIVE_POINT;
         // The value after recovery is capped at the maximum. For example, 4 held plus 6 used shows
         // 6, not 10.
-        int hp_b = UnityEngine.Mathf.Min((int)FuncEvent.MAX_BTL.DEFAULT, sum_nuse + hp_a);
+        int hp_b = UnityEngine.Mathf.Min(DefsLimit.PLAYER_MAX_DRIVE_POINT, sum_nuse + hp_a);
         InfoWndLbl info_lbl_before_hp = new InfoWndLbl(hp_a.ToString(), DefsCol.UI, MgrSystem.FS_W16, wnd_main);
         // 後タイトル
         InfoWndLbl info_lbl_titleline_hp = new InfoWndLbl(mes_line, DefsCol.UI, MgrSystem.FS_W16, wnd_main);
@@ -524,7 +524,7 @@ public class GVChargeDrivePoint : GVChargeBase
 
     protected bool IsNeedLeftTime()
     {
-        return MgrGVPlayer.STATUS.DRIVE_POINT < (int)FuncEvent.MAX_BTL.DEFAULT;
+        return MgrGVPlayer.STATUS.DRIVE_POINT < DefsLimit.PLAYER_MAX_DRIVE_POINT;
     }
 
     /// <summary>
@@ -565,7 +565,7 @@ public class GVChargeDrivePoint : GVChargeBase
             int num = (int)_param;
 
             // ストア交換が優先表示なので項目数が設定数を超える場合、選択項目のソーマアイテム持ち数が最大値でないと、ストアショップに遷移する
-            if ((num > (int)FuncEvent.MAX_BTL.DEFAULT) && (MgrGVPlayer.ITEM_LIST.GetItemCount(37) <= 0))
+            if ((num > DefsLimit.PLAYER_MAX_DRIVE_POINT) && (MgrGVPlayer.ITEM_LIST.GetItemCount(37) <= 0))
             {
                 MgrWnd.FindDestroy(ID_WND_MAIN);
                 CreateShopDialog();
@@ -612,7 +612,7 @@ public class GVChargeDrivePoint : GVChargeBase
         {
             // If the gauge became full while the confirm screen was open, the press does nothing
             // and no request is sent.
-            int sum_nuse = (int)FuncEvent.MAX_BTL.DEFAULT - MgrGVPlayer.STATUS.DRIVE_POINT;
+            int sum_nuse = DefsLimit.PLAYER_MAX_DRIVE_POINT - MgrGVPlayer.STATUS.DRIVE_POINT;
             if (sum_nuse == 0)
             {
                 return true;

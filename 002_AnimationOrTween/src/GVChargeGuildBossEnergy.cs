@@ -38,7 +38,7 @@ public class GVChargeGuildBossEnergy : GVChargeBase
 
             // 体力
             InfoWndLbl info_lbl_beforetitle_hp = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_CHALLENGE_POWER), DefsCol.UI, MgrSystem.FS_W16, this);
-            int hpmax = (int)GuildBossFunc.MAX_GUILD_BOSS.ENERGY;
+            int hpmax = DefsLimit.DATA_GUILD_BOSS_ENERGY_MAX;
             int hp_a = MgrGVPlayer.GUILD_BOSS.ENERGY_NUM;
             // Each item restores 6 energy, and the preview is capped at the maximum. For example,
             // 3 plus 6 with a maximum of 5 shows 5.
@@ -146,7 +146,7 @@ public class GVChargeGuildBossEnergy : GVChargeBase
     {
 
         // 満タンの場合
-        int hpmax = (int)GuildBossFunc.MAX_GUILD_BOSS.ENERGY;
+        int hpmax = DefsLimit.DATA_GUILD_BOSS_ENERGY_MAX;
 
         int hp_a = MgrGVPlayer.GUILD_BOSS.ENERGY_NUM;
         // A full gauge shows only a message and creates no window.
@@ -181,7 +181,7 @@ public class GVChargeGuildBossEnergy : GVChargeBase
 
 
         // ウィンドウ作成
-        InfoWnd wnd_info = new InfoWnd(MgrWnd.E_MD_ID.GV_CHARGE_jewel, 0, 0, CalcWidth(), CalcHeight(), _parent);
+        InfoWnd wnd_info = new InfoWnd((int)E_USER_CTRL.CHARGE_GUILD_BOSS_ENERGY, 0, 0, CalcWidth(), CalcHeight(), _parent);
         wnd_info.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
         wnd_info.PARAM_SUBUI = new WndParamSubUIC(0, 0, CalcWidth(), CalcHeight());
 

@@ -45,7 +45,7 @@ public class GVChargeVital : GVChargeBase
 		{
 			infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL), DefsCol.UI, MgrSystem.FS_W16, this);
 		}
-		int num2 = (int)MgrGVPlayer.ITEM_LIST.GetItemCount(20u);
+		int num2 = (int)MgrGVPlayer.ITEM_LIST.GetItemCount(20);
 		if (MgrGVPlayer.STATUS.VIP_LEVEL > 0 && !MgrGVPlayer.STATUS.IsFreeVitalRecv())
 		{
 			num2 = MgrGVPlayer.STATUS.FREE_VITAL_NUM;
@@ -171,7 +171,7 @@ public class GVChargeVital : GVChargeBase
 		// Only when no beginner or VIP free recovery is available does the item count matter.
 		if (!MgrGVPlayer.STATUS.CanUsedFreeVitalRecoverByBeginner() && (MgrGVPlayer.STATUS.VIP_LEVEL == 0 || MgrGVPlayer.STATUS.IsFreeVitalRecv()))
 		{
-			if (MgrGVPlayer.ITEM_LIST.GetItemCount(20u) == 0u)
+			if (MgrGVPlayer.ITEM_LIST.GetItemCount(20) == 0u)
 			{
 				// Registered before the dialog opens, so the SHOP_READY reply sent from the shop
 				// button finds a handler.
@@ -226,9 +226,9 @@ public class GVChargeVital : GVChargeBase
 		if (MgrGVPlayer.STATUS.CanUsedFreeVitalRecoverByBeginner())
 		{
 			S_SEND_FREE_RECOVER_DATA s_SEND_FREE_RECOVER_DATA = new S_SEND_FREE_RECOVER_DATA();
-			s_SEND_FREE_RECOVER_DATA.FREE_RECOVER_ITEM_ID = 20u;
+			s_SEND_FREE_RECOVER_DATA.FREE_RECOVER_ITEM_ID = 20;
 			// Free type 1 is sent with the beginner's remaining free count as FREE_NUM.
-			s_SEND_FREE_RECOVER_DATA.FREE_TYPE = 1u;
+			s_SEND_FREE_RECOVER_DATA.FREE_TYPE = 1;
 			s_SEND_FREE_RECOVER_DATA.FREE_NUM = (ushort)MgrGVPlayer.STATUS.FREE_VITAL_RECOVER_NUM_BY_BEGINNER;
 			MgrGVProtcol.Send(E_PROTO.FREE_RECOVER, s_SEND_FREE_RECOVER_DATA);
 		}
@@ -243,7 +243,7 @@ public class GVChargeVital : GVChargeBase
 			}
 			else
 			{
-				s_SEND_USE_RECOVER_VITAL_ITEM_DATA.ITEM_CNT = (ushort)MgrGVPlayer.ITEM_LIST.GetItemCount(20u);
+				s_SEND_USE_RECOVER_VITAL_ITEM_DATA.ITEM_CNT = (ushort)MgrGVPlayer.ITEM_LIST.GetItemCount(20);
 			}
 			MgrGVProtcol.Send(E_PROTO.USE_RECOVER_VITAL_ITEM, s_SEND_USE_RECOVER_VITAL_ITEM_DATA);
 			return true;

@@ -80,8 +80,8 @@ public class GVChildChartMission : ChildBase
         InfoWndLbl[] arLbl = new InfoWndLbl[MAX_TARGET_NUM];
 
         //　金、宝石は詳細表示なし
-        if (wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.JEWEL &&
-            wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER_NORMAL_NEW && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.JEWEL_NORMAL_NEW)
+        if (wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SEA_DOMINATION &&
+            wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT_2 && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SEA_DOMINATION_2)
         {          
             // Rows are indexed by TARGET_RESULT, but arCheck and arLbl only hold MAX_TARGET_NUM
             // (6) entries, and SUBJECT_TARGET is read at the same index.
@@ -138,13 +138,13 @@ public class GVChildChartMission : ChildBase
             }
         }
         //拿点数対応
-        else if ( wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER || wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER_NORMAL_NEW  ) {
+        else if ( wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT || wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT_2  ) {
             //　拿点済みを調べる
             int nCount = 0;
             // Only results equal to CLEAR are counted; for example, results {CLEAR, 0, CLEAR}
             // display a count of 2.
             for (int i = 0; i < param.TARGET_RESULT.Length; i++) {
-                if (param.TARGET_RESULT[i] == (int)E_CLEAR_TYPE.CLEAR) {
+                if (param.TARGET_RESULT[i] == 1) {
                     nCount++;
                 }
             }

@@ -983,25 +983,25 @@ public class GVChildRental : ChildFlickable
             m_Sizer.InsertHBlank(27);
             // This test differs from the bParts test above, which used > 0. A negative ID that is
             // not NONE would add a slot whose image ID is still 0.
-            if (m_rBorrow.PARTS1 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS1 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots0);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS2 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS2 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots1);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS3 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS3 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots2);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS4 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS4 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots3);
             }
@@ -1009,25 +1009,25 @@ public class GVChildRental : ChildFlickable
 
             m_Sizer.BeginHorizontal();
             m_Sizer.InsertHBlank(27);
-            if (m_rBorrow.PARTS5 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS5 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots4);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS6 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS6 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots5);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS7 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS7 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots6);
                 m_Sizer.InsertHBlank(ICON_GAP);
             }
             
-            if (m_rBorrow.PARTS8 != (int)E_SHIP_EMBLEM.NONE)
+            if (m_rBorrow.PARTS8 != 0)
             {
                 m_Sizer.Insert(GVWndFStill.CreateFunc, slots7);
             }

@@ -363,7 +363,7 @@ public class S_FIX_NPC_DECK : S_FIX_BASE
 		// boss-type fleets.
 		if (MgrGVPlayer.EVENT_LIST.IsBattleEvent() || MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 		{
-			if ((TYPE == (byte)E_NPCDECK_TYPE.EventBoss) || (TYPE == (byte)E_NPCDECK_TYPE.EventBossAppear))
+			if ((TYPE == 6) || (TYPE == 5))
 			{
 				//イベント海域（討伐）戦ならターン数を
 				bEvent = true;
@@ -401,7 +401,7 @@ public class S_FIX_NPC_DECK : S_FIX_BASE
 		bool bEvent = false;
 		if (MgrGVPlayer.EVENT_LIST.IsBattleEvent() || MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 		{
-			if ((TYPE == (byte)E_NPCDECK_TYPE.EventBoss) || (TYPE == (byte)E_NPCDECK_TYPE.EventBossAppear))
+			if ((TYPE == 6) || (TYPE == 5))
 			{
 				//イベント海域（討伐）戦ならターン数を
 				bEvent = true;
@@ -437,7 +437,7 @@ public class S_FIX_NPC_DECK : S_FIX_BASE
 		bool bEvent = false;
 		if (MgrGVPlayer.EVENT_LIST.IsBattleEvent() || MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 		{
-			if ((TYPE == (byte)E_NPCDECK_TYPE.EventBoss) || (TYPE == (byte)E_NPCDECK_TYPE.EventBossAppear))
+			if ((TYPE == 6) || (TYPE == 5))
 			{
 				//イベント海域（討伐）戦ならターン数を
 				bEvent = true;
@@ -471,7 +471,7 @@ public class S_FIX_NPC_DECK : S_FIX_BASE
 	/// <returns></returns>
 	public bool IsEventBoss()
 	{
-		if ((TYPE == (byte)E_NPCDECK_TYPE.EventBoss) || (TYPE == (byte)E_NPCDECK_TYPE.EventBossAppear))
+		if ((TYPE == 6) || (TYPE == 5))
 		{
 			return true;
 		}
