@@ -122,7 +122,7 @@ public class GVChildBoxLot : ChildBase
     {
         GVWPBoxLot param = GetParam<GVWPBoxLot>();
 
-        List<GVSPListBoxLot.ListData> aList = param.LIST;
+        List<GVSPItemBoxLot> aList = param.LIST;
         GVSPListBoxLot listParam = new GVSPListBoxLot(SHOW_CNT, aList.Count, aList);
 
         GVChildListBoxLot child = MgrWnd.Find(ID_WND_LIST) as GVChildListBoxLot;
@@ -453,7 +453,7 @@ public class GVChildBoxLot : ChildBase
             case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // The single button always requests exactly one draw.
-                    PostCommand(ID, (int)CMD.BUTTON_CLICK, 1);
+                    PostCommand(ID, (int)GVWndBoxLot.E_COM.LOT_EXEC, 1);
                     return true;
                 }
         }
@@ -470,7 +470,7 @@ public class GVChildBoxLot : ChildBase
         {
             case (int)E_COMMAND_TYPE.COMMAND:
                 {
-                    PostCommand(ID, (int)CMD.BUTTON_CLICK, m_nLotCnt);
+                    PostCommand(ID, (int)GVWndBoxLot.E_COM.LOT_EXEC, m_nLotCnt);
                     return true;
                 }
         }
@@ -490,7 +490,7 @@ public class GVChildBoxLot : ChildBase
                 m_eType = (E_LOTTERY_BOX_LOT)(int.Parse(_param.ToString()) + 1);
                 MgrGVPlayer.BOX_LOT.BOX_TYPE = (int)m_eType;
 
-                PostCommand(ID, (int)CMD.COMBO_POINT_UPDATE, _param);
+                PostCommand(ID, (int)GVWndBoxLot.E_COM.RESULT_CONFIRM, _param);
                 return true;
             }
         }
@@ -507,7 +507,7 @@ public class GVChildBoxLot : ChildBase
                 {
                     // The confirm button posts the same command id as the combo, carrying its own
                     // event param.
-                    PostCommand(ID, (int)CMD.COMBO_POINT_UPDATE, _param);
+                    PostCommand(ID, (int)GVWndBoxLot.E_COM.RESULT_CONFIRM, _param);
                     return true;
                 }
         }

@@ -515,12 +515,12 @@ public class GVChildBtlPoint : ChildBase
             ID_POINT_ARRAY[i] = MgrWnd.GetNewWindowID();
 
             // ポイント部材変更用
-            int nPointSprID = (int)E_SPRITE_SYS.DOT;
+            int nPointSprID = (int)E_SYS_ICON.ACTION_POINT_OFF;
 
             // 所持ポイントの場合は色を変更
             if (i < MgrGVPlayer.MATCH.BTL_POINT)
             {
-                nPointSprID = (int)E_SPRITE_SYS.BALL;
+                nPointSprID = (int)E_SYS_ICON.ACTION_POINT_ON;
             }
 
             // インフォ配置
@@ -595,17 +595,17 @@ public class GVChildBtlPoint : ChildBase
         for (int i = 0; i < MAX_POINT; ++i)
         {
             // ポイント部材変更用
-            int nPointSprID = (int)E_SPRITE_SYS.DOT;
+            int nPointSprID = (int)E_SYS_ICON.ACTION_POINT_OFF;
 
             // 所持ポイントの場合は色を変更
             if (i < MgrGVPlayer.MATCH.BTL_POINT)
             {
-                nPointSprID = (int)E_SPRITE_SYS.BALL;
+                nPointSprID = (int)E_SYS_ICON.ACTION_POINT_ON;
 
                 // 使用数より小さい場合は小さく表示する
                 if (i >= nSmall)
                 {
-                    nPointSprID = (int)E_SPRITE_SYS.S_BALL;
+                    nPointSprID = (int)E_SYS_ICON.ACTION_POINT_APPO;
                 }
             }
 
@@ -732,7 +732,7 @@ public class GVChildBtlPoint : ChildBase
     {
         switch (_type)
         {
-        case E_COMMAND_FUNC.Call:
+        case (int)E_COMMAND_TYPE.COMMAND:
 
             // バトルイベント開催中かどうか＆全員終了しているかどうかの確認
             if( MgrGVPlayer.EVENT_LIST.IsMatchEvent() )

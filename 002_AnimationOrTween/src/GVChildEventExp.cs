@@ -43,7 +43,7 @@ public class GVChildEventExp : ChildBase
 		GVWPEventExp param = GetParam<GVWPEventExp>() ;
 		
 		// Other types build no content and leave the window at its initial size.
-		if( param.TYPE == GVWndEventExp.E_TYPE.MAIN )
+		if( param.TYPE == GVWndEventExp.E_TYPE.EVENT_MAIN )
 		{
 			MakeContentsEventMain( param.EVENT_SINGLE ) ;
 		}

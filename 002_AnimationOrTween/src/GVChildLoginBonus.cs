@@ -175,7 +175,7 @@ public class GVChildLoginBonus : ChildBase
 		WndBase pChildIcon = null;;
 
 		//報酬元が艦であれば.
-		if( (int)DefsReward.ERewardType.CARD == nRewardType )
+		if( (int)E_REWARD_TYPE.OFFICER == nRewardType )
 		{
 			//艦IDからマスタデータを取得.
 			S_FIX_CARD pCardFix = MgrGVFix.FindDataCard( nRewardID );
@@ -208,7 +208,7 @@ public class GVChildLoginBonus : ChildBase
 			int nRank = 0;
 
 			//特殊リワードタイプ.
-			if( DefsReward.ERewardType.ITEM == (DefsReward.ERewardType)nRewardType )
+			if( E_REWARD_TYPE.ITEM == (E_REWARD_TYPE)nRewardType )
 			{
 				//報酬元からマスタデータを取得.
 				S_FIX_ITEM pItemFix = MgrGVFix.FindDataItem( nID );
@@ -229,7 +229,7 @@ public class GVChildLoginBonus : ChildBase
 			InfoWnd pIcon = null;
 			// Items whose category is a ship are drawn as a face icon from the item's image and
 			// power.
-			if( (int)DefsReward.ERewardItemType.CARD == eIconType )
+			if( (int)E_REWARD_TYPE.OFFICER == eIconType )
 			{
 				//アイコン作成.
 				pIcon = new InfoWnd( 0, 0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE, _parent );
@@ -258,10 +258,10 @@ public class GVChildLoginBonus : ChildBase
 			}
 
 			//アイコン作成
-			int nSize = ( (int)DefsReward.ERewardItemType.CARD == eIconType ) ? OFFICER_ICON_SIZE : ICON_SIZE;
+			int nSize = ( (int)E_REWARD_TYPE.OFFICER == eIconType ) ? OFFICER_ICON_SIZE : ICON_SIZE;
 			pIcon.SetRect( _nX, _nY, nSize, nSize );
 
-			if( (int)DefsReward.ERewardItemType.CARD == eIconType )
+			if( (int)E_REWARD_TYPE.OFFICER == eIconType )
 			{
 				pChildIcon = GVWndFFace.CreateFunc(pIcon);
 			}

@@ -346,13 +346,13 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 		int dx	= 85;
 		//ページ送りのダイレクトジャンプ
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FIRST, img_header, sx,sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= 67,
+				PARAM 	= (int)E_SYS_ICON.PAGE_LL,
 				TITLE	= System.String.Empty
 			});
 		//ボタン
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_BACKWARD, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT,this) {
-				PARAM 	= 66,
+				PARAM 	= (int)E_SYS_ICON.PAGE_L,
 				TITLE	= System.String.Empty
 			});
 		for (int i = 0; i < MAX_PAGE_BTN_NUM; ++i)
@@ -377,13 +377,13 @@ public class GVChildMiddleDetailPageButtons : ChildBase
 		//ページ送りのダイレクトジャンプ
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FORWARD, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= 68,
+				PARAM 	= (int)E_SYS_ICON.PAGE_R,
 				TITLE	= System.String.Empty
 			});
 		//ページ送りのダイレクトジャンプ
 		sx	+= dx;
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_LAST, img_header, sx, sy, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this) {
-				PARAM 	= 69,
+				PARAM 	= (int)E_SYS_ICON.PAGE_RR,
 				TITLE	= System.String.Empty
 			});
 		

@@ -326,7 +326,7 @@ public class GVChildPageButtons : ChildBase
 		// @Note. page forward, page backward.
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FIRST, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = 67,
+			PARAM = (int)E_SYS_ICON.PAGE_LL,
 			TITLE = string.Empty
 		});
 
@@ -334,7 +334,7 @@ public class GVChildPageButtons : ChildBase
 
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_BACKWARD, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = 66,
+			PARAM = (int)E_SYS_ICON.PAGE_L,
 			TITLE = string.Empty
 		});
 
@@ -362,7 +362,7 @@ public class GVChildPageButtons : ChildBase
 
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_FORWARD, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = 68,
+			PARAM = (int)E_SYS_ICON.PAGE_R,
 			TITLE = string.Empty
 		});
 
@@ -370,7 +370,7 @@ public class GVChildPageButtons : ChildBase
 
 		MgrWnd.CreateWindow<GVWndIconLblBtn_SP>(new IWBtnBtn(ID_BTN_PAGE_LAST, (int)E_SYS_BTN.GENERIC_BLOCK, nBtnStartX, nBtnStartY, PAGE_BTN_WIDTH, PAGE_BTN_HEIGHT, this)
 		{
-			PARAM = 69,
+			PARAM = (int)E_SYS_ICON.PAGE_RR,
 			TITLE = string.Empty
 		});
 

@@ -451,7 +451,7 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 	// ステータス更新
 	protected bool FUNC_SYNC_EDIT_DATA(int _type, object _param)
 	{
-		if (_type == (int)E_FUNC.CONFIRM_YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			S_SEND_EDIT_PLAYER_DATA_DATA data = new S_SEND_EDIT_PLAYER_DATA_DATA();
 			
@@ -494,8 +494,8 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 			S_FIX_CHART map_data = MgrGVFix.FindDataChart(GetEditValueInt(ID_EDIT_SEAMAP));
 			if (map_data != null)
 			{
-				data.EDIT_SEAMAP_ID = map_data.SEAMAP_ID;
-				data.EDIT_SEAMAP_IDENTIFY = map_data.IDENTIFY;
+				data.EDIT_SEAMAP_ID = (byte)map_data.SEAMAP_ID;
+				data.EDIT_SEAMAP_IDENTIFY = (byte)map_data.IDENTIFY;
 			}
 			
 			ChildEdit edit_command = MgrWnd.Find(ID_EDIT_COMMAND) as ChildEdit;
@@ -638,7 +638,7 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 	}
 
 	protected bool FUNC_GET_SVR_TIME(int _type, object _param) {
-		if (_type == (int)E_FUNC.CONFIRM_YES) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			MgrGVProtcol.RegCallBack (E_PROTO.EDIT_GET_SERVER_TIME,
 			                         CB_GET_SERVER_TIME_S, null);
 			MgrGVProtcol.Send (E_PROTO.EDIT_GET_SERVER_TIME, new JSONPack());
@@ -650,7 +650,7 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 	// ログイン初期化
 	protected bool FUNC_BTN_LOGIN_INIT(int _type, object _param)
 	{
-		if (_type == (int)E_FUNC.CONFIRM_YES)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Each press switches the login-bonus reset on or off; the flag is only sent on the
 			// next update and is not cleared after sending.
@@ -764,7 +764,7 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 	
 	// 戦闘デバック画面チェックボックス有効化操作
 	protected bool FUNC_CHECK_SHOW_BTLWND(int _type, object _param) {
-		if (_type == (int)E_FUNC.CONFIRM_YES) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 
 			GVWndCheck chk = MgrWnd.Find (ID_CHECK_BTL_DEBUG_SHOW) as GVWndCheck;
 			if (chk != null) {
