@@ -343,7 +343,7 @@ public class GVChildGuildMemberList : ChildBase
             GVSPItemGuildMemberList sInfo = dicParam[ (int)GVSelItemGuildMemberList.E_COM.SUBLEADER_ASSIGN ];
 
             S_SEND_GUILD_ORGANIZE_DATA send = new S_SEND_GUILD_ORGANIZE_DATA();
-            send.COMMAND = (int)GVCPGuildMemberList.E_AUTH.SUBLEADER_ASSIGN;
+            send.COMMAND = (int)E_GUILD_ORGANIZE_COM.SUBLEADER_ASSIGN;
             send.PARAM = (int)sInfo.ID;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, send );
 
@@ -358,7 +358,7 @@ public class GVChildGuildMemberList : ChildBase
             GVSPItemGuildMemberList sInfo = dicParam[ (int)GVSelItemGuildMemberList.E_COM.SUBLEADER_REMOVE ];
 
             S_SEND_GUILD_ORGANIZE_DATA send = new S_SEND_GUILD_ORGANIZE_DATA();
-            send.COMMAND = (int)GVCPGuildMemberList.E_AUTH.SUBLEADER_REMOVE;
+            send.COMMAND = (int)E_GUILD_ORGANIZE_COM.SUBLEADER_REMOVE;
             send.PARAM = (int)sInfo.ID;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, send );
 
@@ -373,7 +373,7 @@ public class GVChildGuildMemberList : ChildBase
             GVSPItemGuildMemberList sInfo = dicParam[ (int)GVSelItemGuildMemberList.E_COM.CHANGE_LEADER_CANCEL ];
 
             S_SEND_GUILD_ORGANIZE_DATA send = new S_SEND_GUILD_ORGANIZE_DATA();
-            send.COMMAND = (int)GVCPGuildMemberList.E_AUTH.CHANGE_LEADER_CANCEL;
+            send.COMMAND = (int)E_GUILD_ORGANIZE_COM.CHANGE_LEADER_CANCEL;
             send.PARAM = (int)sInfo.ID;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, send );
 
@@ -403,7 +403,7 @@ public class GVChildGuildMemberList : ChildBase
             GVSPItemGuildMemberList sInfo = dicParam[ (int)GVSelItemGuildMemberList.E_COM.CHANGE_LEADER ];
 
             S_SEND_GUILD_ORGANIZE_DATA send = new S_SEND_GUILD_ORGANIZE_DATA();
-            send.COMMAND = (int)GVCPGuildMemberList.E_AUTH.CHANGE_LEADER;
+            send.COMMAND = (int)E_GUILD_ORGANIZE_COM.CHANGE_LEADER;
             send.PARAM = (int)sInfo.ID;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, send );
 
@@ -417,7 +417,7 @@ public class GVChildGuildMemberList : ChildBase
             GVSPItemGuildMemberList sInfo = dicParam[ (int)GVSelItemGuildMemberList.E_COM.KICK ];
 
             S_SEND_GUILD_ORGANIZE_DATA send = new S_SEND_GUILD_ORGANIZE_DATA();
-            send.COMMAND = (int)GVCPGuildMemberList.E_AUTH.KICK;
+            send.COMMAND = (int)E_GUILD_ORGANIZE_COM.KICK;
             send.PARAM = (int)sInfo.ID;
             MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, send );
 

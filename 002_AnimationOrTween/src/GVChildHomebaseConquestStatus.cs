@@ -155,11 +155,11 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 	protected string GetInfoText( S_INFO_HOMEBASE_CONQUEST rConquest ) {
 		string Ret = string.Empty;
 
-		// POINT and ADVANCE both look up the point table. BATTLE looks up the sea table. All three
+		// COMMERCE and ADVENTURE both look up the point table. BATTLE looks up the sea table. All three
 		// use the same "go on expedition" message.
 		switch(rConquest.CATEGORY) {
 		//拠点.
-		case (byte)E_HOMEBASE_CATEGORY.POINT:
+		case (byte)E_HOMEBASE_CONQUEST_TYPE.COMMERCE:
 			S_FIX_POINT_BASE rData = MgrGVFix.FindDataPointBase(rConquest.POINT_ID);
 			if (rData == null) {
 				return Ret;
@@ -167,7 +167,7 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 			Ret = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rData.NAME);
 			break;
 		//海.
-		case (byte)E_HOMEBASE_CATEGORY.BATTLE:
+		case (byte)E_HOMEBASE_CONQUEST_TYPE.BATTLE:
 			S_FIX_SEA rSea = MgrGVFix.FindDataSea(rConquest.AREA_ID);
 			if (rSea == null) {
 				return Ret;
@@ -175,7 +175,7 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 			Ret = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rSea.NAME);
 			break;
 		//開拓.
-		case (byte)E_HOMEBASE_CATEGORY.ADVANCE:
+		case (byte)E_HOMEBASE_CONQUEST_TYPE.ADVENTURE:
 			S_FIX_POINT_BASE rPointAdv = MgrGVFix.FindDataPointBase(rConquest.POINT_ID);
 			if (rPointAdv == null) {
 				return Ret;
@@ -183,8 +183,8 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 			Ret = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GO_EXPED, rPointAdv.NAME);
 			break;
 		//通常.
-		case (byte)E_HOMEBASE_CATEGORY.NORMAL:
-			// NORMAL means no expedition, so no destination line is shown.
+		case (byte)E_HOMEBASE_CONQUEST_TYPE.INVALID:
+			// INVALID means no expedition, so no destination line is shown.
 			Ret = string.Empty;
 			break;
 		default:
@@ -233,7 +233,7 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 	/// </summary>
 	protected void CB_INSTANT_FINISH_CONQUEST_Y(object _param) {
 		S_SEND_HOMEBASE_CONQUEST_DATA send = new S_SEND_HOMEBASE_CONQUEST_DATA();
-		send.COMMAND = (byte)E_HOMEBASE_CONQUEST_COMMAND.FINISH_EXPED;
+		send.COMMAND = 9;
 		send.CATEGORY = MgrGVPlayer.HOMEBASE.CONQUEST.CATEGORY;
 		MgrGVProtcol.Send(E_PROTO.HOMEBASE_CONQUEST, send);
 	}

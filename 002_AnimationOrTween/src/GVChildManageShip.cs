@@ -465,7 +465,7 @@ public class GVChildManageShip : ChildBase
 		int nSortieCount = 0;
 		int nFleetCount = 0;
 
-		int typeID = (int)E_GRID_ITEM_TYPE.SHIP;
+		int typeID = 16/*GVWndIllustItem.E_FLAG.MANAGE_SELECT*/;
 
 		// 艦隊艦リスト作成
 		for(int nIndex = 0; nIndex < 15; ++nIndex)
@@ -525,7 +525,7 @@ public class GVChildManageShip : ChildBase
 		// 初期化
 		m_arShipList.Clear();
 
-		int typeID = (int)E_GRID_ITEM_TYPE.SHIP;
+		int typeID = 16/*GVWndIllustItem.E_FLAG.MANAGE_SELECT*/;
 
 		for(int nSlot = 0; nSlot < m_nMaxCount; ++nSlot)
 		{
@@ -556,7 +556,7 @@ public class GVChildManageShip : ChildBase
 		// 初期化
 		m_arShipList.Clear();
 
-		int typeID = (int)E_GRID_ITEM_TYPE.SHIP;
+		int typeID = 16/*GVWndIllustItem.E_FLAG.MANAGE_SELECT*/;
 		
 		for(int nSlot = 0; nSlot < m_nMaxCount; ++nSlot)
 		{
@@ -582,7 +582,7 @@ public class GVChildManageShip : ChildBase
 	/// </summary>
 	protected void MakeGrid()
 	{
-		int typeID = (int)E_GRID_ITEM_TYPE.SHIP;
+		int typeID = 16/*GVWndIllustItem.E_FLAG.MANAGE_SELECT*/;
 		
 		// 行数選択
 		int nRow = Mathf.CeilToInt(m_arShipList.Count / (float)COL_NUM);

@@ -296,7 +296,7 @@ public class GVChildOrgRental : ChildBase
 				// only if nobody handles it does the normal command go to ID.
 				if( MgrInput.Inst.IsLongPress(this) )
 				{
-					GVSPItemOrgShip	 param = new GVSPItemOrgShip();
+					GVSPItemOrgShip	 param = new GVSPItemOrgShip(0);
 					param.ORDER = (int) com;
 
 					if( PostCommand (m_nID, 21, param  ) )

@@ -825,7 +825,7 @@ public class GVChildOrganizeShip : ChildBase
 		switch( _type )
 		{
 			// 艦隊順を入れ替え
-			case ( int )GVWndOrganize.E_COM.CHG_FLEET_ORDER:
+			case ( int )GVWndOrganize.E_COM.ORDER:
 			{
 				Vector2 pos = (Vector2)_param;
 				int nRow = (int)pos.x;
@@ -854,7 +854,7 @@ public class GVChildOrganizeShip : ChildBase
 			}
 			
 			// 対象選択(現在) 
-			case ( int )GVWndOrganize.E_COM.CLICK_LISTITEM_GV:
+			case 21:
 			{
 				GVSPItemOrgShip pSpItem = _param as GVSPItemOrgShip;
 				// The first filled field wins, in the order ship, AP, BP, CP. The chosen UID
@@ -890,7 +890,7 @@ public class GVChildOrganizeShip : ChildBase
 			break;
 			
 			// 先頭へ移動
-			case ( int )GVWndOrganize.E_COM.CHG_FLEET_FIRST:
+			case ( int )GVWndOrganize.E_COM.SWAP:
 			{
 				PostCommand(ID, _type, _param);
 			}
@@ -914,7 +914,7 @@ public class GVChildOrganizeShip : ChildBase
 
 		switch( _type )
 		{
-			case ( int )GVWndOrganize.E_COM.CLICK_LISTITEM_GV:
+			case 21:
 			{
 				GVSPItemOrgShip pSpItem = _param as GVSPItemOrgShip;
 

@@ -145,7 +145,7 @@ public class GVChildSeasonCPGeneral : WndBase
         MgrWnd.CreateLbl(rItemLabelDetail);
 
         // ボタン
-        foreach (var item in ssItemArray)
+        foreach (S_FIX_SEASON_CP_SHOP_ITEM item in ssItemArray)
         {
             // A flag of 0 means the normal pack; any other value is treated as the limited one,
             // placed on the right.

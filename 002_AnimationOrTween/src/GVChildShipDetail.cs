@@ -953,7 +953,7 @@ internal class GVChildShipDetail : WndBase
 
 			// Lock icon, 15×15, at (3, 44) inside the slot, which sits near the bottom-left of a
 			// 48×48 slot. As SLAVE it is parented to the slot window.
-			IWIconSpr_SP iconlock = new IWIconSpr_SP(MgrWnd.GetNewWindowID(), E_SYS_BOX.ICON_SP_LOCK, 3, 44, 15, 15, wndslot); iconlock.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+			IWIconSpr_SP iconlock = new IWIconSpr_SP(MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.OFFICER_LOCK_ON_FACE, 3, 44, 15, 15, wndslot); iconlock.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			MgrWnd.CreateSpr(iconlock);
 		}
 	}
@@ -2428,7 +2428,7 @@ internal class GVChildShipDetail : WndBase
 
 		if (ship == null) return;
 
-		if (info.PARAM_MODE == GVCPShipInfo.E_PARAM.PARAMETER_ORGANIZE)
+		if (info.PARAM_MODE == GVCPShipInfo.E_PARAM.ORGANIZE)
 		{
 			nAtk = ship.ATTACK;
 			nDef = ship.DEFENSE;
@@ -2470,7 +2470,7 @@ internal class GVChildShipDetail : WndBase
 		// A rental ship always takes the flagship bonus and the rental battle cap.
 		if (info.UID.IsZero() && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			bonus = arBonusDat[(int)E_KEYMAP_BONUS_ORG_IDX.FLAGSHIP, (int)E_KEYMAP_BONUS_COG_IDX.BACK];
+			bonus = arBonusDat[0, Util.IDtoIDX((int)E_OFFICER_POW_KIND.BP)];
 			nAtk = ship.GetAttack(MgrGVPlayer.RENTAL.GetBtlCap(), true, bonus);
 			nDef = ship.GetDefense(MgrGVPlayer.RENTAL.GetBtlCap(), true, bonus);
 		}
@@ -2482,7 +2482,7 @@ internal class GVChildShipDetail : WndBase
 			// and armour unchanged.
 			if (shipOrder > 0 && shipOrder <= 4)
 			{
-				bonus = arBonusDat[Util.IDtoIDX(shipOrder), (int)E_KEYMAP_BONUS_COG_IDX.BACK];
+				bonus = arBonusDat[Util.IDtoIDX(shipOrder), Util.IDtoIDX((int)E_OFFICER_POW_KIND.BP)];
 				nAtk = ship.GetAttack(MgrGVPlayer.CARD_LIST.Find(info.BP_CAP), true, bonus);
 				nDef = ship.GetDefense(MgrGVPlayer.CARD_LIST.Find(info.BP_CAP), true, bonus);
 			}
