@@ -63,7 +63,7 @@ public class GVChildAnecdote : ChildBase
 		}
 
 		// ガイドメッセージを変更する.
-		GVWndFooter footer = MgrWnd.Find((int)WndType.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(
 			MgrGVFix.GetMes(E_SYS_MES.General_MSG_MENU_GUIDE_COMP_GACHA));
 
@@ -115,7 +115,7 @@ public class GVChildAnecdote : ChildBase
 				),
 				PARAM = _param
 			}, 
-			(int)WndType.DIALOG04
+			2
 		);
 	}
 
@@ -209,7 +209,7 @@ public class GVChildAnecdote : ChildBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == (int)WndInfo.E_BUTTON_TYPE.BTN_TO_R_DELEGATE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{	// 戻る.
 			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
@@ -220,7 +220,7 @@ public class GVChildAnecdote : ChildBase
 	//注視する
 	protected bool FUNC_CHILD_LIST(int _type, object _param)
 	{
-		if((int)_type == (int)GVChildListAlbumBonus.E_REQUEST.LISTITEM)
+		if((int)_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// The list stays hidden while the detail is open. It is shown again on CLOSE or
 			// PARENT_REBUILD.

@@ -329,7 +329,7 @@ public class GVChildAnecdoteDetail : ChildBase
 	----------------------------------------------------------*/
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_TYPE.BTN_TO_WHITE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 成功を知らせる.
 			PostCommand(ID, (int)m_eCloseState, m_nAnecID);
@@ -351,7 +351,7 @@ public class GVChildAnecdoteDetail : ChildBase
 	----------------------------------------------------------*/
 	protected bool FUNC_BTN_REWARD_GET(int _type, object _param)
 	{
-		if (_type == (int)GVWndComBtn.E_TYPE.BTN_TO_WHITE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{											  
 			S_SEND_ANECDOTE_REWARD_DATA sendDat = new S_SEND_ANECDOTE_REWARD_DATA();
 			// The byte cast keeps only the low 8 bits of IDs above 255.

@@ -132,13 +132,13 @@ public class GVChildBeginnerInviteSupport : ChildBase {
 	protected bool FUNC_CHILD_GRID(int _type, object _param)
 	{
 		switch(_type) {
-		case GVChildListBeginnerInviteSupport.COMMAND_CLICK_SUPPORT:
+		case (int)E_COMMAND_TYPE.LIST_SELECT:
 		{
 			GVTPFriendBtn param = _param as GVTPFriendBtn;
 			if(param != null){
 				
 				// Targets at or below RESERVE_ID, such as the padding rows, get no action.
-				if(param.TARGET <= DefsGameCom.RESERVE_ID)
+				if(param.TARGET <= 10000)
 				{
 					break;
 				}
@@ -187,7 +187,7 @@ public class GVChildBeginnerInviteSupport : ChildBase {
 	protected void CB_YN_FRIEND_Y(object _param)
 	{
 		GVTPFriendBtn param = _param as GVTPFriendBtn;
-		if(param.TARGET <= DefsGameCom.RESERVE_ID)
+		if(param.TARGET <= 10000)
 		{
 			return;
 		}
@@ -195,7 +195,7 @@ public class GVChildBeginnerInviteSupport : ChildBase {
 		case E_FRIEND_REQUEST.FRIEND_REQUEST:
 			
 			// A new friend request is dropped silently when the friend list is already full.
-			if(MgrGVPlayer.FRIEND_LIST.GetFriendCount() < DefsGameCom.MAX_FRIEND){
+			if(MgrGVPlayer.FRIEND_LIST.GetFriendCount() < DefsLimit.PLAYER_FRIEND){
 				S_SEND_FRIEND_REQUEST_DATA param2 = new S_SEND_FRIEND_REQUEST_DATA();
 				m_rLastRequest = param;
 				param2.REQUEST = (byte)param.REQUEST;

@@ -108,13 +108,13 @@ public class GVChildBlockList : ChildBase {
 	protected bool FUNC_CHILD_GRID(int _type, object _param)
 	{
 		switch(_type) {
-		case GVChildGridBlock.CMD_BLOCK_FRIEND:
+		case (int)E_COMMAND_TYPE.GRID_SELECT:
 		{
 			GVTPBlockBtn param = _param as GVTPBlockBtn;
 			if(param != null){
 				
 				// Empty padding rows have a target at or below RESERVE_ID and are ignored.
-				if(param.TARGET <= DefsGameCom.RESERVE_ID)
+				if(param.TARGET <= 10000)
 				{
 					break;
 				}
@@ -134,7 +134,7 @@ public class GVChildBlockList : ChildBase {
 	protected void CB_YN_BLOCK_Y(object _param)
 	{
 		GVTPBlockBtn param = _param as GVTPBlockBtn;
-		if(param.TARGET <= DefsGameCom.RESERVE_ID)
+		if(param.TARGET <= 10000)
 		{
 			return;
 		}

@@ -93,12 +93,12 @@ public class GVChildGridBluePrint : ChildGridBase
 	{
 		// Items are always sized with the BUILDSHIP_LIST display type, so every cell in this grid
 		// has the same size.
-		return GVSelItemBuildShip.CalcWidth(GVSelItemBuildShip.EDispType.BUILDSHIP_LIST);
+		return GVSelItemBuildShip.CalcWidth(2);
 	}
 
 	protected override int CalcItemHeight()
 	{
-		return GVSelItemBuildShip.CalcHeight(GVSelItemBuildShip.EDispType.BUILDSHIP_LIST);
+		return GVSelItemBuildShip.CalcHeight(2);
 	}
 
 	/// <summary>
@@ -120,7 +120,7 @@ public class GVChildGridBluePrint : ChildGridBase
 	{
 		// CalcWidth and CalcHeight must use the same display type as CalcItemWidth, or the outer
 		// frame and the cells would not match.
-		int nWidth = GVSelItemBuildShip.CalcWidth(GVSelItemBuildShip.EDispType.BUILDSHIP_LIST) * _col;
+		int nWidth = GVSelItemBuildShip.CalcWidth(2) * _col;
 
 		if (_row_max > _row)
 		{
@@ -133,7 +133,7 @@ public class GVChildGridBluePrint : ChildGridBase
 	// 縦幅計算
 	public static int CalcHeight(int _row, int _col, int _col_max)
 	{
-		int nHeight = GVSelItemBuildShip.CalcHeight(GVSelItemBuildShip.EDispType.BUILDSHIP_LIST) * _row;
+		int nHeight = GVSelItemBuildShip.CalcHeight(2) * _row;
 
 		if (_col_max > _col)
 		{

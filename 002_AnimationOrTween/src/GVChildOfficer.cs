@@ -165,7 +165,7 @@ public class GVChildOfficer : ChildBase {
         WndBase wndFrame = this;
         if (param.IsNeedFrame()) {    // 必要であればフレーム関係
             // カードフレームの表示
-            int ID_ICON_CARD_FRAME = (int)E_GV_ATLAS_ICON.練度1 + card.GetCardRank();
+            int ID_ICON_CARD_FRAME = (int)E_SYS_ICON.CARD_BACK_N + card.GetCardRank();
             var paramSpr = new IWIconSpr(ID_ICON_CARD_FRAME, 0, 0, WIDTH, HEIGHT, this);
             wndFrame = MgrWnd.CreateSpr(paramSpr);
             ID_PARTS_LIST.Add(wndFrame.ID);
@@ -200,7 +200,7 @@ public class GVChildOfficer : ChildBase {
         // レアの表示
         if (param.IsNeedFrame() && !param.NO_RARE) {    // フレームが必要でレアが必要なら
             // レアアイコンの表示
-            int ID_ICON_RARE = (int)E_GV_ATLAS_ICON.星1 + card.GetRareRank() - 1;
+            int ID_ICON_RARE = (int)E_SYS_ICON.CARD_RANK_N + card.GetRareRank() - 1;
             int WIDTH_ICON_RARE = MgrGVAtlas.WidthIcon(ID_ICON_RARE);
             int HEIGHT_ICON_RARE = MgrGVAtlas.HeightIcon(ID_ICON_RARE);
             int xRare = 4 * WIDTH / WIDTH_ICON + 1;           // 画像にシャドウがあるために背景よりも少し内側にする必要がある
@@ -233,7 +233,7 @@ public class GVChildOfficer : ChildBase {
         // 覚醒ステータスの表示
         if (param.IsNeedFrame()) {    // フレームが必要であれば
             // 覚醒の表示
-            int ID_ICON_AWAKE = (int)E_GV_ATLAS_ICON.覚醒0 + card.GetAwakeRank();
+            int ID_ICON_AWAKE = (int)E_SYS_ICON.CARD_AWAKE_N1 + card.GetAwakeRank();
             int WIDTH_ICON_AWAKE = MgrGVAtlas.WidthIcon(ID_ICON_AWAKE);
             int HEIGHT_ICON_AWAKE = MgrGVAtlas.HeightIcon(ID_ICON_AWAKE);
             // This reuses the frame inset, pulled back 1 pixel, so the icon sits inside the
@@ -254,7 +254,7 @@ public class GVChildOfficer : ChildBase {
             int HEIGHT_ICON_SP = 20;
             int xSp = WIDTH_ICON_SP;
             int ySp = HEIGHT_ICON_SP;
-            var paramSp = new IWIconSprR((int)E_GV_ATLAS_ICON.EVENT, xSp, ySp, this);
+            var paramSp = new IWIconSprR((int)E_SYS_ICON.OFFICER_EVSP, xSp, ySp, this);
             paramSp.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
             var wndSp = MgrWnd.CreateSpr(paramSp);
             // The badge keeps pulsing in a loop up to 1.5x scale to draw attention.
@@ -299,7 +299,7 @@ public class GVChildOfficer : ChildBase {
         int HEIGHT_ICON = MgrGVAtlas.HeightIcon(286);
 
         // 枠表示
-        int ID_ICON_BACK = (int)E_GV_ATLAS_ICON.枠3;
+        int ID_ICON_BACK = (int)E_SYS_ICON.CARD_REVERSE;
         var paramSpr = new IWIconSpr(ID_ICON_BACK, 0, 0, WIDTH, HEIGHT, this);
         var wndFrame = MgrWnd.CreateSpr(paramSpr);
         ID_PARTS_LIST.Add(wndFrame.ID);

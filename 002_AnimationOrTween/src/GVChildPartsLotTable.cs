@@ -48,7 +48,7 @@ public class GVChildPartsLotTable : WndBase
     /// </summary>
     private bool m_bDispLotPerRarity;
     /// <summary>
-    /// Holds a GVCPPartsLotTable.E_DISPLAY_MODE value. It selects whether changed or default lot
+    /// Holds a GVSelItemLottery.E_LOT_PART_MODE value. It selects whether changed or default lot
     /// data is read.
     /// </summary>
     private int m_nLotPartMode = 0;
@@ -234,7 +234,7 @@ public class GVChildPartsLotTable : WndBase
             S_RECV_LOT_PROB_DATA rLotProbData = parentPara.LOT_PROB_DATA;
             // Only the two known modes fill the label arrays. Any other mode leaves every entry
             // null, and the sizer below then places nothing.
-            if (m_nLotPartMode == (int) GVCPPartsLotTable.E_DISPLAY_MODE.NEW_PROBABILITY) // 「現在の部品配置確率」で取ってきた時
+            if (m_nLotPartMode == (int) GVSelItemLottery.E_LOT_PART_MODE.CHANGED) // 「現在の部品配置確率」で取ってきた時
             {
                 S_UT_CHANGED_LOT_PROB wRevRareitytData = rLotProbData.GET_CHANGED_LOT_PROB();
                 // Index i is rarity tier i+1. TOTAL_PROB is in hundredths of a percent, so 1250
@@ -251,7 +251,7 @@ public class GVChildPartsLotTable : WndBase
                     }
                 }
             }
-            else if (m_nLotPartMode == (int) GVCPPartsLotTable.E_DISPLAY_MODE.CURRENT_PROBABILITY) // 「基本確率」で取ってきた時
+            else if (m_nLotPartMode == (int) GVSelItemLottery.E_LOT_PART_MODE.NORMAL) // 「基本確率」で取ってきた時
             {
                 S_UT_LOT_PROB wDefRareityData = rLotProbData.GET_LOT_PROB();
                 // レアリティ文字列
@@ -354,7 +354,7 @@ public class GVChildPartsLotTable : WndBase
         GVCPPartsLotTable parentPara = this.GetParam<GVCPPartsLotTable>();
         S_RECV_LOT_PROB_DATA rLotProbData = parentPara.LOT_PROB_DATA;
         // 「現在の部品配置確率」で取ってきた時
-        if (m_nLotPartMode == (int)GVCPPartsLotTable.E_DISPLAY_MODE.NEW_PROBABILITY)
+        if (m_nLotPartMode == (int)GVSelItemLottery.E_LOT_PART_MODE.CHANGED)
         {
             S_UT_CHANGED_LOT_PROB wRevRareitytData = rLotProbData.GET_CHANGED_LOT_PROB();
             // Sums the item weights of each tier. RANK must be 1 to 14, or the index falls outside
@@ -388,7 +388,7 @@ public class GVChildPartsLotTable : WndBase
                 reqItemList.Add(child);
             }
         }
-        else if (m_nLotPartMode == (int)GVCPPartsLotTable.E_DISPLAY_MODE.CURRENT_PROBABILITY)
+        else if (m_nLotPartMode == (int)GVSelItemLottery.E_LOT_PART_MODE.NORMAL)
         {
             S_UT_LOT_PROB wDefRareityData = rLotProbData.GET_LOT_PROB();
             int[] sumeachrarity = new int[14];
@@ -458,7 +458,7 @@ public class GVChildPartsLotTable : WndBase
         // The button is centred on the window's top-left corner.
         const int x_btn = 0 - w_btn / 2;
         const int y_btn = 0 - h_btn / 2;
-        MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE, E_SYS_BTN.CLOSE,
+        MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE,
             x_btn, y_btn, w_btn, h_btn, this) { CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
     }
 

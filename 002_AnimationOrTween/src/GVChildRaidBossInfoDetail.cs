@@ -188,7 +188,7 @@ public class GVChildRaidBossInfoDetail : ChildBase
             fontSize,
             this);
         IWIconSpr infoWingL = new IWIconSpr(
-            GVAtlas.IC_WING_L,
+            (int)E_SYS_ICON.GEN_WING_L,
             WING_L_X,
             WING_Y,
             WING_W,
@@ -196,7 +196,7 @@ public class GVChildRaidBossInfoDetail : ChildBase
             this
             );
         IWIconSpr infoWingR = new IWIconSpr(
-            GVAtlas.IC_WING_R,
+            (int)E_SYS_ICON.GEN_WING_R,
             WING_R_X,
             WING_Y,
             WING_W,
@@ -233,8 +233,8 @@ public class GVChildRaidBossInfoDetail : ChildBase
         //! 報酬状況
         if (log.REWARD_FLAG > 0)
         {
-            int atlasIconGiftID = GVAtlas.IC_RAID_BOSS_BTL_REWARD;
-            int gift_x = DEF_HALF_IC + 8;
+            int atlasIconGiftID = (int)E_SYS_ICON.MENU_PRESENT;
+            int gift_x = MgrGVAtlas.WidthIcon(atlasIconGiftID) / 2 + 8;
             int gift_y = 38;
             MgrWnd.CreateSpr(new IWIconSpr(
                 atlasIconGiftID,
