@@ -611,10 +611,10 @@ public class GVComboBtnText : ChildComboText
 		// Find returns null when no entry has ID equal to SEL_INDEX, and this line then throws
 		// NullReferenceException. SEL_INDEX must match an existing entry's ID, not a position in
 		// the list.
-		objParam.PARAM.Find(x=> x.ID == objParam.SEL_INDEX).MODE = SelParamItemText.E_MODE.ITEM;
+		objParam.PARAM.Find(x=> x.ID == (ulong)objParam.SEL_INDEX).MODE = SelParamItemText.E_MODE.ITEM;
 		// The same entry is looked up again so the shown item carries the entry that was just
 		// switched to ITEM mode.
-		infoItem.PARAM = objParam.PARAM.Find(x=> x.ID == objParam.SEL_INDEX);
+		infoItem.PARAM = objParam.PARAM.Find(x=> x.ID == (ulong)objParam.SEL_INDEX);
 		MgrWnd.CreateWindow<SelItemText>(infoItem);
 		
 		// Windowの外側のマウスの動きを検出しなければいけないものは要登録

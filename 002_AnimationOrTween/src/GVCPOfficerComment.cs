@@ -34,7 +34,7 @@ public class GVCPOfficerComment
 		// Cards of rarity rank 10 or higher count as top rarity and try an officer-specific line
 		// first. Rank 9 gets only the voice line.
 		bool bIsURCard = ( card.GetRareRank() >= 10 );
-		ushort nOfficerID = card.OFFICER_ID;
+		ushort nOfficerID = (ushort)card.OFFICER_ID;
 		
 		// Event kinds with no case leave m_strMes empty. That empty string still goes through
 		// ReplaceMsg at the end.
@@ -105,7 +105,7 @@ public class GVCPOfficerComment
 					string strPointName = GetPointName( nPointID );
 					// A point that is missing from the fixed data falls into the city branch, with
 					// an empty name.
-					if( point != null && point.KIND != (byte)E_CULTURE_CITY_KIND.CITY )
+					if( point != null && point.KIND != 1 )
 					{
 						if( bIsURCard )
 						{
@@ -155,7 +155,7 @@ public class GVCPOfficerComment
 						S_FIX_POINT point = MgrGVFix.FindDataPoint(nPointID_Arrival);
 						// This split uses point.KIND, unlike the depot check above. A missing
 						// point therefore ends up in the city branch.
-						if( point != null && point.KIND != (byte)E_CULTURE_CITY_KIND.CITY )
+						if( point != null && point.KIND != 1 )
 						{
 							//海域への到着
 							if( bIsURCard )

@@ -11,7 +11,7 @@ public class GVChildCharaList : ChildBase
     private const int NUM_ROW        = 3;
 
     private S_LIST_CARD.E_FILTER m_eFilter = S_LIST_CARD.E_FILTER.ALL;
-    private S_LIST_CARD.E_SORTING m_eSorting = S_LIST_CARD.E_SORTING.LV;
+    private S_LIST_CARD.E_SORTING m_eSorting = S_LIST_CARD.E_SORTING.LV_DES;
 
     private int m_nCurPageNum = 0;          // 現在のページ数
     private int m_nMaxPageViewNum = 0;      // 1ページの最大表示数

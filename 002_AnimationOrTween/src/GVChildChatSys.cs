@@ -528,7 +528,7 @@ public class GVChildChatSys : ChildBase
             // command is posted.
             if (wndView.VIEW_TYPE == GVWndViewBase.E_VIEW_TYPE.REQUEST) {
                 GVWndRequestView	cView = wndView as GVWndRequestView ;
-                if (cView.TRANSIT != GVWndRequestView.E_VIEW_TRANSIT.NONE) {
+                if (cView.TRANSIT != GVWndRequestView.E_TRANSIT.REQUEST) {
                     return;
                 }
             }

@@ -64,7 +64,7 @@ public class GVChildDailyStamp : ChildBase
                 iwIcon.PARAM    =   new GVWPFStill(
                                         GVWPFStill.E_FRAME.NONE,
                                         true,
-                                        (uint)0
+                                        0
                                     );
 
                 // Icons step 52 apart starting at 52, e.g. index 0 at 52 and index 1 at 104; the

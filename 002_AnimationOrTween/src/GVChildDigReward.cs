@@ -55,7 +55,7 @@ public class GVChildDigReward : ChildBase
 				CreateHeader(this, strTitle);
 
 				// 島のデータの入ったアイテムはDISCOVERY
-				if (p.ID == (int)E_REWARD_TYPE.REWARD_TYPE_ISLAND_DATA)
+				if (p.ID == (int)E_REWARD_TYPE.DISCOVERY)
 				{
 					// 発掘物・名称
 					S_FIX_DISCOVERY info = MgrGVFix.FindDataDiscovery(type);
@@ -176,7 +176,7 @@ public class GVChildDigReward : ChildBase
 					InfoWnd res_fx = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, res_sprite);
 					res_fx.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT2, 0f, 0f);
 					res_fx.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-					res_fx.Z = res_sprite.GetHighestZ() - 1.0f;
+					res_fx.Z = res_sprite.GetHighestZ() - 1;
 					MgrWnd.CreateWindow<GVWnd2DEffect>(res_fx);
 				}
 

@@ -194,7 +194,7 @@ public class GVChildDockyardBlueprintList : WndBase
 		MgrGVProtcol.RegCallBack(E_PROTO.GET_SHIP_SKILL_PROB, new MgrGVProtcol.CallBackProtocol(CB_GET_SHIP_SKILL_PROB_S), new MgrGVProtcol.CallBackProtocol(CB_GET_SHIP_SKILL_PROB_F));
 
 		// 下部メッセージエリア
-		GVWndFooter footer = MgrWnd.Find((int)GVMain.E_WND_ID.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		// Assumes the footer window already exists; Find returning null would throw here.
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_GUIDE_BUILD_01));
 
@@ -381,7 +381,7 @@ public class GVChildDockyardBlueprintList : WndBase
 	protected bool FUNC_WND_CHILD(int _type, object _param)
 	{
 		// 選択されたら
-		if (_type == (int)GVWndListScroll.SELECT_TYPE.COMMAND)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// 戦艦模型図のインデックスを格納
 			m_nSelectedIndex = int.Parse(_param.ToString());
@@ -666,7 +666,7 @@ public class GVChildDockyardBlueprintList : WndBase
 	//--------------------------------------------------------------
 	protected bool FUNC_WND_PROB_LIST(int _type, object _param)
 	{
-		if (_type == (int)GVWndYesNo.E_CMD.CLOSE)
+		if (_type == 23)
 		{
 			// The close command from the odds list shuts the modal window.
 			MgrWnd.CloseModal(true);

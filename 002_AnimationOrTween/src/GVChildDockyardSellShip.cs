@@ -216,7 +216,7 @@ public class GVChildDockyardSellShip : ChildBase
 		infoModel.PARAM_SUBUI					= new WndParamSubUI( modelX, modelY, modelWidth, modelHeight, this, false );
 		// The model is a sub-UI placed at fixed screen coordinates by PARAM_SUBUI. The 0,0
 		// position in InfoWndR is therefore not where it is drawn.
-		MgrWnd.CreateSubUI< GVWndShipModel >( infoModel, CONST_STAGE.RT_1 );
+		MgrWnd.CreateSubUI< GVWndShipModel >( infoModel, 2 );
 	}
 
 	//------------------------------------------------------------------------

@@ -399,7 +399,7 @@ public class GVChildDockyardSellShipParts : ChildBase
 		}
 		foreach (GVSPItemShipPart gvsPItemShipPart in selectedShipParts)
 		{
-			if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.PARTS && MgrGVPlayer.SHIP_PARTS_LIST.GetUpgradeBonus(gvsPItemShipPart.UID) > 0)
+			if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.SHIP_PART && MgrGVPlayer.SHIP_PARTS_LIST.GetUpgradeBonus(gvsPItemShipPart.UID) > 0)
 			{
 				text = text + "\n" + MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SHIPPARTS_UPGRADE_SELL_COMFIRM);
 				break;
@@ -425,7 +425,7 @@ public class GVChildDockyardSellShipParts : ChildBase
 		System.Collections.Generic.List<ulong> list2 = new System.Collections.Generic.List<ulong>();
 		foreach (GVSPItemShipPart gvsPItemShipPart in selectedShipParts)
 		{
-			if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.PARTS)
+			if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.SHIP_PART)
 			{
 				list.Add(gvsPItemShipPart.UID);
 			}

@@ -61,7 +61,7 @@ public class GVChildGachaButton : WndBase
 			//--------------------------
 			switch(rLot.CATEGORY){//
 			case 1:	//ルビ随時
-				IWIconSpr icon0	= new IWIconSpr( (int)E_GV_ICON.RUBI_WHITE, X_ICON, Y_ICON, rBase ); //アイコン
+				IWIconSpr icon0	= new IWIconSpr( (int)E_SYS_ICON.GEN_GEM, X_ICON, Y_ICON, rBase ); //アイコン
 				WndSprite.CreateFunc( icon0 );
 				
 				int fs0 = MgrSystem.FS_W14;
@@ -89,7 +89,7 @@ public class GVChildGachaButton : WndBase
 					WndLbl.CreateFunc(lblFree);
 
 				}else{
-					IWIconSpr icon1	= new IWIconSpr( (int)E_GV_ICON.RUBI_GOLD, X_ICON, Y_ICON, rBase ); //アイコン
+					IWIconSpr icon1	= new IWIconSpr( (int)E_SYS_ICON.GEN_GEM, X_ICON, Y_ICON, rBase ); //アイコン
 					WndSprite.CreateFunc( icon1 );
 					string sRuby = rLot.GetPrice().ToString();
 
@@ -123,7 +123,7 @@ public class GVChildGachaButton : WndBase
 				WndLbl.CreateFunc(lblTIK);
 				break;
 			case 4:	//チケット
-				IWIconSpr icon1	= new IWIconSpr( (int)E_GV_ICON.RUBI_WHITE, X_ICON, Y_ICON, rBase ); //アイコン
+				IWIconSpr icon1	= new IWIconSpr( (int)E_SYS_ICON.GEN_GEM, X_ICON, Y_ICON, rBase ); //アイコン
 				WndSprite.CreateFunc( icon1 );
 				string sRuby = rLot.GetPrice().ToString();
 

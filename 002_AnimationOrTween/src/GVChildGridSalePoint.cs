@@ -113,7 +113,7 @@ public class GVChildGridSalePoint : ChildGridBase
 			int iPosX = -40;
 			int iPosY = (CalcItemHeight() * m_nRowMax) / 2 - 40;
 			iPosY = Mathf.Max(0, iPosY);
-			IWBtnBtn ii = new IWBtnBtn(ID_BTN_L, (int)FontIcon.TRI_L, iPosX, iPosY, this);
+			IWBtnBtn ii = new IWBtnBtn(ID_BTN_L, (int)E_SYS_BTN.GENERIC_ALLOW_L, iPosX, iPosY, this);
 
 			wb_l = MgrWnd.CreateBtn(ii);
 			wb_l.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 1.0f);
@@ -123,7 +123,7 @@ public class GVChildGridSalePoint : ChildGridBase
 			int iPosX = CalcItemWidth() * m_nColMax;
 			int iPosY = (CalcItemHeight() * m_nRowMax) / 2 - 40;
 			iPosY = Mathf.Max(0, iPosY);
-			IWBtnBtn ii = new IWBtnBtn(ID_BTN_R, (int)FontIcon.TRI_R, iPosX, iPosY, this);
+			IWBtnBtn ii = new IWBtnBtn(ID_BTN_R, (int)E_SYS_BTN.GENERIC_ALLOW_R, iPosX, iPosY, this);
 
 			wb_r = MgrWnd.CreateBtn(ii);
 			wb_r.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 1.0f);

@@ -75,7 +75,7 @@ public class GVChildGuildBBSComment : ChildBase
 		                                    EDIT_W ,
 		                                    EDIT_H ,
 		                                    this ) ;
-		infoChildEdit.PARAM = new ChildParamEdit( FONT_SIZE ) ;//文字サイズ
+		infoChildEdit.PARAM = new ChildParamEdit( FONT_SIZE, string.Empty ) ;//文字サイズ
 		
 		ChildEdit edit = MgrWnd.CreateEdit( infoChildEdit ) ;
 		// Input is capped at 150 characters and at 5 wrapped lines within the edit width.

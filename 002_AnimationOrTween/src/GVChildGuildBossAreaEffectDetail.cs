@@ -31,7 +31,7 @@ public class GVChildGuildBossAreaEffectDetail : WndBase {
 		int nW = 57;
 		int nH = 60;
 		int x = 0 -nW/2; int y = 0-nH/2;
-		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE ,(int)E_SYS_SPR.X,x,y,nW,nH, this) 
+		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE ,(int)E_SYS_BTN.CLOSE,x,y,nW,nH, this) 
 			{ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
 
 		RegCommand(ID_BTN_CLOSE, FUNC_BTN_CLOSE);

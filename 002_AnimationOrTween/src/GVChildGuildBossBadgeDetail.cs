@@ -83,7 +83,7 @@ public class GVChildGuildBossBadgeDetail : WndBase {
 		int nW = 57;
 		int nH = EFFECT_CELL_H;
 		int x = 0 -nW/2; int y = 0-nH/2;
-		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE ,(int)E_SYS_SPR.X,x,y,nW,nH, this) 
+		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE ,(int)E_SYS_BTN.CLOSE,x,y,nW,nH, this) 
 			{ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
 
 
@@ -136,11 +136,11 @@ public class GVChildGuildBossBadgeDetail : WndBase {
 				// least as long; only first place shows a badge.
 				if ( MgrGVPlayer.GUILD.GUILD_BOSS_RANK[n] == 1 ) {
 					
-					IWIconSprC iwBadge = new IWIconSprC( (int)E_SYS_SPR.SPEC_BG1, 0, 0, wnd ); // 전쟁 문양						
+					IWIconSprC iwBadge = new IWIconSprC( (int)E_SYS_ICON.GUILD_BOSS_RIBBON, 0, 0, wnd ); // 전쟁 문양						
 					WndBase wBadge = WndSprite.CreateFunc(iwBadge);
 
 					//이중인 이유가 첫번째 배경잘못찍혀서
-					IWIconSprC iwBg = new IWIconSprC( (int)E_SYS_GPIMG.GUILD_SWORD_BADGE, 0, 0, wBadge ); // 전쟁 문양
+					IWIconSprC iwBg = new IWIconSprC( (int)E_SYS_ICON.GUILD_BOSS_BADGE01, 0, 0, wBadge ); // 전쟁 문양
 					WndSprite.CreateFunc(iwBg);
 				}
 
@@ -265,7 +265,7 @@ public class GVChildGuildBossBadgeDetail : WndBase {
 		// Effect level n checks record 4 - n in the area's block, so level 1 uses the third
 		// record; the check mark needs a positive rank no worse than that record's RANK_MIN.
 		if (guildrank <= MgrGVFix.FindDataGuildBossAreaEffect(4 - nEffect + 3*(m_nAreaID - 1)).RANK_MIN && guildrank > 0) {
-			MgrWnd.CreateSpr(new IWIconSprR( (int)E_SYS_GPIMG.CHECK_ICON, x, y, Cell ){ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
+			MgrWnd.CreateSpr(new IWIconSprR( (int)E_SYS_ICON.GEN_CHECK, x, y, Cell ){ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
 		}
 	}
 
@@ -280,7 +280,7 @@ public class GVChildGuildBossBadgeDetail : WndBase {
 	protected bool FUNC_COMBO_AREA(int _type, object _param ) {
 
 		
-		if ( _type == (int)MgrWnd.E_WMSG.S_CONTROLLER_FIN ) { 
+		if ( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE ) { 
 			// The combo sends the chosen area ID as text, parsed with int.Parse, which throws on
 			// non-numeric text.
 			int n = int.Parse( _param.ToString() );

@@ -622,7 +622,7 @@ public class GVChildShipSkillProb : ChildBase
         {
             // Closing is posted as a command on this window's own ID so the parent handles it,
             // rather than this window closing itself directly.
-            PostCommand(ID, GVChildShipSkillProb.CMD_ID.CLOSE, _param );
+            PostCommand(ID, 23, _param );
             return true;
         }
         return false;
