@@ -35,7 +35,7 @@ public class GVChildGuildBossBattleSkillList : WndBase
 		// The close button is centred on the top-left corner of the window, half outside it.
 		int x = 0 - (w / 2);
 		int y = 0 - (h / 2);
-		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE, (int)MgrGVAtlas.E_ATLAS_BTN.CANCEL, x, y, w, h, this) { CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
+		MgrWnd.CreateBtn(new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, x, y, w, h, this) { CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE });
 		RegCommand(ID_BTN_CLOSE, FUNC_BTN_CLOSE);
 
 		MakeList();

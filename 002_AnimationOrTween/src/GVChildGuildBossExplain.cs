@@ -178,7 +178,7 @@ public class GVChildGuildBossExplain : ChildBase
 	{
 		// Only BEGIN and MOVE touches are passed on to the parent for scrolling; everything else
 		// is left unhandled.
-		if (_type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_TOUCH.BEGIN)
+		if (_type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_COMMAND_TYPE.PRESS)
 		{
 			PostCommand(ID, _type, _param);
 			return true;

@@ -434,7 +434,7 @@ public class GVChildGuildBossInfo : WndBase
 	{
 		switch (_type)
 		{
-			case (int)MgrWnd.ON_COMMAND_TYPE.BACK:
+			case (int)GVWndGuildBossHistory.E_COM.CLOSE:
 			{
 				this.PARENT.Show();
 				MgrWnd.FindDestroy(84);

@@ -122,7 +122,7 @@ public class GVChildHangameJewelShopYesNo : WndYesNo {
         m_Sizer.EndVertical();
         m_Sizer.Create();
 		// Buttons are made only for the YES_NO type; other types show just the text.
-		if(parm.TYPE == WndParamYesNo.E_TYPE.YES_NO)
+		if(parm.TYPE == WndParamYesNo.E_TYPE.YN_MES)
 		{
 		    // The buttons are placed 52 above _py, so at y 230.
 		    const int _py2 = _py-52;

@@ -84,7 +84,7 @@ public class GVChildHomebaseAdjutant : ChildBase
             rInfo = MgrGVPlayer.CARD_LIST.FindHomebase(MgrGVPlayer.HOMEBASE.GetOfficerUID(m_eOfficerType));
         }
 
-        int           model  = (int)( E_MODEL_ID.GVCHILDGRIDOPERATON | E_MODEL_ID.LAST_USE | E_MODEL_ID.INSTALL );
+        int           model  = 0x00200008;
         List<GVSPItemOfficer> ar_item = new List<GVSPItemOfficer>();
 
         GVSPItemOfficer  item   = new GVSPItemOfficer( model );

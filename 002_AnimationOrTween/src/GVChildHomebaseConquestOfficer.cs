@@ -174,17 +174,17 @@ public class GVChildHomebaseConquestOfficer : ChildBase
 		{
 		case E_OFFICER_POW_KIND.AP:
 			id			= ID_LBL_AP;
-			spr			= (int)E_SPRITE.ICON_AP;
+			spr			= (int)E_SYS_ICON.GEN_ADV;
 			col			= DefsCol.AP;
 			break;
 		case E_OFFICER_POW_KIND.BP:
 			id			= ID_LBL_BP;
-			spr			= (int)E_SPRITE.ICON_DP;
+			spr			= (int)E_SYS_ICON.GEN_BTL;
 			col			= DefsCol.BP;
 			break;
 		case E_OFFICER_POW_KIND.CP:
 			id			= ID_LBL_CP;
-			spr			= (int)E_SPRITE.ICON_HP;
+			spr			= (int)E_SYS_ICON.GEN_TRD;
 			col			= DefsCol.CP;
 			break;
 		default:

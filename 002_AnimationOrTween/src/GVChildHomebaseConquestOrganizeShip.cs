@@ -157,7 +157,7 @@ public class GVChildHomebaseConquestOrganizeShip : ChildBase
 		MakeCommisionList();
 		MakeConquestList();
 
-		IWIconSpr iw	= new IWIconSpr( (int)E_SPRITE.ALLOW, X_ALLOW, Y_ALLOW, this );
+		IWIconSpr iw	= new IWIconSpr( (int)E_SYS_ICON.TWOWAY_ARROW, X_ALLOW, Y_ALLOW, this );
 		WndSprite.CreateFunc( iw );
 
 		int x				= GVWndComBtnFlex.ComX( CalcWidth( ), E_SYS_BTN.GENERIC_DECO, 0 );
@@ -285,7 +285,7 @@ public class GVChildHomebaseConquestOrganizeShip : ChildBase
 	protected bool FUNC_LIST( int _type, object _param )
 	{
 		// Only SORT_CHANGE is handled here. Other list commands return false.
-		if( _type == (int)GVChildManageShip.E_COMMAND.SORT_CHANGE )
+		if( _type == 23 )
 		{
 			UpdateBtn( );
 			return true;

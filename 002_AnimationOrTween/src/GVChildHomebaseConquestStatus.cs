@@ -233,7 +233,7 @@ public class GVChildHomebaseConquestStatus : ChildBase {
 	/// </summary>
 	protected void CB_INSTANT_FINISH_CONQUEST_Y(object _param) {
 		S_SEND_HOMEBASE_CONQUEST_DATA send = new S_SEND_HOMEBASE_CONQUEST_DATA();
-		send.COMMAND = 9;
+		send.COMMAND = (byte)E_HOMEBASE_ACTION_TYPE.CONQUEST_INSTANT_FINISH;
 		send.CATEGORY = MgrGVPlayer.HOMEBASE.CONQUEST.CATEGORY;
 		MgrGVProtcol.Send(E_PROTO.HOMEBASE_CONQUEST, send);
 	}

@@ -331,7 +331,7 @@ public class GVChildHomebaseFacilityBuildDetail : ChildBase
 		var	facility		= MgrGVFix.FindDataHomebaseFacility( m_nFixID );
 		if( facility == null ) { return; }
 		var			sendData		= new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (byte)S_SEND_HOMEBASE_ACTION_DATA.E_HOMEBASE_ACTION_TYPE.BUILD;
+		sendData.ACTION_TYPE = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_BUILD;
 		var data = new byte[1];
 		data[0] = (byte)facility.TYPE;
 		sendData.ACTION_SUB_TYPE = data;

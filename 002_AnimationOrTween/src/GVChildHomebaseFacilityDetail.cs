@@ -361,7 +361,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 
 		// 建設中の場合、完了ボタン生成
 		if(info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.BUILDING) {
-			CreateButton createBtnInstantFinish = GVWndIconLblBtn.CreateFunc;
+			MgrWnd.CreateFunc createBtnInstantFinish = GVWndIconLblBtn.CreateFunc;
 			// The button sits at 328,312 and is 96×39. Its right edge is 424 and its bottom is
 			// 351, inside the 426×362 panel from CalcWidth and CalcHeight.
 			createBtnInstantFinish(new IWBtnBtn(ID_BTN_INSTANT_FINISH,1,X_BTN_FINISH,Y_BTN_FINISH,W_BTN_FINISH,H_BTN_FINISH,this)
@@ -598,7 +598,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 
 		// 建設中の場合、完了ボタン生成
 		if(info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.BUILDING) {
-			CreateButton createBtnInstantFinish = GVWndIconLblBtn.CreateFunc;
+			MgrWnd.CreateFunc createBtnInstantFinish = GVWndIconLblBtn.CreateFunc;
 			createBtnInstantFinish(new IWBtnBtn(ID_BTN_FACILITY_INSTANT_FINISH,1,X_BTN_FINISH,Y_BTN_FINISH,W_BTN_FINISH,H_BTN_FINISH,this)
 								{
 									PARAM		= 47,
@@ -963,7 +963,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 		S_SEND_HOMEBASE_ACTION_DATA o_senddata = new S_SEND_HOMEBASE_ACTION_DATA();
 		o_senddata.ACTION_TYPE = (byte)E_HOMEBASE_ACTION.INSTANT_FINISH;
 		// The homebase instant finish sends no sub type. The server is told only the action.
-		MgrGVProtcol.Send<S_SEND_HOMEBASE_ACTION_DATA>( E_PROTO.HOMEBASE_ACTION, o_senddata );
+		MgrGVProtcol.Send( E_PROTO.HOMEBASE_ACTION, o_senddata );
 	}
 
 	/// <summary>
@@ -1017,7 +1017,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 		// The facility type is sent as a single byte, so its enum value must fit in 0–255.
 		byte[] _work = {(byte)m_eType};
 		o_senddata.ACTION_SUB_TYPE = _work;// 施設のタイプ
-		MgrGVProtcol.Send<S_SEND_HOMEBASE_ACTION_DATA>( E_PROTO.HOMEBASE_ACTION, o_senddata );
+		MgrGVProtcol.Send( E_PROTO.HOMEBASE_ACTION, o_senddata );
 	}
 
 	/// <summary>

@@ -223,7 +223,7 @@ public class GVChildHomebaseFacilityDockMaterialSlot : WndBase
 		button.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 
 		//「枠」の作成
-		button.ATTR |= (uint)InfoWnd.WND_INFO_ATTR.ATTR_OFFSET;
+		button.ATTR |= 16/*InfoWnd.E_ATTR.IS_NO_OFFSET*/;
 		WndBtn LayerButton = MgrWnd.CreateBtn(button);
 		LayerButton.EnableOffset(false);
 		LayerButton.SetParam(m_arShipPartList[SlotID]);

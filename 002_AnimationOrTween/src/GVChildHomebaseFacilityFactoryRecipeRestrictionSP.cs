@@ -128,7 +128,7 @@ public class GVChildHomebaseFacilityFactoryRecipeRestrictionSP : ChildBase
 			int nValue = rFixRecipe.CONDITION_VALUE_ARRAY[i];
 			string strRestriction = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NOTHING);
 			// A NONE condition shows the "nothing" message in the normal colour.
-			if (eConditionType != (int)E_HOMEBASE_RECIPE_CONDITION.NONE) {
+			if (eConditionType != (int)E_HOMEBASE_RECIPE_CONDITION.INVALID) {
 				strRestriction = GetRestrictionString((E_HOMEBASE_RECIPE_CONDITION)eConditionType, nValue);
 				// A condition is checked against the player only when this panel is opened from
 				// the facility detail screen. From any other screen every condition is shown in

@@ -386,7 +386,7 @@ public class GVChildHomebaseInfo : ChildBase
 			// Action type 7 is sent on the confirm button; the cancel flow sends 3 from
 			// CB_BUILD_YES.
 			data.ACTION_TYPE					= 7;
-			MgrGVProtcol.Send(common.E_PROTO.HOMEBASE_ACTION, data);
+			MgrGVProtcol.Send(E_PROTO.HOMEBASE_ACTION, data);
 			return true;
 		}
 		return false;
@@ -401,7 +401,7 @@ public class GVChildHomebaseInfo : ChildBase
 	{
 		S_SEND_HOMEBASE_ACTION_DATA	data				= new S_SEND_HOMEBASE_ACTION_DATA();
 		data.ACTION_TYPE								= 3;
-		MgrGVProtcol.Send(common.E_PROTO.HOMEBASE_ACTION, data);
+		MgrGVProtcol.Send(E_PROTO.HOMEBASE_ACTION, data);
 	}
 	
 };

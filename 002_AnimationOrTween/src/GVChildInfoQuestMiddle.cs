@@ -105,7 +105,7 @@ public class GVChildInfoQuestMiddle : ChildBase
 	{
 		switch(_type)
 		{
-		case (int)COMMAND.TYPE.SELECT:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVChildFlowChart		rChart = MgrWnd.Find<GVChildFlowChart>(ID_FLOW_CHART);
 			if (rChart != null)
 				rChart.ClickLeft();
@@ -120,7 +120,7 @@ public class GVChildInfoQuestMiddle : ChildBase
 	{
 		switch(_type)
 		{
-		case (int)COMMAND.TYPE.SELECT:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			GVChildFlowChart		rChart = MgrWnd.Find<GVChildFlowChart>(ID_FLOW_CHART);
 			if (rChart != null)
 				rChart.ClickRight();

@@ -730,7 +730,7 @@ public class GVChildKeyMapSubject : WndBase {
 
         // In MAP mode, command 4 asks the owner to refresh. In MENU mode the parent is reshown and
         // this window is destroyed. Any other mode does nothing.
-        if (rParam.MODE == GVWndKeyMapSubject.E_MODE.MAP) {
+        if (rParam.MODE == GVWndKeyMapSubject.E_MODE.PALACE) {
 
             // データ更新を要求する
             PostCommand(ID, 4, rParam);
@@ -935,7 +935,7 @@ public class GVChildKeyMapSubject : WndBase {
             // The season-point dialog has its own empty callback and is not counted, so it does
             // not hold back the return.
             string nTowMSG = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_GET_ITEM);
-            WndParamYesNo rTowParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES_WITH_ICON, nTowMSG, 348);
+            WndParamYesNo rTowParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES_WITH_ICON, nTowMSG, 348, DefsCol.UI);
             GVWndYesNo.Create(rTowParam, FUNC_YESNO_CONFIRM, null, true, true);
 
         }
