@@ -59,7 +59,7 @@ public class GVChildLadderPVPExplain : ChildBase
 	protected void UpdateGuideMsg(){
 		// The cast gives null if the footer is missing or of another type, and the next call then
 		// throws.
-		GVWndFooter wndFooter = MgrWnd.Find ( WND_NAME.FOOTER ) as GVWndFooter;
+		GVWndFooter wndFooter = MgrWnd.Find ( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 
 		string strMsg = MgrGVFix.GetMes ( E_SYS_MES.Kr_Msg_MSG_LADDER_PVP_FOOTER_EXPLAIN );
 		wndFooter.ChangeGuideMsg ( strMsg );	// 更新

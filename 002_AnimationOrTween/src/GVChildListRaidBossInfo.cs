@@ -34,7 +34,7 @@ public class GVChildListRaidBossInfo : ChildListBase
 	{
 		// The old scroll bar is destroyed before the early return, so a list that shrinks below
 		// SHOW_ITEM loses its bar instead of keeping a stale one.
-		MgrWnd.FindDestroy(ChildListBase.ID_SCROLL);
+		MgrWnd.FindDestroy(ID_SCROLL);
 		GVSPListRaidBossInfo pSPListRaidBossInfo = GetParam<GVSPListRaidBossInfo>();
 
 		// The bar is still built when the count equals SHOW_ITEM, unlike the other lists which
@@ -57,7 +57,7 @@ public class GVChildListRaidBossInfo : ChildListBase
 		float fduty = Mathf.Clamp01((float)nShowHeight / (float)nTotalHeight);
 
 		//スクロールバーの作成
-		InfoWnd pInfoWnd = new InfoWnd(ChildListBase.ID_SCROLL, nScrPntX, nScrPntY, nScrWidth, nShowHeight, this);
+		InfoWnd pInfoWnd = new InfoWnd(ID_SCROLL, nScrPntX, nScrPntY, nScrWidth, nShowHeight, this);
 
 		pInfoWnd.PARAM = new ChildParamScrollBarV(fduty);
 

@@ -105,7 +105,7 @@ public class GVChildListShipSkillProb : ChildListBase
 	/** スクロールバーの作成 */
 	protected override void MakeScroll()
 	{
-		MgrWnd.FindDestroy(ChildListBase.ID_SCROLL);
+		MgrWnd.FindDestroy(ID_SCROLL);
 		GVSPListShipSkillProb pSPList = GetParam<GVSPListShipSkillProb>();
 
 		// スクロールバーサイズ

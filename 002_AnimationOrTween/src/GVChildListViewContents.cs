@@ -64,7 +64,7 @@ public class GVChildListViewContents : ChildListBase
 	protected override void MakeScroll()
 	{
 		// Removing the bar before the check keeps a shortened list from showing an outdated one.
-		MgrWnd.FindDestroy(ChildListBase.ID_SCROLL);
+		MgrWnd.FindDestroy(ID_SCROLL);
 		GVSPListViewContents pSPList = this.GetParam<GVSPListViewContents>();
 
 		// スクロールバーサイズ

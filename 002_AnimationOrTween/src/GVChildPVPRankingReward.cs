@@ -58,7 +58,7 @@ public class GVChildPVPRankingReward : WndBase
 		InfoWndLblR conInfoLastRank = new InfoWndLblR(szLastWeekRank, DefsCol.UI, X_LAST_WEEK_RANK, Y_LAST_WEEK_RANK, MgrSystem.FS_W16, this);
 		MgrWnd.CreateLbl(conInfoLastRank);
 
-		GVWndIconLblBtn conBtnReward = GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_REWARD_GET, (int)IWBtnBtn.E_KIND.NORMAL, X_REWARD_BTN, Y_REWARD_BTN, W_REWARD_BTN, H_REWARD_BTN, this)
+		GVWndIconLblBtn conBtnReward = GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_REWARD_GET, (int)E_SYS_BTN.GENERIC_BLOCK, X_REWARD_BTN, Y_REWARD_BTN, W_REWARD_BTN, H_REWARD_BTN, this)
 		{
 			TITLE = MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_PVP_REWARD_GET),
 			PARAM = 0
@@ -77,7 +77,7 @@ public class GVChildPVPRankingReward : WndBase
 		int nW = 57;
 		int nH = 60;
 
-		IWBtnBtnR conInfoClose = new IWBtnBtnR(ID_BTN_CLOSE, (int)IWBtnBtnR.E_KIND.CLOSE, nX, nY, nW, nH, this);
+		IWBtnBtnR conInfoClose = new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, nX, nY, nW, nH, this);
 		MgrWnd.CreateBtn(conInfoClose);
 		RegCommand(ID_BTN_CLOSE, FUNC_BTN_CLOSE);
 

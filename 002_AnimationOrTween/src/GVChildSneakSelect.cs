@@ -211,7 +211,7 @@ public class GVChildSneakSelect : ChildBase
 	}
 
 	protected bool FUNC_WND_PRODUCT( int _type, object _param ) {
-		if (_type == (int)GVProductSkillEmit.E_COM.FINISH ) {
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END ) {
 			// SKILLアニメーション終了
 			MgrWnd.FindDestroy(ID_WND_PRODUCT);
 			MgrWnd.LockDel();

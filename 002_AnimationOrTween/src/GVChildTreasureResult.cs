@@ -199,10 +199,10 @@ public class GVChildTreasureResult : ChildBase
 		// タイトル
 		InfoWndLbl		pLbl	= new InfoWndLbl( strMes, DefsCol.UI, TITLE_X, TITLE_Y, MgrSystem.FS_W30, this );
 		// 羽
-		IWIconSpr		pWingL	= new IWIconSpr( (int)ePCT_IconCASH.ICON_WING_R, WING_L_X, WING_Y, WING_W, WING_H, this );
+		IWIconSpr		pWingL	= new IWIconSpr( (int)E_SYS_ICON.GEN_WING_R, WING_L_X, WING_Y, WING_W, WING_H, this );
 		// The wing icons are crossed on purpose: the left position gets the R icon and the right
 		// position gets the L icon.
-		IWIconSpr		pWingR	= new IWIconSpr( (int)ePCT_IconCASH.ICON_WING_L, WING_R_X, WING_Y, WING_W, WING_H, this );
+		IWIconSpr		pWingR	= new IWIconSpr( (int)E_SYS_ICON.GEN_WING_L, WING_R_X, WING_Y, WING_W, WING_H, this );
 		MgrWnd.CreateSpr(pWingL);
 		MgrWnd.CreateSpr(pWingR);
 		MgrWnd.CreateLbl(pLbl);

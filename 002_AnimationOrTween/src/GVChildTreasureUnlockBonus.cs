@@ -59,7 +59,7 @@ public class GVChildTreasureUnlockBonus : ChildBase
 		string strConundrums = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_BONUS_TRESURE_TOTAL) + " " + iConundrums.ToString();
 		int nX2 = 60;
 		int nY2 = CalcHeight() - 48;
-		InfoWndLbl lblConundrums = new InfoWndLblR(MgrWnd.GetNewWindowID (), strConundrums, DefsCol. UI, nX2, nY2, MgrSystem.FS_W16, this);
+		InfoWndLblR lblConundrums = new InfoWndLblR(MgrWnd.GetNewWindowID (), strConundrums, DefsCol. UI, nX2, nY2, MgrSystem.FS_W16, this);
 		MgrWnd.CreateLbl(lblConundrums);
 
 		//=============================================

@@ -892,9 +892,9 @@ public class GVChildVoyageResultText : ChildBase
 		else
 		{
 			string name = shipInfoByOrder.NAME;
-			MgrWnd.CreateLbl(new InfoWndLbl(name, DefsCol.UI, x, (float)y, MgrSystem.FS_W16, _parent));
+			MgrWnd.CreateLbl(new InfoWndLbl(name, DefsCol.UI, x, y, MgrSystem.FS_W16, _parent));
 			string transShipHPMsg2 = this.GetTransShipHPMsg(nLOG_ID, -nDamage);
-			MgrWnd.CreateLbl(new InfoWndLbl(transShipHPMsg2, DefsCol.UI, x, 52f, MgrSystem.FS_W16, _parent));
+			MgrWnd.CreateLbl(new InfoWndLbl(transShipHPMsg2, DefsCol.UI, x, 52, MgrSystem.FS_W16, _parent));
 		}
 	}
 

@@ -68,7 +68,7 @@ public class GVProductBring : GVProductBase {
 
         InfoWndC infoTarget = new InfoWndC(MgrWnd.GetNewWindowID(), 0, -138, nWTarget, nHTarget, this);
         var rTargetParam = new GVWPOfficer(GVWPOfficer.E_FRAME.ON, GVWPOfficer.E_EFFECT.OFF);
-        rTargetParam.SetAlbumInfo(rParam.FIX_TGT.GROUP_ID, rParam.FIX_TGT.GetAwakeStep());
+        rTargetParam.SetAlbumInfo(rParam.FIX_TGT.GROUP_ID, rParam.FIX_TGT.GetAwakeStep(), 0);
         infoTarget.PARAM = rTargetParam;
 
         var wndBring = MgrWnd.CreateWindow<GVWndOfficer>(infoTarget);
@@ -96,7 +96,7 @@ public class GVProductBring : GVProductBase {
             infoCard.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
             infoCard.Z = nHighestZ + 1;
             var rMaterialParam = new GVWPOfficer(GVWPOfficer.E_FRAME.ON, GVWPOfficer.E_EFFECT.OFF);
-            rMaterialParam.SetAlbumInfo(rParam.AR_FIX_MAT[i].GROUP_ID, rParam.AR_FIX_MAT[i].GetAwakeStep());
+            rMaterialParam.SetAlbumInfo(rParam.AR_FIX_MAT[i].GROUP_ID, rParam.AR_FIX_MAT[i].GetAwakeStep(), 0);
             infoCard.PARAM = rMaterialParam;
 
             var wndMaterial = MgrWnd.CreateWindow<GVWndOfficer>(infoCard);
@@ -192,7 +192,7 @@ public class GVProductBring : GVProductBase {
         yield return new WaitForSeconds(5f * FPS);//完成演出終え
         InfoWnd infoBlurCard = new InfoWndC(MgrWnd.GetNewWindowID(), 0, -60, nWTarget, nHTarget, this);
         var rBlurParam = new GVWPOfficer(GVWPOfficer.E_FRAME.ON, GVWPOfficer.E_EFFECT.OFF);
-        rBlurParam.SetAlbumInfo(rParam.FIX_TGT.GROUP_ID, rParam.FIX_TGT.GetAwakeStep());
+        rBlurParam.SetAlbumInfo(rParam.FIX_TGT.GROUP_ID, rParam.FIX_TGT.GetAwakeStep(), 0);
         infoBlurCard.PARAM = rBlurParam;
         infoBlurCard.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
         infoBlurCard.Z = nHighestZ + 1;
