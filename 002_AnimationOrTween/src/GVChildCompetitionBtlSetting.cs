@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// 大海戦の出撃設定：使うドライブポイントを選び、相手と合わせて親に伝える（PARAM は相手のプレイヤーID）
+/// </summary>
+public class GVChildCompetitionBtlSetting : GVChildBtlSetting
+{
+	public GVChildCompetitionBtlSetting() {}
+
+	/// <summary>
+	/// 大海戦の出撃設定を開く
+	/// </summary>
+	public static GVChildCompetitionBtlSetting CreateCompetitionBtlSetWindow( int nID, int nTargetID, WndBase rParent )
+	{
+		int nW = CalcWidth();
+		int nH = CalcHeight();
+		return MgrWnd.CreateSubUI<GVChildCompetitionBtlSetting>( new InfoWndC( nID, 0, 0, nW, nH, rParent ) {
+			PARAM		= nTargetID,
+			PARAM_SUBUI	= new WndParamSubUIC( 0, 0, nW, nH ),
+		}, 2 );
+	}
+
+	/// <summary>
+	/// 決定：相手と使うポイントを親に伝える
+	/// </summary>
+	protected override void Decide( int nPoint )
+	{
+		PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, new S_INFO_COMPETITION_PVP_USE_POINT( (int)INIT_INFO.PARAM, nPoint, 0 ) );
+	}
+}
