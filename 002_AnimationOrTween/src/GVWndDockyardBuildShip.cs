@@ -135,7 +135,7 @@ public class GVWndDockyardBuildShip : WndBase {
     {
         // Each screen starts one screen width to the right and slides left into place over
         // CUTTING_TIME seconds.
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBlueprintList >(
 			new InfoWnd( ID_WND_BLUEPRINT_LIST, 
 						 0, 0, 
@@ -165,7 +165,7 @@ public class GVWndDockyardBuildShip : WndBase {
             return;
         }
 
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBuildShip >(
 			new InfoWnd( ID_WND_BUILD_PROCESS,
 						 0, 0,
@@ -195,7 +195,7 @@ public class GVWndDockyardBuildShip : WndBase {
 	protected void OpenResult()
 	{
 
-        int nX = MgrSystem.SCREEN_W;
+        int nX = MgrSystem.IMAGE_WIDTH;
         WndBase wnd = MgrWnd.CreateWindow< GVChildDockyardBuildResult >(
 			new InfoWnd( ID_WND_BUILD_RESULT,
 						 X_BUILT_RESULT + nX, 0,
@@ -220,7 +220,7 @@ public class GVWndDockyardBuildShip : WndBase {
         switch( _type )
         {
 
-        case WndBase.CmdEvent.Select:
+        case (int)E_COMMAND_TYPE.COMMAND:
             // Only the state changes here; the next Rebuild opens the new screen.
             m_rBluePrint = (S_INFO_SHIP_BLUEPRINT)_param;
             m_eTransit = E_TRANSIT.BUILD;
@@ -239,14 +239,14 @@ public class GVWndDockyardBuildShip : WndBase {
         switch(_type)
         {
     
-        case WndBase.CmdEvent.Select:
+        case (int)E_COMMAND_TYPE.COMMAND:
             // If the parameter is not an S_INFO_UID, the result ID becomes null.
             m_rResultUID = _param as S_INFO_UID;
 			m_eTransit = E_TRANSIT.RESULT;
             this.m_bInvalidate = true;
             return true;
 
-        case WndBase.CmdEvent.InfoClose:
+        case (int)E_COMMAND_TYPE.YESNO_NO:
 			m_eTransit = E_TRANSIT.LIST;
             this.m_bInvalidate = true;
 			return true;

@@ -86,7 +86,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 		// The footer is found by ID and cast with "as". If it is missing or of another type, the
 		// next line throws a NullReferenceException.
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 
 		base.OnCreate();
@@ -360,19 +360,19 @@ public class GVWndHomebaseFacilityInfo : WndBase
 					int base_width = GVWndHomebaseFacilityDetailwithOfficer.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailwithOfficer.CalcHeight();
 					// This centres the detail window on screen, shifted down by the title height.
-					// For example, a width of 600 gives x = RESOLUTION_X_HALF - 300.
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					// For example, a width of 600 gives x = IMAGE_WIDTH / 2 - 300.
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 				else
 				{
 					// サブウィンドウセット
 					int base_width = GVWndHomebaseFacilityDetailBase.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailBase.CalcHeight();
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 			}
 
@@ -441,7 +441,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -458,7 +458,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -486,7 +486,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
