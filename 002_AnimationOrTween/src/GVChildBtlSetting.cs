@@ -107,9 +107,17 @@ public class GVChildBtlSetting : ChildBase
 	{
 		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
-			PostCommand( ID, (int)E_COMMAND_TYPE.YESNO_NO, INIT_INFO.PARAM );
+			Back();
 			return true;
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// 戻る：親が閉じてロックを外す
+	/// </summary>
+	protected virtual void Back()
+	{
+		PostCommand( ID, (int)E_COMMAND_TYPE.YESNO_NO, INIT_INFO.PARAM );
 	}
 }

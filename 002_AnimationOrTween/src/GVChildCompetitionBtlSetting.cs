@@ -27,4 +27,12 @@ public class GVChildCompetitionBtlSetting : GVChildBtlSetting
 	{
 		PostCommand( ID, (int)E_COMMAND_TYPE.COMMAND, new S_INFO_COMPETITION_PVP_USE_POINT( (int)INIT_INFO.PARAM, nPoint, 0 ) );
 	}
+
+	/// <summary>
+	/// 戻る：確認画面に戻る（開いた時にロックしていないので閉じるだけ）
+	/// </summary>
+	protected override void Back()
+	{
+		Destroy();
+	}
 }
