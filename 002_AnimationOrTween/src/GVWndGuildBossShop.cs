@@ -69,14 +69,14 @@ public class GVWndGuildBossShop : WndBase
 
         string mes        = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_SHOP_EXPLAIN);
         InfoWndLbl exp    = new InfoWndLbl(ID_LBL_EXP, mes, DefsCol.UI, X_EXP, Y_EXP, MgrSystem.FS_W16, this);
-        WndLbl l          = WndLbl.CreateFunc(exp);
+        WndLbl l          = (WndLbl)WndLbl.CreateFunc(exp);
 
         InfoWnd frame   = new InfoWnd(ID_WND_FRAME, MgrWnd.Inst.ATLAS, MgrWnd.PATH_FRAME_SELITEM_BASE, X_FRAME, Y_FRAME, W_FRAME, H_FRAME, this, null, null);
         WndBase frame_w = MgrWnd.CreateWindow<WndBase>(frame);
 
         string mes2      = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_SHOP_BOSS_PIECE, MgrGVPlayer.GUILD_BOSS.BOSS_PIECE);
         InfoWndLbl point = new InfoWndLbl(ID_LBL_POINT, mes2, DefsCol.UI, X_POINT, Y_POINT, MgrSystem.FS_W16, frame_w);
-        WndLbl l2        = WndLbl.CreateFunc(point);
+        WndLbl l2        = (WndLbl)WndLbl.CreateFunc(point);
 
         // POINT_MALL 情報の作成
         System.Collections.Generic.List<S_INFO_POINT_MALL> ar_point_mall = new System.Collections.Generic.List<S_INFO_POINT_MALL>();

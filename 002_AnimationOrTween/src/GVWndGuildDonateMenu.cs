@@ -318,7 +318,7 @@ public class GVWndGuildDonateMenu : GVWndGuildMenuBase
 	{
 		switch( _type )
 		{
-		case E_MSG.SC_MODAL_CLOSE:
+		case (int)GVWndGuildMemberList.E_COM.CLOSE:
 			MgrWnd.FindDestroy(ID_WND_RANKING);
 			// Closing the ranking modal also releases a lock with LockDel after destroying the
 			// window.

@@ -11,6 +11,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 	//---------------------------------------------------------
 	private int ID_WND_BBS		= MgrWnd.GetNewWindowID();		// 掲示板ウィンドウ
 	private int ID_WND_INPUT	= MgrWnd.GetNewWindowID();		// 入力ダイアログウィンドウ
+	private int ID_WND_COMMON_INFO	= MgrWnd.GetNewWindowID();		// ギルド詳細ウィンドウ
 
 
 
@@ -83,7 +84,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		}
 
 		// 前を殺す
-		MgrWnd.FindDestroy( GVIDE.GWID.Guild_CommonInfo );
+		MgrWnd.FindDestroy( ID_WND_COMMON_INFO );
 
 		// GVWGCommonInfo情報コンテナ
 		GVWGCommonInfo	stInfo	= new GVWGCommonInfo(
@@ -108,7 +109,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		int	nH	= GVWndGuildCommonInfo.CalcHeight();
 
 		// インフォ
-		InfoWnd	stWindow	= new InfoWnd( GVIDE.GWID.Guild_CommonInfo, 26, 118, nW, nH, this );
+		InfoWnd	stWindow	= new InfoWnd( ID_WND_COMMON_INFO, 26, 118, nW, nH, this );
 
 		// パラメータ作成
 		stWindow.PARAM		= stInfo;
@@ -174,7 +175,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		{
 			// If the common-info window handles the packet itself, it owns the result, and the
 			// error check and redraw here are skipped.
-			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( GVIDE.GWID.Guild_CommonInfo ) as GVWndGuildCommonInfo;
+			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( ID_WND_COMMON_INFO ) as GVWndGuildCommonInfo;
 			if( rWnd != null ){
 				if( rWnd.CallbackCommonInfo( _proto, _param ) ){
 					return true;
@@ -207,7 +208,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		switch( nType ){
 
 			// 書き込み
-			case ( int )GVWndGuildBBS.E_COM.WRITE:{
+			case ( int )GVWndGuildBBS.E_COM.COMMENT:{
 				OpenCommentDialog();	// コメント開く
 			}
 			return true;
@@ -255,7 +256,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 			return true;
 
 			// 送信
-			case ( int )GVChildGuildBBSComment.E_COM.POST:{
+			case ( int )GVChildGuildBBSComment.E_COM.SUBMIT:{
 				GVChildGuildBBSComment	stInput		= MgrWnd.Find<GVChildGuildBBSComment>( ID_WND_INPUT );
 				if( stInput == null ){
 					return true;

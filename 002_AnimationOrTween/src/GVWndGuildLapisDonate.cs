@@ -74,8 +74,8 @@ public class GVWndGuildLapisDonate : WndBase
 		//////////////////
 		// 決定ボタン
 		//////////////////
-		int	nW	= MgrGVAtlas.WidthBtn( (int)GVAtlasInGame.E_ATL_BTN.GENERIC_SQU_M );
-		int	nH	= MgrGVAtlas.HeightBtn( (int)GVAtlasInGame.E_ATL_BTN.GENERIC_SQU_M );
+		int	nW	= MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.GENERIC_SQU );
+		int	nH	= MgrGVAtlas.HeightBtn( (int)E_SYS_BTN.GENERIC_SQU );
 
 		nW = (int)(nW * 1.2f);
 		GVWndComBtn.CreateFunc(
@@ -172,7 +172,7 @@ public class GVWndGuildLapisDonate : WndBase
 		int	nFont = MgrSystem.FS_W18;
 		int offsetY = 30+24;
 
-		int haveItem = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)MgrGVSys.E_ITEM_ID.MEDAL );
+		int haveItem = MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.LAPIS );
 		string strHaveItem = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_DONATION_DIALOG_NUM, haveItem ).ToString();
 
 		WndLbl.CreateFunc(
@@ -195,7 +195,7 @@ public class GVWndGuildLapisDonate : WndBase
 		int offsetNextY = 112;
 		// At max level no next-level label is created; an older one from a lower level is not
 		// destroyed on this path.
-		if( MgrGVPlayer.GUILD.LEVEL < ( int )E_GUILD_LV.MAX ){
+		if( MgrGVPlayer.GUILD.LEVEL < DefsLimit.GUILD_MAX_LEVEL ){
 			//あるか確認
 			MgrWnd.FindDestroy( ID_LBL_NEXT_LEVEL_ITEM );
 

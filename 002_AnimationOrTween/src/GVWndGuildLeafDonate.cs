@@ -162,7 +162,7 @@ public class GVWndGuildLeafDonate : WndBase
 		int	nFont		= MgrSystem.FS_W18;
 		int	offsetY		= 54;
 
-		int haveItem		= MgrGVPlayer.ITEM_LIST.GetItemCount( (int)MgrGVSys.E_ITEM_ID.GOLDEN_LEAF );
+		int haveItem		= MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.GOLD_LEAF );
 		string strHaveItem	= MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_DONATION_DIALOG_NUM, haveItem ).ToString();
 
 		WndLbl.CreateFunc(
@@ -203,14 +203,14 @@ public class GVWndGuildLeafDonate : WndBase
 		//////////////////
 		// 決定ボタン
 		//////////////////
-		int	nW	= MgrGVAtlas.WidthBtn( (int)GVAtlasInGame.E_ATL_BTN.GENERIC_SQU_M );
-		int	nH	= MgrGVAtlas.HeightBtn( (int)GVAtlasInGame.E_ATL_BTN.GENERIC_SQU_M );
+		int	nW	= MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.GENERIC_SQU );
+		int	nH	= MgrGVAtlas.HeightBtn( (int)E_SYS_BTN.GENERIC_SQU );
 
 		nW	= (int)(nW * 1.2f);
 
 		// With no leaves, a failure label takes the button's place at the same y, and
 		// UpdateDecideButton finds no button.
-		if( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)MgrGVSys.E_ITEM_ID.GOLDEN_LEAF ) > 0 ){
+		if( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.GOLD_LEAF ) > 0 ){
 			GVWndComBtn.CreateFunc(
 				new InfoWnd( ID_BTN_LEAF_DONATE, CalcWidth()/2- nW/2, CalcHeight()-nH-MY, nW, nH, this )
 				{ PARAM = new GVWPComBtn( E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_DICISION ) )} );

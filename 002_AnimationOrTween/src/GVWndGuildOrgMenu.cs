@@ -31,6 +31,11 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	
 	private int ID_WND_SEARCH   = MgrWnd.GetNewWindowID();
 	private int ID_WND_APPROVAL = MgrWnd.GetNewWindowID();
+	private int ID_WND_COMMON_INFO = MgrWnd.GetNewWindowID();
+
+	// ギルド詳細の位置 (GVWndGuildInfoMenu と同じ)
+	private const int LOC_X = 26;
+	private const int LOC_Y = 118;
 
 	private	Dictionary<int, string> m_htMenuButton;
 
@@ -102,7 +107,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		// MakeDetail returns without drawing anything for a player who has not joined, so enabling
 		// only restores the info panel for members.
 		if ( bEnable ) { MakeDetail(); }
-		else           { MgrWnd.FindDestroy( (int)GVWndGuildMenuBase.ID.COMMON_INFO ); }
+		else           { MgrWnd.FindDestroy( ID_WND_COMMON_INFO ); }
 
 		if ( m_htMenuButton != null )
 		{
@@ -133,11 +138,11 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		MgrWnd.FindDestroy( ID_WND_GUILD_MEMBER_LIST );
 		MgrWnd.CreateModal<GVWndGuildMemberList>( new InfoWnd( ID_WND_GUILD_MEMBER_LIST, START_X, START_Y, nWidth, nHeight, this ) {
 			PARAM = new GVCPGuildMemberList( _eMode )
-			, PARAM_SUBUI = new WndParamSubUI( 0, 0, GVWndGuildView.CHILD_WIDTH, GVWndGuildView.CHILD_HEIGHT, this, false )
+			, PARAM_SUBUI = new WndParamSubUI( 0, 0, GVWndGuildMenuBase.CalcWidth(), GVWndGuildMenuBase.CalcHeight(), this, false )
 			, ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND }, null, true );
 
 		// The menu stays hidden while the list is open. FUNC_WND_GUILD_MEMBER re-enables it on
-		// AFTER_DESTROY.
+		// CLOSE.
 		SetEnableMenu( false );
 	}
 
@@ -152,13 +157,13 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		if ( ! MgrGVPlayer.GUILD.IsJoin() ) { return; }
 
-		MgrWnd.FindDestroy( (int)GVWndGuildMenuBase.ID.COMMON_INFO );
+		MgrWnd.FindDestroy( ID_WND_COMMON_INFO );
 
 		int nWidth  = GVWndGuildCommonInfo.CalcWidth();
 		int nHeight = GVWndGuildCommonInfo.CalcHeight();
 		// Level and member count are cast to byte, so values above 255 wrap. For example, 300
 		// becomes 44.
-		MgrWnd.CreateWindow<GVWndGuildCommonInfo>( new InfoWnd( (int)GVWndGuildMenuBase.ID.COMMON_INFO, LOC_X, LOC_Y, nWidth, nHeight, this ) {
+		MgrWnd.CreateWindow<GVWndGuildCommonInfo>( new InfoWnd( ID_WND_COMMON_INFO, LOC_X, LOC_Y, nWidth, nHeight, this ) {
 			PARAM = new GVWGCommonInfo( MgrGVPlayer.GUILD.ID
 		                              , MgrGVPlayer.GUILD.NAME
 		                              , MgrGVPlayer.GUILD.LEADER_NAME
@@ -273,11 +278,11 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		int nWidth  = GVWndGuildCreate.CalcWidth(  eInput );
 		int nHeight = GVWndGuildCreate.CalcHeight( eInput );
 
-		MgrWnd.CreateSubUI<GVWndGuildCreate>( new InfoWndC( nWndID, GVWndGuildView.CHILD_X, GVWndGuildView.CHILD_Y, nWidth, nHeight, this ) {
+		MgrWnd.CreateSubUI<GVWndGuildCreate>( new InfoWndC( nWndID, 0, 0, nWidth, nHeight, this ) {
 			PARAM = eInput
 			, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
-			, PARAM_SUBUI = new WndParamSubUIC( 0, 0, GVWndGuildView.CHILD_WIDTH, GVWndGuildView.CHILD_HEIGHT, this )
-		}, (int)GVWndGuildView.SUBUI_BACK_TYPE.CLOSE_SLAVE );
+			, PARAM_SUBUI = new WndParamSubUIC( 0, 0, GVWndGuildMenuBase.CalcWidth(), GVWndGuildMenuBase.CalcHeight(), this )
+		}, 2 );
 	}
 
 	// callback ----------------------------------------------------
@@ -290,14 +295,14 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		if ( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			// Guild creation is refused during the cooldown and refused again if the player holds
-			// fewer guild items than NEED_ITEM. Both cases only show a message.
+			// fewer guild items than GUILD_CREATE_LAPIS_NUM. Both cases only show a message.
 			if ( MgrGVPlayer.GUILD.IsCoolDown() ) {
 				string strText = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_CREATE_ERROR_FAST );
 				GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, strText, DefsCol.UI, null ), CB_GUILD_CREATE, CB_GUILD_CREATE, true, true );
 				return true; 
 			}
 
-			if ( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_TYPE.GUILD ) < GVWndGuildView.NEED_ITEM ) {
+			if ( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_TYPE.GUILD ) < DefsLimit.GUILD_CREATE_LAPIS_NUM ) {
 				string strText = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_CREATE_ERROR_SHORT );
 				GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, strText, DefsCol.UI, null ), CB_GUILD_CREATE, CB_GUILD_CREATE, true, true );
 				return true;
@@ -318,21 +323,21 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		switch ( _type )
 		{
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildCreate.E_COM.SUBMIT:
 		{
 			GVWndGuildCreate wndOrg = MgrWnd.Find<GVWndGuildCreate>( ID_WND_CREATE );
 			// If the input window is already gone, the commit is swallowed and nothing is sent.
 			if ( wndOrg == null ) { return true; }
 
 			S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-			data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.CREATE;
+			data.COMMAND = (int)E_GUILD_ORGANIZE_COM.CREATE;
 			data.STR = wndOrg.GetGuildName();
 			data.PARAM = (int)wndOrg.GetPolicy();
 			MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, data );
 			return true;
 		}
 		
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildCreate.E_COM.CLOSE:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_CREATE );
 			return true;
@@ -356,7 +361,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		switch ( _type )
 		{
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildCreate.E_COM.SUBMIT:
 		{
 			GVWndGuildCreate wndOrg = MgrWnd.Find<GVWndGuildCreate>( ID_WND_CHANGE_NAME );
 			if ( wndOrg == null ) { return true; }
@@ -372,14 +377,14 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 			}
 
 			S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-			data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.UPDATE_NAME;
+			data.COMMAND = (int)E_GUILD_ORGANIZE_COM.CHANGE_NAME;
 			data.STR = wndOrg.GetGuildName();
 			data.PARAM = (int)wndOrg.GetPolicy();
 			MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, data );
 			return true;
 		}
 		
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildCreate.E_COM.CLOSE:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_CHANGE_NAME );
 			return true;
@@ -401,7 +406,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		switch ( _type )
 		{
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildCreate.E_COM.SUBMIT:
 		{
 			GVWndGuildCreate wndOrg = MgrWnd.Find( ID_WND_CHANGE_POLICY ) as GVWndGuildCreate;
 			if ( wndOrg == null ) { return true; }
@@ -417,7 +422,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 			}
 
 			S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-			data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.UPDATE_POLICY;
+			data.COMMAND = (int)E_GUILD_ORGANIZE_COM.CHANGE_POLICY;
 			// The current name goes along with the new motto, as the name change also sends the
 			// current motto.
 			data.STR = wndOrg.GetGuildName();
@@ -426,7 +431,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 			return true;
 		}
 		
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildCreate.E_COM.CLOSE:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_CHANGE_POLICY );
 			return true;
@@ -457,19 +462,19 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		switch ( _type )
 		{
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildCreate.E_COM.SUBMIT:
 		{
 			GVWndGuildCreate wndOrg = MgrWnd.Find<GVWndGuildCreate>( ID_WND_DESTROY );
 			if ( wndOrg == null ) { return true; }
 
 			S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-			data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.DESTROY;
+			data.COMMAND = (int)E_GUILD_ORGANIZE_COM.DESTROY;
 			data.STR = wndOrg.GetGuildName();
 			MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, data );
 			return true;
 		}
 		
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildCreate.E_COM.CLOSE:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_DESTROY );
 			return true;
@@ -492,13 +497,13 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		switch ( _type )
 		{
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildCreate.E_COM.SUBMIT:
 		{
 			GVWndGuildCreate wndOrg = MgrWnd.Find<GVWndGuildCreate>( ID_WND_LEAVE );
 			if ( wndOrg == null ) { return true; }
 
 			S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-			data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.WITHDRAW;
+			data.COMMAND = (int)E_GUILD_ORGANIZE_COM.LEAVE;
 			// WITHDRAW with PARAM 0 leaves the joined guild. PARAM 1 in CB_YN_GUILD_AP_CANCEL_Y
 			// cancels a pending application instead.
 			data.PARAM = 0;
@@ -507,7 +512,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 			return true;
 		}
 		
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildCreate.E_COM.CLOSE:
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy( ID_WND_LEAVE );
 			return true;
@@ -534,7 +539,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		switch ( _type )
 		{
 		// The list window is removed and its lock released before the menu is shown again.
-		case (int)MgrWnd.CB_TYPE.AFTER_DESTROY:
+		case (int)GVWndGuildMemberList.E_COM.CLOSE:
 			MgrWnd.FindDestroy( ID_WND_GUILD_MEMBER_LIST );
 			MgrWnd.LockDel();
 			SetEnableMenu( true );			
@@ -576,12 +581,12 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 		GVWndPlayerStatus.NotifyUpdate();
 
-		GVWndGuildCommonInfo wndOrg = MgrWnd.Find( (int)GVWndGuildMenuBase.ID.COMMON_INFO ) as GVWndGuildCommonInfo;
+		GVWndGuildCommonInfo wndOrg = MgrWnd.Find( ID_WND_COMMON_INFO ) as GVWndGuildCommonInfo;
 		// The common info window gets the response first. If it handles it, the result check,
 		// LockDel and PostUpdate below are skipped.
 		if ( wndOrg != null && wndOrg.CallbackCommonInfo( _proto, _param ) ) { return true; }
 
-		if ( data.RESULT != (int)E_GUILD_RESULT.OK )
+		if ( data.RESULT != (int)E_GUILD_RESULT.SUCCESS )
 		{
 			GVWndGuildView.ErrorHandle( (E_GUILD_RESULT)data.RESULT );
 			return true;
@@ -632,19 +637,19 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		switch ( _type )
 		{
 		// Cancel only re-shows the menu buttons that were hidden when the search window opened.
-		case (int)WndParamWindow.CB_TYPE.CANCEL:
+		case (int)GVWndGuildSearch.E_COM.CLOSE:
 			MgrWnd.FindDestroy( ID_WND_SEARCH );
 			SetEnableMenu( true );
 			return true;
 
 		// Back closes the search window and rebuilds the view through PostUpdate rather than just
 		// showing the old menu again.
-		case (int)WndParamWindow.CB_TYPE.BACK:
+		case (int)GVWndGuildSearch.E_COM.UPDATE:
 			MgrWnd.FindDestroy( ID_WND_SEARCH );
 			PostUpdate();
 			return true;
 
-		case (int)WndParamWindow.CB_TYPE.COMMIT:
+		case (int)GVWndGuildSearch.E_COM.SEARCH:
 
 			GVWndGuildSearch wnd = MgrWnd.Find<GVWndGuildSearch>( ID_WND_SEARCH );
 			if ( wnd == null ) { return true; }
@@ -702,7 +707,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	protected void CB_YN_GUILD_AP_CANCEL_Y( object _param )
 	{
 		S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-		data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.WITHDRAW;
+		data.COMMAND = (int)E_GUILD_ORGANIZE_COM.LEAVE;
 		// PARAM 1 picks the application-cancel form of WITHDRAW. No guild name is sent, unlike the
 		// leave path.
 		data.PARAM = 1;
@@ -719,7 +724,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		MgrWnd.CreateModal<GVWndGuildApproval>( new InfoWnd( ID_WND_APPROVAL, nStartX, nStartY, nWidth, nHeight, this ) {
 			PARAM = eApproval
 			, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
-			, PARAM_SUBUI = new WndParamSubUI( 0, 0, GVWndGuildView.CHILD_WIDTH, GVWndGuildView.CHILD_HEIGHT, this, false )
+			, PARAM_SUBUI = new WndParamSubUI( 0, 0, GVWndGuildMenuBase.CalcWidth(), GVWndGuildMenuBase.CalcHeight(), this, false )
 			, ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND
 		}, null, true );
 
@@ -732,7 +737,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		{
 		// Closing the approval window clears the modal and the lock, then restores the menu
 		// without contacting the server.
-		case (int)MgrWnd.CB_TYPE.AFTER_DESTROY:
+		case (int)GVWndGuildApproval.E_COM.CLOSE:
 			MgrWnd.FindDestroy( ID_WND_APPROVAL );
 			MgrWnd.CloseModal();
 			MgrWnd.LockDel();
@@ -745,12 +750,12 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 		// A change made inside the approval window closes it and rebuilds the view through
 		// PostUpdate, so profile and ranking are refreshed.
-		case (int)GVCPGuildApproval.E_RESULT.CHANGED:
+		case (int)GVWndGuildApproval.E_COM.UPDATE:
 			MgrWnd.FindDestroy( ID_WND_APPROVAL );
 			MgrWnd.CloseModal();
 			MgrWnd.LockDel();
 
-			// Same re-registration as on AFTER_DESTROY; both paths that close the approval window
+			// Same re-registration as on CLOSE; both paths that close the approval window
 			// must restore this handler.
 			MgrGVProtcol.RegCallBack( E_PROTO.GUILD_ORGANIZE, CB_GUILD_ORGANIZE_S );
 
@@ -794,7 +799,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	protected static void CB_SUBLEADER_RESIGN_Y( object _param )
 	{
 		S_SEND_GUILD_ORGANIZE_DATA data = new S_SEND_GUILD_ORGANIZE_DATA();
-		data.COMMAND = (int)GVCPGuildOrganize.E_COMMAND.SUBLEADER_RESIGN;
+		data.COMMAND = (int)E_GUILD_ORGANIZE_COM.SUBLEADER_RESIGN;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE, data );
 	}
 }

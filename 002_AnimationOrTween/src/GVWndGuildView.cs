@@ -249,14 +249,14 @@ public class GVWndGuildView : GVWndViewBase {
 	static protected void CB_NOTICE_CHANGE_LEADER_Y( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_YES;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.APPROVAL_CHANGE_LEADER;
 		sData.PARAM = MgrGVPlayer.GUILD.LEADER_ID;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
 	static protected void CB_NOTICE_CHANGE_LEADER_N( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_NO;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.DENY_CHANGE_LEADER;
 		sData.PARAM = MgrGVPlayer.GUILD.LEADER_ID;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
@@ -266,7 +266,7 @@ public class GVWndGuildView : GVWndViewBase {
 	static protected void CB_NOTICE_CONFIRM( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_CONFIRM;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.CONFIRM_NOTICE;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
 
