@@ -332,4 +332,7 @@ public class GVChildHomebaseConquestOfficer : ChildBase
 		PostCommand( ID, _type, _param );
 		return true;
 	}
+
+	// 遠征に出せるオフィサーの最大数 (OFFICER_UID1～5)
+	public const int MAX_CONQUEST = 5;
 }

@@ -105,7 +105,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		// The chart is centred on (CX_CHART, CY_CHART). A width of 528 places its left edge at 292
 		// - 264 = 28.
 		childInfo.PARAM_SUBUI	= new WndParamSubUI(nChartX - width / 2, nChartY - height / 2, width, height, this, false);
-		MgrWnd.CreateSubUI<GVChildHomebaseChart>(childInfo, (int)MgrWnd.E_CREATE_LAYER.FIX_TOP);
+		MgrWnd.CreateSubUI<GVChildHomebaseChart>(childInfo, 2);
 
 		// もどる
 		int width_btn = GVWPComBtnFlex.WidthBtn(E_SYS_BTN.GENERIC_SQU);
@@ -182,7 +182,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		// The sub-UI frame starts at y 0 and is Y_BATTLE taller than the window, so it also covers
 		// the strip above the battle window.
 		childInfo.PARAM_SUBUI	= new WndParamSubUIC(X_BATTLE, 0, W_BATTLE, H_BATTLE + Y_BATTLE);
-		WndBase subWnd			= MgrWnd.CreateSubUI<WndBase>(childInfo, (int)MgrWnd.E_CREATE_LAYER.FIX_TOP);
+		WndBase subWnd			= MgrWnd.CreateSubUI<WndBase>(childInfo, 2);
 
 		// 情報地点情報取得
 		int nPointType = MgrGVPlayer.FLEET.POINT_ID;
@@ -269,7 +269,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		childInfo.PARAM = wp;
 		childInfo.PARAM_SUBUI = new WndParamSubUI(WIN_SELECT_X, WIN_SELECT_Y, width, height+GVWndRuinList.CalcBtnMargin(), null, false);
 		childInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
-		MgrWnd.CreateSubUI<GVWndRuinList>(childInfo, (int)MgrWnd.E_CREATE_LAYER.FIX_TOP);
+		MgrWnd.CreateSubUI<GVWndRuinList>(childInfo, 2);
 	}
 
 
@@ -284,7 +284,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 			{ANIME_TYPE=InfoWnd.E_OPEN_ANIME.EXPAND, 
 				PARAM = new GVWPRuinConfirm(m_nSelectPointID, GVWPRuinConfirm.E_MODE.CONQUEST), 
 				PARAM_SUBUI = new WndParamSubUIC(0, BTL_INFO_Y, GVWndRuinConfirm.CalcWidth(), GVWndRuinConfirm.CalcHeight())
-			}, (int)MgrWnd.E_CREATE_LAYER.FIX_TOP);
+			}, 2);
 	}
 
 
@@ -337,7 +337,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		MgrWnd.LockAdd();
 		childInfo.PARAM = sp;
 		childInfo.PARAM_SUBUI = new WndParamSubUIC(0, BTL_INFO_Y, GVChildPortInfo.CalcDialogWidth(), GVChildPortInfo.CalcDialogHeight());
-		MgrWnd.CreateSubUI<GVChildPortInfo>(childInfo, (int)MgrWnd.E_CREATE_LAYER.FIX_TOP);
+		MgrWnd.CreateSubUI<GVChildPortInfo>(childInfo, 2);
 	}
 
 
@@ -383,9 +383,9 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	protected bool FUNC_CHILD_CHART(int _type, object _param)
 	{
 		switch (_type) {
-		// A chart click opens the ruin confirm dialog for the clicked point, while UPDATED opens
+		// A ruin point click opens the ruin confirm dialog for the clicked point, while a city point opens
 		// the city dialog instead. Once the chart reports IS_FINISH, both are ignored.
-		case (int)GVChildHomebaseChart.E_COM.CLICK:
+		case (int)GVChildHomebaseChart.E_COM.RUINPOINT:
 			{
 				GVChildHomebaseChart wnd = MgrWnd.Find(ID_CHILD_CHART) as GVChildHomebaseChart;
 				if (wnd != null && wnd.IS_FINISH) {
@@ -398,7 +398,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 				CreateRuinSelectDialog();
 			}
 			return true;
-		case (int)GVChildHomebaseChart.E_COM.UPDATED:
+		case (int)GVChildHomebaseChart.E_COM.CITYPOINT:
 			{
 				GVChildHomebaseChart wnd = MgrWnd.Find(ID_CHILD_CHART) as GVChildHomebaseChart;
 				if (wnd != null && wnd.IS_FINISH) {
@@ -421,7 +421,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	/// <returns>booleanの値</returns>
 	protected bool FUNC_BTN_RETURN(int _type, object _param)
 	{
-		if (_type == (int)MgrWnd.E_REL_COM.MOUSEREP_RELEASE) {
+		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 			// The return is posted as E_COM.RETURN to this window's own ID, and the owner of that
 			// command handles the actual close.
 			PostCommand(ID, (int)E_COM.RETURN, _param);
@@ -437,7 +437,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	/// <returns>booleanの値</returns>
 	protected bool FUNC_BTN_BATTLE(int _type, object _param) //戦力
 	{
-		if (_type == (int)MgrWnd.E_REL_COM.MOUSEREP_RELEASE)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_BATTLE);
@@ -456,7 +456,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	protected bool FUNC_WND_RUININFO(int _type, object _param)
 	{
 		switch (_type) {
-		case (int)GVWndRuinConfirm.E_COM.GO:
+		case (int)GVWndRuinConfirm.E_COM.DEPT_GO:
 			// The lock from CreateRuinSelectDialog is released here, and SendConquest takes a new
 			// one for the server request.
 			MgrWnd.LockDel();
@@ -469,13 +469,13 @@ public class GVWndHomeBaseDeptConquest : WndBase
 
 			SendConquest(E_HOMEBASE_CONQUEST_TYPE.ADVENTURE, m_nSelectPointID);
 			return true;
-		case (int)GVWndRuinConfirm.E_COM.BACK:
+		case (int)GVWndRuinConfirm.E_COM.DEPT_CANCEL:
 			// ウィンドを破棄して、遺跡選択の確認ダイアログに戻る
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_RUININFO);
 			Show();
 			return true;
-		case (int)GVWndRuinConfirm.E_COM.CHANGE:
+		case (int)GVWndRuinConfirm.E_COM.DETAIL:
 			// ウィンドを破棄して、一覧ダイアログを作る
 			MgrWnd.LockDel();
 			MgrWnd.FindDestroy(ID_WND_RUININFO);
@@ -495,7 +495,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	/// <returns>booleanの値</returns>
 	protected bool FUNC_WND_CITYINFO(int _type, object _param)
 	{
-		if (_type == (int)GVChildPortInfo.E_COM.INVESTMENT) {
+		if (_type == (int)GVChildPortInfo.E_COM.CONQUEST) {
 			// This releases the lock from CreateCitySelectDialog before the yes/no prompt opens.
 			MgrWnd.LockDel();
 			string msg = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_TIME_YN, 6);
@@ -540,7 +540,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 	/// <returns>booleanの値</returns>
 	protected bool FUNC_WND_RUIN_LIST(int _type, object _param)
 	{
-		if (_type == (int)GVWndRuinList.E_COM.BUTTON_SELECT)
+		if (_type == (int)GVWndRuinList.E_COM.UPDATE)
 		{
 			// The selected ruin ID arrives as an object and is parsed from its string form, so a
 			// non-numeric value throws.
@@ -548,7 +548,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 			return true;
 		}
 
-		if (_type == (int)GVWndRuinList.E_COM.RETURN)
+		if (_type == (int)GVWndRuinList.E_COM.CLOSE)
 		{
 			CreateRuinSelectDialog();
 		}

@@ -205,13 +205,13 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 			}
 
 			// クエストのオフィサーは出ない
-			if(MgrGVPlayer.HOMEBASE.IsConquestOfficer(rFixCard.OFFICER_ID) == true)
+			if(MgrGVPlayer.HOMEBASE.IsConquestOfficer((ushort)rFixCard.OFFICER_ID) == true)
 			{
 				continue;
 			}
 
 			// 派遣オフィサーは出ない
-			if(MgrGVPlayer.HOMEBASE.IsHomebaseOfficer(rFixCard.OFFICER_ID, m_eOfficerType) == true)
+			if(MgrGVPlayer.HOMEBASE.IsHomebaseOfficer((ushort)rFixCard.OFFICER_ID, m_eOfficerType) == true)
 			{
 				continue;
 			}
@@ -368,9 +368,9 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 			rCaptain = MgrGVPlayer.CARD_LIST.FindHomebase(MgrGVPlayer.HOMEBASE.GetOfficerUID(m_eOfficerType));		
 		}
 
-		IWIconSpr rDefIcon = new IWIconSpr((int)E_SYS_ICON.ARMY_ATTACK,0, 0, nWidth, nWidth, rAdjutantWnd);
-		IWIconSpr rWarIcon = new IWIconSpr((int)E_SYS_ICON.ARMY_DEFENCE,0, 0, nWidth, nWidth, rAdjutantWnd);
-		IWIconSpr rTraIcon = new IWIconSpr((int)E_SYS_ICON.ARMY_ARMAMENT,0, 0, nWidth, nWidth, rAdjutantWnd);
+		IWIconSpr rDefIcon = new IWIconSpr((int)E_SYS_ICON.GEN_ADV,0, 0, nWidth, nWidth, rAdjutantWnd);
+		IWIconSpr rWarIcon = new IWIconSpr((int)E_SYS_ICON.GEN_BTL,0, 0, nWidth, nWidth, rAdjutantWnd);
+		IWIconSpr rTraIcon = new IWIconSpr((int)E_SYS_ICON.GEN_TRD,0, 0, nWidth, nWidth, rAdjutantWnd);
 		
 		InfoWndLbl rDefParaInfo = null;
 		InfoWndLbl rWarParaInfo = null;
@@ -432,7 +432,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 		InfoWnd rSkillInfo = new InfoWnd(0, 0, nSkillWidth, nSkillHeight, rAdjutantWnd);
 
 		GVCPOfficerSkill.E_MODE kOfficerMode = (bAdjutant == true) ?
-												GVCPOfficerSkill.E_MODE.LARGE_RESERVE_LEADER :
+												GVCPOfficerSkill.E_MODE.LARGE_RESERVE :
 												GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN;
 		
 		rSkillInfo.PARAM = new GVCPOfficerSkill(kOfficerMode ,rAdjutant.UID);
@@ -643,7 +643,7 @@ public class GVWndHomebaseAdjutantOrganize : WndBase
 
 	protected bool FUNC_WND_ORGANIZE(int _type, object _param)
 	{
-		if(_type == (int)GVChildOfficerSelectList.E_COM.SELECT)
+		if(_type == (int)E_COMMAND_TYPE.GRID_SELECT)
 		{
 			S_INFO_CARD rCard = MgrGVPlayer.CARD_LIST.Find((UInt64)_param);
 			

@@ -47,7 +47,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         base.Update();
         S_INFO_HOMEBASE_CONQUEST homebaseConquest = MgrGVPlayer.HOMEBASE.CONQUEST;
-        if (homebaseConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.CONQUESTING)
+        if (homebaseConquest.STATUS == (int)E_HOMEBASE_CONQUEST_STATUS.CONQUEST)
         {
             // END_DATE is parsed every frame while a mission runs; a string that DateTime.Parse
             // cannot read throws here, inside Update.
@@ -59,7 +59,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
             {
                 // This runs once per mission, because after the change the CONQUESTING check above
                 // no longer passes.
-                homebaseConquest.SetConquestStatus((int)E_HOMEBASE_CONQUEST_STATUS.CONQUESTED);
+                homebaseConquest.SetConquestStatus((int)E_HOMEBASE_CONQUEST_STATUS.WAIT_RESULT);
                 // Only the flag is set here; the menu is rebuilt later, when the base class acts
                 // on m_bInvalidate.
                 m_bInvalidate = true;
@@ -137,22 +137,22 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
         MgrWnd.FindDestroy(ID_BTN_CONQUEST_REPORT);
         
         Dictionary<int, string> htMenu = new Dictionary<int, string>();
-        // Which buttons appear depends only on the status. NONE and ORGANIZED show organize and
-        // the three mission buttons, CONQUESTING shows only cancel, and CONQUESTED shows only the
+        // Which buttons appear depends only on the status. INVALID and WAIT_CONQUEST show organize and
+        // the three mission buttons, CONQUEST shows only cancel, and WAIT_RESULT shows only the
         // report button. Any other status gives an empty menu.
         switch (MgrGVPlayer.HOMEBASE.CONQUEST.STATUS)
         {
-            case (int)E_HOMEBASE_CONQUEST_STATUS.NONE:
-            case (int)E_HOMEBASE_CONQUEST_STATUS.ORGANIZED:
+            case (int)E_HOMEBASE_CONQUEST_STATUS.INVALID:
+            case (int)E_HOMEBASE_CONQUEST_STATUS.WAIT_CONQUEST:
                 htMenu.Add(ID_BTN_ORGANIZE, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_EXPEND_FORMATION));
                 htMenu.Add(ID_BTN_CONQUEST_BP, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_EXPEND_BP));
                 htMenu.Add(ID_BTN_CONQUEST_CP, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_EXPEND_CP));
                 htMenu.Add(ID_BTN_CONQUEST_AP, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_EXPEND_AP));
                 break;
-            case (int)E_HOMEBASE_CONQUEST_STATUS.CONQUESTING:
+            case (int)E_HOMEBASE_CONQUEST_STATUS.CONQUEST:
                 htMenu.Add(ID_BTN_CONQUEST_CANCEL, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_EXPEND_STOP));
                 break;
-            case (int)E_HOMEBASE_CONQUEST_STATUS.CONQUESTED:
+            case (int)E_HOMEBASE_CONQUEST_STATUS.WAIT_RESULT:
                 htMenu.Add(ID_BTN_CONQUEST_REPORT, MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_GET_REPORT));
                 break;
         }
@@ -515,7 +515,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
     {
         switch (_type)
         {
-            case (int)GVCPHomebaseDeptConquest.E_COM.CONQUEST:
+            case (int)GVWndHomeBaseDeptConquest.E_COM.UPDATED:
                 MgrWnd.FindDestroy(ID_WND_DEPT_MAIN);
                 MgrWnd.FindDestroy(ID_WND_DEPT_CONQUEST);
 
@@ -523,7 +523,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
                 // posted to this window to rebuild the menu.
                 PostCommand(ID, (int)GVWndHomebaseMenuBase.E_COM.UPDATE, _param);
                 return true;
-            case (int)GVCPHomebaseDeptConquest.E_COM.CLOSE:
+            case (int)GVWndHomeBaseDeptConquest.E_COM.RETURN:
                 MgrWnd.FindDestroy(ID_WND_DEPT_MAIN);
                 MgrWnd.FindDestroy(ID_WND_DEPT_CONQUEST);
                 SetEnableMenu(true);

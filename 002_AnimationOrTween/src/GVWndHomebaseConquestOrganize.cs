@@ -107,7 +107,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 		MgrGVProtcol.RegCallBack(E_PROTO.HOMEBASE_CONQUEST_SETTING, CB_CONQUEST_SETTING_S, null);
 
 		//ガイドメッセージ
-		GVWndFooter footer = MgrWnd.Find((int)WND_BASE_ID.POPUP_ADDITIONAL_LOWER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_CONQ_02));
 
 		base.OnCreate();
@@ -189,7 +189,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
             {
                 continue;
             }
-            if (MgrGVPlayer.HOMEBASE.IsHomebaseOfficer(rDataCard.OFFICER_ID, E_HOMEBASE_OFFICER_TYPE.INVALID))
+            if (MgrGVPlayer.HOMEBASE.IsHomebaseOfficer((ushort)rDataCard.OFFICER_ID, E_HOMEBASE_OFFICER_TYPE.INVALID))
             {
                 continue;
             }
@@ -385,7 +385,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
     //-------------------------------
     protected bool FUNC_WND_CONQUEST( int _type, object _param )
 	{
-		if( _type == (int)GVChildHomebaseConquestOfficer.E_COM.DROP_UID )
+		if( _type == (int)E_COMMAND_TYPE.DRAG_RELEASE )
 		{
 			// A drop on the expedition row carries the UID of an officer being dragged out of it.
 			MoveToCommissionList((ulong)_param);
@@ -395,7 +395,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 
 	protected bool FUNC_WND_ORGANIZE( int _type, object _param )
 	{
-		if( _type == (int)GVChildHomebaseConquestOrganizeOfficer.E_COM.DROP_UID )
+		if( _type == (int)E_COMMAND_TYPE.DRAG_RELEASE )
 		{
 			MoveToConquestList((ulong)_param);
 			return true;
@@ -735,7 +735,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 		{
 			sendData.OFFICER_UID[i] = 0;
 		}
-		sendData.CATEGORY = (byte)GVUtil.E_CHANGE.INVALID;
+		sendData.CATEGORY = (byte)0;
 		sendData.SHIP_UID = m_rConquestShipUID.ID ;
 		MgrGVProtcol.Send(E_PROTO.HOMEBASE_CONQUEST_SETTING, sendData);
 	}

@@ -263,7 +263,7 @@ public class GVWndHomebaseConquestResult : WndBase
 
 	protected bool FUNC_WND_CHILD( int _type, object _param )
 	{
-		if( _type == (int)GVChildHomebaseConquestResult.E_COM.CLOSE )
+		if( _type == (int)GVChildHomebaseConquestResult.E_COM.CONFIRM )
 		{
 			MgrWnd.CloseModal(true);
 			S_RECV_HOMEBASE_CONQUEST_RESULT_DATA sConquestResult = MgrGVRecv.GetHomebaseConquestResultData();

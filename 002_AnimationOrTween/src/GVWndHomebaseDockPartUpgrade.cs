@@ -487,7 +487,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 			{
 				PARAM = rSrcShipPart,
 				PARAM_SUBUI = new WndParamSubUI( ( int ) ( rResult.x - fHW ), ( int ) ( rResult.y - fHH ), nW, nH, this, false ),
-			}, ( int ) MgrSystem.SUBUI_ORDER.THIRD );
+			}, 2 );
 			
 		}
 		else
@@ -671,7 +671,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	
 	private bool FUNC_WND_FILTER( int _type, object _param )
 	{
-		if ( _type == ( int ) WndUtilCombo.E_COM.CHANGE )
+		if ( _type == ( int ) E_COMMAND_TYPE.COMBO_CHANGE )
 		{
 			// The combo passes the selected kind as an object, so it is parsed from its string
 			// form.
@@ -689,8 +689,8 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	{
 		switch ( _type )
 		{
-			case ( int ) GVChildGridShipPart.E_COM.HOVER:
-			case ( int ) GVChildGridShipPart.E_COM.CLICK:
+			case ( int ) E_COMMAND_TYPE.OVER_ON:
+			case ( int ) E_COMMAND_TYPE.COMMAND:
 	
 				if ( MgrGVSE.IsPlay( E_SE.SELECT ) == false && MgrGVSE.IsPlay( E_SE.SWIPE ) == false )
 				{
@@ -718,7 +718,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 				
 				return true;
 			
-			case ( int ) GVChildGridShipPart.E_COM.HOVER_FIN:
+			case ( int ) E_COMMAND_TYPE.RECEIVE:
 				
 				if ( MgrGVSE.IsPlay( E_SE.SWIPE ) == false )
 				{
@@ -789,9 +789,9 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 				return true;
 				
 			
-			case ( int ) GVChildGridShipPart.E_COM.CLICK_GLOBAL:
+			case ( int ) E_COMMAND_TYPE.DRAG_RELEASE:
 
-				WndBase rWallWnd = MgrWnd.FindAttr( MgrInput.Inst.GetMousePos(), ( int ) MgrSystem.PAGE_ORDER.WALL );
+				WndBase rWallWnd = MgrWnd.FindAttr( MgrInput.Inst.GetMousePos(), 16 );
 				
 				// A release over the base slot is treated as cancelling the drag rather than
 				// removing the part.
@@ -819,7 +819,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	{
 		S_FIX_SHIP_PARTS rFixShipParts = MgrGVFix.FindDataShipParts(m_arBaseParts[ 0 ].ID);
 
-		if ( _type == ( int ) GVWndComBtn.E_COM.CLICK_LEFT )
+		if ( _type == ( int ) E_COMMAND_TYPE.COMMAND )
 		{
 			// A part that has already been upgraded first gets an extra retry warning. Only after
 			// the player accepts does the normal cost confirmation appear.
@@ -850,7 +850,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	{
 		S_FIX_SHIP_PARTS rFixShipParts = MgrGVFix.FindDataShipParts( m_arBaseParts[ 0 ].ID );
 
-		if ( _type == ( int ) GVWndComBtn.E_COM.CLICK_LEFT )
+		if ( _type == ( int ) E_COMMAND_TYPE.COMMAND )
 		{
 			if ( m_arBaseParts[ 0 ].UPGRADE_COUNT > 0 )
 			{
@@ -911,7 +911,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 			{
 				PARAM = rRecvData,
 				PARAM_SUBUI = new WndParamSubUIC( 0, 0, 960, 600 ),
-			}, ( int ) MgrSystem.SUBUI_ORDER.THIRD );
+			}, 2 );
 		
 		return true;
 
@@ -919,7 +919,7 @@ public class GVWndHomebaseDockPartUpgrade : WndBase
 	
 	protected bool FUNC_RETURN( int _type, object _param )
 	{
-		if ( _type == ( int ) GVWndComBtnR.E_COM.CLICK_LEFT )
+		if ( _type == ( int ) E_COMMAND_TYPE.COMMAND )
 		{
 			PostCommand( this.ID, ( int ) E_COM.CLOSE, _param );
 			return true;

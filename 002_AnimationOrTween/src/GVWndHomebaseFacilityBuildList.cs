@@ -162,7 +162,7 @@ public class GVWndHomebaseFacilityBuildList : WndBase
 	//-------------------------------------------
 	protected bool FUNC_CHILD_FACILITY_LIST( int _type,object _param )
 	{
-		if( _type == (int)GVChildListHomebaseFacilityBuild.E_COM.SELECT )
+		if( _type == (int)E_COMMAND_TYPE.LIST_SELECT )
 		{
 			// A SELECT command must carry a GVSPItemHomebaseFacilityBuild with a FACILITY set;
 			// disabled padding items have a null facility.
