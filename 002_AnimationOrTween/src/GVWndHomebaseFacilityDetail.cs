@@ -63,7 +63,7 @@ public class GVWndHomebaseFacilityDetail : GVWndHomebaseFacilityDetailBase
 
 		// The main base, sub bases and ordinary facilities get different button sets; only the
 		// main base can show the relocate button, and only in RELOCATE status.
-		if(cSP.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.HOMEBASE)
+		if(cSP.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID)
 		{
 			if(cSP.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.RELOCATE)
 			{
@@ -435,7 +435,7 @@ public class GVWndHomebaseFacilityDetail : GVWndHomebaseFacilityDetailBase
 	protected void CB_CONFIRM_RELOCATE( object _param )
 	{
 		S_SEND_HOMEBASE_ACTION_DATA	sendData = new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (int)GS_PROTO_DEF.HOMEBASE_ACTION_TYPE.HOMEBASE_RELOCATE_REQ;
+		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.RELOCATE;
 		sendData.VALUE = new int[1];
 		// The YesNo dialog returns the POINT_BASE_ID it was given, so _param must be an int here;
 		// the cast throws if the dialog is ever created with another parameter type.
@@ -489,7 +489,7 @@ public class GVWndHomebaseFacilityDetail : GVWndHomebaseFacilityDetailBase
 	protected void CB_UPGRADE_HOMEBASE_Y( object _param )
 	{
 		S_SEND_HOMEBASE_ACTION_DATA	sendData = new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (int)GS_PROTO_DEF.HOMEBASE_ACTION_TYPE.HOMEBASE_EXTENSION_ADD_REQ;
+		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.EXTENSION;
 		MgrGVProtcol.Send(  E_PROTO.HOMEBASE_ACTION, sendData );
 
 	}
@@ -512,7 +512,7 @@ public class GVWndHomebaseFacilityDetail : GVWndHomebaseFacilityDetailBase
 	protected void CB_UPGRADE_CANCEL_HOMEBASE_Y( object _param )
 	{
 		S_SEND_HOMEBASE_ACTION_DATA	sendData = new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (int)GS_PROTO_DEF.HOMEBASE_ACTION_TYPE.HOMEBASE_EXTENSION_CANCEL_REQ;
+		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.EXTENSION_CANCEL;
 		MgrGVProtcol.Send(  E_PROTO.HOMEBASE_ACTION, sendData );
 	}
 
@@ -542,7 +542,7 @@ public class GVWndHomebaseFacilityDetail : GVWndHomebaseFacilityDetailBase
 				// other facilities create their cancel buttons under different IDs; disabling the
 				// wrong ID would leave a live cancel button next to the confirm button.
 				int			iOldBtnID = ID_BTN_FACILITY_UPGRADE_CANCEL;
-				if(cSP.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.HOMEBASE)
+				if(cSP.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID)
 				{
 					iOldBtnID = ID_BTN_HOMEBASE_UPGRADE_CANCEL;
 				}

@@ -144,9 +144,9 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 	/// </summary>
 	protected bool IsEnableExecButton_Homebase()
 	{
-		// Base actions are allowed only while the base is READY.
+		// Base actions are allowed only while the base is idle (INVALID).
 		E_HOMEBASE_STATUS status = (E_HOMEBASE_STATUS)MgrGVPlayer.HOMEBASE.STATE;
-		if( status != E_HOMEBASE_STATUS.READY )
+		if( status != E_HOMEBASE_STATUS.INVALID )
 			return false;
 		
 		GVSPItemHomebaseFacilityInfo info = GetParam<GVSPItemHomebaseFacilityInfo>();
@@ -268,7 +268,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 				MgrWnd.FindDestroy( ID_WND_DESTROY_SELECT );
 				
 				string mes = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_DO_LV_DWN_YN );
-				byte destroy_type = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.FACILITY_LEVELDOWN;
+				byte destroy_type = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_LV_DOWN;
 				GVWndYesNo.Create( new WndParamYesNo(
 					WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI, destroy_type ),
 					(param) => CB_ACTION_YES(param),
@@ -282,7 +282,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 				MgrWnd.FindDestroy( ID_WND_DESTROY_SELECT );
 				
 				string mes = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_EQUIP_DESTORY_YN );
-				byte destroy_type = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.FACILITY_DESTROY;
+				byte destroy_type = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_REMOVE;
 				GVWndYesNo.Create( new WndParamYesNo(
 					WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI, destroy_type ),
 					(param) => CB_ACTION_YES(param),
@@ -327,7 +327,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 				{
 					//「施設の拡張を行いますか」
 					string mes = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_DO_EXTENDING_YN );
-					byte destroy_type = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.HOMEBASE_FACILITY_EXTENDING;
+					byte destroy_type = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_LV_UP;
 					GVWndYesNo.Create( new WndParamYesNo(
 						WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI, destroy_type ),
 						(param) => CB_ACTION_YES(param),
@@ -351,7 +351,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 			{
 				//「施設拡張をキャンセルしますか」
 				string mes = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_CANCEL_YN );
-				byte cacel_type = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.FACILITY_CANCEL;
+				byte cacel_type = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_LV_UP_CANCEL;
 				GVWndYesNo.Create( new WndParamYesNo(
 					WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI, cacel_type ),
 					(param) => CB_ACTION_YES(param),
@@ -390,7 +390,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 				
 				// The default action finishes facility work; a parameter whose type is INVALID
 				// means a base upgrade.
-				data.ACTION_TYPE = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.FACILITY_FINISH;
+				data.ACTION_TYPE = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_LIST_UPDATE;
 				
 				// 施設種別が無い時は、基地更新扱いで処理する
 				GVSPItemHomebaseFacilityInfo info = GetParam<GVSPItemHomebaseFacilityInfo>();
@@ -399,7 +399,7 @@ public class GVWndHomebaseFacilityDetailBase : WndBase {
 				{
 					if( info.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID )
 					{
-						data.ACTION_TYPE = (byte)GVWPYesNo.E_CONFIRM_DESTROY_TYPE.HOMEBASE_UPGRADE;
+						data.ACTION_TYPE = (byte)E_HOMEBASE_ACTION_TYPE.EXTENSION_RESULT;
 					}
 				}
 				

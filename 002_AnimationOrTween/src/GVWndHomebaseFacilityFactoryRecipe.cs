@@ -429,7 +429,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 			// デベロップ更新は通信必要
 			S_SEND_HOMEBASE_ACTION_DATA rSend = new S_SEND_HOMEBASE_ACTION_DATA();
 			// The update request sends only the action type, with no sub type and no recipe ID.
-			rSend.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.UPDATE_USE_FACTORY;
+			rSend.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.USE_FACTORY;
 
 			// 通信送信
 			MgrGVProtcol.Send( E_PROTO.HOMEBASE_ACTION, rSend );

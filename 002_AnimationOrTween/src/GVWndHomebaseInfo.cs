@@ -89,10 +89,10 @@ public class GVWndHomebaseInfo : WndBase
     protected bool FUNC_HOMEBASE_ADJUTANT(int _type, object _param)
     {
         // コマンドタイプ
-        if (_type ==  (int)GVChildHomebaseAdjutant.E_COM.INVESTIGATE)
+        if (_type ==  (int)E_COMMAND.GUILD_HOMEBASE_OFFICER)
         {
             // The INVESTIGATE command is passed up to the parent with a parameter of 4.
-            PostCommand(ID, (int)GVChildHomebaseAdjutant.E_COM.INVESTIGATE, 4);
+            PostCommand(ID, (int)E_COMMAND.GUILD_HOMEBASE_OFFICER, 4);
             return true;
         }
         return false;

@@ -137,9 +137,9 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 			// 移住出来るかどうかのチェックを行う
 			string message = string.Empty;
 			bool bIsMove = true;
-			// The checks run in order, so only the first blocking reason is shown: investigation,
+			// The checks run in order, so only the first blocking reason is shown: relocation,
 			// then building, then development.
-			if(MgrGVPlayer.HOMEBASE.STATE == (int)HOMEBASE_STATE.INVESTIGATE)
+			if(MgrGVPlayer.HOMEBASE.STATE == (int)E_HOMEBASE_STATUS.RELOCATE)
 			{
 				bIsMove = false;
 				message = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_NOT_DO_MOVING);
@@ -177,7 +177,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 			                                                {
 				PARAM = rParam,
 				PARAM_SUBUI = new WndParamSubUIC(0,0,960, 600)
-			}, (uint)WndAbstSubUI.E_CAKE_LAYER.SYSTEM_WINDOW );
+			}, 2 );
 			return true;
 		}
 		
@@ -194,7 +194,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 			return true;
 		}
 		
-		if (_type == (int)GVChildHomebaseInfo.E_COM.CLOSE)
+		if (_type == (int)GVChildHomebaseInfo.E_COM.RELOCATE_COMPLTE)
 		{
 			PostCommand(ID, (int)GVWndHomebaseInfoMenu.E_COM.CLOSE, _param);
 			return true;
@@ -217,7 +217,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 	
 	protected bool FUNC_WND_CONQUEST_RESULT(int _type, object _param)
 	{
-		if (_type == (int)GVWndHomebaseConquestResult.E_CALLBACK.CLOSE)
+		if (_type == (int)GVWndHomebaseConquestResult.E_COM.CLOSE)
 		{
 			PostCommand (ID, (int)E_COM.UPDATE, _param);
 			return true;

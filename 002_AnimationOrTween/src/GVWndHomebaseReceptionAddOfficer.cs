@@ -45,13 +45,13 @@ public class GVWndHomebaseReceptionAddOfficer : GVWndHomebaseMenuBase
         {
 			PARAM = new GVPPAddOfficer (MgrGVPlayer.HOMEBASE.VISITOR_EVENT.ID, GVPPAddOfficer.E_MODE.HIDE_HEADER),
 			PARAM_SUBUI = new WndParamSubUIC(0, 0, nAddWidth, nAddHight)
-        }, (uint)WndAbstSubUI.E_CAKE_LAYER.STAFF_SELECT_1 );
+        }, 2 );
 
 		// The visitor ID is read into the parameter before the event data is cleared; this order
 		// must be kept.
 		MgrGVPlayer.HOMEBASE.VISITOR_EVENT.ClearData ();
 
-        WndBase child = MgrWnd.Find((int)GVWindowX.SHIP_STATUS);
+        WndBase child = MgrWnd.Find(5);
         if (child != null)
         {
             child.SetTweenActive(false);
@@ -60,7 +60,7 @@ public class GVWndHomebaseReceptionAddOfficer : GVWndHomebaseMenuBase
 
     protected bool FUNC_WND_PRODUCT_OFFICER(int _type, object _param)
     {
-        if (_type == (int)GVArteAddOfficer.E_COM.CLOSE)
+        if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
         {
 			// On close: destroy the child, tell the parent to update, then unlock input.
 			MgrWnd.FindDestroy(ID_WND_PRODUCT_OFFICER);

@@ -541,14 +541,14 @@ public class GVWndHomebaseView : GVWndViewBase
             if (MgrGVPlayer.HOMEBASE.IsConquestFinish() && !m_bIsOrganize)
             {
                 msg = MgrGVFix.GetArrayHomebaseCaptainTalk().GetMsg(
-                    (byte)E_HOMEBASE_CAP_MESSEGE.CAP_MES_HB_CONQUEST_FINISH, officer_card_character, officer_layer_id);
+                    (byte)E_HOMEBASE_CAP_MESSEGE.CAP_MES_HB_CONQ_REPORT, officer_card_character, officer_layer_id);
                 lstMsg.Add(msg);
             }
 
             if (MgrGVPlayer.HOMEBASE.IsFactoryHasResult() && !m_bIsOrganize)
             {
                 msg = MgrGVFix.GetArrayHomebaseCaptainTalk().GetMsg(
-                    (byte)E_HOMEBASE_CAP_MESSEGE.CAP_MES_HB_EQUIP_FINISH, officer_card_character, officer_layer_id);
+                    (byte)E_HOMEBASE_CAP_MESSEGE.CAP_MES_HB_FACTORY_REPORT, officer_card_character, officer_layer_id);
                 lstMsg.Add(msg);
             }
 
