@@ -53,7 +53,7 @@ public class GVWndHangameMyInfo : WndBase {
 
         // 閉じるボタン
         MgrWnd.CreateBtn(
-            new IWBtnBtnR(ID_BTN_CLOSE, MgrIcon.BTN.CLOSE, 0, 0, this)
+            new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, 0, 0, this)
         );
 
         // コマンド登録.

@@ -57,7 +57,7 @@ public class GVWndHistoryDetail : WndBase {
         int nX = 0 - nWidth / 2;
         int nY = 0 - nHeight / 2;
         MgrWnd.CreateBtn(
-            new IWBtnBtnR(ID_BTN_CLOSE, MgrIcon.BTN.CLOSE, nX, nY, nWidth, nHeight, this) {
+            new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, nX, nY, nWidth, nHeight, this) {
                 CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
             }
         );
@@ -174,7 +174,7 @@ public class GVWndHistoryDetail : WndBase {
         // One star is drawn per difficulty point, at x = 70 + 18 * i; zero or a negative value
         // draws none.
         for (int i = 0; i < nDif; ++i) {
-            var pSpStar = new IWIconSpr(MgrIcon.CATEGORY.RENKETSU, nDifX + nDifW * i, nDifY, nDifW, nDifH, pWndPointBase);
+            var pSpStar = new IWIconSpr((int)E_SYS_ICON.QUEST_DIFFICULTY, nDifX + nDifW * i, nDifY, nDifW, nDifH, pWndPointBase);
             MgrWnd.CreateSpr(pSpStar);
         }
 
@@ -194,7 +194,7 @@ public class GVWndHistoryDetail : WndBase {
         {
             // 冒険.
             int nTypeWidth = 23;
-            var pSpType1 = new IWIconSpr(MgrIcon.CATEGORY.BOUKEN, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
+            var pSpType1 = new IWIconSpr((int)E_SYS_ICON.GEN_ADV, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
             MgrWnd.CreateSpr(pSpType1);
 
             nContentTypeX += nTypeWidth + nContentTypeSpan;
@@ -204,7 +204,7 @@ public class GVWndHistoryDetail : WndBase {
         {
             // バトル.
             int nTypeWidth = 23;
-            var pSpType2 = new IWIconSpr(MgrIcon.CATEGORY.BATTLE, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
+            var pSpType2 = new IWIconSpr((int)E_SYS_ICON.GEN_BTL, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
             MgrWnd.CreateSpr(pSpType2);
 
             nContentTypeX += nTypeWidth + nContentTypeSpan;
@@ -214,7 +214,7 @@ public class GVWndHistoryDetail : WndBase {
         {
             // 交渉.
             int nTypeWidth = 23;
-            var pSpType3 = new IWIconSpr(MgrIcon.CATEGORY.NEGO, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
+            var pSpType3 = new IWIconSpr((int)E_SYS_ICON.GEN_TRD, nContentTypeX, nContentTypeY, nTypeWidth, nTypeWidth, pWndPointBase);
             MgrWnd.CreateSpr(pSpType3);
         }
     }
@@ -335,7 +335,7 @@ public class GVWndHistoryDetail : WndBase {
         switch (nType) {
         case (int)GlobalDefine.ITEM_TYPE.WEP://武具.
             {
-            int nIDWepItem = MgrIcon.CATEGORY.ITEM_WEP;
+            int nIDWepItem = (int)E_SYS_ICON.MENU_ITEM;
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
             var pIconItem = new IWIconSpr(nIDWepItem, nX, nY, nWidth, nWidth, wndParent);
             MgrWnd.CreateSpr(pIconItem);
@@ -344,7 +344,7 @@ public class GVWndHistoryDetail : WndBase {
             break;
         case (int)GlobalDefine.ITEM_TYPE.ARM://防具.
             {
-            int nIDArmItem = MgrIcon.CATEGORY.ITEM_ARM;
+            int nIDArmItem = (int)E_SYS_ICON.MENU_ITEM;
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
             var pIconItem = new IWIconSpr(nIDArmItem, nX, nY, nWidth, nWidth, wndParent);
             MgrWnd.CreateSpr(pIconItem);
@@ -353,7 +353,7 @@ public class GVWndHistoryDetail : WndBase {
             break;
         case (int)GlobalDefine.ITEM_TYPE.CARD_BOOK://図判パキ.
             {
-            int nIDArmItem = MgrIcon.CATEGORY.ITEM_AMU;//現状お守りアイコンしかない
+            int nIDArmItem = (int)E_SYS_ICON.MENU_ITEM;//現状お守りアイコンしかない
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
             var pIconItem = new IWIconSpr(nIDArmItem, nX, nY, nWidth, nWidth, wndParent);
             MgrWnd.CreateSpr(pIconItem);
@@ -402,7 +402,7 @@ public class GVWndHistoryDetail : WndBase {
             }
 
             // 伝記クエスト受付済か.
-            if (MgrGVPlayer.QUEST_LIST.Find(QUEST_QUEST.OTORI) == null) {
+            if (MgrGVPlayer.QUEST_LIST.Find(sInfoAlbumOfficer.HISTORY_QUEST_ID) == null) {
                 // 受付済でない.
 
                 // 全クエストインポートチェック.

@@ -42,7 +42,7 @@ public class GVWndInfoDetail : WndBase {
         var pSelItemInfo = this.GetParam<GVSPItemInfo>();
 
         // Adds the default modal attributes to the initial info before the base creation runs.
-        m_infoInit.ATTR |= ATTR_MODAL_DEFAULT;
+        m_infoInit.ATTR |= 32;
 
         // 本体ウィンドウ作成.
         int nBodyW = GVChildInfoDetail.CalcWidth();
@@ -79,7 +79,7 @@ public class GVWndInfoDetail : WndBase {
 
         // 閉じるボタン
         MgrWnd.CreateBtn(
-            new IWBtnBtnR(ID_BTN_CLOSE, MgrIcon.BTN.CLOSE, 0, 0, this)
+            new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, 0, 0, this)
         );
 
         // コマンド登録.
@@ -139,7 +139,7 @@ public class GVWndInfoDetail : WndBase {
     // 子ウィンドウからコマンド通知.
     protected bool FUNC_CHILD( int _type, object _param ) {
         // A received-reward notice from the child is accepted as handled, with no further action.
-        if ( _type == (int) E_SIMPLE_HISTORY_BASE.RECEIVED_REWARD ) {
+        if ( _type == (int) E_COMMAND_TYPE.RECEIVE ) {
             //お知らせの場合このままでいい
             return true;
         }

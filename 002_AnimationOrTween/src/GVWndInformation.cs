@@ -17,6 +17,7 @@ public class GVWndInformation : WndBase {
     private int ID_BTN_CLOSE = MgrWnd.GetNewWindowID();
 
     private int ID_WND_INFO_DETAIL = MgrWnd.GetNewWindowID();
+    private static readonly int ID_WND_INFORMATION = MgrWnd.GetNewWindowID();
 
     //最大表示数
     public const int MAX_VIEW_COUNT = 11;
@@ -47,7 +48,7 @@ public class GVWndInformation : WndBase {
 
         // 閉じるボタン
         MgrWnd.CreateBtn(
-            new IWBtnBtnR(ID_BTN_CLOSE, MgrIcon.BTN.CLOSE, 0, 0, this)
+            new IWBtnBtnR(ID_BTN_CLOSE, (int)E_SYS_BTN.CLOSE, 0, 0, this)
         );
 
         // コマンド登録.
@@ -63,7 +64,7 @@ public class GVWndInformation : WndBase {
         int nW = CalcWidth();
         int nH = CalcHeight();
         // This uses a fixed system window ID rather than a newly allocated one.
-        var pInit = new InfoWnd(MgrWnd.SYSTEM_WND_ID.Information, 0, 0, nW, nH, wndParent) {
+        var pInit = new InfoWnd(ID_WND_INFORMATION, 0, 0, nW, nH, wndParent) {
             ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
             PARAM_SUBUI = new WndParamSubUI(
                  181, 113, nW, nH, null, true ),
@@ -163,7 +164,7 @@ public class GVWndInformation : WndBase {
         ulong ulIndex = (ulong)_param;
 
         // 表示クリック.
-        if ( _type == (int) E_SIMPLE_HISTORY_BASE.PUSH_DETAIL ) {
+        if ( _type == (int) E_COMMAND_TYPE.LIST_SELECT ) {
             // The list is hidden and destroyed while the detail is open, and rebuilt when the
             // detail closes.
             Hide();

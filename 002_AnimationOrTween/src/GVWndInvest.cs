@@ -373,7 +373,7 @@ public class GVWndInvest : WndBase {
 	/// <summary>メッセージ更新</summary>
 	protected void UpdateGuideMsg()
 	{
-		GVWndFooter header = MgrWnd.Find( (int)MWDEF.CM.SUB_BTM ) as GVWndFooter;
+		GVWndFooter header = MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
 		if( header != null )
 		{
 			header.Hide();
@@ -595,7 +595,7 @@ public class GVWndInvest : WndBase {
 		infoProcess.FILL_TYPE = InfoWnd.E_FILL_TYPE.TILED;
 		infoProcess.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 		infoProcess.PARAM_SUBUI = new WndParamSubUI( 0,0, 960, 600, null, false );
-		WndBase window = MgrWnd.CreateSubUI<GVWndInvestProcess>( infoProcess, (int)WndBase.E_DEPTH.SUB_UI1 );
+		WndBase window = MgrWnd.CreateSubUI<GVWndInvestProcess>( infoProcess, 2 );
 		// The same slide-in as the result window: it starts at 1024 and ends at x = 64.
 		window.SetPos( new Vector2( nScreenW+nX, nY ) );
 		window.SetTweenTrans( S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2( -nScreenW, 0 ), 0.5f );

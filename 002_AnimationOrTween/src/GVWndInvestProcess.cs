@@ -858,7 +858,7 @@ public class GVWndInvestProcess : WndBase
 
 		if (num1 != 0)
 		{
-			IWIconBtn info1 = new IWIconBtn(ID_SPR_SUMLABEL_1, (int)E_WS_SMALL.NUM_W_00 + num1, offset_x, Y_DRAWN_CARD, this);
+			IWIconBtn info1 = new IWIconBtn(ID_SPR_SUMLABEL_1, (int)E_SYS_ICON.INVEST_CARD_NUM0 + num1, offset_x, Y_DRAWN_CARD, this);
 			WndSprite sum1 = MgrWnd.CreateSpr(info1);
 
             // #1483, #1484
@@ -866,7 +866,7 @@ public class GVWndInvestProcess : WndBase
 			offset_x += 40;
 		}
 
-		IWIconBtn info2 = new IWIconBtn(ID_SPR_SUMLABEL_2, (int)E_WS_SMALL.NUM_W_00 + num2, offset_x, Y_DRAWN_CARD, this);
+		IWIconBtn info2 = new IWIconBtn(ID_SPR_SUMLABEL_2, (int)E_SYS_ICON.INVEST_CARD_NUM0 + num2, offset_x, Y_DRAWN_CARD, this);
 		WndSprite sum2 = MgrWnd.CreateSpr(info2);
 
         // #1483, #1484
@@ -1146,7 +1146,7 @@ public class GVWndInvestProcess : WndBase
     // 将官技能ループプロダクト終了イベント
     private bool FUNC_PRODUCT_SKILL(int _type, object _param)
     {
-        if (_type == (int)GVProductSkillEmit.EMIT_FIN)
+        if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
         {
             MgrWnd.LockDel();
             MgrWnd.FindDestroy(ID_WND_PRODUCT_SKILL);
@@ -1241,7 +1241,7 @@ public class GVWndInvestProcess : WndBase
 	{
 		List<string> args = new List<string>();
 		args.Add("ERROR");
-		MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.SYSTEM, ID_WND_REJECT_CHAT, 2001, 0, args);
+		MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.FREE_TALK, ID_WND_REJECT_CHAT, 2001, 0, args);
 		return true;
 	}
 
@@ -1315,10 +1315,10 @@ public class GVWndInvestProcess : WndBase
 		{
 			// 挽回
 			IMG_IND = 198;
-			// The number sprite ids are taken as consecutive from NUM_W_ONE, so a sum of s selects
+			// The number sprite ids are taken as consecutive from INVEST_NUM1, so a sum of s selects
 			// the digit image for s. This only holds for 1..8, which is the only range where the
 			// sprite is shown.
-			IMG_NUM = (int)E_WS_SMALL.NUM_W_ONE + m_nCardSum - 1;
+			IMG_NUM = (int)E_SYS_ICON.INVEST_NUM1 + m_nCardSum - 1;
 			// 投資倍率
 			RATIO = 5 * m_nCardSum + 100;
 			// 投資ヘッダ

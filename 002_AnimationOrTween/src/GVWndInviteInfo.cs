@@ -189,7 +189,7 @@ public class GVWndInviteInfo : WndBase
 		MgrWnd.FindDestroy( ID_WIN_PRESENT );
 		MgrWnd.CreateModal<GVWndInvitePop>(new InfoWnd( ID_WIN_PRESENT, _x, _y, _w, _h, this )
 								{
-									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, DefsCol.WIN_W, DefsCol.WIN_H, null, false ),
+									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, false ),
 									PARAM				=	new GVCPFriendInvitePop( GVCPFriendInvitePop.E_MODE.INVITE_SUCC, MgrGVPlayer.STATUS.INVITE_PRESENT ),
 									ANIME_TYPE			=	InfoWnd.E_OPEN_ANIME.EXPAND,
 								  } );

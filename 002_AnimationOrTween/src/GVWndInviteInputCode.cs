@@ -213,9 +213,9 @@ public class GVWndInviteInputCode : WndBase
 				}
 				
 				string _mes	=	MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_CONFIRM, _code );
-				WndParamYesNo _param	=	new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, _mes, DefsCol.UI, null );
+				WndParamYesNo _yn	=	new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, _mes, DefsCol.UI, null );
 
-				GVWndYesNo.Create( _param, FUNC_CONFIRM, null, false, true );
+				GVWndYesNo.Create( _yn, FUNC_CONFIRM, null, false, true );
 				
 			}break;
 			default:
@@ -266,9 +266,9 @@ public class GVWndInviteInputCode : WndBase
 	{
 		switch( _type )
 		{
-		case	( int )E_CONTROL_TYPE.DECI:	
+		case	( int )E_COMMAND_TYPE.COMMAND:	
 			{
-				MgrWnd.FindDestroy( WND_DEF.PRESENT );
+				MgrWnd.FindDestroy( ID_WND_PRESENT_BOX );
 
 				MgrScene.SetNext( (int)E_SYS_SCENE.PORT );	// ユーザー情報取得選択画面
 				return true;
@@ -300,21 +300,21 @@ public class GVWndInviteInputCode : WndBase
 		case 3:// 紹介者非対応
 			{
 				string		_mes	=	MgrGVFix.GetMes( E_SYS_MES.Tc_Msg_MSG_FRIEND_INVITE_INPUT_CODE_ERROR1 );
-				WndParamYesNo _param	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
-				GVWndYesNo.Create( _param, FUNC_IDLE, null, false, true );
+				WndParamYesNo _yn	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
+				GVWndYesNo.Create( _yn, FUNC_IDLE, null, false, true );
 			}break;
 
 		case 4:// 紹介コードなし
 			{
 				string		_mes	=	MgrGVFix.GetMes( E_SYS_MES.Tc_Msg_MSG_FRIEND_INVITE_INPUT_CODE_ERROR2 );
-				WndParamYesNo _param	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
-				GVWndYesNo.Create( _param, FUNC_UNKNOWN, null, false, true );
+				WndParamYesNo _yn	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
+				GVWndYesNo.Create( _yn, FUNC_UNKNOWN, null, false, true );
 			}break;
 		case 5:
 			{
 				string		_mes	=	MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_NEW_PLAYER_INVITE_ERROR_2 );
-				WndParamYesNo _param	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
-				GVWndYesNo.Create( _param, FUNC_IDLE, null, false, true );
+				WndParamYesNo _yn	=	new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, _mes, DefsCol.UI, null );
+				GVWndYesNo.Create( _yn, FUNC_IDLE, null, false, true );
 			}break;
 		}// switch ( _recv.STATUS_CODE	) 
 
@@ -372,7 +372,7 @@ public class GVWndInviteInputCode : WndBase
 		MgrWnd.FindDestroy( ID_WIN_PRESENT );
 		MgrWnd.CreateModal<GVWndInvitePop>(new InfoWnd( ID_WIN_PRESENT, _x, _y, _w, _h, this )
 								{
-									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, DefsCol.WIN_W, DefsCol.WIN_H, null, false ),
+									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, false ),
 									PARAM				=	new GVCPFriendInvitePop( GVCPFriendInvitePop.E_MODE.INVITE_CODE ),
 									ANIME_TYPE			=	InfoWnd.E_OPEN_ANIME.EXPAND,
 								  } );

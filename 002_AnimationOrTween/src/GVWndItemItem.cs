@@ -67,7 +67,7 @@ public class GVWndItemItem : WndBase
 		if( nRow < DEF_ROWS )
 			nRow = DEF_ROWS;
 		
-		GVSPGridItem sp = new GVSPGridItem( DEF_COLS, DEF_COLS, DEF_ROWS, nRow, (int)GVSPGridItem.E_TYPE.ITEM_ITEM, m_arList );
+		GVSPGridItem sp = new GVSPGridItem( DEF_COLS, DEF_COLS, DEF_ROWS, nRow, (int)E_FLAG_GITEM.ITEM_ITEM, m_arList );
 		sp.SetSliderBar( true );
 		
 		GVChildGridItem child = MgrWnd.Find(ID_GRID_ITEM_ITEM_LIST) as GVChildGridItem;
@@ -75,7 +75,7 @@ public class GVWndItemItem : WndBase
 		{
 			int x = 28;
 			int y = 20+17;
-			MgrWnd.CreateWindow<GVChildGridItem>( new InfoWnd( ID_GRID_ITEM_ITEM_LIST, x, y, GVChildGridItem.CalcWidth( DEF_COLS, DEF_ROWS, nRow, (int)GVChildGridItem.E_MODE.ITEM_ITEM ), GVChildGridItem.CalcHeight( DEF_ROWS, DEF_COLS, DEF_COLS, (int)GVChildGridItem.E_MODE.ITEM_ITEM ), this ){ PARAM = sp } );
+			MgrWnd.CreateWindow<GVChildGridItem>( new InfoWnd( ID_GRID_ITEM_ITEM_LIST, x, y, GVChildGridItem.CalcWidth( DEF_COLS, DEF_ROWS, nRow, (int)E_FLAG_GITEM.ITEM_ITEM ), GVChildGridItem.CalcHeight( DEF_ROWS, DEF_COLS, DEF_COLS, (int)E_FLAG_GITEM.ITEM_ITEM ), this ){ PARAM = sp } );
 		}
 		else
 		{

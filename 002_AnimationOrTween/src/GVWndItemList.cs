@@ -153,7 +153,7 @@ public class GVWndItemList : WndBase
 		if( nRow < DEF_ROWS )
 			nRow = DEF_ROWS;
 		
-		GVSPGridItem sp = new GVSPGridItem( DEF_COLS, DEF_COLS, DEF_ROWS, nRow, (int)GVSPGridItem.E_TYPE.IDLE_ITEM, m_arList );
+		GVSPGridItem sp = new GVSPGridItem( DEF_COLS, DEF_COLS, DEF_ROWS, nRow, (int)E_FLAG_GITEM.IDLE, m_arList );
 		sp.SetSliderBar( false );
 		
 		GVChildGridItem child = MgrWnd.Find(ID_GRID_ITEM_LIST) as GVChildGridItem;
@@ -162,7 +162,7 @@ public class GVWndItemList : WndBase
 			int x = 36;
 			// The child is sized for DEF_ROWS rows rather than nRow, unlike the item window, and
 			// the slider bar is off.
-			MgrWnd.CreateWindow<GVChildGridItem>( new InfoWnd( ID_GRID_ITEM_LIST, x, LIST_Y, GVChildGridItem.CalcWidth( DEF_COLS, DEF_ROWS, DEF_ROWS, (int)GVChildGridItem.E_MODE.IDLE_ITEM ), GVChildGridItem.CalcHeight( DEF_ROWS, DEF_COLS, DEF_COLS, (int)GVChildGridItem.E_MODE.IDLE_ITEM ), this ){ PARAM = sp } );
+			MgrWnd.CreateWindow<GVChildGridItem>( new InfoWnd( ID_GRID_ITEM_LIST, x, LIST_Y, GVChildGridItem.CalcWidth( DEF_COLS, DEF_ROWS, DEF_ROWS, (int)E_FLAG_GITEM.IDLE ), GVChildGridItem.CalcHeight( DEF_ROWS, DEF_COLS, DEF_COLS, (int)E_FLAG_GITEM.IDLE ), this ){ PARAM = sp } );
 		}
 		else
 		{

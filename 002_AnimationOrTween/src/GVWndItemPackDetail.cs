@@ -245,7 +245,7 @@ public class GVWndItemPackDetail : WndBase
 		{
 			item = MgrGVFix.FindDataItem(itemShopItem.ITEM_ID);
 			// Only items of kind ITEM_PACK have contents; for them POWER holds the pack ID.
-			if(item != null && item.CATEGORY == (int)E_ITEM_KIND.ITEM_PACK)
+			if(item != null && item.CATEGORY == (int)E_ITEM_KIND.PACK)
 			{
 				int nPackID = item.POWER;
 				S_FIX_ITEM_PACK pack = MgrGVFix.FindDataItemPack(nPackID);

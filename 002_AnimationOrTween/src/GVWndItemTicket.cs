@@ -158,7 +158,7 @@ public class GVWndItemTicket : WndBase
 	protected bool FUNC_CHILD_GRID(int _type, object _param)
 	{
 		// アイテム情報表示
-		if (_type == (int)GVChildGridItem.ENUM_COMMAND.SELECT)
+		if (_type == (int)E_COMMAND_TYPE.GRID_SELECT)
 		{
 			var strMes = string.Empty;
 			WndParamYesNo wpYN = null;
