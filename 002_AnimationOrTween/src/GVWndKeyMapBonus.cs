@@ -291,7 +291,7 @@ public class GVWndKeyMapBonus : WndBase
 	/// <param name="_param">パラメータ.</param>
 	protected bool FUNC_CHILD_LIST(int _nType, object _param)
 	{		
-		if (_nType == (int)GVChildListKeyMapBonus.ENUM_COMMNAD.BTN_SET)
+		if (_nType == (int)GVSelItemKeyMapBonus.E_COM.BONUS_SET)
 		{
 			Debug.Log("BONUS SET");
 			// The lock is released in CB_KEYMAP_BONUS_CHANGE, so input stays blocked until the
@@ -305,7 +305,7 @@ public class GVWndKeyMapBonus : WndBase
 			MgrGVProtcol.Send(E_PROTO.KEYMAP_BONUS_CHANGE, sendInfo);
 			return true;
 		}
-		else if (_nType == (int)GVChildListKeyMapBonus.ENUM_COMMNAD.BTN_REMOVE)
+		else if (_nType == (int)GVSelItemKeyMapBonus.E_COM.BONUS_REMOVE)
 		{
 			Debug.Log("BONUS REMOVE");
 			MgrWnd.LockAdd();
@@ -326,7 +326,7 @@ public class GVWndKeyMapBonus : WndBase
 	/// <param name="_param">パラメータ.</param>
 	protected bool FUNC_CHILD_PAGEBTNS(int _type, object _param)
 	{
-		if (_type == (int)GVChildListPageBtns.ENUM_COMMAND.REFRESH)
+		if (_type == (int)GVChildPageButtons.E_COM.REFRESH)
 		{
 			MakeListWindow();
 			return true;
@@ -425,7 +425,7 @@ public class GVWndKeyMapBonus : WndBase
 		}
 
 		// The window posts REBIND to itself so the list is rebuilt from the new bonus data.
-		PostCommand(ID, (int)GVWndKeyMapSubject.ENUM_COMMAND.REBIND, null);
+		PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, null);
 
 		return true;
 	}

@@ -105,7 +105,7 @@ public class GVWndKeyMapSelectSP : WndBase
 			var info2 = MgrGVPlayer.KEYMAP_LIST.GetInfoFromID(id);
 			if (info2 == null) { continue; }
 			// キーマップ強化可能判定
-			if( info2.STATE != E_KEYMAP_STATE.DISABLED && info2.STATE != E_KEYMAP_STATE.ENABLE_GET ){
+			if( info2.STATE != E_KEYMAP_STATE.INVALID && info2.STATE != E_KEYMAP_STATE.ENABLE_GET ){
 				var sp2 = new GVSPItemKeyMap(info2);
 				spList.Add(sp2);
 			}

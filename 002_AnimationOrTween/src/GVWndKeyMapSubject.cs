@@ -249,7 +249,7 @@ public class GVWndKeyMapSubject : WndBase
         IWBtnBtn iwBtn = new IWBtnBtn(ID_COMBO_KEYMAP, 1, X_COMBO, Y_COMBO, 323, 57, this);
         iwBtn.TITLE = seaMapBaseInfo.NAME;
 
-        GVWndIconLblBtn combo = GVWndIconLblBtn.CreateFunc(iwBtn);
+        GVWndIconLblBtn combo = (GVWndIconLblBtn)GVWndIconLblBtn.CreateFunc(iwBtn);
     }
 
     public static int CalcWidth()
@@ -297,8 +297,8 @@ public class GVWndKeyMapSubject : WndBase
        }
        
        //海図ボーナス表示を整える
-        int PI = MgrGVPlayer.KEYMAP_BONUS.GetBonusValueSingle(E_KEYMAP_BONUS_KIND.POINT_INCREASE);
-        int VS = MgrGVPlayer.KEYMAP_BONUS.GetBonusValueSingle(E_KEYMAP_BONUS_KIND.VITAL_SAVE);
+        int PI = MgrGVPlayer.KEYMAP_BONUS.GetBonusValueSingle(E_KEYMAP_BONUS_KIND.POINT_INCREASE, MgrGVPlayer.RENTAL.IsACTIVE);
+        int VS = MgrGVPlayer.KEYMAP_BONUS.GetBonusValueSingle(E_KEYMAP_BONUS_KIND.VITAL_SAVE, MgrGVPlayer.RENTAL.IsACTIVE);
 
         for (int i = 0; i < keyMapInfo.SUBJECTS.Count; i++)
         {

@@ -176,7 +176,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		GVCPOfficerBox gVCPOfficerBox2 = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
 		// Zero means no material is chosen. The material box then stays empty and shows no cancel
 		// button.
-		if ((ulong)m_rMaterialUID > 0uL)
+		if (m_rMaterialUID.ID > 0uL)
 		{
 			S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.Find(m_rMaterialUID);
 			gVCPOfficerBox2.SetCardData(cardData);
@@ -268,7 +268,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		});
 		// The decide button stays disabled until a material is chosen. FUNC_BTN_KEYMAN_CONFIRM
 		// checks the same condition again.
-		if ((ulong)m_rMaterialUID == 0uL)
+		if (m_rMaterialUID.ID == 0uL)
 		{
 			gVWndComBtn.SetEnable(bEnable: false, bChangeColor: true);
 		}
@@ -281,9 +281,9 @@ public class GVWndKeyMapURBaseSelect : WndBase
 
 	protected void OpenDetail(E_FLAG_PARAM_OD _flag, ulong nID)
 	{
-		// The OBJ flag is always added to whatever flags the caller passes. The TAB flag is added
+		// The UR_SCOUT flag is always added to whatever flags the caller passes. SHOW_LOCK_FLAG is added
 		// after the detail parameter is made.
-		int param = (int)(_flag | E_FLAG_PARAM_OD.OBJ);
+		int param = (int)(_flag | E_FLAG_PARAM_OD.UR_SCOUT);
 		int width = 130;
 		int nY = 69;
 		int width2 = GVChildOfficerDetail.CalcWidth();
@@ -292,7 +292,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		GVCPOfficerDetail gVCPOfficerDetail = new GVCPOfficerDetail(param);
 		S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.FindAll(nID);
 		gVCPOfficerDetail.SetCardData(cardData);
-		gVCPOfficerDetail.FLAG |= E_FLAG_PARAM_OD.TAB;
+		gVCPOfficerDetail.FLAG |= (int)E_FLAG_PARAM_OD.SHOW_LOCK_FLAG;
 		info.PARAM = gVCPOfficerDetail;
 		info.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600);
 		MgrWnd.CreateModal<GVChildOfficerDetail>(info);
@@ -383,7 +383,7 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		if (_type == 0)
 		{
 			// Without a material the click is swallowed and returns true, with no dialog.
-			if ((ulong)m_rMaterialUID > 0uL)
+			if (m_rMaterialUID.ID > 0uL)
 			{
 				string mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_001);
 				WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, mes, DefsCol.UI);

@@ -62,7 +62,7 @@ public class GVWndKeyMapURSelect : WndBase
     /// </summary>
     private S_INFO_UID m_rTargetUID = new S_INFO_UID( 0 );
     private bool       m_bInvalidateList = false;               // リスト更新リクエスト.
-    private S_LIST_CARD.E_FILTER m_eFilter = S_LIST_CARD.E_FILTER.NONE;
+    private S_LIST_CARD.E_FILTER m_eFilter = S_LIST_CARD.E_FILTER.ALL;
     private bool       m_bSelectable = false;
     
     /// <summary>
@@ -237,7 +237,7 @@ public class GVWndKeyMapURSelect : WndBase
     protected bool FUNC_CHILD_UR_SELECT(int _type, object _param)
     {
         // リストのアイテムがクリックされた.
-        if (_type == (int)WndBase.COMMON_TYPE.CLICK_ITEM_LIST)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             int nNo = 0x10100000;
             int nX = 130;
@@ -274,30 +274,30 @@ public class GVWndKeyMapURSelect : WndBase
     protected bool FUNC_CHILD_DETAIL(int _type, object _param)
     {
         // 確認ボタン.
-        if (_type == (int)WndBase.COMMON_TYPE.DETAIL_CONFIRM)
+        if (_type == (int)GVChildOfficerDetail.E_COM.UR_KEYMAN_SET)
         {
             Destroy();
             // basic
              MgrWnd.CreateWindow<GVWndKeyMapURBaseSelect>( new InfoWnd( ID_WND_SELECT, X_SELECT, Y_SELECT, GVWndKeyMapURBaseSelect.CalcWidth(), GVWndKeyMapURBaseSelect.CalcHeight(), this ) 
                                                         { 
                                                             PARAM = _param, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
-                                                        }, null );
+                                                        } );
             return true;
         }
         // 成長承認.
-        else if (_type == (int)WndBase.COMMON_TYPE.DETAIL_CONTINUE)
+        else if (_type == (int)GVChildOfficerDetail.E_COM.UR_BRING_UP)
         {
             Destroy();
             // bring up
             MgrWnd.CreateWindow<GVWndKeyMapURBringUp>( new InfoWnd( ID_WND_BRING, X_BRING, Y_BRING, GVWndKeyMapURBringUp.CalcWidth(), GVWndKeyMapURBringUp.CalcHeight(), this ) 
                                                         { 
                                                             PARAM = _param, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE,
-                                                        }, null );
+                                                        } );
 			
             return true;
         }
         // 進化.
-		else if( _type == (int)WndBase.COMMON_TYPE.DETAIL_CUSTOM ){
+		else if( _type == (int)GVChildOfficerDetail.E_COM.UR_SCOUT ){
             // プロトコルの作成.
             S_SEND_UR_SCOUT_EVOLUTION_DATA data = new S_SEND_UR_SCOUT_EVOLUTION_DATA();
 
@@ -328,7 +328,7 @@ public class GVWndKeyMapURSelect : WndBase
 	// ソートのコンボボックスが変更された;
 	protected bool FUNC_COMBO_SORTING( int _type,object _param ){
 		
-		if( (COMMON_TYPE)_type == COMMON_TYPE.COMBO_SELECT_CHANGE ){
+		if( _type == (int)E_COMMAND_TYPE.COMBO_CHANGE ){
 			
 			// The combo passes its selection as a value whose text parses as an int. A non-numeric
 			// value throws here.
@@ -352,7 +352,7 @@ public class GVWndKeyMapURSelect : WndBase
 	// ページボタンが操作された.
 	protected bool FUNC_CHILD_PAGEBTNS( int _type,object _param ){
 		
-		if( (COMMON_TYPE)_type == COMMON_TYPE.PAGE_BTN_CLICK ){
+		if( _type == (int)GVChildPageButtons.E_COM.REFRESH ){
 			GVChildCharaList Child =  MgrWnd.Find(ID_CHILD_UR_SELECT) as GVChildCharaList;
 				
 			// With no list window there is nothing to page; the click is reported as handled.
@@ -408,13 +408,13 @@ public class GVWndKeyMapURSelect : WndBase
         {
             PARAM    		= new GVPPURScout(m_objResultData.UR_GID, m_objResultData.KEYMAN_GID, m_objResultData.AWAKE_CNT ),
             PARAM_SUBUI 	= new WndParamSubUIC( 0, 0, nW, nH),
-        }, MgrWnd.SUBUI_TYPE.OPAQUE_IN );
+        }, 75 );
     }
     
 	// 武将を使って部隊生産演出ウィンドウの命令.
     protected bool FUNC_WND_PRODUCT(int _type, object _param)
     {
-		if ( (COMMON_TYPE)_type == COMMON_TYPE.PRODUCT_END )
+		if ( _type == (int)GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.FindDestroy(ID_WND_PRODUCT);	// 演出ウィンドウの削除.
 			
@@ -510,7 +510,7 @@ public class GVWndKeyMapURSelect : WndBase
     {
 
         // OK.
-        if ( (COMMON_TYPE)_type == COMMON_TYPE.CHARA_RESULT_END )
+        if ( _type == (int)GVWndCharaURScoutResult.E_COM.CLOSE )
         {
 			S_INFO_CARD card = MgrGVPlayer.CARD_LIST.FindAll ( m_rTargetUID );
 			S_FIX_CARD  fix = MgrGVFix.FindDataCard( card.ID );	// 収得した武将のmasterデータ.
