@@ -350,7 +350,7 @@ public class ErrorHandle
 		if (currentId == 0)
 		{
 			MgrWnd.CloseModal(true);
-			GVWndFooter gVWndFooter = MgrWnd.Find(E_WND.GLOBAL_FOOTER) as GVWndFooter;
+			GVWndFooter gVWndFooter = MgrWnd.Find(16) as GVWndFooter;
 			if (gVWndFooter != null && !gVWndFooter.IsShow())
 			{
 				gVWndFooter.Show();

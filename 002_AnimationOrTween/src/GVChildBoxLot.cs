@@ -483,7 +483,7 @@ public class GVChildBoxLot : ChildBase
     {
         switch (_type)
         {
-            case (int)WndEvent.ON_COMBO_UPDATE:
+            case (int)E_COMMAND_TYPE.COMBO_CHANGE:
             {
                 // The combo sends its index; +1 maps it back to the lottery type. A non-integer
                 // param makes int.Parse throw.

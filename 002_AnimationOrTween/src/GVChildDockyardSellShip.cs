@@ -180,7 +180,7 @@ public class GVChildDockyardSellShip : ChildBase
 		int sizeH					= GVChildGridShip.CalcHeight( ROW_NUM, COL_NUM, 2, strWidth );
 		MgrWnd.CreateWindow< GVChildGridShip >( new InfoWnd( ID_WND_SHIP_LIST, X_GRID, Y_GRID, sizeW, sizeH, this ) { PARAM = new GVSPGridShip ( COL_NUM, 2, ROW_NUM, lines, strWidth, uidList ) } );
 
-		GVWndFooter footer = MgrWnd.Find( E_WND._FOOTER ) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find( 16 ) as GVWndFooter;
 		if( null != footer ) {
 			footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Institution_MSG_SHIPYARD_GUIDE_SELL_01 ) );
 		}

@@ -289,9 +289,9 @@ public class GVChildEventExp : ChildBase
 
 	protected bool	FUNC_TEXTAREA( int _type, object _param )
 	{
-		// Position and right-button events are passed up so the parent can scroll; all other
+		// Drag and flick events are passed up so the parent can scroll; all other
 		// events are left unhandled.
-		if( _type == (int)WndEvent.DISPPOS || _type == (int)WndEvent.RIGHT_EVENT )
+		if( _type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_COMMAND_TYPE.FLICK )
 		{
 			PostCommand( ID, _type, _param ) ;
 			return true;

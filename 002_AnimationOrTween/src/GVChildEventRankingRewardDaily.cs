@@ -286,7 +286,7 @@ public class GVChildEventRankingRewardDaily : WndBase
 		switch( _type )
 		{
 		// DROP marks the end of the get animation and opens the rank popup.
-		case (int)E_CMD.DROP:
+		case (int)GVProductBase.E_COM.PRODUCT_END:
 			//ポップアップ
 			WndParamYesNo wpym = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, MgrGVFix.GetMes( E_SYS_MES.Event_MSG_BTLEVENT_RANKRESULT_RANKIN, m_nRank ), DefsCol.UI );
 			GVWndYesNo.Create( wpym, FUNC_BTN_CONFIRM, FUNC_BTN_CONFIRM, false, true );

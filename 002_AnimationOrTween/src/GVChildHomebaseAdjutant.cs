@@ -117,7 +117,7 @@ public class GVChildHomebaseAdjutant : ChildBase
         {
             // The parent receives the officer type as the command parameter, so one handler can
             // serve several slot panels.
-            PostCommand( ID, (int)E_COMMAND.GUILD_HOMEBASE_OFFICER, (int)m_eOfficerType );
+            PostCommand( ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, (int)m_eOfficerType );
             return true;
         }
 

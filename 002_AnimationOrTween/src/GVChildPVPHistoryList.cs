@@ -178,7 +178,7 @@ public class GVChildPVPHistoryList : ChildBase
 	/// </summary>
 	protected bool FUNC_CHILD_GRID(int _type, object _param)
 	{
-		if (_type == (int)WndEvent.DELEGATE_SPECIAL)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			GVTPFriendBtn rTp = _param as GVTPFriendBtn;
 			if (rTp != null)

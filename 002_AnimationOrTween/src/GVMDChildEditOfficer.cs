@@ -578,7 +578,7 @@ public class GVMDChildEditOfficer : GVMDChildEditBase
     /// </summary>
     protected bool FUNC_CHILD_PAGEBTNS(int _type, object _param)
     {
-        if (_type == (int)WndEvent.PAGE_CHANGED)
+        if (_type == (int)GVChildPageButtons.E_COM.REFRESH)
         {
             GVChildCharaList child = MgrWnd.Find(this.ID_CHILD_LIST) as GVChildCharaList;
             if (child == null)

@@ -446,7 +446,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>取得ボーナス一覧ウィンドウを閉じる</summary>
     protected bool FUNC_ALBUM_BONUS_CLOSE(int _type, object _param)
     {
-        if (_type == (int)E_CMD.CLOSE_OK)
+        if (_type == (int)GVChildAlbumBonus.E_COM.CLOSE)
         {
             // The modal is closed before the bonus window is destroyed, and then the album and its
             // footer guide are restored.
@@ -470,7 +470,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>テキスト一覧ウィンドウを閉じる</summary>
     protected bool FUNC_ANECDOTE_CLOSE(int _type, object _param)
     {
-        if (_type == (int)E_CMD.CLOSE_OK)
+        if (_type == (int)GVChildAnecdote.E_COM.CLOSE)
         {
             // ロック解除
             MgrWnd.LockDel();

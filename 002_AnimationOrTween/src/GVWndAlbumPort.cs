@@ -60,7 +60,7 @@ public class GVWndAlbumPort : WndBase
         cbinfo.PARAM    = new GVWPComBtn( E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_BONUS ) );
         GVWndComBtn.CreateFunc( cbinfo );
 
-        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_02 ) );
 
         // Commands are registered before base.OnCreate so the child windows created above can
@@ -280,7 +280,7 @@ public class GVWndAlbumPort : WndBase
                     if ( albumPortWnd != null )
                     {
                         albumPortWnd.Show();
-                        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+                        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
                         // The footer guide text is set again because the bonus panel may have
                         // replaced it.
                         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_02 ) );

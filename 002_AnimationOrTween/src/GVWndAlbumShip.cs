@@ -37,7 +37,7 @@ public class GVWndAlbumShip : WndBase
 
         MgrWnd.CreateLbl( info );
 
-        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_05 ) );
         base.OnCreate();
     }

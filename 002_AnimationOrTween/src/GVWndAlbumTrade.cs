@@ -61,7 +61,7 @@ public class GVWndAlbumTrade : WndBase
         info.PARAM = new GVWPComBtn( E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_BONUS ) );
         GVWndComBtn.CreateFunc( info );
 
-        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_03 ) );
 
         RegCommand( ID_CHILD_GRID, new CmdTable( FUNC_CHILD_LIST ) );
@@ -613,7 +613,7 @@ public class GVWndAlbumTrade : WndBase
                     if ( wnd != null )
                     {
                         wnd.Show();
-                        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+                        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
                         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_03 ) );
                     }
 

@@ -886,4 +886,11 @@ public class GVWndBtlCaptain : WndBase
 		strMessage = MgrGVFix.GetMes( E_SYS_MES.CAPTAIN_BATTLE_RAID_ATK_S_CP1 + nCharacter - 1 , strRaidBossName);
 		return strMessage;
 	}
+	// 掛け合いウィンドウの固定ID（味方は左端、敵は右端に1枚ずつ）。
+	// 戦闘の他の固定ID（34～37, 40～42）と重ならない番号。
+	public enum E_WND
+	{
+		SLAVE_BTL_CAPTAIN_ALLY	= 38,
+		SLAVE_BTL_CAPTAIN_ENEMY	= 39,
+	}
 }

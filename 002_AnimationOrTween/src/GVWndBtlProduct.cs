@@ -48,7 +48,7 @@ public class GVWndBtlProduct : WndBase
 	//-----------------------------------------------------------
 	protected	bool	FUNC_WND_GUILD_BONUS( int _type, object _param )
 	{
-		if( _type == WndEvent.FINISHED ){
+		if( _type == (int)GVProductBase.E_COM.PRODUCT_END ){
 			MgrWnd.FindDestroy( ID_WND_GUILD_BONUS );
 			return true;
 		}

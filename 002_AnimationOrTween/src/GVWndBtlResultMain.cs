@@ -1317,7 +1317,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 	
 	protected bool FUNC_WND_RESULT_CLOSE( int _type, object _param )
 	{
-		if( _type == ( int )E_CMD.BTN )
+		if( _type == ( int )E_COMMAND_TYPE.COMMAND )
 		{
 			switch( m_eState )
 			{

@@ -260,7 +260,7 @@ public class GVWndCateStorage : WndBase
 		// ----------------------------------------------------------------
 		// ガイドのメッセージを変更
 		// ----------------------------------------------------------------
-		GVWndFooter wcFooter = MgrWnd.Find((int)E_WND.FOOTER) as GVWndFooter;
+		GVWndFooter wcFooter = MgrWnd.Find(16) as GVWndFooter;
 		// The footer window is assumed to exist, since the result is used without a null check.
 		wcFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_BOX_GUIDE_EXPLAIN));
 

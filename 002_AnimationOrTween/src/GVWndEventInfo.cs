@@ -1095,7 +1095,7 @@ public class GVWndEventInfo : WndBase {
 			MgrWnd.CreateWindow<GVWndDailyQuestInfo>(rInfo);
 			
 			// ウインドが移動するのでフッターの方もおとす。
-			MgrWnd.FindDestroy( (int) E_WND_ID.FOOTER );		
+			MgrWnd.FindDestroy( 16 );		
 			
 			// フッタ再生成
 			GVWndViewBase.CreateFooter( GVWndViewBase.E_VIEW_TYPE.MENU );
@@ -1306,7 +1306,7 @@ public class GVWndEventInfo : WndBase {
 	/// </summary>
 	/// <param name="bShow"></param>
 	protected void ChangeFooter( bool bShow ) {
-		GVWndFooter rFooter = MgrWnd.Find( (int) E_WND_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 
 		if( rFooter != null ) {
 

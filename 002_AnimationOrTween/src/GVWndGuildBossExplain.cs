@@ -98,7 +98,7 @@ public class GVWndGuildBossExplain : WndBase {
 
         //--<Control UI>----------------
 
-        GVWndFooter footer = MgrWnd.Find(WND_ID.FOOTER) as GVWndFooter;
+        GVWndFooter footer = MgrWnd.Find(16) as GVWndFooter;
         footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUIDE_EXPLAIN));
 
         //------------------------

@@ -152,7 +152,7 @@ public class GVWndGuildBossRank : WndBase {
         RegCommand(ID_WND_DETAIL, FUNC_WND_DETAIL);
         RegCommand(ID_BTN_PRESENTBOX, FUNC_BTN_PRESENTBOX);
 
-        GVWndFooter footer = MgrWnd.Find(WND_ID.FOOTER) as GVWndFooter;
+        GVWndFooter footer = MgrWnd.Find(16) as GVWndFooter;
         footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUIDE_RANK));
 
         //------------------------

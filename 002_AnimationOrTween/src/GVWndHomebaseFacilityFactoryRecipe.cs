@@ -166,7 +166,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 		// --------------------------------------------
 		// ガイドメッセージ 解説を直接設定
 		// --------------------------------------------
-		GVWndFooter rFooter = MgrWnd.Find( (int)E_WND.COMMON_FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 		string strMsgGuide03 = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_WORK_02 );
 		// The guide text changes with the origin: entry from the menu is view only, and entry from
 		// the facility detail can start production.

@@ -118,7 +118,7 @@ public class GVWndHomebaseFacilityFactoryRecipeSelect : WndBase
 		// --------------------------------------------
 		// ガイドメッセージ 解説を直接設定
 		// --------------------------------------------
-		GVWndFooter rFooter = MgrWnd.Find( (int)E_WND.COMMON_FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 		string strMsgGuide01 = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_WORK_01 );
 		if( m_eModeFrom == GVWndHomebaseFacilityFactoryRecipeSelect.E_MODE_FROM.MENU )
 		{

@@ -434,7 +434,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	{
 		// Closing the detail window reverses the Hide and LockAdd done when it opened, then
 		// restores the footer guide that the sub window may have changed.
-		if(_type == WndEvent.WND_EVENT_RECIEVE_RESULT )
+		if(_type == (int)GVWndHomebaseFacilityDetailBase.E_COM.CLOSE )
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_INFO_DETAIL);
@@ -451,7 +451,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	//職人を使う施設メニュー画面終了
 	protected bool FUNC_WND_FACILITY_INFO_DETAIL_WITH_OFFICER(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RECIEVE_RESULT)
+		if (_type == (int)GVWndHomebaseFacilityDetailBase.E_COM.CLOSE)
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER);
@@ -466,11 +466,11 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 		// RESULT_0 releases the lock and forwards the parameter to the parent without showing the
 		// list again.
-		if (_type == WndEvent.WND_EVENT_RESULT_0)
+		if (_type == (int)GVWndHomebaseView.E_COM.ADJUTANT)
 		{
 
 			MgrWnd.LockDel();
-			PostCommand(ID, WndEvent.WND_EVENT_RESULT_0, _param);
+			PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, _param);
 			return true;
 		}
 
@@ -479,7 +479,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 	protected bool FUNC_WND_FACILITY_BUILD_LIST(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RECIEVE_RESULT)
+		if (_type == (int)GVWndHomebaseFacilityBuildList.E_COM.CLOSE)
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_BUILD_LIST);
@@ -496,10 +496,10 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	//秘書艦を押したときの処理
 	protected bool FUNC_HOMEBASE_ADJUTANT(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RESULT_0)
+		if (_type == (int)GVWndHomebaseView.E_COM.ADJUTANT)
 		{
 			// 4 is passed on as the parameter to the parent, which forwards it in turn.
-			PostCommand(ID, WndEvent.WND_EVENT_RESULT_0, 4);
+			PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, 4);
 			return true;
 		}
 

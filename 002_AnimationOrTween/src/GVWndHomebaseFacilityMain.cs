@@ -53,9 +53,9 @@ public class GVWndHomebaseFacilityMain : GVWndHomebaseMenuBase
 	protected bool FUNC_WND_FACILITY_INFO( int _type, object _param)
 	{
 		// RESULT_0 from the info window, such as a press on the adjutant, is passed up unchanged.
-		if (_type == WndEvent.WND_EVENT_RESULT_0)
+		if (_type == (int)GVWndHomebaseView.E_COM.ADJUTANT)
 		{
-			PostCommand(ID, WndEvent.WND_EVENT_RESULT_0, _param);
+			PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, _param);
 			return true;
 		}
 		return false;

@@ -346,12 +346,12 @@ public class GVWndKeyMapBonus : WndBase
 			if( m_eMode == GVWndKeyMapSubject.E_MODE.PALACE )
 			{
 				HideGuideMsg();
-				PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
+				PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
 				return false;
 			}
 			else if (m_eMode == GVWndKeyMapSubject.E_MODE.MENU)
 			{
-				PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
+				PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
 				return false;
 			}
 		}

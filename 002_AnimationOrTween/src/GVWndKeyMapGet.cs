@@ -204,7 +204,7 @@ public class GVWndKeyMapGet : WndBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
-			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
 		}
 
 		return false;
@@ -214,7 +214,7 @@ public class GVWndKeyMapGet : WndBase
 	/// </summary>
 	protected bool FUNC_CHILD_QUEST_LIST(int _type, object _param)
 	{
-		if (_type == (int)WndEvent.ENUM_WND_COMMAND.SELECT)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			int nID = int.Parse(_param.ToString());
 			//   選択情報の更新
@@ -269,7 +269,7 @@ public class GVWndKeyMapGet : WndBase
 	/// </summary>
 	protected bool FUNC_WND_PRODUCT(int _type, object _param)
 	{
-		if (_type == WndEvent.EMIT_END)
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
 		{
 			for (int i = 0; i < m_arFlashAll.Count; i++)
 			{

@@ -130,7 +130,7 @@ public class GVWndKeyMapSelectSP : WndBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
-			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
 		}
 
 		return false;
@@ -138,11 +138,11 @@ public class GVWndKeyMapSelectSP : WndBase
 
 	protected bool FUNC_CHILD_KEYMAP_LIST(int _type, object _param)
 	{
-		if (_type == (int)WndEvent.ENUM_WND_COMMAND.SELECT)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// The selection is passed up to this window's handler with the same parameter, so the
 			// owner decides what improving the map means.
-			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.SELECT, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.LIST_SELECT, _param);
 		}
 
 		return false;

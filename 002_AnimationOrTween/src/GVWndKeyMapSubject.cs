@@ -178,7 +178,7 @@ public class GVWndKeyMapSubject : WndBase
         S_INFO_CAMPAIGN campaignInfo = MgrGVPlayer.CAMPAIGN_LIST.GetActiveKeyMapCampaign();
         if (campaignInfo != null)
         {
-            GVWndFooter instFooter = MgrWnd.Find((int)E_WND.FOOTER_PALACE) as GVWndFooter;
+            GVWndFooter instFooter = MgrWnd.Find(16) as GVWndFooter;
             if (instFooter != null)
             {
                 GVWndFooter.Visible(true);
@@ -458,7 +458,7 @@ public class GVWndKeyMapSubject : WndBase
     {
         switch (_type)
         {
-            case (int)E_CMD.SELECT:       
+            case (int)E_COMMAND_TYPE.LIST_SELECT:       
                 {
                     GVChildListQuest listQuest = MgrWnd.Find(ID_CHILD_QUEST_LIST) as GVChildListQuest;
                     m_fListVScrollPos = listQuest.GetScroll();
@@ -466,7 +466,7 @@ public class GVWndKeyMapSubject : WndBase
                     //調査行動のときはそのまま返す
                     if(m_eMode == E_MODE.PALACE)
                     {
-                        this.PostCommand(ID, (int)E_CMD.CANCEL,_param);
+                        this.PostCommand(ID, (int)E_COMMAND_TYPE.LIST_SELECT,_param);
                     }
 
                     //小窓閲覧の場合は閉じて新しいウィンドウを開く
@@ -489,7 +489,7 @@ public class GVWndKeyMapSubject : WndBase
         switch (_type)
         {
             // 入力待ち受け
-            case (int)E_CMD.RECIEVED:
+            case (int)E_COMMAND_TYPE.COMMAND:
 
                 List<int> keydIDs = new List<int>();
                 keydIDs.Add(m_nDispKeyMapID);
@@ -525,7 +525,7 @@ public class GVWndKeyMapSubject : WndBase
         switch (_type)
         {
             //選択
-            case (int)E_CMD.SELECT:
+            case (int)E_COMMAND_TYPE.LIST_SELECT:
                 {
                     MgrWnd.CloseModal(true);
                     // The selector sends back the chosen chart ID as an object, and it is parsed
@@ -536,7 +536,7 @@ public class GVWndKeyMapSubject : WndBase
                     return true;
                 }
             //閉じる
-            case (int)E_CMD.RECIEVED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     MgrWnd.CloseModal(true);
                     break;
@@ -551,7 +551,7 @@ public class GVWndKeyMapSubject : WndBase
         switch (_type)
         {
             // ボタン入力
-            case (int)E_CMD.RECIEVED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     // The footer is hidden before leaving in either mode, since OnCreate may have
                     // shown it for a campaign.
@@ -560,7 +560,7 @@ public class GVWndKeyMapSubject : WndBase
                     if(m_eMode == E_MODE.PALACE)
                     {
                         //返事を返す
-                        PostCommand(ID, (int)E_CMD.RECIEVED, _param);
+                        PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
                     }
                     else if (m_eMode == GVWndKeyMapSubject.E_MODE.MENU)
                     {
@@ -579,7 +579,7 @@ public class GVWndKeyMapSubject : WndBase
         switch (_type)
         {
             // ボタン入力
-            case (int)E_CMD.RECIEVED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     if (m_eMode == E_MODE.PALACE)
                     {
@@ -610,7 +610,7 @@ public class GVWndKeyMapSubject : WndBase
     {
         switch (_type)
         {
-            case (int)E_CMD.RECIEVED:
+            case (int)E_COMMAND_TYPE.COMMAND:
                 {
                     MgrWnd.FindDestroy(ID_WND_BONUS);
 

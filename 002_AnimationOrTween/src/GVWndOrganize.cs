@@ -400,7 +400,7 @@ public class GVWndOrganize : WndBase
 	{
 		// Static lookup through the open organize window. Without that window or its ship list,
 		// false is returned.
-		GVWndOrganize wnd = MgrWnd.Find(MgrWnd.E_WND.GV_WND_ORGANIZE) as GVWndOrganize;
+		GVWndOrganize wnd = MgrWnd.Find(20) as GVWndOrganize;
 		if (wnd == null)
 		{
 			Debug.LogError("CHECK");
@@ -655,7 +655,7 @@ public class GVWndOrganize : WndBase
 	/// </summary>
 	protected void UpdateGuideMsg( )
 	{
-		GVWndFooter info = MgrWnd.Find(MgrWnd.E_WND.GV_WND_FOOTER) as GVWndFooter;
+		GVWndFooter info = MgrWnd.Find(16) as GVWndFooter;
 
 		string message = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_FLEET_ORGANIZATION_GUIDE_MAIN_01);
 		info.ChangeGuideMsg(message);

@@ -319,7 +319,7 @@ public class GVWndPointMall : WndBase
 			footer_msg = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_POINTMALL_GUIDE);
 		}
 		// The footer may be absent, and then the guide message is simply skipped.
-		GVWndFooter footer = MgrWnd.Find((int)E_WND.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find(16) as GVWndFooter;
 		if (footer != null)
 		{
 			footer.ChangeGuideMsg(footer_msg);

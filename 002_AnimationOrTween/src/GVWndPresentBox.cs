@@ -112,7 +112,7 @@ public class GVWndPresentBox : WndBase {
 		// 画面のパーツ構築.
 		MakeParts();
 		// フッターの案内メッセージを表示する
-		GVWndFooter wndFooter = MgrWnd.Find<GVWndFooter>(WND_ID.FOOTER);
+		GVWndFooter wndFooter = MgrWnd.Find<GVWndFooter>(16);
 		if (null != wndFooter) { wndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_MES_002)); }// 「プレゼントボックス」に変更
 
 
@@ -999,7 +999,7 @@ public class GVWndPresentBox : WndBase {
 		InitListAndPageBtns();	// 再構築.
 
 		// フッターの案内メッセージを表示する
-		GVWndFooter wndFooter = MgrWnd.Find<GVWndFooter>(WND_ID.FOOTER);
+		GVWndFooter wndFooter = MgrWnd.Find<GVWndFooter>(16);
 		if (null != wndFooter) { wndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_MES_002)); }// 「プレゼントボックス」に変更
 		
 		return false;

@@ -395,7 +395,7 @@ public class GVWndQuest : WndBase {
     protected bool FUNC_BTN_CHART(int _type, object _param) {
         // Presses are consumed while the lock is active so that a burst of taps cannot switch tabs
         // repeatedly. ChangeTransit also checks the lock.
-        if (_type == WndEvent.PRESS_UPAREA) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             if (IsTabLock()) {
                 return true;
             }
@@ -409,7 +409,7 @@ public class GVWndQuest : WndBase {
     //--------------------------------------------------------------------------
     /// メッセージ処理：ボタン.
     protected bool FUNC_BTN_DETAIL(int _type, object _param) {
-        if (_type == WndEvent.PRESS_UPAREA) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             if (IsTabLock()) {
                 return true;
             }
@@ -423,7 +423,7 @@ public class GVWndQuest : WndBase {
     //--------------------------------------------------------------------------
     /// メッセージ処理：ボタン.
     protected bool FUNC_BTN_RETURN(int _type, object _param) {
-        if (_type == WndEvent.PRESS_UPAREA) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
 
             // The frame sprite is put back first, because it was replaced in OnCreate.
             UISlicedSprite us_spr = GetComponentInChildren<UISlicedSprite>();

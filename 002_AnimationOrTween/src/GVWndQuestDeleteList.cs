@@ -189,7 +189,7 @@ public class GVWndQuestDeleteList : WndBase
     /// メッセージ処理：ボタン.
     protected bool FUNC_BTN_RETURN(int _type, object _param)
     {
-        if (_type == WndEvent.PRESS_UPAREA)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // とじる.
             PostCommand(ID, (int)E_COM.CLOSE, _param);

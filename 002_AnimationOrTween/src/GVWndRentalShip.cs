@@ -128,7 +128,7 @@ public class GVWndRentalShip : WndBase
 		}
 		
 		// ガイド説明を出す
-		GVWndFooter pFooter = MgrWnd.Find((int)E_WND.FOOTER) as GVWndFooter;
+		GVWndFooter pFooter = MgrWnd.Find(16) as GVWndFooter;
 		// Assumes the footer window exists; a null result here throws.
 		pFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RENTAL_SHIP_01_SP));
 		

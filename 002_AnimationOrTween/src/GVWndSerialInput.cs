@@ -66,7 +66,7 @@ public class GVWndSerialInput : WndBase {
                                                 60, 174, nFontSize, this);
         WndLbl.CreateFunc(infoLblMSG2);
 
-        GVWndFooter rFooter = MgrWnd.Find((int)E_WND.MENU_FOOTER) as GVWndFooter;
+        GVWndFooter rFooter = MgrWnd.Find(16) as GVWndFooter;
         // Assumes the menu footer window already exists; if Find returns null this line throws.
         rFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_GENERAL_MSG_MENU_GUIDE_SERIAL_INPUT));
 

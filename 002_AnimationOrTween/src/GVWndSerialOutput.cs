@@ -71,7 +71,7 @@ public class GVWndSerialOutput : WndBase {
             nMsgClickCenterPosX_LBL_MSG, 360,
             nFontSize, this) { X = X_LIST });
 
-        GVWndFooter rFooter = MgrWnd.Find((int)E_WND.MENU_FOOTER) as GVWndFooter;
+        GVWndFooter rFooter = MgrWnd.Find(16) as GVWndFooter;
         rFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_GENERAL_MSG_MENU_GUIDE_SERIAL_OUTPUT));
 
         MgrGVProtcol.RegCallBack(E_PROTO.SERIAL_OUTPUT, CB_SERIAL_OUTPUT_S, CB_SERIAL_F);

@@ -89,7 +89,7 @@ public class GVWndTreasureMap : WndBase
         MakeButton();
 
         // ガイドメッセージ
-        GVWndFooter stFooter = MgrWnd.Find((int)E_WND.GV_WND_FOOTER) as GVWndFooter;
+        GVWndFooter stFooter = MgrWnd.Find(16) as GVWndFooter;
         if (stFooter != null)
         {
             string strMsg = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_DESCRIPTION);
@@ -581,7 +581,7 @@ public class GVWndTreasureMap : WndBase
             WndParamYesNo prm = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes2, DefsCol.UI);
             GVWndYesNo.Create(prm, FUNC_ABORT_CALLBACK, null, true, true);
 
-            GVWndFooter stFooter = MgrWnd.Find((int)E_WND.GV_WND_FOOTER) as GVWndFooter;
+            GVWndFooter stFooter = MgrWnd.Find(16) as GVWndFooter;
             if (stFooter != null)
             {
                 // The footer is hidden while the abort confirmation is shown.
@@ -598,7 +598,7 @@ public class GVWndTreasureMap : WndBase
     {
         PostCommand(ID, (int)E_COM.CLOSE);
 
-        GVWndFooter stFooter = MgrWnd.Find((int)E_WND.GV_WND_FOOTER) as GVWndFooter;
+        GVWndFooter stFooter = MgrWnd.Find(16) as GVWndFooter;
         if (stFooter != null)
         {
             GVWndFooter.Visible(false);

@@ -141,7 +141,7 @@ public class GVWndTreasureUnlock : WndBase {
 		// confirm dialog shown, and none of the skill or reward steps below run.
 		if(rData.IS_DESTROY == 1 && rData.RESULT_STATUS == 1)
 		{
-			GVWndTreasureMap treasureMap = MgrWnd.Find((int)MgrWnd.E_WND.TREASURE_MAP) as GVWndTreasureMap;
+			GVWndTreasureMap treasureMap = MgrWnd.Find(83) as GVWndTreasureMap;
 			if(null != treasureMap)
 			{
 				treasureMap.UpdateList();
@@ -277,7 +277,7 @@ public class GVWndTreasureUnlock : WndBase {
 
 	protected void OpenResultNoticeDialog()
 	{
-		GVWndTreasureMap treasureMap = MgrWnd.Find((int)MgrWnd.E_WND.TREASURE_MAP) as GVWndTreasureMap;
+		GVWndTreasureMap treasureMap = MgrWnd.Find(83) as GVWndTreasureMap;
 		if(null != treasureMap)
 		{
 			treasureMap.UpdateList();

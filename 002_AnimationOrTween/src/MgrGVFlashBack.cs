@@ -255,9 +255,9 @@ public class MgrGVFlashBack : MonoBehaviour
 			return;
 		}
 
-		GVWndScenario wnd = MgrWnd.Find<GVWndScenario>( (int)E_WND.SCENARIO );
+		GVWndScenario wnd = MgrWnd.Find<GVWndScenario>( 51 );
 		if ( wnd == null ) {
-			InfoWnd child = new InfoWnd( (int)E_WND.SCENARIO, 0, 0, 960, 600, (WndBase)null );	
+			InfoWnd child = new InfoWnd( 51, 0, 0, 960, 600, (WndBase)null );	
 			GVWPScenario wp = new GVWPScenario( GVWPScenario.E_MODE.NORMAL );
 			child.PARAM = wp;
 			wnd = MgrWnd.CreateWindow<GVWndScenario>( child );
@@ -287,7 +287,7 @@ public class MgrGVFlashBack : MonoBehaviour
 			MgrScene.SetNext( (int)Inst.m_eScene );
 		}
 		else {
-			MgrWnd.FindDestroy( (int)E_WND.SCENARIO );
+			MgrWnd.FindDestroy( 51 );
 			if ( Inst.m_rFinishCallback != null ) {
 				Inst.m_rFinishCallback();
 			}

@@ -26,7 +26,7 @@ public class S_INFO_TR_COLLIDER
 	{
 		float fLen = vDir.magnitude;
 		
-		GVChildChart chart = MgrWnd.Find(MgrWnd.E_WND.CHART) as GVChildChart;
+		GVChildChart chart = MgrWnd.Find(45) as GVChildChart;
 		if( chart == null )
 		{
 			return E_TR_MODEL.INVALID;
