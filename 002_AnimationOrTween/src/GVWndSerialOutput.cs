@@ -71,7 +71,7 @@ public class GVWndSerialOutput : WndBase {
             nMsgClickCenterPosX_LBL_MSG, 360,
             nFontSize, this) { X = X_LIST });
 
-        GVWndFooter rFooter = MgrWnd.Find((int)E_WND.MENU_FOOTER) as GVWndFooter;
+        GVWndFooter rFooter = MgrWnd.Find(16) as GVWndFooter;
         rFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_GENERAL_MSG_MENU_GUIDE_SERIAL_OUTPUT));
 
         MgrGVProtcol.RegCallBack(E_PROTO.SERIAL_OUTPUT, CB_SERIAL_OUTPUT_S, CB_SERIAL_F);
@@ -122,7 +122,7 @@ public class GVWndSerialOutput : WndBase {
         int nListIndex = 1;
 
         List<GVSPItemSerialOutputList> spList = new List<GVSPItemSerialOutputList>();
-        S_FIX_SERIAL_OUTPUT[] arFix = MgrGVFix.GetArraySerialOutput();
+        S_FIX_ARRAY_SERIAL_OUTPUT arFix = MgrGVFix.GetArraySerialOutput();
         foreach (S_FIX_SERIAL_OUTPUT rFix in arFix) {
             // Subjects outside their BEGIN_DATE..FINAL_DATE window at server time are skipped
             // entirely.
