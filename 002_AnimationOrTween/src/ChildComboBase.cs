@@ -224,7 +224,7 @@ public class ChildComboBase : ChildBase
 
 
 		//ウィンドウ生成
-		MgrWnd.CreateSubUI<SelListBase>( new InfoWnd( ID_LIST, 0, 0, nList_W, nList_H, this ){ PARAM = param, PARAM_SUBUI = new WndParamSubUI( nList_x, nList_y, nList_W, CalcItemHeight() * m_nItemShow ) }, WndSubUI.E_CAMERA_DEPTH.FRONT_COMBO );
+		MgrWnd.CreateSubUI<SelListBase>( new InfoWnd( ID_LIST, 0, 0, nList_W, nList_H, this ){ PARAM = param, PARAM_SUBUI = new WndParamSubUI( nList_x, nList_y, nList_W, CalcItemHeight() * m_nItemShow ) }, WndParamSubUI.DEPTH_FRONT );
 
 	}
 

@@ -62,7 +62,7 @@ public class ChildComboText : ChildComboBase
 
 
 		//ウィンドウ生成
-		MgrWnd.CreateSubUI<SelListText>( new InfoWnd( ID_LIST, 0, 0, nList_W, nList_H, this ){ PARAM = param, PARAM_SUBUI = new WndParamSubUI( nList_x, nList_y, nList_W, nList_H ) }, WndSubUI.E_CAMERA_DEPTH.FRONT_COMBO );
+		MgrWnd.CreateSubUI<SelListText>( new InfoWnd( ID_LIST, 0, 0, nList_W, nList_H, this ){ PARAM = param, PARAM_SUBUI = new WndParamSubUI( nList_x, nList_y, nList_W, nList_H ) }, WndParamSubUI.DEPTH_FRONT );
 
 	}
 	/// <summary>

@@ -260,7 +260,7 @@ public class GVChildChart : ChildBase
 			int num5 = num3 - num;
 			int num6 = num4 - num2;
 			component2.rParam.SetCamRect(component2.rParam.CAM_RECT.x - (int)((float)num5 / 2f), component2.rParam.CAM_RECT.y - (int)((float)num6 / 2f), (float)num3, (float)num4);
-			this.Resize(new Vector2((float)num3, (float)num4), WndBase.E_RESIZE_MODE.TOPLEFT);
+			this.Resize(new Vector2((float)num3, (float)num4), E_RESIZE_MODE.TOPLEFT);
 		}
 		this.MakeChart();
 		this.MakeLayerButton();

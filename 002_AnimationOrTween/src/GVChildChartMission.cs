@@ -181,7 +181,7 @@ public class GVChildChartMission : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem01 = null;
-        if (wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW) {
+        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
             objItem01 = new InfoWnd(0, 0, 64, 64, infoFrm);
             objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0,true);
         } else {
@@ -203,7 +203,7 @@ public class GVChildChartMission : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem02 = null;
-        if ( wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW ) {
+        if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
             objItem02 = new InfoWnd(0, 0, 64, 64, infoFrm);
             objItem02.PARAM = new GVWPFFace(wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
         } else {
@@ -313,7 +313,7 @@ public class GVChildChartMission : ChildBase
                     {
                         // The sizer create function must match the PARAM type set above, face for
                         // crew items and still image otherwise.
-                        if (wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW)
+                        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                         {
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem01);
                         }
@@ -331,7 +331,7 @@ public class GVChildChartMission : ChildBase
                     m_Sizer.EndHorizontal();
                     m_Sizer.BeginHorizontal();
                     {
-                        if (wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW)
+                        if (wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                         {
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem02);
                         }

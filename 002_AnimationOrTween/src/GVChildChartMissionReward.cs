@@ -63,7 +63,7 @@ public class GVChildChartMissionReward : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem01 = null;
-        if (wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW) {
+        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
             objItem01 = new InfoWnd(0, 0, 0, 0, baseWnd);
             objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0, true);
         } else {
@@ -84,7 +84,7 @@ public class GVChildChartMissionReward : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem02 = null;
-        if ( wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW ) {
+        if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
             objItem02 = new InfoWnd( 0, 0, 0, 0, baseWnd);
             objItem02.PARAM = new GVWPFFace( wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
         } else {
@@ -142,7 +142,7 @@ public class GVChildChartMissionReward : ChildBase
                     {
                         // The create function must match the PARAM type chosen above for the
                         // item's category.
-                        if(wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW){
+                        if(wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD){
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem01);
                         }else{
                             m_Sizer.Insert(GVWndFStill.CreateFunc, objItem01);
@@ -157,7 +157,7 @@ public class GVChildChartMissionReward : ChildBase
                     m_Sizer.EndHorizontal();
                     m_Sizer.BeginHorizontal();
                     {
-                        if(wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW){
+                        if(wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD){
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem02);
                         }else{
                             m_Sizer.Insert(GVWndFStill.CreateFunc, objItem02);

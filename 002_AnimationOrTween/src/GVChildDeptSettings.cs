@@ -108,7 +108,7 @@ public class GVChildDeptSettings : ChildBase
 		int nBtnX = 21;
 		int nBtnY = -33;			
 		{
-			InfoWndBtn rInfoBtn = new IWBtnBtnR( ID_BTN_CLOSE, nBtnX, nBtnY, -33, 57, 57, this );
+			IWBtnBtnR rInfoBtn = new IWBtnBtnR( ID_BTN_CLOSE, nBtnX, nBtnY, -33, 57, 57, this );
 			MgrWnd.CreateBtn( rInfoBtn );
 		}
 

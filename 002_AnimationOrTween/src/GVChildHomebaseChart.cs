@@ -629,7 +629,7 @@ public class GVChildHomebaseChart : ChildBase {
 
 
 		// 特殊行動船(6)は海賊ではない(5)は臨時.
-		if ((int)GVDefine.NPC_DECK_KIND.TYPE_PIRATE == rDeckData.TYPE) {
+		if (2 == rDeckData.TYPE) {
 			nIconID = (int)ID_CMN.PIRATE;
 			if (bQuest) {
 				nIconID = (int)ID_CMN.QUEST_PIRATE;
@@ -638,10 +638,10 @@ public class GVChildHomebaseChart : ChildBase {
 		
 		// イベント中は適当な敵艦を攻勢を通常攻勢を入れ替える.
 		if (MgrGVPlayer.EVENT_LIST.IsActive()) {
-			if( (int)GVDefine.NPC_DECK_KIND.TYPE_PREDETER == rDeckData.TYPE ) {
+			if( 6 == rDeckData.TYPE ) {
 				nIconID = (int)ID_CMN.EVENT_ENEMY2;
 			}
-			else if( (int)GVDefine.NPC_DECK_KIND.TYPE_TEMPORARY == rDeckData.TYPE ) {
+			else if( 5 == rDeckData.TYPE ) {
 				nIconID = (int)ID_CMN.EVENT_ENEMY;
 			}
 		}
@@ -720,8 +720,8 @@ public class GVChildHomebaseChart : ChildBase {
 		}
 
 		// デッキが7か6のときだけアイコンを他の者と差別化する.
-		if( (int)GVDefine.NPC_DECK_KIND.TYPE_PROVISIONAL == rDeckData.TYPE ||
-		    (int)GVDefine.NPC_DECK_KIND.TYPE_PREDETER == rDeckData.TYPE ) {
+		if( 7 == rDeckData.TYPE ||
+		    6 == rDeckData.TYPE ) {
 			return (int)ID_CMN.EVENT_ENEMY2;
 		}
 

@@ -86,7 +86,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 		// Kept in a field so the facility instant-finish confirm callback can send the type after
 		// the dialog closes.
 		m_eType = param.FACILITY_TYPE;
-		if(( true == (param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.NONE) ) ) {
+		if(( true == (param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID) ) ) {
 			if(( true == (param.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.RELOCATE) ) ) {
 				// ホームベース移設中の情報を生成します
 				MakePartsHomebaseRelocate();
@@ -961,7 +961,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 	protected void CB_INSTANT_FINISH_HOMEBASE_Y(object _param)
 	{
 		S_SEND_HOMEBASE_ACTION_DATA o_senddata = new S_SEND_HOMEBASE_ACTION_DATA();
-		o_senddata.ACTION_TYPE = (byte)E_HOMEBASE_ACTION.INSTANT_FINISH;
+		o_senddata.ACTION_TYPE = (byte)E_HOMEBASE_ACTION_TYPE.EXTENSION_INSTANT_FINISH;
 		// The homebase instant finish sends no sub type. The server is told only the action.
 		MgrGVProtcol.Send<S_SEND_HOMEBASE_ACTION_DATA>( E_PROTO.HOMEBASE_ACTION, o_senddata );
 	}
@@ -979,7 +979,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 				return true;
 			}
 			// NONEは失敗
-			if(param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.NONE) {
+			if(param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID) {
 				// This guard keeps the facility request from being sent for the homebase itself,
 				// which uses its own button and action.
 				return true;
@@ -1013,7 +1013,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 	protected void CB_FACILITY_INSTANT_FINISH_HOMEBASE_Y(object _param)
 	{
 		S_SEND_HOMEBASE_ACTION_DATA o_senddata = new S_SEND_HOMEBASE_ACTION_DATA();
-		o_senddata.ACTION_TYPE = (byte)E_HOMEBASE_ACTION.FACILITY_INSTANT_UPDATE;
+		o_senddata.ACTION_TYPE = (byte)E_HOMEBASE_ACTION_TYPE.FACILITY_LV_UP_INSTANT_FINISH;
 		// The facility type is sent as a single byte, so its enum value must fit in 0–255.
 		byte[] _work = {(byte)m_eType};
 		o_senddata.ACTION_SUB_TYPE = _work;// 施設のタイプ
@@ -1049,7 +1049,7 @@ public class GVChildHomebaseFacilityDetail : ChildBase
 			// The homebase and a facility use different button IDs. Only the button that matches
 			// FACILITY_TYPE is looked up, and it may not exist (for example, the max-level layouts
 			// create no button), hence the null check.
-			if(param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.NONE) {
+			if(param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID) {
 				btn = MgrWnd.Find(ID_BTN_INSTANT_FINISH);
 			}
 			if(btn != null) {

@@ -596,7 +596,7 @@ public class GVChildMiddleDetailQuestInfo : ChildBase
 				S_FIX_SEA		rFixSea		= MgrGVFix.FindDataSea( rFixKeyMap.SEAMAP_ID );
 				S_INFO_KEYMAP	rInfoKeyMap	= MgrGVPlayer.KEYMAP_LIST.GetInfoFromID( rFixSubject.KEYMAP_ID );
 				if( rInfoKeyMap == null	||
-					rInfoKeyMap.STATE == E_KEYMAP_STATE.NONE )
+					rInfoKeyMap.STATE == E_KEYMAP_STATE.INVALID )
 				{
 					//（ID１番の海図取得条件には未定義があるので常に未取得）
 					if( rFixSubject.KEYMAP_ID != 1 )

@@ -817,7 +817,7 @@ public class GVChildProfileSP : WndBase
 
 		int fromPointID = MgrGVPlayer.FLEET.POINT_ID;
 		S_FIX_POINT fromPoint = MgrGVFix.FindDataPoint( fromPointID );
-		if( null == fromPoint || fromPoint.KIND == 0 || fromPoint.KIND != (int)E_POINT_KIND.POINT_KIND_CITY ) return( false );
+		if( null == fromPoint || fromPoint.KIND == 0 || fromPoint.KIND != 1 ) return( false );
 		
 		return( true );
 	}

@@ -161,7 +161,7 @@ public class GVSelItemExcursionReward : SelItemBase
 
                     // Only resource items use the face icon with the item's image and POWER. Other
                     // items fall through to the generic reward icon.
-                    if (item.CATEGORY == (int)E_ITEM_TYPE.E_RESOURCE)
+                    if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                     {
                         // リソース以外はアイテムの画像IDで正しく表示できないので考慮していない。
                         GVWndFFace.CreateFunc(new InfoWnd(X_ICON, Y_ICON, ICON_SIZE, ICON_SIZE, this) { PARAM = new GVWPFFace(item.IMAGE_ID, item.POWER, 0, 0, true, false) });

@@ -119,7 +119,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 
 		// An empty status with no facility type is a free slot; any other row with no facility
 		// type is the home base itself.
-		if (param.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.EMPTY &&
+		if (param.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.INVALID &&
 		    param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID) {
 			// 空き情報
 			MakeFacilityEmpty(param);

@@ -249,7 +249,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
         // For facility rows, PARAM carries a facility type, not a point ID. NONE, an unknown
         // facility, or no table row for the next level all return without drawing any label.
         E_HOMEBASE_FACILITY_TYPE            eType   = (E_HOMEBASE_FACILITY_TYPE)rParam.PARAM;
-        if ( eType == E_HOMEBASE_FACILITY_TYPE.NONE )   { return; }
+        if ( eType == E_HOMEBASE_FACILITY_TYPE.INVALID )   { return; }
 
         S_INFO_HOMEBASE_FACILITY            rData   = MgrGVPlayer.HOMEBASE.GetFacilityByType( eType );
         if ( rData == null )    { return; }
@@ -543,7 +543,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
 		if ( rParam == null ) { return; }
 
         E_HOMEBASE_FACILITY_TYPE         eType          = (E_HOMEBASE_FACILITY_TYPE)rParam.PARAM;
-        if ( eType == E_HOMEBASE_FACILITY_TYPE.NONE ) { return; }        
+        if ( eType == E_HOMEBASE_FACILITY_TYPE.INVALID ) { return; }        
         
         S_INFO_HOMEBASE_FACILITY        rFacility       = MgrGVPlayer.HOMEBASE.GetFacilityByType( eType );
         if ( rFacility == null ) { return; }
@@ -605,7 +605,7 @@ public class GVSelItemHomebaseInfo : SelItemBase
 		if ( rParam == null ) { return; }
 		
         E_HOMEBASE_FACILITY_TYPE        eType           = (E_HOMEBASE_FACILITY_TYPE)rParam.PARAM;
-        if ( eType == E_HOMEBASE_FACILITY_TYPE.NONE ) { return; }        
+        if ( eType == E_HOMEBASE_FACILITY_TYPE.INVALID ) { return; }        
         
         S_INFO_HOMEBASE_FACILITY        rFacility       = MgrGVPlayer.HOMEBASE.GetFacilityByType( eType );
         if ( rFacility == null ) { return; }
@@ -634,9 +634,9 @@ public class GVSelItemHomebaseInfo : SelItemBase
             WndBase         rLblBtnFinish   = MgrWnd.Find( ID_BTN_HOMEBASE_RELOCATE_INSTANT_FINISH );
             if ( rLblBtnFinish != null )    { rLblBtnFinish.SetEnable(false); }
             if ( MgrGVPlayer.HOMEBASE.STATE == (int)( ( E_HOMEBASE_STATE.ON_TRANSFER )-( E_HOMEBASE_STATE.BASE ) ) ) {
-			    // If the state still shows the move in progress after the end time, this item is
-			    // sent EXIT_SYSTEM.
-			    PostCommand( ID, (int)( E_COMMAND.EXIT_SYSTEM ), null );
+			    // If the state still shows the move in progress after the end time, this item
+			    // posts RELOCATE_COMPLTE, so the list shows the finish button.
+			    PostCommand( ID, (int)( GVChildHomebaseInfo.E_COM.RELOCATE_COMPLTE ), null );
             }
         }
     }

@@ -257,7 +257,7 @@ public class GVSelItemItemPackDetail : SelItemBase
                 // 提督想定
                 if (item != null)
                 {
-                    if (item.CATEGORY == (int)E_ITEM_CATEGORY.OFFICER)
+                    if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                     {
                         iInit.PARAM = new GVWPFFace(item.IMAGE_ID, item.POWER, 0, 0, true, false, E_BATTLE_SIDE.INVALID);
                         iInit.WIDTH = OFFICER_ICON_SIZE;
@@ -290,7 +290,7 @@ public class GVSelItemItemPackDetail : SelItemBase
             {
                 // Officer faces are larger, so the badge sits 2 pixels in from the corner instead
                 // of 8.
-                if (item.CATEGORY == (int)E_ITEM_CATEGORY.OFFICER)
+                if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                 {
                     NUM_OFFSET_X = 2;
                     NUM_OFFSET_Y = 2;

@@ -150,7 +150,7 @@ public class GVSelItemLevelReward : SelItemBase
 
                 if ( item == null ) return;
 
-                if (item.CATEGORY == (int)E_ITEM_CATEGORY.OFFICER)
+                if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                 {
                     InfoWnd iInfo4 = new InfoWnd(0, 0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE, this);
                     iInfo4.SetRect(0, 0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE);
@@ -199,7 +199,7 @@ public class GVSelItemLevelReward : SelItemBase
 
                     if ( item == null ) return;
 
-                    if (item.CATEGORY == (int)E_ITEM_CATEGORY.OFFICER)
+                    if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                     {
                         InfoWnd iInfo3 = new InfoWnd(offset, 0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE, this);
                         iInfo3.SetRect(offset, 0, OFFICER_ICON_SIZE, OFFICER_ICON_SIZE);

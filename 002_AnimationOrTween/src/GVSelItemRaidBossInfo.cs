@@ -345,7 +345,7 @@ public class GVSelItemRaidBossInfo : SelItemBase
 		if( MgrGVPlayer.EVENT_LIST.IsActive() == true )
 		{
 			E_EVENT_BONUS_CONDITION eConditon = MgrGVPlayer.EVENT_LIST.GetCurrentEvent().RESTRICTION;
-			if( eConditon > E_EVENT_BONUS_CONDITION.NONE )
+			if( eConditon > E_EVENT_BONUS_CONDITION.INVALID )
 			{
 				if( MgrGVPlayer.FLEET.ChkCurFleetRestriction( eConditon ) == false )
 				{

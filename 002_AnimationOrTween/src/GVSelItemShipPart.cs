@@ -326,7 +326,7 @@ internal class GVSelItemShipPart : SelItemBase
 				// パーツアイコン
 				IWShipPartSprFlex iPart = new IWShipPartSprFlex( ID_BTN_PART, nImg, 10, 10, this ){ PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, nImg!=0, rPrm.UPGRADE_COUNT ) };
 				// TOUCH_GRAY is added to the attributes, and disabled items are also drawn gray.
-				iPart.ATTR |= Defs.WND_ATTR.TOUCH_GRAY;
+				iPart.ATTR |= 8;
 				GVWndFStill wnd =  MgrWnd.CreateWindow<GVWndFStill>( iPart );
 				
 				if( !m_bEnable )
@@ -480,7 +480,7 @@ internal class GVSelItemShipPart : SelItemBase
 			m_bEnable = rParam.ENABLE;
 			
 			IWShipPartSprFlex iPart = new IWShipPartSprFlex( ID_BTN_PART, rParts.IMAGE_ID, 10, 10, this ){ PARAM = new GVWPFStill( GVWPFStill.E_FRAME.NONE, rParts.IMAGE_ID != 0, rParam.UPGRADE_COUNT ) };
-			iPart.ATTR |= Defs.WND_ATTR.TOUCH_GRAY;
+			iPart.ATTR |= 8;
 			GVWndFStill wndNew = MgrWnd.CreateWindow<GVWndFStill>( iPart );
 			
 			if( !m_bEnable )

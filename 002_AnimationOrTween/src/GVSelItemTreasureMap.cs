@@ -162,7 +162,7 @@ public class GVSelItemTreasureMap : SelItemBase
         UnityEngine.Debug.Log("rParam.STATUS" + m_rSelTreasureMap.STATUS);
         // The unlock button exists only in the READY status. In ORGANIZE mode it is still shown
         // but disabled, so the layout stays the same.
-        if (m_rSelTreasureMap.STATUS == (int)E_STATUS.READY)
+        if (m_rSelTreasureMap.STATUS == (int)E_SEA_SEARCH_TREASURE_MAP_STATUS.UNLOCK_READY)
         {
             GVWndIconLblBtn rButton = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_UNLOCK, (int)MgrWnd.E_WND_GROUP.BUTTON, BTN_UNLOCK_POS_X, BTN_POS_Y, BTN_SIZE_X, BTN_SIZE_Y, rParent) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK) });
 
@@ -203,7 +203,7 @@ public class GVSelItemTreasureMap : SelItemBase
         // 宝箱かどうか
         int nIconbInfo = 121;
         // The special box kind swaps the icon and also takes the special-box naming branch below.
-        if (_rData.TREASURE_KIND == (int)GlobalDefine.ItemBoxType.BOX_SP)
+        if (_rData.TREASURE_KIND == (int)E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP)
         {
             // 特別宝箱アイコンに切り替える
             nIconbInfo = 129;
@@ -235,7 +235,7 @@ public class GVSelItemTreasureMap : SelItemBase
 
 
         // 宝の地図名表示
-        if (_rData.TREASURE_KIND == (int)GlobalDefine.ItemBoxType.BOX_SP)
+        if (_rData.TREASURE_KIND == (int)E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP)
         {
             //--------------
             // 特別宝箱

@@ -97,8 +97,8 @@ public class S_INFO_POS
         m_vCoord = wndChart.Local2Coord( m_nX, m_nY );
 
         //　クエストが紐付いているかをチェックする
-        if( rFixPoint.KIND == (int)E_POINT_KIND.COMMERCE || rFixPoint.KIND == (int)E_POINT_KIND.EXPLORE || rFixPoint.KIND == (int)E_POINT_KIND.BATTLE
-            || rFixPoint.KIND == (int)E_POINT_KIND.PROGRESSS ) {
+        if( rFixPoint.KIND == 1 || rFixPoint.KIND == 2 || rFixPoint.KIND == 5
+            || rFixPoint.KIND == 6 ) {
             // Only commerce, explore, battle and progress points look up a quest; for other kinds
             // QUEST_ID stays 0, meaning no quest is set.
             m_nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID( rFixPoint.POINT_BASE_ID );
@@ -116,8 +116,8 @@ public class S_INFO_POS
         m_vCoord = wndChart.Local2Coord(m_nX, m_nY);
 
         //　クエストが紐付いているかをチェックする
-        if (rFixPoint.KIND == (int)E_POINT_KIND.COMMERCE || rFixPoint.KIND == (int)E_POINT_KIND.EXPLORE || rFixPoint.KIND == (int)E_POINT_KIND.BATTLE
-            || rFixPoint.KIND == (int)E_POINT_KIND.PROGRESSS)
+        if (rFixPoint.KIND == 1 || rFixPoint.KIND == 2 || rFixPoint.KIND == 5
+            || rFixPoint.KIND == 6)
         {
             m_nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
         }

@@ -804,7 +804,7 @@ public class GVWndBtlResultMain : GVWndViewBase
 				//フキダシアイコン
 				InfoWnd rItemInfo = null;
 				WndBase rItemBalloon = null;
-				if( rFixItem.CATEGORY == ( int )E_ITEM_CATEGORY.EATERY )
+				if( rFixItem.CATEGORY == ( int )E_ITEM_KIND.SKILL_CARD )
 				{
 					rItemInfo = new InfoWnd( nX, FLEET_NAME_Y, nIconW, nIconH ,this );
 					rItemInfo.PARAM = new GVWPFFace( rFixItem.IMAGE_ID, rFixItem.POWER, 0, 0, true, false, E_BATTLE_SIDE.INVALID );

@@ -175,7 +175,7 @@ public class GVWndCateStorageView : GVWndViewBase
 
         // Moving to a higher enum value slides forward and a lower one slides back; this relies on
         // the enum order.
-        m_eNext = (m_eTransit < eTransit) ? E_NEXT.NEXT : E_NEXT.BACK;
+        m_eNext = (m_eTransit < eTransit) ? E_NEXT.RIGHT : E_NEXT.LEFT;
 
         m_eTransit = eTransit;
 

@@ -220,7 +220,7 @@ public class GVWndCharacterView : GVWndViewBase
 
         LockTab();
 
-        m_eNext = (m_eTransit < eTransit) ? E_NEXT.NEXT : E_NEXT.BACK;
+        m_eNext = (m_eTransit < eTransit) ? E_NEXT.RIGHT : E_NEXT.LEFT;
 
         m_eTransit = eTransit;
 

@@ -482,7 +482,7 @@ public class GVWndChatSystem : GVWndViewBase
 	protected bool FUNC_LIST_CHAT( int _type, object _param )
 	{
 		//選択した場合
-		if( _type == ( int )WndBase.E_COM.SELECT )
+		if( _type == ( int )E_COMMAND_TYPE.LIST_SELECT )
 		{
 			//自分以外の個別チャットだった場合
 			if( ( ( GVSPItemChatSystem )_param ).TARGET_ID > 10000 &&

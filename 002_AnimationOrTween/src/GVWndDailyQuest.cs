@@ -255,7 +255,7 @@ public class GVWndDailyQuest : WndBase
 	protected bool FUNC_CHILD_QUEST_LIST( int _type, object _param )
 	{
 		int nQuestID = int.Parse( _param.ToString() );
-		if( _type == ( int )WndBase.E_COM.SELECT )
+		if( _type == ( int )E_COMMAND_TYPE.LIST_SELECT )
 		{
 			CreateQuestInfo( nQuestID );
 		}

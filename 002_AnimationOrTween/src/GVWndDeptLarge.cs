@@ -1263,7 +1263,7 @@ public class GVWndDeptLarge : WndBase
 			//------------------------------------------------
 			if (MgrGVPlayer.EVENT_LIST.IsActive()) {
 				E_EVENT_BONUS_CONDITION aCond = MgrGVPlayer.EVENT_LIST.GetCurrentEvent().RESTRICTION;
-				if (aCond > E_EVENT_BONUS_CONDITION.NONE) {
+				if (aCond > E_EVENT_BONUS_CONDITION.INVALID) {
 					if (MgrGVPlayer.FLEET.ChkCurFleetRestriction(aCond) == false) {
 						MakeConfirmMsgBox(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_CONDITION_NOT_LEAVING));	//編制条件を満たしていません。出撃できません
 						return true;

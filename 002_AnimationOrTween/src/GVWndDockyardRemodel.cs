@@ -1114,7 +1114,7 @@ public class GVWndDockyardRemodel : WndBase
     {
         if (_type == (int)E_SYSTEMMENU_CALLBACK.YES)
         {
-            PostCommand(ID, (int)E_COMMAND.WND_BACK_TO_LIST, _param);
+            PostCommand(ID, (int)GVWndDockyardEnhanceView.E_COM.OPEN_LIST, _param);
             return true;
         }
         return true;
@@ -1158,7 +1158,7 @@ public class GVWndDockyardRemodel : WndBase
     //以下、フィルター
     private bool FUNC_WND_FILTER(int _type, System.Object _param)
     {
-        if (_type == (int)E_COMMAND.COMBO_UPDATE)
+        if (_type == (int)E_COMMAND_TYPE.COMBO_CHANGE)
         {
             // The combo passes its option as an object; parsing its string form yields the part
             // kind to show, where 0 means no filter.
@@ -1198,7 +1198,7 @@ public class GVWndDockyardRemodel : WndBase
 
     private bool FUNC_SELECT_PART(int _type, System.Object _param)
     {
-        if (_type == (int)E_COMMAND.SELECT_PARTS_CHANGED)
+        if (_type == (int)E_COMMAND_TYPE.OVER_ON)
         {
 			if(!MgrGVSE.IsPlay(E_SE.SWIPE))
 				MgrGVSE.Play(E_SE.SWIPE);
@@ -1228,7 +1228,7 @@ public class GVWndDockyardRemodel : WndBase
 	{
 		switch (_type)
 		{
-		case (int)E_COMMAND.SELECT_PARTS_CHANGED:
+		case (int)E_COMMAND_TYPE.OVER_ON:
 		case (int)E_COMMAND_TYPE.COMMAND:
 			if (!MgrGVSE.IsPlay(E_SE.SELECT) && !MgrGVSE.IsPlay(E_SE.SWIPE))
 				MgrGVSE.Play(E_SE.SWIPE);
@@ -1326,7 +1326,7 @@ public class GVWndDockyardRemodel : WndBase
 
             return true;
 
-		case (int)E_COMMAND.SELECT_PARTS_DROP:
+		case (int)E_COMMAND_TYPE.RECEIVE:
 			if (!MgrGVSE.IsPlay(E_SE.SWIPE))
 				MgrGVSE.Play(E_SE.SWIPE);
 			GVSPItemShipPart kFromParam = MgrWnd.CAPTURE_PARAM as GVSPItemShipPart;
@@ -1373,7 +1373,7 @@ public class GVWndDockyardRemodel : WndBase
 			}
 			return true;
 
-		case (int)E_COMMAND.SELECT_PARTS_CHANGE_X:
+		case (int)E_COMMAND_TYPE.DRAG_RELEASE:
 			//SELECT_PARTS_CHANGEのキャンセル
 			//カーソル下が艦艇スロットなら外さない
 			WndBase kTargetWnd = MgrWnd.FindAttr((Vector2)MgrInput.Inst.GetMousePos(), 16);
@@ -1453,7 +1453,7 @@ public class GVWndDockyardRemodel : WndBase
 
 	protected bool FUNC_WND_COLOR(int _type, System.Object _param)
 	{
-		if (_type == (int)E_COMMAND.CHANGE_SYMBOL_COLOR)
+		if (_type == 16)
 		{
 			m_nSymbolColorIndex = (int)_param;
 			m_bInvalidate = true;
@@ -1462,7 +1462,7 @@ public class GVWndDockyardRemodel : WndBase
             MgrWnd.LockDel();
 			return true;
 		}
-        else if (_type == (int)E_COMMAND.WND_BACK)
+        else if (_type == 17)
         {
 			MgrWnd.FindDestroy(ID_WND_COLOR_SELECTION);
             MgrWnd.LockDel();

@@ -698,34 +698,34 @@ public class GVWndEvent : WndBase
     /// </summary>
     protected bool FUNC_WND_EVENT(int _type, object _param)
     {
-        switch ((E_COMMAND)_type)
+        switch ((GVWndEventRanking.E_COM)_type)
         {
-            case E_COMMAND.EVENT_RANKING_RELOAD:
+            case GVWndEventRanking.E_COM.NORMAL:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.NORMAL;
                 m_bInvalidate = true;
                 return true;
-            case E_COMMAND.EVENT_RANKING_TODAY:
+            case GVWndEventRanking.E_COM.TODAY:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.TODAY;
                 m_bInvalidate = true;
                 return true;
-            case E_COMMAND.EVENT_RANKING_PREVIOUS:
+            case GVWndEventRanking.E_COM.PREVIOS:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.PREVIOUS;
                 m_bInvalidate = true;
                 return true;
-            case E_COMMAND.EVENT_RANKING_GUILD_RANKING:
+            case GVWndEventRanking.E_COM.GUILD_RANK:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.GUILD_RANK;
                 m_bInvalidate = true;
                 return true;
-            case E_COMMAND.EVENT_RANKING_GUILD_REWARD:
+            case GVWndEventRanking.E_COM.GUILD_REWARD:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.GUILD_REWARD;
                 m_bInvalidate = true;
                 return true;
-            case E_COMMAND.EVENT_RANKING_FRIEND:
+            case GVWndEventRanking.E_COM.FRIEND:
                 MgrWnd.CloseModal();
                 m_eNext = GVWndEventRanking.E_TYPE.FRIEND;
                 m_bInvalidate = true;
@@ -755,7 +755,7 @@ public class GVWndEvent : WndBase
     /// </summary>
     protected bool FUNC_WND_REWARD(int _type, object _param)
     {
-        if (_type == Convert.ToInt32(E_COMMAND.EVENT_RANKING_RELOAD))
+        if (_type == Convert.ToInt32(GVWndEventReward.E_COM.RECV_RAID_REWARD))
         {
             // 報酬取得
             S_INFO_EVENT ie = MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent();
@@ -815,7 +815,7 @@ public class GVWndEvent : WndBase
         if (_type == Convert.ToInt32(E_COMMAND_TYPE.COMMAND))
         {
             // The reload command is posted to this window's own ID before the modal closes.
-            PostCommand(ID, (int)E_COMMAND.EVENT_RANKING_RELOAD, _param);
+            PostCommand(ID, (int)GVWndEventRanking.E_COM.NORMAL, _param);
             MgrWnd.CloseModal();
             return true;
         }

@@ -98,7 +98,7 @@ public class GVWndEventDigTrapAction : WndBase
 
 		int sOx = 0, sOy = 0;
 		
-		InfoWndBtn infoClose = new IWBtnBtnR( ID_BTN_CLOSE, E_SYS_ICON.NORMAL_CLOSE, sOx, sOy, sx, sy, this );
+		IWBtnBtnR infoClose = new IWBtnBtnR( ID_BTN_CLOSE, E_SYS_ICON.NORMAL_CLOSE, sOx, sOy, sx, sy, this );
 		MgrWnd.CreateBtn( infoClose );
 
 		int sbx = X_BTN_BUY, sby = Y_BTN_BUY, sbw = W_BTN_BUY, sbh = H_BTN_BUY;

@@ -275,7 +275,7 @@ public class GVWndEventInfo : WndBase {
 			}
 
 			// Outside an active event, show every server entry whose state is not NONE.
-			if( rInfo.GetState() == E_EVENT_STATE.NONE ) {
+			if( rInfo.GetState() == E_EVENT_STATE.INVALID ) {
 				continue;
 			}
 			

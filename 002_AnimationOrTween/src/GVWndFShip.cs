@@ -42,7 +42,7 @@ public class GVWndFShip : WndBase
 		int nH = INIT_INFO.HEIGHT;
 		
 		//  ウィンドウ作成時に、画像サイズ全体で作成
-		Resize( new UnityEngine.Vector2((INIT_INFO.WIDTH + W_FRAME), INIT_INFO.HEIGHT + H_FRAME ), WndBase.E_RESIZE_MODE.TOPLEFT );
+		Resize( new UnityEngine.Vector2((INIT_INFO.WIDTH + W_FRAME), INIT_INFO.HEIGHT + H_FRAME ), E_RESIZE_MODE.TOPLEFT );
 
 
 		// The image sits 3 pixels in from the top left, inside the frame.

@@ -663,7 +663,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_ORGANIZE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -688,7 +688,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_BBS( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -707,7 +707,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_DONATE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -718,7 +718,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_PROFILE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndProfile.E_COM.CLOSE:
 			// Closing order: destroy the profile window, end the modal, release the lock, and then
 			// restore the organise window hidden in ShowProfileWnd.
 			MgrWnd.FindDestroy((int)ID_WND_PROFILE);

@@ -594,7 +594,7 @@ public class GVWndHomebaseConquestMenu : GVWndHomebaseMenuBase
         GVWndPlayerStatus.NotifyUpdate();
 
         //終わっていた
-        if (recvData.RESULT == (int)S_RECV_HOMEBASE_CONQUEST_DATA.E_RESULT.ALREADY_FINISH)
+        if (recvData.RESULT == (int)E_HOMEBASE_RESULT.FAILED_CANCEL_CONQUEST)
         {
             string mes = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_ALREADY_FINISH);
             GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI, null), CB_FAILED_CONQUEST_CANCEL, null, false, true);

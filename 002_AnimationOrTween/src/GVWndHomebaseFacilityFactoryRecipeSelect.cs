@@ -311,7 +311,7 @@ public class GVWndHomebaseFacilityFactoryRecipeSelect : WndBase
 	// リストコマンド.
 	protected bool FUNC_CHILD_LIST( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.INFORMATION )
+		if( _type == (int)E_COMMAND_TYPE.GRID_SELECT )
 		{
 			// The grid reports the index of the chosen cell, which maps directly to m_arList,
 			// including padded cells. A padded cell would open a detail screen that returns

@@ -317,7 +317,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 		{
 			GVSPItemHomebaseFacilityInfo info = (GVSPItemHomebaseFacilityInfo) _param;
 
-			if ( info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.EMPTY )
+			if ( info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.INVALID )
 			{
 				//!< 空地
 				// 施設数制限

@@ -370,7 +370,7 @@ public class GVWndHomebaseFacilityUseStorage : WndBase
 		// The mode and facility pick the sub type; the server's reply goes to whoever registered
 		// the HOMEBASE_ACTION callback.
 		S_SEND_HOMEBASE_ACTION_DATA sendData = new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION.FACILITY_RETURN;
+		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.USE_FACILITY;
 		E_HOMEBASE_ACTION_SUB_TYPE eActionSubType = E_HOMEBASE_ACTION_SUB_TYPE.INVALID;
 		switch(m_eFacilityType)
 		{

@@ -233,7 +233,7 @@ public class GVWndHomebaseInfoMenu : GVWndHomebaseMenuBase
 		
 		// 建築指令
 		S_SEND_HOMEBASE_ACTION_DATA check = new S_SEND_HOMEBASE_ACTION_DATA ();
-		check.ACTION_TYPE = (int)E_HOMEBASE_ACTION.BUILD_A;
+		check.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.SET_UP;
 		// _param must be the boxed int base ID from FUNC_HOMEBASE_BUILD.
 		check.VALUE = new int[1]{(int)_param};
 		MgrGVProtcol.Send (E_PROTO.HOMEBASE_ACTION, check);

@@ -149,7 +149,7 @@ public class GVWndInfoDetail : WndBase {
     // スクロール通知.
     protected virtual bool FUNC_SCROLL( int _type, object _param ) {
         switch (_type) {
-        case (int) ChildScrollBar.E_COM.SLIDER: {
+        case (int) E_COMMAND_TYPE.SCROLL_CHANGE: {
             ApplyScrValue();
             } break;
         }

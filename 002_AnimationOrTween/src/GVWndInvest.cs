@@ -416,7 +416,7 @@ public class GVWndInvest : WndBase {
 					E_EVENT_BONUS_CONDITION RESTRICTION = MgrGVPlayer.EVENT_LIST.GetCurrentEvent(). RESTRICTION;
 					// An active event whose fleet restriction is not met blocks the investment
 					// with an info dialog before the introduction is shown.
-					if(RESTRICTION  != E_EVENT_BONUS_CONDITION.NONE &&
+					if(RESTRICTION  != E_EVENT_BONUS_CONDITION.INVALID &&
 					   !MgrGVPlayer.FLEET.ChkCurFleetRestriction(RESTRICTION))
 					{
 						WndParamYesNo param_yn = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES,MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_CONDITION_NOT_LEAVING02) , DefsCol.UI );

@@ -130,7 +130,7 @@ public class GVWndItemTicket : WndBase
 			}
 
 			// チケット以外はパス
-			if (fixItem.CATEGORY != (int)E_ITEM_CATEGORY.BLACK_TICKET)
+			if (fixItem.CATEGORY != (int)E_ITEM_KIND.G_TICKET)
 			{
 				continue;
 			}

@@ -115,7 +115,7 @@ public class GVWndKeyMapSubject : WndBase
         {
             // Charts in the NONE or ENABLE_GET state are left out of the switch list; the Contains
             // check keeps the passed-in chart from appearing twice.
-            if (keyMapInfo.STATE == E_KEYMAP_STATE.NONE)
+            if (keyMapInfo.STATE == E_KEYMAP_STATE.INVALID)
             {
                 continue;
             }

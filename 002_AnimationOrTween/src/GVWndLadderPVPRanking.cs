@@ -346,7 +346,7 @@ public class GVWndLadderPVPRanking : WndBase
 
     protected void UpdateGuideMsg()
     {
-        GVWndFooter win = MgrWnd.Find((int)E_STATUS.FOOTER) as GVWndFooter;
+        GVWndFooter win = MgrWnd.Find(16) as GVWndFooter;
 
         string guideMsg = MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_LADDER_PVP_FOOTER_RANKING);
 

@@ -81,7 +81,7 @@ public class GVWndLadderPVPRankingReward : WndBase
 
     protected void UpdateGuideMsg()
     {
-        GVWndFooter win = MgrWnd.Find((int)E_STATUS.FOOTER) as GVWndFooter;
+        GVWndFooter win = MgrWnd.Find(16) as GVWndFooter;
         //  ガイドメッセージを取得
         string guideMsg = MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_LADDER_PVP_FOOTER_REWARD);
         win.ChangeGuideMsg(guideMsg);

@@ -437,7 +437,7 @@ public class GVWndLadderPVPTarget : WndBase {
 	// 「再検索」ボタン
 		GVWndIconLblBtn.CreateFunc(
 				new IWBtnBtn( ID_BTN_REFRESH, 1, x, 419, 135, 52, this )
-					{ PARAM = (int)GVDefine.CMN_ICON_INDEX.REFRESH_CLEAN, TITLE = MgrGVFix.GetMes( E_SYS_MES.Kr_Msg_MSG_PVP_ENEMY_CHANGE ) }
+					{ PARAM = 47, TITLE = MgrGVFix.GetMes( E_SYS_MES.Kr_Msg_MSG_PVP_ENEMY_CHANGE ) }
 				);
 	}
 

@@ -159,7 +159,7 @@ public class GVWndPointMall : WndBase
 	{
 		// A reserved shop request wins over the default choice, and it is cleared so it applies
 		// only to this opening.
-		if (MgrGVApp.RESERVE_COM != E_COM_RESERVE.NONE)
+		if (MgrGVApp.RESERVE_COM != E_COM_RESERVE.INVALID)
 		{
 			if (MgrGVApp.RESERVE_COM == E_COM_RESERVE.POINT_MALL)
 			{

@@ -171,7 +171,7 @@ public class GVWndPortInfo : WndBase
 		{
 			// The pier strip is a fixed 248*2-30 = 466 wide, since its title length is not
 			// measured beforehand.
-			base.Resize(new Vector2((float)(GVWndPortInfo.CalcWidth() * 2 - 30), (float)GVWndPortInfo.CalcHeight()), WndBase.E_RESIZE_MODE.TOPLEFT);
+			base.Resize(new Vector2((float)(GVWndPortInfo.CalcWidth() * 2 - 30), (float)GVWndPortInfo.CalcHeight()), E_RESIZE_MODE.TOPLEFT);
 			MgrWnd.FindDestroy(this.ID_LBL_NAME);
 			InfoWndLbl infoWndLbl = new InfoWndLbl(this.ID_LBL_NAME, this.GetPierTitle(), DefsCol.SYS, 54, 4, MgrSystem.FS_W22, this);
 			MgrWnd.CreateLbl(infoWndLbl);
@@ -190,7 +190,7 @@ public class GVWndPortInfo : WndBase
 				// 100-wide name gives 268.
 				int nWidth = 90 + textWidth + 78;
 				int nHeight = GVWndPortInfo.CalcHeight();
-				base.Resize(new Vector2((float)nWidth, (float)nHeight), WndBase.E_RESIZE_MODE.TOPLEFT);
+				base.Resize(new Vector2((float)nWidth, (float)nHeight), E_RESIZE_MODE.TOPLEFT);
 				IWIconSpr nWindowOption = new IWIconSpr(this.ID_SPR_ICON, icon, 54, 1, this);
 				MgrWnd.CreateSpr(nWindowOption);
 				InfoWndLbl nWindowOption2 = new InfoWndLbl(this.ID_LBL_NAME, text, DefsCol.SYS, 90, 6, MgrSystem.FS_W20, this);
@@ -204,7 +204,7 @@ public class GVWndPortInfo : WndBase
 				// Without an icon the name moves left to 54, so the width uses 54+4 instead of 90.
 				int nWidth2 = 54 + 4 + textWidth + 78;
 				int nHeight2 = GVWndPortInfo.CalcHeight();
-				base.Resize(new Vector2((float)nWidth2, (float)nHeight2), WndBase.E_RESIZE_MODE.TOPLEFT);
+				base.Resize(new Vector2((float)nWidth2, (float)nHeight2), E_RESIZE_MODE.TOPLEFT);
 				InfoWndLbl nWindowOption3 = new InfoWndLbl(this.ID_LBL_NAME, text, DefsCol.SYS, 54, 6, MgrSystem.FS_W20, this);
 				MgrWnd.CreateLbl(nWindowOption3);
 			}

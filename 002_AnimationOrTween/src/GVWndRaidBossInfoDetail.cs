@@ -137,7 +137,7 @@ public class GVWndRaidBossInfoDetail : WndBase
 				OnWheelScroll(-fDelta);
 				return true;
 			}
-		case (int)WndBase.E_COM.CAPTURE:
+		case (int)E_COMMAND_TYPE.DRAG:
 			{
 				WndBase rWndBase = MgrWnd.Find((int)_param);
 				if  (rWndBase != null)
@@ -157,7 +157,7 @@ public class GVWndRaidBossInfoDetail : WndBase
 	{
 		switch(_type)
 		{
-		case (int)ChildScrollBar.E_COM.DROP:
+		case (int)E_COMMAND_TYPE.SCROLL_CHANGE:
 			ApplyScrValue();
 			break;
 		}

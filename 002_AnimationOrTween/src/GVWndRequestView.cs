@@ -350,7 +350,7 @@ public class GVWndRequestView : GVWndViewBase
 		// 依頼書以外の時でアニメがかわる？
 		// 宮殿、バー、依頼書を数値として使用しているので、
 		// いらん大きさになっていたら前に、小さかったら後に。
-		m_eNext = (int)eTransit > (int)m_eTransit ? E_NEXT.FORWARD : E_NEXT.BACK;
+		m_eNext = (int)eTransit > (int)m_eTransit ? E_NEXT.RIGHT : E_NEXT.LEFT;
 
 		// 背景切り替え？
 		m_bChangeBGFlag = IsNeedChangeBGImage(eTransit);

@@ -115,7 +115,7 @@ public class GVWndRuinConfirm : WndBase
 			GVWndComBtn pBTN = GVWndComBtn.CreateFunc( infoBTN );
 
 			// ポイントIDが1万以上の母港の場合は詳細押せない
-			if( m_nPointID >= (int)Defs.POINT_ID_MAX.EVENT_SHIP001 )
+			if( m_nPointID >= DefsLimit.PLAYER_MAX_VALID_POINT_ID )
 			{
 				pBTN.SetEnable(false,true);
 			}

@@ -161,7 +161,7 @@ public class GVWndShopSystem : WndBase
 				continue;
 			}
 			
-			if( pItem.CATEGORY != (int)E_ITEM_CATEGORY.PREMIUM_SERVICE){
+			if( pItem.CATEGORY != (int)E_ITEM_KIND.PREMIUM_SEVICE){
 				continue;
 			}
 			

@@ -85,7 +85,7 @@ public class GVWndShopView : GVWndViewBase
 		}
 
 		//予約に応じて開くところを決める
-		if( MgrGVApp.RESERVE_COM != E_COM_RESERVE.NONE )
+		if( MgrGVApp.RESERVE_COM != E_COM_RESERVE.INVALID )
 		{
 			switch( MgrGVApp.RESERVE_COM )
 			{

@@ -65,9 +65,9 @@ public class GVWndUtilCombo
 	};
 
 	/// <summary>
-	/// Makes the combo: nW/nH of 0 take the default item size.
+	/// Makes the combo: nW/nH of 0 take the default item size; the open list shows nShow rows a column.
 	/// </summary>
-	protected static GVComboBtnText Create( int nID, int nX, int nY, WndBase rParent, List<SelParamItemText> arItem, int nSel, int nW = 0, int nH = 0 )
+	protected static GVComboBtnText Create( int nID, int nX, int nY, WndBase rParent, List<SelParamItemText> arItem, int nSel, int nW = 0, int nH = 0, int nShow = SelListText.SP_MAX_ROW )
 	{
 		MgrWnd.FindDestroy( nID );
 
@@ -76,7 +76,7 @@ public class GVWndUtilCombo
 			nSel = (int)arItem[0].ID;
 		}
 
-		SelParamListText param	= new SelParamListText( Mathf.Min( arItem.Count, SelListText.SP_MAX_ROW ), arItem.Count, arItem );
+		SelParamListText param	= new SelParamListText( Mathf.Min( arItem.Count, nShow ), arItem.Count, arItem );
 		param.SEL_INDEX		= nSel;
 		param.ITEM_WIDTH	= nW;
 		param.ITEM_HEIGHT	= nH;
@@ -264,12 +264,7 @@ public class GVWndUtilCombo
 	// 使用数（指定の値から）
 	public static GVComboBtnText CreateUseNum( int nID, int nShow, int nX, int nY, WndBase rParent, int[] arNum, int nSel, int nW, int nH )
 	{
-		GVComboBtnText combo = Create( nID, nX, nY, rParent, NumItems( arNum ), nSel, nW, nH );
-		if( combo != null )
-		{
-			combo.GetParam<SelParamListText>().SHOW_ITEM = Mathf.Min( nShow, arNum.Length );
-		}
-		return combo;
+		return Create( nID, nX, nY, rParent, NumItems( arNum ), nSel, nW, nH, nShow );
 	}
 	// 拠点施設の出し入れ量（施設の単位ごと、上限 nMax まで）
 	public static GVComboBtnText CreateHomebaseFacilityUseNum( int nID, int nMax, E_HOMEBASE_FACILITY_TYPE eType, int nX, int nY, WndBase rParent, int nSel, int nW, int nH )

@@ -668,17 +668,17 @@ public class GVWndVoyageResultView : GVWndViewBase
 			S_FIX_POINT fix = MgrGVFix.FindDataPoint(nPointID);
 			if(fix != null)
 			{
-				if(fix.KIND == E_POINT_KIND.PORT)
+				if(fix.KIND == 1)
 				{
 					strMes = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_ARRIVE_PORT, fix.GetBaseName());
 					strMes = Util.ReplaceMsg(strMes);
 				}
-				if(fix.KIND == E_POINT_KIND.RISEN)	// 遺跡.
+				if(fix.KIND == 2)	// 遺跡.
 				{
 					strMes = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_BERTHING, fix.GetBaseName());
 					strMes = Util.ReplaceMsg(strMes);
 				}
-				if(fix.KIND == E_POINT_KIND.TREASURE_POINT)		// 宝島.
+				if(fix.KIND == 3)		// 宝島.
 				{
 					strMes = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_BERTHING, fix.GetBaseName());
 					strMes = Util.ReplaceMsg(strMes);

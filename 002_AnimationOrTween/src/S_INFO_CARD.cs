@@ -853,7 +853,7 @@ public class S_INFO_CARD
                         // Only events with a state other than NONE are checked. A card that
                         // matches several running events, or is listed twice, is added once per
                         // match.
-                        if ( info.GetState() == E_EVENT_STATE.NONE ) { continue; }
+                        if ( info.GetState() == E_EVENT_STATE.INVALID ) { continue; }
                         S_FIX_ARRAY_EVENT_KILLERCARD arFix = MgrGVFix.GetArrayEventKillerCard();
                         S_FIX_EVENT_KILLERCARD killer = arFix.FindByEventID( info.EVENT_ID );
                         foreach( int nKillerCard in killer.KILLER_CARDS )
