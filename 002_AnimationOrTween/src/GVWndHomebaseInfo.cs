@@ -89,10 +89,10 @@ public class GVWndHomebaseInfo : WndBase
     protected bool FUNC_HOMEBASE_ADJUTANT(int _type, object _param)
     {
         // コマンドタイプ
-        if (_type ==  (int)E_COMMAND.GUILD_HOMEBASE_OFFICER)
+        if (_type ==  (int)GVWndHomebaseView.E_COM.ADJUTANT)
         {
-            // The INVESTIGATE command is passed up to the parent with a parameter of 4.
-            PostCommand(ID, (int)E_COMMAND.GUILD_HOMEBASE_OFFICER, 4);
+            // The adjutant command is passed up to the parent with a parameter of 4.
+            PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, 4);
             return true;
         }
         return false;
