@@ -148,7 +148,7 @@ public class GVWndLadderPVPExplain : WndBase
 		m_nViewHeight = 256;
 		InfoWnd info_child = new InfoWnd(ID_CHILD, 0, 0, win_width, m_nChildHeight, this);
 		info_child.PARAM_SUBUI = new WndParamSubUI(INFO_X, TEXT_Y, win_width, m_nViewHeight, this, false);
-		GVChildLadderPVPExplain child = MgrWnd.CreateSubUI<GVChildLadderPVPExplain>(info_child, InfoWnd.E_CHILD_TYPE.CENTER);
+		GVChildLadderPVPExplain child = MgrWnd.CreateSubUI<GVChildLadderPVPExplain>(info_child, 2);
 		// The child reports its real content height after it is built, and this replaces the
 		// CalcHeight estimate used to size it. ApplyScrValue depends on this value.
 		m_nChildHeight = child.GetScrollHeight();

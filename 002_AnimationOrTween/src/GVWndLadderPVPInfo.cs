@@ -532,7 +532,7 @@ public class GVWndLadderPVPInfo : WndBase
 					{
 						ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
 						PARAM_SUBUI = new WndParamSubUIC(x, y, GVWndLadderPVPTarget.CalcWidth(), GVWndLadderPVPTarget.CalcHeight())
-					}, InfoWnd.E_CHILD_TYPE.CENTER);
+					}, 2);
 				}
 				break;
 
@@ -646,7 +646,7 @@ public class GVWndLadderPVPInfo : WndBase
 		{
 			ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
 			PARAM_SUBUI = new WndParamSubUIC(x, y, GVWndLadderPVPTarget.CalcWidth(), GVWndLadderPVPTarget.CalcHeight())
-		}, InfoWnd.E_CHILD_TYPE.CENTER);
+		}, 2);
 
 		return true;
 	}

@@ -599,7 +599,7 @@ public class GVWndLadderPVPRanking : WndBase
 	{
 		switch( _type )
 		{
-            case IW.CMD_JUMP_OTHER_PROFILE:
+            case 1:
                 S_RECV_OTHER_PROFILE_READY_DATA data = _param as S_RECV_OTHER_PROFILE_READY_DATA;
 
 				GVWndViewBase view = MgrGVApp.GetView() as GVWndViewBase;

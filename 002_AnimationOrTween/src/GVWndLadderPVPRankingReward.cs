@@ -122,7 +122,7 @@ public class GVWndLadderPVPRankingReward : WndBase
         InfoWnd iw = new InfoWnd(ID_CHILD_LIST, X_LIST, Y_LIST, width, height, this);
 
         List<GVSPItemEvent> arItem = new List<GVSPItemEvent>();
-        S_FIX_LADDER_PVP_RANKING_REWARD[] arReward = MgrGVFix.GetArrayLadderPVPRankingReward();
+        S_FIX_ARRAY_LADDER_PVP_RANKING_REWARD arReward = MgrGVFix.GetArrayLadderPVPRankingReward();
         foreach (S_FIX_LADDER_PVP_RANKING_REWARD reward in arReward)
         {
             if (reward == null)

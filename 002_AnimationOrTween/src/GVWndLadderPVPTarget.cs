@@ -170,7 +170,7 @@ public class GVWndLadderPVPTarget : WndBase {
 
 	//	戦力
 		InfoWndLbl rLbl = null;
-		InfoWndLbl rValLbl = null;
+		InfoWnd rValLbl = null;
 
 	//	艦隊戦力ラベル
 		nPosX	=  91;

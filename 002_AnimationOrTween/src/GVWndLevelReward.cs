@@ -206,7 +206,7 @@ public class GVWndLevelReward : WndBase
 	=============================================*/
 	protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if ((COMMON_TYPE)_type == COMMON_TYPE.CLICK)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             PostCommand(ID, (int)E_COM.CLOSE, _param);
             return true;

@@ -474,11 +474,11 @@ public class GVWndLoginBonus : WndBase
 		}
 		
 		//「翼」アイコンを表示（左）.
-		IWIconSpr cWingL = new IWIconSpr(IWIconCaps.ENUM.LOGINBONUS_WING_1, WING_L_X, WING_Y, this);
+		IWIconSpr cWingL = new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, WING_L_X, WING_Y, this);
 		MgrWnd.CreateSpr(cWingL);
 
 		//「翼」アイコンを表示（右）.
-		IWIconSpr cWingR = new IWIconSpr(IWIconCaps.ENUM.LOGINBONUS_WING_2, WING_R_X, WING_Y, this);
+		IWIconSpr cWingR = new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, WING_R_X, WING_Y, this);
 		MgrWnd.CreateSpr(cWingR);
 
 		// 取得できるボーナスが特別なボーナスか? 
@@ -645,11 +645,11 @@ public class GVWndLoginBonus : WndBase
 		// 常時これらのGUIはある.
 		{
 			//「翼」アイコンを表示（左）.
-			IWIconSpr cWingL = new IWIconSpr(IWIconCaps.ENUM.LOGINBONUS_WING_1, WING_L_X, WING_Y, this);
+			IWIconSpr cWingL = new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, WING_L_X, WING_Y, this);
 			MgrWnd.CreateSpr(cWingL);
 			
 			//「翼」アイコンを表示（右）.
-			IWIconSpr cWingR = new IWIconSpr(IWIconCaps.ENUM.LOGINBONUS_WING_2, WING_R_X, WING_Y, this);
+			IWIconSpr cWingR = new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, WING_R_X, WING_Y, this);
 			MgrWnd.CreateSpr(cWingR);
 			
 			// 報酬名、報酬説明.
