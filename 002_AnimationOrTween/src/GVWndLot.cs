@@ -686,7 +686,7 @@ public class GVWndLot : WndBase
 		protected bool FUNC_CHILD_LOT (int _type, object _param)
 		{
 				switch (_type) {
-				case F_CHILD_EXEC_SCOUT:
+				case (int)GVChildLot.E_COM.EXEC_SCOUT:
 				{
 						S_FIX_SCOUT_MANAGE rParam = _param as S_FIX_SCOUT_MANAGE;
 						// Category 1 costs jewels. It is checked against the jewel total and asks
@@ -736,7 +736,7 @@ public class GVWndLot : WndBase
 						}
 				}
 						break;
-				case F_CHILD_EXEC_LOT:
+				case (int)GVChildLot.E_COM.EXEC_LOT:
 				{
 						S_FIX_LOT_MANAGE rParam = _param as S_FIX_LOT_MANAGE;
 						// Parts lot categories 5 and 6 are free of jewels. They skip confirmation
@@ -767,49 +767,49 @@ public class GVWndLot : WndBase
 						}
 				}
 						break;
-				case F_CHILD_CHANGE_DATA:
+				case (int)GVChildLot.E_COM.SWITCH_TAB:
 						m_eCategory = (E_LOTTERY_CATEGORY)_param;
 						m_bInvalidate = true;
 						break;
-				case (int)ProductWindow.EF_GACHA_RETRY:
+				case (int)GVChildLot.E_COM.EXEC_SCOUT_RETRY:
 				{
 						S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA req = new S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA();
 
 						// The retry request is copied from the last received result, so it retries
 						// that draw. m_objLastRecv must not be null here.
 						req = Util.Pack2Pack<S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA>(m_objLastRecv, req);
-						req.RETRY_TYPE = (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutFree;
+						req.RETRY_TYPE = 1;
 						
 						MgrGVProtcol.Send(E_PROTO.EXEC_RETRY_CARD_LOTTERY, req);
 				}
 					break;
-				case (int)ProductWindow.EF_GACHA_RETRY_LOT:
+				case (int)GVChildLot.E_COM.EXEC_LOT_RETRY:
 				{		
 						S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA req = new S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA();
 						
 						req = Util.Pack2Pack<S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA>(m_objLastRecv, req);
-						req.RETRY_TYPE = (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutFree;
+						req.RETRY_TYPE = 1;
 						
 						MgrGVProtcol.Send(E_PROTO.EXEC_RETRY_PARTS_LOTTERY, req);
 					
 				}
 					break;
-				case (int)ProductWindow.EF_BUY_GACHA_RETRY:
+				case (int)GVChildLot.E_COM.FINISH_SCOUT_RETRY:
 				{
 						S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA req = new S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA();
 						
 						req = Util.Pack2Pack<S_SEND_EXEC_RETRY_CARD_LOTTERY_DATA>(m_objLastRecv, req);
-						req.RETRY_TYPE = (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutCP;
+						req.RETRY_TYPE = 2;
 						
 						MgrGVProtcol.Send(E_PROTO.EXEC_RETRY_CARD_LOTTERY, req);
 				}
 					break;
-				case (int)ProductWindow.EF_BUY_GACHA_RETRY_LOT:
+				case (int)GVChildLot.E_COM.FINISH_LOT_RETRY:
 				{
 						S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA req = new S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA();
 						
 						req = Util.Pack2Pack<S_SEND_EXEC_RETRY_PARTS_LOTTERY_DATA>(m_objLastRecv, req);
-						req.RETRY_TYPE = (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutCP;
+						req.RETRY_TYPE = 2;
 						
 						MgrGVProtcol.Send(E_PROTO.EXEC_RETRY_PARTS_LOTTERY, req);
 				}
@@ -867,12 +867,12 @@ public class GVWndLot : WndBase
 			GVWndPlayerStatus.NotifyUpdate();
 			switch(recvData.RETRY_TYPE)
 			{
-			case (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutFree:
+			case 1:
 				OpenLotteryProdcut(
 					recvData.LOT_TYPE, recvData.LOT_CARD_ID, recvData.LOT_PARTS_KIND
 					, recvData.LOT_NEW_FLAG, recvData.LOT_UR_FLAG);
 				break;
-			case (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutCP:
+			case 2:
 				// A paid retry skips the product scene and shows the result without the delay.
 				OpenCardLotteryResult(
 					recvData.LOT_TYPE, recvData.LOT_CARD_ID, recvData.LOT_PARTS_KIND
@@ -910,12 +910,12 @@ public class GVWndLot : WndBase
 			GVWndPlayerStatus.NotifyUpdate();
 			switch(recvData.RETRY_TYPE)
 			{
-			case (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutFree:
+			case 1:
 				OpenLotteryProdcut(
 					recvData.LOT_TYPE, recvData.LOT_CARD_ID, recvData.LOT_PARTS_KIND
 					, recvData.LOT_NEW_FLAG, recvData.LOT_UR_FLAG);
 				break;
-			case (int)ProductWindow.E_RETRY_TYPE.Scout_ReScoutCP:
+			case 2:
 				// Unlike a scout retry, a paid parts retry still goes through OpenLotteryProdcut,
 				// only without the delay.
 				OpenLotteryProdcut(
@@ -930,7 +930,7 @@ public class GVWndLot : WndBase
 		protected bool FUNC_WND_PRODUCT (int _type, object _param)
 		{
 				switch (_type) {
-				case WndBaseInput.CANCEL:
+				case (int)GVProductBase.E_COM.PRODUCT_END:
 				{
 						MgrWnd.FindDestroy (ID_WND_PRODUCT);
 						MgrWnd.LockDelMainOnly ();
@@ -970,7 +970,7 @@ public class GVWndLot : WndBase
 		protected bool FUNC_WND_CARD_LOTTERY_RESULT (int _type, object _param)
 		{
 				switch (_type) {
-				case WndBaseInput.CLOSE:
+				case (int)GVWndLotteryResult.E_COM.CLOSE:
 						
 						MgrWnd.CloseModal (true);
 						m_bInvalidate = true;

@@ -243,10 +243,10 @@ public class GVWndLotManageView : WndBase
 	{
 		InfoWnd[] arInfo = new InfoWnd[NUM_BTN];
 
-		E_SYS_BTN eBtnInterface = E_SYS_BTN.ROUND_TAB_2;
+		E_SYS_BTN eBtnInterface = E_SYS_BTN.GENERIC_TAB;
 
-		int w = MgrGVAtlas.WidthBtn( eBtnInterface );
-		int h = MgrGVAtlas.HeightBtn( eBtnInterface );
+		int w = MgrGVAtlas.WidthBtn( (int)eBtnInterface );
+		int h = MgrGVAtlas.HeightBtn( (int)eBtnInterface );
 
 		// ボタンメッセージ
 		string[] arMes = new string[]
@@ -339,10 +339,10 @@ public class GVWndLotManageView : WndBase
 	{
 		InfoWnd[] arInfo = new InfoWnd[NUM_BTN];
 		
-		E_SYS_BTN eBtnInterface = E_SYS_BTN.ROUND_TAB_2;
+		E_SYS_BTN eBtnInterface = E_SYS_BTN.GENERIC_TAB;
 		
-		int w = MgrGVAtlas.WidthBtn( eBtnInterface );
-		int h = MgrGVAtlas.HeightBtn( eBtnInterface );
+		int w = MgrGVAtlas.WidthBtn( (int)eBtnInterface );
+		int h = MgrGVAtlas.HeightBtn( (int)eBtnInterface );
 		
 		// ボタンメッセージ
 		string[] arMes = new string[]

@@ -1047,7 +1047,7 @@ public class GVWndLotteryResult : WndBase
     {
         switch (_type)
         {
-            case (int)GVWndOfficer.E_COM.ON_STRETCH:
+            case (int)GVWndOfficer.E_COM.BACK:
                 {
                         //レア表示を隠す
                         {
@@ -1072,7 +1072,7 @@ public class GVWndLotteryResult : WndBase
                         }
                 }break;
 
-            case (int)GVWndOfficer.E_COM.OFF_STRETCH:
+            case (int)GVWndOfficer.E_COM.FRONT:
                 {
                         //レア表示を出す
                         {
@@ -1250,8 +1250,8 @@ public class GVWndLotteryResult : WndBase
                     return true;
                 }
 
-            case (int)GVWndChargeScoutResult.E_COM.RETRY:
-                // RETRY expects _param to be a boxed int lot ID. Any other type throws at this
+            case (int)GVWndChargeScoutResult.E_COM.EXEC_SCOUT:
+                // EXEC_SCOUT expects _param to be a boxed int lot ID. Any other type throws at this
                 // cast.
                 int lotid = (int)_param;
                 PostCommand(ID, (int)E_COM.EXEC_SCOUT, lotid);

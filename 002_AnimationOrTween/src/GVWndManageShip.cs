@@ -88,7 +88,7 @@ public class GVWndManageShip : WndBase {
 		
 		//! 대표 함선
 		IWShipSpr rShip = new IWShipSpr(ID_STILL_SHIP, rParam.STILL_ID, 0, 0, STILL_SIZE, STILL_SIZE, this);
-		rShip.ATTR |= wIMAGE.IMAGE;
+		rShip.ATTR |= 16;
 		rShip.PARAM = new GVWPFShip(rParam.STILL_ID, GVWPFShip.E_FRAME.SHIP_ALLY, true, true);
 
 		WndBase rWnd = GVWndFShip.CreateFunc(rShip);
@@ -174,7 +174,7 @@ public class GVWndManageShip : WndBase {
             return true;
 
 		// 수신
-		case (int)baseCommand.RECEIVE:
+		case (int)E_COMMAND_TYPE.RECEIVE:
             Receive(ID_STILL_SHIP);
 			return true;
 

@@ -682,4 +682,10 @@ public class MgrGVProtcol : MonoBehaviour {
 
 	#endregion
 	#endregion
+
+	/// <summary>
+	/// Number of cargo slots (one per fleet ship) a trade covers; the market holds one reserve
+	/// entry per slot.
+	/// </summary>
+	public const int TRADE_BUY_AREA = 5;
 }
