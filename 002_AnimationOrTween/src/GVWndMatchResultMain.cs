@@ -646,7 +646,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			if (battleResult.SILVER > 0)
 			{
 				GVSPItemReward gvspitemReward = new GVSPItemReward(1, battleResult.SILVER);
-				gvspitemReward.SetShift((float)num8);
+				gvspitemReward.SetShift(num8);
 				gvspitemReward.SetDelay(num9);
 				num9 += 0.5f;
 				list.Add(gvspitemReward);
@@ -655,7 +655,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			if (battleResult.MATERIAL > 0u)
 			{
 				GVSPItemReward gvspitemReward2 = new GVSPItemReward(2, (int)battleResult.MATERIAL);
-				gvspitemReward2.SetShift((float)num8);
+				gvspitemReward2.SetShift(num8);
 				gvspitemReward2.SetDelay(num9);
 				num9 += 0.5f;
 				list.Add(gvspitemReward2);
@@ -664,7 +664,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			if (battleResult.FOOD > 0u)
 			{
 				GVSPItemReward gvspitemReward3 = new GVSPItemReward(4, (int)battleResult.FOOD);
-				gvspitemReward3.SetShift((float)num8);
+				gvspitemReward3.SetShift(num8);
 				gvspitemReward3.SetDelay(num9);
 				num9 += 0.5f;
 				list.Add(gvspitemReward3);
@@ -673,7 +673,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			if (battleResult.NP > 0u)
 			{
 				GVSPItemReward gvspitemReward4 = new GVSPItemReward(8, (int)battleResult.NP);
-				gvspitemReward4.SetShift((float)num8);
+				gvspitemReward4.SetShift(num8);
 				gvspitemReward4.SetDelay(num9);
 				num9 += 0.5f;
 				list.Add(gvspitemReward4);
@@ -684,7 +684,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 				if (battleResult.PARTS_ID[k] != 0)
 				{
 					GVSPItemReward gvspitemReward5 = new GVSPItemReward(16, (int)battleResult.PARTS_ID[k]);
-					gvspitemReward5.SetShift((float)num8);
+					gvspitemReward5.SetShift(num8);
 					gvspitemReward5.SetDelay(num9);
 					num9 += 0.5f;
 					list.Add(gvspitemReward5);
@@ -695,7 +695,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			{
 				// The season CP item reuses the NP reward kind with a count of 1.
 				GVSPItemReward gvspitemReward6 = new GVSPItemReward(8, 1);
-				gvspitemReward6.SetShift((float)num8);
+				gvspitemReward6.SetShift(num8);
 				gvspitemReward6.SetDelay(num9);
 				num9 += 0.5f;
 				list.Add(gvspitemReward6);
@@ -706,7 +706,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			for (int l = num8; l < 6; l++)
 			{
 				GVSPItemReward gvspitemReward7 = new GVSPItemReward(0, 0);
-				gvspitemReward7.SetShift((float)num8);
+				gvspitemReward7.SetShift(num8);
 				list.Add(gvspitemReward7);
 				num8++;
 			}

@@ -115,10 +115,10 @@ public class GVWndOfficerSmall : WndBase
 	public static int CalcWidth(int nFlag)
 	{
 		//艦隊の場合
-		if((nFlag & (int)E_WND_COMMAND.FLEET) > 0)
+		if((nFlag & 4) > 0)
 		{
 			//編成画面
-			if((nFlag & (int)E_WND_COMMAND.ORGANIZE) > 0)
+			if((nFlag & 32) > 0)
 			{
 				return ORGANIZE_FACE_WIDTH;
 			}
@@ -136,10 +136,10 @@ public class GVWndOfficerSmall : WndBase
 	public static int CalcHeight(int nFlag)
 	{
 		//艦隊の場合
-		if((nFlag & (int)E_WND_COMMAND.FLEET) > 0)
+		if((nFlag & 4) > 0)
 		{
 			//編成画面
-			if((nFlag & (int)E_WND_COMMAND.ORGANIZE) > 0)
+			if((nFlag & 32) > 0)
 			{
 				return ORGANIZE_FACE_WIDTH;
 			}
@@ -231,9 +231,9 @@ public class GVWndOfficerSmall : WndBase
 		rInfoFace.PARAM = rParamFace;
 
 		// 作成
-		IWIconSpr rIconAp = new IWIconSpr(E_SPR_ICON.STATUS_AP, this);
-		IWIconSpr rIconBp = new IWIconSpr(E_SPR_ICON.STATUS_BP, this);
-		IWIconSpr rIconCp = new IWIconSpr(E_SPR_ICON.STATUS_CP, this);
+		IWIconSpr rIconAp = new IWIconSpr((int)E_SYS_ICON.GEN_ADV, this);
+		IWIconSpr rIconBp = new IWIconSpr((int)E_SYS_ICON.GEN_BTL, this);
+		IWIconSpr rIconCp = new IWIconSpr((int)E_SYS_ICON.GEN_TRD, this);
 		rIconAp.SetRect(0, 0, 22, 22);
 		rIconBp.SetRect(0, 0, 22, 22);
 		rIconCp.SetRect(0, 0, 22, 22);
@@ -502,7 +502,7 @@ public class GVWndOfficerSmall : WndBase
 				int nPos_Y = 66;
 				int nWidth = 75;
 				int nHeight = 48;
-				IWIconSpr rReminder = new IWIconSpr(E_SPR_ICON.ALBUM_REMIND, nPos_X, nPos_Y, nWidth, nHeight, this);
+				IWIconSpr rReminder = new IWIconSpr((int)E_SYS_ICON.GEN_ATTENSION, nPos_X, nPos_Y, nWidth, nHeight, this);
 				MgrWnd.CreateSpr(rReminder);
 			}
 		}
@@ -516,7 +516,7 @@ public class GVWndOfficerSmall : WndBase
 				int nPos_Y = 66;
 				int nWidth = 75;
 				int nHeight = 48;
-				IWIconSpr rReminder = new IWIconSpr(E_SPR_ICON.RIGHT, nPos_X, nPos_Y, nWidth, nHeight, this);
+				IWIconSpr rReminder = new IWIconSpr((int)E_SYS_ICON.QUEST_REPORT, nPos_X, nPos_Y, nWidth, nHeight, this);
 				MgrWnd.CreateSpr(rReminder);
 			}	
 		}
@@ -596,9 +596,9 @@ public class GVWndOfficerSmall : WndBase
 		rInfoFace.PARAM = rParamFace;
 		
 		// 作成
-		IWIconSpr rIconAp = new IWIconSpr(E_SPR_ICON.STATUS_AP, this);
-		IWIconSpr rIconBp = new IWIconSpr(E_SPR_ICON.STATUS_BP, this);
-		IWIconSpr rIconCp = new IWIconSpr(E_SPR_ICON.STATUS_CP, this);
+		IWIconSpr rIconAp = new IWIconSpr((int)E_SYS_ICON.GEN_ADV, this);
+		IWIconSpr rIconBp = new IWIconSpr((int)E_SYS_ICON.GEN_BTL, this);
+		IWIconSpr rIconCp = new IWIconSpr((int)E_SYS_ICON.GEN_TRD, this);
 		rIconAp.SetRect(0, 0, 22, 22);
 		rIconBp.SetRect(0, 0, 22, 22);
 		rIconCp.SetRect(0, 0, 22, 22);
@@ -820,9 +820,9 @@ public class GVWndOfficerSmall : WndBase
 		rInfo.PARAM = rParamFace;
 
 		// 作成
-		IWIconSpr rIconAp = new IWIconSpr(E_SPR_ICON.STATUS_AP, this);
-		IWIconSpr rIconBp = new IWIconSpr(E_SPR_ICON.STATUS_BP, this);
-		IWIconSpr rIconCp = new IWIconSpr(E_SPR_ICON.STATUS_CP, this);
+		IWIconSpr rIconAp = new IWIconSpr((int)E_SYS_ICON.GEN_ADV, this);
+		IWIconSpr rIconBp = new IWIconSpr((int)E_SYS_ICON.GEN_BTL, this);
+		IWIconSpr rIconCp = new IWIconSpr((int)E_SYS_ICON.GEN_TRD, this);
 		rIconAp.SetRect(0, 0, 22, 22);
 		rIconBp.SetRect(0, 0, 22, 22);
 		rIconCp.SetRect(0, 0, 22, 22);

@@ -810,7 +810,7 @@ public class GVWndOrganize : WndBase
 		int Y = 50;
 		int WIDTH = GVChildShipDetailDialog.CalcWidth();
 		int HEIGHT = GVChildShipDetailDialog.CalcHeight();
-		InfoWnd info_SI = new InfoWndC(ID_CHILD_SHIP_INFO, X, Y, WIDTH, HEIGHT);
+		InfoWnd info_SI = new InfoWndC(ID_CHILD_SHIP_INFO, X, Y, WIDTH, HEIGHT, this);
 		info_SI.PARAM = param;
 		info_SI.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600);
 
@@ -1280,7 +1280,7 @@ public class GVWndOrganize : WndBase
 			{
 				// A card missing from the card list or the fixed data adds nothing, so it cannot
 				// block later cards.
-				arCommisionOfficerID.Add(sFixCard.OFFICER_ID);
+				arCommisionOfficerID.Add((ushort)sFixCard.OFFICER_ID);
 			}
 		}
 	}/// AddOfficerID
@@ -1313,7 +1313,7 @@ public class GVWndOrganize : WndBase
 			S_FIX_CARD sFixCard = MgrGVFix.FindDataCard(sCard.ID);
 			if (sFixCard != null)
 			{
-				OfficerID = sFixCard.OFFICER_ID;
+				OfficerID = (ushort)sFixCard.OFFICER_ID;
 			}
 		}
 
@@ -2466,7 +2466,7 @@ public class GVWndOrganize : WndBase
 	{
 		MgrWnd.FindDestroy(ID_WND_COLLECTION_EFFECT);
 		MgrWnd.FindDestroy(ID_WND_LOCK);
-		InfoWnd Linfo = new InfoWndC(ID_WND_LOCK, MgrWnd.Inst.ATLAS, MgrWnd.PATH_LOCK, 0, 0, 1060, 700);
+		InfoWnd Linfo = new InfoWndC(ID_WND_LOCK, MgrWnd.Inst.ATLAS, MgrWnd.PATH_LOCK, 0, 0, 1060, 700, null);
 		int zz = MgrWnd.Inst.FindFrontLayer();
 		// The dim overlay sits one layer above the front layer and the list two above it, so both
 		// cover every open window.
@@ -2580,7 +2580,7 @@ public class GVWndOrganize : WndBase
 		if (bUpdate)
 		{
 			update.SetEnable(true, true);
-			TBL_TUTORIAL.SetArrow(update, true, TBL_TUTORIAL.E_DIR.UP);
+			TBL_TUTORIAL.SetArrow(update, true, 0);
 		}
 		else
 		{

@@ -355,7 +355,7 @@ public class GVWndPVPInfo : WndBase
   //-------------------------------------------------
   protected bool FUNC_BTN_MATCH( int _type , object _param )
   {
-    if(E_BTN_IF.CLK == (E_BTN_IF)_type)
+    if((int)E_COMMAND_TYPE.COMMAND == _type)
     {
       //POINT使用手続きへ
       JSONPack jp = new JSONPack();
@@ -402,7 +402,7 @@ public class GVWndPVPInfo : WndBase
     switch(_type)
     {
 
-    case (int)E_BTN_TRG.P_ATTACK:
+    case (int)GVWndPVPTarget.E_COM.DECIDE:
       {
         // While a start request is in flight, a second attack press only releases its lock and
         // sends nothing, so one click yields exactly one PVP_START.
@@ -420,7 +420,7 @@ public class GVWndPVPInfo : WndBase
         MgrGVProtcol.Send( E_PROTO.PVP_START , _data );
         return true;
       }
-    case (int)E_BTN_TRG.BACK:
+    case (int)GVWndPVPTarget.E_COM.CANCEL:
       {
         // Closing the target screen releases the lock taken in CB_PVP_USE_POINT_S and shows this
         // window again.
@@ -429,7 +429,7 @@ public class GVWndPVPInfo : WndBase
         Show();
         return true;
       }
-    case (int)E_BTN_TRG.ST_02:
+    case (int)GVWndPVPTarget.E_COM.REFRESH:
       {
         // Any open target screen is removed first so only one instance exists under this ID.
         MgrWnd.FindDestroy(ID_WND_MATCHINFO);
@@ -625,7 +625,7 @@ public class GVWndPVPInfo : WndBase
   //-------------------------------------------------
   protected void CreateChanceProduct( E_BATTLE_PVP_RANK eRankFlag )
   {
-    if( eRankFlag != E_BATTLE_PVP_RANK.STAY)
+    if( eRankFlag != E_BATTLE_PVP_RANK.INVALID)
     {
       // 一時的に通信抑制
       MgrWnd.LockAdd();
@@ -641,7 +641,7 @@ public class GVWndPVPInfo : WndBase
   {
     switch(_type)
     {
-    case (int)E_WND_PRODUCT.E_NOTIFY_DESTROY:
+    case (int)GVProductBase.E_COM.PRODUCT_END:
 
       MgrWnd.FindDestroy(ID_PRODUCT_RANK);
 

@@ -343,7 +343,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
         int nShift = 0;
         float fDelay = 0.5f;
         if (sBattleInfo.SILVER > 0) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.GOLD, sBattleInfo.SILVER);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.SILVER, sBattleInfo.SILVER);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -351,7 +351,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
             ++nShift;
         }
         if (sBattleInfo.MATERIAL > 0) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.MATERIAL, (int)sBattleInfo.MATERIAL);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.MATERIAL, (int)sBattleInfo.MATERIAL);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -359,7 +359,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
             ++nShift;
         }
         if (sBattleInfo.FOOD > 0) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.FOOD, (int)sBattleInfo.FOOD);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.FOOD, (int)sBattleInfo.FOOD);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -367,7 +367,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
             ++nShift;
         }
         if (sBattleInfo.NP > 0) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.NP, (int)sBattleInfo.NP);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.NP, (int)sBattleInfo.NP);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -379,7 +379,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
             if (sBattleInfo.PARTS_ID[i] == 0) {
                 continue;
             }
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.PARTS, (int)sBattleInfo.PARTS_ID[i]);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.PARTS, (int)sBattleInfo.PARTS_ID[i]);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -390,7 +390,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
 
         // 大勝報酬
         if (m_nSeason_CP_Item_Gain > 0) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.CP, 1);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.NP, 1);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;
@@ -401,7 +401,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
 
         // ダミーデータを追加
         for (int i = nShift; i < 6; i++) {
-            GVSPItemReward cParam = new GVSPItemReward(GVChildGridReward.ITEM_TYPE.NONE, 0);
+            GVSPItemReward cParam = new GVSPItemReward(0, 0);
             cParam.SetShift(nShift);
             arParam.Add(cParam);
             ++nShift;
@@ -457,19 +457,19 @@ public class GVWndPVPResultMain : GVWndViewBase {
         E_SYS_TEXTCG eTextCG_ID = E_SYS_TEXTCG.MATCH_ECHONOMY_CHANCE;
         // An unknown fever type logs an error but still shows the economy image.
         switch (m_nFeverOccur) {
-        case DefsGameCommon.FEVER_OCCUR_TYPE_ECONOMY:
+        case 1:
             eTextCG_ID = E_SYS_TEXTCG.MATCH_ECHONOMY_CHANCE;
             break;
-        case DefsGameCommon.FEVER_OCCUR_TYPE_ATAC:
+        case 2:
             eTextCG_ID = E_SYS_TEXTCG.MATCH_STRIKE_CHANCE;
             break;
-        case DefsGameCommon.FEVER_OCCUR_TYPE_NP:
+        case 3:
             eTextCG_ID = E_SYS_TEXTCG.MATCH_NP_CHANCE;
             break;
-        case DefsGameCommon.FEVER_OCCUR_TYPE_DOUBLE:
+        case 4:
             eTextCG_ID = E_SYS_TEXTCG.MATCH_DOUBLE_CHANCE;
             break;
-        case DefsGameCommon.FEVER_OCCUR_TYPE_REPUTATION:
+        case 5:
             eTextCG_ID = E_SYS_TEXTCG.MATCH_DEEDS_CHANCE;
             break;
         default:
@@ -492,19 +492,19 @@ public class GVWndPVPResultMain : GVWndViewBase {
 
             string strTextChance = string.Empty;
             switch (m_nFeverOccur) {
-            case DefsGameCommon.FEVER_OCCUR_TYPE_ECONOMY:
+            case 1:
                 strTextChance = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_ECONOMY);
                 break;
-            case DefsGameCommon.FEVER_OCCUR_TYPE_ATAC:
+            case 2:
                 strTextChance = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_STRIKE);
                 break;
-            case DefsGameCommon.FEVER_OCCUR_TYPE_NP:
+            case 3:
                 strTextChance = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_NP);
                 break;
-            case DefsGameCommon.FEVER_OCCUR_TYPE_DOUBLE:
+            case 4:
                 strTextChance = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_DOUBLE);
                 break;
-            case DefsGameCommon.FEVER_OCCUR_TYPE_REPUTATION:
+            case 5:
                 strTextChance = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_FAME);
                 break;
             // An unknown type shows the confirm window with an empty message.
