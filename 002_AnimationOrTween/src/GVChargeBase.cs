@@ -132,9 +132,4 @@ public class GVChargeBase : WndBase
         MgrScene.SetNext(22);
         return true;
     }
-
-    /// <summary>
-    /// The charge window opened over a screen; the screen registers its command under this ID.
-    /// </summary>
-    public static readonly int ID_CHARGE_STATUS = MgrWnd.GetNewWindowID();
 }

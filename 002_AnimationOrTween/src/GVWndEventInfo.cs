@@ -680,7 +680,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndBeginnerEventView.CalcWidth();
 		int nH = GVWndBeginnerEventView.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_FIRST_CHARGE, nPosX, nPosY, nW, nH, ctrl);
 		MgrWnd.CreateWindow<GVWndBeginnerEventView>(rInfo);
 
 		return true;
@@ -905,7 +905,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndToolCampaign.CalcWidth();
 		int nH = GVWndToolCampaign.CalcHeight();
 
-		InfoWnd rInfoWnd = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.TOOLCAMPAIGN, 0 , 0 , nW, nH , ctrl );
+		InfoWnd rInfoWnd = new InfoWnd((int)E_USER_CTRL.WND_TOOLCAMPAIGN, 0 , 0 , nW, nH , ctrl );
 		rInfoWnd.PARAM = nGroupID;
 		rInfoWnd.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 		// The sub-UI is offset by X_TOOLCAMPAIGN/Y_TOOLCAMPAIGN and is 40 taller than the window.
@@ -1085,7 +1085,7 @@ public class GVWndEventInfo : WndBase {
 			int nW = GVWndDailyQuestInfo.CalcWidth();
 			int nH = GVWndDailyQuestInfo.CalcHeight();
 
-			InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST, nInitPosX, nInitPosY, nW, nH, ctrl);
+			InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_DAILY_QUEST, nInitPosX, nInitPosY, nW, nH, ctrl);
 
 			List<int> listId = new List<int>(rData.ID);
 			List<byte> listReward = new List<byte>(rData.DAILY_REWARD_ID);
@@ -1135,7 +1135,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndExcursionTitle.CalcWidth();
 		int nH = GVWndExcursionTitle.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION, nPosX, nPosY, nW, nH, this);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_EXCURSION_TITLE, nPosX, nPosY, nW, nH, this);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;
@@ -1420,7 +1420,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndSeasonCP.CalcWidth();
 		int nH = GVWndSeasonCP.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.SEASON_CP, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_SEASON_CP, nPosX, nPosY, nW, nH, ctrl);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;

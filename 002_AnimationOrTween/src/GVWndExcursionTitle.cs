@@ -27,7 +27,6 @@ public class GVWndExcursionTitle : WndBase
     private int ID_BTN_CLOSE = MgrWnd.GetNewWindowID();
     private int ID_BTN_SUBJECT = MgrWnd.GetNewWindowID();
     private int ID_BTN_URL = MgrWnd.GetNewWindowID();
-    private int ID_WND_REWARD = MgrWnd.GetNewWindowID();
 
     public enum E_COM
     {
@@ -82,9 +81,9 @@ public class GVWndExcursionTitle : WndBase
         RegCommand(ID_BTN_CLOSE, new CmdTable(FUNC_BTN_CLOSE));
         RegCommand(ID_BTN_SUBJECT, new CmdTable(FUNC_BTN_SUBJECT));
         RegCommand(ID_BTN_URL, new CmdTable(FUNC_BTN_URL));
-        // The reward window is created with this ID, so its close command comes back through
+        // The reward window is created with this fixed ID, so its close command comes back through
         // this table.
-        RegCommand(ID_WND_REWARD, new CmdTable(FUNC_WND_REWARD));
+        RegCommand((int)E_USER_CTRL.WND_EXCURSION_REWARD, new CmdTable(FUNC_WND_REWARD));
 
         // The server's answer to the outing send arrives in CB_EXCURSION_READY_S.
         MgrGVProtcol.RegCallBack(E_PROTO.EXCURSION_READY, new MgrGVProtcol.CallBackProtocol(CB_EXCURSION_READY_S));
@@ -234,7 +233,7 @@ public class GVWndExcursionTitle : WndBase
 
     protected void UpdateGuideMsg()
     {
-        GVWndFooter pFooter = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+        GVWndFooter pFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         string strMessage = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MENU_GUIDEMSG_LINKTITLE);
         // Has no null check, so the footer window has to exist whenever the list is built or the
         // reward window closes.
@@ -296,7 +295,7 @@ public class GVWndExcursionTitle : WndBase
                 // the server replied.
                 Show();
                 UpdateGuideMsg();
-                MgrWnd.FindDestroy(ID_WND_REWARD);
+                MgrWnd.FindDestroy((int)E_USER_CTRL.WND_EXCURSION_REWARD);
                 return true;
             default:
                 break;
@@ -336,7 +335,7 @@ public class GVWndExcursionTitle : WndBase
 
         GVWPExcursionReward wpParam = new GVWPExcursionReward(rData.TITLE_ID, m_nSpecialID, rData.TITLE_NAME, rData.GET_EXCURSION());
 
-        MgrWnd.CreateWindow<GVWndExcursionReward>(new InfoWnd(ID_WND_REWARD, X_SUBJECT_WND, 0, GVWndExcursionReward.CalcWidth(), GVWndExcursionReward.CalcHeight(), this) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = wpParam });
+        MgrWnd.CreateWindow<GVWndExcursionReward>(new InfoWnd((int)E_USER_CTRL.WND_EXCURSION_REWARD, X_SUBJECT_WND, 0, GVWndExcursionReward.CalcWidth(), GVWndExcursionReward.CalcHeight(), this) { ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM = wpParam });
         return true;
     }
 
@@ -372,7 +371,7 @@ public class GVWndExcursionTitle : WndBase
             if (PARENT != null)
             {
                 // If the parent is no longer the story screen, the window is marked to be redrawn.
-                if (PARENT.ID != MgrWnd.T_TOP_WINDOW_ID.CAMPAIGN)
+                if (PARENT.ID != (int)E_USER_CTRL.WND_EVENT_INFO)
                 {
                     m_bInvalidate = true;
                 }

@@ -43,7 +43,6 @@ public class GVWndExp : WndBase
 	int ID_LBL_EXP = MgrWnd.GetNewWindowID();
 	int ID_CHILD_BAR = MgrWnd.GetNewWindowID();
     int ID_LBL_UP = MgrWnd.GetNewWindowID();
-    static readonly int ID_WND_EXP = MgrWnd.GetNewWindowID();
 
 	public void Start() {
 		base.Start();
@@ -116,10 +115,10 @@ public class GVWndExp : WndBase
 
     public static void Notify(int nLv, int nAdd, int nStart)
 	{
-        MgrWnd.FindDestroy(ID_WND_EXP);
+        MgrWnd.FindDestroy((int)E_USER_CTRL.WND_EXP);
 		int nPosX = 960;
         int nPosY = 75;
-		GVWndExp rExp = MgrWnd.CreateWindow<GVWndExp>(new InfoWnd(ID_WND_EXP, nPosX, nPosY, CalcWidth(), CalcHeight(), null)
+		GVWndExp rExp = MgrWnd.CreateWindow<GVWndExp>(new InfoWnd((int)E_USER_CTRL.WND_EXP, nPosX, nPosY, CalcWidth(), CalcHeight(), null)
         {
             Z = MgrWnd.Inst.FindFrontLayer()
         });

@@ -192,7 +192,7 @@ public class GVWndFirstCharge : WndBase
         int WND_W = CalcWidth();
         int WND_H = CalcHeight();
         // This uses a fixed top-window ID, so every caller targets the same FIRST_CHARGE slot.
-        GVWndFirstCharge LOW = MgrWnd.CreateWindow<GVWndFirstCharge>(new InfoWnd(MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE, POS_X, POS_Y, WND_W, WND_H, rView)
+        GVWndFirstCharge LOW = MgrWnd.CreateWindow<GVWndFirstCharge>(new InfoWnd((int)E_USER_CTRL.WND_FIRST_CHARGE, POS_X, POS_Y, WND_W, WND_H, rView)
         {
             ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
         });

@@ -430,7 +430,7 @@ public class GVWndFooter : WndBase
     //---------------------------------------------------
     public static void Visible(bool bVisible)
     {
-        GVWndFooter ROOT = MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
+        GVWndFooter ROOT = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
         if( null != ROOT )
         {
             // Show or Hide is called only when the state actually changes, so repeated calls are
@@ -453,7 +453,7 @@ public class GVWndFooter : WndBase
     //---------------------------------------------------
     public static void TempHide()
     {
-        GVWndFooter ROOT = MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
+        GVWndFooter ROOT = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
         // The flag is set only if the footer was visible, so TempRestore will not reveal a footer
         // that was already hidden.
         if( null != ROOT && ROOT.IsShow() )
@@ -470,7 +470,7 @@ public class GVWndFooter : WndBase
     //---------------------------------------------------
     public static void TempRestore()
     {
-        GVWndFooter ROOT = MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
+        GVWndFooter ROOT = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
         if( null != ROOT && ROOT.m_bTempHide && !ROOT.IsShow() )
         {
             ROOT.Show();

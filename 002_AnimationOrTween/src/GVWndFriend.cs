@@ -48,7 +48,7 @@ public class GVWndFriend : WndBase {
         MakeList();
 
         { //説明文追加
-            var footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+            var footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
             footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_FRIEND_07 ) );
         }
 

@@ -49,7 +49,6 @@ public class GVWndFriendView : GVWndViewBase
 //for 初心者招待
 	private int		ID_BTN_INVITE		= MgrWnd.GetNewWindowID();
 	private int		ID_WND_INVITE		= MgrWnd.GetNewWindowID();		// 初心者招待の受け取りウォリアー
-	private int		ID_WND_PROFILE		= MgrWnd.GetNewWindowID();		// プロフィールの受け取りウォリアー
 
 	//================================================================
 	//	ＵＩ系
@@ -136,7 +135,7 @@ public class GVWndFriendView : GVWndViewBase
 		// ブロックリスト
 		MgrGVProtcol.RegCallBack(E_PROTO.BLOCK_LIST, CB_BLOCK_LIST_S);
 		// プロフィール.
-		RegCommand(ID_WND_PROFILE, FUNC_WND_PROFILE);
+		RegCommand((int)E_USER_CTRL.WND_PROFILE, FUNC_WND_PROFILE);
 
 		// 初期ウィンドウ開く.
 		OpenTransit(m_eTransit);
@@ -767,7 +766,7 @@ public class GVWndFriendView : GVWndViewBase
 
 		int nX				= 6;
 		int nY				= 114;
-		InfoWnd _infoWnd	= new InfoWnd(ID_WND_PROFILE, nX, nY, GVWndProfileOther.CalcWidth(), GVWndProfileOther.CalcHeight(), this);
+		InfoWnd _infoWnd	= new InfoWnd((int)E_USER_CTRL.WND_PROFILE, nX, nY, GVWndProfileOther.CalcWidth(), GVWndProfileOther.CalcHeight(), this);
 		_infoWnd.ANIME_TYPE	= InfoWnd.E_OPEN_ANIME.EXPAND;
 		GVWPProfileOther p	= new GVWPProfileOther(rData, m_eCom);
 		_infoWnd.PARAM		= p;
@@ -785,7 +784,7 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 		case (int)GVWndProfileOther.E_COM.CLOSE:
-			MgrWnd.FindDestroy(ID_WND_PROFILE);
+			MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
 			// 前窓ロック解除と戻る音.
 			MgrWnd.CloseModal(true);
 			
@@ -815,7 +814,7 @@ public class GVWndFriendView : GVWndViewBase
 
 			// The guide message is reset for the list being returned to, since the profile window
 			// may have changed it.
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			if (footer != null)
 			{
 				if (m_eTransit == E_TRANSIT.FRIEND)

@@ -137,14 +137,14 @@ public class GVWndGuildBossBattle : GVChargeBase
 
         RegCommand(ID_BTN_UPDATE, FUNC_BTN_UPDATE);
 
-        RegCommand(GVChargeBase.ID_CHARGE_STATUS, FUNC_WND_CHARGE_ENERGY);
+        RegCommand((int)E_USER_CTRL.CHARGE_GUILD_BOSS_ENERGY, FUNC_WND_CHARGE_ENERGY);
 
         // The battle and refresh replies are routed to this window for as long as it exists. The
         // READY callback is registered only when a refresh is requested.
         MgrGVProtcol.RegCallBack(E_PROTO.GUILD_BOSS_BATTLE, CB_GUILD_BOSS_BATTLE_S, CB_GUILD_BOSS_BATTLE_F);
         MgrGVProtcol.RegCallBack(E_PROTO.GUILD_BOSS_REFRESH, CB_GUILD_BOSS_REFRESH_S, null);
 		
-		GVWndFooter IWFooter = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter IWFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		IWFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUIDE_CHALLENGE));
 
 		base.OnCreate();

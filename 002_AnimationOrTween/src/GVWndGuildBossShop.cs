@@ -132,7 +132,7 @@ public class GVWndGuildBossShop : WndBase
         grid.PARAM       = param;
         MgrWnd.CreateWindow<GVChildGridPointMall>(grid);
 
-        GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+        GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
         footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_GUILD_BOSS_GUIDE_EXCHANGE));
 
         // Registered after the grid exists, so its clicks reach FUNC_CHILD_GRID.

@@ -11,7 +11,6 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 	//---------------------------------------------------------
 	private int ID_WND_BBS		= MgrWnd.GetNewWindowID();		// 掲示板ウィンドウ
 	private int ID_WND_INPUT	= MgrWnd.GetNewWindowID();		// 入力ダイアログウィンドウ
-	private int ID_WND_COMMON_INFO	= MgrWnd.GetNewWindowID();		// ギルド詳細ウィンドウ
 
 
 
@@ -84,7 +83,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		}
 
 		// 前を殺す
-		MgrWnd.FindDestroy( ID_WND_COMMON_INFO );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_GUILD_COMMON );
 
 		// GVWGCommonInfo情報コンテナ
 		GVWGCommonInfo	stInfo	= new GVWGCommonInfo(
@@ -109,7 +108,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		int	nH	= GVWndGuildCommonInfo.CalcHeight();
 
 		// インフォ
-		InfoWnd	stWindow	= new InfoWnd( ID_WND_COMMON_INFO, 26, 118, nW, nH, this );
+		InfoWnd	stWindow	= new InfoWnd( (int)E_USER_CTRL.WND_GUILD_COMMON, 26, 118, nW, nH, this );
 
 		// パラメータ作成
 		stWindow.PARAM		= stInfo;
@@ -175,7 +174,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		{
 			// If the common-info window handles the packet itself, it owns the result, and the
 			// error check and redraw here are skipped.
-			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( ID_WND_COMMON_INFO ) as GVWndGuildCommonInfo;
+			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( (int)E_USER_CTRL.WND_GUILD_COMMON ) as GVWndGuildCommonInfo;
 			if( rWnd != null ){
 				if( rWnd.CallbackCommonInfo( _proto, _param ) ){
 					return true;

@@ -31,7 +31,6 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	
 	private int ID_WND_SEARCH   = MgrWnd.GetNewWindowID();
 	private int ID_WND_APPROVAL = MgrWnd.GetNewWindowID();
-	private int ID_WND_COMMON_INFO = MgrWnd.GetNewWindowID();
 
 	// ギルド詳細の位置 (GVWndGuildInfoMenu と同じ)
 	private const int LOC_X = 26;
@@ -107,7 +106,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		// MakeDetail returns without drawing anything for a player who has not joined, so enabling
 		// only restores the info panel for members.
 		if ( bEnable ) { MakeDetail(); }
-		else           { MgrWnd.FindDestroy( ID_WND_COMMON_INFO ); }
+		else           { MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_GUILD_COMMON ); }
 
 		if ( m_htMenuButton != null )
 		{
@@ -157,13 +156,13 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 	{
 		if ( ! MgrGVPlayer.GUILD.IsJoin() ) { return; }
 
-		MgrWnd.FindDestroy( ID_WND_COMMON_INFO );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_GUILD_COMMON );
 
 		int nWidth  = GVWndGuildCommonInfo.CalcWidth();
 		int nHeight = GVWndGuildCommonInfo.CalcHeight();
 		// Level and member count are cast to byte, so values above 255 wrap. For example, 300
 		// becomes 44.
-		MgrWnd.CreateWindow<GVWndGuildCommonInfo>( new InfoWnd( ID_WND_COMMON_INFO, LOC_X, LOC_Y, nWidth, nHeight, this ) {
+		MgrWnd.CreateWindow<GVWndGuildCommonInfo>( new InfoWnd( (int)E_USER_CTRL.WND_GUILD_COMMON, LOC_X, LOC_Y, nWidth, nHeight, this ) {
 			PARAM = new GVWGCommonInfo( MgrGVPlayer.GUILD.ID
 		                              , MgrGVPlayer.GUILD.NAME
 		                              , MgrGVPlayer.GUILD.LEADER_NAME
@@ -581,7 +580,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 		GVWndPlayerStatus.NotifyUpdate();
 
-		GVWndGuildCommonInfo wndOrg = MgrWnd.Find( ID_WND_COMMON_INFO ) as GVWndGuildCommonInfo;
+		GVWndGuildCommonInfo wndOrg = MgrWnd.Find( (int)E_USER_CTRL.WND_GUILD_COMMON ) as GVWndGuildCommonInfo;
 		// The common info window gets the response first. If it handles it, the result check,
 		// LockDel and PostUpdate below are skipped.
 		if ( wndOrg != null && wndOrg.CallbackCommonInfo( _proto, _param ) ) { return true; }

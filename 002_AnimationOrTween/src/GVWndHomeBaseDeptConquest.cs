@@ -126,7 +126,7 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		MgrGVProtcol.RegCallBack(E_PROTO.HOMEBASE_CONQUEST, CB_HOMEBASE_CONQUEST_S, CB_HOMEBASE_CONQUEST_F);
 
 		// フッダー表示切り替え
-		GVWndFooter wnd = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter wnd = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		E_SYS_MES eMsg = E_SYS_MES.INVALID;
 		switch (param.MODE) {
 		case GVCPHomebaseDeptConquest.E_MODE.BATTLE:

@@ -107,7 +107,7 @@ public class GVWndHomebaseConquestOrganize : WndBase
 		MgrGVProtcol.RegCallBack(E_PROTO.HOMEBASE_CONQUEST_SETTING, CB_CONQUEST_SETTING_S, null);
 
 		//ガイドメッセージ
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_CONQ_02));
 
 		base.OnCreate();

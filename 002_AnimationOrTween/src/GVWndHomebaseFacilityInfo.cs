@@ -86,7 +86,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 		// The footer is found by ID and cast with "as". If it is missing or of another type, the
 		// next line throws a NullReferenceException.
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 
 		base.OnCreate();
@@ -441,7 +441,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -458,7 +458,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -486,7 +486,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}

@@ -50,7 +50,7 @@ public class GVWndHomebaseFacilityUseMenu : GVWndHomebaseMenuBase
 		RegCommand(ID_BTN_STORAGE_OUTPUT, new CmdTable(FUNC_BTN_STORAGE_OUTPUT));
 		RegCommand(ID_BTN_CLOSE, new CmdTable(FUNC_BTN_CLOSE));
 
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_02));
 
 		base.OnCreate();

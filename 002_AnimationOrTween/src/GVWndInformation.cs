@@ -17,7 +17,6 @@ public class GVWndInformation : WndBase {
     private int ID_BTN_CLOSE = MgrWnd.GetNewWindowID();
 
     private int ID_WND_INFO_DETAIL = MgrWnd.GetNewWindowID();
-    private static readonly int ID_WND_INFORMATION = MgrWnd.GetNewWindowID();
 
     //最大表示数
     public const int MAX_VIEW_COUNT = 11;
@@ -64,7 +63,7 @@ public class GVWndInformation : WndBase {
         int nW = CalcWidth();
         int nH = CalcHeight();
         // This uses a fixed system window ID rather than a newly allocated one.
-        var pInit = new InfoWnd(ID_WND_INFORMATION, 0, 0, nW, nH, wndParent) {
+        var pInit = new InfoWnd((int)E_USER_CTRL.WND_INFO, 0, 0, nW, nH, wndParent) {
             ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
             PARAM_SUBUI = new WndParamSubUI(
                  181, 113, nW, nH, null, true ),

@@ -373,7 +373,7 @@ public class GVWndInvest : WndBase {
 	/// <summary>メッセージ更新</summary>
 	protected void UpdateGuideMsg()
 	{
-		GVWndFooter header = MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter header = MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		if( header != null )
 		{
 			header.Hide();

@@ -502,7 +502,7 @@ public class GVWndInvestProcess : WndBase
 	// ウィンドウの下のメッセージを更新する。
 	protected void UpdateGuideMsg(E_INVEST_STATE _state)
 	{
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		string str = string.Empty;
 		switch (_state)
 		{

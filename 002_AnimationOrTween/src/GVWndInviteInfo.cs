@@ -50,7 +50,7 @@ public class GVWndInviteInfo : WndBase
 		// The child controls and their commands are built before base.OnCreate runs.
 		OpenInviteTop();
 		//-----
-		GVWndFooter _footer	=	MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter _footer	=	MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		// The footer is cast with "as" and used without a null check, so this window expects the
 		// footer window to already exist.
 		_footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Tc_Msg_MSG_FRIEND_INVITE_FOOTER_MSG1 ) );

@@ -44,7 +44,7 @@ public class GVWndInvitePresent : WndBase
 	public override void OnCreate()
 	{
 		// フッターを切り替える
-		GVWndFooter	_footer	=	MgrWnd.Find( MgrWnd.T_TOP_WINDOW_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter	_footer	=	MgrWnd.Find( (int)E_USER_CTRL.WND_FOOTER ) as GVWndFooter;
 		// The footer lookup is not null-checked, so the footer window must already exist.
 		_footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Tc_Msg_MSG_FRIEND_INVITE_FOOTER_MSG2 ) );
 		

@@ -268,7 +268,7 @@ public class GVWndKeyMapBonus : WndBase
 		if(m_eMode == GVWndKeyMapSubject.E_MODE.PALACE)
 		{
 			GVWndFooter.Visible(true);
-			GVWndFooter clanFooter = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+			GVWndFooter clanFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 
 			if (clanFooter != null)
 			{

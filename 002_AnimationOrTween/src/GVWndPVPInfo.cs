@@ -615,7 +615,7 @@ public class GVWndPVPInfo : WndBase
   
   protected void UpdateGuideMsg()
   {
-    GVWndFooter rFooterWnd = MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter; 
+    GVWndFooter rFooterWnd = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter; 
     string s = MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_PVP_GUIDE_PREPARATION_01);
     // The town footer must exist, because the result of the find is used without a null check.
     rFooterWnd.ChangeGuideMsg(s);

@@ -132,7 +132,7 @@ public class GVWndPVPView : GVWndViewBase
         RegCommand(ID_BTN_ORGANIZE,     FUNC_BTN_ORGANIZE);
 
         // 프로필.
-        RegCommand(GVWndProfileOther.ID_WND, FUNC_WND_PROFILE);
+        RegCommand((int)E_USER_CTRL.WND_PROFILE, FUNC_WND_PROFILE);
 
         // 초기 화면으로 전환한다.
         OpenTransit(m_eTransit);
@@ -165,14 +165,14 @@ public class GVWndPVPView : GVWndViewBase
             MgrWnd.FindDestroy(ID_WND_INFORMATION);
             MgrWnd.FindDestroy(ID_WND_RANKING);
             MgrWnd.FindDestroy(ID_WND_HISTORY);
-            MgrWnd.FindDestroy(GVWndOrganize.ID_WND);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_ORGANIZE);
         }
         else
         {
             MgrWnd.FindDestroyWithAnime(ID_WND_INFORMATION,         GetHideAnime());
             MgrWnd.FindDestroyWithAnime(ID_WND_RANKING,             GetHideAnime());
             MgrWnd.FindDestroyWithAnime(ID_WND_HISTORY,             GetHideAnime());
-            MgrWnd.FindDestroyWithAnime(GVWndOrganize.ID_WND,       GetHideAnime());
+            MgrWnd.FindDestroyWithAnime((int)E_USER_CTRL.WND_ORGANIZE,       GetHideAnime());
         }
 
         // Force-destroy applies to one rebuild only and is cleared here, so later tab changes go
@@ -233,11 +233,11 @@ public class GVWndPVPView : GVWndViewBase
         int nWidth  = GVWndProfileOther.CalcWidth();
         int nHeight = GVWndProfileOther.CalcHeight();
 
-        // The profile opens as a modal one layer above the tab windows (LAYER_GLOBAL_BODY + 1),
+        // The profile opens as a modal one pixel below the tab windows (113 + 1),
         // and its close event reaches FUNC_WND_PROFILE through the command registered in OnCreate.
         MgrWnd.CreateModal<GVWndProfileOther>
-            (new InfoWnd(GVWndProfileOther.ID_WND, 
-                            6, GVWndStatus.LAYER_GLOBAL_BODY + 1, 
+            (new InfoWnd((int)E_USER_CTRL.WND_PROFILE, 
+                            6, 113 + 1, 
                             nWidth, nHeight, this) {
                                 ANIME_TYPE      = InfoWnd.E_OPEN_ANIME.EXPAND, 
                                 PARAM           = new GVWPProfileOther(rData, GVWPProfileOther.E_COM.OTHER),
@@ -370,7 +370,7 @@ public class GVWndPVPView : GVWndViewBase
         // The information window sits further right (x 114) than ranking and history (x 24)
         // because it is narrower.
         int nX      = 114;
-        int nY      = GVWndStatus.LAYER_GLOBAL_BODY;
+        int nY      = 113;
 
         MgrWnd.CreateWindow<GVWndPVPInfo>(
             new InfoWnd(ID_WND_INFORMATION, 
@@ -388,7 +388,7 @@ public class GVWndPVPView : GVWndViewBase
         int nHeight = GVWndPVPRanking.CalcHeight();
 
         int nX      = 24;
-        int nY      = GVWndStatus.LAYER_GLOBAL_BODY;
+        int nY      = 113;
 
         MgrWnd.CreateWindow<GVWndPVPRanking>(
             new InfoWnd(ID_WND_RANKING, 
@@ -407,7 +407,7 @@ public class GVWndPVPView : GVWndViewBase
         MakeCommonFooter();
 
         // 스테이터스 바를 보여준다.
-        GVWndPlayerStatus statusWin = MgrWnd.Find(GVWndPlayerStatus.ID_WND) as GVWndPlayerStatus;
+        GVWndPlayerStatus statusWin = MgrWnd.Find((int)E_USER_CTRL.WND_PLAYER_STATUS) as GVWndPlayerStatus;
         if (statusWin != null)
             statusWin.Show();
 
@@ -434,8 +434,8 @@ public class GVWndPVPView : GVWndViewBase
 
         // 윈도우 생성.
         MgrWnd.CreateWindow<GVWndOrganize>(
-            new InfoWnd(GVWndOrganize.ID_WND,
-                            6, GVWndStatus.LAYER_GLOBAL_BODY + 1,
+            new InfoWnd((int)E_USER_CTRL.WND_ORGANIZE,
+                            6, 113 + 1,
                             GVWndOrganize.CalcWidth(), GVWndOrganize.CalcHeight(), this) { ANIME_TYPE = GetShowAnime() });
 
     }
@@ -452,7 +452,7 @@ public class GVWndPVPView : GVWndViewBase
         int nHeight = GVWndPVPHistory.CalcHeight();
 
         int nX      = 24;
-        int nY      = GVWndStatus.LAYER_GLOBAL_BODY;
+        int nY      = 113;
 
         MgrWnd.CreateWindow<GVWndPVPHistory>(
             new InfoWnd(ID_WND_HISTORY, 
@@ -575,18 +575,18 @@ public class GVWndPVPView : GVWndViewBase
     //==========================================================================
     protected bool FUNC_WND_PROFILE(int _type, object _param)
     {
-        if (_type == eMODAL_CLOSE)
+        if (_type == (int)GVWndProfileOther.E_COM.CLOSE)
         {
             // Closing order: destroy the profile window, close the modal, release the lock, and
             // only then refresh and show the lists, so the lists are not shown behind a modal that
             // is still open.
-            MgrWnd.FindDestroy(GVWndProfileOther.ID_WND);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
             MgrWnd.CloseModal(true);
             MgrWnd.LockDel();
 
             GVWndPVPHistory wndHistory = MgrWnd.Find(ID_WND_HISTORY) as GVWndPVPHistory;
             GVWndPVPRanking wndRanking = MgrWnd.Find(ID_WND_RANKING) as GVWndPVPRanking;
-            GVWndFooter wndFooter = MgrWnd.Find(GVWndFooter.ID_WND) as GVWndFooter;
+            GVWndFooter wndFooter = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 
             if (wndHistory != null)
             {

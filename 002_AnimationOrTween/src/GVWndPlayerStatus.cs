@@ -157,7 +157,7 @@ public partial class GVWndPlayerStatus : WndBase{
         int posX = 0;
         int posY = Y_INFO;
         MgrWnd.CreateWindow<GVWndPortInfo>(
-            new InfoWnd(GVWndPortInfo.WND_ID,posX,posY,width,height,this){
+            new InfoWnd((int)E_USER_CTRL.WND_PLACE_INFO,posX,posY,width,height,this){
                                         CHILD_TYPE	= InfoWnd.E_CHILD_TYPE.MANUAL,
 										Z           = GetZ(),
 										LAYER_TYPE	= InfoWnd.E_LAYER_TYPE.MIDDLEBACK
@@ -599,7 +599,7 @@ public partial class GVWndPlayerStatus : WndBase{
     }
 
     public static GVWndPlayerStatus Find() {
-        return MgrWnd.Find(GVWndPlayerStatus.WND_ID) as GVWndPlayerStatus;
+        return MgrWnd.Find((int)E_USER_CTRL.WND_PLAYER_STATUS) as GVWndPlayerStatus;
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// apart from an empty gauge.
     /// </summary>
     public static int GetPlayerStatusCurVital() {
-        GVWndPlayerStatus player = MgrWnd.Find(GVWndPlayerStatus.WND_ID) as GVWndPlayerStatus;
+        GVWndPlayerStatus player = MgrWnd.Find((int)E_USER_CTRL.WND_PLAYER_STATUS) as GVWndPlayerStatus;
         if (player == null) {
             return 0;
         }
@@ -622,7 +622,7 @@ public partial class GVWndPlayerStatus : WndBase{
     /// Returns an empty string when the bar or the gauge is missing.
     /// </summary>
     public static string GetPlayerStatusVitalRecoveryTime() {
-        GVWndPlayerStatus player = MgrWnd.Find(GVWndPlayerStatus.WND_ID) as GVWndPlayerStatus;
+        GVWndPlayerStatus player = MgrWnd.Find((int)E_USER_CTRL.WND_PLAYER_STATUS) as GVWndPlayerStatus;
         if (player == null) {
             return string.Empty;
         }
@@ -649,7 +649,7 @@ public partial class GVWndPlayerStatus : WndBase{
         int height = CalcHeight();
 		
         InfoWnd wInfoC = new InfoWnd(
-            GVWndPlayerStatus.WND_ID,
+            (int)E_USER_CTRL.WND_PLAYER_STATUS,
             posX, -Y_INFO-GVWndPortInfo.CalcHeight(),
             width, height, null);
         wInfoC.LAYER_TYPE = InfoWnd.E_LAYER_TYPE.MIDDLEBACK;
@@ -929,11 +929,11 @@ public partial class GVWndPlayerStatus : WndBase{
         GVWndViewBase view = MgrGVApp.GetView();
         if (view == null) { return; }
         // Nothing happens when the quest screen already exists, so no second copy is made.
-        if (MgrWnd.Find(GVWndQuest.WND_ID)!=null){
+        if (MgrWnd.Find((int)E_USER_CTRL.WND_QUEST_LIST)!=null){
             return;
         }
         view.HidePortParts();
-        DestroyOtherWindow(GVWndQuest.WND_ID);
+        DestroyOtherWindow((int)E_USER_CTRL.WND_QUEST_LIST);
         GVWndQuest.Create(view);
         
         //画面が開いた時点でマーカーが表示されていた場合は仕事内容配下の
@@ -961,7 +961,7 @@ public partial class GVWndPlayerStatus : WndBase{
         DestroyOtherWindow(GVWndMenu.WND_ID);        
         GVWndMenu.CreateMenu(view);
         
-        MgrWnd.FindDestroy(GVWndFooter.WND_ID);
+        MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
         GVWndViewBase.CreateFooter(GVWndViewBase.E_VIEW_TYPE.MENU, null);
     }
 
@@ -969,15 +969,15 @@ public partial class GVWndPlayerStatus : WndBase{
         GVWndViewBase view = MgrGVApp.GetView();
         if (view == null) { return; }
         //プレゼント画面が表示中なら何もしない
-        WndBase present = MgrWnd.Find(GVWndPresentBox.WND_ID);
+        WndBase present = MgrWnd.Find((int)E_USER_CTRL.WND_PRESENTBOX);
         if (present != null) {
             if (present.IsShow()) { return; }
             //ビルド中の場合は破棄
-            MgrWnd.FindDestroy(GVWndPresentBox.WND_ID);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PRESENTBOX);
         }
 
         view.HidePortParts();
-        DestroyOtherWindow(GVWndPresentBox.WND_ID);
+        DestroyOtherWindow((int)E_USER_CTRL.WND_PRESENTBOX);
         // The present box is created in the callback after sync, not here.
         MgrGVProtcol.RegCallBack(E_PROTO.PRESENT_SYNC, CB_PRESENT_READY_S);
         MgrGVProtcol.Send(E_PROTO.PRESENT_SYNC, new JSONPack());
@@ -989,9 +989,9 @@ public partial class GVWndPlayerStatus : WndBase{
     protected void DestroyOtherWindow(int nIgnore) {
         int[] destroyWindowIDs = new int[]{
             GVWndMenu.WND_ID,
-            GVWndQuest.WND_ID,
+            (int)E_USER_CTRL.WND_QUEST_LIST,
             23,
-            GVWndPresentBox.WND_ID,
+            (int)E_USER_CTRL.WND_PRESENTBOX,
             25,
             27,
             29,
@@ -1009,7 +1009,7 @@ public partial class GVWndPlayerStatus : WndBase{
             82,
         };
         //ポートインフォをミニ状態に変更
-        GVWndPortInfo p = MgrWnd.Find(GVWndPortInfo.WND_ID) as GVWndPortInfo;
+        GVWndPortInfo p = MgrWnd.Find((int)E_USER_CTRL.WND_PLACE_INFO) as GVWndPortInfo;
         if(p!=null)
         {
             p.Change(GVWndPortInfo.E_INFO_TYPE.PORT);
@@ -1368,14 +1368,14 @@ public partial class GVWndPlayerStatus : WndBase{
         MgrGVPlayer.PRESENT_LIST.Init(data.GET_PRESENT());
         // The present count is set from the number of ids received, not from a separate counter.
         MgrGVPlayer.STATUS.SetPresentNum(data.PRESENT_ID.Length);
-        MgrWnd.FindDestroy(GVWndFooter.WND_ID);
+        MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
         GVWndViewBase.CreateFooter(GVWndViewBase.E_VIEW_TYPE.MENU, null);
         bool bDel = (data.DEL_COUNT>0);
         int posX = 0;
         int posY = 26;//フッターの高さ分ずらす
 
         InfoWndC iwBox = new InfoWndC(
-            GVWndPresentBox.WND_ID,
+            (int)E_USER_CTRL.WND_PRESENTBOX,
             posX, posY,
             GVWndPresentBox.CalcWidth(), GVWndPresentBox.CalcHeight(), view);
         iwBox.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;

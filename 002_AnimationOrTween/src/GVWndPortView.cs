@@ -282,12 +282,12 @@ public class GVWndPortView : GVWndPortViewTowGoal
 
         // Callbacks from the campaign and dialog views are routed through the view IDs as
         // commands, not through the button IDs.
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST, new CmdTable(FUNC_WND_DAILY_QUEST));
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.TOOLCAMPAIGN, new CmdTable(FUNC_WND_TOOLCAMPAIGN));
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION, new CmdTable(FUNC_WND_SP_EXCURSION));
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.CAMPAIGN, new CmdTable(FUNC_WND_EVENT));       // イベント系キャンペーン画面からのコールバック.
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.SEASON_CP, new CmdTable(FUNC_WND_SEASON_CP));
-        RegCommand((int)MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE, new CmdTable(FUNC_WND_FIRST_CHARGE));
+        RegCommand((int)E_USER_CTRL.WND_DAILY_QUEST, new CmdTable(FUNC_WND_DAILY_QUEST));
+        RegCommand((int)E_USER_CTRL.WND_TOOLCAMPAIGN, new CmdTable(FUNC_WND_TOOLCAMPAIGN));
+        RegCommand((int)E_USER_CTRL.WND_EXCURSION_TITLE, new CmdTable(FUNC_WND_SP_EXCURSION));
+        RegCommand((int)E_USER_CTRL.WND_EVENT_INFO, new CmdTable(FUNC_WND_EVENT));       // イベント系キャンペーン画面からのコールバック.
+        RegCommand((int)E_USER_CTRL.WND_SEASON_CP, new CmdTable(FUNC_WND_SEASON_CP));
+        RegCommand((int)E_USER_CTRL.WND_FIRST_CHARGE, new CmdTable(FUNC_WND_FIRST_CHARGE));
 
         // The base class is called last, after all commands and callbacks of this view are
         // registered.
@@ -1340,7 +1340,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         }
         else if (_type == (int)GVWndDailyQuest.E_COM.CANCEL || _type == (int)GVWndDailyQuest.E_COM.CLOSE)
         {
-            MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.DAILY_QUEST);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_DAILY_QUEST);
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
             GVWndViewBase _rView = MgrGVApp.GetView();
             if (_rView != null)
@@ -1349,7 +1349,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
             }
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[E]
             //! メニューボタンを再作成
-            GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+            GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
             // The footer is rebuilt only when it was made as a menu footer; other footers stay as
             // they are.
             GVWndViewBase.E_VIEW_TYPE _type2 = (GVWndViewBase.E_VIEW_TYPE)(_rFooter.INIT_INFO.PARAM);
@@ -1372,7 +1372,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         if (_type == (int)GVWndFirstCharge.E_COM.CANCEL)
         {
                 // [cache] タイトルへ移動して初回課金アイコンが非表示にならないための対処 [S]
-                MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.FIRST_CHARGE);
+                MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FIRST_CHARGE);
                 // [cache] タイトルへ移動して初回課金アイコンが非表示にならないための対処 [E]
 
                 // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
@@ -1383,7 +1383,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
                 }
                 // [ADD]2014.02.25 キャッシュ系キャンペーン用[E]
                 //! メニューボタンを再作成
-                GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+                GVWndFooter _rFooter = (GVWndFooter)MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
                 GVWndViewBase.E_VIEW_TYPE _type2 = (GVWndViewBase.E_VIEW_TYPE)(_rFooter.INIT_INFO.PARAM);
                 if (_type2 == GVWndViewBase.E_VIEW_TYPE.MENU)
             {
@@ -1562,7 +1562,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         if (_type == (int)GVWndExcursionTitle.E_COM.CLOSE)
         {
             MgrWnd.CloseModal(true);
-            MgrWnd.FindDestroy((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_EXCURSION_TITLE);
             // [ADD]2014.02.25 キャッシュ系キャンペーン用[S]
             GVWndViewBase _rView = MgrGVApp.GetView();
             if (_rView != null)
@@ -2347,7 +2347,7 @@ public class GVWndPortView : GVWndPortViewTowGoal
         int _cmpbtnpos = -30;
         int _cmpbtnpos2 = 0;
 
-        InfoWnd initInfo = new InfoWnd((int)MgrWnd.T_TOP_WINDOW_ID.SPECIAL_EXCURSION,
+        InfoWnd initInfo = new InfoWnd((int)E_USER_CTRL.WND_EXCURSION_TITLE,
                                 36 + _cmpbtnpos,
                                 114 + _cmpbtnpos2,
                                 GVWndExcursionTitle.CalcWidth(),

@@ -2229,20 +2229,4 @@ public class MgrWnd : MonoBehaviour
                 TYPE.HasValue == other.TYPE.HasValue;
         }
     }
-
-    /// <summary>
-    /// 固定IDで作るトップウィンドウのID.
-    /// FOOTER and CAMPAIGN (the event info window) are the fixed numbers their creators pass;
-    /// the others are taken once per run, shared by the creator and the view that handles them.
-    /// </summary>
-    public static class T_TOP_WINDOW_ID
-    {
-        public const int FOOTER = 16;
-        public const int CAMPAIGN = 50;
-        public static readonly int FIRST_CHARGE = GetNewWindowID();
-        public static readonly int DAILY_QUEST = GetNewWindowID();
-        public static readonly int TOOLCAMPAIGN = GetNewWindowID();
-        public static readonly int SPECIAL_EXCURSION = GetNewWindowID();
-        public static readonly int SEASON_CP = GetNewWindowID();
-    }
 }
