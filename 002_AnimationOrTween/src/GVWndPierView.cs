@@ -210,9 +210,9 @@ public class GVWndPierView : GVWndViewBase {
 		LockTab();
 
 		// The slide direction comes from the enum order. Moving to a later tab (DEPARTURE 0 to
-		// TREASURE_MAP 2) slides DLEFT, and moving to an earlier one slides DRIGHT. Reordering
+		// TREASURE_MAP 2) slides LEFT, and moving to an earlier one slides RIGHT. Reordering
 		// E_TRANSIT therefore reverses these animations.
-		m_eNext			= (int)eTransit > (int)m_eTransit ? E_NEXT.DLEFT : E_NEXT.DRIGHT;
+		m_eNext			= (int)eTransit > (int)m_eTransit ? E_NEXT.LEFT : E_NEXT.RIGHT;
 		m_eTransit		= eTransit;
 		m_bInvalidate	= true;
 	}

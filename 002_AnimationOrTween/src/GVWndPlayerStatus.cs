@@ -114,7 +114,7 @@ public partial class GVWndPlayerStatus : WndBase{
                 break;
             case E_COM_RESERVE.STATE: //クエスト状況
                 //チャット中は待つ
-                if (MgrGVChat.Inst.TYPE != GVChatCore.E_TYPE.NONE) { break; }
+                if (MgrGVChat.Inst.TYPE != E_CHAT_TYPE.INVALID) { break; }
                 if (MgrGVApp.GetView().IsMainView()) { //表示中
                     OpenState();
                 }
@@ -124,7 +124,7 @@ public partial class GVWndPlayerStatus : WndBase{
                 break;
             case E_COM_RESERVE.MENU: //メニュー
                 //チャット中は待つ
-                if (MgrGVChat.Inst.TYPE != GVChatCore.E_TYPE.NONE) { break; }
+                if (MgrGVChat.Inst.TYPE != E_CHAT_TYPE.INVALID) { break; }
                 if (MgrGVApp.GetView().IsMainView()) { //表示中
                     OpenMenu();
                 }
@@ -165,7 +165,7 @@ public partial class GVWndPlayerStatus : WndBase{
 
         //アイコン
         IWIconSpr iwSpr = new IWIconSpr(
-            CM_ICON.PLAYER_ST,0,Y_LSTAR,this);
+            (int)E_SYS_ICON.GEN_LARGESTAR,0,Y_LSTAR,this);
         MgrWnd.CreateSpr(iwSpr);
 		
 		//発表中のイベント情報
@@ -743,7 +743,7 @@ public partial class GVWndPlayerStatus : WndBase{
             // Each button is destroyed before it is created, so calling this again from Rebuild
             // does not stack duplicates.
             MgrWnd.FindDestroy(ID_BTN_SYSTEM_MENU);
-            IWBtnBtnR iwMenu = new IWBtnBtnR(ID_BTN_SYSTEM_MENU, CM_BTN.MENU, x, MCY, this);
+            IWBtnBtnR iwMenu = new IWBtnBtnR(ID_BTN_SYSTEM_MENU, (int)E_SYS_BTN.MENU, x, MCY, this);
             WndBase btnMenu = MgrWnd.CreateBtn(iwMenu);
             if (TBL_TUTORIAL.IsMarker(TBL_TUTORIAL.E_COM_TBL.MENU)) {
                 TBL_TUTORIAL.SetArrow(btnMenu, true, 0);
@@ -754,7 +754,7 @@ public partial class GVWndPlayerStatus : WndBase{
         //状況
         if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.QUEST_STATE)) {
             MgrWnd.FindDestroy(ID_BTN_SYSTEM_STATE);
-            IWBtnBtnR iwState = new IWBtnBtnR(ID_BTN_SYSTEM_STATE, CM_BTN.STATUS, x, MCY, this);
+            IWBtnBtnR iwState = new IWBtnBtnR(ID_BTN_SYSTEM_STATE, (int)E_SYS_BTN.STATUS, x, MCY, this);
             WndBase btnState = MgrWnd.CreateBtn(iwState);
             if (btnState == null) { Debug.LogError("window is null."); }
 
@@ -762,7 +762,7 @@ public partial class GVWndPlayerStatus : WndBase{
             if (TBL_TUTORIAL.IsVoyage2Tutorial()) {
                 // The blinking overlay is a transparent child with a looping sine alpha over 2
                 // seconds, drawn on the status button.
-                int nBup = CM_BTN.STATUS_CUTIN;
+                int nBup = (int)E_SYS_BTN.STATUS_PUSH;
                 InfoWnd iwCover = new InfoWnd(
                     ID_BTN_SYSYEM_COVER,
                     MgrGVAtlas.AtlasBtn(nBup),
@@ -786,7 +786,7 @@ public partial class GVWndPlayerStatus : WndBase{
         //発見
         if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.LOTTERY)) {
             MgrWnd.FindDestroy(ID_BTN_SYSTEM_LOTTERY);
-            IWBtnBtnR iwLottery = new IWBtnBtnR(ID_BTN_SYSTEM_LOTTERY, CM_BTN.LOT, x, MCY, this);
+            IWBtnBtnR iwLottery = new IWBtnBtnR(ID_BTN_SYSTEM_LOTTERY, (int)E_SYS_BTN.SCOUT, x, MCY, this);
             WndBase btnLottery = MgrWnd.CreateBtn(iwLottery);
             // The lottery arrow follows the CHILD_LOTTERY marker, not the LOTTERY step that
             // controls whether the button exists.
@@ -858,7 +858,7 @@ public partial class GVWndPlayerStatus : WndBase{
             bNews = true;
         }
         else if (MgrGVPlayer.STATUS.BUNDLE_REWARD_NUM > 0) {
-            nBupID = CM_BTN.BUNDLE_REWARD_CUTIN;
+            nBupID = (int)E_SYS_ICON.MENU_PRESENT;
             nBtnWndID = ID_BTN_SYSTEM_NOTICE_BUNDLE_REWARD;
             nNewsCnt = MgrGVPlayer.STATUS.BUNDLE_REWARD_NUM;
             bNews = true;
@@ -866,7 +866,7 @@ public partial class GVWndPlayerStatus : WndBase{
             
         }
         else if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.PRESENT)) {
-            nBupID = CM_BTN.PANEL_MENU_IDCUP;
+            nBupID = nNewsBupID;
             nBtnWndID = ID_BTN_SYSTEM_NOTICE_PRESENT;
             nNewsCnt = MgrGVPlayer.STATUS.PRESENT_NUM;
             bNews = true;
@@ -879,7 +879,7 @@ public partial class GVWndPlayerStatus : WndBase{
             iwPresent.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
             WndBase btnPresent = MgrWnd.CreateBtn(iwPresent);
             // カットインを作成する
-            IWIconSprC iwCutImg = new IWIconSprC(CM_ICON.BUNDLE_REWARD_CUTIN_ITEM, 0, 0, btnPresent);
+            IWIconSprC iwCutImg = new IWIconSprC((int)E_SYS_ICON.GEN_NEW, 0, 0, btnPresent);
             WndSprite winCutin = MgrWnd.CreateSpr(iwCutImg);
             // A count of 0 shows an empty label instead of "0".
             string stCnt = (nNewsCnt == 0) ? string.Empty : nNewsCnt.ToString();
@@ -897,9 +897,9 @@ public partial class GVWndPlayerStatus : WndBase{
             iwPresent.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
             WndBase btnPresent = MgrWnd.CreateBtn(iwPresent);
             //タップ有効範囲を通常の２倍に設定
-            float ev_w = CM_BTN.PANEL_MENU_IDCUP_OVERWIDTH;
-            float ev_h = CM_BTN.PANEL_MENU_IDCUP_OVERHEIGHT;
-            // The touch area is widened to the oversize constants and centred on the button; the
+            float ev_w = btnPresent.INIT_INFO.WIDTH * 2;
+            float ev_h = btnPresent.INIT_INFO.HEIGHT * 2;
+            // The touch area is widened to twice the button size and centred on the button; the
             // offset is half the extra size, with y negated because the vertical axis points the
             // opposite way.
             float new_x = (ev_w - btnPresent.INIT_INFO.WIDTH) / 2.0f;
@@ -1079,8 +1079,8 @@ public partial class GVWndPlayerStatus : WndBase{
     /// 装飾版宝石の確認チェック
     /// </summary>
     protected bool FUNC_WND_CHK_JEWEL(int _type, object _param) {
-        // The decorated gem panel reacts to CHANGED rather than TOUCH_UP.
-        if (_type == WND_CMD_TRIGGER.CHANGED) {
+        // The decorated gem panel reacts to its JEWEL_SHOP_JUMP command rather than a plain touch.
+        if (_type == (int)GVChildJewel.E_COM.JEWEL_SHOP_JUMP) {
             GVWndViewBase vView = MgrGVApp.GetView();            
             if (vView == null) { return true; }                
             // 既に交易の場合は処理しない

@@ -349,7 +349,7 @@ public class GVWndPointMall : WndBase
 
 	protected virtual bool FUNC_CHILD_GRID(int _type, object _param)
 	{
-		if ((int)E_COMMAND_TYPE.DECIDE == _type)
+		if ((int)E_COMMAND_TYPE.GRID_SELECT == _type)
 		{
 			S_INFO_POINT_MALL rParam = _param as S_INFO_POINT_MALL;
 			if (rParam == null)
