@@ -84,7 +84,7 @@ public class GVChildHomebaseAdjutant : ChildBase
             rInfo = MgrGVPlayer.CARD_LIST.FindHomebase(MgrGVPlayer.HOMEBASE.GetOfficerUID(m_eOfficerType));
         }
 
-        int           model  = (int)( E_MODEL_ID.GVCHILDGRIDOPERATON | E_MODEL_ID.LAST_USE | E_MODEL_ID.INSTALL );
+        int           model  = 0x00200008;
         List<GVSPItemOfficer> ar_item = new List<GVSPItemOfficer>();
 
         GVSPItemOfficer  item   = new GVSPItemOfficer( model );
@@ -117,7 +117,7 @@ public class GVChildHomebaseAdjutant : ChildBase
         {
             // The parent receives the officer type as the command parameter, so one handler can
             // serve several slot panels.
-            PostCommand( ID, (int)E_COMMAND.GUILD_HOMEBASE_OFFICER, (int)m_eOfficerType );
+            PostCommand( ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, (int)m_eOfficerType );
             return true;
         }
 
