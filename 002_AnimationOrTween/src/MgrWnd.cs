@@ -2229,4 +2229,11 @@ public class MgrWnd : MonoBehaviour
                 TYPE.HasValue == other.TYPE.HasValue;
         }
     }
+
+    /// <summary>
+    /// Height of the band between the top of the screen and the view bodies. A 450-high window
+    /// centred on the 600-high screen (y 75) and moved down by it starts at y 113, where the
+    /// view bodies begin.
+    /// </summary>
+    public const int WINDOW_TITLE_HEIGHT = 38;
 }
