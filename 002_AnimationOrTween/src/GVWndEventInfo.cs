@@ -1329,7 +1329,7 @@ public class GVWndEventInfo : WndBase {
 		switch( _nType ) {
 		// When a child window closes and focus returns, rebuild the banners and restore the footer
 		// hidden in CB_EVENT_READY_S.
-		case (int)E_COMMAND.EVENT_RANKING_RELOAD:// 子ウィンドウを破棄し、フォーカスが戻った時
+		case (int)GVWndEventRanking.E_COM.NORMAL:// 子ウィンドウを破棄し、フォーカスが戻った時
 			NotifyRebuild();
 
 			ChangeFooter( true );
