@@ -43,7 +43,7 @@ public class GVChildEventExp : ChildBase
 		GVWPEventExp param = GetParam<GVWPEventExp>() ;
 		
 		// Other types build no content and leave the window at its initial size.
-		if( param.TYPE == GVWndEventExp.E_TYPE.MAIN )
+		if( param.TYPE == GVWndEventExp.E_TYPE.EVENT_MAIN )
 		{
 			MakeContentsEventMain( param.EVENT_SINGLE ) ;
 		}
@@ -289,9 +289,9 @@ public class GVChildEventExp : ChildBase
 
 	protected bool	FUNC_TEXTAREA( int _type, object _param )
 	{
-		// Position and right-button events are passed up so the parent can scroll; all other
+		// Drag and flick events are passed up so the parent can scroll; all other
 		// events are left unhandled.
-		if( _type == (int)WndEvent.DISPPOS || _type == (int)WndEvent.RIGHT_EVENT )
+		if( _type == (int)E_COMMAND_TYPE.DRAG || _type == (int)E_COMMAND_TYPE.FLICK )
 		{
 			PostCommand( ID, _type, _param ) ;
 			return true;

@@ -118,7 +118,7 @@ public class GVWndHomebaseFacilityFactoryRecipeSelect : WndBase
 		// --------------------------------------------
 		// ガイドメッセージ 解説を直接設定
 		// --------------------------------------------
-		GVWndFooter rFooter = MgrWnd.Find( (int)E_WND.COMMON_FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 		string strMsgGuide01 = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_WORK_01 );
 		if( m_eModeFrom == GVWndHomebaseFacilityFactoryRecipeSelect.E_MODE_FROM.MENU )
 		{
@@ -311,7 +311,7 @@ public class GVWndHomebaseFacilityFactoryRecipeSelect : WndBase
 	// リストコマンド.
 	protected bool FUNC_CHILD_LIST( int _type, object _param )
 	{
-		if( _type == (int)WndBase.E_COM.INFORMATION )
+		if( _type == (int)E_COMMAND_TYPE.GRID_SELECT )
 		{
 			// The grid reports the index of the chosen cell, which maps directly to m_arList,
 			// including padded cells. A padded cell would open a detail screen that returns

@@ -370,24 +370,24 @@ public class GVWndHomebaseFacilityUseStorage : WndBase
 		// The mode and facility pick the sub type; the server's reply goes to whoever registered
 		// the HOMEBASE_ACTION callback.
 		S_SEND_HOMEBASE_ACTION_DATA sendData = new S_SEND_HOMEBASE_ACTION_DATA();
-		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION.FACILITY_RETURN;
+		sendData.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.USE_FACILITY;
 		E_HOMEBASE_ACTION_SUB_TYPE eActionSubType = E_HOMEBASE_ACTION_SUB_TYPE.INVALID;
 		switch(m_eFacilityType)
 		{
 		case E_HOMEBASE_FACILITY_TYPE.CASH_BOX:			// 金庫
 			eActionSubType = (m_eStorageMode == E_MODE.INPUT) 
-							 ? E_HOMEBASE_ACTION_SUB_TYPE.CASH_INPUT_HOMEBASE 
-							 : E_HOMEBASE_ACTION_SUB_TYPE.CASH_OUTPUT_HOMEBASE;
+							 ? E_HOMEBASE_ACTION_SUB_TYPE.CASH_DEPOSIT 
+							 : E_HOMEBASE_ACTION_SUB_TYPE.CASH_DEBIT;
 			break;
 		case E_HOMEBASE_FACILITY_TYPE.MATERIAL_STORAGE:	// 材料倉庫
 			eActionSubType = (m_eStorageMode == E_MODE.INPUT) 
-							 ? E_HOMEBASE_ACTION_SUB_TYPE.MATERIAL_INPUT_HOMEBASE 
-							 : E_HOMEBASE_ACTION_SUB_TYPE.MATERIAL_OUTPUT_HOMEBASE;
+							 ? E_HOMEBASE_ACTION_SUB_TYPE.MATERIAL_DEPOSIT 
+							 : E_HOMEBASE_ACTION_SUB_TYPE.MATERIAL_DEBIT;
 			break;
 		case E_HOMEBASE_FACILITY_TYPE.PARK:				// コイン置き場
 			eActionSubType = (m_eStorageMode == E_MODE.INPUT)
-							 ? E_HOMEBASE_ACTION_SUB_TYPE.LOTTERY_INPUT_HOMEBASE
-							 : E_HOMEBASE_ACTION_SUB_TYPE.LOTTERY_OUTPUT_HOMEBASE;
+							 ? E_HOMEBASE_ACTION_SUB_TYPE.NP_DEBPOSIT
+							 : E_HOMEBASE_ACTION_SUB_TYPE.NP_DEBIT;
 			break;
 		}
 		// Both arrays have exactly one entry: one sub type and one amount.

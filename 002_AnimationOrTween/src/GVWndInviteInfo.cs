@@ -50,7 +50,7 @@ public class GVWndInviteInfo : WndBase
 		// The child controls and their commands are built before base.OnCreate runs.
 		OpenInviteTop();
 		//-----
-		GVWndFooter _footer	=	MgrWnd.Find(MgrWnd.T_TOP_WINDOW_ID.FOOTER) as GVWndFooter;
+		GVWndFooter _footer	=	MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		// The footer is cast with "as" and used without a null check, so this window expects the
 		// footer window to already exist.
 		_footer.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.Tc_Msg_MSG_FRIEND_INVITE_FOOTER_MSG1 ) );
@@ -189,7 +189,7 @@ public class GVWndInviteInfo : WndBase
 		MgrWnd.FindDestroy( ID_WIN_PRESENT );
 		MgrWnd.CreateModal<GVWndInvitePop>(new InfoWnd( ID_WIN_PRESENT, _x, _y, _w, _h, this )
 								{
-									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, DefsCol.WIN_W, DefsCol.WIN_H, null, false ),
+									PARAM_SUBUI			=	new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, false ),
 									PARAM				=	new GVCPFriendInvitePop( GVCPFriendInvitePop.E_MODE.INVITE_SUCC, MgrGVPlayer.STATUS.INVITE_PRESENT ),
 									ANIME_TYPE			=	InfoWnd.E_OPEN_ANIME.EXPAND,
 								  } );

@@ -346,7 +346,7 @@ public class GVWndLadderPVPRanking : WndBase
 
     protected void UpdateGuideMsg()
     {
-        GVWndFooter win = MgrWnd.Find((int)E_STATUS.FOOTER) as GVWndFooter;
+        GVWndFooter win = MgrWnd.Find(16) as GVWndFooter;
 
         string guideMsg = MgrGVFix.GetMes(E_SYS_MES.Kr_Msg_MSG_LADDER_PVP_FOOTER_RANKING);
 
@@ -599,7 +599,7 @@ public class GVWndLadderPVPRanking : WndBase
 	{
 		switch( _type )
 		{
-            case IW.CMD_JUMP_OTHER_PROFILE:
+            case 1:
                 S_RECV_OTHER_PROFILE_READY_DATA data = _param as S_RECV_OTHER_PROFILE_READY_DATA;
 
 				GVWndViewBase view = MgrGVApp.GetView() as GVWndViewBase;

@@ -2231,18 +2231,9 @@ public class MgrWnd : MonoBehaviour
     }
 
     /// <summary>
-    /// 固定IDで作るトップウィンドウのID.
-    /// FOOTER and CAMPAIGN (the event info window) are the fixed numbers their creators pass;
-    /// the others are taken once per run, shared by the creator and the view that handles them.
+    /// Height of the band between the top of the screen and the view bodies. A 450-high window
+    /// centred on the 600-high screen (y 75) and moved down by it starts at y 113, where the
+    /// view bodies begin.
     /// </summary>
-    public static class T_TOP_WINDOW_ID
-    {
-        public const int FOOTER = 16;
-        public const int CAMPAIGN = 50;
-        public static readonly int FIRST_CHARGE = GetNewWindowID();
-        public static readonly int DAILY_QUEST = GetNewWindowID();
-        public static readonly int TOOLCAMPAIGN = GetNewWindowID();
-        public static readonly int SPECIAL_EXCURSION = GetNewWindowID();
-        public static readonly int SEASON_CP = GetNewWindowID();
-    }
+    public const int WINDOW_TITLE_HEIGHT = 38;
 }
