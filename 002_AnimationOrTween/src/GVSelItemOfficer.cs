@@ -624,8 +624,9 @@ public class GVSelItemOfficer : SelItemBase
         ChangeBack();
 
         S_FIX_SCOUT_MANAGE scout = MgrGVFix.FindDataScoutManage(om.SCOUT_ID);
-        // In a multiple-sequence scout, an entry with zero or negative odds is greyed out.
-        if ((scout != null) && (scout.OPTION_KIND == (int)S_FIX_SCOUT_MANAGE.InviteType.MULTIPLE_SEQUENCE) && (om.SCOUT_PROB <= 0.0f))
+        // In a multiple-sequence scout (option kind 8, the UR box scout), an entry with zero or
+        // negative odds is greyed out.
+        if ((scout != null) && (scout.OPTION_KIND == 8) && (om.SCOUT_PROB <= 0.0f))
         {
             //全て表研_ボタングレーアウト.jpeg参照
             SetColor(DefsCol.INACTIVE, false);
