@@ -301,7 +301,7 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 				return true; 
 			}
 
-			if ( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_TYPE.GUILD ) < DefsLimit.GUILD_CREATE_LAPIS_NUM ) {
+			if ( MgrGVPlayer.ITEM_LIST.GetItemCount( (int)E_ITEM_ID.LAPIS ) < DefsLimit.GUILD_CREATE_LAPIS_NUM ) {
 				string strText = MgrGVFix.GetMes( E_SYS_MES.Guild_MSG_GUILD_CREATE_ERROR_SHORT );
 				GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, strText, DefsCol.UI, null ), CB_GUILD_CREATE, CB_GUILD_CREATE, true, true );
 				return true;

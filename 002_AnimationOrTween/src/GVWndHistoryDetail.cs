@@ -333,7 +333,7 @@ public class GVWndHistoryDetail : WndBase {
         int nNextX = nX;
         int nNextMarginX = 5;
         switch (nType) {
-        case (int)GlobalDefine.ITEM_TYPE.WEP://武具.
+        case (int)E_REWARD_TYPE.ITEM://武具.
             {
             int nIDWepItem = (int)E_SYS_ICON.MENU_ITEM;
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
@@ -342,7 +342,7 @@ public class GVWndHistoryDetail : WndBase {
             nNextX += nWidth + nNextMarginX;
             }
             break;
-        case (int)GlobalDefine.ITEM_TYPE.ARM://防具.
+        case (int)E_REWARD_TYPE.PARTS://防具.
             {
             int nIDArmItem = (int)E_SYS_ICON.MENU_ITEM;
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
@@ -351,7 +351,7 @@ public class GVWndHistoryDetail : WndBase {
             nNextX += nWidth + nNextMarginX;
             }
             break;
-        case (int)GlobalDefine.ITEM_TYPE.CARD_BOOK://図判パキ.
+        case (int)E_REWARD_TYPE.OFFICER://図判パキ.
             {
             int nIDArmItem = (int)E_SYS_ICON.MENU_ITEM;//現状お守りアイコンしかない
             int nWidth = 30;//横幅いっぱいよりは狭めのざらざらしない最小
