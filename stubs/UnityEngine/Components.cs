@@ -276,6 +276,7 @@ namespace UnityEngine
 
         public struct Particle
         {
+            public Vector3 position { get; set; }
             public Vector3 velocity { get; set; }
             public float lifetime { get; set; }
             public float startLifetime { get; set; }
