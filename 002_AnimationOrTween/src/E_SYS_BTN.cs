@@ -207,8 +207,10 @@ public enum E_SYS_BTN
         BTN_SEASEARCH_PROVE,
         BTN_SEASEARCH_PROVE_PUSH,       //戦術予測ボタン
 		/// <summary>
-		/// Last member; new buttons appended after it keep all earlier values unchanged.
+		/// New buttons appended after it keep all earlier values unchanged.
 		/// </summary>
 		BTL_COOKING_ROOM,				// うまいメシだー
 		BTL_COOKING_ROOM_PUSH,			// うまいメシだー
+		VILLAGE,
+		VILLAGE_PUSH,					// 村キングリスト
 };

@@ -374,7 +374,7 @@ public class GVWndPortViewBase : GVWndViewBase {
 			MgrGVPlayer.STATUS.LADDER_PVP_HINT == 1 ||
 			bCampaignFlag ||
 			MgrGVPlayer.STATUS.BEGINNER_CHALLENGE_NINA_FLAG > 0 ||
-			MgrGVPlayer.STATUS.BEGINNER_INVITE_SUPPORT_RECV_FLAG == (int)MgrGVPlayer.E_BEGINNER_INVITE_SUPPORT_RECV_FLAG.UNDONE
+			MgrGVPlayer.STATUS.BEGINNER_INVITE_SUPPORT_RECV_FLAG == 0
 		) {
 			MgrGVChat.Inst.CallQuestClearChat();
 		}

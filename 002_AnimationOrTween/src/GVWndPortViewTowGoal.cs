@@ -108,7 +108,7 @@ public abstract class GVWndPortViewTowGoal : GVWndPortViewBase
 							new InfoWnd(ID_WND_SKILL_EFF,0,0,nWidthSkill,nHeightSkill, this){
 							PARAM = new GVPPSkillEmit(new S_INFO_UID(MgrGVPlayer.PORTINFO.COMPLETED_TOW.m_nSkillOfficerUID),
 								MgrGVPlayer.PORTINFO.COMPLETED_TOW.m_nSkillID),
-							PARAM_SUBUI = new WndParamSubUIC(0, 0, nWidthSkill, nHeightSkill)}, (int)WndBase.E_SUBUI.EMIT_CENTER);
+							PARAM_SUBUI = new WndParamSubUIC(0, 0, nWidthSkill, nHeightSkill)}, 2);
 						RegCommand( ID_WND_SKILL_EFF, FUNC_PRODUCT_SKILL );
 					}	// スキル演出なし
 					else

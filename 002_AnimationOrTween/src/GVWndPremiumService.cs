@@ -107,7 +107,7 @@ public class GVWndPremiumService : WndBase
 		System.Collections.Generic.List<GVSPItemPremiumServiceDetail> list = new System.Collections.Generic.List<GVSPItemPremiumServiceDetail>();
 		foreach (object obj in Enum.GetValues(typeof(GVSelItemPremiumServiceDetail.E_MODE)))
 		{
-			if ((GVSelItemPremiumServiceDetail.E_MODE)obj != GVSelItemPremiumServiceDetail.E_MODE.NONE)
+			if ((GVSelItemPremiumServiceDetail.E_MODE)obj != GVSelItemPremiumServiceDetail.E_MODE.INVALID)
 			{
 				// In LOGIN mode the BUY detail row is left out.
 				if (rParam.MODE != GVWPPremiumService.E_MODE.LOGIN || (GVSelItemPremiumServiceDetail.E_MODE)obj != GVSelItemPremiumServiceDetail.E_MODE.BUY)

@@ -955,7 +955,7 @@ public class GVWndPresentBox : WndBase {
 	protected void OpenBundleRewardWnd() {
 		// This screen is hidden while the bundle window is open, and shown again when that window
 		// reports back.
-		Hide( null );	// 本画面は隠しておく.
+		Hide();	// 本画面は隠しておく.
 
 		int width = GVWndBundleReward.CalcWidth();
 		int height = GVWndBundleReward.CalcHeight();
@@ -985,7 +985,7 @@ public class GVWndPresentBox : WndBase {
 		// Bundle rewards may have been moved into the present box, so the list is sorted again and
 		// rebuilt from page 1.
 		MgrWnd.FindDestroy( ID_WND_BUNDLE_REWARD );
-		Show( null );
+		Show();
 
 		// ボタン有効無効.
 		GVWndComBtn wnd_bunrew = MgrWnd.Find<GVWndComBtn>(ID_BTN_BUNDLE_REWARD);

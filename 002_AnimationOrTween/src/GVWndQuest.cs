@@ -432,7 +432,7 @@ public class GVWndQuest : WndBase {
             }
             
             //閉じる時にメニューの表示を外していたのでメニューウインドウに入れる
-            MgrWnd.FindDestroy((int)WindowTable.ID.VIEW_FOOTER);
+            MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
 
             // 元に戻る.
             PostCommand(ID, (int)E_COM.CLOSE, _param);

@@ -139,7 +139,7 @@ public class GVWndQuestDeleteList : WndBase
         }
         // The current footer is replaced with the menu-type footer. The parent's return handler
         // removes it again on close.
-        MgrWnd.FindDestroy((int)WindowTable.ID.VIEW_FOOTER);
+        MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
         GVWndViewBase.CreateFooter(GVWndViewBase.E_VIEW_TYPE.MENU, null);
 
         //----------------------------------------------------------------------
@@ -260,7 +260,7 @@ public class GVWndQuestDeleteList : WndBase
             //報告
             case (int)GVChildInfoQuest.E_COMMAND.REPORT:
                 string message1 = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_HOW_TO_REPORT);
-                WndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, message1, DefsCol.UI, _param), FUNC_QUEST_REPORT_CONFIRM);
+                WndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, message1, DefsCol.UI, _param), FUNC_QUEST_REPORT_CONFIRM, null);
                 break;
             //破棄
             case (int)GVChildInfoQuest.E_COMMAND.QUEST_CANCEL:

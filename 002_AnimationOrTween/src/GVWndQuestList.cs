@@ -94,7 +94,7 @@ public class GVWndQuestList : WndBase
 		RegCommand(ID_CHILD_QUEST_LIST,	FUNC_CHILD_QUEST_LIST);
 		RegCommand(ID_CHILD_QUEST_INFO,	FUNC_CHILD_QUEST_INFO);
 
-		RegCommand((int)E_WND_CHILD.MENU_ORGANIZE_TREASURE_MAP, FUNC_ORGANIZE_TREASURE_MAP_WINDOW);
+		RegCommand((int)E_USER_CTRL.WND_TREASURE_MAP, FUNC_ORGANIZE_TREASURE_MAP_WINDOW);
 
 		m_arFlashAll.Add(E_USER_CTRL.PRODUCT_COMPLETE);
 		m_arFlashAll.Add(E_USER_CTRL.PRODUCT_LVUP);
@@ -190,7 +190,7 @@ public class GVWndQuestList : WndBase
 			int nWidth	= GVProductComplete.CalcWidth();
 			int nHeight	= GVProductComplete.CalcHeight();
 			// The completion result is always shown first; the level-up and chart items queued
-			// into m_arFlash are then shown one per EVT_ENDED in FUNC_WND_PRODUCT.
+			// into m_arFlash are then shown one per PRODUCT_END in FUNC_WND_PRODUCT.
 			MgrWnd.CreateSubUI<GVProductComplete>(new InfoWnd((int)E_USER_CTRL.PRODUCT_COMPLETE, 0, 0, nWidth, nHeight, info)
 			{
 				PARAM_SUBUI	= new WndParamSubUIC(200, 0, nWidth, nHeight)
@@ -209,7 +209,7 @@ public class GVWndQuestList : WndBase
 			if (rFixQuest != null) {
 				// Chart-reward quests queue the chart popup here; NotifyExp may queue the level-up
 				// popup, and the queue order decides the display order.
-				if (rFixQuest.REWARD_TYPE == (int)DefsGVConst.E_REWARD_TYPE.CHART)
+				if (rFixQuest.REWARD_TYPE == (int)E_REWARD_TYPE.CHART)
 				{ //海図獲得
 					m_arFlash.Enqueue(E_USER_CTRL.PRODUCT_CHART_GET);
 				}
@@ -444,7 +444,7 @@ public class GVWndQuestList : WndBase
 
 	protected void UpdateGuideMsg()
 	{
-        GVWndFooter wndGuide = MgrWnd.Find((int)E_WND_GLOBAL.FOOTER) as GVWndFooter;
+        GVWndFooter wndGuide = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		string strGuide	= MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUESTLIST_GUIDE_ONLY_TAKE);
 		
 		// 報告できるクエストが存在する場合、クエスト受注自粛.
@@ -515,7 +515,7 @@ public class GVWndQuestList : WndBase
 
 		switch (_type)
 		{
-		case (int)DefsGVMenu.EVT_SELECT_ITEM: {
+		case (int)E_COMMAND_TYPE.LIST_SELECT: {
 				CreateQuestInfo(nQuestID);
 				break; }
 		}
@@ -531,14 +531,14 @@ public class GVWndQuestList : WndBase
 	{
 		switch (_type)
 		{
-		case (int)E_BTN_ID.REQ_REPORT: {	// クエスト報告ボタン.
+		case (int)GVChildInfoQuest.E_COMMAND.REPORT: {	// クエスト報告ボタン.
 				// #31254:クエスト完了の演出で終わった場合と、報告ボタン押して完了させた場合とでバーテキストを出し分けるための処理.
 				string strMsg = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_CHECK_REPORT);
 				GVWndYesNo.Create(
 					new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, strMsg, DefsCol.UI, _param ),
 					FUNC_QUEST_REPORT_YES, null, false, true );
 				break; }
-		case (int)E_BTN_ID.REQ: {			// クエスト受注ボタン.
+		case (int)GVChildInfoQuest.E_COM.CONFIRM: {			// クエスト受注ボタン.
 				// #16169 受注の時はタルトを勧める.
 				S_FIX_QUEST rFixQuest	= MgrGVFix.FindDataQuest((int)_param);
 				if ((rFixQuest != null) && (rFixQuest.QUEST_TALK != string.Empty))
@@ -562,7 +562,7 @@ public class GVWndQuestList : WndBase
 						FUNC_QUEST_ACCEPT_YES, null, false, true );
 				}
 				break;}
-		case (int)E_BTN_ID.REQ_CANCEL: {
+		case (int)GVChildInfoQuest.E_COMMAND.QUEST_CANCEL: {
 			// #28839 クエスト中止の時は確認ダイアログを挙げる.
 			string ok_str = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_CHECK_CANCEL);
 			GVWndYesNo.Create(
@@ -757,7 +757,7 @@ public class GVWndQuestList : WndBase
 	protected bool FUNC_WND_PRODUCT(int _type, object _param)
 	{
 
-		if (_type == (int)DefsGVMenu.EVT_ENDED)
+		if (_type == (int)GVProductBase.E_COM.PRODUCT_END)
 		{
 			// フラッシュの制御.
 			foreach (int id in m_arFlashAll)
@@ -837,7 +837,7 @@ public class GVWndQuestList : WndBase
     /// </summary>
     protected bool FUNC_WND_COMPETITION_POINT_RESULT(int _type, object _param)
     {
-        if (_type == (int)DefsGVMenu.EVT_ENDED)
+        if (_type == (int)GVWndCompetitionPointResult.E_COM.CLOSE)
         {
             // ウィンドウを戻す
             MgrWnd.FindDestroy(ID_WND_COMPETITION_POINT_RESULT);
@@ -850,10 +850,10 @@ public class GVWndQuestList : WndBase
 
 	protected bool FUNC_ORGANIZE_TREASURE_MAP_WINDOW(int _type, object _param)
 	{
-		if ( _type == (int)DefsGVMenu.EVT_ENDED || _type == (int)DefsGVMenu.EVT_SELECTED )
+		if ( _type == (int)GVWndTreasureMap.E_COM.CLOSE || _type == (int)GVWndTreasureMap.E_COM.ABORT )
 		{
 			MgrWnd.LockDel();
-			MgrWnd.FindDestroy((int)E_WND_CHILD.MENU_ORGANIZE_TREASURE_MAP);
+			MgrWnd.FindDestroy((int)E_USER_CTRL.WND_TREASURE_MAP);
 
 			// The lookup uses X_LIST as a window ID, matching the ID given to the window in
 			// Create.
@@ -950,7 +950,7 @@ public class GVWndQuestList : WndBase
 		// The organizer uses m_rTreasureMapParam, which this class never assigns, so it is passed
 		// exactly as last set.
 		GVWPTreasureMap wndFleet = new GVWPTreasureMap(m_rTreasureMapParam, nPanel, GVWPTreasureMap.E_MODE.ORGANIZE);
-		WndBase wnd	= MgrWnd.CreateSubUI<GVWndTreasureMap>(new InfoWnd((int)E_WND_CHILD.MENU_ORGANIZE_TREASURE_MAP, UP, UV,GVWndTreasureMap.CalcWidth(), GVWndTreasureMap.CalcHeight(), this)
+		WndBase wnd	= MgrWnd.CreateSubUI<GVWndTreasureMap>(new InfoWnd((int)E_USER_CTRL.WND_TREASURE_MAP, UP, UV,GVWndTreasureMap.CalcWidth(), GVWndTreasureMap.CalcHeight(), this)
 		{
 			PARAM				= wndFleet,
 			CHILD_TYPE			= InfoWnd.E_CHILD_TYPE.SLAVE,

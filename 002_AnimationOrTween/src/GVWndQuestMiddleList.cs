@@ -58,6 +58,7 @@ public class GVWndQuestMiddleList : WndBase
 	private int ID_CHILD_MIDDLE_LIST	= MgrWnd.GetNewWindowID();
 	private int ID_CHILD_MIDDLE_INFO	= MgrWnd.GetNewWindowID();
 	private int ID_CHILD_PAGE_BTNS		= MgrWnd.GetNewWindowID();
+	private int ID_WND_FIRST_MOVIE		= MgrWnd.GetNewWindowID();	// クレジット
 
 	public GVWndQuestMiddleList() : base()
 	{
@@ -103,7 +104,7 @@ public class GVWndQuestMiddleList : WndBase
 		RegCommand(ID_COMBO_STATE_FILTER, FUNC_COMBO_STATE_CHANGE);
 
 		//クレジットがあったら閉じる
-		MgrWnd.FindDestroy( (int)E_WND_LIST_RAID.FIRST_MOVIE);
+		MgrWnd.FindDestroy( ID_WND_FIRST_MOVIE);
 
 		//Viewのフッター
 		GVWndViewBase.CreateFooter(GVWndViewBase.E_VIEW_TYPE.MENU, null);
@@ -193,7 +194,7 @@ public class GVWndQuestMiddleList : WndBase
 	protected bool FUNC_CHILD_MIDDLE_LIST(int _type, object _param)
 	{
 		GVSPItemQuestMiddle split = _param as GVSPItemQuestMiddle;
-		if (_type == (int)GVChildListQuestMiddle.E_COM.SELECT)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			Debug.Log("Click MiddleId :" + split.MIDDLE_ID + ",Clear Time:" + split.CLEAR_TIME);
 			CreateMiddleInfo(split);
@@ -220,7 +221,7 @@ public class GVWndQuestMiddleList : WndBase
 	/// </summary>
 	protected bool FUNC_CHILD_PAGEBTNS(int _type, object _param)
 	{
-		if(_type == (int)GVChildMiddleDetailPageButtons.E_COM.CHANGE)
+		if(_type == (int)GVChildMiddleDetailPageButtons.E_COM.REFRESH)
 		{
 			GVChildListQuestMiddle rList = MgrWnd.Find(ID_CHILD_MIDDLE_LIST) as GVChildListQuestMiddle;
 

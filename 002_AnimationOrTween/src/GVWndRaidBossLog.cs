@@ -401,7 +401,7 @@ public class GVWndRaidBossLog : WndBase
 		MgrGVPlayer.EVENT_LIST.InitState(rSean.GET_EVENT_STATE());
 
 		//Event情報画面の報酬赤点　おしてたら切りかえる
-		GVWndEventInfo rEventInfo = MgrWnd.Find((int)GVWndViewBase.E_SYS_ID.EVENT_INFO) as GVWndEventInfo;
+		GVWndEventInfo rEventInfo = MgrWnd.Find((int)E_USER_CTRL.WND_EVENT_INFO) as GVWndEventInfo;
 		if (rEventInfo != null)
 		{
 			rEventInfo.NotifyRebuild();
@@ -422,7 +422,7 @@ public class GVWndRaidBossLog : WndBase
 	{
 		switch (_type)
 		{
-		case (int)GVChildListRaidBossInfo.E_COM.RAID_SELECT:
+		case (int)E_COMMAND_TYPE.LIST_SELECT:
 			{
 				S_INFO_UID rUID = _param as S_INFO_UID;
 				if (rUID != null && rUID.IsZero() == false)

@@ -455,7 +455,7 @@ public class GVWndRaidBossResultMain : GVWndViewBase
 
             if (rResult.SILVER > 0)
             {
-                GVSPItemReward vReward = new GVSPItemReward((int)E_BTL_REWARD.SILVER, rResult.SILVER);
+                GVSPItemReward vReward = new GVSPItemReward((int)E_FLAG_GR.SILVER, rResult.SILVER);
                 vReward.SetShift(iRewardIndex);
                 vReward.SetDelay(fDelay);
                 fDelay += 0.5f;
@@ -465,7 +465,7 @@ public class GVWndRaidBossResultMain : GVWndViewBase
 
             if (rResult.MATERIAL > 0)
             {
-                GVSPItemReward vReward = new GVSPItemReward((int)E_BTL_REWARD.MATERIAL, (int)rResult.MATERIAL);
+                GVSPItemReward vReward = new GVSPItemReward((int)E_FLAG_GR.MATERIAL, (int)rResult.MATERIAL);
                 vReward.SetShift(iRewardIndex);
                 vReward.SetDelay(fDelay);
                 fDelay += 0.5f;
@@ -475,7 +475,7 @@ public class GVWndRaidBossResultMain : GVWndViewBase
 
             if (rResult.FOOD > 0)
             {
-                GVSPItemReward vReward = new GVSPItemReward((int)E_BTL_REWARD.FOOD, (int)rResult.FOOD);
+                GVSPItemReward vReward = new GVSPItemReward((int)E_FLAG_GR.FOOD, (int)rResult.FOOD);
                 vReward.SetShift(iRewardIndex);
                 vReward.SetDelay(fDelay);
                 fDelay += 0.5f;
@@ -485,7 +485,7 @@ public class GVWndRaidBossResultMain : GVWndViewBase
 
             if (rResult.NP > 0)
             {
-                GVSPItemReward vReward = new GVSPItemReward((int)E_BTL_REWARD.NP, (int)rResult.NP);
+                GVSPItemReward vReward = new GVSPItemReward((int)E_FLAG_GR.NP, (int)rResult.NP);
                 vReward.SetShift(iRewardIndex);
                 vReward.SetDelay(fDelay);
                 fDelay += 0.5f;

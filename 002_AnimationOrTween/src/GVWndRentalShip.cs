@@ -115,7 +115,7 @@ public class GVWndRentalShip : WndBase
 		int nBtnY = GVWndComBtn.ComY(CalcHeight());
 		string strBtn = MgrGVFix.GetMes (E_SYS_MES.Info_MSG_INFO_DICISION);
 		GVWndComBtn pBTN = GVWndComBtn.CreateFunc(new IWBtnBtn(ID_BTN_RENTAL,
-			(int)E_BTN_GRP.SHOP,nBtnX,nBtnY,this)
+			(int)E_SYS_BTN.GENERIC_DECO,nBtnX,nBtnY,this)
 		{
 			PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO,strBtn)
 		});
@@ -227,7 +227,7 @@ public class GVWndRentalShip : WndBase
 	{
 		switch(_type)
 		{
-		case (int)GVChildListRental.E_COM.ON_CHANGE:
+		case (int)E_COMMAND_TYPE.LIST_SELECT:
 			// id渡して新しく作る.
 			int nChecked = int.Parse(_param.ToString());
 			if(nChecked != 0)

@@ -143,7 +143,7 @@ public class GVWndRequestView : GVWndViewBase
 
 		// Every tab's child window is destroyed before the footer and current tab are rebuilt, so
 		// only one child remains.
-		MgrWnd.FindDestroyWithAnime( (int)E_WND_RESIDENT.QUEST_LIST, GetHideAnime());
+		MgrWnd.FindDestroyWithAnime( (int)E_USER_CTRL.WND_QUEST_LIST, GetHideAnime());
 		MgrWnd.FindDestroy(ID_WND_PALACE);
 		MgrWnd.FindDestroy(ID_WND_BAR);
 
@@ -178,7 +178,7 @@ public class GVWndRequestView : GVWndViewBase
         switch (m_eTransit)
         {
             case E_TRANSIT.REQUEST:
-                GVWndQuestList _wndQuestList = MgrWnd.Find((int)E_WND_RESIDENT.QUEST_LIST) as GVWndQuestList;
+                GVWndQuestList _wndQuestList = MgrWnd.Find((int)E_USER_CTRL.WND_QUEST_LIST) as GVWndQuestList;
                 if (_wndQuestList != null)
                 {
                     _wndQuestList.FUNC_CHAT_CALLBACK(_chat, _menu_id);
@@ -350,7 +350,7 @@ public class GVWndRequestView : GVWndViewBase
 		// 依頼書以外の時でアニメがかわる？
 		// 宮殿、バー、依頼書を数値として使用しているので、
 		// いらん大きさになっていたら前に、小さかったら後に。
-		m_eNext = (int)eTransit > (int)m_eTransit ? E_NEXT.FORWARD : E_NEXT.BACK;
+		m_eNext = (int)eTransit > (int)m_eTransit ? E_NEXT.RIGHT : E_NEXT.BACK;
 
 		// 背景切り替え？
 		m_bChangeBGFlag = IsNeedChangeBGImage(eTransit);
@@ -377,11 +377,11 @@ public class GVWndRequestView : GVWndViewBase
 				{
 					OpenPalaceKeyMap();
 				}
-				else if (MgrGVPlayer.KEYMAP_OFFICER.UR_SCOUT_MODE == (int)E_UR_SCOUT.SUMMARY)
+				else if (MgrGVPlayer.KEYMAP_OFFICER.UR_SCOUT_MODE == 1)
 				{
 					// The summary scout mode is consumed once, so the next palace visit opens the
 					// normal palace.
-					MgrGVPlayer.KEYMAP_OFFICER.SetURScoutFlag((int)E_UR_SCOUT.NONE);
+					MgrGVPlayer.KEYMAP_OFFICER.SetURScoutFlag(0);
 					OpenPalaceKeyMap();
 				}else{
 					OpenPalace();
@@ -396,9 +396,9 @@ public class GVWndRequestView : GVWndViewBase
 					OpenBarKeyMap();
 				}
 				else if(MgrGVRecv.GetRequestReady() != null && MgrGVRecv.GetRequestReady().TRIP_REPORT_FLAG == 1 &&
-				   MgrGVPlayer.KEYMAP_OFFICER.UR_SCOUT_MODE == (int)E_UR_SCOUT.SUMMARY)
+				   MgrGVPlayer.KEYMAP_OFFICER.UR_SCOUT_MODE == 1)
 				{
-					MgrGVPlayer.KEYMAP_OFFICER.SetURScoutFlag((int)E_UR_SCOUT.NONE);
+					MgrGVPlayer.KEYMAP_OFFICER.SetURScoutFlag(0);
 					OpenBarKeyMap();
 				}
 				else

@@ -77,7 +77,7 @@ public class GVWndRuinConfirm : WndBase
 
 		string strMeature = string.Format( MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_ADV_INFO_DESTINATION), strAreaName );
 		// 出発できるかどうかのチェック
-		if( m_nRuinMode == (int)E_RUIN_TOWN.OK_DIRECT )
+		if( m_nRuinMode == (int)GVWPRuinConfirm.E_MODE.CONQUEST )
 		{
 			int nTimeMin = 6;
 			strMeature = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_CONQ_TIME_YN, nTimeMin );

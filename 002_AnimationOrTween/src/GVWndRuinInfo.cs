@@ -144,14 +144,14 @@ public class GVWndRuinInfo : WndBase
             wnd1.SetColor(DefsCol.AP, true);
 
             // 파워 이미지
-            IWIconSpr_SP wi2 = new IWIconSpr_SP((int)E_RESOURCE_ICON.AP, nPowIconX, nPowIconY, wnd1);
-            MgrWnd.CreateSpr(wi2);
+            IWIconSpr_SP wiIcon = new IWIconSpr_SP((int)E_SYS_ICON.GEN_ADV, nPowIconX, nPowIconY, wnd1);
+            MgrWnd.CreateSpr(wiIcon);
 
             // 파워 수치
             int nShipPow = MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.AP, true);
             string strPow = Util.PowVal(nShipPow);
-            InfoWndLbl wi3 = new InfoWndLbl(strPow, DefsCol.UI, nPowValueRightX, nPowValueRightY, MgrSystem.FS_W16, wnd1, MgrWnd.E_INNER_PIVOT.RIGHT);
-            MgrWnd.CreateLbl(wi3);
+            InfoWndLbl wiPow = new InfoWndLbl(strPow, DefsCol.UI, nPowValueRightX, nPowValueRightY, MgrSystem.FS_W16, wnd1, MgrWnd.E_INNER_PIVOT.RIGHT);
+            MgrWnd.CreateLbl(wiPow);
 
             // 좌표
             int nCardPosX = 52;
@@ -208,8 +208,8 @@ public class GVWndRuinInfo : WndBase
             {
                 // 선제공격 노림
                 string strGoldRash = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_GOLD_RUSH);
-                InfoWndLbl wi = new InfoWndLbl(ID_LBL_GOLDRASH_TITLE, strGoldRash, DefsCol.UI, nPosX, 114, MgrSystem.FS_W16, this);
-                MgrWnd.CreateLbl(wi);
+                InfoWndLbl wiGold = new InfoWndLbl(ID_LBL_GOLDRASH_TITLE, strGoldRash, DefsCol.UI, nPosX, 114, MgrSystem.FS_W16, this);
+                MgrWnd.CreateLbl(wiGold);
 
                 // 선제공격 노림 남은시간
                 ShowCountDown(this, 0.0f);

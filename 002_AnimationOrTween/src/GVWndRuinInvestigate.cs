@@ -183,7 +183,7 @@ public class GVWndRuinInvestigate : WndBase
 	//再調査.
 	protected bool FUNC_BTN_RETRY( int _type, System.Object _param )
 	{
-		if( _type == (int)E_ANIME_CALLBACK.FINISH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			//補給不可.
 			if( MgrGVPlayer.STATUS.WATER < 5 )
@@ -207,7 +207,7 @@ public class GVWndRuinInvestigate : WndBase
 	//終了.
 	protected bool FUNC_BTN_CLOSE( int _type, System.Object _param )
 	{
-		if( _type == (int)E_ANIME_CALLBACK.FINISH )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			MgrWnd.LockDel();
 			S_RECV_INVESTIGATE_EXEC_DATA data = GetParam<S_RECV_INVESTIGATE_EXEC_DATA>();

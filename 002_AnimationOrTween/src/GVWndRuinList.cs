@@ -612,7 +612,7 @@ public class GVWndRuinList : WndBase {
 			// When opened from a departure, closing sends the replay-back command to the parent
 			// move window.
 			if(rParam.CALL == E_LIST_RCS.DEPT) {
-				PostCommand(ID, (int)GVWndPointMove.COM.REPLAY_BACK, null);
+				PostCommand(ID, (int)E_COM.CLOSE, null);
 			}
 			return true;
 		}
@@ -629,7 +629,7 @@ public class GVWndRuinList : WndBase {
 		//-------------------------------------------
 		// リストから指定
 		//-------------------------------------------
-		if (_type == (int)GVWndScrollManager.COM.PUSH) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			// The pushed row's value arrives as an object and is parsed; 0 identifies a padding
 			// row.
 			var nCallbackedCgID = int.Parse(_param.ToString());
@@ -654,7 +654,7 @@ public class GVWndRuinList : WndBase {
 		//-------------------------------------------
 		// リストから指定
 		//-------------------------------------------
-		if (_type == (int)GVWndScrollManager.COM.PUSH) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			m_nLevel = int.Parse(_param.ToString());
 
 			// 空は処理しない
@@ -690,12 +690,12 @@ public class GVWndRuinList : WndBase {
 		// ウィンドウロック
 		MgrWnd.LockAdd();
 
-		GVProductStillEvent.Emit(ID_PRODUCT_DIG, this, (int)GVProductStillEvent.COM.ACT_DIG);
+		GVProductStillEvent.Emit(ID_PRODUCT_DIG, this, (int)E_SYS_STILL_EVENT.DIG);
 	}
 
 	//
 	protected bool FUNC_WND_PRODUCT(int _type, object _param) {
-		if(_type == (int)GVProductStillEvent.COM.PRDACT_REQ_ACT) {
+		if(_type == (int)GVProductBase.E_COM.PRODUCT_END) {
 			//________________________________________________________________
 			// 探索開始
 
@@ -763,7 +763,7 @@ public class GVWndRuinList : WndBase {
 		// データ設定
 
 		// 残発掘回数
-		rData.DIG_MAP_COUNTER = (ushort)6;
+		rData.DIG_MAP_COUNTER = (byte)6;
 
 		// ID
 		rData.RUIN_ID = rRuinData.ID;
@@ -848,7 +848,7 @@ public class GVWndRuinList : WndBase {
 		//-------------------------------------------
 		// リストから指定
 		//-------------------------------------------
-		if (_type == (int)GVWndScrollManager.COM.PUSH) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			m_nLevel = int.Parse(_param.ToString());
 
 			// 空は処理しない

@@ -107,7 +107,7 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 
 	protected void MakeParts()
 	{
-		WndBase wndBase = MgrWnd.CreateWindow<WndBase>(new InfoWnd(GVWndViewBase.ID_WND_BTN_MGR, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_NULL, 0, 0, 960, 50, this, null, null));
+		WndBase wndBase = MgrWnd.CreateWindow<WndBase>(new InfoWnd(ID_WND_BTN_MGR, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_NULL, 0, 0, 960, 50, this, null, null));
 		// Button positions run left to right. Each optional button is placed at the current x
 		// position and then moves it on by its own width, so a hidden button leaves no gap.
 		int nSY = 64 + MgrGVAtlas.HeightBtn(57);
@@ -116,7 +116,7 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 		{
 			int num2 = MgrGVAtlas.WidthBtn(59);
 			int num3 = MgrGVAtlas.HeightBtn(59);
-			WndBase wndBase2 = MgrWnd.CreateCircleBtn(new IWBtnBtnR(GVWndViewBase.ID_BTN_DEPT, 59, num, -num3, wndBase));
+			WndBase wndBase2 = MgrWnd.CreateCircleBtn(new IWBtnBtnR(ID_BTN_DEPT, 59, num, -num3, wndBase));
 			if (TBL_TUTORIAL.IsMarker(TBL_TUTORIAL.E_COM_TBL.DEPT))
 			{
 				TBL_TUTORIAL.SetArrow(wndBase2, true, 0);

@@ -52,7 +52,7 @@ public class GVWndSailWind : WndBase {
 			m_nPower = MgrGVSailing.POWER;
 
 			// ただし金具の関係上、中央からずらしているので、それに加算する
-			int	nIcon = (int)E_ICON_KIND.UI_SAIL_BASE_2_BL + m_nPower;
+			int	nIcon = (int)E_SYS_ICON.SAILING_SAIL1 + m_nPower;
 			// The sail sprite is rebuilt whenever the power changes, which drops its rotation; the
 			// drag code re-applies rotation only while dragging.
 			MgrWnd.FindDestroy(ID_SPR_SAIL);
@@ -130,7 +130,7 @@ public class GVWndSailWind : WndBase {
 			
 			// ランダムで２種類作る
 			int		nRandom = UnityEngine.Random.Range(0,2);
-			int		nIcon = (int)E_ICON_KIND.UI_WIND_L01 + nRandom;
+			int		nIcon = (int)E_SYS_ICON.SAILING_CLOUD1 + nRandom;
 			
 			var rectbg = new IWIconSpr(nIcon, nX, nY, pWnd);
 			WndBase icon = MgrWnd.CreateSpr(rectbg);
@@ -245,11 +245,11 @@ public class GVWndSailWind : WndBase {
 
 	//
 	protected int NumToIcon(int nNum) {
-		// Digit 0 maps to UI_NUM_09 and 1 to 9 map to UI_NUM_00 upward, so the icon set is ordered
+		// Digit 0 maps to SAILING_NUM10 and 1 to 9 map to SAILING_NUM1 upward, so the icon set is ordered
 		// 1..9 then 0.
-		if (nNum == 0) return (int)E_ICON_KIND.UI_NUM_09;
+		if (nNum == 0) return (int)E_SYS_ICON.SAILING_NUM10;
 
-		return (int)E_ICON_KIND.UI_NUM_00 + nNum - 1;
+		return (int)E_SYS_ICON.SAILING_NUM1 + nNum - 1;
 	}
 
 	//

@@ -70,7 +70,7 @@ public class GVWndSalvageResultList : WndBase
 	
 	public static int CalcWidth(E_LIST_RTS _eType)
 	{
-		if (_eType == E_LIST_RTS.List)
+		if (_eType == E_LIST_RTS.RUIN_SELECT)
 		{
 			return 438;
 		}
@@ -79,7 +79,7 @@ public class GVWndSalvageResultList : WndBase
 	
 	public static int CalcHeight(E_LIST_RTS _eType)
 	{
-		if (_eType == E_LIST_RTS.List)
+		if (_eType == E_LIST_RTS.RUIN_SELECT)
 		{
 			return 483;
 		}
@@ -125,7 +125,7 @@ public class GVWndSalvageResultList : WndBase
 		Debug.Log("rFixTreasureUnlock.DURABILITY" + sFixTreasureUnlock.DURABILITY);
 		int dURABILITY = sFixTreasureUnlock.DURABILITY;
 		string text = null;
-		List<S_FIX_ITEM> itemArrayFromCategory = MgrGVFix.GetArrayItem().GetItemArrayFromCategory(E_FIX_ITEM_CATEGORY.TREASURE_UNLOCK);
+		List<S_FIX_ITEM> itemArrayFromCategory = MgrGVFix.GetArrayItem().GetItemArrayFromCategory(9);
 		// The key item is the first TREASURE_UNLOCK item whose POWER equals the tier's DURABILITY.
 		// If none matches, text stays null and is passed to the warning message as is.
 		foreach (S_FIX_ITEM item in itemArrayFromCategory)

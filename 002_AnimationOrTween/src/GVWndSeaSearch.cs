@@ -583,7 +583,7 @@ public class GVWndSeaSearch : WndBase {
 
 			MgrWnd.FindDestroy(ID_SPR_NEW);
 			if (param.TREASURE_DETAIL_IS_FISHING_DATA_UPDATE > 0) {
-				IWIconSpr sprNew = new IWIconSpr(ID_SPR_NEW, (int)E_SYS_ICON.AWARD_NEW,
+				IWIconSpr sprNew = new IWIconSpr(ID_SPR_NEW, (int)E_SYS_ICON.GEN_NEW,
 				nPosTextX, nPosTextY + 72, dlg);
 				WndBase sprHandleNew = MgrWnd.CreateSpr(sprNew);
 				if (lengthwnd != null) {
@@ -1061,9 +1061,9 @@ public class GVWndSeaSearch : WndBase {
 		nPX = MgrSystem.FS_W26;
 		// The title's measured width centres the label and positions the side ornament sprites.
 		int nXSize = (int)MgrWnd.CalcTextSize(strMsg1, nPX).x;
-		MgrWnd.CreateSpr(new IWIconSprR(MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.TITLE_RIGHT, nCenterX + (nXSize / 2), 20, rParent));
+		MgrWnd.CreateSpr(new IWIconSprR(MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_WING_R, nCenterX + (nXSize / 2), 20, rParent));
 		MgrWnd.CreateLbl(new InfoWndLbl(strMsg1, DefsCol.UI, nCenterX - (nXSize / 2), 14, nPX, rParent));
-		MgrWnd.CreateSpr(new IWIconSpr(MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.TITLE_LEFT, nCenterX + (nXSize / 2), 20, rParent));
+		MgrWnd.CreateSpr(new IWIconSpr(MgrWnd.GetNewWindowID(), (int)E_SYS_ICON.GEN_WING_L, nCenterX + (nXSize / 2), 20, rParent));
 	}
 
 	protected void CreateTextHeader(WndBase rParent, E_DISP_TYPE eType, int nTextCGID) {

@@ -133,7 +133,7 @@ public class GVWndSeaView : GVWndPortViewBase
                  MgrGVPlayer.STATUS.FOOD.ToString(), MgrGVPlayer.STATUS.FOOD_MAX.ToString());
 
             WndParamYesNo param =
-                new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
+                new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
             param.PLAY_SE_YES = false;
 
             GVWndYesNo.Create(param, FUNC_SUPPLY_YES);
@@ -148,7 +148,7 @@ public class GVWndSeaView : GVWndPortViewBase
 		if( MgrGVPlayer.STATUS.FOOD_MAX == MgrGVPlayer.STATUS.FOOD )
 		{
 			string sTxt = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_RECOVER_ENOUGH);
-			GVWndYesNo.WndParamYesNo param = new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, sTxt, DefsCol.UI);
+			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, sTxt, DefsCol.UI);
 
 			GVWndYesNo.Create(param, FUNC_CONFIRM_CALLBACK, null );
 			return;
@@ -183,7 +183,7 @@ public class GVWndSeaView : GVWndPortViewBase
             {
                 case E_RESUME.SEA_SEARCH:
                     param =
-                            new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
+                            new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
                     param.PLAY_SE_YES = false;
                     GVWndYesNo.Create(param, FUNC_SEARCH_YES_RAPID);
                     break;
@@ -207,7 +207,7 @@ public class GVWndSeaView : GVWndPortViewBase
                     break;
                 default:
                     param =
-                            new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
+                            new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, str, DefsCol.UI, _param);
                     param.PLAY_SE_YES = false;
 
                     GVWndYesNo.Create(param, FUNC_SEARCH_YES);
@@ -348,7 +348,7 @@ public class GVWndSeaView : GVWndPortViewBase
             {
                 string txt1 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_SALVAGE_RESUME2);
 
-                GVWndYesNo.Create(new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_RESTART_FISHING, null, true, true);
+                GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_RESTART_FISHING, null, true, true);
 
             }
             //サルベージ（再鑑定）再開
@@ -356,7 +356,7 @@ public class GVWndSeaView : GVWndPortViewBase
             {
                 string txt1 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_SALVAGE_RESUME1);
 
-                GVWndYesNo.Create(new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_RESTART_SALVAGING, null, true, true);
+                GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_RESTART_SALVAGING, null, true, true);
 
             }
             //フィッシング中止
@@ -364,7 +364,7 @@ public class GVWndSeaView : GVWndPortViewBase
             {
                 string txt1 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_SALVAGE_FISHIING_STOP);
 
-                GVWndYesNo.Create(new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_ABORT_FISHING, null, true, true);
+                GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt1, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_ABORT_FISHING, null, true, true);
 
             }
             //逃げられたら
@@ -379,7 +379,7 @@ public class GVWndSeaView : GVWndPortViewBase
 
                 string txt2 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_SALVAGE_FISHIING_ESCAPED, txt1);
 
-                GVWndYesNo.Create(new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt2, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_ABORT_FISHING, null, true, true);
+                GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt2, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_ABORT_FISHING, null, true, true);
 
             }
             else
@@ -693,7 +693,7 @@ public class GVWndSeaView : GVWndPortViewBase
             if (rRecvData.RESULT_STATUS == 1)	// 破棄（勇気足りず)
             {
                 string txt = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_FAIL);
-                GVWndYesNo.Create(new GVWndYesNo.WndParamYesNo(GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_CONFIRM_AND_MOVE, null, false, true);
+                GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_CONFIRM_AND_MOVE, null, false, true);
             }
             else if (rRecvData.SKILL_ID > 0)	// スキル発動が有りならば
             {
@@ -744,8 +744,8 @@ public class GVWndSeaView : GVWndPortViewBase
                     }
                 }
 
-                WndParamYesNo param = new GVWndYesNo.WndParamYesNo(
-                    GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt, DefsCol.UI, rRecvData);
+                WndParamYesNo param = new WndParamYesNo(
+                    WndParamYesNo.E_TYPE.CONFIRM_MES, txt, DefsCol.UI, rRecvData);
                 param.PLAY_SE_YES = false;
                 GVWndYesNo.Create(param, FUNC_CONFIRM_AND_DISP_REWARD, null, true, true);
             }
@@ -768,8 +768,8 @@ public class GVWndSeaView : GVWndPortViewBase
                 // the dialog offers only a return button.
                 txt = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_KEY_SHORT_END, itemName);
 
-                GVWndYesNo.WndParamYesNo param = new GVWndYesNo.WndParamYesNo(
-                    GVWndYesNo.WndParamYesNo.E_TYPE.CONFIRM_MES, txt, retMes, DefsCol.UI);
+                WndParamYesNo param = new WndParamYesNo(
+                    WndParamYesNo.E_TYPE.CONFIRM_MES, txt, retMes, DefsCol.UI);
 
                 GVWndYesNo.Create(param, FUNC_CONFIRM_MES);
             }
@@ -890,5 +890,17 @@ public class GVWndSeaView : GVWndPortViewBase
             }
 
         return (false);
+    }
+
+    // トレジャーマップの種別（鑑定結果 TREASURE_DETAIL_TREASURE_TYPE の値）
+    protected enum TREASURE_MAP_KIND
+    {
+        BLESS_ORB = 1,              // 恵みの玉匣
+        RARE_RESOURCE_BOX = 2,      // 希少資源箱
+        RARE_ITEM_BOX = 3,          // 希少アイテム箱
+        DETX_EXCEPTIONLIST = 4,     //!< 配列外取得用
+        SALVAGE_LIST = 5,           //!< 当たり一覧
+        BASE_SEARCH_TREASURE = 6,   //探索確定時のトレジャー用
+        EXPERT_SEARCH_TREASURE = 7, //エキスパート探索確定時のトレジャー用
     }
 }

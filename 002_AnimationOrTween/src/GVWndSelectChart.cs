@@ -405,7 +405,7 @@ public class GVWndSelectChart : WndBase
 		info.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600, null, false);
 		info.PARAM = cParam;
 		MgrWnd.LockAdd();
-		MgrWnd.CreateSubUI<GVChildChartMission>(info, MgrWnd.E_SUBUI_KIND.NORMAL );
+		MgrWnd.CreateSubUI<GVChildChartMission>(info, 2 );
 		return true;
 	}
 

@@ -108,7 +108,7 @@ public class GVWndSelectNum : WndBase
 		info.PARAM = objParam;
 		info.PARAM_SUBUI = new WndParamSubUIC( 0, 0, w, h, _parent );
 
-		GVWndSelectNum wnd = MgrWnd.CreateSubUI<GVWndSelectNum>( info, MgrWnd.E_SUBUI_KIND.NORMAL );
+		GVWndSelectNum wnd = MgrWnd.CreateSubUI<GVWndSelectNum>( info, 2 );
 
 		// Only the yes callback is kept; the no callback is never stored.
 		wnd.SetCallBack(_yes);

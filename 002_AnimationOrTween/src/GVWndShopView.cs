@@ -254,7 +254,7 @@ public class GVWndShopView : GVWndViewBase
 		LockTab();
 		
 		//移動させる
-		m_eNext = ( int)eTransit > ( int)m_eTransit ? E_NEXT.DOWN : E_NEXT.UP;
+		m_eNext = ( int)eTransit > ( int)m_eTransit ? E_NEXT.RIGHT : E_NEXT.LEFT;
 		//全く新たなものだとまずい
 		m_eTransit = eTransit;
 		

@@ -329,7 +329,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_SCR_DISTANCE(int _type, object _param) {
 		//============================================================
-		if (_type == WndBase.CMD_CHANGED) {
+		if (_type == (int)E_COMMAND_TYPE.SCROLL_CHANGE) {
 			//============================================================
 			if (_param.GetType() == typeof(float)) {
 				// Maps the scrollbar value to depth. 0 gives z = 5 (the starting depth), 0.5 gives
@@ -345,7 +345,7 @@ public class GVWndTester : WndBase {
 	
 	protected bool	FUNC_LIST_EFFECT(int _type, object _param) {
 		//============================================================
-		if (_type == ChildParamListText.CMD_CHANGED) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			//============================================================
 			m_nCurrentEffect	= (int)(ulong)_param;
 
@@ -361,7 +361,7 @@ public class GVWndTester : WndBase {
 	
 	protected bool	FUNC_LIST_SHIP(int _type, object _param) {
 		//============================================================
-		if (_type == ChildParamListText.CMD_CHANGED) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			//============================================================
 			m_nCurrentShip	= (int)(ulong)_param;
 
@@ -376,7 +376,7 @@ public class GVWndTester : WndBase {
 
 	protected bool	FUNC_LIST_TERRAIN(int _type, object _param) {
 		//============================================================
-		if (_type == ChildParamListText.CMD_CHANGED) {
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
 			//============================================================
 			m_nCurrentTerrain	= (int)(ulong)_param;
 

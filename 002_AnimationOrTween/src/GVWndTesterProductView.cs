@@ -273,7 +273,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                     MgrWnd.MSGBOX);
             }
             break;
-            case GVProductBase.E_PRODUCT.BRING_ON:
+            case GVProductBase.E_PRODUCT.CHARA_BRING:
             {
                 MgrWnd.LockAdd();
 
@@ -300,7 +300,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 MgrWnd.CreateSubUI<GVProductBring>(iWnd, MgrWnd.MSGBOX);
             }
             break;
-            case GVProductBase.E_PRODUCT.AWAKE:
+            case GVProductBase.E_PRODUCT.CHARA_AWAKE:
             {
                 MgrWnd.LockAdd();
 
@@ -411,7 +411,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
                 break;
 
-            case GVProductBase.E_PRODUCT.RUIN_EFFECT:
+            case GVProductBase.E_PRODUCT.RUIN_BATTLE:
                 {
                     MgrWnd.LockAdd();
 
@@ -422,7 +422,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
                 break;
 
-            case GVProductBase.E_PRODUCT.CHART_GET_EFFECT:
+            case GVProductBase.E_PRODUCT.CHART_GET:
                 {
                     MgrWnd.LockAdd();
 
@@ -433,7 +433,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.CHART_CHANGE_EFFECT:
+            case GVProductBase.E_PRODUCT.CHART_CHANGE:
                 {
                     MgrWnd.LockAdd();
 
@@ -444,7 +444,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.MISSION_START_EFFECT:
+            case GVProductBase.E_PRODUCT.CHART_MISSION:
                 {
                     MgrWnd.LockAdd();
                     GVProductChartMission.Emit( ID_WND_PRODUCT, this, 1 );
@@ -452,7 +452,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.TEXT_RAINBOW_EFFECT:
+            case GVProductBase.E_PRODUCT.TEXT_RAINBOW:
                 {
                     MgrWnd.LockAdd();
                     GVProductTextRainbow.Emit( ID_WND_PRODUCT, this, 100 );
@@ -460,7 +460,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.PEERAGE_GRANT:
+            case GVProductBase.E_PRODUCT.TEXT_NORMAL:
                 {
                     MgrWnd.LockAdd();
                     string     msg     = MgrGVFix.GetMes( E_SYS_MES.Quest_MSG_PALACE_TITLE_GET, "伯爵");
@@ -468,7 +468,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.MISSION_COMPLETE_EFFECT:
+            case GVProductBase.E_PRODUCT.COMPLETE:
                 {
                     MgrWnd.LockAdd();
 		            GVProductComplete.EmitSubUI( ID_WND_PRODUCT, this, GVProductComplete.E_TYPE.COMPLETE );
@@ -476,7 +476,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.SUBTITLE_START:
+            case GVProductBase.E_PRODUCT.SUB_TITLE:
                 {
                     MgrWnd.LockAdd();
 
@@ -489,7 +489,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.SUBTITLE_END:
+            case GVProductBase.E_PRODUCT.SUB_TITLE_B:
                 {
                     MgrWnd.LockAdd();
 
@@ -502,7 +502,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.GRADATION_BG:
+            case GVProductBase.E_PRODUCT.GRAD_BG:
                 {
                     MgrWnd.LockAdd();
 
@@ -513,7 +513,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.FLOWING_BG:
+            case GVProductBase.E_PRODUCT.FLOW_BG:
                 {
                     MgrWnd.LockAdd();
 
@@ -524,7 +524,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.WIND_EMIT:
+            case GVProductBase.E_PRODUCT.WIND_STORM:
                 {
                     MgrWnd.LockAdd();
 		            GVProductWindStorm.Emit( ID_WND_PRODUCT, this, 300, 10, 2 );
@@ -548,7 +548,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                     GVProductLoginBonusStr.Emit(MgrWnd.GetNewWindowID(), 0, 200, w);
                 }
             break;
-            case GVProductBase.E_PRODUCT.RAY_1:
+            case GVProductBase.E_PRODUCT.RAY:
                 {
                     MgrWnd.LockAdd();
                     // This host window has the size of the whole tester view, while its sub-UI
@@ -618,7 +618,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                     GVProductGainSkill.Emit( ID_WND_PRODUCT, this, "カンナヅキ", "現実逃避" );
                 }
             break;
-            case GVProductBase.E_PRODUCT.BATTLE_RESULT:
+            case GVProductBase.E_PRODUCT.BTL_RESULT:
                 {
                     MgrWnd.LockAdd();
 
@@ -628,7 +628,7 @@ public class GVWndTesterProductView : GVWndViewBase {
                 }
             break;
 
-            case GVProductBase.E_PRODUCT.PLANET_EVENT:
+            case GVProductBase.E_PRODUCT.STILL_EVENT:
                 {
                     MgrWnd.LockAdd();
 
@@ -688,7 +688,7 @@ public class GVWndTesterProductView : GVWndViewBase {
     /// </summary>
     protected bool FUNC_BTN_INC( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_CURSOR ) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             E_KIND       kind       = (E_KIND)_param;
             switch( kind ) {
                 case E_KIND.PRODUCT:
@@ -727,7 +727,7 @@ public class GVWndTesterProductView : GVWndViewBase {
 
     protected bool FUNC_BTN_DEC( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_CURSOR ) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             E_KIND       kind       = (E_KIND)_param;
             switch( kind ) {
                 case E_KIND.PRODUCT:
@@ -768,7 +768,7 @@ public class GVWndTesterProductView : GVWndViewBase {
     /// </summary>
     protected bool FUNC_BTN_EMIT( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_CURSOR ) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             E_KIND       kind       = (E_KIND)_param;
             switch( kind ) {
                 case E_KIND.PRODUCT:
@@ -793,7 +793,7 @@ public class GVWndTesterProductView : GVWndViewBase {
 
     protected bool FUNC_BTN_LOOP( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_CURSOR ) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 
             EmitSELoop();
 
@@ -809,7 +809,7 @@ public class GVWndTesterProductView : GVWndViewBase {
     /// </summary>
     protected bool FUNC_WND_PRODUCT( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_DELETED ) {
+        if( _type == (int)GVProductBase.E_COM.PRODUCT_END ) {
             MgrWnd.FindDestroy( ID_WND_PRODUCT );
             MgrWnd.LockDel();
             return( true );
@@ -819,11 +819,11 @@ public class GVWndTesterProductView : GVWndViewBase {
     }
 
     /// <summary>
-    /// Closing the test window releases the lock taken by the LOGIN_BONUS_STR and RAY_1 cases.
+    /// Closing the test window releases the lock taken by the LOGIN_BONUS_STR and RAY cases.
     /// </summary>
     protected bool FUNC_WND_CLOSE( int _type, object _param ) {
 
-        if( _type == WndBase.TYPE_CURSOR ) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
             MgrWnd.FindDestroy( ID_WND_TEST_WIN );
             MgrWnd.LockDel();
             return( true );
@@ -834,15 +834,15 @@ public class GVWndTesterProductView : GVWndViewBase {
 
     protected bool FUNC_SOUND_BTN( int _type, object _param ) {
 
-        // The volume panel opens only once the button's expand animation finishes. If the panel
+        // The volume panel opens when the button is pressed. If the panel
         // already exists, the event is consumed without creating a second one.
-        if( _type == WndBase.TYPE_ANIME_EXPANDED) {
+        if( _type == (int)E_COMMAND_TYPE.COMMAND) {
 
-            if(MgrWnd.Find(GVWndVolumeControl.W_ID) != null) {
+            if(MgrWnd.Find((int)E_USER_CTRL.WND_VOLUME_CONTROL) != null) {
                 return(true);
             }
 
-            MgrWnd.CreateModal<GVWndVolumeControl>(new InfoWnd(GVWndVolumeControl.W_ID, 0, 0, GVWndVolumeControl.CalcWidth(), GVWndVolumeControl.CalcHeight(), this) {
+            MgrWnd.CreateModal<GVWndVolumeControl>(new InfoWnd((int)E_USER_CTRL.WND_VOLUME_CONTROL, 0, 0, GVWndVolumeControl.CalcWidth(), GVWndVolumeControl.CalcHeight(), this) {
                 ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND, PARAM_SUBUI = new WndParamSubUIC( 0, 0, GVWndVolumeControl.CalcWidth(), GVWndVolumeControl.CalcHeight(), null )}, null, true);
             return(true);
 

@@ -278,7 +278,7 @@ public class GVWndTesterShipCamera : GVWndViewBase
 		rShip.PARAM = rParam;
 		rShip.PARAM_SUBUI = new WndParamSubUI( nTranslucentMargin,nTranslucentMargin,nWidth,nHeight, rWndBase ,false);
 		
-		MgrWnd.CreateSubUI<GVWndShipModel>( rShip, (int)MgrWnd.E_SUBUI_TYPE.SLAVE );
+		MgrWnd.CreateSubUI<GVWndShipModel>( rShip, 2 );
 	}
 
 	

@@ -116,7 +116,7 @@ public class GVWndTesterView : GVWndViewBase
         {
             // Toggles between the two display modes; the % 2 relies on E_DISP_MODE having exactly
             // two values.
-            m_eDispMode = ( E_DISP_MODE )( ( m_eDispMode + 1 ) % 2 );
+            m_eDispMode = ( E_DISP_MODE )( ( (int)m_eDispMode + 1 ) % 2 );
         }
 
         #region タイトルに戻る

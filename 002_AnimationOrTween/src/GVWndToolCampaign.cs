@@ -347,8 +347,8 @@ public class GVWndToolCampaign : WndBase
 		{
 			PARAM = nID,
 			ANIME_TYPE	= InfoWnd.E_OPEN_ANIME.EXPAND,
-			PARAM_SUBUI	= new WndParamSubUI(X_WND_REWARD, Y_WND_REWARD, width, height + WndManagerBase.TB_H, null, false),
-		}, MgrWnd.E_SIDE_UI.SELECT_SCREEN);
+			PARAM_SUBUI	= new WndParamSubUI(X_WND_REWARD, Y_WND_REWARD, width, height + GVWndComBtn.SpanSubY(7), null, false),
+		}, 2);
 
 	}
 
@@ -360,7 +360,7 @@ public class GVWndToolCampaign : WndBase
 	{
 		switch (_type) 
 		{
-		case GVChildListCampaign.CB_CAMPAIGN_SELECTED:	//!< キャンペーン選択開始
+		case (int)E_COMMAND_TYPE.LIST_SELECT:	//!< キャンペーン選択開始
 			{
 				// The parameter is parsed from its text form, so any object whose ToString is an
 				// integer is accepted. An ID with no campaign data leaves the selection unchanged
@@ -479,8 +479,8 @@ public class GVWndToolCampaign : WndBase
 		{
 			PARAM = Data,
 			ANIME_TYPE	= InfoWnd.E_OPEN_ANIME.EXPAND,
-			PARAM_SUBUI	= new WndParamSubUI(X_WND_REWARD, Y_WND_REWARD, width, height+WndManagerBase.TB_H, null,false),
-		}, MgrWnd.E_SIDE_UI.SELECT_SCREEN);
+			PARAM_SUBUI	= new WndParamSubUI(X_WND_REWARD, Y_WND_REWARD, width, height+GVWndComBtn.SpanSubY(7), null,false),
+		}, 2);
 
 
 

@@ -71,10 +71,10 @@ public class GVWndTreasureMap : WndBase
     public override void OnCreate()
     {
         GVWPTreasureMap prm = GetParam<GVWPTreasureMap>();
-        // With no parameter or an INVALID mode, nothing is built and no commands or callbacks are
+        // With no parameter or a NONE mode, nothing is built and no commands or callbacks are
         // registered. m_rTreasureMapParam stays null, so MakeList and MakeButton must not run
         // afterwards.
-        if (prm == null || prm.DISP_MODE == GVWPTreasureMap.E_MODE.INVALID)
+        if (prm == null || prm.DISP_MODE == GVWPTreasureMap.E_MODE.NONE)
         {
             return;
         }
@@ -211,7 +211,7 @@ public class GVWndTreasureMap : WndBase
 
     protected bool FUNC_TREASURE_MAP_GRID(int _type, object _param)
     {
-        if ((int)GVChildGridTreasureMapBase.COMMAND.MAP_DISPOSE == _type)
+        if ((int)GVChildGridTreasureMapBase.E_COM.UD == _type)
         {
             // After a discard in the grid, only the count and points labels are redrawn.
             MakePlayerInfo();
@@ -360,12 +360,12 @@ public class GVWndTreasureMap : WndBase
             }
             else
             {
-                // When discarding, maps whose treasure kind is NON_UNLOCK are left out of the
+                // When discarding, maps whose treasure kind is FAMOUS_SHIP are left out of the
                 // list.
                 if (eMode == GVSPItemTreasureMap.E_MODE.ORGANIZE)
                 {
                     // 編制DB種別が混沌の地図は除外する
-                    if (info.TREASURE_MAP_TREASURE_KIND == (int)TreasureMapDB.E_TREASURE_MAP_TREASURE_KIND.NON_UNLOCK)
+                    if (info.TREASURE_MAP_TREASURE_KIND == (int)E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP)
                         continue;
                 }
                 GVSPItemTreasureMap stItem = new GVSPItemTreasureMap(info, eMode);
@@ -420,7 +420,7 @@ public class GVWndTreasureMap : WndBase
         }
         // The reply arrives through CB_DISPOSE_S or CB_DISPOSE_F, which OnCreate registers. The
         // list is not changed here; it is replaced only on success.
-        MgrGVProtcol.Send<S_SEND_DISPOSE_TREASURE_MAP_DATA>(E_PROTO.DISPOSE_TREASURE_MAP, stSendData);
+        MgrGVProtcol.Send(E_PROTO.DISPOSE_TREASURE_MAP, stSendData);
     }
 
     /// <summary> アンロックボーナス：確認ボタン </summary>
@@ -473,7 +473,7 @@ public class GVWndTreasureMap : WndBase
     /// <summary> アンロックボーナス:戻る </summary>
     protected bool FUNC_UNLOCK_BONUS_CLOSE(int _type, object _param)
     {
-        if (_type == (int)GVChildTreasureUnlockBonus.COM.CLOSE)
+        if (_type == (int)GVChildTreasureUnlockBonus.E_COM.CLOSE)
         {
             // The modal is closed, its window destroyed, and then this window shown again. This
             // undoes FUNC_BTN_BONUS.
@@ -556,7 +556,7 @@ public class GVWndTreasureMap : WndBase
                 }
             }
         }
-        MgrGVProtcol.Send<S_SEND_DISPOSE_TREASURE_MAP_DATA>(E_PROTO.DISPOSE_TREASURE_MAP, stSendData);
+        MgrGVProtcol.Send(E_PROTO.DISPOSE_TREASURE_MAP, stSendData);
     }
 
     /// <summary>
@@ -669,14 +669,14 @@ public class GVWndTreasureMap : WndBase
     /// <returns></returns>
     protected bool FUNC_WND_POPUP(int _type, object _param)
     {
-        if (_type == (int)GVChildDisposeTreasureMapPopup.COM.YES)
+        if (_type == (int)E_COMMAND_TYPE.YESNO_YES)
         {
             //通信
             DisposeTreasureMap();
 
             return true;
         }
-        else if (_type == (int)GVChildDisposeTreasureMapPopup.COM.NO)
+        else if (_type == (int)E_COMMAND_TYPE.YESNO_NO)
         {
             return true;
         }

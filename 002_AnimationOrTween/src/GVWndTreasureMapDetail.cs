@@ -162,7 +162,7 @@ public class GVWndTreasureMapDetail : WndBase
 		Debug.Log("rTreasureMapParam.DISP_MODE" + param.DISP_MODE);
 
 		// 破棄ボタン（海図の場合）.
-		if( m_rTreasureMapParam.TREASURE_KIND != (int)S_FIX_TREASURE_MAP_COMMON_TABLE.E_TREASURE_KIND.FAMOUS_SHIP )							// 宝探し.
+		if( m_rTreasureMapParam.TREASURE_KIND != (int)E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP )							// 宝探し.
 		{
 			string strDiscard	= MgrGVFix.GetMes( E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_DELETE );			// 破棄.
 			GVWndComBtn compButton = GVWndComBtn.CreateFunc(new InfoWnd(ID_BTN_DELETE,X_TITLE_INFO,Y_TITLE_INFO,0,0,this)
@@ -269,7 +269,7 @@ public class GVWndTreasureMapDetail : WndBase
 		// The chart is centred on (347,245). For example, a 646x450 chart gets its top-left corner
 		// at (24,20).
 		infoChildSea.PARAM_SUBUI = new WndParamSubUI(cx-childWidth/2,cy-childHeight/2,childWidth,childHeight,this, false);
-		MgrWnd.CreateSubUI<GVChildChart>(infoChildSea,(int)WndBase.E_SUBORDER.BASE);
+		MgrWnd.CreateSubUI<GVChildChart>(infoChildSea,2);
 	}
 
 	// 個別情報作成
@@ -305,7 +305,7 @@ public class GVWndTreasureMapDetail : WndBase
 
 		// 題名.
 		string title	= MgrGVFix.GetMes( E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP );								// 宝の地図.
-		if( m_rTreasureMapParam.TREASURE_KIND == (int)S_FIX_TREASURE_MAP_COMMON_TABLE.E_TREASURE_KIND.FAMOUS_SHIP )					// 海図.
+		if( m_rTreasureMapParam.TREASURE_KIND == (int)E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP )					// 海図.
 		{
 			title = MgrGVFix.GetArrayTreasureUnlockBonus().GetFamousShipName(m_rTreasureMapParam.MAP_ID);
 			// If no famous-ship name is found for this MAP_ID, the title falls back to the generic
@@ -470,9 +470,9 @@ public class GVWndTreasureMapDetail : WndBase
 			GVWndIconLblBtn iconLabelBtn = MgrWnd.Find<GVWndIconLblBtn>(ID_BTN_HINT);
 			if( iconLabelBtn == null ) {
 				iconLabelBtn = GVWndIconLblBtn.CreateFunc(
-											new IWBtnBtn(ID_BTN_HINT,E_SYS_IMG.GENERIC_BTN_NONSCROLL_SQU,X_HINT_BTN,Y_HINT_BTN,W_HINT_BTN,H_HINT_BTN,childFrame)
+											new IWBtnBtn(ID_BTN_HINT,(int)E_SYS_BTN.GENERIC_BLOCK,X_HINT_BTN,Y_HINT_BTN,W_HINT_BTN,H_HINT_BTN,childFrame)
 											{
-												PARAM = (int)E_SYS_REWARD.SYS_MJEWEL,
+												PARAM = (int)E_SYS_ICON.GEN_GEM,
 												TITLE	= MgrGVFix.GetMes( E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_HINT ),
 											}
 							) as GVWndIconLblBtn;

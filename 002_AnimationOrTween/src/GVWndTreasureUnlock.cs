@@ -59,7 +59,7 @@ public class GVWndTreasureUnlock : WndBase {
 	}
 
 	/// <summary>
-	/// PROCESSED sends with destroy flag 0 and the list's END sends with flag 1; CLOSE releases the
+	/// PROCESSED sends with destroy flag 0 and the list's DESTROY sends with flag 1; CLOSE releases the
 	/// lock and reposts CLOSE to this window.
 	/// </summary>
 	protected bool FUNC_WND_UNLOCK_RESULT(int _type, object _param)
@@ -71,7 +71,7 @@ public class GVWndTreasureUnlock : WndBase {
 				SendUnlock(param, 0);
 				return true;
 			}
-			else if(_type == (int)GVWndSalvageResultList.E_COM.END)
+			else if(_type == (int)GVWndSalvageResultList.E_COM.DESTROY)
 			{
 				SendUnlock(param, 1);
 				return true;

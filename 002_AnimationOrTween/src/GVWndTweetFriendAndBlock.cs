@@ -44,8 +44,8 @@ public class GVWndTweetFriendAndBlock : WndBase
 		GVTPFriendBtn rParam = GetParam<GVTPFriendBtn>();
 
 		// バツボタン --------
-		int nOffsetY = GVWndComTitle.WIDTH_TITLE_MID - GVWndComTitle.WIDTH_TITLE_HEIGHT;
-		IWBtnBtnR rBack = new IWBtnBtnR(ID_BTN_CLOSE, nOffsetY, -GVWndComTitle.WIDTH_TITLE_OFFSET - 3, -GVWndComTitle.OFFSET_OUTSIDE - 2, 57, 60, this);
+		int nOffsetY = (int)E_SYS_BTN.CLOSE;
+		IWBtnBtnR rBack = new IWBtnBtnR(ID_BTN_CLOSE, nOffsetY, -24, -27, 57, 60, this);
 		MgrWnd.CreateBtn(rBack);
 
 		//? ブロックっすか？フレンドっすか？
@@ -197,7 +197,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 			if (rParam != null)
 			{
 				//クリスタルステーション
-				if( rParam.TARGET <= GVAppInfo.PLAYER_ID_STATION )
+				if( rParam.TARGET <= 10000 )
 				{
 					return true;
 				}
@@ -253,7 +253,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 		GVTPFriendBtn rParam = _param as GVTPFriendBtn;
 
 		//クリスタルステーション
-		if (rParam.TARGET <= GVAppInfo.PLAYER_ID_STATION)
+		if (rParam.TARGET <= 10000)
 		{
 			return;
 		}
@@ -311,7 +311,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 		GVWndPlayerStatus.NotifyUpdate();
 
 		//一応？
-		PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+		PostCommand(ID, (int)E_COM.CLOSE, _param);
 
 
 
@@ -392,7 +392,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 			if (rParam != null)
 			{
 				//クリスタルステーション
-				if (rParam.TARGET <= GVAppInfo.PLAYER_ID_STATION)
+				if (rParam.TARGET <= 10000)
 				{
 					return true;
 				}
@@ -422,7 +422,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 		GVTPBlockBtn rParam = _param as GVTPBlockBtn;
 
 		//クリスタルステーション
-		if (rParam.TARGET <= GVAppInfo.PLAYER_ID_STATION)
+		if (rParam.TARGET <= 10000)
 		{
 			return;
 		}
@@ -456,7 +456,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 		
 		//後始末 2段開いたときに処理が重くなるので破棄できるように ロード中のがガチャガチャ動くようになるのを止める
 		
-		MgrWnd.FindDestroy(GVWndViewBase.ID_VIEW_LOADER);
+		MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
 		GVWndViewBase.CreateFooterB(MgrGVApp.GetView().VIEW_TYPE);
 
 
@@ -469,7 +469,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 			GVWndYesNo.Create(rMesParam, CB_IDLE);
 		}
 
-		PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+		PostCommand(ID, (int)E_COM.CLOSE, _param);
 
 		return true;
 	}
@@ -488,7 +488,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 	{
 		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
-			PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
 		}
 		return false;
@@ -499,7 +499,7 @@ public class GVWndTweetFriendAndBlock : WndBase
 	/// </summary>
 	protected void CB_CONFIRM(object _param)
 	{
-		PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+		PostCommand(ID, (int)E_COM.CLOSE, _param);
 	}
 
 	protected void CB_IDLE(object _param)

@@ -190,7 +190,7 @@ public class GVWndURScoutView : GVWndViewBase
 		MgrWnd.CreateWindow<GVWndKeyMapURSelect>(rwInfo);
 
 		// スカウト説明をコマンド画面へ持っていく
-		GVWndFooter rwWnd = MgrWnd.Find((int)E_VIEW_TYPE.FOOTER) as GVWndFooter;
+		GVWndFooter rwWnd = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		rwWnd.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_GUIDEMSG_001));				
 	}
 }

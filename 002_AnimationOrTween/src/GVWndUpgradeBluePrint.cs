@@ -72,13 +72,13 @@ public class GVWndUpgradeBluePrint : WndBase
     #endregion
 
 	/// <summary>
-	/// Clicks and focus changes from the child are forwarded unchanged to this window's owner.
+	/// Decide, jewel and close from the child are forwarded unchanged to this window's owner.
 	/// </summary>
 	protected bool FUNC_WND_BLUEPRINT(int _type, object _param)
 	{
 		if( _type == (int)E_COMMAND_TYPE.COMMAND 
-		   || _type == MgrWnd.CLICK_TYPE.FOCUS
-		   || _type == MgrWnd.CLICK_TYPE.FOCUS_OUTSIDE )
+		   || _type == (int)GVChildUpgradeBluePrint.E_COM.JEWEL
+		   || _type == (int)GVChildUpgradeBluePrint.E_COM.CLOSE )
 		{
 			PostCommand(ID, _type, _param);
 			return true;

@@ -160,8 +160,8 @@ public class GVWndViewContents : WndBase {
 
 	protected bool FUNC_WND_CHILD_LIST( int _type, object _param )
 	{
-		// Only the arrow command is forwarded. Returning false lets other handling go on.
-		if( _type == GVChildListViewContents.LIST_COM_TYPE.ARROW_VIEW_RECEIVE )
+		// Only the list selection is forwarded. Returning false lets other handling go on.
+		if( _type == (int)E_COMMAND_TYPE.LIST_SELECT )
 		{
 			PostCommand(ID, _type, _param);
 		}

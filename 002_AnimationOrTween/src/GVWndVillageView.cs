@@ -53,10 +53,10 @@ public class GVWndVillageView : GVWndViewBase
 		MgrWnd.FindDestroy( ID_BTN_VILLAGE );
 
 		// 村キングリストボタン作成
-		int				w	= MgrGVAtlas.WidthBtn( (int)E_GV_BTN.VILLAGE );
+		int				w	= MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.VILLAGE );
 		// Starts off-screen by the button width and slides left by -w over CUTIN_TIME, ending at x
 		// = 863.
-		IWBtnBtn		iwBtnVillage = new IWBtnBtn( ID_BTN_VILLAGE, (int)E_GV_BTN.VILLAGE, 863 + w, 458, rWnd );
+		IWBtnBtn		iwBtnVillage = new IWBtnBtn( ID_BTN_VILLAGE, (int)E_SYS_BTN.VILLAGE, 863 + w, 458, rWnd );
 		// As a SLAVE child of the layer, the button follows rWnd.
 		iwBtnVillage.CHILD_TYPE	= InfoWnd.E_CHILD_TYPE.SLAVE;
 		WndBase			rWndWrite	= MgrWnd.CreateBtn( iwBtnVillage );

@@ -157,7 +157,7 @@ public class GVWndVipReward : WndBase
 	{
 		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
-			PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+			PostCommand(ID, (int)E_COM.CLOSE, _param);
 			return true;
 		}
 		return false;
@@ -181,7 +181,7 @@ public class GVWndVipReward : WndBase
     }
 
     /// <summary>
-    /// The window is closed through CB_COM on every failure reply. A nonzero result also rebuilds
+    /// The window is closed through CLOSE on every failure reply. A nonzero result also rebuilds
     /// the child and shows the reward error.
     /// </summary>
     protected bool CB_RECV_REWARD_F(E_PROTO _proto, object _param)
@@ -194,7 +194,7 @@ public class GVWndVipReward : WndBase
             GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, str, DefsCol.UI), FUNC_IDLE);
         }
 
-        PostCommand(ID, (int)E_BASE_COM.CB_COM, _param);
+        PostCommand(ID, (int)E_COM.CLOSE, _param);
 
         return true;
     }

@@ -245,7 +245,7 @@ public class GVWndVoyageResult : WndBase
 			})
 		);
 		//宝箱画像
-		IWIconSpr IconTreasureBox = new IWIconSpr(ID_ICON_TREASURE_BOX, (int)E_SPR.T_TREASURE160, X_ICON_TREASURE_BOX, Y_ICON_TREASURE_BOX, W_ICON_TREASURE_BOX, W_ICON_TREASURE_BOX, this);
+		IWIconSpr IconTreasureBox = new IWIconSpr(ID_ICON_TREASURE_BOX, 160, X_ICON_TREASURE_BOX, Y_ICON_TREASURE_BOX, W_ICON_TREASURE_BOX, W_ICON_TREASURE_BOX, this);
 		MgrWnd.CreateSpr(IconTreasureBox );
 		
 		//宝箱数表示
@@ -276,7 +276,7 @@ public class GVWndVoyageResult : WndBase
             // レベルアップ演出の追加
             MgrWnd.LockAdd();
             GVProductLevelUp.Emit(this);
-            RegCommand((int)GVProductLevelUp.E_COM.PRODUCT, FUNC_WND_PRODUCT);
+            RegCommand((int)E_USER_CTRL.PRODUCT_LVUP, FUNC_WND_PRODUCT);
         }
         
         MgrGVPlayer.FLEET.SetSneakSkill(log.SKILL_OFFICER_UID, log.SKILL_ID);
@@ -502,7 +502,7 @@ public class GVWndVoyageResult : WndBase
 		if (_type == 23) {
 			// 演出の終了
 			MgrWnd.LockDel();
-			MgrWnd.FindDestroy((int)GVProductLevelUp.E_COM.PRODUCT);
+			MgrWnd.FindDestroy((int)E_USER_CTRL.PRODUCT_LVUP);
 			return true;
 		}
 		return false;
@@ -557,7 +557,7 @@ public class GVWndVoyageResult : WndBase
 			switch(m_arTreasureBoxKind[i])
 			{
 				case 1:
-					nTreasureIconID = (int)E_SPR.T_ITEM215_CR;
+					nTreasureIconID = 215;
 					strKind = MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_STAMINA);
 					break;
 				case 2:
@@ -565,15 +565,15 @@ public class GVWndVoyageResult : WndBase
 					strKind = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_GOLD);
 					break;
 				case 3:
-					nTreasureIconID = (int)E_SPR.T_ITEM210_GG;
+					nTreasureIconID = 210;
 					strKind = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NAVIGATION_POINT);
 					break;
 				case 4:
-					nTreasureIconID = (int)E_SPR.T_ITEM216_DJ;
+					nTreasureIconID = 216;
 					strKind = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_FOOD);
 					break;
 				case 5:
-					nTreasureIconID = (int)E_SPR.T_ITEM208_LUX;
+					nTreasureIconID = 208;
 					strKind = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_MATERIALS);
 					break;
 				case 6:

@@ -386,11 +386,11 @@ public class GVWndVoyageResultView : GVWndViewBase
 	{
 		switch( _type )
 		{
-		case GVWndBtlConfirm.CMD_MANUAL:	// 手動戦闘.
+		case (int)GVWndBtlConfirm.E_COM.MANUAL:	// 手動戦闘.
 			return( this.CommandManualBattle( _param ) ) ;
-		case GVWndBtlConfirm.CMD_AUTO:		// オート戦闘.
+		case (int)GVWndBtlConfirm.E_COM.AUTO:		// オート戦闘.
 			return( this.CommandAutoBattle( _param ) ) ;
-		case GVWndBtlConfirm.CMD_ESCAPE:	// 逃走.
+		case (int)GVWndBtlConfirm.E_COM.ESCAPE:	// 逃走.
 			return( this.CommandEscape( _param ) ) ;
 		default:
 			Debug.LogError( "コマンド登録なし" ) ;
@@ -409,9 +409,9 @@ public class GVWndVoyageResultView : GVWndViewBase
 	{
 		switch( _type )
 		{
-		case GVWndMatchConfirm.CMD_MANUAL_EVENT:	// 手動戦闘.
+		case (int)GVWndMatchConfirm.E_COM.MANUAL:	// 手動戦闘.
 			return( this.CommandMatchManual( _param ) ) ;
-		case GVWndMatchConfirm.CMD_AUTO_EVENT:		// オート戦闘.
+		case (int)GVWndMatchConfirm.E_COM.AUTO:		// オート戦闘.
 			return( this.CommandMatchAuto( _param ) ) ;
 		default:
 			Debug.LogError( "コマンド登録なし" ) ;
@@ -1159,7 +1159,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 	{
 		switch(_type)
 		{
-		case GVWndVoyageResult.CMD_CLOSE:
+		case (int)GVWndVoyageResult.E_COM.CONFIRM:
 			// Closing the voyage summary leaves for the home scene. Any other command is reported
 			// as not consumed.
 			MgrScene.SetNext((int)E_SYS_SCENE.PORT);

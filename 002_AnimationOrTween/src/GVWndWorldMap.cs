@@ -148,7 +148,7 @@ public class GVWndWorldMap : WndBase
             return MgrWnd.CreateSpr(InfoChartLocked);
         }
         //開放済みならば開閉海域の表示
-        else if (nReleaseFlag == (int)GVChartManager.E_SEA_FLAG.OPEN)
+        else if (nReleaseFlag == 1)
         {
             IWChartSpr InfoChart = new IWChartSpr(nSprID, nSeaID, 1, nLocalX, nLocalY, nLocalWidth, nLocalHeight, wndBack);
             WndSprite wndChart = MgrWnd.CreateSpr(InfoChart);

@@ -768,7 +768,7 @@ public class MgrGVBattle2 : MonoBehaviour {
 			Debug.LogError( "NPCDeck data is null. NPC ID " + m_nNPCID );
 			return false;
 		}
-		ushort			nCurEventID	= MgrGVPlayer.EVENT_LIST.CURRENT_ID;
+		ushort			nCurEventID	= (ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID;
 		S_FIX_EVENT_KILLERCARD	rEventKillerCard	= MgrGVFix.FindDataEventKillerCard( nCurEventID );
 
 		bool	bIsKeepFightBlessMine	= false;
@@ -1041,7 +1041,7 @@ public class MgrGVBattle2 : MonoBehaviour {
 			S_BTL_SHIP	ship			= new S_BTL_SHIP();
 			if( btl_cap_card != null ) {
 				//	敵特効チャンスか確認.
-				ushort	nCurEventID	= MgrGVPlayer.EVENT_LIST.CURRENT_ID;
+				ushort	nCurEventID	= (ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID;
 				S_FIX_EVENT_KILLERCARD	rEventKillerCard	= MgrGVFix.FindDataEventKillerCard( nCurEventID );
 				if( ( MgrGVPlayer.EVENT_LIST.IsBattleEventEffect() == true ) && ( rEventKillerCard != null ) ) {
 					ship.RATIO_KILLER_CARD	= rEventKillerCard.GetKillerCardRatio( nCurEventID, btl_cap_card.ID );
@@ -1244,7 +1244,7 @@ public class MgrGVBattle2 : MonoBehaviour {
 			return false;
 		}
 
-		ushort	nCurEventID	= MgrGVPlayer.EVENT_LIST.CURRENT_ID;
+		ushort	nCurEventID	= (ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID;
 		S_FIX_EVENT_KILLERCARD	rEventKillerCard	= MgrGVFix.FindDataEventKillerCard( nCurEventID );
 
 		bool	bIsKeepFightBlessMine	= false;
@@ -1369,10 +1369,10 @@ public class MgrGVBattle2 : MonoBehaviour {
 		S_BTL_SHIP	shipBoss	= new S_BTL_SHIP();
 		shipBoss.InitRaidBoss( rEnemyDeck );
 
-		int	nModelId	= shipBoss.MODEL_ID;
+		int	nBossModelId	= shipBoss.MODEL_ID;
 		MgrGVShip.S_INFO_CREATE info2 = new MgrGVShip.S_INFO_CREATE();
 		info2.TYPE            = MgrGVShip.E_TYPE.BATTLE;
-		info2.MODEL_ID        = nModelId;
+		info2.MODEL_ID        = nBossModelId;
 		info2.SYMBOL_ID       = shipBoss.GetRentalSymbolID();
 		info2.SYMBOL_COLOR_INDEX     = shipBoss.SYMBOL_COLOR;
 		info2.BODY_COLOR_INDEX       = shipBoss.BODY_COLOR;

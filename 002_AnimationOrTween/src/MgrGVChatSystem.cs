@@ -231,7 +231,7 @@ public class MgrGVChatSystem : MonoBehaviour
 	public void CallChatSystemWindow( E_CHATSYSTEM_TYPE eType )
 	{
 		// 既に画面が呼び出されている場合は呼ばない
-		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_WINDOW.CHAT_SYSTEM ) ;
+		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_SYSTEM ) ;
 
 		// This opens the chat window only when none is already open. Calling it again does nothing
 		// and does not switch to another tab.
@@ -250,7 +250,7 @@ public class MgrGVChatSystem : MonoBehaviour
 			paUI.m_eChatSystemType = eType;
 			
 			MgrWnd.CreateModal<GVWndChatSystem>(
-				new InfoWnd( (int)E_WINDOW.CHAT_SYSTEM , 0 , 0
+				new InfoWnd( (int)E_USER_CTRL.WND_CHAT_SYSTEM , 0 , 0
 					, GVWndChatSystem.CalcWidth() , GVWndChatSystem.CalcHeight() , cur_view )
 				{
 					PARAM = paUI ,
@@ -288,7 +288,7 @@ public class MgrGVChatSystem : MonoBehaviour
 		m_byType		= _data.TYPE;
 			m_byRecvType	= _data.RECVTYPE;
 
-		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_WINDOW.CHAT_SYSTEM ) ;
+		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_SYSTEM ) ;
 
 		// 全メニューが呼ばれた後
 		if( _chatSystem != null )
@@ -301,7 +301,7 @@ public class MgrGVChatSystem : MonoBehaviour
 			return true;
 		}
 
-		GVWndChatPrivate _chatPrivate = (GVWndChatPrivate)MgrWnd.Find( (int)E_WINDOW.CHAT_PRIVATE ) ;
+		GVWndChatPrivate _chatPrivate = (GVWndChatPrivate)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_PRIVATE ) ;
 
 		// プライベートメニューが呼ばれた後
 		if( _chatPrivate != null )
@@ -325,7 +325,7 @@ public class MgrGVChatSystem : MonoBehaviour
 			m_byRecvType	= _data.RECVTYPE;
 
 		// 画面更新
-		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_WINDOW.CHAT_SYSTEM ) ;
+		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_SYSTEM ) ;
 
 		if( _chatSystem != null )
 		{
@@ -366,7 +366,7 @@ public class MgrGVChatSystem : MonoBehaviour
 		//チャット種別ごとにメッセージ（MESSAGE_MAX分）セット
 		SetMessageOneType(_data.TYPE,_data.CHAT_SYSTEM_SENDER_ID,_data.CHAT_SYSTEM_CONTENT,_data.CHAT_SYSTEM_TIME,_data.CHAT_SYSTEM_READFLAG);
 
-		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_WINDOW.CHAT_SYSTEM ) ;
+		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_SYSTEM ) ;
 
 		// 全メニューが呼ばれた後
 		if( _chatSystem != null )
@@ -384,7 +384,7 @@ public class MgrGVChatSystem : MonoBehaviour
 			// The byte is cast straight to the enum. The check below treats 3 as the private log.
 			paUI.m_eChatSystemType = (E_CHATSYSTEM_TYPE)m_byRecvType;
 			MgrWnd.CreateModal<GVWndChatSystem>(
-				new InfoWnd( (int)E_WINDOW.CHAT_SYSTEM , 0 , 0
+				new InfoWnd( (int)E_USER_CTRL.WND_CHAT_SYSTEM , 0 , 0
 					, GVWndChatSystem.CalcWidth() , GVWndChatSystem.CalcHeight() , cur_view )
 				{
 					PARAM = paUI ,
@@ -404,7 +404,7 @@ public class MgrGVChatSystem : MonoBehaviour
 		if( m_byRecvType == 3 )
 		{
 			m_nChatPrivateNum = 0;
-			GVWndPlayerStatus windowStatus = (GVWndPlayerStatus)MgrWnd.Find( (int)E_WINDOW.PLAYER_STATUS );
+			GVWndPlayerStatus windowStatus = (GVWndPlayerStatus)MgrWnd.Find( (int)E_USER_CTRL.WND_PLAYER_STATUS );
 			if(windowStatus != null){
 				windowStatus.CreateAttensionBtn();//着信数確認
 			}
@@ -424,7 +424,7 @@ public class MgrGVChatSystem : MonoBehaviour
 		m_byType		= _data.TYPE;
 		m_byRecvType	= _data.TYPE;
 
-		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_WINDOW.CHAT_SYSTEM ) ;
+		GVWndChatSystem _chatSystem = (GVWndChatSystem)MgrWnd.Find( (int)E_USER_CTRL.WND_CHAT_SYSTEM ) ;
 
 		if( _chatSystem != null )
 		{

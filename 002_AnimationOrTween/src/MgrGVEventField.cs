@@ -1445,7 +1445,7 @@ public class MgrGVEventField : MonoBehaviour
 				break;
 			}
 
-			int nKindID = (int)E_SHIP_TYPE.HOSENISUTA;
+			int nKindID = 1;
 			// とりまてきとー(水色)
 			S_FIX_SHIP_BASE fixShipBase = MgrGVFix.FindDataShipBase(nKindID);
 			if (fixShipBase == null)

@@ -101,7 +101,7 @@ public class S_INFO_FLEET_COLLECTION {
 				continue;
 			} //if
 
-			arGroupID.Add(pFix.GROUP_ID);
+			arGroupID.Add((short)pFix.GROUP_ID);
 		} //foreach
 
 		foreach(int id in rAlbumList) {

@@ -596,7 +596,7 @@ public class MgrGVProtcol : MonoBehaviour {
 		
 		// 通信用アイコンウィンドウの生成
 		MgrWnd.CreateSubUI<GVWndNetStatus>( rInfo
-										  , MgrWnd.E_BASE.ANCHOR_CENTER
+										  , 75
 										  );
 	}
 	/// <summary>

@@ -566,7 +566,7 @@ public class MgrSystem : MonoBehaviour
 		/// </summary>
 		protected void CreateOvserveWindow ()
 		{
-				WndSysObserve wndObs = MgrWnd.CreateWindow<WndSysObserve> (new InfoWndRB ((int)MgrWnd.E_ANCHOR.TOP_RIGHT, 0, 0, 500, 50, null) {
+				WndSysObserve wndObs = MgrWnd.CreateWindow<WndSysObserve> (new InfoWndRB ((int)E_CTRL.SYS_OBSERVE, 0, 0, 500, 50, null) {
 						isKEEP_BETWEEN_SCENE = true
 				});
 		}

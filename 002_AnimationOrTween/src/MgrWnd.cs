@@ -2229,4 +2229,7 @@ public class MgrWnd : MonoBehaviour
                 TYPE.HasValue == other.TYPE.HasValue;
         }
     }
+
+    // 演出・メッセージ用サブUIのカメラ深度（演出の Emit と同じ）
+    public const int MSGBOX = 75;
 }

@@ -264,4 +264,12 @@ public class S_INFO_RAID_BOSS_LOG {
 		REMAIN_HP_25 = 4,
 		REMAIN_HP_00 = 8,
 	}
+
+	/// <summary>
+	/// 状態（STATE の値）
+	/// </summary>
+	public enum E_STATE {
+		DEFEAT_NO_REWARD = 2,	// 討伐済み 報酬受け取り待ち
+		DEFEAT_REWARD = 3,		// 討伐済み 報酬受け取り済み
+	}
 }

@@ -104,7 +104,7 @@ public class S_INFO_SEA_SEARCH
             if (nUnlockCnt < info.NEED_CNT) continue;
             // A row that lists the map bonus in both kinds still adds only one. Example: base 3
             // plus two reached rows with this bonus gives 5.
-            if (info.BONUS_KIND1 == E_BONUS.TREASURE_MAP_MAX || info.BONUS_KIND2 == E_BONUS.TREASURE_MAP_MAX)
+            if (info.BONUS_KIND1 == (int)E_BONUS.TREASURE_MAP_MAX || info.BONUS_KIND2 == (int)E_BONUS.TREASURE_MAP_MAX)
             {
                 nNum++;
             }
@@ -119,5 +119,14 @@ public class S_INFO_SEA_SEARCH
     {
         // Any nonzero towing status, both 1 and 2, shows the sea icon.
         return TOWING_STATUS > 0 ? E_SYS_ICON.CHART_TOW : E_SYS_ICON.CHART_MYSELF;
+    }
+
+    /// <summary>
+    /// 解除ボーナスの種別（S_FIX_TREASURE_UNLOCK_BONUS.BONUS_KIND1/2 の値）
+    /// </summary>
+    public enum E_BONUS
+    {
+        INVALID = 0,
+        TREASURE_MAP_MAX,   // 宝の地図の所持上限+1
     }
 }

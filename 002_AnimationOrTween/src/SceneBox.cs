@@ -29,7 +29,7 @@ public class SceneBox : SceneBase
 
         //装備施設・法具施設
         GVWPBoxView.E_MODE eMode = MgrGVApp.RESERVE_COM == E_COM_RESERVE.ENHANCE ?
-                                   GVWPBoxView.E_MODE.ENHANCE : GVWPBoxView.E_MODE.CHG_RANK;
+                                   GVWPBoxView.E_MODE.ENHANCE : GVWPBoxView.E_MODE.BOX_LOT;
         // The reservation is read and then cleared, so it applies to one entry into this scene
         // only.
         MgrGVApp.ClearReserve();

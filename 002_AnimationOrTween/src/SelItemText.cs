@@ -48,7 +48,7 @@ public	class	SelItemText	: SelItemBase
 			rY	= rParam.OFFSET_Y;
 
 			//	アイコン出すのが盛り込まれてるので
-			if( rParam.ITEM_ICON_ID != E_ICONS_1.NONE )
+			if( rParam.ITEM_ICON_ID != (int)E_SYS_ICON.INVALID )
 			{
 				IWIconSpr	rSubIcon	= new IWIconSpr( rParam.ITEM_ICON_ID,  rX,  rY, this );
 				MgrWnd.CreateSpr( rSubIcon );
@@ -111,7 +111,7 @@ public	class	SelItemText	: SelItemBase
 
 
 		//　サブアイコン
-		if ( (int)rParam.MODE == 0 &&  rParam.SUB_ICON_ID != E_ICONS_1.NONE )
+		if ( (int)rParam.MODE == 0 &&  rParam.SUB_ICON_ID != (int)E_SYS_BTN.INVALID )
 		{
 			// The sub icon uses a fixed ID, so the mouse handlers can swap it for its pushed
 			// variant.
@@ -168,7 +168,7 @@ public	class	SelItemText	: SelItemBase
 
 		// Both the old and new icons are destroyed before creating the new one, so the fixed IDs
 		// never collide.
-		if ( (int)rParam.MODE == 0 && rParam.SUB_PUSH_ICON_ID != E_ICONS_2.NONE && rParam.SUB_ICON_ID != E_ICONS_1.NONE )
+		if ( (int)rParam.MODE == 0 && rParam.SUB_PUSH_ICON_ID != (int)E_SYS_BTN.INVALID && rParam.SUB_ICON_ID != (int)E_SYS_BTN.INVALID )
 		{
 			MgrWnd.FindDestroy( ID_SPR_SUB );
 			MgrWnd.FindDestroy( ID_SPR_SUB_PUSH );
@@ -180,7 +180,7 @@ public	class	SelItemText	: SelItemBase
 	{
 		SelParamItemText rParam = GetParam<SelParamItemText>();
 
-		if ( (int)rParam.MODE == 0 && rParam.SUB_ICON_ID != E_ICONS_1.NONE && rParam.SUB_PUSH_ICON_ID != E_ICONS_2.NONE )
+		if ( (int)rParam.MODE == 0 && rParam.SUB_ICON_ID != (int)E_SYS_BTN.INVALID && rParam.SUB_PUSH_ICON_ID != (int)E_SYS_BTN.INVALID )
 		{
 			MgrWnd.FindDestroy( ID_SPR_SUB );
 			MgrWnd.FindDestroy( ID_SPR_SUB_PUSH );

@@ -491,8 +491,8 @@ public class ShipBase : MonoBehaviour
 			else 
 			{
 				// Sails of the other type are set square to the heading: +90 degrees about Y for
-				// W, -90 degrees otherwise.
-				if (swan.DIRECTION == SBC.E_SAIL_DIRECTION.W)
+				// LEFT, -90 degrees otherwise.
+				if (swan.DIRECTION == SBC.E_SAIL_DIRECTION.LEFT)
 				{
 					swan.TARGET = MathVector.RotY(_dir, 90);
 				} 

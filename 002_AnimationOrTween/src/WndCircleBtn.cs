@@ -85,8 +85,8 @@ public class WndCircleBtn : WndBtn
 			{wnd.SetColOpaque(bRecursive);}
 		}
 
-		// Returns only when the state is NONE, so an already opaque collider is disabled again.
-		if (m_eColState == E_COLLIDER_STATE.NONE) return;
+		// Returns when the collider is already opaque, as the base does.
+		if (m_eColState == E_COLLIDER_STATE.OPAQUE) return;
 		
 		SphereCollider col = GetComponent<SphereCollider>();
 		if (col != null)
