@@ -80,8 +80,8 @@ public class GVChildChartMission : ChildBase
         InfoWndLbl[] arLbl = new InfoWndLbl[MAX_TARGET_NUM];
 
         //　金、宝石は詳細表示なし
-        if (wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.JEWEL &&
-            wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER_NORMAL_NEW && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.JEWEL_NORMAL_NEW)
+        if (wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SEA_DOMINATION &&
+            wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT_2 && wk_sub_type != (int)E_WORLD_CHART_SUBJECT_TYPE.SEA_DOMINATION_2)
         {          
             // Rows are indexed by TARGET_RESULT, but arCheck and arLbl only hold MAX_TARGET_NUM
             // (6) entries, and SUBJECT_TARGET is read at the same index.
@@ -138,13 +138,13 @@ public class GVChildChartMission : ChildBase
             }
         }
         //拿点数対応
-        else if ( wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER || wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.SILVER_NORMAL_NEW  ) {
+        else if ( wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT || wk_sub_type == (int)E_WORLD_CHART_SUBJECT_TYPE.ENEMY_DEFEAT_2  ) {
             //　拿点済みを調べる
             int nCount = 0;
             // Only results equal to CLEAR are counted; for example, results {CLEAR, 0, CLEAR}
             // display a count of 2.
             for (int i = 0; i < param.TARGET_RESULT.Length; i++) {
-                if (param.TARGET_RESULT[i] == (int)E_CLEAR_TYPE.CLEAR) {
+                if (param.TARGET_RESULT[i] == 1) {
                     nCount++;
                 }
             }
@@ -181,7 +181,7 @@ public class GVChildChartMission : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem01 = null;
-        if (wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW) {
+        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
             objItem01 = new InfoWnd(0, 0, 64, 64, infoFrm);
             objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0,true);
         } else {
@@ -203,7 +203,7 @@ public class GVChildChartMission : ChildBase
 
         //　報酬アイテム情報
         InfoWnd objItem02 = null;
-        if ( wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW ) {
+        if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
             objItem02 = new InfoWnd(0, 0, 64, 64, infoFrm);
             objItem02.PARAM = new GVWPFFace(wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
         } else {
@@ -313,7 +313,7 @@ public class GVChildChartMission : ChildBase
                     {
                         // The sizer create function must match the PARAM type set above, face for
                         // crew items and still image otherwise.
-                        if (wk_item01.CATEGORY == (int)E_ITEM_CATEGORY.CREW)
+                        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                         {
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem01);
                         }
@@ -331,7 +331,7 @@ public class GVChildChartMission : ChildBase
                     m_Sizer.EndHorizontal();
                     m_Sizer.BeginHorizontal();
                     {
-                        if (wk_item02.CATEGORY == (int)E_ITEM_CATEGORY.CREW)
+                        if (wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                         {
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem02);
                         }

@@ -41,7 +41,7 @@ public class GVChildGridSalePoint : ChildGridBase
 		rInfo.PARAM_SUBUI = new WndParamSubUI( iItemPosX, iItemPosY, CalcGridShowWidth(), CalcGridShowHeight(), this, false );
 
 		// The list is kept so the arrow handlers can page it directly.
-		wndGVSelGridSalePoint = MgrWnd.CreateSubUI<GVSelGridSalePoint>(rInfo, S_INFO_UID.E_JOB_TYPE.NONE ) as GVSelGridSalePoint;
+		wndGVSelGridSalePoint = MgrWnd.CreateSubUI<GVSelGridSalePoint>(rInfo, 2 ) as GVSelGridSalePoint;
 
 		// One page holds m_nColMax * m_nRowMax items; for example 1x2 shows 2 items, and a third
 		// item brings the arrows.
@@ -113,7 +113,7 @@ public class GVChildGridSalePoint : ChildGridBase
 			int iPosX = -40;
 			int iPosY = (CalcItemHeight() * m_nRowMax) / 2 - 40;
 			iPosY = Mathf.Max(0, iPosY);
-			IWBtnBtn ii = new IWBtnBtn(ID_BTN_L, (int)FontIcon.TRI_L, iPosX, iPosY, this);
+			IWBtnBtn ii = new IWBtnBtn(ID_BTN_L, (int)E_SYS_BTN.GENERIC_ALLOW_L, iPosX, iPosY, this);
 
 			wb_l = MgrWnd.CreateBtn(ii);
 			wb_l.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 1.0f);
@@ -123,7 +123,7 @@ public class GVChildGridSalePoint : ChildGridBase
 			int iPosX = CalcItemWidth() * m_nColMax;
 			int iPosY = (CalcItemHeight() * m_nRowMax) / 2 - 40;
 			iPosY = Mathf.Max(0, iPosY);
-			IWBtnBtn ii = new IWBtnBtn(ID_BTN_R, (int)FontIcon.TRI_R, iPosX, iPosY, this);
+			IWBtnBtn ii = new IWBtnBtn(ID_BTN_R, (int)E_SYS_BTN.GENERIC_ALLOW_R, iPosX, iPosY, this);
 
 			wb_r = MgrWnd.CreateBtn(ii);
 			wb_r.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 1.0f);

@@ -98,14 +98,14 @@ public class GVChildListShipSkillProb : ChildListBase
 		pInfoWnd.PARAM = pSPList;
 		pInfoWnd.PARAM_SUBUI = new WndParamSubUI(x, y, w, fsizeH, this, false);
 
-		MgrWnd.CreateSubUI<GVSelListShipSkillProb>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListShipSkillProb>(pInfoWnd, 2);
 	}
 
 	////---------------------------------------------------------
 	/** スクロールバーの作成 */
 	protected override void MakeScroll()
 	{
-		MgrWnd.FindDestroy(ChildListBase.ID_SCROLL);
+		MgrWnd.FindDestroy(ID_SCROLL);
 		GVSPListShipSkillProb pSPList = GetParam<GVSPListShipSkillProb>();
 
 		// スクロールバーサイズ

@@ -64,7 +64,7 @@ public class GVChildListViewContents : ChildListBase
 	protected override void MakeScroll()
 	{
 		// Removing the bar before the check keeps a shortened list from showing an outdated one.
-		MgrWnd.FindDestroy(ChildListBase.ID_SCROLL);
+		MgrWnd.FindDestroy(ID_SCROLL);
 		GVSPListViewContents pSPList = this.GetParam<GVSPListViewContents>();
 
 		// スクロールバーサイズ
@@ -96,6 +96,6 @@ public class GVChildListViewContents : ChildListBase
 		pInfoWnd.PARAM         = pSPList;
 		pInfoWnd.PARAM_SUBUI   = new WndParamSubUI( x, y, w, fsizeH, this, false );
 
-		MgrWnd.CreateSubUI<GVSelListViewContents>(pInfoWnd, (int)WndBase.E_LAYER_SUBUI.TOP);
+		MgrWnd.CreateSubUI<GVSelListViewContents>(pInfoWnd, 2);
 	}
 }

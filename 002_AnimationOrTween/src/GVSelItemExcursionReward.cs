@@ -161,7 +161,7 @@ public class GVSelItemExcursionReward : SelItemBase
 
                     // Only resource items use the face icon with the item's image and POWER. Other
                     // items fall through to the generic reward icon.
-                    if (item.CATEGORY == (int)E_ITEM_TYPE.E_RESOURCE)
+                    if (item.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                     {
                         // リソース以外はアイテムの画像IDで正しく表示できないので考慮していない。
                         GVWndFFace.CreateFunc(new InfoWnd(X_ICON, Y_ICON, ICON_SIZE, ICON_SIZE, this) { PARAM = new GVWPFFace(item.IMAGE_ID, item.POWER, 0, 0, true, false) });
@@ -216,8 +216,8 @@ public class GVSelItemExcursionReward : SelItemBase
             // 報酬
             GVWndIconLblBtn btn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_RECV, 1, X_BTN, Y_BTN, REWARD_W, REWARD_H, rRoot) { PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD_BUTTON) });
 
-            // A NOT_ENOUGH_CLEARNUM state keeps the button visible but disabled.
-            if (param.STATE == GVSPItemExcursionReward.E_STATE.NOT_ENOUGH_CLEARNUM)
+            // A DISABLE state (clear count not reached) keeps the button visible but disabled.
+            if (param.STATE == GVSPItemExcursionReward.E_STATE.DISABLE)
             {
                 btn.SetEnable(false);
             }

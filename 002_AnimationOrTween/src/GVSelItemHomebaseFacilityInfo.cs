@@ -85,7 +85,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 		#region IconSprite
 
 		// 番号スプライト
-		int id = Util.IDXtoID(param.ID);
+		int id = Util.IDXtoID((int)param.ID);
 		int texno = 85;
 		IWBtnSpr icon = new IWBtnSpr(
 			texno,
@@ -119,7 +119,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 
 		// An empty status with no facility type is a free slot; any other row with no facility
 		// type is the home base itself.
-		if (param.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.EMPTY &&
+		if (param.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.INVALID &&
 		    param.FACILITY_TYPE == E_HOMEBASE_FACILITY_TYPE.INVALID) {
 			// 空き情報
 			MakeFacilityEmpty(param);
@@ -152,7 +152,7 @@ public class GVSelItemHomebaseFacilityInfo : SelItemBase {
 	public int GetIdentify() {
 		var param = GetParam<GVSPItemHomebaseFacilityInfo>();
 		if (param != null) {
-			return param.ID;
+			return (int)param.ID;
 		}
 		return 0;
 	}

@@ -60,7 +60,7 @@ public class GVWndAlbumPort : WndBase
         cbinfo.PARAM    = new GVWPComBtn( E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes( E_SYS_MES.Others_MSG_OTHERS_BONUS ) );
         GVWndComBtn.CreateFunc( cbinfo );
 
-        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_02 ) );
 
         // Commands are registered before base.OnCreate so the child windows created above can
@@ -86,14 +86,14 @@ public class GVWndAlbumPort : WndBase
     {
         switch ( _type )
         {
-            case ( int )GVChildListPort.E_COM.DETAIL:
+            case ( int )E_COMMAND_TYPE.LIST_SELECT:
                 {
                     int x = 171;
                     int y = 38;
                     InfoWnd info = new InfoWnd( ID_WND_PORT_INFO, x, y, GVChildPortInfo.CalcWidth(), GVChildPortInfo.CalcHeight()
                                                     , this );
                     info.PARAM      = _param;
-                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H );
+                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT );
 
                     MgrWnd.CreateModal<GVChildPortInfo>( info );
                 }
@@ -244,7 +244,7 @@ public class GVWndAlbumPort : WndBase
                     int h = GVChildAlbumBonus.CalcHeight();
                     InfoWnd info = new InfoWnd( ID_LIST_ALBUM_BONUS, x, y, w, h
                                                     , this );
-                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.GV_W, MgrSystem.GV_H, null, true );
+                    info.PARAM_SUBUI = new WndParamSubUI( 0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT, null, true );
                     // The panel is told it is showing the city album bonus.
                     info.PARAM      = E_ALBUM_TYPE.CITY;
 
@@ -280,7 +280,7 @@ public class GVWndAlbumPort : WndBase
                     if ( albumPortWnd != null )
                     {
                         albumPortWnd.Show();
-                        GVWndFooter wndFooter = MgrWnd.Find( ( int )E_WND_ID.FTR ) as GVWndFooter;
+                        GVWndFooter wndFooter = MgrWnd.Find( 16 ) as GVWndFooter;
                         // The footer guide text is set again because the bonus panel may have
                         // replaced it.
                         wndFooter.ChangeGuideMsg( MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_ALBUM_02 ) );

@@ -260,7 +260,7 @@ public class GVWndCateStorage : WndBase
 		// ----------------------------------------------------------------
 		// ガイドのメッセージを変更
 		// ----------------------------------------------------------------
-		GVWndFooter wcFooter = MgrWnd.Find((int)E_WND.FOOTER) as GVWndFooter;
+		GVWndFooter wcFooter = MgrWnd.Find(16) as GVWndFooter;
 		// The footer window is assumed to exist, since the result is used without a null check.
 		wcFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_BOX_GUIDE_EXPLAIN));
 
@@ -358,12 +358,12 @@ public class GVWndCateStorage : WndBase
 		switch(_type)
 		{
 		// データ更新
-		case (int)WE_NTFY.DATA:
+		case (int)GVChildCateStorage.E_COM.REBUILD:
 			UpdateDecideButton();
 			return true;
 
 		// デコ操作
-		case (int)WE_NTFY.RBTN:
+		case (int)GVChildCateStorage.E_COM.GET:
 		{
 			S_CAPTURE_TRADE_INFO captured	= _param as S_CAPTURE_TRADE_INFO;
 			if (captured == null)
@@ -443,7 +443,7 @@ public class GVWndCateStorage : WndBase
 		}
 
 		// マウスオーバー
-		case (int)WE_NTFY.OVERRAY:
+		case (int)GVChildCateStorage.E_COM.RESERVE:
 			return true;
 
 		default:
@@ -462,7 +462,7 @@ public class GVWndCateStorage : WndBase
 		switch(_type)
 		{
 		// データ更新
-		case (int)WE_NTFY.DATA:
+		case (int)GVChildCateShipInfo.E_COM.REBUILD:
 			UpdateDecideButton();
 			return true;
 
@@ -508,10 +508,10 @@ public class GVWndCateStorage : WndBase
 		}
 
 		// 右クリック
-		case (int)WE_NTFY.RBTN:
+		case (int)GVChildCateShipInfo.E_COM.GET:
 			return true;
 
-		case (int)WE_NTFY.OVERRAY:
+		case (int)GVChildCateShipInfo.E_COM.RESERVE:
 			return true;
 	
 		default:

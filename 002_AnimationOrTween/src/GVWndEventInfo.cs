@@ -275,7 +275,7 @@ public class GVWndEventInfo : WndBase {
 			}
 
 			// Outside an active event, show every server entry whose state is not NONE.
-			if( rInfo.GetState() == E_EVENT_STATE.NONE ) {
+			if( rInfo.GetState() == E_EVENT_STATE.INVALID ) {
 				continue;
 			}
 			
@@ -415,11 +415,11 @@ public class GVWndEventInfo : WndBase {
 		const float Y = 286;
 				
 		// 幅取得
-		int nW = MgrGVAtlas.WidthBtn( IM.E_BTN.BTN_BANNER_NEXT );
+		int nW = MgrGVAtlas.WidthBtn( (int)E_SYS_BTN.GENERIC_ALLOW_R );
 
 		// ボタン作る
 		IWBtnBtnR param = 
-			new IWBtnBtnR( ID_BTN_BUNNER_SWITCH, IM.E_BTN.BTN_BANNER_NEXT,	
+			new IWBtnBtnR( ID_BTN_BUNNER_SWITCH, (int)E_SYS_BTN.GENERIC_ALLOW_R,	
 							(int)(X - nW), (int)(Y), this );
 							
 		var wndBtn = MgrWnd.CreateCircleBtn( param );
@@ -680,7 +680,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndBeginnerEventView.CalcWidth();
 		int nH = GVWndBeginnerEventView.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.BEGINORDAER_VIEW, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_FIRST_CHARGE, nPosX, nPosY, nW, nH, ctrl);
 		MgrWnd.CreateWindow<GVWndBeginnerEventView>(rInfo);
 
 		return true;
@@ -883,7 +883,7 @@ public class GVWndEventInfo : WndBase {
 		if( rInfo != null ) {
 			// A campaign with a direct jump target sends BANNER_JUMP instead of opening the
 			// campaign window.
-			if( rInfo.JUMP_DIRECT != E_INFO_WND.INVALID ) {
+			if( rInfo.JUMP_DIRECT != E_EVENT_BANNER_JUMP.INVALID ) {
 
 				// 遷移命令
 				PostCommand( ID , (int)E_COM.BANNER_JUMP, rInfo.JUMP_DIRECT );
@@ -905,7 +905,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndToolCampaign.CalcWidth();
 		int nH = GVWndToolCampaign.CalcHeight();
 
-		InfoWnd rInfoWnd = new InfoWnd(WND.CAMPAIGN_VIEW, 0 , 0 , nW, nH , ctrl );
+		InfoWnd rInfoWnd = new InfoWnd((int)E_USER_CTRL.WND_TOOLCAMPAIGN, 0 , 0 , nW, nH , ctrl );
 		rInfoWnd.PARAM = nGroupID;
 		rInfoWnd.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 		// The sub-UI is offset by X_TOOLCAMPAIGN/Y_TOOLCAMPAIGN and is 40 taller than the window.
@@ -980,7 +980,7 @@ public class GVWndEventInfo : WndBase {
 	protected bool FUNC_CHILD_BUNNER( int _type , object _param ) {
 		switch (_type)
 		{
-		case (int)GVChildEventInfo.E_COM.JUMP:
+		case (int)GVChildEventInfo.E_COM.COMMAND:
 			{
 				S_INFO_EVENT rInfo = _param as S_INFO_EVENT;
 				if (rInfo == null)
@@ -1085,7 +1085,7 @@ public class GVWndEventInfo : WndBase {
 			int nW = GVWndDailyQuestInfo.CalcWidth();
 			int nH = GVWndDailyQuestInfo.CalcHeight();
 
-			InfoWnd rInfo = new InfoWnd(WND.TODAY_QUEST_INFO, nInitPosX, nInitPosY, nW, nH, ctrl);
+			InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_DAILY_QUEST, nInitPosX, nInitPosY, nW, nH, ctrl);
 
 			List<int> listId = new List<int>(rData.ID);
 			List<byte> listReward = new List<byte>(rData.DAILY_REWARD_ID);
@@ -1095,7 +1095,7 @@ public class GVWndEventInfo : WndBase {
 			MgrWnd.CreateWindow<GVWndDailyQuestInfo>(rInfo);
 			
 			// ウインドが移動するのでフッターの方もおとす。
-			MgrWnd.FindDestroy( (int) E_WND_ID.FOOTER );		
+			MgrWnd.FindDestroy( 16 );		
 			
 			// フッタ再生成
 			GVWndViewBase.CreateFooter( GVWndViewBase.E_VIEW_TYPE.MENU );
@@ -1135,7 +1135,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndExcursionTitle.CalcWidth();
 		int nH = GVWndExcursionTitle.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.EXPEDITION, nPosX, nPosY, nW, nH, this);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_EXCURSION_TITLE, nPosX, nPosY, nW, nH, this);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;
@@ -1306,7 +1306,7 @@ public class GVWndEventInfo : WndBase {
 	/// </summary>
 	/// <param name="bShow"></param>
 	protected void ChangeFooter( bool bShow ) {
-		GVWndFooter rFooter = MgrWnd.Find( (int) E_WND_ID.FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 
 		if( rFooter != null ) {
 
@@ -1329,7 +1329,7 @@ public class GVWndEventInfo : WndBase {
 		switch( _nType ) {
 		// When a child window closes and focus returns, rebuild the banners and restore the footer
 		// hidden in CB_EVENT_READY_S.
-		case (int)WndBase.E_COMMAND_TYPE.POP_ONECE:// 子ウィンドウを破棄し、フォーカスが戻った時
+		case (int)GVWndEventRanking.E_COM.NORMAL:// 子ウィンドウを破棄し、フォーカスが戻った時
 			NotifyRebuild();
 
 			ChangeFooter( true );
@@ -1420,7 +1420,7 @@ public class GVWndEventInfo : WndBase {
 		int nW = GVWndSeasonCP.CalcWidth();
 		int nH = GVWndSeasonCP.CalcHeight();
 
-		InfoWnd rInfo = new InfoWnd(WND.CP_SEASON, nPosX, nPosY, nW, nH, ctrl);
+		InfoWnd rInfo = new InfoWnd((int)E_USER_CTRL.WND_SEASON_CP, nPosX, nPosY, nW, nH, ctrl);
 		rInfo.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 
 		rInfo.PARAM = rData;

@@ -135,7 +135,7 @@ public class GVWndFriendView : GVWndViewBase
 		// ブロックリスト
 		MgrGVProtcol.RegCallBack(E_PROTO.BLOCK_LIST, CB_BLOCK_LIST_S);
 		// プロフィール.
-		RegCommand(ID_WND_PROFILE, FUNC_WND_PROFILE);
+		RegCommand((int)E_USER_CTRL.WND_PROFILE, FUNC_WND_PROFILE);
 
 		// 初期ウィンドウ開く.
 		OpenTransit(m_eTransit);
@@ -523,7 +523,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -546,7 +546,7 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 		// フレンドウィンドウ閉じ.
-		case WndBase.BUTTON_BACK:
+		case (int)GVWndFriend.E_COM.BEGINNER_INVITE:
 			// Closing the friend panel with back requests the invite data, so back flips between
 			// the friend list and the invite page; the callback is registered here rather than in
 			// OnCreate.
@@ -564,7 +564,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -586,7 +586,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -609,7 +609,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -633,7 +633,7 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 			// 初心者招待ウィンドウ閉じ.
-		case WndBase.BUTTON_BACK:
+		case (int)GVWndBeginnerInvite.E_COM.FRIEND:
 			// Back from the invite page requests the friend list, and CB_FRIEND_LIST_S switches
 			// the tab back to FRIEND.
 			MgrGVProtcol.Send(E_PROTO.FRIEND_LIST, new JSONPack());
@@ -649,7 +649,7 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_FIX:
+		case (int)E_COMMAND_TYPE.COMMAND:
 			// タブロック中だったら終了.
 			if (IsTabLock() == true)
 			{
@@ -766,7 +766,7 @@ public class GVWndFriendView : GVWndViewBase
 
 		int nX				= 6;
 		int nY				= 114;
-		InfoWnd _infoWnd	= new InfoWnd(ID_WND_PROFILE, nX, nY, GVWndProfileOther.CalcWidth(), GVWndProfileOther.CalcHeight(), this);
+		InfoWnd _infoWnd	= new InfoWnd((int)E_USER_CTRL.WND_PROFILE, nX, nY, GVWndProfileOther.CalcWidth(), GVWndProfileOther.CalcHeight(), this);
 		_infoWnd.ANIME_TYPE	= InfoWnd.E_OPEN_ANIME.EXPAND;
 		GVWPProfileOther p	= new GVWPProfileOther(rData, m_eCom);
 		_infoWnd.PARAM		= p;
@@ -783,8 +783,8 @@ public class GVWndFriendView : GVWndViewBase
 	{
 		switch (_type)
 		{
-		case WndBase.BUTTON_BACK:
-			MgrWnd.FindDestroy(ID_WND_PROFILE);
+		case (int)GVWndProfileOther.E_COM.CLOSE:
+			MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
 			// 前窓ロック解除と戻る音.
 			MgrWnd.CloseModal(true);
 			
@@ -814,7 +814,7 @@ public class GVWndFriendView : GVWndViewBase
 
 			// The guide message is reset for the list being returned to, since the profile window
 			// may have changed it.
-			GVWndFooter footer = MgrWnd.Find(WND_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			if (footer != null)
 			{
 				if (m_eTransit == E_TRANSIT.FRIEND)

@@ -83,7 +83,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		}
 
 		// 前を殺す
-		MgrWnd.FindDestroy( GVIDE.GWID.Guild_CommonInfo );
+		MgrWnd.FindDestroy( (int)E_USER_CTRL.WND_GUILD_COMMON );
 
 		// GVWGCommonInfo情報コンテナ
 		GVWGCommonInfo	stInfo	= new GVWGCommonInfo(
@@ -108,7 +108,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		int	nH	= GVWndGuildCommonInfo.CalcHeight();
 
 		// インフォ
-		InfoWnd	stWindow	= new InfoWnd( GVIDE.GWID.Guild_CommonInfo, 26, 118, nW, nH, this );
+		InfoWnd	stWindow	= new InfoWnd( (int)E_USER_CTRL.WND_GUILD_COMMON, 26, 118, nW, nH, this );
 
 		// パラメータ作成
 		stWindow.PARAM		= stInfo;
@@ -174,7 +174,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		{
 			// If the common-info window handles the packet itself, it owns the result, and the
 			// error check and redraw here are skipped.
-			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( GVIDE.GWID.Guild_CommonInfo ) as GVWndGuildCommonInfo;
+			GVWndGuildCommonInfo	rWnd	= MgrWnd.Find( (int)E_USER_CTRL.WND_GUILD_COMMON ) as GVWndGuildCommonInfo;
 			if( rWnd != null ){
 				if( rWnd.CallbackCommonInfo( _proto, _param ) ){
 					return true;
@@ -207,7 +207,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 		switch( nType ){
 
 			// 書き込み
-			case ( int )GVWndGuildBBS.E_COM.WRITE:{
+			case ( int )GVWndGuildBBS.E_COM.COMMENT:{
 				OpenCommentDialog();	// コメント開く
 			}
 			return true;
@@ -255,7 +255,7 @@ public class GVWndGuildInfoMenu : GVWndGuildMenuBase
 			return true;
 
 			// 送信
-			case ( int )GVChildGuildBBSComment.E_COM.POST:{
+			case ( int )GVChildGuildBBSComment.E_COM.SUBMIT:{
 				GVChildGuildBBSComment	stInput		= MgrWnd.Find<GVChildGuildBBSComment>( ID_WND_INPUT );
 				if( stInput == null ){
 					return true;

@@ -249,14 +249,14 @@ public class GVWndGuildView : GVWndViewBase {
 	static protected void CB_NOTICE_CHANGE_LEADER_Y( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_YES;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.APPROVAL_CHANGE_LEADER;
 		sData.PARAM = MgrGVPlayer.GUILD.LEADER_ID;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
 	static protected void CB_NOTICE_CHANGE_LEADER_N( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_NO;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.DENY_CHANGE_LEADER;
 		sData.PARAM = MgrGVPlayer.GUILD.LEADER_ID;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
@@ -266,7 +266,7 @@ public class GVWndGuildView : GVWndViewBase {
 	static protected void CB_NOTICE_CONFIRM( object _param )
 	{
 		var sData = new S_SEND_GUILD_ORGANIZE_DATA();
-		sData.COMMAND = (int)E_GUILD_COMMAND.NOTICE_CONFIRM;
+		sData.COMMAND = (int)E_GUILD_ORGANIZE_COM.CONFIRM_NOTICE;
 		MgrGVProtcol.Send( E_PROTO.GUILD_ORGANIZE,sData );
 	}
 
@@ -663,7 +663,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_ORGANIZE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -688,7 +688,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_BBS( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -707,7 +707,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_DONATE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndGuildMenuBase.E_COM.UPDATE:
 			m_bInvalidate = true;
 			m_bDestroyForce = true;
 			break;
@@ -718,7 +718,7 @@ public class GVWndGuildView : GVWndViewBase {
 	protected bool FUNC_WND_PROFILE( int _type, object _param )
 	{
 		switch( _type ){
-		case WndSubUI.CLOSE_REQUEST:
+		case (int)GVWndProfile.E_COM.CLOSE:
 			// Closing order: destroy the profile window, end the modal, release the lock, and then
 			// restore the organise window hidden in ShowProfileWnd.
 			MgrWnd.FindDestroy((int)ID_WND_PROFILE);

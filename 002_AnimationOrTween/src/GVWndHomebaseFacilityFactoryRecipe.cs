@@ -166,7 +166,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 		// --------------------------------------------
 		// ガイドメッセージ 解説を直接設定
 		// --------------------------------------------
-		GVWndFooter rFooter = MgrWnd.Find( (int)E_WND.COMMON_FOOTER ) as GVWndFooter;
+		GVWndFooter rFooter = MgrWnd.Find( 16 ) as GVWndFooter;
 		string strMsgGuide03 = MgrGVFix.GetMes( E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_WORK_02 );
 		// The guide text changes with the origin: entry from the menu is view only, and entry from
 		// the facility detail can start production.
@@ -429,7 +429,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 			// デベロップ更新は通信必要
 			S_SEND_HOMEBASE_ACTION_DATA rSend = new S_SEND_HOMEBASE_ACTION_DATA();
 			// The update request sends only the action type, with no sub type and no recipe ID.
-			rSend.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.UPDATE_USE_FACTORY;
+			rSend.ACTION_TYPE = (int)E_HOMEBASE_ACTION_TYPE.USE_FACTORY;
 
 			// 通信送信
 			MgrGVProtcol.Send( E_PROTO.HOMEBASE_ACTION, rSend );

@@ -86,7 +86,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 		// The footer is found by ID and cast with "as". If it is missing or of another type, the
 		// next line throws a NullReferenceException.
-		GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 		footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 
 		base.OnCreate();
@@ -317,7 +317,7 @@ public class GVWndHomebaseFacilityInfo : WndBase
 		{
 			GVSPItemHomebaseFacilityInfo info = (GVSPItemHomebaseFacilityInfo) _param;
 
-			if ( info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.EMPTY )
+			if ( info.FACILITY_STATUS == GVSPItemHomebaseFacilityInfo.E_FACILITY_STATUS.INVALID )
 			{
 				//!< 空地
 				// 施設数制限
@@ -360,19 +360,19 @@ public class GVWndHomebaseFacilityInfo : WndBase
 					int base_width = GVWndHomebaseFacilityDetailwithOfficer.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailwithOfficer.CalcHeight();
 					// This centres the detail window on screen, shifted down by the title height.
-					// For example, a width of 600 gives x = RESOLUTION_X_HALF - 300.
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					// For example, a width of 600 gives x = IMAGE_WIDTH / 2 - 300.
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetailwithOfficer>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 				else
 				{
 					// サブウィンドウセット
 					int base_width = GVWndHomebaseFacilityDetailBase.CalcWidth();
 					int base_height = GVWndHomebaseFacilityDetailBase.CalcHeight();
-					int basepos_x = MgrSystem.RESOLUTION_X_HALF - base_width / 2;
-					int basepos_y = MgrSystem.RESOLUTION_Y_HALF - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
-					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.RESOLUTION_X, MgrSystem.RESOLUTION_Y) });
+					int basepos_x = MgrSystem.IMAGE_WIDTH / 2 - base_width / 2;
+					int basepos_y = MgrSystem.IMAGE_HEIGHT / 2 - base_height / 2 + MgrWnd.WINDOW_TITLE_HEIGHT;
+					MgrWnd.CreateSubUI<GVWndHomebaseFacilityDetail>(new InfoWnd(ID_WND_FACILITY_INFO_DETAIL, basepos_x, basepos_y, base_width, base_height, this) { PARAM = info, PARAM_SUBUI = new WndParamSubUIC(0, 0, MgrSystem.IMAGE_WIDTH, MgrSystem.IMAGE_HEIGHT) });
 				}
 			}
 
@@ -434,14 +434,14 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	{
 		// Closing the detail window reverses the Hide and LockAdd done when it opened, then
 		// restores the footer guide that the sub window may have changed.
-		if(_type == WndEvent.WND_EVENT_RECIEVE_RESULT )
+		if(_type == (int)GVWndHomebaseFacilityDetailBase.E_COM.CLOSE )
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_INFO_DETAIL);
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -451,14 +451,14 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	//職人を使う施設メニュー画面終了
 	protected bool FUNC_WND_FACILITY_INFO_DETAIL_WITH_OFFICER(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RECIEVE_RESULT)
+		if (_type == (int)GVWndHomebaseFacilityDetailBase.E_COM.CLOSE)
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_INFO_DETAIL_WITH_OFFICER);
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -466,11 +466,11 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 		// RESULT_0 releases the lock and forwards the parameter to the parent without showing the
 		// list again.
-		if (_type == WndEvent.WND_EVENT_RESULT_0)
+		if (_type == (int)GVWndHomebaseView.E_COM.ADJUTANT)
 		{
 
 			MgrWnd.LockDel();
-			PostCommand(ID, WndEvent.WND_EVENT_RESULT_0, _param);
+			PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, _param);
 			return true;
 		}
 
@@ -479,14 +479,14 @@ public class GVWndHomebaseFacilityInfo : WndBase
 
 	protected bool FUNC_WND_FACILITY_BUILD_LIST(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RECIEVE_RESULT)
+		if (_type == (int)GVWndHomebaseFacilityBuildList.E_COM.CLOSE)
 		{
 			// サブウィンドウ閉じ
 			MgrWnd.FindDestroy(ID_WND_FACILITY_BUILD_LIST);
 			UpdateListForced();
 			MgrWnd.LockDel();
 			Show();
-			GVWndFooter footer = MgrWnd.Find(MgrWnd.ID_BASE_FOOTER) as GVWndFooter;
+			GVWndFooter footer = MgrWnd.Find((int)E_USER_CTRL.WND_FOOTER) as GVWndFooter;
 			footer.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_GUIDE_EQUIP_01));
 			return true;
 		}
@@ -496,10 +496,10 @@ public class GVWndHomebaseFacilityInfo : WndBase
 	//秘書艦を押したときの処理
 	protected bool FUNC_HOMEBASE_ADJUTANT(int _type, object _param)
 	{
-		if (_type == WndEvent.WND_EVENT_RESULT_0)
+		if (_type == (int)GVWndHomebaseView.E_COM.ADJUTANT)
 		{
 			// 4 is passed on as the parameter to the parent, which forwards it in turn.
-			PostCommand(ID, WndEvent.WND_EVENT_RESULT_0, 4);
+			PostCommand(ID, (int)GVWndHomebaseView.E_COM.ADJUTANT, 4);
 			return true;
 		}
 

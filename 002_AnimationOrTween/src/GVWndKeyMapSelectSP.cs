@@ -105,7 +105,7 @@ public class GVWndKeyMapSelectSP : WndBase
 			var info2 = MgrGVPlayer.KEYMAP_LIST.GetInfoFromID(id);
 			if (info2 == null) { continue; }
 			// キーマップ強化可能判定
-			if( info2.STATE != E_KEYMAP_STATE.DISABLED && info2.STATE != E_KEYMAP_STATE.ENABLE_GET ){
+			if( info2.STATE != E_KEYMAP_STATE.INVALID && info2.STATE != E_KEYMAP_STATE.ENABLE_GET ){
 				var sp2 = new GVSPItemKeyMap(info2);
 				spList.Add(sp2);
 			}
@@ -130,7 +130,7 @@ public class GVWndKeyMapSelectSP : WndBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
-			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.END, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.COMMAND, _param);
 		}
 
 		return false;
@@ -138,11 +138,11 @@ public class GVWndKeyMapSelectSP : WndBase
 
 	protected bool FUNC_CHILD_KEYMAP_LIST(int _type, object _param)
 	{
-		if (_type == (int)WndEvent.ENUM_WND_COMMAND.SELECT)
+		if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// The selection is passed up to this window's handler with the same parameter, so the
 			// owner decides what improving the map means.
-			PostCommand(ID, (int)WndEvent.ENUM_WND_COMMAND.SELECT, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.LIST_SELECT, _param);
 		}
 
 		return false;

@@ -159,7 +159,7 @@ public class GVWndPointMall : WndBase
 	{
 		// A reserved shop request wins over the default choice, and it is cleared so it applies
 		// only to this opening.
-		if (MgrGVApp.RESERVE_COM != E_COM_RESERVE.NONE)
+		if (MgrGVApp.RESERVE_COM != E_COM_RESERVE.INVALID)
 		{
 			if (MgrGVApp.RESERVE_COM == E_COM_RESERVE.POINT_MALL)
 			{
@@ -319,7 +319,7 @@ public class GVWndPointMall : WndBase
 			footer_msg = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_POINTMALL_GUIDE);
 		}
 		// The footer may be absent, and then the guide message is simply skipped.
-		GVWndFooter footer = MgrWnd.Find((int)E_WND.FOOTER) as GVWndFooter;
+		GVWndFooter footer = MgrWnd.Find(16) as GVWndFooter;
 		if (footer != null)
 		{
 			footer.ChangeGuideMsg(footer_msg);
@@ -349,7 +349,7 @@ public class GVWndPointMall : WndBase
 
 	protected virtual bool FUNC_CHILD_GRID(int _type, object _param)
 	{
-		if ((int)E_COMMAND_TYPE.DECIDE == _type)
+		if ((int)E_COMMAND_TYPE.GRID_SELECT == _type)
 		{
 			S_INFO_POINT_MALL rParam = _param as S_INFO_POINT_MALL;
 			if (rParam == null)

@@ -2230,6 +2230,13 @@ public class MgrWnd : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Height of the band between the top of the screen and the view bodies. A 450-high window
+    /// centred on the 600-high screen (y 75) and moved down by it starts at y 113, where the
+    /// view bodies begin.
+    /// </summary>
+    public const int WINDOW_TITLE_HEIGHT = 38;
+
     // 演出・メッセージ用サブUIのカメラ深度（演出の Emit と同じ）
     public const int MSGBOX = 75;
 }
