@@ -3165,4 +3165,14 @@ public	class	CameraSea : CameraBase
 		OTHER_03,
 		MAX,
 	}
+
+	/// <summary>
+	/// 視点と注視点の高さの差（デバッグ表示用）. nUpper に視点、nUnder に注視点の高さを返す.
+	/// </summary>
+	public float GetPosSub_Y( out int nUpper, out int nUnder )
+	{
+		nUpper	= (int)m_vPos.y;
+		nUnder	= (int)m_vRef.y;
+		return m_vPos.y - m_vRef.y;
+	}
 }
