@@ -2236,4 +2236,7 @@ public class MgrWnd : MonoBehaviour
     /// view bodies begin.
     /// </summary>
     public const int WINDOW_TITLE_HEIGHT = 38;
+
+    // 演出・メッセージ用サブUIのカメラ深度（演出の Emit と同じ）
+    public const int MSGBOX = 75;
 }
