@@ -87,6 +87,14 @@ public class GVChildCateCookingDetail : ChildBase {
 	}
 
 	/// <summary>
+	/// GVChildCateCookingSauceUsed に渡すリストの添字
+	/// </summary>
+	public enum E_SAUCE_ID
+	{
+		KIND,
+	}
+
+	/// <summary>
 	/// ステート
 	/// </summary>
 	public enum E_STATES
@@ -374,7 +382,7 @@ public class GVChildCateCookingDetail : ChildBase {
 
 				//即時終了
 				GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_FINISH, 1,X_BTN_FINISH,Y_BTN_FINISH,W_BTN_FINISH_SIZE,H_BTN_FINISH_SIZE, this){
-						PARAM			= (int)MainMenuArgScript.E_FUNC.CATE_COOKING_FINISH ,	//料理即時終了
+						PARAM			= 47 ,	//料理即時終了
 						 TITLE			= MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_COOKING_FINISH_NOW_BUTTON),
 				});
 

@@ -45,7 +45,7 @@ public class GVChildChangeSymbolColor : ChildBase
         for (int idx=0; idx < m_rParam.PARTS.Length; ++idx)
         {
             S_FIX_SHIP_PARTS data = MgrGVFix.FindDataShipParts( m_rParam.PARTS[idx] );
-            if (data.KIND == (int)S_FIX_SHIP_PARTS.KindIndex.SYMBOL)
+            if (data.KIND == (int)E_SHIP_EQUIPMENT_KIND.SYMBOL)
             {
                 m_nPartID = data.ID;
             }

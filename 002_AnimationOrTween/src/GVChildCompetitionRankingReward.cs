@@ -295,7 +295,7 @@ public class GVChildCompetitionRankingReward : WndBase
     protected bool FUNC_BTN_REWARD_GET(int _type, object _param)
     {
         // Only a touch callback sends the claim; the reply arrives later in CB_REWARD_GET_S.
-        if (_type == (int)MgrWnd.E_CB_TYPE.IW_CB_TYPE_SLAVE_FUNC_TOUCH) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             MgrGVProtcol.RegCallBack(
                 E_PROTO.COMPETITION_REWARD_GET,
                 CB_REWARD_GET_S,
@@ -313,7 +313,7 @@ public class GVChildCompetitionRankingReward : WndBase
 	//閉じる
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if (_type == (int)MgrWnd.E_CB_TYPE.BTN_CB_TYPE_SLAVE_TOUCH_END) {
+        if (_type == (int)E_COMMAND_TYPE.COMMAND) {
             MgrWnd.CloseModal(true);
             return true;
         }
@@ -431,7 +431,7 @@ public class GVChildCompetitionRankingReward : WndBase
                                                                                     )
                                                                 };
 
-            MgrWnd.CreateSubUI<GVChildCompetitionRewardDisp>(iwbg, (int)E_UI_LAYER.MODAL_0);
+            MgrWnd.CreateSubUI<GVChildCompetitionRewardDisp>(iwbg, WndParamSubUI.DEPTH_NORMAL);
         }
 
         return true;

@@ -57,7 +57,7 @@ public class GVChildDeptItemInfo : ChildBase
 
             // Items of this resource category are drawn with a face graphic using their image and
             // power; others use a plain item sprite.
-            if (fitem.CATEGORY == (int)DefGVResource.E_RESOURCE_KIND.RKIND_FPSTONE) {
+            if (fitem.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
                 bgItemSpr          =   new InfoWnd(X_SPR, Y_SPR, W_SPR, H_SPR, this);
                 bgItemSpr.PARAM    =   new GVWPFFace(fitem.IMAGE_ID, fitem.POWER, 0, 0,
                                             true, false, E_BATTLE_SIDE.INVALID);

@@ -725,7 +725,7 @@ public class GVChildDeptSettings : ChildBase
 	/// <summary>ボタン：装備変更の結果(親が呼ばれたい).</summary>
 	protected bool FUNC_WND_CHANGE_ITEM( int _type, object _param )
 	{
-		if ( _type == (int)GVChildItemEquip.E_COM.EQUIP )
+		if ( _type == (int)GVWndDeptChangeItem.E_COM.DECIDE )
 		{
 			// The result list replaces the local item list and is also pushed to the player's
 			// equipment. The refresh then happens on the next Update.
@@ -766,13 +766,13 @@ public class GVChildDeptSettings : ChildBase
 		{
 			// Back and close are handled the same way: release the lock, remove the info window
 			// and show this window again.
-			case (int)GVChartChildBtlInfo.E_COM.INFO_BACK:
+			case (int)GVWndBtlConfirm.E_COM.DEPT_CANCEL:
 				MgrWnd.LockDel();
 				MgrWnd.FindDestroy( ID_WND_BTLINFO );
 				Show();
 				return true;
 
-			case (int)GVChartChildBtlInfo.E_COM.INFO_CLOSE:
+			case (int)GVWndBtlConfirm.E_COM.ESCAPE:
 				MgrWnd.LockDel();
 				MgrWnd.FindDestroy( ID_WND_BTLINFO );
 				Show();

@@ -92,9 +92,9 @@ public class GVChildDisposeTreasureMapPopup : ChildBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
-			// The command is posted before the modal closes, so the field map view receives the
+			// The command is posted before the modal closes, so the parent receives the
 			// map param first.
-			PostCommand(ID, (int)GVCFieldMapView.E_CMD.DELETE_MAP_EXEC, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.YESNO_YES, _param);
 			MgrWnd.CloseModal(true);
 			return true;
 		}
@@ -108,7 +108,7 @@ public class GVChildDisposeTreasureMapPopup : ChildBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
-			PostCommand(ID, (int)GVCFieldMapView.E_CMD.DELETE_MAP_CANCEL, _param);
+			PostCommand(ID, (int)E_COMMAND_TYPE.YESNO_NO, _param);
 			MgrWnd.CloseModal(true);
 			return true;
 		}

@@ -171,4 +171,9 @@ public class GVChildGridOfficer : ChildGridBase
 			if( false == float.IsNaN(fVal) )rScr.SetSliderValue( fVal );
 		}
 	}
+
+	// GVChildListCharaBring が読む GVSPGridOfficer.FLAG の選択モード (GVWndCharaAwake はターゲット一覧に 4104, 素材一覧に 8216 を渡す).
+	public const int FLAG_SELECT_MODE_MULTI = 256;		// チェックボックス配置 (GVSelItemOfficer の FLAG_CHECK)
+	public const int FLAG_SELECT_MODE_TARGET = 4096;	// ターゲット指定
+	public const int FLAG_SELECT_MODE_MATERIAL = 8192;	// 素材選択
 }

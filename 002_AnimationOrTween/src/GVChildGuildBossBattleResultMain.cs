@@ -100,7 +100,7 @@ public class GVChildGuildBossBattleResultMain : WndBase
 		// finishes setup.
 		MakeEnemyInfoForEvent();
 
-		INIT_INFO.COMMON_TYPE = E_COMMON_WND_TYPE.COMMON_WINDOW;
+		INIT_INFO.COMMON_TYPE = InfoWnd.E_COMMON_WND_TYPE.COMMON_WINDOW;
 
 		int close_x = GVWndComBtn.ComX(CalcWidth(), (int)E_SYS_BTN.GENERIC_DECO);
 		int close_y = GVWndComBtn.ComY(CalcHeight());

@@ -155,7 +155,7 @@ public class GVChildHomebaseFacilityFactoryRecipeRestrictionSP : ChildBase
 			S_INFO_HOMEBASE_FACILITY rInfo = MgrGVPlayer.HOMEBASE.GetFacilityByType(E_HOMEBASE_FACILITY_TYPE.FACTORY);
 			// If the factory is already working, the label becomes the finish time and shows the
 			// running recipe's end time instead of this recipe's time.
-			if (rInfo != null && rInfo.STATUS == (uint)E_FACILITY_STATUS.WORKING) {
+			if (rInfo != null && rInfo.STATUS == (uint)E_HOMEBASE_FACILITY_STATUS.WORKING) {
 				strConstTimeLabel = MgrGVFix.GetMes(E_SYS_MES.Homebase_MSG_HOMEBASE_BUILD_FINISHTIME);
 				strConstTime = Util.DateToBonus(Util.StrToDate(MgrGVPlayer.HOMEBASE.FACTORY_WORK_RECIPE.WORK_END_TIME));
 			} else {

@@ -189,7 +189,7 @@ public class GVChildLadderPVPPoint : ChildBase
 			//ボタン
 			MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_RECOVER, 1, POS_DP_TSpan+WndBase.MHX, add_wy-2, POS_RECOVER_W, POS_RECOVER_H, pBaseWnd)
 			{
-				PARAM = GVCPTargetParam.E_PRIFILE_TARGET.MY_STATUS_VPOINT_RECOVER,
+				PARAM = 47,
 				TITLE = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER),
 			});
 
@@ -528,7 +528,7 @@ public class GVChildLadderPVPPoint : ChildBase
 		MgrGVProtcol.RegCallBack(E_PROTO.EVENT_ACTION, CB_EVENT_ACTION_S);
 		
 		S_SEND_EVENT_ACTION_DATA eadata = new S_SEND_EVENT_ACTION_DATA();
-		eadata.ACTION = (byte)E_EVENT_MODE.EVENT_END;
+		eadata.ACTION = (byte)E_EVENT_ACTION.BACK;
 		// The event id is narrowed to 16 bits for the request, so ids above 65535 would wrap.
 		eadata.EVENT_ID = (ushort)id;
 		
@@ -549,7 +549,7 @@ public class GVChildLadderPVPPoint : ChildBase
 		MgrGVPlayer.STATUS.SetDrivePoint(data.GET_SYNC_DP());
 		
 		//選択リストのシーン番号が"シーン"だった場合は終了したのでロビーへをダイアログを閉じてロビー画面に推移
-		if(data.ACTION_ID == (int)E_EVENT_MODE.EVENT_END)
+		if(data.ACTION_ID == (int)E_EVENT_ACTION.BACK)
 		{
 			// The lobby is reloaded only when the server confirms the end action.
 			MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);

@@ -176,7 +176,7 @@ public class GVChildMarketBuy : ChildBase
 		}
 		
 		// 詳細ボタン
-		GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_DETAIL, (int)E_GV_ICON_KIND.DETAIL, X_DETAIL_BTN, Y_DETAIL_BTN, W_DETAIL_BTN, H_DETAIL_BTN, this) {PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DETAIL)});
+		GVWndIconLblBtn.CreateFunc(new IWBtnBtn(ID_BTN_DETAIL, (int)E_SYS_BTN.GENERIC_BLOCK, X_DETAIL_BTN, Y_DETAIL_BTN, W_DETAIL_BTN, H_DETAIL_BTN, this) {PARAM = 0, TITLE = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DETAIL)});
 		RegCommand(ID_BTN_DETAIL, new CmdTable(FUNC_BTN_DETAIL));
 
 		// 詳細ウィンドウ

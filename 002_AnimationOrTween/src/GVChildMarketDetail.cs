@@ -153,7 +153,7 @@ public class GVChildMarketDetail : WndBase
 		MakeSystemInfo();
 		
 		// 閉じるボタン
-		IWBtnBtnR btn = new IWBtnBtnR(ID_CLOSE_BTN, (int)E_TFUNC_ICON_KIND.POPUP_CLOSE, -33, -27, 57, 60, this);
+		IWBtnBtnR btn = new IWBtnBtnR(ID_CLOSE_BTN, (int)E_SYS_BTN.CLOSE, -33, -27, 57, 60, this);
 		MgrWnd.CreateBtn(btn);
 		RegCommand(ID_CLOSE_BTN, new CmdTable(FUNC_CLOSE_BTN));
 	}
@@ -194,7 +194,7 @@ public class GVChildMarketDetail : WndBase
 			nGoodsFashion = (int)MgrGVPlayer.FASHION.GetFashionGood(nPortStart);
 
 			// アイコン
-			IWIconSpr iwIcon = new IWIconSpr(ID_ICON, (int)E_GV_ICON_KIND.TODAY_PORT_RECOMEND, X_ICON, Y_ICON, 160, 35, this);
+			IWIconSpr iwIcon = new IWIconSpr(ID_ICON, 168, X_ICON, Y_ICON, 160, 35, this);
 			MgrWnd.CreateSpr(iwIcon);
 		}
 		
@@ -228,7 +228,7 @@ public class GVChildMarketDetail : WndBase
 		nullCp.SetColor(DefsCol.CP, true);
 		
 		// 戦闘力アイコン作成
-		IWIconSpr iwCp = new IWIconSpr((int)E_GV_ICON_KIND.STATUS_CP_MAX, 10, 7, 23, 23, nullCp);
+		IWIconSpr iwCp = new IWIconSpr(54, 10, 7, 23, 23, nullCp);
 		MgrWnd.CreateSpr(iwCp);
 		
 		// 戦闘力ラベル

@@ -638,7 +638,7 @@ public class GVChildMiddleDetailQuestInfo : ChildBase
 						AddToList( rConditionDict, E_CONDITION_TYPE.KEYMAP_GET, rFixSea.NAME );
 					}
 				}
-				else if( rInfoKeyMap.STATE >= E_KEYMAP_STATE.REPORTING )
+				else if( rInfoKeyMap.STATE >= E_KEYMAP_STATE.ENABLE_SURVEY )
 				{
 					if( rInfoKeyMap.POINT < rFixSubject.NEED_POINT )
 					{

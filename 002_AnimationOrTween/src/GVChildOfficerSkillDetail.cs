@@ -220,7 +220,7 @@ public class GVChildOfficerSkillDetail : ChildBase
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
         // Only the release event closes the modal; other button events return false.
-        if(_type == (int)DefsGUI.E_BTN_TYPE.UP)
+        if(_type == (int)E_COMMAND_TYPE.RELEASE)
         {
             // ウィンドウ閉じる
             MgrWnd.CloseModal(false);
@@ -285,9 +285,9 @@ public class GVChildOfficerSkillDetail : ChildBase
         if(effectData == null) return null;
 
         string output = string.Empty;
-        // Slots are walked in index order up to E_SKILL_EXTRA_FREE.NUM, and the same index selects
+        // Slots are walked in index order up to S_FIX_SKILL_EFFECT.NUM_EXTRA_VALUE, and the same index selects
         // the message ID, the extra type and the extra value.
-        for(int i = 0;i < (int)E_SKILL_EXTRA_FREE.NUM;++ i)
+        for(int i = 0;i < S_FIX_SKILL_EFFECT.NUM_EXTRA_VALUE;++ i)
         {
             // A zero message ID marks an unused slot; skipping it keeps the slot's extra type and
             // value from being read.

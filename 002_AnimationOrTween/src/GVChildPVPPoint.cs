@@ -395,7 +395,7 @@ public class GVChildPVPPoint : ChildBase {
 
         MgrGVProtcol.RegCallBack(E_PROTO.EVENT_ACTION, CB_EVENT_ACTION_S);
         S_SEND_EVENT_ACTION_DATA rSend = new S_SEND_EVENT_ACTION_DATA();
-        rSend.ACTION = (int)GVProtcolJson.EVENT_ACTION_RECV.STOP;
+        rSend.ACTION = (byte)E_EVENT_ACTION.BACK;
         rSend.EVENT_ID = (ushort)eventId;
         MgrGVProtcol.Send(E_PROTO.EVENT_ACTION, rSend);
     }
@@ -413,9 +413,9 @@ public class GVChildPVPPoint : ChildBase {
         //! イベント終了につきロビーへリロード
         MgrGVPlayer.FLEET.Init(rRecv.GET_FLEET());
         MgrGVPlayer.STATUS.SetDrivePoint(rRecv.GET_SYNC_DP());
-        if (rRecv.ACTION_ID == (int)GVProtcolJson.EVENT_ACTION_RECV.STOP)
+        if (rRecv.ACTION_ID == (int)E_EVENT_ACTION.BACK)
         {
-            // Only a confirmed STOP reloads the scene; other replies just update the stored data.
+            // Only a confirmed BACK (leave) reloads the scene; other replies just update the stored data.
             MgrScene.SetNextReload(6);
         }
 

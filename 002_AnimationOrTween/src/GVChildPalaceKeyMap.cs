@@ -125,7 +125,12 @@ public class GVChildPalaceKeyMap : ChildBase
         /// <summary>
         /// 18
         /// </summary>
-        KEYMAP_UR_SCOUT
+        KEYMAP_UR_SCOUT,
+
+        /// <summary>
+        /// 19
+        /// </summary>
+        JIRENSEKI_SWAP
     };
 
     private const int NPC_ID = 3070;		// NPCID
@@ -723,7 +728,7 @@ public class GVChildPalaceKeyMap : ChildBase
             Show();
             return true;
         }
-        else if (_type == (int)WndBase.E_CALLBACK_TYPE.PARAM_SAETE)
+        else if (_type == (int)E_PALACE_COMMAND.KEYMAP_BONUS_REBUILD)
         {
             // 達成報告
             MgrWnd.FindDestroy(ID_WND_BONUS);
@@ -731,7 +736,7 @@ public class GVChildPalaceKeyMap : ChildBase
 
             return true;
         }
-        else if (_type == (int)WndBase.E_CALLBACK_TYPE.SELECT)
+        else if (_type == (int)E_COMMAND_TYPE.LIST_SELECT)
         {
             // Only one of the list and the detail window is open at a time; selecting in the list
             // replaces it with the detail.
@@ -743,7 +748,7 @@ public class GVChildPalaceKeyMap : ChildBase
 
             return true;
         }
-        else if (_type == (int)WndBase.E_CALLBACK_TYPE.CHILD_RECREATE)
+        else if (_type == (int)E_PALACE_COMMAND.KEYMAP_SUBJECT_REBUILD)
         {
             MgrWnd.FindDestroy(ID_WND_SUBJECT);
             MgrWnd.FindDestroy(ID_WND_SUBJECT_DETAIL);
@@ -755,7 +760,7 @@ public class GVChildPalaceKeyMap : ChildBase
 
             return true;
         }
-        else if (_type == (int)WndBase.E_CALLBACK_TYPE.JIRENSEKI_SWAP)
+        else if (_type == (int)E_PALACE_COMMAND.JIRENSEKI_SWAP)
         {
             MgrWnd.FindDestroy(ID_WND_SUBJECT);
             MgrWnd.FindDestroy(ID_WND_SUBJECT_DETAIL);

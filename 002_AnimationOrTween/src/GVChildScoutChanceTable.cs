@@ -198,9 +198,9 @@ public class GVChildScoutChanceTable : WndBase
 		float[] nAvailableProb = new float[RARE_ICON_NUM];
 		IWIconSpr[] rareIcon = new IWIconSpr[RARE_ICON_NUM];
 		InfoWndLbl[] probLbl = new InfoWndLbl[RARE_ICON_NUM];
-		// Walks ranks from RANK_R down to 1, skipping zero-probability ranks, and keeps at most
+		// Walks ranks from S_ULTRARARE down to 1, skipping zero-probability ranks, and keeps at most
 		// RARE_ICON_NUM entries.
-		for( int iRank=(int)E_SCOUT_RANK.RANK_R ; iRank>0 ; iRank-- ){
+		for( int iRank=(int)E_OFFICER_RANK.S_ULTRARARE ; iRank>0 ; iRank-- ){
 			int nRankProb = probTable.TOTAL_PROB[iRank];
 			
 			if( nRankProb > 0 ){
@@ -268,7 +268,7 @@ public class GVChildScoutChanceTable : WndBase
 		float[] nAvailableProb = new float[RARE_ICON_NUM];
 		IWIconSpr[] rareIcon = new IWIconSpr[RARE_ICON_NUM];
 		InfoWndLbl[] probLbl = new InfoWndLbl[RARE_ICON_NUM];
-		for( int iRank=(int)E_SCOUT_RANK.RANK_R ; iRank>0 ; iRank-- ){
+		for( int iRank=(int)E_OFFICER_RANK.S_ULTRARARE ; iRank>0 ; iRank-- ){
 			int nRankProb = fixscout.GetProb(iRank);
 
 			if( nRankProb > 0 ){
@@ -471,7 +471,7 @@ public class GVChildScoutChanceTable : WndBase
 		MgrWnd.FindDestroy(ID_SPR_RARE3);
 		MgrWnd.FindDestroy(ID_INF_RARE3);
 		
-		for( int iRank=(int)E_SCOUT_RANK.RANK_R ; iRank>0 ; iRank-- ){
+		for( int iRank=(int)E_OFFICER_RANK.S_ULTRARARE ; iRank>0 ; iRank-- ){
 			// Each visible slot gets a fixed ID so the next refresh can find and delete it.
 			if( numValid == 0 ){
 				nKeyRareIcon = ID_SPR_RARE1;

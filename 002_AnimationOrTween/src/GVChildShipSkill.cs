@@ -177,7 +177,7 @@ public class GVChildShipSkill : ChildBase
         int nCost = 0;
 
         // 全スキル表示
-        for (int i = 0; i < DefsGameRuleConstants.CONT_SHIP_SKILL; i++)
+        for (int i = 0; i < DefsLimit.DATA_MAX_SHIP_SKILL; i++)
         {
             // スキルデータ
             S_FIX_SHIP_SKILL data_skill = MgrGVFix.FindDataShipSkill(data_ship_list.SHIP_SKILL_ID[i]);
@@ -235,16 +235,16 @@ public class GVChildShipSkill : ChildBase
                     InfoWndLbl info_lbl_skill_exp_s = new InfoWndLbl(data_skill.SKILL_EXPALIN, DefsCol.UI,
                                                         X_SKILL_EXPLAIN, Y_SKILL_EXPLAIN + nOffset, MgrSystem.FS_W16,
                                                         this);
-                    GVWndTextArea.CreateFunc(info_lbl_skill_exp_s)
-                        .PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+                    info_lbl_skill_exp_s.PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+                    GVWndTextArea.CreateFunc(info_lbl_skill_exp_s);
                     break;
                 case GVCPShipSkill.E_MODE.ORGANIZE:
                     // サイズが異なる.
                     InfoWndLbl info_lbl_skill_exp_m = new InfoWndLbl(data_skill.SKILL_EXPALIN, DefsCol.UI,
                                                         X_SKILL_EXPLAIN, Y_SKILL_EXPLAIN + nOffset, MgrSystem.FS_W14,
                                                         this);
-                    GVWndTextArea.CreateFunc(info_lbl_skill_exp_m)
-                        .PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+                    info_lbl_skill_exp_m.PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+                    GVWndTextArea.CreateFunc(info_lbl_skill_exp_m);
                     break;
             }
             nOffset = nOffset + nHeight;
@@ -273,9 +273,9 @@ public class GVChildShipSkill : ChildBase
         // 全スキル表示
         int nTotalSkillPoint = 0;
         // The array initializer lists exactly three IDs, so this compiles only while
-        // CONT_SHIP_SKILL equals 3.
-        int[] shipSkills = new int[DefsGameRuleConstants.CONT_SHIP_SKILL] { cp.BORROW.SKILL_ID1, cp.BORROW.SKILL_ID2, cp.BORROW.SKILL_ID3 };
-        for (int i = 0; i < DefsGameRuleConstants.CONT_SHIP_SKILL; i++)
+        // DATA_MAX_SHIP_SKILL equals 3.
+        int[] shipSkills = new int[DefsLimit.DATA_MAX_SHIP_SKILL] { cp.BORROW.SKILL_ID1, cp.BORROW.SKILL_ID2, cp.BORROW.SKILL_ID3 };
+        for (int i = 0; i < DefsLimit.DATA_MAX_SHIP_SKILL; i++)
         {
             // スキルデータ
             S_FIX_SHIP_SKILL data_skill = MgrGVFix.FindDataShipSkill(shipSkills[i]);
@@ -324,8 +324,8 @@ public class GVChildShipSkill : ChildBase
             InfoWndLbl info_lbl_skill_exp_m = new InfoWndLbl(data_skill.SKILL_EXPALIN, DefsCol.UI,
                                                 X_SKILL_EXPLAIN, Y_SKILL_EXPLAIN + nOffset, MgrSystem.FS_W16,
                                                 this);
-            GVWndTextArea.CreateFunc(info_lbl_skill_exp_m)
-                .PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+            info_lbl_skill_exp_m.PARAM = new GVWPTextArea(SKILL_TEXT_AREA, -20);
+            GVWndTextArea.CreateFunc(info_lbl_skill_exp_m);
 
             // The borrow layout always uses the 84px pitch, the same as ORGANIZE mode.
             nOffset = nOffset + nHeight;

@@ -116,8 +116,8 @@ public class GVChildTradeResult : ChildBase
 		// ---------------------------------
 
 		// 立体格子
-		IWIconSpr infoSprL = new IWIconSpr(ICONSPR.BG_TITLE_L, 52, 19, this);
-		IWIconSpr infoSprR = new IWIconSpr(ICONSPR.BG_TITLE_R, 312, 19, this);
+		IWIconSpr infoSprL = new IWIconSpr((int)E_SYS_ICON.GEN_WING_L, 52, 19, this);
+		IWIconSpr infoSprR = new IWIconSpr((int)E_SYS_ICON.GEN_WING_R, 312, 19, this);
 
 		// 取引結果
 		InfoWndLbl infoLblTitle = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Tradeshop_MSG_TRADE_RESULT_RESULT), DefsCol.UI, 187, 19, MgrSystem.FS_W24, this);

@@ -86,11 +86,11 @@ public class GVChildVoyageResultText : ChildBase
 	}
 
 	/// <summary>
-	/// Every kind except BAD_WIND and the choice kinds counts as direct.
+	/// Every kind except MYSTERY_FOG and the choice kinds counts as direct.
 	/// </summary>
 	public static bool IsDirect(E_LOGBOOK_KIND kind)
 	{
-		if (kind == E_LOGBOOK_KIND.BAD_WIND)
+		if (kind == E_LOGBOOK_KIND.MYSTERY_FOG)
 		{
 			return false;
 		}

@@ -111,7 +111,7 @@ public class GVProductDigComp : GVProductBase
             // on where the tween stopped.
             arSpr[i].MoveTo(new Vector2(nMoveX, 0.0f));
             //	Light.	- - - - - - - - - - - - - -.
-            infoSpr = new IWProductCGC((E_SYS_PRODCUTCG)(E_SYS_PRODCUTCG.LIGHT01 + i), 0, nY, this);
+            infoSpr = new IWProductCGC((E_SYS_PRODCUTCG)(E_SYS_PRODCUTCG.PYRAMID_FLASH01 + i), 0, nY, this);
             infoSpr.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
             infoSpr.Z = nMaxZ + 8;
             arSpr2[i] = MgrWnd.CreateSpr(infoSpr);

@@ -480,4 +480,18 @@ public class InfoWnd
       m_eLayer = m_scpParent.INIT_INFO.LAYER_TYPE;
     }
   }
+
+  //-------------------------------------------------------
+  // 共通ウインドウ種別 (GVChildGuildBossBattleResultMain が生成時に設定する)
+  public enum E_COMMON_WND_TYPE
+  {
+    NONE,
+    COMMON_WINDOW,          // 共通ウインドウ
+  };
+  protected E_COMMON_WND_TYPE m_eCommon;
+  public E_COMMON_WND_TYPE COMMON_TYPE
+  {
+    get { return m_eCommon; }
+    set { m_eCommon = value; }
+  }
 }
