@@ -221,6 +221,10 @@ namespace Host
 			}
 			ScreenPrinter.Print(output, frame);
 			output.WriteLine("-- stopped after frame " + frame + " (" + reason + "), " + Engine.ErrorCount + " errors logged");
+			// The game turns its own logging off, so the errors it logged are listed here, each once.
+			var seen = new Dictionary<string, int>();
+			foreach (string e in Engine.Errors) seen[e] = seen.ContainsKey(e) ? seen[e] + 1 : 1;
+			foreach (var e in seen) output.WriteLine("   error x" + e.Value + ": " + e.Key);
 		}
 
 		/// <summary>The finger on the screen: a touch, and the mouse Unity simulates from it.</summary>
