@@ -603,6 +603,8 @@ public class MgrGVAtlas : MonoBehaviour
 		{ "002" , "BTN_SEASEARCH_PROVE_PUSH"					},
 		{ "002" , "BTN_EVENT_COOK"								},
 		{ "002" , "BTN_EVENT_COOK_PUSH"						},
+		{ "002" , "BTN_VILLAGE"									},
+		{ "002" , "BTN_VILLAGE_PUSH"							},
 	};
 
 	// テキストCG用のリスト

@@ -1,5 +1,9 @@
 // Stand-in for the NGUI UI library: a sprite atlas, i.e. a material (whose texture holds the images)
 // and the list of named sprites cut from it.
+// Placeholder art: the game's atlases are art that is not shipped, so each loads as a blank atlas (no material,
+// no sprites; see the engine's Resources). A blank atlas answers every sprite name with a blank sprite of one
+// nominal size, PLACEHOLDER_SIZE square, so the code that sizes widgets and button colliders from a sprite
+// (MgrGVAtlas.Width/Height) gets a size a finger can hit; nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,6 +16,9 @@ public class UIAtlas : MonoBehaviour
 		public string name = string.Empty;
 		public Rect outer = new Rect(0f, 0f, 1f, 1f);
 	}
+
+	/// <summary>Width and height of every sprite of a blank (placeholder) atlas, in pixels.</summary>
+	public const float PLACEHOLDER_SIZE = 64f;
 
 	public Material spriteMaterial;
 	public List<Sprite> spriteList = new List<Sprite>();
@@ -26,6 +33,13 @@ public class UIAtlas : MonoBehaviour
 	public Sprite GetSprite(string name)
 	{
 		if (string.IsNullOrEmpty(name)) return null;
+		if (spriteMaterial == null && spriteList.Count == 0)
+		{
+			Sprite blank = new Sprite();
+			blank.name = name;
+			blank.outer = new Rect(0f, 0f, PLACEHOLDER_SIZE, PLACEHOLDER_SIZE);
+			return blank;
+		}
 
 		foreach (Sprite sp in spriteList)
 		{

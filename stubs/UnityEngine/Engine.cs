@@ -4,7 +4,8 @@
 //   Engine.LoadScene(string sceneName)   load a scene now: destroys every object not marked DontDestroyOnLoad
 //                                        and makes a GameObject holding the MonoBehaviour whose class is named
 //                                        sceneName (found in the loaded assemblies), as the scene file would.
-//   Engine.RunFrame(float dt)            run one frame of dt seconds (scaled by Time.timeScale), in Unity's order:
+//   Engine.RunFrame(float dt)            run one frame of dt seconds (scaled by Time.timeScale; while a WWW request is
+//                                        open the frame waits up to dt in real time for it), in Unity's order:
 //                                        Start (for behaviours not started yet), Update, Invoke, coroutines
 //                                        (yield null / WaitForSeconds / Coroutine / WWW),
 //                                        LateUpdate, OnGUI, coroutines waiting for WaitForEndOfFrame, the
@@ -97,6 +98,7 @@ namespace UnityEngine
 
         public static void RunFrame(float dt)
         {
+            WWW.WaitOpen(dt);
             Time.Advance(dt);
             Input.BeginFrame();
 

@@ -14,6 +14,9 @@ namespace UnityEngine
         // An asset (a prefab loaded from Resources or an AssetBundle) lies outside the scene: it is not found,
         // updated or awoken; Instantiate makes scene objects from it.
         internal bool m_IsAsset;
+        // A blank placeholder for a prefab that is not shipped (missing art, see Resources): it stands for the
+        // prefab the code expects, so asked for a component it has none of, it gets a blank one of that type.
+        internal bool m_IsPlaceholder;
         internal bool m_Registered;
 
         public int layer;
@@ -97,6 +100,7 @@ namespace UnityEngine
         {
             foreach (Component c in m_Components)
                 if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
+            if (m_IsPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }

@@ -2,6 +2,8 @@
 // (Engine.ResourcesRoot). Text files (.txt, .json, .csv, .bytes, .xml, ...) load as TextAsset. An asset
 // that is not there loads as a blank placeholder of the type asked for (a GameObject prefab when no type
 // is given), except a TextAsset, which loads as null; the same path and type give back the same object.
+// Such a blank prefab stands for the missing one: asked for a component (GetComponent), it gets a blank one
+// of that type (so a missing atlas is a blank UIAtlas, see UIAtlas for its placeholder sprites); it draws nothing.
 //
 // Prefabs of this stand-in: a file NAME.prefab in the Resources folder describes the prefab NAME, one
 // object a line:
@@ -407,6 +409,7 @@ namespace UnityEngine
             if (IsPrefabType(type))
             {
                 GameObject go = GameObject.CreateAsset(name);
+                go.m_IsPlaceholder = true;
                 if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
                     return go.AddComponent(type);
                 return go;

@@ -2,6 +2,8 @@
 // (HttpWebRequest); isDone turns true when the reply is read, and a coroutine yielding the WWW resumes then.
 // file:// URLs read the file. LoadFromCacheOrDownload keeps what it downloads under Engine.DataPath/cache/www
 // by URL and version and reads it from there the next time.
+// Frames and the network share one clock: a frame that starts while requests are open lasts dt in real time
+// (Engine.RunFrame waits up to dt for them), as on a device, so a reply takes as many frames as it takes time.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +21,8 @@ namespace UnityEngine
         byte[] m_Bytes = new byte[0];
         string m_Error;
         AssetBundle m_AssetBundle;
+        static readonly object s_Lock = new object();
+        static int s_Open;  // requests not done yet
 
         public WWW(string url) : this(url, null, (Dictionary<string, string>)null) { }
         public WWW(string url, WWWForm form) : this(url, form != null ? form.data : null, form != null ? form.headers : null) { }
@@ -43,6 +47,7 @@ namespace UnityEngine
                 m_IsDone = true;
                 return;
             }
+            lock (s_Lock) s_Open++;
             var thread = new Thread(() => Run(postData, headers, cacheFile));
             thread.IsBackground = true;
             thread.Start();
@@ -117,6 +122,22 @@ namespace UnityEngine
             {
                 m_Progress = 1f;
                 m_IsDone = true;
+                lock (s_Lock) { s_Open--; Monitor.PulseAll(s_Lock); }
+            }
+        }
+
+        // Waits until no request is open or the frame's time (seconds) has passed.
+        internal static void WaitOpen(float seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            lock (s_Lock)
+            {
+                while (s_Open > 0)
+                {
+                    TimeSpan left = end - DateTime.UtcNow;
+                    if (left <= TimeSpan.Zero) break;
+                    Monitor.Wait(s_Lock, left);
+                }
             }
         }
 
