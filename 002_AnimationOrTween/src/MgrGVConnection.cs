@@ -120,6 +120,7 @@ public class MgrGVConnection : MonoBehaviour {
 	public void CayenneLoginCheck(){
 		if(CayenneSDK.Inst.LOGIN_USER_ID == null || CayenneSDK.Inst.ACCESS_TOKEN == null){
 			Debug.LogError("CayenneLoginCheck: No Cayenne IOS MemberID or No Cayenne IOS Token");
+			CB_LOGIN_FAILED(E_PROTO.LOGIN, null);
 			return;
 		}
 
@@ -240,6 +241,8 @@ public class MgrGVConnection : MonoBehaviour {
 	/// <param name="_proto"></param>
 	/// <param name="_param"></param>
 	protected bool CB_LOGIN_FAILED(E_PROTO _proto, object _param) {
+		// ログイン失敗コールバックを呼び出す
+		m_htCallBackError[E_CONNECT.LOGIN](E_CONNECT.LOGIN, _param);
 		return true;
 	}
 	#endregion // PRIVATE
