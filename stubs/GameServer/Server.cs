@@ -30,6 +30,8 @@ namespace GameServer
 		public const int DEFAULT_PORT = 18080;
 
 		// Patch kinds the client inflates (zlib) after download before it opens them as bundles.
+		// A reply value "{NAME.FIELD}" stands for FIELD of the last request of message NAME.
+		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_]+)\\.([A-Z0-9_]+)\\}$");
 		static readonly Regex INFLATED_DIR = new Regex("^(DATA|IMAGEC|IMAGEL|SOUND)[0-9]{4}$");
 		const string IV_CHARS = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
 		const int IV_LENGTH = 32;
@@ -193,11 +195,33 @@ namespace GameServer
 				file = ReplyPath(nProto.ToString());
 			}
 			JsonData data = JsonMapper.ToObject(file != null ? File.ReadAllText(file, Encoding.UTF8) : "{}");
+			foreach (string key in new List<string>(data.Keys))
+			{
+				JsonData value = data[key];
+				Match m = value != null && value.IsString ? SENT_FIELD.Match((string)value) : Match.Empty;
+				if (m.Success) data[key] = SentField(m.Groups[1].Value, m.Groups[2].Value);
+			}
 			if (!data.ContainsKey("PROTO_RESULT"))
 			{
 				data["PROTO_RESULT"] = SuccessResult;
 			}
 			return data.ToJson();
+		}
+
+		/// <summary>
+		/// The field of the last NAME request the client sent (what the player set, as a server keeps
+		/// it), or "" when none was sent yet.
+		/// </summary>
+		JsonData SentField(string name, string field)
+		{
+			List<ReceivedRequest> received = Received;
+			for (int i = received.Count - 1; i >= 0; i--)
+			{
+				if (received[i].ProtoName != name || received[i].Param == null) continue;
+				JsonData param = JsonMapper.ToObject(received[i].Param);
+				if (param.ContainsKey(field)) return param[field];
+			}
+			return new JsonData(string.Empty);
 		}
 
 		string ReplyPath(string name)
