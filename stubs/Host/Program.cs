@@ -12,7 +12,7 @@
 //   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
 //   --frames   stop after N frames (default: run until Application.Quit or a quit line)
 //   --dt       the fixed time step (default 1/60 s)
-//   --screen   the screen size in pixels (default the engine's 960x640)
+//   --screen   the screen size in pixels (default 960x600, the game's design size, MgrSystem.IMAGE_WIDTH/HEIGHT)
 //   --server   start the game-server stand-in in this process (127.0.0.1:18080, stubs/GameServer/data)
 //   --tap F X Y    tap at screen point X,Y (pixels, origin bottom left, as Input.mousePosition) at frame F:
 //                  the finger is down in frame F and lifted in frame F+1
@@ -60,6 +60,7 @@ namespace Host
 			float dt = 1f / 60f;
 			bool server = false;
 			List<Action> actions = new List<Action>();
+			Engine.SetScreenSize(960, 600);
 			try
 			{
 				for (int i = 0; i < args.Length; i++)
