@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// The program's start as the README runs it: the game-server stand-in in this process, the host
+// loading SceneLogoEx and running frames with the taps and typing of stubs/Host/start.txt. The game
+// runs once a process (its managers keep static state, as in Unity), so every test reads this run.
+public class StartRun : IDisposable
+{
+    public readonly GameServer.Server Server = new GameServer.Server();
+    public readonly string Output;
+    public readonly List<string> Errors;
+    public readonly string PlayerName;
+    public readonly bool SignedIn;
+    public readonly bool Connected;
+    public readonly string MasterPortName;
+
+    public StartRun()
+    {
+        Engine.Reset();
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        Server.GameAssemblyPath = typeof(E_PROTO).Assembly.Location;
+        Server.Start(GameServer.Server.DEFAULT_PORT, Path.Combine(root, "stubs/GameServer/data"));
+        StringWriter output = new StringWriter();
+        Host.Program.Run(new[] { "--frames", "700", "--script", Path.Combine(root, "stubs/Host/start.txt") }, output);
+        Output = output.ToString();
+        Errors = new List<string>(Engine.Errors);
+        PlayerName = MgrGVPlayer.STATUS.NAME;
+        SignedIn = CayenneSDK.Inst.isTokenSuccess();
+        Connected = MgrGVConnection.Inst.IsConnect();
+        MasterPortName = MgrGVFix.FindDataPoint(1).NAME;
+    }
+
+    public void Dispose()
+    {
+        Server.Stop();
+        Engine.Reset();
+    }
+
+    public string[] Scenes()
+    {
+        return Output.Split('\n').Where(l => l.StartsWith("-- frame") && l.Contains(": scene ")).Select(l => l.Substring(l.IndexOf(": scene ") + 8).Trim()).ToArray();
+    }
+
+    public string Screen(int frame)
+    {
+        int at = Output.IndexOf("== screen after frame " + frame + ",");
+        return Output.Substring(at, Output.IndexOf("== end of screen", at) - at);
+    }
+
+    public List<string> Sent()
+    {
+        return Server.Received.Select(r => r.ProtoName).ToList();
+    }
+
+    public JsonData Param(string proto)
+    {
+        return JsonMapper.ToObject(Server.Received.First(r => r.ProtoName == proto).Param);
+    }
+}
+
+[Collection("Engine")]
+public class StartTests : IClassFixture<StartRun>
+{
+    public class SceneStartTestError : SceneBase
+    {
+        new void Start() { }	// the managers are the start run's
+
+        public bool Error(E_PROTO_RESULT result)
+        {
+            JSONPack pack = new JSONPack();
+            pack.PROTO_RESULT = (int)result;
+            return CALLBACK_ERROR(E_PROTO.CHECK_ASSETS, pack);
+        }
+    }
+
+    readonly StartRun run;
+
+    public StartTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void Start_NewPlayer_FromLogoToPort_ShowsPortWithDataAndReplyText()
+    {
+        Assert.Equal(new[] { "SceneLogoEx", "SceneCheckAsset", "SceneLogin", "SceneTitle", "SceneCheckAsset", "SceneLogin", "ScenePort", "SceneInputName", "ScenePort" }, run.Scenes());
+        string port = run.Screen(600);
+        Assert.Contains("[GVWndPortView]", port);
+        Assert.Contains("label \"Port Haven\"", port);		// master data
+        Assert.Contains("label \"10,000\"", port);			// SYNC_PLAYER_ALL's silver
+        // The one error: the first login, before the player signed in, which sends it to the title.
+        Assert.Equal(new[] { "CayenneLoginCheck: No Cayenne IOS MemberID or No Cayenne IOS Token" }, run.Errors);
+    }
+
+    [Fact]
+    public void G1_AssetCheck_SendsCheckAssetsAndStatus_LoadsMasterData()
+    {
+        List<string> sent = run.Sent();
+        Assert.Equal(new[] { "CHECK_ASSETS", "CHECK_STATUS" }, sent.Take(2));
+        Assert.Equal(10, (int)run.Param("CHECK_ASSETS")["PLATFORM"]);
+        Assert.Equal("Port Haven", run.MasterPortName);
+        Assert.Equal(new[] { "SceneLogoEx", "SceneCheckAsset", "SceneLogin" }, run.Scenes().Take(3));
+    }
+
+    [Fact]
+    public void G2_Title_SignsInThenLogsInAndSyncs()
+    {
+        List<string> sent = run.Sent();
+        int check = sent.IndexOf("CAYENNE_IOS_LOGIN_CHECK");
+        Assert.Equal(new[] { "CHECK_ASSETS", "CHECK_STATUS", "CAYENNE_IOS_LOGIN_CHECK", "LOGIN", "SYNC_PLAYER_ALL" }, sent.Skip(check - 2).Take(5));
+        Assert.Equal(IxdalorNative.Native.Inst.CurrentUserId, (string)run.Param("CAYENNE_IOS_LOGIN_CHECK")["ACCOUNT_ID"]);
+        Assert.Equal(IxdalorNative.Native.Inst.AccessToken, (string)run.Param("CAYENNE_IOS_LOGIN_CHECK")["SESSION_TOKEN"]);
+        Assert.True(run.SignedIn);
+        Assert.True(run.Connected);
+    }
+
+    [Fact]
+    public void G3_NameInput_SendsTypedName_ReplyBecomesPlayersName()
+    {
+        Assert.Equal("Mira", (string)run.Param("INPUT_NAME")["NAME"]);
+        Assert.Equal("Mira", run.PlayerName);
+    }
+
+    [Fact]
+    public void G4_Port_BacklogTapReachesPortCommand()
+    {
+        Assert.DoesNotContain("[GVWndBackLog]", run.Screen(600));
+        Assert.Contains("[GVWndBackLog]", run.Screen(700));
+    }
+
+    // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
+    // sends the asset check again (after fetching new keys); any other error is only logged.
+    [Fact]
+    public void AssetCheckError_AfterTos_RefetchesKeyAndResends_OtherErrorsOnlyLog()
+    {
+        SceneStartTestError scene = new GameObject("SceneStartTestError").AddComponent<SceneStartTestError>();
+        int errors = Engine.ErrorCount;
+        int checks = run.Sent().Count(p => p == "CHECK_ASSETS");
+
+        scene.Error(E_PROTO_RESULT.FATAL_ERROR);
+        Assert.Equal(errors + 1, Engine.ErrorCount);
+        Assert.NotEqual(string.Empty, MgrGVNet.ENC_KEY);
+
+        scene.Error(E_PROTO_RESULT.ERR_AFTER_TOS);
+        Assert.Equal(errors + 1, Engine.ErrorCount);
+        Assert.Equal(string.Empty, MgrGVNet.ENC_KEY);
+        for (int i = 0; i < 120 && run.Sent().Count(p => p == "CHECK_ASSETS") == checks; i++) Engine.RunFrame(1f / 60f);
+        Assert.Equal(checks + 1, run.Sent().Count(p => p == "CHECK_ASSETS"));
+        Assert.Equal(run.Server.RequestKey, MgrGVNet.ENC_KEY);
+    }
+
+    // MgrGVNet.DecryptReceiveData reads the server's reply: the JSON, then the IV the next request
+    // is encrypted with; MgrGVNet.Encrypt with that IV gives a param the server decodes.
+    [Fact]
+    public void Reply_DecryptsToJsonAndNextIV_RequestEncryptedWithItIsRead()
+    {
+        string reply;
+        using (WebClient web = new WebClient())
+        {
+            NameValueCollection form = new NameValueCollection();
+            form["proto"] = ((int)E_PROTO.CHECK_STATUS).ToString();
+            form["param"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("{\"PLATFORM\":10}"));
+            reply = Encoding.UTF8.GetString(web.UploadValues(MgrGVNet.URL, form));
+        }
+        string text = MgrGVNet.DecryptReceiveData(reply, run.Server.ReplyKey).TrimEnd('\0');
+        int end = text.LastIndexOf('}') + 1;
+        Assert.Equal("127.0.0.1", (string)JsonMapper.ToObject(text.Substring(0, end))["IP"]);
+        string iv = text.Substring(end);
+        Assert.Equal(32, iv.Length);
+
+        MgrGVNet.ENC_KEY = run.Server.RequestKey;
+        MgrGVNet.Inst.SaveIV(iv);
+        string param = MgrGVNet.Inst.Encrypt("{\"NAME\":\"Rin\"}");
+        using (WebClient web = new WebClient())
+        {
+            NameValueCollection form = new NameValueCollection();
+            form["proto"] = ((int)E_PROTO.INPUT_NAME).ToString();
+            form["param"] = param;
+            web.UploadValues(MgrGVNet.URL, form);
+        }
+        Assert.Equal("{\"NAME\":\"Rin\"}", run.Server.Received.Last().Param);
+    }
+}
