@@ -101,7 +101,7 @@ namespace Host
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is IOException)
 			{
 				output.WriteLine("Host: " + e.Message);
-				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
+				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME|-] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
 				output.WriteLine("                [--tap FRAME X Y]... [--type FRAME TEXT]... [--print FRAME]... [--quit FRAME] [--script FILE]");
 				return 2;
 			}
@@ -169,7 +169,7 @@ namespace Host
 
 		static void RunGame(string scene, int frames, float dt, List<Action> actions, TextWriter output)
 		{
-			Engine.LoadScene(scene);
+			if (scene != "-") Engine.LoadScene(scene);	// "-": go on with the game already running
 			string shown = Engine.ActiveSceneName;
 			output.WriteLine("-- frame 0: scene " + shown);
 

@@ -9,6 +9,9 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
+// The engine and the game keep static state, so no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The program's start as the README runs it: the game-server stand-in in this process, the host
 // loading SceneLogoEx and running frames with the taps and typing of stubs/Host/start.txt. The game
 // runs once a process (its managers keep static state, as in Unity), so every test reads this run.
@@ -44,6 +47,26 @@ public class StartRun : IDisposable
         Engine.Reset();
     }
 
+    /// <summary>Goes on with the running game (Host's --scene -): the frames, taps and typing of args; returns what it printed.</summary>
+    public string Continue(params string[] args)
+    {
+        StringWriter output = new StringWriter();
+        List<string> all = new List<string> { "--scene", "-" };
+        all.AddRange(args);
+        Host.Program.Run(all.ToArray(), output);
+        return output.ToString();
+    }
+
+    /// <summary>Moves MgrScene to a scene, as the game's menus do, and runs frames until it is built; returns the screen then.</summary>
+    public string GoTo(E_SYS_SCENE scene)
+    {
+        MgrScene.SetNext((int)scene);
+        string name = MgrGVApp.STR_SCENE[(int)scene];
+        for (int i = 0; i < 600 && !(Engine.ActiveSceneName == name && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
+        Assert.Equal(name, Engine.ActiveSceneName);
+        return Continue("--frames", "30");
+    }
+
     public string[] Scenes()
     {
         return Output.Split('\n').Where(l => l.StartsWith("-- frame") && l.Contains(": scene ")).Select(l => l.Substring(l.IndexOf(": scene ") + 8).Trim()).ToArray();
@@ -66,8 +89,12 @@ public class StartRun : IDisposable
     }
 }
 
-[Collection("Engine")]
-public class StartTests : IClassFixture<StartRun>
+// One start run feeds every test of the game's jobs: they go on from where it left the game.
+[CollectionDefinition("Game")]
+public class GameCollection : ICollectionFixture<StartRun> { }
+
+[Collection("Game")]
+public class StartTests
 {
     public class SceneStartTestError : SceneBase
     {
