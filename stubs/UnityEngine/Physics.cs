@@ -105,7 +105,7 @@ namespace UnityEngine
                 Collider c = (Collider)o;
                 if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 float d = c.Intersect(ray);
-                if (d < 0f || d > maxDistance) continue;
+                if (!(d >= 0f && d <= maxDistance)) continue;	// also a collider scaled to nothing (NaN): not hit
                 var hit = new RaycastHit();
                 hit.point = ray.GetPoint(d);
                 hit.distance = d;
