@@ -547,6 +547,8 @@ public class GVSelItemShopItem : SelItemBase
 		
 		Send_Data.PRODUCT_ID = (ushort)this.m_nShopItem_ID;
 		
+		// Held until the purchase ends: the transaction callbacks, the cancel and the receipt check release it.
+		MgrWnd.LockAdd();
 		// The callback is registered after the request is sent. This relies on the reply arriving
 		// on a later frame.
 		MgrGVProtcol.Send(E_PROTO.DORSALIO_CREATE_TRANSACTION, Send_Data);
