@@ -415,6 +415,9 @@ public class GVMDChildEditPlayerStatus : GVMDChildEditBase
 		// Windows are created here from the layout; MgrWnd.Find by ID only works after this call.
 		m_Sizer.Create(X_BLANK, X_BLANK);
 
+		// 更新ボタン (the other edit panels' button; FUNC_SYNC_EDIT_DATA is registered on it below)
+		WndLblBtn.CreateFunc(new InfoWndLblBtnRB(ID_WND_UPDATE, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_RENEWAL), DefsCol.UI, 10, 10, 100, 50, this));
+
 		GVWndCheck check = MgrWnd.Find (ID_CHECK_BTL_DEBUG_SHOW) as GVWndCheck;
 		if (check != null) {
 		}

@@ -175,7 +175,7 @@ public class MgrGVApp : MonoBehaviour
 	{
 		string.Empty, "SceneLogoEx", "SceneCheckAsset", "SceneLogo", "SceneTitle", "SceneLogin", "ScenePort", 
 		"SceneMarket", "SceneCharacter", "SceneFleet", "ScenePier", "SceneRequest", "SceneInvestigate", "SceneSea",
-		"SceneVoyageResult", "SceneBattle", "SceneBattleResult", "SceneScenario", "SceneMDEDIT", "SceneDig", "SceneAlbum",
+		"SceneVoyageResult", "SceneBattle", "SceneBattleResult", "SceneScenario", "SceneMDEdit", "SceneDig", "SceneAlbum",
 		"SceneLot", "SceneShop", "SceneFriend", "SceneItem", "SceneInputName", "SceneBriefing", "SceneGuild",
 		"SceneBox", "SceneMillionaire", "SceneVillage", "SceneFriendInvite", "SceneInviteInputCode", "SceneTester",
 		"SceneTesterChara", "SceneTesterTerrain", "SceneTesterProduct", "SceneTesterOcean", "SceneTesterShipCamera",
