@@ -1,0 +1,98 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G5 market: the port's trade button asks TRADE_MARKET for the port the fleet is in; the market
+// shows the port's goods and the hold; a good tapped and then a hold slot tapped reserves a buy,
+// a hold slot tapped alone reserves its sale, and the deal confirmed sends TRADE_PROCESS.
+[Collection("Game")]
+public class G5_MarketTests
+{
+    readonly StartRun run;
+
+    public G5_MarketTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    string OpenMarket()
+    {
+        FromPort.Reload(run);
+        string screen = run.Continue("--frames", "60", "--tap", "5", "850", "504");	// BTN_MAIN_TRADE
+        Assert.True(Engine.ActiveSceneName == "SceneMarket", screen);
+        return screen;
+    }
+
+    JsonData LastParam(string proto)
+    {
+        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
+    }
+
+    static int[] Ints(JsonData array)
+    {
+        return Enumerable.Range(0, array.Count).Select(i => (int)array[i]).ToArray();
+    }
+
+    // Salt (100 a piece) into slot 1, which holds 20 Salt of its 50: the buy is what fits, 30.
+    [Fact]
+    public void G5_Market_BuyGoodsIntoHold_SendsWhatFits_ReplySetsSilverAndHold()
+    {
+        int errors = Engine.ErrorCount;
+        string market = OpenMarket();
+        Assert.Equal(MgrGVPlayer.FLEET.POINT_ID, (int)LastParam("TRADE_MARKET")["PORT_ID"]);
+        Assert.Contains("label \"Salt\"", market);
+        Assert.Contains("label \"Wool\"", market);
+
+        // Salt, then hold slot 1 (buy 30), then the deal confirmed: Yes.
+        int silver = MgrGVPlayer.STATUS.SILVER;
+        string reserved = run.Continue("--frames", "80", "--tap", "5", "148", "409", "--tap", "20", "187", "209");
+        Assert.Contains("label \"" + Util.NumToFormatedString(silver - 30 * 100) + "\"", reserved);	// silver after the reserved buy
+        string result = run.Continue("--frames", "80", "--tap", "5", "848", "55", "--tap", "40", "392", "277");
+
+        JsonData sent = LastParam("TRADE_PROCESS");
+        Assert.Equal(new[] { 1, 0, 0, 0, 0 }, Ints(sent["BUY_INDEX"]));	// market index 0, sent from 1
+        Assert.Equal(new[] { 30, 0, 0, 0, 0 }, Ints(sent["BUY_NUM"]));
+        Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Ints(sent["SELL_ID"]));
+        // The reply: silver and the hold.
+        Assert.Equal(7000, MgrGVPlayer.STATUS.SILVER);
+        S_INFO_TRADE_HAVE slot = MgrGVPlayer.TRADEGOODS_LIST.TRADEGOODS_ARRAY[0];
+        Assert.Equal(1, slot.TRADE_GOODS_ID);
+        Assert.Equal(50, slot.NUM);
+        Assert.Contains("[GVChildTradeResult]", result);
+        Assert.Contains("label \"3,000\"", result);				// TOTAL_COST
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // A hold slot tapped with no good chosen is put up for sale (silver shown grows by its sale
+    // value) and the deal sends its goods' id in SELL_ID and no buy.
+    [Fact]
+    public void Market_SlotTappedAlone_SellsItsGoods()
+    {
+        OpenMarket();
+        int silver = MgrGVPlayer.STATUS.SILVER;
+        string reserved = run.Continue("--frames", "80", "--tap", "5", "187", "209");
+        Assert.Contains("label \"" + Util.NumToFormatedString(silver + 20 * 110) + "\"", reserved);
+        run.Continue("--frames", "80", "--tap", "5", "848", "55", "--tap", "40", "392", "277");
+
+        JsonData sent = LastParam("TRADE_PROCESS");
+        Assert.Equal(new[] { 1, 0, 0, 0, 0 }, Ints(sent["SELL_ID"]));
+        Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Ints(sent["BUY_NUM"]));
+    }
+
+    // Goods need the fleet's commerce power (its CP officers): Wool needs 20, the fleet has 15.
+    // Its tile is the no-sale button, which only tells the power needed; Salt (10) can be bought.
+    [Fact]
+    public void Market_GoodsAboveFleetsCommerce_CannotBeChosen()
+    {
+        Assert.Equal(15, MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.CP, true));
+        string market = OpenMarket();
+        Assert.Contains("label \"Buy all\"", market);			// Salt only
+        Assert.Equal(1, market.Split('\n').Count(l => l.Contains("label \"Buy all\"")));
+
+        // Wool's tile: a notice of the power needed.
+        string screen = run.Continue("--frames", "40", "--tap", "5", "352", "405");
+        Assert.Contains("[GVWndYesNo]", screen);
+        Assert.Contains("label \"Commerce 20 ", screen);		// "Commerce {0} is needed ...", wrapped
+    }
+}
