@@ -33,6 +33,9 @@ namespace UnityEngine
 
         internal override float Intersect(Ray ray)
         {
+            // A box scaled to nothing along one axis (the UI sets widgets' z scale to 0) is flat: it is
+            // hit where the ray crosses its face, as in Unity; its matrix has no inverse.
+            if (transform.localToWorldMatrix.inverse == Matrix4x4.zero) return IntersectFlat(ray);
             Matrix4x4 toLocal = transform.worldToLocalMatrix;
             Vector3 o = toLocal.MultiplyPoint3x4(ray.origin);
             Vector3 d = toLocal.MultiplyVector(ray.direction);
@@ -55,6 +58,24 @@ namespace UnityEngine
             if (t < 0f) return -1f;
             Vector3 localHit = o + d * t;
             return (transform.TransformPoint(localHit) - ray.origin).magnitude;
+        }
+
+        float IntersectFlat(Ray ray)
+        {
+            Matrix4x4 m = transform.localToWorldMatrix;
+            Vector3[] axis = { m.MultiplyVector(new Vector3(size.x, 0f, 0f)), m.MultiplyVector(new Vector3(0f, size.y, 0f)), m.MultiplyVector(new Vector3(0f, 0f, size.z)) };
+            int flat = axis[0].sqrMagnitude < 1E-12f ? 0 : axis[1].sqrMagnitude < 1E-12f ? 1 : 2;
+            Vector3 a = axis[(flat + 1) % 3], b = axis[(flat + 2) % 3];
+            Vector3 n = Vector3.Cross(a, b);
+            float denom = Vector3.Dot(n, ray.direction);
+            if (n.sqrMagnitude < 1E-12f || Mathf.Abs(denom) < 1E-9f) return -1f;
+            Vector3 c = m.MultiplyPoint3x4(center);
+            float t = Vector3.Dot(n, c - ray.origin) / denom;
+            if (t < 0f) return -1f;
+            Vector3 p = ray.GetPoint(t) - c;
+            float u = Vector3.Dot(Vector3.Cross(p, b), n) / n.sqrMagnitude, v = Vector3.Dot(Vector3.Cross(a, p), n) / n.sqrMagnitude;
+            if (Mathf.Abs(u) > 0.5f || Mathf.Abs(v) > 0.5f) return -1f;
+            return (ray.GetPoint(t) - ray.origin).magnitude;
         }
     }
 
