@@ -168,9 +168,9 @@ public class GVChildListCharaBring : ChildBase {
 	 * @param	_param	PARAM
 	 */
 	protected bool FUNC_BTN_GRID(int _type, object _param) {
-		// Acts on release, not decide; in multi select the event is still consumed but nothing is
+		// Acts on the grid's selection; in multi select the event is still consumed but nothing is
 		// posted.
-		if (_type == (int)E_COMMAND_TYPE.RELEASE) {
+		if (_type == (int)E_COMMAND_TYPE.GRID_SELECT) {
 				if(!IsCheckBox()){
 				int cmdid = IsTarget() ? (int)E_COM.DECIDE_TARGET : (int)E_COM.DECIDE_MATERIAL;
 				PostCommand(ID, cmdid, _param);
