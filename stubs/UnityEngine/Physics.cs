@@ -31,30 +31,44 @@ namespace UnityEngine
             }
         }
 
+        // The box in world space: its centre, its three axes and half sizes along them. A box scaled to
+        // nothing along an axis (a UI widget's z) is a flat face the ray still hits, as in Unity.
         internal override float Intersect(Ray ray)
         {
-            Matrix4x4 toLocal = transform.worldToLocalMatrix;
-            Vector3 o = toLocal.MultiplyPoint3x4(ray.origin);
-            Vector3 d = toLocal.MultiplyVector(ray.direction);
-            Vector3 min = center - size * 0.5f, max = center + size * 0.5f;
+            Matrix4x4 m = transform.localToWorldMatrix;
+            Vector3 c = m.MultiplyPoint3x4(center);
+            Vector3[] axis = { m.MultiplyVector(Vector3.right), m.MultiplyVector(Vector3.up), m.MultiplyVector(Vector3.forward) };
+            float[] half = new float[3];
+            for (int i = 0; i < 3; i++)
+            {
+                float len = axis[i].magnitude;
+                half[i] = Mathf.Abs(size[i]) * 0.5f * len;
+                axis[i] = len > 1E-12f ? axis[i] / len : Vector3.zero;
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                if (axis[i] != Vector3.zero) continue;
+                axis[i] = Vector3.Cross(axis[(i + 1) % 3], axis[(i + 2) % 3]).normalized;
+                if (axis[i] == Vector3.zero) return -1f;
+            }
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
-                if (Mathf.Abs(d[i]) < 1E-9f)
+                float e = Vector3.Dot(axis[i], c - ray.origin);
+                float f = Vector3.Dot(axis[i], ray.direction);
+                if (Mathf.Abs(f) < 1E-9f)
                 {
-                    if (o[i] < min[i] || o[i] > max[i]) return -1f;
+                    if (e < -half[i] || e > half[i]) return -1f;
                     continue;
                 }
-                float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
+                float t1 = (e - half[i]) / f, t2 = (e + half[i]) / f;
                 if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
                 if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
                 if (tmin > tmax) return -1f;
             }
             float t = tmin >= 0f ? tmin : tmax;
-            if (t < 0f) return -1f;
-            Vector3 localHit = o + d * t;
-            return (transform.TransformPoint(localHit) - ray.origin).magnitude;
+            return t < 0f ? -1f : t;
         }
     }
 
