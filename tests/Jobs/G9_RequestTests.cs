@@ -1,0 +1,57 @@
+using System.Linq;
+using LitJson;
+using Xunit;
+
+// G9, requests: from the port's request button the window lists what REQUEST_READY offers; a request
+// picked and accepted goes out as QUEST_ACCEPT, a finished one as QUEST_REPORT, one given up as
+// QUEST_CANCEL, and each reply's quest list becomes the player's.
+[Collection("Game")]
+public class G9_RequestTests
+{
+    readonly StartRun run;
+
+    public G9_RequestTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    JsonData Last(string proto)
+    {
+        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
+    }
+
+    [Fact]
+    public void G9_Requests_AcceptReportCancel_SentForTheChosenRequest_RepliesApplied()
+    {
+        MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);	// the port built anew, whatever was left open on it
+        run.GoTo(E_SYS_SCENE.PORT);
+        int errors = UnityEngine.Engine.ErrorCount;
+        string list = run.Continue("--frames", "130", "--tap", "30", "704", "504");	// the port's request button
+        Assert.Contains("scene SceneRequest", list);
+        Assert.Contains("[GVWndQuestList]", list);
+        Assert.Contains("label \"Coastal Run\"", list);
+        Assert.Contains("label \"Pirate Watch\"", list);
+
+        // Accept: the second request, its button, Yes; the port opens again.
+        string accepted = run.Continue("--frames", "150", "--tap", "1", "243", "348", "--tap", "70", "673", "68", "--tap", "130", "392", "253");
+        Assert.Equal(202, (int)Last("QUEST_ACCEPT")["ID"]);
+        Assert.Equal(E_QUEST_STEP.CONTRACT, MgrGVPlayer.QUEST_LIST.Find(202).PROC);
+        Assert.Contains("scene ScenePort", accepted);
+
+        // Report: the finished request comes first with its button; Yes, then the tavern keeper's talk.
+        run.Continue("--frames", "130", "--tap", "30", "704", "504");
+        string reported = run.Continue("--frames", "300", "--tap", "20", "673", "68", "--tap", "80", "392", "253", "--tap", "260", "800", "150");
+        Assert.Equal(201, (int)Last("QUEST_REPORT")["ID"]);
+        Assert.Null(MgrGVPlayer.QUEST_LIST.Find(201));
+        Assert.Equal(10500, MgrGVPlayer.STATUS.SILVER);
+        Assert.Contains("[GVProductComplete]", reported);
+        Assert.Contains("label \"10,500\"", reported);
+
+        // Give up: the accepted request, under way, is the one left; its button, Yes.
+        string cancelled = run.Continue("--frames", "260", "--tap", "100", "673", "68", "--tap", "160", "392", "253");
+        Assert.Equal(202, (int)Last("QUEST_CANCEL")["ID"]);
+        Assert.Null(MgrGVPlayer.QUEST_LIST.Find(202));
+        Assert.Contains("label \"The request is called off.\"", cancelled);
+        Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
+    }
+}
