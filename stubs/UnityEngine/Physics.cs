@@ -31,30 +31,39 @@ namespace UnityEngine
             }
         }
 
+        // Cast in world space against the box's faces, so a box scaled flat (the UI sets a widget's
+        // z scale to 0) still takes the rays that cross its face.
         internal override float Intersect(Ray ray)
         {
-            Matrix4x4 toLocal = transform.worldToLocalMatrix;
-            Vector3 o = toLocal.MultiplyPoint3x4(ray.origin);
-            Vector3 d = toLocal.MultiplyVector(ray.direction);
-            Vector3 min = center - size * 0.5f, max = center + size * 0.5f;
+            Vector3 c = transform.TransformPoint(center);
+            Vector3[] a = {
+                transform.TransformPoint(center + new Vector3(size.x, 0f, 0f)) - c,
+                transform.TransformPoint(center + new Vector3(0f, size.y, 0f)) - c,
+                transform.TransformPoint(center + new Vector3(0f, 0f, size.z)) - c };
+            // A flat edge keeps its direction from the rotation, so the faces still have normals.
+            Vector3[] e = new Vector3[3];
+            for (int i = 0; i < 3; i++) e[i] = a[i].sqrMagnitude > 1E-18f ? a[i] : transform.rotation * new Vector3(i == 0 ? 1f : 0f, i == 1 ? 1f : 0f, i == 2 ? 1f : 0f);
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
-                if (Mathf.Abs(d[i]) < 1E-9f)
+                Vector3 n = Vector3.Cross(e[(i + 1) % 3], e[(i + 2) % 3]);
+                if (n.sqrMagnitude < 1E-18f) return -1f;
+                n = n.normalized;
+                float h = Mathf.Abs(Vector3.Dot(a[i], n)) * 0.5f;
+                float o = Vector3.Dot(ray.origin - c, n), d = Vector3.Dot(ray.direction, n);
+                if (Mathf.Abs(d) < 1E-9f)
                 {
-                    if (o[i] < min[i] || o[i] > max[i]) return -1f;
+                    if (o < -h || o > h) return -1f;
                     continue;
                 }
-                float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
+                float t1 = (-h - o) / d, t2 = (h - o) / d;
                 if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
                 if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
                 if (tmin > tmax) return -1f;
             }
             float t = tmin >= 0f ? tmin : tmax;
-            if (t < 0f) return -1f;
-            Vector3 localHit = o + d * t;
-            return (transform.TransformPoint(localHit) - ray.origin).magnitude;
+            return t < 0f ? -1f : t;
         }
     }
 
