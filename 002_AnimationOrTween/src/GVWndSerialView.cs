@@ -77,6 +77,7 @@ public class GVWndSerialView : GVWndViewBase
 	    //コマンドの登録
 		RegCommand( ID_BTN_INPUT , FUNC_BTN_INPUT );
 		RegCommand( ID_BTN_OUTPUT , FUNC_BTN_OUTPUT );
+		MgrGVProtcol.RegCallBack( E_PROTO.SERIAL_READY , CB_SERIAL_OUTPUT_S );
 
 		// Opens the first panel before base.OnCreate runs, with m_eTransit already set to INPUT
 		// above.
@@ -264,7 +265,7 @@ public class GVWndSerialView : GVWndViewBase
 			case 0 :
 				if( IsTabLock() == true )
 					return true;
-				ChangeTransit( E_TRANSIT.OUTPUT );
+				MgrGVProtcol.Send( E_PROTO.SERIAL_READY , new JSONPack() );
 				return true;
 		}
 		return false;

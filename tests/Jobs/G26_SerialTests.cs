@@ -1,0 +1,71 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class G26_SerialTests
+{
+    readonly StartRun run;
+
+    public G26_SerialTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    // The input tab: the typed code goes out as SERIAL's MSG; the reply's present count reaches the
+    // player and the header, and its reward is named in the dialog.
+    [Fact]
+    public void Serial_TypedCodeSent_RewardShown_PresentCountApplied()
+    {
+        string screen = J5.Open(run, E_SYS_SCENE.SERIAL);
+        Assert.Contains("[GVWndSerialInput]", screen);
+        int errors = Engine.ErrorCount;
+
+        screen = run.Continue("--frames", "80", "--tap", "5", "404", "383", "--type", "10", "HAVEN2025\n", "--tap", "30", "669", "345");
+
+        Assert.Equal("HAVEN2025", (string)J5.Last(run, "SERIAL")["MSG"]);
+        Assert.Equal(1, MgrGVPlayer.STATUS.PRESENT_NUM);
+        Assert.Contains("Fresh Water x3 was sent to your present box.", J5.Text(screen));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // The output tab asks SERIAL_READY for the player's goals and lists them; getting a goal's code
+    // sends its subject and the reply's code shows in the row, now received.
+    [Fact]
+    public void Serial_OutputTab_ListsGoals_GetCodeShowsReceivedCode()
+    {
+        J5.Open(run, E_SYS_SCENE.SERIAL);
+        int errors = Engine.ErrorCount;
+        int ready = run.Sent().Count(p => p == "SERIAL_READY");
+
+        string screen = run.Continue("--frames", "80", "--tap", "30", "743", "510");
+        Assert.Equal(ready + 1, run.Sent().Count(p => p == "SERIAL_READY"));
+        Assert.Contains("[GVWndSerialOutput]", screen);
+        Assert.Contains("label \"Goal 1: First Voyage\"", screen);
+        Assert.DoesNotContain("label \"Received\"", screen);
+
+        screen = run.Continue("--frames", "60", "--tap", "5", "686", "334", "--tap", "30", "392", "253");
+        Assert.Equal(500, (int)J5.Last(run, "SERIAL_OUTPUT")["SUBJECT_ID"]);
+        Assert.Contains("label \"HAVEN-500-0001\"", screen);
+        Assert.Contains("label \"Received\"", screen);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // A code not yet open (result 9) is refused with the start date the reply gives; the player's
+    // present count stays.
+    [Fact]
+    public void Serial_CodeNotOpenYet_ShowsStartDate_PresentCountKept()
+    {
+        J5.Open(run, E_SYS_SCENE.SERIAL);
+        MgrGVPlayer.STATUS.SetPresentNum(0);
+        int errors = Engine.ErrorCount;
+        string screen;
+        using (new J5.Reply("SERIAL", "{\"PROTO_RESULT\":9,\"SERIAL_START_DATE\":\"2030-04-01\"}"))
+        {
+            screen = run.Continue("--frames", "80", "--tap", "5", "404", "383", "--type", "10", "LATER\n", "--tap", "30", "669", "345");
+        }
+        Assert.Equal(0, MgrGVPlayer.STATUS.PRESENT_NUM);
+        Assert.Contains("That code can be used from 2030-04-01.", J5.Text(screen));
+        Assert.Equal(new[] { "Protocol Error => PROTO[SERIAL] RESULT[9]" }, Engine.Errors.Skip(errors));
+    }
+}

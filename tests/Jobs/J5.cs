@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using LitJson;
+using UnityEngine;
+
+/// <summary>Shared steps of the j5 job tests.</summary>
+public static class J5
+{
+    /// <summary>
+    /// Opens a scene anew, as run.GoTo does, also when the game is already in it (a test must not
+    /// start from the state another test left the scene in).
+    /// </summary>
+    public static string Open(StartRun run, E_SYS_SCENE scene)
+    {
+        MgrScene.SetNextReload((int)scene);
+        for (int i = 0; i < 10 && !MgrScene.IsCHANGE; i++) Engine.RunFrame(1f / 60f);
+        return run.GoTo(scene);
+    }
+
+    /// <summary>The last request of a message, as the server decoded it.</summary>
+    public static JsonData Last(StartRun run, string proto)
+    {
+        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
+    }
+
+    /// <summary>The printed screen's label texts run together (a text area wraps its text in labels).</summary>
+    public static string Text(string screen)
+    {
+        return string.Concat(screen.Split('\n').Where(l => l.StartsWith("  label \"")).Select(l => l.Substring(9, l.Length - 10)));
+    }
+
+    /// <summary>
+    /// Has the game-server stand-in answer one message from other reply text while a test runs
+    /// (a failing PROTO_RESULT, another state), then puts its reply file back.
+    /// </summary>
+    public sealed class Reply : IDisposable
+    {
+        readonly string m_path;
+        readonly string m_saved;
+
+        public Reply(string proto, string json)
+        {
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            m_path = Path.Combine(root, "stubs/GameServer/data/reply/" + proto + ".json");
+            m_saved = File.Exists(m_path) ? File.ReadAllText(m_path) : null;
+            File.WriteAllText(m_path, json);
+        }
+
+        public void Dispose()
+        {
+            if (m_saved != null) File.WriteAllText(m_path, m_saved);
+            else File.Delete(m_path);
+        }
+    }
+}
