@@ -1,0 +1,98 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G6 officers: the port's menu, Training, asks CHARA_BRING_READY and opens the character view on
+// its training tab with the officers of the reply (2001 and 2002 in the fleet, 2003 and 2005 new,
+// 2004 at its top level). Training sends CHARA_BRING, dismissal FIRING_COMMISSION and awakening
+// CHARA_AWAKE, each built from the officers chosen.
+[Collection("Game")]
+public class G6_CharacterTests
+{
+    readonly StartRun run;
+
+    public G6_CharacterTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    string OpenCharacter()
+    {
+        FromPort.Reload(run);
+        // BTN_MENU_MENU, then the menu's Training; the view's tabs take taps once its lock ends.
+        string screen = run.Continue("--frames", "150", "--tap", "5", "924", "564", "--tap", "45", "146", "341");
+        Assert.Equal("SceneCharacter", Engine.ActiveSceneName);
+        return screen;
+    }
+
+    JsonData LastParam(string proto)
+    {
+        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
+    }
+
+    // Officer 2001 chosen, the detail's Train, then a teacher (2005, the first new officer) and the
+    // popup's Yes: CHARA_BRING names both; the reply raises 2001 to level 2, takes 2005 and the cost.
+    [Fact]
+    public void G6_Officers_TrainChosenOfficer_SendsTargetAndTeacher_ReplyApplied()
+    {
+        int errors = Engine.ErrorCount;
+        string view = OpenCharacter();
+        Assert.Contains("[GVWndCharaBring]", view);
+        Assert.Equal(5, MgrGVPlayer.CARD_LIST.COMMISION_ARRAY.Count);
+
+        run.Continue("--frames", "200", "--tap", "5", "112", "336", "--tap", "45", "673", "92",
+            "--tap", "85", "106", "151", "--tap", "125", "917", "10", "--tap", "165", "352", "191");
+        JsonData sent = LastParam("CHARA_BRING");
+        Assert.Equal(2001, (int)sent["UID"]);
+        Assert.Equal(new[] { 2005 }, Enumerable.Range(0, sent["UIDS"].Count).Select(i => (int)sent["UIDS"][i]));
+
+        string result = run.Continue("--frames", "550");
+        Assert.Equal(9800, MgrGVPlayer.STATUS.SILVER);
+        Assert.Equal(2, MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2001)).LV);
+        Assert.Null(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2005)));
+        Assert.Contains("[GVWndCharaBringResult]", result);
+        Assert.Contains("label \"9,800\"", result);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // The dismissal list holds only officers outside the fleet, at level 1, with no skill and of
+    // low rarity: of the five only 2003, the first item. Dismiss, Yes: FIRING_COMMISSION sends it and
+    // the reply's card list no longer has it.
+    [Fact]
+    public void Officers_Dismiss_ListsOnlyDismissable_SendsChosen_ReplyRemovesIt()
+    {
+        OpenCharacter();
+        // The Officers tab, its Dismiss tab, the first officer, Dismiss, Yes.
+        string screen = run.Continue("--frames", "340", "--tap", "5", "601", "510", "--tap", "145", "375", "440",
+            "--tap", "205", "188", "318", "--tap", "245", "746", "73", "--tap", "285", "392", "253");
+
+        JsonData sent = LastParam("FIRING_COMMISSION");
+        Assert.Equal(1, sent["UID"].Count);
+        Assert.Equal(2003, (int)sent["UID"][0]);
+        Assert.Null(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2003)));
+        Assert.Equal(50, MgrGVPlayer.STATUS.LOTTERY_POINT);
+        Assert.Contains("label \"  2/ 10\"", screen);		// officers held
+    }
+
+    // Awakening lists only officers at their top level (2004, level 10 of 10) and takes as the
+    // other only one of the same card (2005): CHARA_AWAKE sends the two; the reply's 2004 is the
+    // awakened card.
+    [Fact]
+    public void Officers_Awaken_TopLevelOfficerWithSameCard_SendsBoth_ReplyAwakens()
+    {
+        OpenCharacter();
+        run.Continue("--frames", "320", "--tap", "5", "459", "510", "--tap", "65", "112", "336", "--tap", "115", "673", "92",
+            "--tap", "175", "106", "151", "--tap", "225", "917", "10", "--tap", "285", "362", "31");
+
+        JsonData sent = LastParam("CHARA_AWAKE");
+        Assert.Equal(2004, (int)sent["TARGET"]);
+        Assert.Equal(2005, (int)sent["MATERIAL"]);
+        Assert.Equal(104, MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2004)).ID);
+        Assert.Null(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2005)));
+        Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
+        string result = run.Continue("--frames", "760");
+        Assert.Contains("[GVWndCharaAwakeResult]", result);
+        Assert.Contains("label \"Awakened\"", result);
+    }
+}
