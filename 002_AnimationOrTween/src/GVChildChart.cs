@@ -2569,8 +2569,8 @@ public class GVChildChart : ChildBase
 
 	/// <summary>
 	/// Builds the A* grid at 0.3 of chart size. Example: chart 400x250 → 120x75 cells. Each inner
-	/// cell samples one texture pixel and is an obstacle when that pixel is transparent. Cells
-	/// within 2 of the border are created with obstacle false and are not sampled.
+	/// cell samples one texture pixel and is an obstacle when that pixel is opaque (land, as in
+	/// IsGround). Cells within 2 of the border are created with obstacle false and are not sampled.
 	/// </summary>
 	protected void InitPathFindingMap(int nSeaMapID)
 	{
@@ -2614,7 +2614,7 @@ public class GVChildChart : ChildBase
 				}
 				else
 				{
-					bObstacle = (texture2D.GetPixel(num8, num9).a < 0.999f);
+					bObstacle = (texture2D.GetPixel(num8, num9).a >= 0.999f);
 				}
 				ChartNode chartNode = new ChartNode(i, j, bObstacle);
 				array[i, j] = chartNode;

@@ -3,7 +3,8 @@
 // Placeholder art: the game's atlases are art that is not shipped, so each loads as a blank atlas (no material,
 // no sprites; see the engine's Resources). A blank atlas answers every sprite name with a blank sprite of one
 // nominal size, PLACEHOLDER_SIZE square, so the code that sizes widgets and button colliders from a sprite
-// (MgrGVAtlas.Width/Height) gets a size a finger can hit; nothing is drawn.
+// (MgrGVAtlas.Width/Height) gets a size a finger can hit; nothing is drawn. Its texture is blank too: a
+// PLACEHOLDER_SIZE square of clear pixels, for code that reads the pixels under a sprite.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -23,10 +24,18 @@ public class UIAtlas : MonoBehaviour
 	public Material spriteMaterial;
 	public List<Sprite> spriteList = new List<Sprite>();
 
-	/// <summary>The atlas texture: the main texture of its material, or null without one.</summary>
+	Texture2D mBlankTexture;
+
+	/// <summary>The atlas texture: the main texture of its material; a blank atlas's blank texture; else null.</summary>
 	public Texture texture
 	{
-		get { return (spriteMaterial != null) ? spriteMaterial.mainTexture : null; }
+		get
+		{
+			if (spriteMaterial != null) return spriteMaterial.mainTexture;
+			if (spriteList.Count > 0) return null;
+			if (mBlankTexture == null) mBlankTexture = new Texture2D((int)PLACEHOLDER_SIZE, (int)PLACEHOLDER_SIZE);
+			return mBlankTexture;
+		}
 	}
 
 	/// <summary>The sprite of that name, or null when the atlas holds none.</summary>
