@@ -19,7 +19,7 @@
 // of their constructor ("(1, 0.5, 0, 1)"); strings as they stand, or in double quotes to keep spaces, commas,
 // semicolons or braces; arrays and lists as their items in square brackets ("[5, 5, 5]"); an object of the
 // prefab (a GameObject, or a component found on it by the member's type) as its PATH, "." for the root, or
-// null. Layers are written by name: GameObject.layer takes one layer name (its number by
+// null; an object of a serializable class as its members in braces ("{KIND=SUNNY; FOG=true}"). Layers are written by name: GameObject.layer takes one layer name (its number by
 // LayerMask.NameToLayer), and a LayerMask, or an int member given a name rather than a number (a camera's
 // cullingMask), takes layer names joined by | for the mask of those layers ("NGUI|Lock"). As in Unity, only
 // what a prefab keeps survives Instantiate: public fields, [SerializeField] fields and auto-properties.
@@ -322,6 +322,12 @@ namespace UnityEngine
                 return type == typeof(LayerMask) ? (object)(LayerMask)mask : mask;
             }
             if (type.IsPrimitive) return Convert.ChangeType(text, type, inv);
+            if (type.IsSerializable && text.StartsWith("{") && text.EndsWith("}"))
+            {
+                object value = Activator.CreateInstance(type, true);
+                SetMembers(root, value, text.Substring(1, text.Length - 2), "value " + type.Name);
+                return value;
+            }
             if (type.IsValueType && text.StartsWith("(") && text.EndsWith(")"))
             {
                 string[] parts = text.Substring(1, text.Length - 2).Split(',');
