@@ -23,8 +23,8 @@ public class G9_RequestTests
     [Fact]
     public void G9_Requests_AcceptReportCancel_SentForTheChosenRequest_RepliesApplied()
     {
-        MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);	// the port built anew, whatever was left open on it
         run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
         int errors = UnityEngine.Engine.ErrorCount;
         string list = run.Continue("--frames", "130", "--tap", "30", "704", "504");	// the port's request button
         Assert.Contains("scene SceneRequest", list);
