@@ -1,0 +1,74 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G11, a voyage: the port's departure button asks DEPT_READY and opens the chart; a port tapped on it
+// and the sail button send DEPT_EXEC_PORT with the route drawn to it; the reply's log plays at sea,
+// the voyage result confirms the arrival (VOYAGE_RESULT_FINISH) and its reply puts the fleet in the
+// new port.
+[Collection("Game")]
+public class G11_VoyageTests
+{
+    readonly StartRun run;
+
+    public G11_VoyageTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    /// <summary>Runs frames until the scene is built (its length at sea varies with the weather drawn).</summary>
+    string Until(string scene)
+    {
+        for (int i = 0; i < 3000 && !(Engine.ActiveSceneName == scene && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
+        Assert.Equal(scene, Engine.ActiveSceneName);
+        return run.Continue("--frames", "30");
+    }
+
+    [Fact]
+    public void G11_Voyage_ToTheTappedPort_SentWithItsRoute_LogPlaysAtSea_ResultPutsFleetThere()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        try
+        {
+            string chart = run.Continue("--frames", "170", "--tap", "30", "923", "504");	// the port's departure button
+            Assert.Contains("scene ScenePier", chart);
+            Assert.Contains("[GVWndDeptLarge]", chart);
+
+            // Gull Cove on the chart, the sail button, Yes.
+            string sail = run.Continue("--frames", "200", "--tap", "20", "424", "278", "--tap", "90", "851", "65", "--print", "160", "--tap", "170", "392", "265");
+            Assert.Contains("label \"Sail for Gull Cove?\"", sail);
+            JsonData dept = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "DEPT_EXEC_PORT").Param);
+            Assert.Equal(201, (int)dept["PORT_ID"]);
+            Assert.Equal((int)dept["NODE_NUM"], dept["NODE_X"].Count);
+            Assert.Equal(100, (int)dept["NODE_X"][0]);		// the route starts where the fleet lies
+            Assert.Equal(3, MgrGVPlayer.LOG.INFO_LOG.Count);
+            Assert.Equal(95, MgrGVPlayer.STATUS.WATER);
+
+            string sea = run.Continue("--frames", "200");
+            Assert.Contains("[GVWndSeaHeader]", sea);
+            Assert.Contains("label \"Home Waters\"", sea);
+
+            Until("SceneVoyageResult");
+            string arrival = run.Continue("--frames", "200", "--print", "100", "--tap", "120", "480", "253");
+            Assert.Contains("label \" Gull Cove.\"", arrival);
+            Assert.Contains("VOYAGE_RESULT_FINISH", run.Sent().Last());
+            Assert.Contains("[GVWndVoyageResult]", arrival);
+            Assert.Equal(15, MgrGVPlayer.STATUS.EXP);
+
+            string port = run.Continue("--frames", "100", "--tap", "20", "907", "20");
+            Assert.Contains("scene ScenePort", port);
+            Assert.Equal(201, MgrGVPlayer.FLEET.POINT_ID);
+            Assert.Contains("label \"Gull Cove\"", port);
+            // The one error the voyage logs is the game's own note that it has no development level
+            // for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
+            Assert.Equal(new[] { "Not Found Point Base Info:201" }, Engine.Errors.Skip(errors).ToArray());
+        }
+        finally
+        {
+            MgrGVPlayer.FLEET.SetPointID(1);	// back at Port Haven for the jobs tested next (the game keeps static state)
+        }
+    }
+}
