@@ -192,7 +192,7 @@ public class GVChildFriendList:ChildBase
 		object _param)
 	{
 		//送信する
-		if (_type == (int)E_COMMAND_TYPE.COMMAND) {
+		if (_type == (int)E_COMMAND_TYPE.GRID_SELECT) {
 			//送信する「申請送信」
 			GVTPFriendBtn rBtnData = _param as GVTPFriendBtn;
 			if(rBtnData != null){
