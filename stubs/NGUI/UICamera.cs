@@ -1,10 +1,11 @@
 // Stand-in for the NGUI UI library: the UI's input. Each frame it reads the engine's Input (touches,
 // else the mouse), finds the collider under each pointer among the objects on the layers of a UI
-// camera's eventReceiverMask (cameras of higher depth first, the collider nearest the camera
+// camera's eventReceiverMask (cameras of higher depth first, of one depth the last enabled, the collider nearest the camera
 // winning, or of those at one distance the one drawn above), and sends the UI events to that object as messages: OnHover(bool), OnPress(bool),
 // OnSelect(bool), OnDrag(Vector2 delta), OnDrop(GameObject), OnClick(), OnDoubleClick(), and
 // OnInput(string) with the typed text to the selected object.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -232,8 +233,10 @@ public class UICamera : MonoBehaviour
 	/// </summary>
 	static GameObject Raycast(Vector2 screen)
 	{
+		// Of cameras at one depth, the one enabled last (a sub UI opened over another) comes first.
 		List<UICamera> cams = new List<UICamera>(mList);
-		cams.Sort((a, b) => b.cachedCamera.depth.CompareTo(a.cachedCamera.depth));
+		cams.Reverse();
+		cams = cams.OrderByDescending(c => c.cachedCamera.depth).ToList();
 
 		foreach (UICamera uc in cams)
 		{
