@@ -1,0 +1,107 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G19 friends, invites and the invite code. The sync's player has one friend request (Osric,
+// PLAYER_NOTICE_FRIEND_NUM 1), so the header's notice button leads to the friend scene as a player
+// reaches it; the invite page is the friend view's invite tab (no scene of its own is ever entered).
+[Collection("Game")]
+public class G19_FriendTests
+{
+    readonly StartRun run;
+
+    public G19_FriendTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    // The player's state as the login's sync gives it (other tests' replies change it); the header shows it.
+    void Resync()
+    {
+        bool done = false;
+        MgrGVPlayer.Inst.SyncAll(() => done = true);
+        for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
+        Assert.True(done);
+        GVWndPlayerStatus.NotifyUpdate();
+    }
+
+    string[] SentSince(int count)
+    {
+        return run.Server.Received.Skip(count).Select(r => r.ProtoName).ToArray();
+    }
+
+    [Fact]
+    public void Friends_NoticeOpensFriends_AcceptSendsTarget_InviteTabClaimsReward()
+    {
+        Resync();
+        run.GoTo(E_SYS_SCENE.ITEM);
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+
+        // Header notice, then the Friends tab: Osric asks to be friends.
+        string list = run.Continue("--frames", "200", "--tap", "60", "617", "556", "--tap", "150", "317", "510");
+        Assert.Equal("SceneFriend", Engine.ActiveSceneName);
+        Assert.Equal(new[] { "RENTAL_READY", "FRIEND_LIST" }, SentSince(sent));
+        Assert.Contains("label \"Osric\"", list);
+        Assert.Contains("label \"Accept\"", list);
+
+        // Accept, Yes: FRIEND_REQUEST names Osric; the reply makes him a friend and clears the notice.
+        string accepted = run.Continue("--frames", "100", "--tap", "5", "499", "398", "--tap", "40", "392", "253");
+        JsonData request = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "FRIEND_REQUEST").Param);
+        Assert.Equal((int)E_FRIEND_REQUEST.ACCEPT, (int)request["REQUEST"]);
+        Assert.Equal(10000401, (int)request["TARGET_PLAYER"]);
+        Assert.Equal(1, MgrGVPlayer.FRIEND_LIST.GetFriendStatus(10000401UL));
+        Assert.Equal(0, MgrGVPlayer.STATUS.FRIEND_REQUEST_NUM);
+        Assert.Contains("label \"Osric is now your fr\"", accepted);
+        Assert.Contains("label \"Remove\"", accepted);
+
+        // OK, the Invite button, Rewards, Claim on the first goal, Yes.
+        sent = run.Server.Received.Count;
+        string invite = run.Continue("--frames", "200", "--tap", "5", "480", "253", "--tap", "30", "767", "465", "--print", "110", "--tap", "120", "791", "91");
+        Assert.Contains("label \"Your code: HAVEN1\"", invite);
+        string claimed = run.Continue("--frames", "100", "--tap", "5", "698", "384", "--tap", "40", "392", "253");
+        Assert.Equal(new[] { "BEGINNER_INVITE_READY", "BEGINNER_INVITE_READY", "BEGINNER_INVITE_REWARD_RECV" }, SentSince(sent));
+        Assert.Equal(1, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["RECV_ID"]);
+        Assert.Contains("label \"Claimed\"", claimed);
+        Assert.Contains("label \"The reward was sent \"", claimed);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    [Fact]
+    public void InviteCode_TypedCodeSent_ReplyGivesOwnCode_GiftPopupLeadsToPort()
+    {
+        run.GoTo(E_SYS_SCENE.INPUT_INVITE_CODE);
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+
+        // The field, the code and Done, then Yes: the code goes out; the reply's code becomes the player's.
+        string pop = run.Continue("--frames", "120", "--tap", "5", "371", "176", "--type", "15", "HAVEN2\\n", "--tap", "70", "392", "265");
+        Assert.Equal("HAVEN2", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
+        Assert.Equal("MIRA01", MgrGVPlayer.STATUS.INVITE_CODE);
+        Assert.Contains("[GVWndInvitePop]", pop);
+        Assert.Contains("label \"Code accepted\"", pop);
+
+        // The popup's button fetches the present box and goes to the port.
+        run.Continue("--frames", "60", "--tap", "5", "444", "160");
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE", "PRESENT_SYNC" }, SentSince(sent));
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // Decide with an empty field asks nothing and sends nothing; the skip button sends an empty code.
+    [Fact]
+    public void InviteCode_EmptyDecideSendsNothing_SkipSendsEmptyCode()
+    {
+        run.GoTo(E_SYS_SCENE.INPUT_INVITE_CODE);
+        int sent = run.Server.Received.Count;
+
+        string screen = run.Continue("--frames", "40", "--tap", "5", "506", "152");
+        Assert.DoesNotContain("[GVWndYesNo]", screen);
+        Assert.Equal(sent, run.Server.Received.Count);
+
+        run.Continue("--frames", "40", "--tap", "5", "444", "340");
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, SentSince(sent));
+        Assert.Equal("", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
+    }
+}
