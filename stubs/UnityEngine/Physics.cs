@@ -31,32 +31,37 @@ namespace UnityEngine
             }
         }
 
-        // Cast in world space against the box's faces, so a box scaled flat (the UI sets a widget's
-        // z scale to 0) still takes the rays that cross its face.
+        // The box in world space: its centre, its three axes and half sizes along them. A box scaled to
+        // nothing along an axis (a UI widget's z) is a flat face the ray still hits, as in Unity.
         internal override float Intersect(Ray ray)
         {
-            Vector3 c = transform.TransformPoint(center);
-            Vector3[] a = {
-                transform.TransformPoint(center + new Vector3(size.x, 0f, 0f)) - c,
-                transform.TransformPoint(center + new Vector3(0f, size.y, 0f)) - c,
-                transform.TransformPoint(center + new Vector3(0f, 0f, size.z)) - c };
-            // A flat edge keeps its direction from the rotation, so the faces still have normals.
-            Vector3[] e = new Vector3[3];
-            for (int i = 0; i < 3; i++) e[i] = a[i].sqrMagnitude > 1E-18f ? a[i] : transform.rotation * new Vector3(i == 0 ? 1f : 0f, i == 1 ? 1f : 0f, i == 2 ? 1f : 0f);
+            Matrix4x4 m = transform.localToWorldMatrix;
+            Vector3 c = m.MultiplyPoint3x4(center);
+            Vector3[] axis = { m.MultiplyVector(Vector3.right), m.MultiplyVector(Vector3.up), m.MultiplyVector(Vector3.forward) };
+            float[] half = new float[3];
+            for (int i = 0; i < 3; i++)
+            {
+                float len = axis[i].magnitude;
+                half[i] = Mathf.Abs(size[i]) * 0.5f * len;
+                axis[i] = len > 1E-12f ? axis[i] / len : Vector3.zero;
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                if (axis[i] != Vector3.zero) continue;
+                axis[i] = Vector3.Cross(axis[(i + 1) % 3], axis[(i + 2) % 3]).normalized;
+                if (axis[i] == Vector3.zero) return -1f;
+            }
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
-                Vector3 n = Vector3.Cross(e[(i + 1) % 3], e[(i + 2) % 3]);
-                if (n.sqrMagnitude < 1E-18f) return -1f;
-                n = n.normalized;
-                float h = Mathf.Abs(Vector3.Dot(a[i], n)) * 0.5f;
-                float o = Vector3.Dot(ray.origin - c, n), d = Vector3.Dot(ray.direction, n);
-                if (Mathf.Abs(d) < 1E-9f)
+                float e = Vector3.Dot(axis[i], c - ray.origin);
+                float f = Vector3.Dot(axis[i], ray.direction);
+                if (Mathf.Abs(f) < 1E-9f)
                 {
-                    if (o < -h || o > h) return -1f;
+                    if (e < -half[i] || e > half[i]) return -1f;
                     continue;
                 }
-                float t1 = (-h - o) / d, t2 = (h - o) / d;
+                float t1 = (e - half[i]) / f, t2 = (e + half[i]) / f;
                 if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
                 if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
