@@ -16,33 +16,18 @@ public class G19_FriendTests
         this.run = run;
     }
 
-    // The player's state as the login's sync gives it (other tests' replies change it); the header shows it.
-    void Resync()
-    {
-        bool done = false;
-        MgrGVPlayer.Inst.SyncAll(() => done = true);
-        for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
-        Assert.True(done);
-        GVWndPlayerStatus.NotifyUpdate();
-    }
-
-    string[] SentSince(int count)
-    {
-        return run.Server.Received.Skip(count).Select(r => r.ProtoName).ToArray();
-    }
-
     [Fact]
     public void Friends_NoticeOpensFriends_AcceptSendsTarget_InviteTabClaimsReward()
     {
-        Resync();
-        run.GoTo(E_SYS_SCENE.ITEM);
+        J4.Resync();
+        J4.Open(run, E_SYS_SCENE.ITEM);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
         // Header notice, then the Friends tab: Osric asks to be friends.
         string list = run.Continue("--frames", "200", "--tap", "60", "617", "556", "--tap", "150", "317", "510");
         Assert.Equal("SceneFriend", Engine.ActiveSceneName);
-        Assert.Equal(new[] { "RENTAL_READY", "FRIEND_LIST" }, SentSince(sent));
+        Assert.Equal(new[] { "RENTAL_READY", "FRIEND_LIST" }, J4.SentSince(run, sent));
         Assert.Contains("label \"Osric\"", list);
         Assert.Contains("label \"Accept\"", list);
 
@@ -61,7 +46,7 @@ public class G19_FriendTests
         string invite = run.Continue("--frames", "200", "--tap", "5", "480", "253", "--tap", "30", "767", "465", "--print", "110", "--tap", "120", "791", "91");
         Assert.Contains("label \"Your code: HAVEN1\"", invite);
         string claimed = run.Continue("--frames", "100", "--tap", "5", "698", "384", "--tap", "40", "392", "253");
-        Assert.Equal(new[] { "BEGINNER_INVITE_READY", "BEGINNER_INVITE_READY", "BEGINNER_INVITE_REWARD_RECV" }, SentSince(sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_READY", "BEGINNER_INVITE_READY", "BEGINNER_INVITE_REWARD_RECV" }, J4.SentSince(run, sent));
         Assert.Equal(1, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["RECV_ID"]);
         Assert.Contains("label \"Claimed\"", claimed);
         Assert.Contains("label \"The reward was sent \"", claimed);
@@ -71,7 +56,7 @@ public class G19_FriendTests
     [Fact]
     public void InviteCode_TypedCodeSent_ReplyGivesOwnCode_GiftPopupLeadsToPort()
     {
-        run.GoTo(E_SYS_SCENE.INPUT_INVITE_CODE);
+        J4.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
@@ -84,7 +69,7 @@ public class G19_FriendTests
 
         // The popup's button fetches the present box and goes to the port.
         run.Continue("--frames", "60", "--tap", "5", "444", "160");
-        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE", "PRESENT_SYNC" }, SentSince(sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE", "PRESENT_SYNC" }, J4.SentSince(run, sent));
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.Equal(errors, Engine.ErrorCount);
     }
@@ -93,7 +78,7 @@ public class G19_FriendTests
     [Fact]
     public void InviteCode_EmptyDecideSendsNothing_SkipSendsEmptyCode()
     {
-        run.GoTo(E_SYS_SCENE.INPUT_INVITE_CODE);
+        J4.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
         int sent = run.Server.Received.Count;
 
         string screen = run.Continue("--frames", "40", "--tap", "5", "506", "152");
@@ -101,7 +86,7 @@ public class G19_FriendTests
         Assert.Equal(sent, run.Server.Received.Count);
 
         run.Continue("--frames", "40", "--tap", "5", "444", "340");
-        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, SentSince(sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, J4.SentSince(run, sent));
         Assert.Equal("", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
     }
 }

@@ -15,21 +15,11 @@ public class G20_ItemTests
         this.run = run;
     }
 
-    // The player's state as the login's sync gives it (other tests' replies change it); the header shows it.
-    void Resync()
-    {
-        bool done = false;
-        MgrGVPlayer.Inst.SyncAll(() => done = true);
-        for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
-        Assert.True(done);
-        GVWndPlayerStatus.NotifyUpdate();
-    }
-
     [Fact]
     public void Item_OpenChest_SendsItsId_ReplySetsSilverAndCount_ThenTooFewOnlyNotifies()
     {
-        Resync();
-        string screen = run.GoTo(E_SYS_SCENE.ITEM);
+        J4.Resync();
+        string screen = J4.Open(run, E_SYS_SCENE.ITEM);
         Assert.Contains("[GVWndItemView]", screen);
         Assert.Contains("label \"Silver Chest\"", screen);
         int errors = Engine.ErrorCount;

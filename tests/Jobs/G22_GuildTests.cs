@@ -1,0 +1,83 @@
+using System.IO;
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G22 guild: the port's guild button asks GUILD_READY; the player, in no guild, gets the organise
+// menu; "Found a guild" (20 lapis, the sync's 22 x 20) asks a name, and Yes sends GUILD_ORGANIZE
+// CREATE with the typed name and the chosen motto; the reply makes the player the new guild's leader.
+[Collection("Game")]
+public class G22_GuildTests
+{
+    readonly StartRun run;
+
+    public G22_GuildTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    string OpenGuildFound()
+    {
+        J4.Resync();
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "793", "62");	// BTN_MAIN_GUILD
+        Assert.Equal("SceneGuild", Engine.ActiveSceneName);
+        return run.Continue("--frames", "60", "--tap", "5", "682", "365");	// Found a guild
+    }
+
+    [Fact]
+    public void Guild_FoundGuild_SendsTypedNameAndMotto_ReplyMakesPlayerLeader()
+    {
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+        string form = OpenGuildFound();
+        Assert.Contains("label \"Easygoing\"", form);
+
+        // The name field, "Gulls" and Done, the found button, Yes.
+        string founded = run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
+        Assert.Equal(new[] { "GUILD_READY", "GUILD_ORGANIZE" }, J4.SentSince(run, sent).Where(p => p.StartsWith("GUILD")));
+        JsonData create = JsonMapper.ToObject(run.Server.Received.Last().Param);
+        Assert.Equal((int)E_GUILD_ORGANIZE_COM.CREATE, (int)create["COMMAND"]);
+        Assert.Equal("Gulls", (string)create["STR"]);
+        Assert.Equal((int)E_GUILD_POLICY.CHILL, (int)create["PARAM"]);
+        Assert.True(MgrGVPlayer.GUILD.IsJoin());
+        Assert.True(MgrGVPlayer.GUILD.IsLeader());
+        Assert.Equal("Gulls", MgrGVPlayer.GUILD.NAME);
+        Assert.Equal(0, MgrGVPlayer.ITEM_LIST.GetItemCount((int)E_ITEM_ID.LAPIS));
+        Assert.Contains("label \"Gulls\"", founded);
+        Assert.Contains("label \"Leader: Mira\"", founded);
+        Assert.Contains("label \"Disband\"", founded);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // A name is needed: found with the field empty only says so, and nothing is sent.
+    [Fact]
+    public void Guild_FoundWithoutName_OnlyAsksForName()
+    {
+        OpenGuildFound();
+        int sent = run.Server.Received.Count;
+        string screen = run.Continue("--frames", "40", "--tap", "5", "438", "194");
+        Assert.Contains("label \"Give your guild", screen);
+        Assert.Equal(sent, run.Server.Received.Count);
+    }
+
+    // A refused founding (the name taken): the reply's state is applied, the player stays out of
+    // any guild, and the result's message is shown.
+    [Fact]
+    public void Guild_FoundRefused_NameTaken_ShowsWhyAndStaysOutside()
+    {
+        OpenGuildFound();
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        string refused = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/GUILD_ORGANIZE.json"))
+            .Replace("\"RESULT\":1,", "\"RESULT\":" + (int)E_GUILD_RESULT.FAILED_DUPLICATED_NAME + ",")
+            .Replace("\"GUILD_STD_ID\":401,", "\"GUILD_STD_ID\":0,").Replace("\"GUILD_STD_PRIVATE_FLAG\":2,", "\"GUILD_STD_PRIVATE_FLAG\":0,");
+        using (new J5.Reply("GUILD_ORGANIZE", refused))
+        {
+            string screen = run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
+            Assert.Equal("GUILD_ORGANIZE", run.Server.Received.Last().ProtoName);
+            Assert.Contains("label \"That name is taken", screen);
+        }
+        Assert.False(MgrGVPlayer.GUILD.IsJoin());
+    }
+}
