@@ -31,44 +31,51 @@ namespace UnityEngine
             }
         }
 
-        // The box in world space: its centre, its three axes and half sizes along them. A box scaled to
-        // nothing along an axis (a UI widget's z) is a flat face the ray still hits, as in Unity.
         internal override float Intersect(Ray ray)
         {
-            Matrix4x4 m = transform.localToWorldMatrix;
-            Vector3 c = m.MultiplyPoint3x4(center);
-            Vector3[] axis = { m.MultiplyVector(Vector3.right), m.MultiplyVector(Vector3.up), m.MultiplyVector(Vector3.forward) };
-            float[] half = new float[3];
-            for (int i = 0; i < 3; i++)
-            {
-                float len = axis[i].magnitude;
-                half[i] = Mathf.Abs(size[i]) * 0.5f * len;
-                axis[i] = len > 1E-12f ? axis[i] / len : Vector3.zero;
-            }
-            for (int i = 0; i < 3; i++)
-            {
-                if (axis[i] != Vector3.zero) continue;
-                axis[i] = Vector3.Cross(axis[(i + 1) % 3], axis[(i + 2) % 3]).normalized;
-                if (axis[i] == Vector3.zero) return -1f;
-            }
+            // A box scaled to nothing along one axis (the UI sets widgets' z scale to 0) is flat: it is
+            // hit where the ray crosses its face, as in Unity; its matrix has no inverse.
+            if (transform.localToWorldMatrix.inverse == Matrix4x4.zero) return IntersectFlat(ray);
+            Matrix4x4 toLocal = transform.worldToLocalMatrix;
+            Vector3 o = toLocal.MultiplyPoint3x4(ray.origin);
+            Vector3 d = toLocal.MultiplyVector(ray.direction);
+            Vector3 min = center - size * 0.5f, max = center + size * 0.5f;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
-                float e = Vector3.Dot(axis[i], c - ray.origin);
-                float f = Vector3.Dot(axis[i], ray.direction);
-                if (Mathf.Abs(f) < 1E-9f)
+                if (Mathf.Abs(d[i]) < 1E-9f)
                 {
-                    if (e < -half[i] || e > half[i]) return -1f;
+                    if (o[i] < min[i] || o[i] > max[i]) return -1f;
                     continue;
                 }
-                float t1 = (e - half[i]) / f, t2 = (e + half[i]) / f;
+                float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
                 if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
                 if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
                 if (tmin > tmax) return -1f;
             }
             float t = tmin >= 0f ? tmin : tmax;
-            return t < 0f ? -1f : t;
+            if (t < 0f) return -1f;
+            Vector3 localHit = o + d * t;
+            return (transform.TransformPoint(localHit) - ray.origin).magnitude;
+        }
+
+        float IntersectFlat(Ray ray)
+        {
+            Matrix4x4 m = transform.localToWorldMatrix;
+            Vector3[] axis = { m.MultiplyVector(new Vector3(size.x, 0f, 0f)), m.MultiplyVector(new Vector3(0f, size.y, 0f)), m.MultiplyVector(new Vector3(0f, 0f, size.z)) };
+            int flat = axis[0].sqrMagnitude < 1E-12f ? 0 : axis[1].sqrMagnitude < 1E-12f ? 1 : 2;
+            Vector3 a = axis[(flat + 1) % 3], b = axis[(flat + 2) % 3];
+            Vector3 n = Vector3.Cross(a, b);
+            float denom = Vector3.Dot(n, ray.direction);
+            if (n.sqrMagnitude < 1E-12f || Mathf.Abs(denom) < 1E-9f) return -1f;
+            Vector3 c = m.MultiplyPoint3x4(center);
+            float t = Vector3.Dot(n, c - ray.origin) / denom;
+            if (t < 0f) return -1f;
+            Vector3 p = ray.GetPoint(t) - c;
+            float u = Vector3.Dot(Vector3.Cross(p, b), n) / n.sqrMagnitude, v = Vector3.Dot(Vector3.Cross(a, p), n) / n.sqrMagnitude;
+            if (Mathf.Abs(u) > 0.5f || Mathf.Abs(v) > 0.5f) return -1f;
+            return (ray.GetPoint(t) - ray.origin).magnitude;
         }
     }
 
