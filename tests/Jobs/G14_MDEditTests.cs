@@ -1,0 +1,62 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// G14 master-data editor (debug): its status panel sends the typed values (silver as the change
+// from what the player holds) in EDIT_PLAYER_DATA and applies the reply; its second debug screen
+// (immediate-mode GUI) sends DEBUG_EDIT with the mode chosen and the fields marked to send.
+[Collection("Game")]
+public class G14_MDEditTests
+{
+    readonly StartRun run;
+
+    public G14_MDEditTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    string Open()
+    {
+        FromPort.Reload(run);
+        SceneMDEdit.DEBUG_INDEX = 1;	// the data view, as the second screen's Back sets it
+        return run.GoTo(E_SYS_SCENE.MD_EDIT);
+    }
+
+    [Fact]
+    public void MdEdit_StatusPanel_TypedSilver_SendsTheChange_ReplySetsTheStatus()
+    {
+        string screen = Open();
+        Assert.Contains("[GVMDWndEditDataView]", screen);
+        Assert.Contains("[GVMDChildEditPlayerStatus]", screen);
+        Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+        int sent = run.Server.Received.Count;
+        int errors = Engine.ErrorCount;
+
+        // The silver field: clear it, type 12000; then Update.
+        string after = run.Continue("--frames", "80", "--tap", "5", "840", "462", "--type", "15", "\\b\\b\\b\\b\\b12000\\n", "--tap", "40", "880", "135");
+        var requests = J3.SentSince(run, sent);
+        Assert.Equal(new[] { "EDIT_PLAYER_DATA" }, requests.Select(r => r.ProtoName));
+        Assert.Equal(2000, (int)J3.Param(requests, "EDIT_PLAYER_DATA")["EDIT_SILVER"]);
+        Assert.Equal(12000, MgrGVPlayer.STATUS.SILVER);
+        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        Assert.Equal(errors, Engine.ErrorCount);
+        run.Continue("--frames", "30", "--tap", "5", "480", "265");
+    }
+
+    [Fact]
+    public void MdEdit_SecondDebug_MatchModeOneFieldMarked_SendsDebugEdit()
+    {
+        Open();
+        int sent = run.Server.Received.Count;
+        // 2ND_DEBUG; on its screen (GUI from the top left): the match mode, the first field's send
+        // mark, the update button.
+        run.Continue("--frames", "200", "--tap", "5", "770", "570", "--tap", "80", "16", "565", "--tap", "110", "132", "540", "--tap", "140", "150", "440");
+        var requests = J3.SentSince(run, sent);
+        Assert.Equal(new[] { "DEBUG_EDIT" }, requests.Select(r => r.ProtoName));
+        var edit = J3.Param(requests, "DEBUG_EDIT");
+        Assert.Equal((int)GVMDWndEdit2.E_MODE.MATCH, (int)edit["TYPE"]);
+        Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, Enumerable.Range(0, 10).Select(i => (int)edit["UPDATE"][i]));
+        Assert.Equal("0", (string)edit["PARAM"][0]);
+        SceneMDEdit.DEBUG_INDEX = 1;
+    }
+}

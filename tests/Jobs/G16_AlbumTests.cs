@@ -1,0 +1,45 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// G16 album: its contents list asks the server for the page chosen; the story replay page
+// (PLAY_BACK_SCENARIO_READY) lists chapter 300, The Missing Ship, and replaying it plays the quest's
+// prologue and epilogue in the scenario scene, then comes back to the replay page.
+[Collection("Game")]
+public class G16_AlbumTests
+{
+    readonly StartRun run;
+
+    public G16_AlbumTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void Album_StoryReplay_ListsTheChapter_ReplaysBothScenes_ReturnsToTheList()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        string contents = run.GoTo(E_SYS_SCENE.ALBUM);
+        Assert.Contains("[GVWndViewContents]", contents);
+        Assert.Contains("label \"Stories\"", contents);
+
+        int sent = run.Server.Received.Count;
+        string list = run.Continue("--frames", "100", "--tap", "40", "482", "433");
+        Assert.Equal(new[] { "PLAY_BACK_SCENARIO_READY" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Contains("[GVWndScenarioPlayBack]", list);
+        Assert.Contains("label \"The Missing Ship\"", list);
+
+        // The chapter, Yes; three prologue lines, a pause, two epilogue lines.
+        string replay = run.Continue("--frames", "330", "--tap", "5", "482", "433", "--tap", "40", "392", "307", "--print", "100",
+            "--tap", "100", "480", "300", "--tap", "120", "480", "300", "--tap", "140", "480", "300", "--print", "240",
+            "--tap", "250", "480", "300", "--tap", "270", "480", "300");
+        Assert.Contains("label \"Morning at Port Haven. The harbour master wa\"", replay);
+        Assert.Contains("label \"The Missing Ship: Return\"", replay);
+        Assert.Contains("label \"You found her crew safe. The port owes you.\"", replay);
+        Assert.Equal("SceneAlbum", Engine.ActiveSceneName);
+        Assert.Contains("[GVWndScenarioPlayBack]", J3.LastScreen(replay));
+        Assert.Equal(sent + 1, run.Server.Received.Count);	// a replay asks nothing of the server
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+}

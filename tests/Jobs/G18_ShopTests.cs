@@ -1,0 +1,78 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// G18 shop: reached from the scout's gem offer (SHOP_READY: a pouch of 100 gems for money, water
+// casks for 5 gems, 50 gems held). Money goes through the billing stand-in, which answers unpaid:
+// the server's transaction is deleted and no gems come. Gems buy the casks through the server.
+[Collection("Game")]
+public class G18_ShopTests
+{
+    readonly StartRun run;
+
+    public G18_ShopTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void Shop_GemPouchForMoney_ComesBackUnpaid_TransactionDeleted_NoGems()
+    {
+        int sent = run.Server.Received.Count;
+        int errors = Engine.ErrorCount;
+        string shop = J3.ShopFromScout(run);
+        Assert.Contains("SHOP_READY", J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Contains("[GVWndShopJewel]", shop);
+        Assert.Contains("label \"Pouch of Gems\"", shop);
+        Assert.Equal(50, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+
+        sent = run.Server.Received.Count;
+        string after = run.Continue("--frames", "60", "--tap", "5", "421", "406");
+        var requests = J3.SentSince(run, sent);
+        Assert.Equal(new[] { "DORSALIO_CREATE_TRANSACTION", "DORSALIO_DELETE_TRANSACTION" }, requests.Select(r => r.ProtoName));
+        Assert.Equal(300, (int)J3.Param(requests, "DORSALIO_CREATE_TRANSACTION")["PRODUCT_ID"]);
+        Assert.Equal("T300-0001", (string)J3.Param(requests, "DORSALIO_DELETE_TRANSACTION")["TRANSACTION_ID"]);
+        Assert.Equal(50, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+        Assert.DoesNotContain("[WndLock]", J3.LastScreen(after));	// the purchase's lock is released
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    [Fact]
+    public void Shop_CasksForGems_SendsTheChosenItem_ReplySetsGemsAndHeldCasks()
+    {
+        J3.ShopFromScout(run);
+        int sent = run.Server.Received.Count;
+        int errors = Engine.ErrorCount;
+        // The item tab (once the view's tab lock is off), the casks' Buy, Yes.
+        string after = run.Continue("--frames", "200", "--tap", "50", "459", "510", "--tap", "100", "421", "406", "--tap", "130", "392", "307");
+        var requests = J3.SentSince(run, sent);
+        Assert.Equal(new[] { "SHOP_BUY_ITEM" }, requests.Select(r => r.ProtoName));
+        Assert.Equal(31, (int)J3.Param(requests, "SHOP_BUY_ITEM")["PRODUCT_ID"]);
+        Assert.Equal(45, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+        Assert.Equal(10, MgrGVPlayer.ITEM_LIST.GetItemCount(1));
+        string screen = J3.LastScreen(after);
+        Assert.Contains("label \"45\"", screen);
+        Assert.Contains("[GVWndYesNo]", screen);		// the purchase note
+        Assert.Equal(errors, Engine.ErrorCount);
+        run.Continue("--frames", "30", "--tap", "5", "480", "265");
+    }
+
+    // Only a test may report a paid purchase: the receipt check then carries the market's order id
+    // and token and the server's transaction id, which the purchase carried as its payload.
+    [Fact]
+    public void Shop_PaidPurchaseReported_SendsReceiptCheckWithTheTransaction()
+    {
+        J3.ShopFromScout(run);
+        run.Continue("--frames", "60", "--tap", "5", "421", "406");	// unpaid: the handlers stay set
+        int sent = run.Server.Received.Count;
+        Soomla.Store.SoomlaStore.TestOnlyReportPurchase("300", "token-1", "T300-0001", "order-1");
+        run.Continue("--frames", "60");
+        var requests = J3.SentSince(run, sent);
+        Assert.Equal("CAYENNE_IOS_IN_APP_PURCHASE_RECEIPT_CHECK", requests[0].ProtoName);
+        var check = J3.Param(requests, "CAYENNE_IOS_IN_APP_PURCHASE_RECEIPT_CHECK");
+        Assert.Equal("T300-0001", (string)check["TRANSACTION_ID"]);
+        Assert.Equal("order-1", (string)check["ACCOUNT_ID"]);
+        Assert.Equal("token-1", (string)check["RECEIPT"]);
+        Assert.Contains("SHOP_READY", requests.Select(r => r.ProtoName));	// accepted: the shop is fetched again
+    }
+}
