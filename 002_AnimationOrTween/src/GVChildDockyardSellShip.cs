@@ -284,7 +284,7 @@ public class GVChildDockyardSellShip : ChildBase
 	protected bool FUNC_BTN_SELL_SHIP( int _type, object _param )
 	{
 		//解体コールバック
-		if( _type == (int)E_COMMAND_TYPE.OVER_ON ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 
 			//旗艦の場合はメッセージが違う
 			if( IsFlagShip() ) {
