@@ -1,0 +1,42 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G8, the pier scene (GVWndPierView): the port's departure button asks DEPT_READY and opens the
+// pier on its departure tab; its Fleet tab asks FLEET_UPDATE_READY and opens the organisation of
+// ships and officers, whose Save sends FLEET_UPDATE.
+[Collection("Game")]
+public class G8_PierTests
+{
+    readonly StartRun run;
+
+    public G8_PierTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    // Auto seats the strongest officer of each power (Ana Sol AP 10, Bram Holt BP 20, Tomas Reed
+    // CP 15) on the flagship; Save sends that fleet and the reply becomes the player's fleet.
+    [Fact]
+    public void G8_Pier_AutoOrganiseAndSave_SendsStrongestPerSeat_ReplyIsTheFleet()
+    {
+        FromPort.Reload(run);
+        string pier = run.Continue("--frames", "100", "--tap", "5", "923", "504");		// BTN_MAIN_DEPT
+        Assert.Equal("ScenePier", Engine.ActiveSceneName);
+        Assert.Contains("[GVWndPierView]", pier);
+
+        string organise = run.Continue("--frames", "80", "--tap", "5", "814", "561");
+        Assert.Contains("[GVWndOrganize]", organise);
+        string saved = run.Continue("--frames", "130", "--tap", "5", "656", "70", "--tap", "55", "855", "13");
+
+        JsonData sent = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "FLEET_UPDATE").Param);
+        Assert.Equal(1001, (int)sent["SHIP_UID"][0]);
+        Assert.Equal(2001, (int)sent["CAP_UID_AP"][0]);
+        Assert.Equal(2006, (int)sent["CAP_UID_BP"][0]);
+        Assert.Equal(2002, (int)sent["CAP_UID_CP"][0]);
+        Assert.Equal(2006UL, MgrGVPlayer.FLEET.GetCaptainUID(E_OFFICER_POW_KIND.BP, 0).ID);
+        Assert.Equal(20, MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.BP, true));
+        Assert.Contains("label \"Fleet power\"", saved);
+    }
+}
