@@ -58,4 +58,22 @@ public class G7_FleetTests
         Assert.Contains("label \"The flagship cannot \"", screen);	// "The flagship cannot be sold.", wrapped
         Assert.Equal(sells, run.Sent().Count(p => p == "SHIP_SELL"));
     }
+
+    // The build tab (BUILD_READY: plan 101 for a Caravel, 20 materials of the 10 it needs) lists
+    // the plan; at level 1 a player may hold one ship, so Build only tells the fleet is full and
+    // sends nothing.
+    [Fact]
+    public void Fleet_BuildWithNoRoomForAShip_OnlyNotifies_SendsNothing()
+    {
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "777", "504");
+        int builds = run.Sent().Count(p => p == "BUILD");
+        string screen = run.Continue("--frames", "180", "--tap", "20", "459", "510", "--tap", "120", "863", "33");
+        Assert.Contains("BUILD_READY", run.Sent());
+        Assert.Contains("[GVChildDockyardBlueprintList]", screen);
+        Assert.Contains("label \"Caravel\"", screen);
+        Assert.Equal(1, MgrGVPlayer.STATUS.GetMaxShip());
+        Assert.Contains("label \"Your fleet cannot ho\"", screen);	// "... hold another ship yet.", wrapped
+        Assert.Equal(builds, run.Sent().Count(p => p == "BUILD"));
+    }
 }
