@@ -944,6 +944,8 @@ public class GVWndDeptLarge : WndBase
 
 			S_INFO_POS rRouteBattle = _param as S_INFO_POS;
 			m_rTargetInfo = rRouteBattle;
+			// The confirm window's go and cancel handlers (FUNC_WND_BTLINFO) remove this lock.
+			MgrWnd.LockAdd();
 
 
 			if (MgrGVPlayer.EVENT_LIST.IsMatchEvent()) {
