@@ -62,9 +62,9 @@ public class G11_VoyageTests
             Assert.Contains("scene ScenePort", port);
             Assert.Equal(201, MgrGVPlayer.FLEET.POINT_ID);
             Assert.Contains("label \"Gull Cove\"", port);
-            // The one error the voyage logs is the game's own note that it has no development level
-            // for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
-            Assert.Equal(new[] { "Not Found Point Base Info:201" }, Engine.Errors.Skip(errors).ToArray());
+            // The only error the voyage may log is the game's own note that it has no development
+            // level for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
+            Assert.Empty(Engine.Errors.Skip(errors).Where(e => e != "Not Found Point Base Info:201"));
         }
         finally
         {

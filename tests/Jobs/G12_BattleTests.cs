@@ -1,0 +1,82 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G12, a sea battle: a pirate fleet tapped on the departure chart and confirmed goes out as
+// DEPT_EXEC_BATTLE with its point and deck; at the voyage result the fight is taken (BATTLE_MANUAL_START
+// for that log entry), MgrGVBattle2 fights it out in the battle scene, and the battle result sends
+// what it came to (BATTLE_MANUAL_END) and shows the reply's report before the voyage sails on.
+[Collection("Game")]
+public class G12_BattleTests
+{
+    readonly StartRun run;
+
+    public G12_BattleTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    /// <summary>Runs frames until the scene is built (a fight's length depends on the dice).</summary>
+    void Until(string scene)
+    {
+        for (int i = 0; i < 9000 && !(Engine.ActiveSceneName == scene && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
+        Assert.Equal(scene, Engine.ActiveSceneName);
+    }
+
+    static JsonData Param(StartRun run, string proto)
+    {
+        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
+    }
+
+    [Fact]
+    public void G12_Battle_AgainstTheChosenFleet_FoughtInTheBattleScene_ResultSentAndReported()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        try
+        {
+            run.Continue("--frames", "170", "--tap", "30", "923", "504");	// the port's departure button
+            // The pirates on the chart, Yes on their fleet, the sail button, Yes.
+            string sail = run.Continue("--frames", "300", "--tap", "20", "501", "259", "--print", "100", "--tap", "110", "337", "60",
+                "--tap", "190", "851", "65", "--tap", "270", "392", "265");
+            Assert.Contains("label \"Red Gull Raiders\"", sail);
+            JsonData dept = Param(run, "DEPT_EXEC_BATTLE");
+            Assert.Equal(202, (int)dept["BATTLE_INFO"][0]);		// the point tapped
+            Assert.Equal(201, (int)dept["BATTLE_INFO"][1]);		// its fleet
+
+            Until("SceneVoyageResult");
+            string confirm = run.Continue("--frames", "160", "--print", "150", "--tap", "155", "256", "60");	// Fight
+            Assert.Contains("[GVWndBtlConfirm]", confirm);
+            Assert.Equal(3, (int)Param(run, "BATTLE_MANUAL_START")["LOG_INDEX"]);	// the battle's entry in the log
+
+            Until("SceneBattle");
+            for (int i = 0; i < 3000 && Object.FindObjectOfType<GVWndBtlRunAway>() == null; i++) Engine.RunFrame(1f / 60f);
+            string runAway = run.Continue("--frames", "60", "--print", "20", "--tap", "30", "340", "249");	// keep fighting
+            Assert.Contains("label \"Fight\"", runAway);
+
+            Until("SceneBattleResult");
+            string report = run.Continue("--frames", "120");
+            JsonData end = Param(run, "BATTLE_MANUAL_END");
+            E_BATTLE_RESULT result = (E_BATTLE_RESULT)(int)end["BATTLE_RESULT_RESULT"];
+            Assert.NotEqual(E_BATTLE_RESULT.INVALID, result);
+            Assert.Equal(1001, (long)end["BATTLE_RESULT_SHIP_UID"][0]);
+            Assert.Equal(result, MgrGVPlayer.BATTLE_RESULT.RESULT);	// the reply's report is the player's
+            Assert.Contains("[GVWndBtlResultMain]", report);
+            Assert.Contains("label \"Battle report\"", report);
+
+            // The report's two pages closed, the voyage sails on to its port.
+            string on = run.Continue("--frames", "120", "--tap", "10", "917", "20", "--tap", "100", "917", "20");
+            Assert.Contains("scene SceneSea", on);
+            Until("SceneVoyageResult");
+            run.Continue("--frames", "320", "--tap", "120", "480", "253", "--tap", "300", "907", "20");
+            Assert.Equal("ScenePort", Engine.ActiveSceneName);
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+        }
+        finally
+        {
+            MgrGVPlayer.FLEET.SetPointID(1);	// back at Port Haven for the jobs tested next (the game keeps static state)
+        }
+    }
+}
