@@ -1,0 +1,65 @@
+using System.Linq;
+using LitJson;
+using UnityEngine;
+using Xunit;
+
+// G24 millionaire: the running event (401) is a dig event; from its page "Set sail" sends
+// EVENT_ACTION and the reply makes it the current event, so the port shows the millionaire button;
+// it asks EVENT_DIG_SUBJECT_READY and opens the subject (two treasures wanted, both held); Report
+// and Yes send EVENT_DIG_SUBJECT_REPORT, whose reply gives the points, the next subject and the
+// present count.
+[Collection("Game")]
+public class G24_MillionaireTests
+{
+    readonly StartRun run;
+
+    public G24_MillionaireTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    [Fact]
+    public void Millionaire_EnterEvent_SubjectShown_ReportSent_ReplyGivesPointsAndNextSubject()
+    {
+        int errors = Engine.ErrorCount;
+        J4.Resync();
+        FromPort.Reload(run);
+        try
+        {
+            int sent = run.Server.Received.Count;
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            JsonData action = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "EVENT_ACTION").Param);
+            Assert.Equal(401, (int)action["EVENT_ID"]);
+            Assert.Equal(1, (int)action["ACTION"]);
+            Assert.Equal(401, MgrGVPlayer.EVENT_LIST.CURRENT_ID);
+            Assert.True(MgrGVPlayer.EVENT_LIST.IsDigEvent());
+
+            string subject = run.Continue("--frames", "100", "--tap", "20", "777", "504");	// the millionaire button
+            Assert.Equal("SceneMillionaire", Engine.ActiveSceneName);
+            Assert.Equal(new[] { "EVENT_READY", "EVENT_ACTION", "EVENT_DIG_SUBJECT_READY" }, J4.SentSince(run, sent).Where(p => p.StartsWith("EVENT")));
+            Assert.Contains("label \"2 each of Red Comb and Orange Comb\"", subject);
+
+            // Report, Yes; then the report's OK.
+            string report = run.Continue("--frames", "100", "--tap", "5", "620", "102", "--tap", "40", "392", "253");
+            Assert.Equal("EVENT_DIG_SUBJECT_REPORT", run.Server.Received.Last().ProtoName);
+            Assert.Contains("[GVWndEventDigReport]", report);
+            Assert.Contains("label \"Treasure points\"", report);
+            Assert.Equal(50, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().POINT_TREASURE);
+            Assert.Equal(1, MgrGVPlayer.STATUS.PRESENT_NUM);
+            string next = run.Continue("--frames", "60", "--tap", "5", "767", "187");
+            Assert.Contains("label \"3 each of Red Comb and Orange Comb\"", next);
+
+            // Nothing held for the new subject: Report is off and sends nothing.
+            sent = run.Server.Received.Count;
+            run.Continue("--frames", "40", "--tap", "5", "620", "102");
+            Assert.Equal(sent, run.Server.Received.Count);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            // Out of the event again, as the sync has it, for the tests that follow.
+            J4.Resync();
+            FromPort.Reload(run);
+        }
+    }
+}
