@@ -24,7 +24,7 @@ public class G21_BriefingTests
         FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");	// the banner, Set sail
             Assert.Equal(401, MgrGVPlayer.EVENT_LIST.CURRENT_ID);
             Assert.Equal(1, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
 
@@ -67,7 +67,7 @@ public class G21_BriefingTests
         {
             using (new J5.Reply("EVENT_ACTION", third))
             {
-                run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");
+                run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");
             }
             Assert.Equal(3, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
             string guide = J4.Open(run, E_SYS_SCENE.BRIEFING);

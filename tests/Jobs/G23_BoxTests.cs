@@ -22,7 +22,7 @@ public class G23_BoxTests
     {
         J4.Resync();
         FromPort.Reload(run);
-        run.Continue("--frames", "100", "--tap", "5", "832", "272");	// the event's banner
+        run.Continue("--frames", "100", "--tap", "5", "832", "172");	// the event's banner
         string box = run.Continue("--frames", "200", "--tap", "5", "141", "51", "--tap", "100", "479", "79", "--tap", "120", "479", "79");
         Assert.Equal("SceneBox", Engine.ActiveSceneName);
         return box;

@@ -27,7 +27,7 @@ public class G24_MillionaireTests
         try
         {
             int sent = run.Server.Received.Count;
-            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");	// the banner, Set sail
             JsonData action = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "EVENT_ACTION").Param);
             Assert.Equal(401, (int)action["EVENT_ID"]);
             Assert.Equal(1, (int)action["ACTION"]);
