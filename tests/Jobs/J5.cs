@@ -31,6 +31,26 @@ public static class J5
     }
 
     /// <summary>
+    /// The server's state changes (an event starts, the player levels up...): the player syncs
+    /// again (MgrGVPlayer.SyncAll, as the login does) from the SYNC_PLAYER_ALL reply with these
+    /// fields set. Sync(run, "{}") brings back the start's state.
+    /// </summary>
+    public static void Sync(StartRun run, string fields)
+    {
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        JsonData sync = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/SYNC_PLAYER_ALL.json")));
+        JsonData set = JsonMapper.ToObject(fields);
+        foreach (string key in set.Keys) sync[key] = set[key];
+        using (new Reply("SYNC_PLAYER_ALL", sync.ToJson()))
+        {
+            bool done = false;
+            MgrGVPlayer.Inst.SyncAll(() => { done = true; });
+            for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
+            if (!done) throw new InvalidOperationException("SYNC_PLAYER_ALL got no reply");
+        }
+    }
+
+    /// <summary>
     /// Has the game-server stand-in answer one message from other reply text while a test runs
     /// (a failing PROTO_RESULT, another state), then puts its reply file back.
     /// </summary>
