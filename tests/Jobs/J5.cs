@@ -18,6 +18,30 @@ public static class J5
         return run.GoTo(scene);
     }
 
+    /// <summary>Runs frames until the message has gone out count times (or 300 frames).</summary>
+    public static void RunUntilSent(StartRun run, string proto, int count)
+    {
+        for (int i = 0; i < 300 && run.Sent().Count(p => p == proto) < count; i++) Engine.RunFrame(1f / 60f);
+    }
+
+    /// <summary>
+    /// The point of the window whose printed lines hold the text (a sprite, a label): its "tap X,Y"
+    /// or "at X,Y", as {"X", "Y"} for run.Continue's --tap.
+    /// </summary>
+    public static string[] PointOf(string screen, string text)
+    {
+        string[] lines = screen.Split('\n');
+        int at = Array.FindIndex(lines, l => l.Contains(text));
+        if (at < 0) throw new InvalidOperationException("not on the screen: " + text);
+        for (int i = at; i >= 0; i--)
+        {
+            if (!lines[i].StartsWith("[")) continue;
+            string point = lines[i].Substring(lines[i].LastIndexOf(' ') + 1);
+            return point.Split(',');
+        }
+        throw new InvalidOperationException("no window holds " + text);
+    }
+
     /// <summary>The last request of a message, as the server decoded it.</summary>
     public static JsonData Last(StartRun run, string proto)
     {

@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class G27_PVPTests
+{
+    // The server runs a rival ladder (an event of type LADDER_PVP, its hint already read) and a
+    // fleet contest with three fleets, from before the server's day to after it.
+    const string LADDER = "{\"PLAYER_LADDER_PVP_HINT\":2,\"EVENT_LIST_ID\":[501],\"EVENT_LIST_NAME\":[\"Rival Ladder\"],"
+        + "\"EVENT_LIST_NOTICE\":[\"2025-12-01 00:00:00\"],\"EVENT_LIST_BEGIN\":[\"2025-12-15 00:00:00\"],\"EVENT_LIST_END\":[\"2026-02-01 00:00:00\"],"
+        + "\"EVENT_LIST_FINAL\":[\"2026-02-15 00:00:00\"],\"EVENT_LIST_TYPE\":[15],\"EVENT_LIST_IMAGE\":[5],\"EVENT_LIST_REWARD_OPEN\":[0],"
+        + "\"EVENT_LIST_COOLDOWN_BEGIN\":[\"2026-01-01 03:00:00\"],\"EVENT_LIST_COOLDOWN_END\":[\"2026-01-01 04:00:00\"],\"EVENT_LIST_GUILD_REWARD_OPEN\":[0],"
+        + "\"EVENT_LIST_NEXT_ROUND\":[\"\"],\"EVENT_LIST_END_TIME_CURRENT_ROUND\":[\"\"],\"EVENT_LIST_RESTRICTION\":[0]}";
+    const string CONTEST = "{\"COMPETITION_ID\":1,\"COMPETITION_NOTICE\":\"2025-12-01 00:00:00\",\"COMPETITION_BEGIN\":\"2025-12-15 00:00:00\","
+        + "\"COMPETITION_END\":\"2026-02-01 00:00:00\",\"COMPETITION_FINAL\":\"2026-02-15 00:00:00\",\"COMPETITION_IMAGE\":1,"
+        + "\"COMPETITION_FORCE1\":1,\"COMPETITION_FORCE2\":2,\"COMPETITION_FORCE3\":3,\"COMPETITION_TEXT\":1,\"COMPETITION_AREA\":1}";
+
+    readonly StartRun run;
+
+    public G27_PVPTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    string[] Tap(string frame, string[] point)
+    {
+        return new[] { "--tap", frame, point[0], point[1] };
+    }
+
+    string Continue(int frames, params string[][] taps)
+    {
+        List<string> args = new List<string> { "--frames", frames.ToString() };
+        foreach (string[] t in taps) args.AddRange(t);
+        return run.Continue(args.ToArray());
+    }
+
+    // The port's VS button: PVP_READY opens the record; Fight spends a point (PVP_USE_POINT) and
+    // shows the rival; New Rival (PVP_REFRESH) brings another; OK sends PVP_START with that rival.
+    [Fact]
+    public void PVP_FromPort_SpendPoint_NewRival_FightSendsTheShownRival()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
+
+        string screen = run.Continue("--frames", "100", "--tap", "10", "690", "62");
+        Assert.Contains("[GVWndPVPInfo]", screen);
+        Assert.Contains("label \": 75%\"", screen);			// 3 wins of 4
+        screen = run.Continue("--frames", "60", "--tap", "10", "613", "212");
+        Assert.Equal(2, MgrGVPlayer.PVP.BTL_POINT);
+        Assert.Contains("label \"Captain Brisa\"", screen);
+
+        screen = run.Continue("--frames", "180", "--tap", "10", "735", "81", "--tap", "60", "392", "283", "--tap", "120", "480", "253");
+        Assert.Contains("label \"Captain Oren\"", screen);
+        Assert.Equal(1, MgrGVPlayer.PVP.CHANGE_CNT);
+
+        int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
+        run.Continue("--frames", "12", "--tap", "10", "432", "60");
+        J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+        Assert.Equal(7002, (int)J5.Last(run, "PVP_START")["TARGET_ID"]);
+        Assert.Equal(5, MgrGVPlayer.PVP.BTL_COUNT);
+        Assert.Equal(3, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+        Assert.Equal(errors, Engine.ErrorCount);
+        J5.Open(run, E_SYS_SCENE.PORT);
+    }
+
+    // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
+    // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival.
+    [Fact]
+    public void Ladder_FromBanner_RecordShown_FightSendsTheShownRival()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            int errors = Engine.ErrorCount;
+
+            screen = Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            Assert.Contains("[GVWndLadderPVPView]", screen);
+            Assert.Contains("label \": 50%\"", screen);			// 1 win of 2
+            screen = run.Continue("--frames", "60", "--tap", "10", "613", "212");
+            Assert.Equal(4, MgrGVPlayer.LADDER_PVP.BTL_POINT);
+            Assert.Contains("label \"Captain Vela\"", screen);
+
+            int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
+            run.Continue("--frames", "12", "--tap", "10", "432", "60");
+            J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+            Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
+            Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The ladder's history: the LADDER_PVP_HISTORY reply is shown by the ladder view the reply's
+    // window looks up (GetView as GVWndLadderPVPView).
+    [Fact]
+    public void Ladder_History_ReplyListedByTheLadderView()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "80", "--tap", "10", "401", "66");
+            Assert.Contains("[GVChildLadderPVPHistory]", screen);
+            Assert.Contains("label \"12/31 20:00\"", screen);
+            Assert.Contains("label \"Won\"", screen);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The contest's banner: COMPETITION_READY; a player in no fleet is guided to the fleets;
+    // joining the chosen one sends it (COMPETITION_JOIN) and the reply makes it the player's.
+    [Fact]
+    public void Competition_FromBanner_JoinChosenFleet_ReplyMakesItThePlayers()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, CONTEST);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            int errors = Engine.ErrorCount;
+
+            screen = Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            Assert.Contains("[GVWndCompetitionView]", screen);
+            Assert.Contains("The fleet contest has begun. Choose a fleet to join.", J5.Text(screen));
+            screen = run.Continue("--frames", "90", "--tap", "10", "480", "277");
+            Assert.Contains("label \"Crimson Fleet\"", screen);
+
+            screen = run.Continue("--frames", "120", "--tap", "10", "832", "243", "--tap", "60", "392", "253");
+            Assert.Equal(2, (int)J5.Last(run, "COMPETITION_JOIN")["SELECT_FORCE"]);
+            Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
+            Assert.Contains("You joined the Crimson Fleet.", J5.Text(screen));
+
+            screen = run.Continue("--frames", "60", "--tap", "10", "480", "253");
+            string[] rows = screen.Split('\n');
+            int crimson = System.Array.FindIndex(rows, l => l == "  label \"Crimson Fleet\"");
+            Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // A transfer within 48 hours of joining is refused on the spot: no COMPETITION_JOIN goes out.
+    [Fact]
+    public void Competition_TransferWithin48HoursOfJoining_RefusedWithoutRequest()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, CONTEST);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
+            Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
+            int joins = run.Sent().Count(p => p == "COMPETITION_JOIN");
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "60", "--tap", "10", "832", "295");	// Transfer to the Azure Fleet
+            Assert.Contains("You can transfer 48 hours after joining.", J5.Text(screen));
+            Assert.Equal(joins, run.Sent().Count(p => p == "COMPETITION_JOIN"));
+            Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+}
