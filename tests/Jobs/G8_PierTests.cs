@@ -37,6 +37,6 @@ public class G8_PierTests
         Assert.Equal(2002, (int)sent["CAP_UID_CP"][0]);
         Assert.Equal(2006UL, MgrGVPlayer.FLEET.GetCaptainUID(E_OFFICER_POW_KIND.BP, 0).ID);
         Assert.Equal(20, MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.BP, true));
-        Assert.Contains("label \"Fleet power\"", saved);
+        Assert.Contains("[GVChildFleetInfo]", saved);
     }
 }
