@@ -60,8 +60,10 @@ public class StartRun : IDisposable
     /// <summary>Moves MgrScene to a scene, as the game's menus do, and runs frames until it is built; returns the screen then.</summary>
     public string GoTo(E_SYS_SCENE scene)
     {
-        MgrScene.SetNext((int)scene);
         string name = MgrGVApp.STR_SCENE[(int)scene];
+        // In that scene already: it is loaded again, so a job starts with no window an earlier test left open.
+        if (Engine.ActiveSceneName == name) MgrScene.SetNextReload((int)scene); else MgrScene.SetNext((int)scene);
+        for (int i = 0; i < 120 && MgrScene.Inst.isBUILD && MgrScene.Inst.RESERVE != 0; i++) Engine.RunFrame(1f / 60f);
         for (int i = 0; i < 600 && !(Engine.ActiveSceneName == name && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
         Assert.Equal(name, Engine.ActiveSceneName);
         return Continue("--frames", "30");
