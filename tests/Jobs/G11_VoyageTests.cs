@@ -71,4 +71,19 @@ public class G11_VoyageTests
             MgrGVPlayer.FLEET.SetPointID(1);	// back at Port Haven for the jobs tested next (the game keeps static state)
         }
     }
+
+    // SceneSea plays the log's unread entries; with none left to play it builds no sea and the
+    // fleet is back in port at once.
+    [Fact]
+    public void Sea_WithNothingUnreadInTheLog_GoesStraightToPort()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        Assert.False(MgrGVPlayer.LOG.IsUnread());
+        MgrScene.SetNext((int)E_SYS_SCENE.SEA);
+        string moved = run.Continue("--frames", "150");
+        Assert.Contains("scene SceneSea", moved);
+        Assert.Contains("scene ScenePort", moved);
+        Assert.False(MgrGVOcean.Inst.isACTIVE);
+    }
 }

@@ -79,4 +79,24 @@ public class G12_BattleTests
             MgrGVPlayer.FLEET.SetPointID(1);	// back at Port Haven for the jobs tested next (the game keeps static state)
         }
     }
+
+    // The departure window's battle confirm locks input while it is open and its No unlocks it
+    // again: the chart is back in use and no unmatched unlock is logged.
+    [Fact]
+    public void BattleConfirmOnTheChart_No_GivesTheChartBackUnlocked()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        run.Continue("--frames", "170", "--tap", "30", "923", "504");
+        string open = run.Continue("--frames", "100", "--tap", "20", "501", "259");
+        Assert.Contains("[GVWndBtlConfirm]", open);
+        Assert.Contains("[WndLock]", open);
+
+        string back = run.Continue("--frames", "100", "--tap", "10", "522", "60");
+        Assert.DoesNotContain("[GVWndBtlConfirm]", back);
+        Assert.DoesNotContain("[WndLock]", back);
+        Assert.Contains("[GVChildChart]", back);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
 }
