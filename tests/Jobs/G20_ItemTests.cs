@@ -18,7 +18,8 @@ public class G20_ItemTests
     [Fact]
     public void Item_OpenChest_SendsItsId_ReplySetsSilverAndCount_ThenTooFewOnlyNotifies()
     {
-        string screen = run.GoTo(E_SYS_SCENE.ITEM);
+        J4.Resync();
+        string screen = J4.Open(run, E_SYS_SCENE.ITEM);
         Assert.Contains("[GVWndItemView]", screen);
         Assert.Contains("label \"Silver Chest\"", screen);
         int errors = Engine.ErrorCount;
