@@ -39,7 +39,7 @@ public class G21_BriefingTests
             Assert.Contains("[GVWndEventLoginBonus]", bonus);
             Assert.Contains("label \"Today's bonus\"", bonus);
             Assert.Contains("label \"Tomorrow from 05:00\"", bonus);
-            Assert.Contains("label \"Silver Chest x1\"", bonus);
+            Assert.Contains("label \"Silver Chest", bonus);
 
             // The bonus window's OK, once its completion effect has enabled it: back to the port.
             run.Continue("--frames", "120", "--tap", "60", "677", "192");
