@@ -18,6 +18,30 @@ public static class J5
         return run.GoTo(scene);
     }
 
+    /// <summary>Runs frames until the message has gone out count times (or 300 frames).</summary>
+    public static void RunUntilSent(StartRun run, string proto, int count)
+    {
+        for (int i = 0; i < 300 && run.Sent().Count(p => p == proto) < count; i++) Engine.RunFrame(1f / 60f);
+    }
+
+    /// <summary>
+    /// The point of the window whose printed lines hold the text (a sprite, a label): its "tap X,Y"
+    /// or "at X,Y", as {"X", "Y"} for run.Continue's --tap.
+    /// </summary>
+    public static string[] PointOf(string screen, string text)
+    {
+        string[] lines = screen.Split('\n');
+        int at = Array.FindIndex(lines, l => l.Contains(text));
+        if (at < 0) throw new InvalidOperationException("not on the screen: " + text);
+        for (int i = at; i >= 0; i--)
+        {
+            if (!lines[i].StartsWith("[")) continue;
+            string point = lines[i].Substring(lines[i].LastIndexOf(' ') + 1);
+            return point.Split(',');
+        }
+        throw new InvalidOperationException("no window holds " + text);
+    }
+
     /// <summary>The last request of a message, as the server decoded it.</summary>
     public static JsonData Last(StartRun run, string proto)
     {
@@ -28,6 +52,26 @@ public static class J5
     public static string Text(string screen)
     {
         return string.Concat(screen.Split('\n').Where(l => l.StartsWith("  label \"")).Select(l => l.Substring(9, l.Length - 10)));
+    }
+
+    /// <summary>
+    /// The server's state changes (an event starts, the player levels up...): the player syncs
+    /// again (MgrGVPlayer.SyncAll, as the login does) from the SYNC_PLAYER_ALL reply with these
+    /// fields set. Sync(run, "{}") brings back the start's state.
+    /// </summary>
+    public static void Sync(StartRun run, string fields)
+    {
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        JsonData sync = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/SYNC_PLAYER_ALL.json")));
+        JsonData set = JsonMapper.ToObject(fields);
+        foreach (string key in set.Keys) sync[key] = set[key];
+        using (new Reply("SYNC_PLAYER_ALL", sync.ToJson()))
+        {
+            bool done = false;
+            MgrGVPlayer.Inst.SyncAll(() => { done = true; });
+            for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
+            if (!done) throw new InvalidOperationException("SYNC_PLAYER_ALL got no reply");
+        }
     }
 
     /// <summary>
