@@ -20,11 +20,11 @@ public class G21_BriefingTests
     public void Briefing_FirstEntry_GuideSpeaks_ThenLoginBonusTodayAndTomorrow_BackToPort()
     {
         int errors = Engine.ErrorCount;
-        J4.Resync();
+        J4.Resync(J4.EVENT);
         FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");	// the banner, Set sail
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
             Assert.Equal(401, MgrGVPlayer.EVENT_LIST.CURRENT_ID);
             Assert.Equal(1, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
 
@@ -58,7 +58,7 @@ public class G21_BriefingTests
     [Fact]
     public void Briefing_EntryPastLastBriefing_SaysLastOne_LastBonusHasNoTomorrow()
     {
-        J4.Resync();
+        J4.Resync(J4.EVENT);
         FromPort.Reload(run);
         string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
         string third = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/EVENT_ACTION.json"))
@@ -67,7 +67,7 @@ public class G21_BriefingTests
         {
             using (new J5.Reply("EVENT_ACTION", third))
             {
-                run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");
+                run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");
             }
             Assert.Equal(3, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
             string guide = J4.Open(run, E_SYS_SCENE.BRIEFING);

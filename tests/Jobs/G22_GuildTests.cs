@@ -81,15 +81,11 @@ public class G22_GuildTests
         Assert.False(MgrGVPlayer.GUILD.IsJoin());
     }
 
-    // The player's new guild (founded as above) and the running guild boss campaign: the boss
-    // banner opens the guild boss scene, which asks GUILD_BOSS_READY; today's challenge starts at
-    // 08:00, so the leader may move it. One hour later and Set time send GUILD_BOSS_APPOINT with the
-    // chosen time, and the reply's time is shown.
-    // Founds the player's guild as above, then takes the guild boss banner from the port.
+    // The sync with a running guild boss campaign and the player leading its own guild; the
+    // boss banner from the port.
     string OpenGuildBoss()
     {
-        OpenGuildFound();
-        run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
+        J4.Resync(J4.GUILD_BOSS);
         Assert.True(MgrGVPlayer.GUILD.IsLeader());
         FromPort.Reload(run);
         string boss = run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
@@ -97,33 +93,50 @@ public class G22_GuildTests
         return boss;
     }
 
+    // Today's challenge starts at 08:00, so the leader may move it: the boss scene asks
+    // GUILD_BOSS_READY; one hour later and Set time send GUILD_BOSS_APPOINT with the chosen time,
+    // and the reply's time is shown.
     [Fact]
     public void GuildBoss_LeaderSetsChallengeTime_SendsChosenTime_ReplyShown()
     {
-        int errors = Engine.ErrorCount;
-        string boss = OpenGuildBoss();
-        Assert.Equal("GUILD_BOSS_READY", run.Server.Received.Last().ProtoName);
-        Assert.Contains("label \"Challenge 08:00 - 09:00\"", boss);
-        Assert.Contains("label \"Sea: Cape Waters\"", boss);
+        try
+        {
+            int errors = Engine.ErrorCount;
+            string boss = OpenGuildBoss();
+            Assert.Equal("GUILD_BOSS_READY", run.Server.Received.Last().ProtoName);
+            Assert.Contains("label \"Challenge 08:00 - 09:00\"", boss);
+            Assert.Contains("label \"Sea: Cape Waters\"", boss);
 
-        // Set time, the hour up (09), Set time, Yes.
-        string set = run.Continue("--frames", "200", "--tap", "5", "887", "426", "--tap", "50", "403", "386", "--tap", "80", "410", "230", "--tap", "120", "392", "241");
-        Assert.Equal("GUILD_BOSS_APPOINT", run.Server.Received.Last().ProtoName);
-        Assert.Equal("2026-01-01 09:00:00", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["APOINT_TIME"]);
-        Assert.Equal("2026-01-01 09:00:00", MgrGVPlayer.GUILD_BOSS.APPOINT_TIME);
-        Assert.Contains("label \"Challenge 09:00 - 10:00\"", set);
-        Assert.Equal(errors, Engine.ErrorCount);
+            // Set time, the hour up (09), Set time, Yes.
+            string set = run.Continue("--frames", "200", "--tap", "5", "887", "426", "--tap", "50", "403", "386", "--tap", "80", "410", "230", "--tap", "120", "392", "241");
+            Assert.Equal("GUILD_BOSS_APPOINT", run.Server.Received.Last().ProtoName);
+            Assert.Equal("2026-01-01 09:00:00", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["APOINT_TIME"]);
+            Assert.Equal("2026-01-01 09:00:00", MgrGVPlayer.GUILD_BOSS.APPOINT_TIME);
+            Assert.Contains("label \"Challenge 09:00 - 10:00\"", set);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
     }
 
     // The hour from 14:00 (the boss's cooldown) is never booked: Set time only says so.
     [Fact]
     public void GuildBoss_Hour14_CannotBeChosen()
     {
-        OpenGuildBoss();
-        string screen = run.Continue("--frames", "300", "--tap", "5", "887", "426", "--tap", "50", "403", "386", "--tap", "70", "403", "386", "--tap", "90", "403", "386",
-            "--tap", "110", "403", "386", "--tap", "130", "403", "386", "--tap", "150", "403", "386", "--print", "170", "--tap", "180", "410", "230");
-        Assert.Contains("label \"14\"", screen);
-        Assert.Contains("label \"The hour from 14:00 ", screen);
-        Assert.NotEqual("GUILD_BOSS_APPOINT", run.Server.Received.Last().ProtoName);
+        try
+        {
+            OpenGuildBoss();
+            string screen = run.Continue("--frames", "300", "--tap", "5", "887", "426", "--tap", "50", "403", "386", "--tap", "70", "403", "386", "--tap", "90", "403", "386",
+                "--tap", "110", "403", "386", "--tap", "130", "403", "386", "--tap", "150", "403", "386", "--print", "170", "--tap", "180", "410", "230");
+            Assert.Contains("label \"14\"", screen);
+            Assert.Contains("label \"The hour from 14:00 ", screen);
+            Assert.NotEqual("GUILD_BOSS_APPOINT", run.Server.Received.Last().ProtoName);
+        }
+        finally
+        {
+            J4.Resync();
+        }
     }
 }

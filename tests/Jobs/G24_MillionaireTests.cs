@@ -22,12 +22,12 @@ public class G24_MillionaireTests
     public void Millionaire_EnterEvent_SubjectShown_ReportSent_ReplyGivesPointsAndNextSubject()
     {
         int errors = Engine.ErrorCount;
-        J4.Resync();
+        J4.Resync(J4.EVENT);
         FromPort.Reload(run);
         try
         {
             int sent = run.Server.Received.Count;
-            run.Continue("--frames", "200", "--tap", "5", "832", "172", "--tap", "100", "480", "126");	// the banner, Set sail
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
             JsonData action = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "EVENT_ACTION").Param);
             Assert.Equal(401, (int)action["EVENT_ID"]);
             Assert.Equal(1, (int)action["ACTION"]);
