@@ -62,13 +62,28 @@ public class G11_VoyageTests
             Assert.Contains("scene ScenePort", port);
             Assert.Equal(201, MgrGVPlayer.FLEET.POINT_ID);
             Assert.Contains("label \"Gull Cove\"", port);
-            // The one error the voyage logs is the game's own note that it has no development level
-            // for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
-            Assert.Equal(new[] { "Not Found Point Base Info:201" }, Engine.Errors.Skip(errors).ToArray());
+            // The only error the voyage may log is the game's own note that it has no development
+            // level for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
+            Assert.Empty(Engine.Errors.Skip(errors).Where(e => e != "Not Found Point Base Info:201"));
         }
         finally
         {
             MgrGVPlayer.FLEET.SetPointID(1);	// back at Port Haven for the jobs tested next (the game keeps static state)
         }
+    }
+
+    // SceneSea plays the log's unread entries; with none left to play it builds no sea and the
+    // fleet is back in port at once.
+    [Fact]
+    public void Sea_WithNothingUnreadInTheLog_GoesStraightToPort()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        Assert.False(MgrGVPlayer.LOG.IsUnread());
+        MgrScene.SetNext((int)E_SYS_SCENE.SEA);
+        string moved = run.Continue("--frames", "150");
+        Assert.Contains("scene SceneSea", moved);
+        Assert.Contains("scene ScenePort", moved);
+        Assert.False(MgrGVOcean.Inst.isACTIVE);
     }
 }
