@@ -1,0 +1,114 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// G29 food storage: the server runs a cooking event (502, tests/Jobs/G29: the sync's event list and
+// the event's EVENT_READY/EVENT_ACTION). From its banner "Set sail" enters it; the port's cookhouse
+// button asks EVENT_CATE_COOKING_READY and, with no cookhouse yet, builds one here
+// (EVENT_CATE_COOKING_ROOM_SET), which opens the food storage.
+[Collection("Game")]
+public class G29_CateStorageTests
+{
+    readonly StartRun run;
+
+    public G29_CateStorageTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    static string Data(string name)
+    {
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        return File.ReadAllText(Path.Combine(root, "tests/Jobs/G29/" + name + ".json"));
+    }
+
+    // Into the event and to the port's cookhouse button; returns the port's screen then.
+    string EnterEvent()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        J5.Sync(run, Data("SYNC_PLAYER_ALL"));
+        string screen = J5.Open(run, E_SYS_SCENE.PORT);
+        string[] banner = J5.PointOf(screen, "sprite ST_EVENT_07");
+        using (new J5.Reply("EVENT_READY", Data("EVENT_READY")))
+        using (new J5.Reply("EVENT_ACTION", Data("EVENT_ACTION")))
+        {
+            screen = run.Continue("--frames", "220", "--tap", "10", banner[0], banner[1], "--tap", "110", "480", "126");
+        }
+        Assert.True(MgrGVPlayer.EVENT_LIST.IsCateEvent());
+        return screen;
+    }
+
+    void LeaveEvent()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        J5.Sync(run, "{}");
+    }
+
+    // The cookhouse is built here and the storage opens on its cooking tab; a sauce and Start send
+    // EVENT_CATE_COOKING_BEGIN with that sauce, the reply's storage is shown; the storage tab's
+    // Store All and OK send the hold's goods into the storage (EVENT_CATE_STORAGE_CONFIRM) and
+    // the reply is the player's storage and hold.
+    [Fact]
+    public void CateStorage_BuildCookhouse_CookWithSauce_StoreAllGoods()
+    {
+        try
+        {
+            string screen = EnterEvent();
+            int errors = Engine.ErrorCount;
+            string[] cook = J5.PointOf(screen, "sprite BTN_EVENT_COOK");
+            screen = run.Continue("--frames", "60", "--tap", "10", cook[0], cook[1]);
+            Assert.Contains("Build your cookhouse in this port?", J5.Text(screen));
+            screen = run.Continue("--frames", "100", "--tap", "10", "392", "277");
+            Assert.Equal(1, (int)J5.Last(run, "EVENT_CATE_COOKING_ROOM_SET")["POINT_ID"]);
+            Assert.Equal("SceneCateStorage", Engine.ActiveSceneName);
+            Assert.Contains("[GVWndCateCooking]", screen);
+            Assert.Equal(5, MgrGVPlayer.CATE_STORAGE.GetNum(1));
+
+            screen = run.Continue("--frames", "100", "--tap", "10", "552", "405", "--tap", "40", "790", "49", "--tap", "70", "392", "253");
+            Assert.Equal(new[] { 1, 0, 0, 0 }, J5.Last(run, "EVENT_CATE_COOKING_BEGIN")["SAUCE_USED"].Cast<LitJson.JsonData>().Select(v => (int)v));
+            Assert.Equal(3, MgrGVPlayer.CATE_STORAGE.GetNum(1));
+            Assert.Contains("label \"03/02\"", screen);
+            Assert.Contains("label \"Finish Now\"", screen);			// cooking
+
+            screen = run.Continue("--frames", "200", "--tap", "10", "743", "510", "--tap", "90", "620", "69", "--tap", "120", "766", "6", "--tap", "160", "392", "265");
+            LitJson.JsonData sent = J5.Last(run, "EVENT_CATE_STORAGE_CONFIRM");
+            Assert.Equal(new[] { 1, 2 }, sent["CATE_STORAGE_ID"].Cast<LitJson.JsonData>().Select(v => (int)v).Where(v => v != 0));
+            Assert.Equal(10, MgrGVPlayer.CATE_STORAGE.GetNum(2));
+            Assert.Equal(0, MgrGVPlayer.TRADEGOODS_LIST.GetNum(2));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            LeaveEvent();
+        }
+    }
+
+    // A cookhouse in another port is offered to move here for 5 gems; a captain with fewer is
+    // sent toward the shop instead and nothing is sent.
+    [Fact]
+    public void CateStorage_MoveCookhouseWithoutGems_NoRoomSetSent()
+    {
+        try
+        {
+            string screen = EnterEvent();
+            int errors = Engine.ErrorCount;
+            int sets = run.Sent().Count(p => p == "EVENT_CATE_COOKING_ROOM_SET");
+            string[] cook = J5.PointOf(screen, "sprite BTN_EVENT_COOK");
+            using (new J5.Reply("EVENT_CATE_COOKING_READY", "{\"COOKING_ROOM_POINT_ID\":201}"))
+            {
+                screen = run.Continue("--frames", "60", "--tap", "10", cook[0], cook[1]);
+            }
+            Assert.Contains("Your cookhouse is in Gull Cove. Move it here for 5 gems?", J5.Text(screen));
+            screen = run.Continue("--frames", "60", "--tap", "10", "392", "253");
+            Assert.Contains("Not enough jewels.", J5.Text(screen));
+            Assert.Equal(sets, run.Sent().Count(p => p == "EVENT_CATE_COOKING_ROOM_SET"));
+            Assert.Equal("ScenePort", Engine.ActiveSceneName);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            LeaveEvent();
+        }
+    }
+}
