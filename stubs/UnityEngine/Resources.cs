@@ -19,7 +19,7 @@
 // of their constructor ("(1, 0.5, 0, 1)"); strings as they stand, or in double quotes to keep spaces, commas,
 // semicolons or braces; arrays and lists as their items in square brackets ("[5, 5, 5]"); an object of the
 // prefab (a GameObject, or a component found on it by the member's type) as its PATH, "." for the root, or
-// null; an object of a serializable class as its members in braces ("{KIND=SUNNY; FOG=true}"). Layers are written by name: GameObject.layer takes one layer name (its number by
+// null; an asset of another type (a material) as its path in the Resources folder (missing art: a blank one); an object of a serializable class as its members in braces ("{KIND=SUNNY; FOG=true}"). Layers are written by name: GameObject.layer takes one layer name (its number by
 // LayerMask.NameToLayer), and a LayerMask, or an int member given a name rather than a number (a camera's
 // cullingMask), takes layer names joined by | for the mask of those layers ("NGUI|Lock"). As in Unity, only
 // what a prefab keeps survives Instantiate: public fields, [SerializeField] fields and auto-properties.
@@ -302,6 +302,8 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (text == "null") return null;
+                // An asset (a material, a texture) by its path in the Resources folder, as a prefab refers to one.
+                if (!IsPrefabType(type)) return Load(text, type);
                 Transform t = text == "." ? root : root.Find(text);
                 if (t == null) throw new FormatException("no object " + text + " in the prefab");
                 if (type.IsAssignableFrom(typeof(GameObject))) return t.gameObject;
