@@ -1,0 +1,74 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// G25 village. The port registers its village command (FUNC_BTN_VILLAGE: VILLAGE_MOVE, action 1,
+// whose reply takes the fleet to the village), but no code of the game makes the button that
+// command belongs to; the tests run the port's command as that button would.
+[Collection("Game")]
+public class G25_VillageTests
+{
+    readonly StartRun run;
+
+    public G25_VillageTests(StartRun run)
+    {
+        this.run = run;
+    }
+
+    void PortVillageCommand()
+    {
+        GVWndViewBase port = MgrGVApp.GetView();
+        Assert.IsType<GVWndPortView>(port);
+        typeof(GVWndPortViewBase).GetMethod("FUNC_BTN_VILLAGE", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(port, new object[] { 0, null });
+    }
+
+    // VILLAGE_MOVE takes the fleet to the village, its plots from the reply; a tap on the empty
+    // first plot asks VILLAGE_BUILD_READY for it and the build window lists the reply's buildings;
+    // the one chosen goes out in VILLAGE_BUILD and the reply's plot is the player's; the village
+    // button (VILLAGE_MOVE, action 2) goes back to the port.
+    [Fact]
+    public void Village_FromPort_BuildOnEmptyPlot_BackToPort()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
+        PortVillageCommand();
+        string screen = run.Continue("--frames", "60");
+        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal("SceneVillage", Engine.ActiveSceneName);
+        Assert.Contains("[GVWndVillageView]", screen);
+        Assert.Equal(2, MgrGVPlayer.VILLAGE.OBJ_ARRAY.Count);
+
+        screen = run.Continue("--frames", "60", "--tap", "10", "364", "368");	// the first plot's middle
+        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_BUILD_READY")["INDEX"]);
+        Assert.Contains("[GVWndVillageBuild]", screen);
+        Assert.Contains("label \"3\"", screen);
+
+        screen = run.Continue("--frames", "60", "--tap", "10", "190", "440");	// building 2
+        Assert.Equal(2, (int)J5.Last(run, "VILLAGE_BUILD")["BUILD_ID"]);
+        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_BUILD")["INDEX"]);
+        Assert.Equal(2, MgrGVPlayer.VILLAGE.FindInfo(1).BUILD_ID);
+        Assert.DoesNotContain("[GVWndVillageBuild]", screen);
+
+        run.Continue("--frames", "60", "--tap", "10", "895", "110");
+        Assert.Equal(2, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // Only a move the server carried out (ACTION 1 in the reply) takes the fleet to the village.
+    [Fact]
+    public void Village_MoveNotCarriedOut_StaysInPort()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
+        using (new J5.Reply("VILLAGE_MOVE", "{\"ACTION\":0}"))
+        {
+            PortVillageCommand();
+            run.Continue("--frames", "60");
+        }
+        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+}
