@@ -37,7 +37,8 @@ public class G27_PVPTests
     }
 
     // The port's VS button: PVP_READY opens the record; Fight spends a point (PVP_USE_POINT) and
-    // shows the rival; New Rival (PVP_REFRESH) brings another; OK sends PVP_START with that rival.
+    // shows the rival; New Rival (PVP_REFRESH) brings another; OK sends PVP_START with that rival,
+    // then BATTLE_MANUAL_START of a PVP battle, and the battle scene loads.
     [Fact]
     public void PVP_FromPort_SpendPoint_NewRival_FightSendsTheShownRival()
     {
@@ -61,7 +62,9 @@ public class G27_PVPTests
         Assert.Equal(7002, (int)J5.Last(run, "PVP_START")["TARGET_ID"]);
         Assert.Equal(5, MgrGVPlayer.PVP.BTL_COUNT);
         Assert.Equal(3, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
-        Assert.Equal(errors, Engine.ErrorCount);
+        J5.RunUntilScene("SceneBattle");
+        Assert.Equal("SceneBattle", Engine.ActiveSceneName);
+        Assert.Empty(J5.ErrorsSince(errors));
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
@@ -89,7 +92,9 @@ public class G27_PVPTests
             J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
             Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
-            Assert.Equal(errors, Engine.ErrorCount);
+            J5.RunUntilScene("SceneBattle");
+            Assert.Equal("SceneBattle", Engine.ActiveSceneName);
+            Assert.Empty(J5.ErrorsSince(errors));
         }
         finally
         {
@@ -115,7 +120,7 @@ public class G27_PVPTests
             Assert.Contains("[GVChildLadderPVPHistory]", screen);
             Assert.Contains("label \"12/31 20:00\"", screen);
             Assert.Contains("label \"Won\"", screen);
-            Assert.Equal(errors, Engine.ErrorCount);
+            Assert.Empty(J5.ErrorsSince(errors));
         }
         finally
         {
@@ -132,7 +137,7 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST);
+            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
             int errors = Engine.ErrorCount;
 
@@ -151,7 +156,7 @@ public class G27_PVPTests
             string[] rows = screen.Split('\n');
             int crimson = System.Array.FindIndex(rows, l => l == "  label \"Crimson Fleet\"");
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
-            Assert.Equal(errors, Engine.ErrorCount);
+            Assert.Empty(J5.ErrorsSince(errors));
         }
         finally
         {
@@ -167,7 +172,7 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST);
+            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
             Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
             run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
@@ -179,7 +184,7 @@ public class G27_PVPTests
             Assert.Contains("You can transfer 48 hours after joining.", J5.Text(screen));
             Assert.Equal(joins, run.Sent().Count(p => p == "COMPETITION_JOIN"));
             Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
-            Assert.Equal(errors, Engine.ErrorCount);
+            Assert.Empty(J5.ErrorsSince(errors));
         }
         finally
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LitJson;
@@ -42,6 +43,21 @@ public static class J5
         throw new InvalidOperationException("no window holds " + text);
     }
 
+    /// <summary>Runs frames until the scene is loaded and built (or 600 frames).</summary>
+    public static void RunUntilScene(string name)
+    {
+        for (int i = 0; i < 600 && !(Engine.ActiveSceneName == name && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
+    }
+
+    /// <summary>
+    /// The errors logged since the count, but the battle's trace of its steps (MgrGVBattle2 logs
+    /// each, "BTL ...", as an error; a battle started or left running logs them).
+    /// </summary>
+    public static IEnumerable<string> ErrorsSince(int count)
+    {
+        return Engine.Errors.Skip(count).Where(e => !e.StartsWith("BTL "));
+    }
+
     /// <summary>The last request of a message, as the server decoded it.</summary>
     public static JsonData Last(StartRun run, string proto)
     {
@@ -57,13 +73,16 @@ public static class J5
     /// <summary>
     /// The server's state changes (an event starts, the player levels up...): the player syncs
     /// again (MgrGVPlayer.SyncAll, as the login does) from the SYNC_PLAYER_ALL reply with these
-    /// fields set. Sync(run, "{}") brings back the start's state.
+    /// fields set, and the lists whose names start with one of the prefixes emptied (no event, no
+    /// campaign...). Sync(run, "{}") brings back the start's state.
     /// </summary>
-    public static void Sync(StartRun run, string fields)
+    public static void Sync(StartRun run, string fields, params string[] emptied)
     {
         string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
         JsonData sync = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/SYNC_PLAYER_ALL.json")));
         JsonData set = JsonMapper.ToObject(fields);
+        foreach (string key in new List<string>(sync.Keys))
+            if (sync[key] != null && sync[key].IsArray && emptied.Any(p => key.StartsWith(p))) sync[key] = JsonMapper.ToObject("[]");
         foreach (string key in set.Keys) sync[key] = set[key];
         using (new Reply("SYNC_PLAYER_ALL", sync.ToJson()))
         {
