@@ -53,7 +53,7 @@ public class G25_VillageTests
         run.Continue("--frames", "60", "--tap", "10", "895", "110");
         Assert.Equal(2, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 
     // Only a move the server carried out (ACTION 1 in the reply) takes the fleet to the village.
@@ -69,6 +69,6 @@ public class G25_VillageTests
         }
         Assert.Equal(1, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 }

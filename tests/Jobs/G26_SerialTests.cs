@@ -26,7 +26,7 @@ public class G26_SerialTests
         Assert.Equal("HAVEN2025", (string)J5.Last(run, "SERIAL")["MSG"]);
         Assert.Equal(1, MgrGVPlayer.STATUS.PRESENT_NUM);
         Assert.Contains("Fresh Water x3 was sent to your present box.", J5.Text(screen));
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 
     // The output tab asks SERIAL_READY for the player's goals and lists them; getting a goal's code
@@ -48,7 +48,7 @@ public class G26_SerialTests
         Assert.Equal(500, (int)J5.Last(run, "SERIAL_OUTPUT")["SUBJECT_ID"]);
         Assert.Contains("label \"HAVEN-500-0001\"", screen);
         Assert.Contains("label \"Received\"", screen);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 
     // A code not yet open (result 9) is refused with the start date the reply gives; the player's

@@ -38,9 +38,10 @@ public class G27_PVPTests
 
     // The port's VS button: PVP_READY opens the record; Fight spends a point (PVP_USE_POINT) and
     // shows the rival; New Rival (PVP_REFRESH) brings another; OK sends PVP_START with that rival,
-    // then BATTLE_MANUAL_START of a PVP battle, and the battle scene loads.
+    // then BATTLE_MANUAL_START of a PVP battle. The battle fought (its own trace logged), the result
+    // names that rival, and Close goes back to the PVP (PVP_READY).
     [Fact]
-    public void PVP_FromPort_SpendPoint_NewRival_FightSendsTheShownRival()
+    public void PVP_FromPort_SpendPoint_NewRival_FightTheShownRival_ResultAndBack()
     {
         J5.Open(run, E_SYS_SCENE.PORT);
         int errors = Engine.ErrorCount;
@@ -62,14 +63,30 @@ public class G27_PVPTests
         Assert.Equal(7002, (int)J5.Last(run, "PVP_START")["TARGET_ID"]);
         Assert.Equal(5, MgrGVPlayer.PVP.BTL_COUNT);
         Assert.Equal(3, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+        J5.NoErrorsSince(errors);
+
         J5.RunUntilScene("SceneBattle");
-        Assert.Equal("SceneBattle", Engine.ActiveSceneName);
-        Assert.Empty(J5.ErrorsSince(errors));
+        for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
+        {
+            Engine.RunFrame(1f / 60f);
+            if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+        }
+        screen = run.Continue("--frames", "150");
+        Assert.Contains("[GVWndPVPResultMain]", screen);
+        Assert.Contains("label \"Captain Oren\"", screen);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+
+        int readies = run.Sent().Count(p => p == "PVP_READY");
+        screen = run.Continue("--frames", "100", "--tap", "10", "917", "20");
+        Assert.Equal(readies + 1, run.Sent().Count(p => p == "PVP_READY"));
+        Assert.Equal("ScenePVP", Engine.ActiveSceneName);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
     // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
-    // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival.
+    // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival; the battle
+    // fought, the result's Close goes back to the ladder (LADDER_PVP_READY).
     [Fact]
     public void Ladder_FromBanner_RecordShown_FightSendsTheShownRival()
     {
@@ -92,9 +109,21 @@ public class G27_PVPTests
             J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
             Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+            J5.NoErrorsSince(errors);
+
             J5.RunUntilScene("SceneBattle");
-            Assert.Equal("SceneBattle", Engine.ActiveSceneName);
-            Assert.Empty(J5.ErrorsSince(errors));
+            for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
+            {
+                Engine.RunFrame(1f / 60f);
+                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+            }
+            screen = run.Continue("--frames", "150");
+            Assert.Contains("[GVWndLadderPVPResultMain]", screen);
+            int readies = run.Sent().Count(p => p == "LADDER_PVP_READY");
+            screen = run.Continue("--frames", "100", "--tap", "10", "917", "20");
+            Assert.Equal(readies + 1, run.Sent().Count(p => p == "LADDER_PVP_READY"));
+            Assert.Equal("SceneLadderPVP", Engine.ActiveSceneName);
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
         }
         finally
         {
@@ -120,7 +149,7 @@ public class G27_PVPTests
             Assert.Contains("[GVChildLadderPVPHistory]", screen);
             Assert.Contains("label \"12/31 20:00\"", screen);
             Assert.Contains("label \"Won\"", screen);
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {
@@ -156,7 +185,7 @@ public class G27_PVPTests
             string[] rows = screen.Split('\n');
             int crimson = System.Array.FindIndex(rows, l => l == "  label \"Crimson Fleet\"");
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {
@@ -184,7 +213,7 @@ public class G27_PVPTests
             Assert.Contains("You can transfer 48 hours after joining.", J5.Text(screen));
             Assert.Equal(joins, run.Sent().Count(p => p == "COMPETITION_JOIN"));
             Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {

@@ -43,7 +43,7 @@ public class G28_HomebaseTests
 
             screen = run.Continue("--frames", "120", "--tap", "10", "479", "79", "--tap", "40", "479", "79", "--tap", "70", "479", "79");
             Assert.Contains("label \"Port : Gull Cove\"", screen);
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {
@@ -80,7 +80,7 @@ public class G28_HomebaseTests
             Assert.Contains("The base is already moving.", J5.Text(screen));
             Assert.Equal(actions, run.Sent().Count(p => p == "HOMEBASE_ACTION"));
             Assert.Equal(1, MgrGVPlayer.HOMEBASE.POINT_ID);
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {

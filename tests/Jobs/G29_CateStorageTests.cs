@@ -76,7 +76,7 @@ public class G29_CateStorageTests
             Assert.Equal(new[] { 1, 2 }, sent["CATE_STORAGE_ID"].Cast<LitJson.JsonData>().Select(v => (int)v).Where(v => v != 0));
             Assert.Equal(10, MgrGVPlayer.CATE_STORAGE.GetNum(2));
             Assert.Equal(0, MgrGVPlayer.TRADEGOODS_LIST.GetNum(2));
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {
@@ -104,7 +104,7 @@ public class G29_CateStorageTests
             Assert.Contains("Not enough jewels.", J5.Text(screen));
             Assert.Equal(sets, run.Sent().Count(p => p == "EVENT_CATE_COOKING_ROOM_SET"));
             Assert.Equal("ScenePort", Engine.ActiveSceneName);
-            Assert.Empty(J5.ErrorsSince(errors));
+            J5.NoErrorsSince(errors);
         }
         finally
         {

@@ -27,7 +27,7 @@ public class G30_TesterTests
         int errors = Engine.ErrorCount;
         string screen = J5.Open(run, scene);
         Assert.Contains(window, screen);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 
     // The ship tester's sky buttons: ＋ gives the next sky, － the one before, wrapping from the
@@ -47,7 +47,7 @@ public class G30_TesterTests
         Assert.Equal(MgrGVSky.E_SKY_KIND.SUNNY_CLOUDY, MgrGVSky.SKY_KIND);
         run.Continue("--frames", "20", "--tap", "2", "184", "590", "--tap", "10", "128", "590");	// － twice (after the sky's name, which sets where it is)
         Assert.Equal(MgrGVSky.E_SKY_KIND.STORM, MgrGVSky.SKY_KIND);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 
     // The character tester's buttons step the officer on the left and the background shown.
@@ -62,6 +62,6 @@ public class G30_TesterTests
         screen = run.Continue("--frames", "40", "--tap", "5", "487", "513", "--tap", "25", "37", "513");
         Assert.Contains("label \"Fac.2\"", screen);
         Assert.DoesNotContain("label \"OFF.1\"", screen);
-        Assert.Empty(J5.ErrorsSince(errors));
+        J5.NoErrorsSince(errors);
     }
 }

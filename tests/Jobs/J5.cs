@@ -58,6 +58,13 @@ public static class J5
         return Engine.Errors.Skip(count).Where(e => !e.StartsWith("BTL "));
     }
 
+    /// <summary>Asserts that nothing but the battle's step trace was logged since the count.</summary>
+    public static void NoErrorsSince(int count)
+    {
+        string[] errors = ErrorsSince(count).ToArray();
+        Xunit.Assert.True(errors.Length == 0, string.Join("\n", errors));
+    }
+
     /// <summary>The last request of a message, as the server decoded it.</summary>
     public static JsonData Last(StartRun run, string proto)
     {
