@@ -427,6 +427,13 @@ public class GVWndPortViewBase : GVWndViewBase {
 				this);
 			cRe.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			MgrWnd.CreateWindow<GVWndEventInfo>(cRe);
+
+			// 村ボタン (FUNC_BTN_VILLAGE), where the village view keeps its own
+			MgrWnd.FindDestroy(ID_BTN_VILLAGE);
+			int nWVL = MgrGVAtlas.WidthBtn((int)E_SYS_BTN.VILLAGE);
+			IWBtnBtn btnVL = new IWBtnBtn(ID_BTN_VILLAGE, (int)E_SYS_BTN.VILLAGE, 863 + nWVL, 458, this);
+			btnVL.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+			MgrWnd.CreateBtn(btnVL).SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-nWVL, 0), CUTIN_TIME, null, 0.0f);
 			break;
 		  //////////////////////////////
 		  // 通常廃墟港

@@ -1,11 +1,9 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// G25 village. The port registers its village command (FUNC_BTN_VILLAGE: VILLAGE_MOVE, action 1,
-// whose reply takes the fleet to the village), but no code of the game makes the button that
-// command belongs to; the tests run the port's command as that button would.
+// G25 village. The port's village button (FUNC_BTN_VILLAGE: VILLAGE_MOVE, action 1, whose reply
+// takes the fleet to the village) sits where the village view keeps its own.
 [Collection("Game")]
 public class G25_VillageTests
 {
@@ -18,9 +16,8 @@ public class G25_VillageTests
 
     void PortVillageCommand()
     {
-        GVWndViewBase port = MgrGVApp.GetView();
-        Assert.IsType<GVWndPortView>(port);
-        typeof(GVWndPortViewBase).GetMethod("FUNC_BTN_VILLAGE", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(port, new object[] { 0, null });
+        Assert.IsType<GVWndPortView>(MgrGVApp.GetView());
+        run.Continue("--frames", "20", "--tap", "5", "895", "110");
     }
 
     // VILLAGE_MOVE takes the fleet to the village, its plots from the reply; a tap on the empty
