@@ -1,12 +1,13 @@
 // Stand-in for the Unity player (not part of this project): the host program that does Unity's part.
 // It loads the game's assembly and its first scene, runs frames at a fixed time step, loads each scene
 // the game asks for (the engine stand-in applies SceneManager.LoadScene at the end of a frame), stands in
-// for the finger (taps through the engine's Input, which the UI's UICamera and the game's MgrInput read),
+// for the finger (taps and drags through the engine's Input, which the UI's UICamera and the game's MgrInput read),
 // for the keyboard (typed text through Engine.TypeText) and for the screen (prints the open windows, their
 // labels and sprites).
 //
 //   Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]
-//            [--tap FRAME X Y]... [--type FRAME TEXT]... [--print FRAME]... [--quit FRAME] [--script FILE]
+//            [--tap FRAME X Y]... [--drag FRAME X1 Y1 X2 Y2]... [--type FRAME TEXT]... [--print FRAME]...
+//            [--quit FRAME] [--script FILE]
 //
 //   --game     the game's assembly (default 002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
 //   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
@@ -16,12 +17,14 @@
 //   --server   start the game-server stand-in in this process (127.0.0.1:18080, stubs/GameServer/data)
 //   --tap F X Y    tap at screen point X,Y (pixels, origin bottom left, as Input.mousePosition) at frame F:
 //                  the finger is down in frame F and lifted in frame F+1
+//   --drag F X1 Y1 X2 Y2  drag from X1,Y1 to X2,Y2: the finger is down at X1,Y1 in frame F, moves in even steps
+//                  over the next DRAG_FRAMES frames to X2,Y2 and is lifted there in the frame after
 //   --type F TEXT  type TEXT before frame F: into the on-screen keyboard while a text field has it open
 //                  (on the phone platforms the engine stands for), else as that frame's Input.inputString;
 //                  \n is the return key (it closes the keyboard with Done), \b backspace, \\ a backslash
 //   --print F      print the screen after frame F (the screen is always printed when the run stops)
 //   --quit F       stop after frame F
-//   --script FILE  one action a line, "FRAME tap X Y", "FRAME type TEXT" (the rest of the line, spaces kept),
+//   --script FILE  one action a line, "FRAME tap X Y", "FRAME drag X1 Y1 X2 Y2", "FRAME type TEXT" (the rest of the line, spaces kept),
 //                  "FRAME print" or "FRAME quit"; '#' starts a comment
 using System;
 using System.Collections.Generic;
@@ -37,13 +40,22 @@ namespace Host
 		public const string DEFAULT_GAME = "002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll";
 		public const string DEFAULT_SCENE = "SceneLogoEx";
 		const string SERVER_DATA = "stubs/GameServer/data";
+		const int DRAG_FRAMES = 10;
 
 		class Action
 		{
 			public int frame;
 			public string kind;
 			public Vector2 pos;
+			public Vector2 to;
 			public string text;
+		}
+
+		/// <summary>The finger in one frame: where it is and what it does (no phase: it left the screen).</summary>
+		class Finger
+		{
+			public Vector2 pos;
+			public TouchPhase? phase;
 		}
 
 		public static int Main(string[] args)
@@ -77,6 +89,7 @@ namespace Host
 							Engine.SetScreenSize(int.Parse(wh[0], CultureInfo.InvariantCulture), int.Parse(wh[1], CultureInfo.InvariantCulture));
 							break;
 						case "--tap": actions.Add(ParseAction(new[] { args[i + 1], "tap", args[i + 2], args[i + 3] })); i += 3; break;
+						case "--drag": actions.Add(ParseAction(new[] { args[i + 1], "drag", args[i + 2], args[i + 3], args[i + 4], args[i + 5] })); i += 5; break;
 						case "--type": actions.Add(TypeAction(args[i + 1], args[i + 2])); i += 2; break;
 						case "--print": actions.Add(ParseAction(new[] { args[++i], "print" })); break;
 						case "--quit": actions.Add(ParseAction(new[] { args[++i], "quit" })); break;
@@ -102,7 +115,8 @@ namespace Host
 			{
 				output.WriteLine("Host: " + e.Message);
 				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME|-] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
-				output.WriteLine("                [--tap FRAME X Y]... [--type FRAME TEXT]... [--print FRAME]... [--quit FRAME] [--script FILE]");
+				output.WriteLine("                [--tap FRAME X Y]... [--drag FRAME X1 Y1 X2 Y2]... [--type FRAME TEXT]... [--print FRAME]...");
+				output.WriteLine("                [--quit FRAME] [--script FILE]");
 				return 2;
 			}
 
@@ -134,13 +148,24 @@ namespace Host
 			if (a.kind == "tap")
 			{
 				if (words.Length != 4) throw new FormatException("a tap takes FRAME tap X Y");
-				a.pos = new Vector2(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture));
+				a.pos = Point(words, 2);
+			}
+			else if (a.kind == "drag")
+			{
+				if (words.Length != 6) throw new FormatException("a drag takes FRAME drag X1 Y1 X2 Y2");
+				a.pos = Point(words, 2);
+				a.to = Point(words, 4);
 			}
 			else if ((a.kind != "print" && a.kind != "quit") || words.Length != 2)
 			{
 				throw new FormatException("unknown action: " + string.Join(" ", words));
 			}
 			return a;
+		}
+
+		static Vector2 Point(string[] words, int at)
+		{
+			return new Vector2(float.Parse(words[at], CultureInfo.InvariantCulture), float.Parse(words[at + 1], CultureInfo.InvariantCulture));
 		}
 
 		static Action TypeAction(string frame, string text)
@@ -173,28 +198,36 @@ namespace Host
 			string shown = Engine.ActiveSceneName;
 			output.WriteLine("-- frame 0: scene " + shown);
 
+			// The finger's way, frame by frame: a tap is down in its frame and lifted in the next; a drag
+			// moves in DRAG_FRAMES even steps between going down and being lifted.
+			Dictionary<int, Finger> fingerAt = new Dictionary<int, Finger>();
+			foreach (Action a in actions)
+			{
+				if (a.kind != "tap" && a.kind != "drag") continue;
+				int steps = (a.kind == "drag") ? DRAG_FRAMES : 0;
+				Vector2 to = (a.kind == "drag") ? a.to : a.pos;
+				fingerAt[a.frame] = new Finger { pos = a.pos, phase = TouchPhase.Began };
+				for (int i = 1; i <= steps; i++) fingerAt[a.frame + i] = new Finger { pos = Vector2.Lerp(a.pos, to, (float)i / steps), phase = TouchPhase.Moved };
+				fingerAt[a.frame + steps + 1] = new Finger { pos = to, phase = TouchPhase.Ended };
+				fingerAt[a.frame + steps + 2] = new Finger { pos = to, phase = null };
+			}
+
 			int frame = 0;
-			int lift = -1;		// frame the finger is lifted in
-			Vector2 finger = Vector2.zero;
 			string reason = "frames";
 			while (frames == 0 || frame < frames)
 			{
 				frame++;
-				if (frame == lift)
-				{
-					SetFinger(finger, TouchPhase.Ended, false);
-				}
-				else if (frame == lift + 1)
-				{
-					Engine.SetTouches();
-				}
 				foreach (Action a in actions)
 				{
-					if (a.frame != frame || a.kind != "tap") continue;
-					finger = a.pos;
-					lift = frame + 1;
-					output.WriteLine("-- frame " + frame + ": tap " + Num(finger.x) + "," + Num(finger.y));
-					SetFinger(finger, TouchPhase.Began, true);
+					if (a.frame != frame) continue;
+					if (a.kind == "tap") output.WriteLine("-- frame " + frame + ": tap " + Num(a.pos.x) + "," + Num(a.pos.y));
+					if (a.kind == "drag") output.WriteLine("-- frame " + frame + ": drag " + Num(a.pos.x) + "," + Num(a.pos.y) + " to " + Num(a.to.x) + "," + Num(a.to.y));
+				}
+				Finger finger;
+				if (fingerAt.TryGetValue(frame, out finger))
+				{
+					if (finger.phase.HasValue) SetFinger(finger.pos, finger.phase.Value, finger.phase.Value != TouchPhase.Ended);
+					else Engine.SetTouches();
 				}
 				foreach (Action a in actions)
 				{
