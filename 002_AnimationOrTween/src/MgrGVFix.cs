@@ -4317,6 +4317,18 @@ public class MgrGVFix : MonoBehaviour
 		return strOut;
 	}
 
+	/// <summary>The arguments as one array, as many callers hand them: {0} is the first.</summary>
+	public static string GetMes(E_SYS_MES _esm, params object[] _args)
+	{
+		string strOut = GetMes(_esm);
+		for (int i = 0; i < _args.Length; i++)
+		{
+			strOut = ReplaceMes(strOut, "{" + i + "}", _args[i].ToString());
+		}
+
+		return strOut;
+	}
+
 	private static string ReplaceMes(string _mes
 										, string _bfr, string _aft)
 	{
