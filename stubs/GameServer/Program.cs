@@ -5,7 +5,7 @@
 // The data folder (the run's input):
 //   reply/NAME.json   the reply fields of message E_PROTO.NAME (NAME read from --game), else
 //   reply/N.json      of message number N; no file: {} (PROTO_RESULT is added where a file sets none);
-//                     a top-level value "{NAME.FIELD}" is FIELD of the last NAME request received ("" before
+//                     a top-level value "{NAME.FIELD}" (or such an element of a list) is FIELD of the last NAME request received ("" before
 //                     one), e.g. the name a player chose ("{INPUT_NAME.NAME}") in the replies that carry it
 //   bundle/PLATFORM/DIR/NAME/FILE.*   asset FILE of bundle BUNDLE_URL + PLATFORM/DIR/NAME.unity3d
 using System;

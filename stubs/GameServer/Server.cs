@@ -30,7 +30,7 @@ namespace GameServer
 		public const int DEFAULT_PORT = 18080;
 
 		// Patch kinds the client inflates (zlib) after download before it opens them as bundles.
-		// A reply value "{NAME.FIELD}" stands for FIELD of the last request of message NAME.
+		// A reply value "{NAME.FIELD}", or such an element of a list, stands for FIELD of the last request of message NAME.
 		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_]+)\\.([A-Z0-9_]+)\\}$");
 		static readonly Regex INFLATED_DIR = new Regex("^(DATA|IMAGEC|IMAGEL|SOUND)[0-9]{4}$");
 		const string IV_CHARS = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
@@ -197,15 +197,24 @@ namespace GameServer
 			JsonData data = JsonMapper.ToObject(file != null ? File.ReadAllText(file, Encoding.UTF8) : "{}");
 			foreach (string key in new List<string>(data.Keys))
 			{
-				JsonData value = data[key];
-				Match m = value != null && value.IsString ? SENT_FIELD.Match((string)value) : Match.Empty;
-				if (m.Success) data[key] = SentField(m.Groups[1].Value, m.Groups[2].Value);
+				data[key] = Echo(data[key]);
+				if (data[key] != null && data[key].IsArray)
+				{
+					for (int i = 0; i < data[key].Count; i++) data[key][i] = Echo(data[key][i]);
+				}
 			}
 			if (!data.ContainsKey("PROTO_RESULT"))
 			{
 				data["PROTO_RESULT"] = SuccessResult;
 			}
 			return data.ToJson();
+		}
+
+		/// <summary>The value, or the sent field it names as "{NAME.FIELD}" (also as an element of a list).</summary>
+		JsonData Echo(JsonData value)
+		{
+			Match m = value != null && value.IsString ? SENT_FIELD.Match((string)value) : Match.Empty;
+			return m.Success ? SentField(m.Groups[1].Value, m.Groups[2].Value) : value;
 		}
 
 		/// <summary>
