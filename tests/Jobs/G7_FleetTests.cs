@@ -1,11 +1,14 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
 using Xunit;
 
 // G7, the fleet scene (GVWndFleetView, the dockyard): the port's dock button asks REPAIR_READY
-// (the fleet's Sea Lark at 60 of 100, 300 silver to repair) and opens the ships tab, where the
-// ships needing repair are chosen already; its tabs build, enhance and sell.
+// (the player at level 10, room for two ships in the fleet; the fleet's Sea Lark at 60 of 100, 300
+// silver to repair, and Gull in the reserve dock) and opens the ships tab, where the ships needing
+// repair are chosen already; its tabs build, enhance and sell.
 [Collection("Game")]
 public class G7_FleetTests
 {
@@ -44,6 +47,99 @@ public class G7_FleetTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The ship list tab: a tap picks Gull up in the reserve dock and a drag puts it in the fleet's
+    // free berth; Decide, Yes sends SHIP_MOVE. The sale tab then lists it: chosen, Sell, Yes sends
+    // SHIP_SELL with its UID, and the reply takes it from the fleet and pays its price.
+    [Fact]
+    public void G7_Fleet_SellShipDraggedIntoFleet_SendsItsUid_ReplyRemovesItAndPays()
+    {
+        J5.Sync(run, "{}");		// the start's fleet: the flagship alone
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "777", "504");
+        run.Continue("--frames", "80", "--tap", "5", "200", "443");		// Ship list
+        string moved = run.Continue("--frames", "60", "--tap", "5", "588", "345", "--drag", "20", "588", "345", "109", "345");
+        Assert.Contains("label \"1/1\"", moved);		// the fleet's berths: Gull in the free one
+        run.Continue("--frames", "150", "--tap", "5", "863", "33", "--tap", "50", "392", "253");
+        Assert.Equal(new[] { 1002 }, LastParam("SHIP_MOVE")["COMMISSION"].Cast<JsonData>().Select(u => (int)u));
+        Assert.Equal(5, MgrGVPlayer.FLEET.GetShipOrderByUID(new S_INFO_UID(1002)));
+
+        run.Continue("--frames", "150", "--tap", "5", "743", "510");		// Sell
+        string sold = run.Continue("--frames", "200", "--tap", "5", "218", "369", "--tap", "50", "863", "33", "--tap", "100", "392", "241");
+        Assert.Equal(1002, (int)LastParam("SHIP_SELL")["UID"]);
+        Assert.Equal(10400, MgrGVPlayer.STATUS.SILVER);
+        Assert.Null(MgrGVPlayer.SHIP_LIST.GetShipByUIDFromAll(new S_INFO_UID(1002)));
+        Assert.Equal(0, MgrGVPlayer.FLEET.GetShipOrderByUID(new S_INFO_UID(1002)));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SHIP_SELL_RESULT_REPORT, "Gull", 400, 0), J5.Text(sold));
+        Assert.Contains("label \"10,400\"", sold);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // The build tab (BUILD_READY: plan 101 for a Caravel): Build, the shipwright's talk, the name
+    // the plan proposes (Decide, Yes: NGWORD_CHECK), Yes: BUILD sends the plan and the name; the
+    // reply puts the new ship in the fleet and takes its cost, and the result shows it.
+    [Fact]
+    public void G7_Fleet_BuildFromPlan_SendsPlanAndName_ReplyAddsTheShip()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        try
+        {
+            run.Continue("--frames", "100", "--tap", "5", "777", "504");
+            run.Continue("--frames", "180", "--tap", "5", "459", "510");		// Build tab
+            List<string> talk = new List<string> { "--frames", "250", "--tap", "5", "863", "33" };
+            for (int at = 70; at <= 190; at += 30) talk.AddRange(new[] { "--tap", at.ToString(), "515", "109" });
+            string named = run.Continue(talk.ToArray());
+            Assert.Contains("[GVWndInputShipName]", named);
+            run.Continue("--frames", "170", "--tap", "5", "738", "266", "--tap", "55", "392", "265", "--tap", "115", "392", "241");
+            Assert.Equal("Carave", (string)LastParam("NGWORD_CHECK")["NAME"]);
+            JsonData sent = LastParam("BUILD");
+            Assert.Equal(3001, (int)sent["BLUE_PRINT_ID"]);
+            Assert.Equal("Carave", (string)sent["SHIP_NAME"]);
+            Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal("Carave", MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1003)).NAME);
+            Assert.Equal(2, MgrGVPlayer.FLEET.GetShipOrderByUID(new S_INFO_UID(1003)));
+
+            List<string> result = new List<string> { "--frames", "150" };
+            for (int at = 5; at <= 125; at += 30) result.AddRange(new[] { "--tap", at.ToString(), "515", "109" });
+            string built = run.Continue(result.ToArray());
+            Assert.Contains("[GVChildDockyardBuildResult]", built);
+            Assert.Contains("label \"Carave\"", built);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");		// the start's fleet again for the other tests
+        }
+    }
+
+    // The enhance tab's strengthening: the flagship chosen, Decide; paid in silver (the box left of
+    // the gems), durability chosen first, Decide, Yes sends ENHANCE_SHIP; the reply sets the
+    // ship's strengthening and the silver, and the result tells it.
+    [Fact]
+    public void G7_Fleet_EnhanceWithSilver_SendsShipKindAndPay_ReplyStrengthensTheShip()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "777", "504");
+        run.Continue("--frames", "130", "--tap", "5", "601", "510");		// Enhance tab
+        run.Continue("--frames", "100", "--tap", "5", "488", "363");		// Strengthen
+        string choose = run.Continue("--frames", "90", "--tap", "5", "863", "33");
+        Assert.Contains("[GVWndDockyardSelectShipEnhance]", choose);
+        string done = run.Continue("--frames", "440", "--tap", "5", "640", "169", "--tap", "45", "863", "33", "--tap", "100", "392", "241");
+        JsonData sent = LastParam("ENHANCE_SHIP");
+        Assert.Equal(1001, (int)sent["SHIP_UID"]);
+        Assert.Equal((int)E_SHIP_SHIP_ENHANCE_KIND.SHIP_LIFE, (int)sent["KIND"]);
+        Assert.Equal((int)E_SHIP_ENHANCE_MODE.SILVER, (int)sent["ENHANCE_TYPE"]);
+        Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
+        S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+        Assert.Equal(1, ship.ENHANCE_NUM);
+        Assert.Equal(109, ship.EB_DURABILITY);
+        Assert.Contains("label \"1/5\"", done);
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REINFORCEMENT_RESULT, S_INFO_SHIP.GetKindName(E_SHIP_SHIP_ENHANCE_KIND.SHIP_LIFE), 1, 5), J5.Text(done));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The sale tab (SHIP_SELL_READY) chooses the flagship first; Sell then only tells that the
     // flagship cannot be sold and sends nothing.
     [Fact]
@@ -60,7 +156,7 @@ public class G7_FleetTests
     }
 
     // The build tab (BUILD_READY: plan 101 for a Caravel, 20 materials of the 10 it needs) lists
-    // the plan; at level 1 a player may hold one ship, so Build only tells the fleet is full and
+    // the plan; a player at level 1 may hold one ship, so Build only tells the fleet is full and
     // sends nothing.
     [Fact]
     public void Fleet_BuildWithNoRoomForAShip_OnlyNotifies_SendsNothing()
@@ -68,7 +164,14 @@ public class G7_FleetTests
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "777", "504");
         int builds = run.Sent().Count(p => p == "BUILD");
-        string screen = run.Continue("--frames", "180", "--tap", "20", "459", "510", "--tap", "120", "863", "33");
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/BUILD_READY.json")));
+        ready["PLAYER_LEVEL"] = 1;
+        string screen;
+        using (new J5.Reply("BUILD_READY", ready.ToJson()))
+        {
+            screen = run.Continue("--frames", "180", "--tap", "20", "459", "510", "--tap", "120", "863", "33");
+        }
         Assert.Contains("BUILD_READY", run.Sent());
         Assert.Contains("[GVChildDockyardBlueprintList]", screen);
         Assert.Contains("label \"Caravel\"", screen);
