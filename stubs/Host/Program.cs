@@ -209,7 +209,7 @@ namespace Host
 				fingerAt[a.frame] = new Finger { pos = a.pos, phase = TouchPhase.Began };
 				for (int i = 1; i <= steps; i++) fingerAt[a.frame + i] = new Finger { pos = Vector2.Lerp(a.pos, to, (float)i / steps), phase = TouchPhase.Moved };
 				fingerAt[a.frame + steps + 1] = new Finger { pos = to, phase = TouchPhase.Ended };
-				fingerAt[a.frame + steps + 2] = new Finger { pos = to, phase = null };
+				if (!fingerAt.ContainsKey(a.frame + steps + 2)) fingerAt[a.frame + steps + 2] = new Finger { pos = to, phase = null };
 			}
 
 			int frame = 0;
