@@ -82,15 +82,9 @@ public class G7_FleetTests
     public void G7_Fleet_BuildFromPlan_SendsPlanAndName_ReplyAddsTheShip()
     {
         int errors = Engine.ErrorCount;
-        FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "100", "--tap", "5", "777", "504");
-            run.Continue("--frames", "180", "--tap", "5", "459", "510");		// Build tab
-            List<string> talk = new List<string> { "--frames", "250", "--tap", "5", "863", "33" };
-            for (int at = 70; at <= 190; at += 30) talk.AddRange(new[] { "--tap", at.ToString(), "515", "109" });
-            string named = run.Continue(talk.ToArray());
-            Assert.Contains("[GVWndInputShipName]", named);
+            Assert.Contains("[GVWndInputShipName]", ToShipName());
             run.Continue("--frames", "170", "--tap", "5", "738", "266", "--tap", "55", "392", "265", "--tap", "115", "392", "241");
             Assert.Equal("Carave", (string)LastParam("NGWORD_CHECK")["NAME"]);
             JsonData sent = LastParam("BUILD");
@@ -111,6 +105,36 @@ public class G7_FleetTests
         {
             J5.Sync(run, "{}");		// the start's fleet again for the other tests
         }
+    }
+
+    // A name the server refuses (NGWORD_CHECK's RESULT 0) is told and asked again; nothing is built.
+    [Fact]
+    public void Fleet_BuildWithRefusedName_AsksAgain_BuildsNothing()
+    {
+        ToShipName();
+        int builds = run.Sent().Count(p => p == "BUILD");
+        string screen;
+        using (new J5.Reply("NGWORD_CHECK", "{\"RESULT\":0}"))
+        {
+            screen = run.Continue("--frames", "120", "--tap", "5", "738", "266", "--tap", "55", "392", "265");
+        }
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_NAME_NG, 6), J5.Text(screen));
+        screen = run.Continue("--frames", "60", "--tap", "5", "480", "241");		// OK
+        Assert.DoesNotContain("[GVWndYesNo]", screen);
+        Assert.Contains("[GVWndInputShipName]", screen);
+        Assert.Equal(builds, run.Sent().Count(p => p == "BUILD"));
+    }
+
+    // From the port to the dock's build tab, Build on plan 101 and through the shipwright's talk to
+    // the name input; returns the screen then.
+    string ToShipName()
+    {
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "777", "504");
+        run.Continue("--frames", "180", "--tap", "5", "459", "510");		// Build tab
+        List<string> talk = new List<string> { "--frames", "250", "--tap", "5", "863", "33" };
+        for (int at = 70; at <= 190; at += 30) talk.AddRange(new[] { "--tap", at.ToString(), "515", "109" });
+        return run.Continue(talk.ToArray());
     }
 
     // The enhance tab's strengthening: the flagship chosen, Decide; paid in silver (the box left of
