@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Wraps a GVChildGridOfficer grid and turns its button releases into target or material decisions.
+/// Wraps a GVChildGridOfficer grid and turns its selections into target or material decisions.
 /// Which one depends on FLAG bits in the GVSPGridOfficer parameter.
 /// </summary>
 public class GVChildListKeyMapURBringUp : ChildBase
@@ -201,11 +201,11 @@ public class GVChildListKeyMapURBringUp : ChildBase
 	// リストボタンクリック処理
 	protected bool FUNC_BTN_GRID( int _type, object _param )
 	{
-		// Only a button release is handled. Other event types return false so they can be handled
+		// Only the grid's selection is handled. Other event types return false so they can be handled
 		// elsewhere.
-		if( _type == (int)E_COMMAND_TYPE.RELEASE )
+		if( _type == (int)E_COMMAND_TYPE.GRID_SELECT )
 		{
-			// In checkbox mode the release is still consumed (returns true), but no decide command
+			// In checkbox mode the selection is still consumed (returns true), but no decide command
 			// is posted.
 			if( !IsCheckBox() )
 			{

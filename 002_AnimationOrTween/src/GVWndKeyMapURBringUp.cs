@@ -177,7 +177,7 @@ public class GVWndKeyMapURBringUp : WndBase
 	}
 
 	/// <summary>
-	/// 応答：武将とキーマップの状態を入れ替え、使った素材を外してポイントを描き直す
+	/// 応答：武将とキーマップの状態を入れ替え、使った素材を外してポイントを描き直す（OK で一覧へ）
 	/// </summary>
 	protected bool CB_UR_SCOUT_BRING_UP_S(E_PROTO _proto, object _param)
 	{
@@ -195,8 +195,20 @@ public class GVWndKeyMapURBringUp : WndBase
 		m_bInvalidate = true;
 
 		WndParamYesNo wymParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK), DefsCol.UI);
-		GVWndYesNo.Create(wymParam, null, null, bTrueModal: true, bAnimeEnable: true);
+		GVWndYesNo.Create(wymParam, CB_UR_SELECT, null, bTrueModal: true, bAnimeEnable: true);
 		return true;
+	}
+
+	/// <summary>
+	/// 確認の OK：UR スカウトの一覧に戻る（GVWndKeyMapURBaseSelect と同じ）
+	/// </summary>
+	protected void CB_UR_SELECT(object rParam)
+	{
+		Destroy();
+		MgrWnd.CreateWindow<GVWndURScoutView>(new InfoWnd(ID_WND_UR_SELECT, 0, 0, GVWndURScoutView.CalcWidth(), GVWndURScoutView.CalcHeight(), null)
+		{
+			PARAM = GVWndURScoutView.E_TRANSIT.BRING_UP
+		});
 	}
 
 	protected bool FUNC_BTN_TARGET_EDIT(int _type, object _param)

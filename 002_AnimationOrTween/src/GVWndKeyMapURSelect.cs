@@ -278,7 +278,7 @@ public class GVWndKeyMapURSelect : WndBase
         {
             Destroy();
             // basic
-             MgrWnd.CreateWindow<GVWndKeyMapURBaseSelect>( new InfoWnd( ID_WND_SELECT, X_SELECT, Y_SELECT, GVWndKeyMapURBaseSelect.CalcWidth(), GVWndKeyMapURBaseSelect.CalcHeight(), this ) 
+             MgrWnd.CreateWindow<GVWndKeyMapURBaseSelect>( new InfoWnd( ID_WND_SELECT, X_SELECT, Y_SELECT, GVWndKeyMapURBaseSelect.CalcWidth(), GVWndKeyMapURBaseSelect.CalcHeight(), PARENT ) 
                                                         { 
                                                             PARAM = _param, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
                                                         } );
@@ -289,7 +289,7 @@ public class GVWndKeyMapURSelect : WndBase
         {
             Destroy();
             // bring up
-            MgrWnd.CreateWindow<GVWndKeyMapURBringUp>( new InfoWnd( ID_WND_BRING, X_BRING, Y_BRING, GVWndKeyMapURBringUp.CalcWidth(), GVWndKeyMapURBringUp.CalcHeight(), this ) 
+            MgrWnd.CreateWindow<GVWndKeyMapURBringUp>( new InfoWnd( ID_WND_BRING, X_BRING, Y_BRING, GVWndKeyMapURBringUp.CalcWidth(), GVWndKeyMapURBringUp.CalcHeight(), PARENT ) 
                                                         { 
                                                             PARAM = _param, CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE,
                                                         } );
