@@ -184,7 +184,7 @@ public class GVWndPresentBox : WndBase {
 		string strMsg = string.Empty;
 	 
 		// それぞれに応じて表記を変える.
-		if ( recvData.PRESENT_ID.Length == 0 ) {
+		if ( recvData.RECV_ID.Length == 0 ) {
 			// 一つもプレゼントが選択されない場合.
 			strMsg = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_NGMES_001);	// 「プレゼントが選択されませんでした」
 

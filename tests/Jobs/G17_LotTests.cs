@@ -1,11 +1,14 @@
 using System.Linq;
+using LitJson;
 using UnityEngine;
 using Xunit;
 
 // G17 scout: the port header's scout button asks LOTTERY_READY (two scouts: Harbour Call for
 // stars, the Captain's Pick for gems); drawing Harbour Call sends CARD_LOTTERY with it and the
 // reply's recruit (Bram Tull, card 2) and stars show. UR scout: the palace (PALACE_READY) opens the
-// frontier captain Vesna Kade to the key-map menu's UR scout.
+// frontier captain Vesna Kade to the key-map menu's UR scout; her detail's key officer
+// (UR_SCOUT_KEYMAN_SET), win-over (UR_SCOUT_BRING_UP) and recruit (UR_SCOUT_EVOLUTION) go out with
+// the officers chosen.
 [Collection("Game")]
 public class G17_LotTests
 {
@@ -66,13 +69,18 @@ public class G17_LotTests
         run.Continue("--frames", "30", "--tap", "5", "568", "307");
     }
 
+    // The palace, its key-map menu, the menu's UR scout, the listed captain: her detail.
+    string OpenVesna()
+    {
+        FromPort.Reload(run);
+        return run.Continue("--frames", "260", "--tap", "5", "631", "504", "--tap", "70", "650", "253", "--tap", "130", "650", "253", "--print", "190", "--tap", "200", "230", "300");
+    }
+
     [Fact]
     public void URScout_FromPalaceKeyMap_ListsOpenedCaptain_DetailOffersHerTalks()
     {
-        FromPort.Reload(run);
         int sent = run.Server.Received.Count;
-        // The palace, its key-map menu, the menu's UR scout, the listed captain.
-        string screen = run.Continue("--frames", "260", "--tap", "5", "631", "504", "--tap", "70", "650", "253", "--tap", "130", "650", "253", "--print", "190", "--tap", "200", "230", "300");
+        string screen = OpenVesna();
         Assert.Equal(new[] { "PALACE_READY" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
         Assert.True(MgrGVPlayer.KEYMAP_OFFICER.IsOpenUROfficer(300));
         Assert.Equal("SceneURScout", Engine.ActiveSceneName);
@@ -82,5 +90,55 @@ public class G17_LotTests
         Assert.Contains("[GVChildOfficerDetail]", detail);
         Assert.Contains("label \"Vesna Kade\"", detail);
         Assert.Contains("label \"Choose key officer\"", detail);
+    }
+
+    // Key officer: the list offers only the palace's rank-9 Ana Sol (2301); Decide, Yes sends her.
+    // Win over: the sailor checked (2302) is sent and the reply's points (100 of 100) show. Recruit:
+    // the key officer becomes Vesna (card 300) and her result shows; OK goes to the requests.
+    [Fact]
+    public void URScout_KeyOfficer_WinOver_Recruit_SendChosenOfficers_RepliesApplied()
+    {
+        int errors = Engine.ErrorCount;
+        OpenVesna();
+        int sent = run.Server.Received.Count;
+        string set = run.Continue("--frames", "280", "--tap", "5", "593", "92", "--tap", "75", "60", "231", "--tap", "135", "871", "90", "--tap", "185", "392", "253");
+        JsonData keyman = J3.Param(J3.SentSince(run, sent), "UR_SCOUT_KEYMAN_SET");
+        Assert.Equal(300, (int)keyman["UR_OFFICER_FIX_ID"]);
+        Assert.Equal(2301, (int)keyman["UID"]);
+        Assert.Equal(2301UL, MgrGVPlayer.KEYMAP_OFFICER.GetKeyManUID(300));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK), J5.Text(set));
+
+        // OK, Vesna again, Win over, the sailor, Decide, Yes.
+        string won = run.Continue("--frames", "400", "--tap", "5", "480", "254", "--tap", "105", "230", "300", "--tap", "165", "673", "92",
+            "--tap", "235", "60", "231", "--tap", "275", "871", "90", "--tap", "335", "392", "253");
+        JsonData bring = J3.Param(J3.SentSince(run, sent), "UR_SCOUT_BRING_UP");
+        Assert.Equal(new[] { 2302 }, Enumerable.Range(0, bring["UIDS"].Count).Select(i => (int)bring["UIDS"][i]));
+        Assert.Equal(2301, (int)bring["KEYMAN_UID"]);
+        Assert.Equal(100, MgrGVPlayer.KEYMAP_OFFICER.GetPoint(300));
+        Assert.Null(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2302)));
+        Assert.Contains("label \"100/100\"", won);
+
+        // OK, Vesna, Recruit: the scene of her winning over, then her result.
+        string result = run.Continue("--frames", "720", "--tap", "5", "480", "253", "--tap", "105", "230", "300", "--tap", "185", "513", "92");
+        Assert.Equal(2301, (int)J3.Param(J3.SentSince(run, sent), "UR_SCOUT_EVOLUTION")["BASE_OFFICER_UID"]);
+        Assert.Equal(300, MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2301)).ID);
+        string shown = J3.LastScreen(result);
+        Assert.Contains("[GVWndCharaURScoutResult]", shown);
+        Assert.Contains("label \"Vesna Kade\"", shown);
+        run.Continue("--frames", "100", "--tap", "5", "657", "96");
+        Assert.Equal("SceneRequest", Engine.ActiveSceneName);
+        Assert.Equal(new[] { "UR_SCOUT_KEYMAN_SET", "UR_SCOUT_BRING_UP", "UR_SCOUT_EVOLUTION" }, J3.SentSince(run, sent).Select(r => r.ProtoName).Where(p => p.StartsWith("UR_")));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // Recruit waits for a key officer and the points won: before them it is off and sends nothing.
+    [Fact]
+    public void URScout_RecruitBeforeKeyOfficer_SendsNothing()
+    {
+        OpenVesna();
+        int sent = run.Server.Received.Count;
+        string screen = run.Continue("--frames", "60", "--tap", "5", "513", "92");
+        Assert.Empty(J3.SentSince(run, sent));
+        Assert.Contains("[GVChildOfficerDetail]", screen);
     }
 }

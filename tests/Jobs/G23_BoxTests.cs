@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
@@ -8,6 +9,9 @@ using Xunit;
 // box and opens the box scene; after the guide's greeting the box shows its prizes and the draws the
 // event's 120 points buy (40 a draw); a draw sends BOX_LOT_EXEC for that box and the reply's prize,
 // points and present count are applied.
+// G23 present box: with presents waiting (two, from the server's sync), the header's present button
+// asks PRESENT_SYNC and the box lists them (300 silver, two Silver Chests); the one checked and
+// Receive, Yes send PRESENT_RECEIVE with it; the reply's silver, box and count are applied.
 [Collection("Game")]
 public class G23_BoxTests
 {
@@ -75,6 +79,78 @@ public class G23_BoxTests
             Assert.Contains("label \"Draw 3\"", box);
             run.Continue("--frames", "60", "--tap", "5", "683", "18");
             Assert.Equal(3, (int)Last(run, "BOX_LOT_EXEC")["COUNT"]);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+
+    const string PRESENTS_WAITING = "{\"PLAYER_NOTICE_FRIEND_NUM\":0,\"PLAYER_NOTICE_PRESENT_NUM\":2}";
+
+    string OpenPresents()
+    {
+        J4.Resync(PRESENTS_WAITING);
+        FromPort.Reload(run);
+        return run.Continue("--frames", "90", "--tap", "5", "617", "532");	// the header's present button
+    }
+
+    [Fact]
+    public void Presents_HeaderButtonListsThem_ReceiveOneSendsIt_ReplyApplied()
+    {
+        try
+        {
+            int errors = Engine.ErrorCount;
+            int sent = run.Server.Received.Count;
+            string box = OpenPresents();
+            Assert.Equal(new[] { "SYNC_PLAYER_ALL", "PRESENT_SYNC" }, J4.SentSince(run, sent));	// the sync with the presents, then the box
+            Assert.Contains("[GVWndPresentBox]", box);
+            Assert.Contains("label \"silver300\"", box);
+            Assert.Contains("label \"Silver Chestx2\"", box);
+
+            // The silver, Receive, Yes.
+            string got = run.Continue("--frames", "160", "--tap", "5", "262", "384", "--tap", "40", "950", "36", "--tap", "90", "392", "253");
+            JsonData receive = Last(run, "PRESENT_RECEIVE");
+            Assert.Equal(1, receive["SELECT_ID"].Count);
+            Assert.Equal(401, (int)receive["SELECT_ID"][0]);
+            Assert.Equal(10300, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(1, MgrGVPlayer.STATUS.PRESENT_NUM);
+            Assert.Equal(new ulong[] { 402 }, MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY.Select(p => p.ID));
+            Assert.DoesNotContain("label \"silver300\"", got);
+            Assert.Contains("label \"10,300\"", got);
+            string told = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_001, DefsReward.GetRewardName((int)E_REWARD_TYPE.SILVER, 0), "10000", "10300");
+            Assert.Contains(told, J5.Text(got));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+
+    // All chosen and received, the box is left empty: the message tells of the presents received
+    // (it read the box left, PRESENT_ID, and so told that none was chosen).
+    [Fact]
+    public void Presents_ReceiveAll_BoxLeftEmpty_ToldTheyWereReceived()
+    {
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        JsonData reply = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/PRESENT_RECEIVE.json")));
+        reply["RECV_ID"] = JsonMapper.ToObject("[401,402]");
+        foreach (string key in reply.Keys.Where(k => k.StartsWith("PRESENT_") && reply[k].IsArray).ToList()) reply[key] = JsonMapper.ToObject("[]");
+        reply["PLAYER_NOTICE_PRESENT_NUM"] = 0;
+        try
+        {
+            OpenPresents();
+            string got;
+            using (new J5.Reply("PRESENT_RECEIVE", reply.ToJson()))
+            {
+                // Choose all, Receive, Yes.
+                got = run.Continue("--frames", "160", "--tap", "5", "806", "167", "--tap", "40", "950", "36", "--tap", "90", "392", "253");
+            }
+            Assert.Equal(2, Last(run, "PRESENT_RECEIVE")["SELECT_ID"].Count);
+            Assert.Empty(MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY);
+            Assert.Equal(0, MgrGVPlayer.STATUS.PRESENT_NUM);
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_002), J5.Text(got));
         }
         finally
         {
