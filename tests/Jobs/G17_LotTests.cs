@@ -99,6 +99,7 @@ public class G17_LotTests
     public void URScout_KeyOfficer_WinOver_Recruit_SendChosenOfficers_RepliesApplied()
     {
         int errors = Engine.ErrorCount;
+        J4.Resync();	// the sync's fleet: its captains (2001, 2002) are no one to vouch
         OpenVesna();
         int sent = run.Server.Received.Count;
         string set = run.Continue("--frames", "280", "--tap", "5", "593", "92", "--tap", "75", "60", "231", "--tap", "135", "871", "90", "--tap", "185", "392", "253");
