@@ -1,5 +1,5 @@
-// Stand-in for the platform SDK's native side: billing. It answers unpaid: the balance is 0
-// until a caller sets it, and a purchase the balance does not cover is cancelled.
+// Stand-in for the platform SDK's native side: billing. It answers unpaid: the balance is 0 and
+// every purchase is cancelled. Only a test may authorize one, through TestOnlyAuthorize.
 using System.Collections.Generic;
 using LitJson;
 
@@ -7,11 +7,6 @@ namespace IxdalorNative
 {
     public partial class Native
     {
-        /// <summary>
-        /// The signed-in user's balance in the platform's money.
-        /// </summary>
-        public int Balance;
-
         /// <summary>
         /// The market code the developer portal set for this app.
         /// </summary>
@@ -29,7 +24,7 @@ namespace IxdalorNative
 
         public void GetBalance(BalanceButtonCallBackLib.OnComplete onComplete)
         {
-            onComplete.GetonSuccess(Balance.ToString());
+            onComplete.GetonSuccess("0");
         }
 
         /// <summary>
@@ -59,29 +54,26 @@ namespace IxdalorNative
         }
 
         /// <summary>
-        /// The purchase dialog: with enough balance the items are paid and the transaction is
-        /// authorized; otherwise the user leaves the dialog unpaid.
+        /// The purchase dialog: the user leaves it unpaid, whatever the order.
         /// </summary>
         public void DebitDialog(List<IxdalorBillingItem> billingItems, string comment, BankTranDlgCmpCallBackLib.OnComplete onComplete)
         {
-            int price = 0;
-            List<IxdalorBillingItem> bought = new List<IxdalorBillingItem>();
-            foreach (IxdalorBillingItem billingItem in billingItems)
-            {
-                if (!items.ContainsKey(billingItem.item.id))
-                {
-                    onComplete.GetonError(Error(404, "item not found: " + billingItem.item.id));
-                    return;
-                }
-                bought.Add(new IxdalorBillingItem() { item = items[billingItem.item.id], quantity = billingItem.quantity });
-                price += items[billingItem.item.id].price * billingItem.quantity;
-            }
-            if (CurrentUserId == null || Balance < price)
+            if (Order(billingItems, onComplete) != null)
             {
                 onComplete.GetonCancel("");
+            }
+        }
+
+        /// <summary>
+        /// For tests only: the purchase dialog as a paying user leaves it, the transaction authorized.
+        /// </summary>
+        public void TestOnlyAuthorize(List<IxdalorBillingItem> billingItems, string comment, BankTranDlgCmpCallBackLib.OnComplete onComplete)
+        {
+            List<IxdalorBillingItem> bought = Order(billingItems, onComplete);
+            if (bought == null)
+            {
                 return;
             }
-            Balance -= price;
             IxdalorTransaction transaction = new IxdalorTransaction()
             {
                 id = NewId(),
@@ -91,6 +83,22 @@ namespace IxdalorNative
             };
             transactions[transaction.id] = transaction;
             onComplete.GetonSuccess(JsonMapper.ToJson(transaction));
+        }
+
+        // The ordered items as registered, or null after answering an unknown item with an error.
+        private List<IxdalorBillingItem> Order(List<IxdalorBillingItem> billingItems, BankTranDlgCmpCallBackLib.OnComplete onComplete)
+        {
+            List<IxdalorBillingItem> bought = new List<IxdalorBillingItem>();
+            foreach (IxdalorBillingItem billingItem in billingItems)
+            {
+                if (!items.ContainsKey(billingItem.item.id))
+                {
+                    onComplete.GetonError(Error(404, "item not found: " + billingItem.item.id));
+                    return null;
+                }
+                bought.Add(new IxdalorBillingItem() { item = items[billingItem.item.id], quantity = billingItem.quantity });
+            }
+            return bought;
         }
 
         /// <summary>

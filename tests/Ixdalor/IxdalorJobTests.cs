@@ -43,36 +43,37 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S2_PurchaseIsUnpaidUntilTheBalanceCoversIt()
+    public void S2_EveryOrderIsUnpaid_OnlyATestAuthorizesOne()
     {
         native.AddItem(new IxdalorItemData() { id = "gem10", name = "10 gems", price = 100 });
         SignIn();
-        List<IxdalorBillingItem> order = new List<IxdalorBillingItem>() { new IxdalorBillingItem() { item = new IxdalorItemData() { id = "gem10" }, quantity = 2 } };
-        bool cancelled = false;
+        int cancelled = 0;
         IxdalorTransaction bought = null;
         BankTranDlgCmpCallBackLib.OnComplete dialog = new BankTranDlgCmpCallBackLib.OnComplete();
-        dialog.SetCancelCallBack(() => cancelled = true);
+        dialog.SetCancelCallBack(() => cancelled++);
         dialog.SetSuccessCallBack(transaction => bought = transaction);
-        native.DebitDialog(order, "first", dialog);
-        Assert.True(cancelled);
-        Assert.Null(bought);
-
-        native.Balance = 250;
-        native.DebitDialog(order, "second", dialog);
-        IxdalorTransaction closed = null;
-        BankTranCmpCallBackLib.OnComplete close = new BankTranCmpCallBackLib.OnComplete();
-        close.SetSuccessCallBack(transaction => closed = transaction);
-        native.CloseTransaction(bought.id, close);
+        foreach (int quantity in new[] { 2, 0, -1 })
+        {
+            native.DebitDialog(new List<IxdalorBillingItem>() { new IxdalorBillingItem() { item = new IxdalorItemData() { id = "gem10" }, quantity = quantity } }, "order", dialog);
+        }
         string balance = null;
         BalanceButtonCallBackLib.OnComplete button = new BalanceButtonCallBackLib.OnComplete();
         button.SetSuccessCallBack(text => balance = text);
         native.GetBalance(button);
+        Assert.Equal(3, cancelled);
+        Assert.Null(bought);
+        Assert.Equal("0", balance);
+
+        native.TestOnlyAuthorize(new List<IxdalorBillingItem>() { new IxdalorBillingItem() { item = new IxdalorItemData() { id = "gem10" }, quantity = 2 } }, "paid", dialog);
+        IxdalorTransaction closed = null;
+        BankTranCmpCallBackLib.OnComplete close = new BankTranCmpCallBackLib.OnComplete();
+        close.SetSuccessCallBack(transaction => closed = transaction);
+        native.CloseTransaction(bought.id, close);
 
         Assert.Equal("10 gems", bought.items[0].item.name);
         Assert.Equal(2, bought.items[0].quantity);
-        Assert.Equal("second", bought.comment);
+        Assert.Equal("paid", bought.comment);
         Assert.Equal("closed", closed.state);
-        Assert.Equal("50", balance);
     }
 
     [Fact]
