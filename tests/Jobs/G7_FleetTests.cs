@@ -137,9 +137,9 @@ public class G7_FleetTests
         return run.Continue(talk.ToArray());
     }
 
-    // The enhance tab's strengthening: the flagship chosen, Decide; paid in silver (the box left of
-    // the gems), durability chosen first, Decide, Yes sends ENHANCE_SHIP; the reply sets the
-    // ship's strengthening and the silver, and the result tells it.
+    // The enhance tab's strengthening: the flagship chosen, Decide; attack chosen, paid in silver
+    // (the box left of the gems) at attack's cost, Decide, Yes sends ENHANCE_SHIP; the reply sets
+    // the ship's strengthening and the silver, and the result tells it.
     [Fact]
     public void G7_Fleet_EnhanceWithSilver_SendsShipKindAndPay_ReplyStrengthensTheShip()
     {
@@ -150,17 +150,19 @@ public class G7_FleetTests
         run.Continue("--frames", "100", "--tap", "5", "488", "363");		// Strengthen
         string choose = run.Continue("--frames", "90", "--tap", "5", "863", "33");
         Assert.Contains("[GVWndDockyardSelectShipEnhance]", choose);
-        string done = run.Continue("--frames", "440", "--tap", "5", "640", "169", "--tap", "45", "863", "33", "--tap", "100", "392", "241");
+        string paid = run.Continue("--frames", "40", "--tap", "5", "305", "170", "--tap", "25", "640", "169");
+        Assert.Contains("label \"800\"", paid);		// attack's cost, not durability's 500
+        string done = run.Continue("--frames", "420", "--tap", "25", "863", "33", "--tap", "80", "392", "241");
         JsonData sent = LastParam("ENHANCE_SHIP");
         Assert.Equal(1001, (int)sent["SHIP_UID"]);
-        Assert.Equal((int)E_SHIP_SHIP_ENHANCE_KIND.SHIP_LIFE, (int)sent["KIND"]);
+        Assert.Equal((int)E_SHIP_SHIP_ENHANCE_KIND.ATTACK, (int)sent["KIND"]);
         Assert.Equal((int)E_SHIP_ENHANCE_MODE.SILVER, (int)sent["ENHANCE_TYPE"]);
-        Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
+        Assert.Equal(9200, MgrGVPlayer.STATUS.SILVER);
         S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
         Assert.Equal(1, ship.ENHANCE_NUM);
-        Assert.Equal(109, ship.EB_DURABILITY);
+        Assert.Equal(12, ship.EB_ATTACK);
         Assert.Contains("label \"1/5\"", done);
-        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REINFORCEMENT_RESULT, S_INFO_SHIP.GetKindName(E_SHIP_SHIP_ENHANCE_KIND.SHIP_LIFE), 1, 5), J5.Text(done));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REINFORCEMENT_RESULT, S_INFO_SHIP.GetKindName(E_SHIP_SHIP_ENHANCE_KIND.ATTACK), 1, 5), J5.Text(done));
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
