@@ -42,4 +42,27 @@ public class G16_AlbumTests
         Assert.Equal(sent + 1, run.Server.Received.Count);	// a replay asks nothing of the server
         Assert.Equal(errors, Engine.ErrorCount);
     }
+
+    // The Sets page, scrolled to and tapped: ALBUM_OFFICER_COLLECTION's set 1, Haven Crew, listed
+    // with its three officers and its bonus; an officer met (Ana) opens her card, one not met
+    // (Bram) opens nothing.
+    [Fact]
+    public void Album_Sets_ListsTheReplySet_ItsOfficersAndBonus()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        int sent = run.Server.Received.Count;
+        string sets = run.Continue("--frames", "130", "--drag", "5", "878", "400", "878", "100", "--tap", "50", "482", "83");
+        Assert.Equal(new[] { "ALBUM_OFFICER_COLLECTION" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Contains("[GVWndOfficerCollectionList]", sets);
+        string text = J5.Text(sets);
+        Assert.Contains("Haven CrewAnaTomasBramSet bonusRarely: damage dealt in battle +5%.", text);
+        Assert.Contains("Choose a set to see its officers and its bonus.", text);
+
+        string card = run.Continue("--frames", "60", "--tap", "5", "767", "350", "--tap", "25", "413", "350");
+        Assert.Single(card.Split('\n'), l => l.StartsWith("[GVChildOfficerDetail]"));
+        Assert.Contains("label \"Ana Sol\"", card);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
 }
