@@ -16,6 +16,18 @@ public class G28_HomebaseTests
         this.run = run;
     }
 
+    // HOMEBASE_READY with the player's level-1 base (501) in Port Haven, in the given state.
+    static string BaseInPortHaven(E_HOMEBASE_STATUS state)
+    {
+        LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(
+            System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot)), "stubs/GameServer/data/reply/HOMEBASE_READY.json")));
+        ready["HOMEBASE_UID"] = 501;
+        ready["HOMEBASE_POINT_BASE_ID"] = 1;
+        ready["HOMEBASE_LV"] = 1;
+        ready["HOMEBASE_STATE"] = (int)state;
+        return ready.ToJson();
+    }
+
     // The port's base button: HOMEBASE_READY finds no base, so the view offers to set one up;
     // Yes sends HOMEBASE_ACTION SET_UP with this port's base, and the reply's base is the
     // player's, shown in the base info once the adjutant has spoken.
@@ -64,13 +76,7 @@ public class G28_HomebaseTests
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
             int actions = run.Sent().Count(p => p == "HOMEBASE_ACTION");
             string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
-            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(
-                System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot)), "stubs/GameServer/data/reply/HOMEBASE_READY.json")));
-            ready["HOMEBASE_UID"] = 501;
-            ready["HOMEBASE_POINT_BASE_ID"] = 1;
-            ready["HOMEBASE_LV"] = 1;
-            ready["HOMEBASE_STATE"] = (int)E_HOMEBASE_STATUS.RELOCATE;
-            using (new J5.Reply("HOMEBASE_READY", ready.ToJson()))
+            using (new J5.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.RELOCATE)))
             {
                 run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
             }
@@ -80,6 +86,60 @@ public class G28_HomebaseTests
             Assert.Contains("The base is already moving.", J5.Text(screen));
             Assert.Equal(actions, run.Sent().Count(p => p == "HOMEBASE_ACTION"));
             Assert.Equal(1, MgrGVPlayer.HOMEBASE.POINT_ID);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // Away from the idle base in Port Haven, "Move the Base Here" opens the base's detail, which
+    // reads the move of its level's row; Move Here, Yes sends HOMEBASE_ACTION RELOCATE with this
+    // port's base. The reply's base is here, so the view turns to the base and its adjutant talks.
+    // The talk over, the facilities tab's base offers the extension to level 2: Yes sends EXTENSION.
+    [Fact]
+    public void Homebase_MoveHere_SendsRelocateWithThisPort_AdjutantTalks_ExtensionOffered()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, AT_GULL_COVE);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            int errors = Engine.ErrorCount;
+            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
+            using (new J5.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.INVALID)))
+            {
+                run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
+            }
+
+            screen = J5.Text(run.Continue("--frames", "60", "--tap", "10", "746", "421"));
+            foreach (string shown in new[] { "Home Base Lv 1Move the base from Port Haven to Gull Cove.Cost of the move", "Time needed", "Move Here" })
+                Assert.Contains(shown, screen);
+            screen = run.Continue("--frames", "60", "--tap", "10", "442", "91");		// Move Here
+            Assert.Contains("Move your home base to Gull Cove?", J5.Text(screen));
+            screen = run.Continue("--frames", "130", "--tap", "10", "392", "253");
+            LitJson.JsonData sent = J5.Last(run, "HOMEBASE_ACTION");
+            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.RELOCATE, (int)sent["ACTION_TYPE"]);
+            Assert.Equal(201, (int)sent["VALUE"][0]);
+            Assert.Equal(201, MgrGVPlayer.HOMEBASE.POINT_ID);
+            Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
+            Assert.Contains("label \"Welcome to the base. All is in order here.\"", screen);
+
+            screen = J5.Text(run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79",
+                "--tap", "210", "601", "510"));		// Facilities
+            foreach (string shown in new[] { "Cost : 0 / 10", "Space : 0 / 4", "Choose the base or a space for a facility." })
+                Assert.Contains(shown, screen);
+            screen = run.Continue("--frames", "60", "--tap", "10", "686", "421");		// the base
+            Assert.Contains("label \"Extend\"", screen);
+            screen = J5.Text(screen);
+            foreach (string shown in new[] { "Home Base Lv 2", "The base can bear a greater cost.EffectCost limit 10 to 20Needed for the next level", "Choose what to do here." })
+                Assert.Contains(shown, screen);
+            screen = run.Continue("--frames", "60", "--tap", "10", "608", "53");		// Extend
+            Assert.Contains("Extend the base to Lv 2?", J5.Text(screen));
+            run.Continue("--frames", "60", "--tap", "10", "392", "253");
+            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.EXTENSION, (int)J5.Last(run, "HOMEBASE_ACTION")["ACTION_TYPE"]);
             J5.NoErrorsSince(errors);
         }
         finally
