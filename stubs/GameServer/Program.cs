@@ -4,7 +4,9 @@
 // stubs/GameServer/data under the current folder. It runs until it is killed.
 // The data folder (the run's input):
 //   reply/NAME.json   the reply fields of message E_PROTO.NAME (NAME read from --game), else
-//   reply/N.json      of message number N; no file: {} (PROTO_RESULT is added where a file sets none);
+//   reply/N.json      of message number N; no file: every field of S_RECV_NAME_DATA (read from --game)
+//                     blank: lists empty, numbers 0, text empty ({} without it); PROTO_RESULT is
+//                     success where a file sets none;
 //                     a top-level value "{NAME.FIELD}" (or such an element of a list) is FIELD of the last NAME request received ("" before
 //                     one), e.g. the name a player chose ("{INPUT_NAME.NAME}") in the replies that carry it
 //   bundle/PLATFORM/DIR/NAME/FILE.*   asset FILE of bundle BUNDLE_URL + PLATFORM/DIR/NAME.unity3d

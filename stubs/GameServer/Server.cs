@@ -3,6 +3,7 @@
 // asset bundles of its data folder, decodes each request and answers it from the reply file of
 // that message, encrypted the way MgrGVNet.DecryptReceiveData reads it.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -45,6 +46,8 @@ namespace GameServer
 		// IVs handed out as "next IV" after a reply's JSON, newest last; the client encrypts its next request with one.
 		readonly List<string> m_issuedIV = new List<string>();
 		readonly Dictionary<int, string> m_protoNames = new Dictionary<int, string>();
+		// S_RECV_NAME_DATA of message NAME, the type GV5WebProtocol.JSONToData reads its reply into.
+		readonly Dictionary<int, Type> m_replyTypes = new Dictionary<int, Type>();
 		readonly List<ReceivedRequest> m_received = new List<ReceivedRequest>();
 
 		/// <summary>Key the client encrypts requests with (text of PATCH_SYSTEM_INFO, its ENC_KEY).</summary>
@@ -180,7 +183,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The reply file of the message (reply/NAME.json, else reply/NUMBER.json) with PROTO_RESULT
-		/// set to success where the file sets none; `{}` when there is no file.
+		/// set to success where the file sets none. With no file: every field of the message's
+		/// S_RECV_NAME_DATA blank (see Blank), or `{}` when the game assembly has no such type.
 		/// </summary>
 		string ReplyJSON(int nProto)
 		{
@@ -194,7 +198,12 @@ namespace GameServer
 			{
 				file = ReplyPath(nProto.ToString());
 			}
-			JsonData data = JsonMapper.ToObject(file != null ? File.ReadAllText(file, Encoding.UTF8) : "{}");
+			Type type;
+			JsonData data;
+			if (file != null) data = JsonMapper.ToObject(File.ReadAllText(file, Encoding.UTF8));
+			else if (m_replyTypes.TryGetValue(nProto, out type)) data = Blank(type, 0);
+			else data = JsonMapper.ToObject("{}");
+			if (file == null && data.ContainsKey("PROTO_RESULT")) data["PROTO_RESULT"] = SuccessResult;
 			foreach (string key in new List<string>(data.Keys))
 			{
 				data[key] = Echo(data[key]);
@@ -208,6 +217,26 @@ namespace GameServer
 				data["PROTO_RESULT"] = SuccessResult;
 			}
 			return data.ToJson();
+		}
+
+		/// <summary>
+		/// Every public field of the type, as a reply the client reads into it: lists empty, numbers
+		/// and flags 0/false, text empty, an object of the field's own type filled the same way.
+		/// </summary>
+		static JsonData Blank(Type type, int depth)
+		{
+			JsonData data = new JsonData();
+			data.SetJsonType(JsonType.Object);
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				Type t = field.FieldType;
+				if (t == typeof(string)) data[field.Name] = string.Empty;
+				else if (t == typeof(bool)) data[field.Name] = false;
+				else if (t.IsPrimitive || t.IsEnum) data[field.Name] = 0;
+				else if (t.IsArray || typeof(IList).IsAssignableFrom(t)) data[field.Name] = JsonMapper.ToObject("[]");
+				else if (depth < 4) data[field.Name] = Blank(t, depth + 1);
+			}
+			return data;
 		}
 
 		/// <summary>The value, or the sent field it names as "{NAME.FIELD}" (also as an element of a list).</summary>
@@ -462,6 +491,7 @@ namespace GameServer
 		void LoadGameNames()
 		{
 			m_protoNames.Clear();
+			m_replyTypes.Clear();
 			if (string.IsNullOrEmpty(GameAssemblyPath)) return;
 			Assembly asm = Assembly.LoadFrom(GameAssemblyPath);
 			Type tProto = asm.GetType("E_PROTO");
@@ -472,6 +502,8 @@ namespace GameServer
 				{
 					int value = Convert.ToInt32(Enum.Parse(tProto, name));
 					if (!m_protoNames.ContainsKey(value)) m_protoNames.Add(value, name);
+					Type tReply = asm.GetType("S_RECV_" + name + "_DATA");
+					if (tReply != null && !m_replyTypes.ContainsKey(value)) m_replyTypes.Add(value, tReply);
 				}
 			}
 			Type tResult = asm.GetType("E_PROTO_RESULT");
