@@ -8,7 +8,8 @@
 //                     blank: lists empty, numbers 0, text empty ({} without it); PROTO_RESULT is
 //                     success where a file sets none;
 //                     a top-level value "{NAME.FIELD}" (or such an element of a list) is FIELD of the last NAME request received ("" before
-//                     one), e.g. the name a player chose ("{INPUT_NAME.NAME}") in the replies that carry it
+//                     one), e.g. the name a player chose ("{INPUT_NAME.NAME}") in the replies that carry it;
+//                     "{NAME.FIELD|VALUE}" is VALUE (JSON) before one
 //   bundle/PLATFORM/DIR/NAME/FILE.*   asset FILE of bundle BUNDLE_URL + PLATFORM/DIR/NAME.unity3d
 using System;
 using System.Collections.Generic;

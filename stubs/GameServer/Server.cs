@@ -31,8 +31,9 @@ namespace GameServer
 		public const int DEFAULT_PORT = 18080;
 
 		// Patch kinds the client inflates (zlib) after download before it opens them as bundles.
-		// A reply value "{NAME.FIELD}", or such an element of a list, stands for FIELD of the last request of message NAME.
-		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_]+)\\.([A-Z0-9_]+)\\}$");
+		// A reply value "{NAME.FIELD}", or such an element of a list, stands for FIELD of the last request of message NAME;
+		// "{NAME.FIELD|VALUE}" for VALUE (a JSON value) until such a request came.
+		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_]+)\\.([A-Z0-9_]+)(?:\\|(.+))?\\}$");
 		static readonly Regex INFLATED_DIR = new Regex("^(DATA|IMAGEC|IMAGEL|SOUND)[0-9]{4}$");
 		const string IV_CHARS = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
 		const int IV_LENGTH = 32;
@@ -239,18 +240,18 @@ namespace GameServer
 			return data;
 		}
 
-		/// <summary>The value, or the sent field it names as "{NAME.FIELD}" (also as an element of a list).</summary>
+		/// <summary>The value, or the sent field it names as "{NAME.FIELD}" or "{NAME.FIELD|VALUE}" (also as an element of a list).</summary>
 		JsonData Echo(JsonData value)
 		{
 			Match m = value != null && value.IsString ? SENT_FIELD.Match((string)value) : Match.Empty;
-			return m.Success ? SentField(m.Groups[1].Value, m.Groups[2].Value) : value;
+			return m.Success ? SentField(m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Success ? JsonMapper.ToObject("[" + m.Groups[3].Value + "]")[0] : new JsonData(string.Empty)) : value;
 		}
 
 		/// <summary>
 		/// The field of the last NAME request the client sent (what the player set, as a server keeps
-		/// it), or "" when none was sent yet.
+		/// it), or the given value when none was sent yet.
 		/// </summary>
-		JsonData SentField(string name, string field)
+		JsonData SentField(string name, string field, JsonData none)
 		{
 			List<ReceivedRequest> received = Received;
 			for (int i = received.Count - 1; i >= 0; i--)
@@ -259,7 +260,7 @@ namespace GameServer
 				JsonData param = JsonMapper.ToObject(received[i].Param);
 				if (param.ContainsKey(field)) return param[field];
 			}
-			return new JsonData(string.Empty);
+			return none;
 		}
 
 		string ReplyPath(string name)
