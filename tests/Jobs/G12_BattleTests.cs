@@ -65,6 +65,8 @@ public class G12_BattleTests
             Assert.Equal(result, MgrGVPlayer.BATTLE_RESULT.RESULT);	// the reply's report is the player's
             Assert.Contains("[GVWndBtlResultMain]", report);
             Assert.Contains("label \"Battle report\"", report);
+            Assert.Contains("label \"Red Gull Raiders\"", report);	// the enemy fleet the reply names (the client sends 0 for a computer fleet)
+            Assert.Contains("label \"300\"", report);			// the silver won
 
             // The report's two pages closed, the voyage sails on to its port.
             string on = run.Continue("--frames", "120", "--tap", "10", "917", "20", "--tap", "100", "917", "20");
