@@ -4,7 +4,8 @@ using Xunit;
 
 // G16 album: its contents list asks the server for the page chosen; the story replay page
 // (PLAY_BACK_SCENARIO_READY) lists chapter 300, The Missing Ship, and replaying it plays the quest's
-// prologue and epilogue in the scenario scene, then comes back to the replay page.
+// prologue and epilogue in the scenario scene, then comes back to the replay page. The officers',
+// ports', goods', finds' and world pages list what their replies hold.
 [Collection("Game")]
 public class G16_AlbumTests
 {
@@ -41,5 +42,32 @@ public class G16_AlbumTests
         Assert.Contains("[GVWndScenarioPlayBack]", J3.LastScreen(replay));
         Assert.Equal(sent + 1, run.Server.Received.Count);	// a replay asks nothing of the server
         Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // Each page, chosen from the contents and left by its Contents tab, sends its message and lists
+    // the reply's entries (the officers' page first: the goods' page reads the charts its reply holds).
+    [Fact]
+    public void Album_Pages_ListTheRepliesEntries()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        string[][] pages =
+        {
+            new[] { "363", "ALBUM_OFFICER", "label \"Ana\"", "label \"Tomas\"" },
+            new[] { "293", "ALBUM_PORT", "label \"Port Haven\"", "label \"Gull Cove\"" },
+            new[] { "223", "ALBUM_TRADE", "label \"Salt\"", "label \"Wool\"" },
+            new[] { "153", "ALBUM_DISCOVER", "label \"Harbour Bell\"", "label \"Silver Eel\"" },
+            new[] { "83", "WORLD_MAP_READY", "sprite CHART_0001_001", "sprite CHART_0002_001" },
+        };
+        foreach (string[] page in pages)
+        {
+            string screen = J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", page[0]));
+            Assert.Equal(page[1], run.Sent().Last());
+            Assert.Contains(page[2], screen);
+            Assert.Contains(page[3], screen);
+            run.Continue("--frames", "80", "--tap", "5", "743", "510");	// Contents
+        }
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("Input Data"));
     }
 }

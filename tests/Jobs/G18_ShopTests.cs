@@ -57,6 +57,24 @@ public class G18_ShopTests
         run.Continue("--frames", "30", "--tap", "5", "480", "265");
     }
 
+    // The Other tab's officer standby room: Buy and Yes send BUY_CARD_STOCK; the reply's room (10
+    // to 11) and gems (12 paid) are the player's, and the purchase note shows.
+    [Fact]
+    public void Shop_OtherTab_StandbyRoom_SendsBuyCardStock_ReplySetsRoomAndGems()
+    {
+        J3.ShopFromScout(run);
+        int sent = run.Server.Received.Count;
+        int errors = Engine.ErrorCount;
+        // The Other tab (once the view's tab lock is off), the standby room's Buy, Yes.
+        string after = run.Continue("--frames", "200", "--tap", "50", "574", "509", "--tap", "100", "882", "406", "--tap", "130", "392", "307");
+        Assert.Equal(new[] { "BUY_CARD_STOCK" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Equal(11, MgrGVPlayer.STATUS.CARD_STOCK_MAX_NUM);
+        Assert.Equal(38, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        run.Continue("--frames", "30", "--tap", "5", "480", "277");
+    }
+
     // Only a test may report a paid purchase: the receipt check then carries the market's order id
     // and token and the server's transaction id, which the purchase carried as its payload.
     [Fact]

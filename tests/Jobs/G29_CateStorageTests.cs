@@ -84,6 +84,50 @@ public class G29_CateStorageTests
         }
     }
 
+    // A dish cooked while the captain was away (the cookhouse here, its hour past) is served
+    // (EVENT_CATE_COOKING_CONFIRM): the result shows the dish, the feast's point reward follows,
+    // the reply's points are the event's, and the cookhouse is ready again: a sauce and Start
+    // begin a second dish (EVENT_CATE_COOKING_BEGIN).
+    [Fact]
+    public void CateStorage_ServeFinishedDish_ShowsResultAndReward_SecondDishStarts()
+    {
+        try
+        {
+            string screen = EnterEvent();
+            int errors = Engine.ErrorCount;
+            int begins = run.Sent().Count(p => p == "EVENT_CATE_COOKING_BEGIN");
+            string[] cook = J5.PointOf(screen, "sprite BTN_EVENT_COOK");
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_CATE_COOKING_READY.json")));
+            ready["COOKING_ROOM_POINT_ID"] = 1;
+            ready["CATE_INFO_COOKING_RECIPE_ID"] = 501;
+            ready["CATE_INFO_COOKING_BEGIN_TIME"] = "2025-12-31 23:00:00";
+            ready["CATE_INFO_FINISH_FLAG"] = 0;
+            using (new J5.Reply("EVENT_CATE_COOKING_READY", ready.ToJson()))
+            {
+                screen = run.Continue("--frames", "150", "--tap", "10", cook[0], cook[1]);
+            }
+            Assert.Contains("[GVWndCateCooking]", screen);
+
+            screen = J3.LastScreen(run.Continue("--frames", "100", "--tap", "10", "738", "123"));	// serve
+            Assert.Equal("EVENT_CATE_COOKING_CONFIRM", run.Sent().Last());
+            Assert.Contains("label \"Salt Stew\"", screen);
+            Assert.Equal(150, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().POINT_CATE);
+            screen = J3.LastScreen(run.Continue("--frames", "100", "--tap", "10", "480", "225"));	// OK
+            Assert.Contains("[GVWndEventRewardGet]", screen);
+            Assert.Contains("label \"Silver Chestx1\"", screen);
+
+            // OK; a sauce, Start, Yes.
+            run.Continue("--frames", "200", "--tap", "10", "440", "73", "--tap", "100", "552", "405", "--tap", "130", "790", "49", "--tap", "160", "392", "253");
+            Assert.Equal(begins + 1, run.Sent().Count(p => p == "EVENT_CATE_COOKING_BEGIN"));
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        }
+        finally
+        {
+            LeaveEvent();
+        }
+    }
+
     // A cookhouse in another port is offered to move here for 5 gems; a captain with fewer is
     // sent toward the shop instead and nothing is sent.
     [Fact]

@@ -165,6 +165,33 @@ public class StartTests
         Assert.Contains("[GVWndBackLog]", run.Screen(700));
     }
 
+    // The port's name plate asks ALBUM_PORT and shows the port with the five nations' intimacy;
+    // the daily-quest banner asks DAILY_QUEST_READY and lists the daily quests; Back returns.
+    [Fact]
+    public void G4_Port_NamePlateShowsFiveNations_DailyBannerListsQuests()
+    {
+        string port = FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string[] plate = J5.PointOf(port, "[GVWndPortInfo]");
+        string info = run.Continue("--frames", "60", "--tap", "5", plate[0], plate[1]);
+        Assert.Equal("ALBUM_PORT", run.Sent().Last());
+        foreach (string nation in new[] { "Northland", "Southmarch", "Eastreach", "Westmere", "Coral Isles" })
+            Assert.Contains("label \"" + nation + "\"", info);
+        Assert.Contains("label \"40%\"", info);				// Northland's intimacy in Port Haven
+
+        string[] banner = J5.PointOf(port, "sprite ST_EVENT_03");
+        string daily = run.Continue("--frames", "100", "--tap", "5", "810", "570", "--tap", "20", banner[0], banner[1]);	// the info's close, the banner
+        Assert.Equal("DAILY_QUEST_READY", run.Sent().Last());
+        Assert.Contains("[GVWndDailyQuest]", daily);
+        Assert.Contains("label \"Morning Voyage\"", daily);
+        Assert.Contains("label \"Harbour Patrol\"", daily);
+
+        string back = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "886", "510"));
+        Assert.DoesNotContain("[GVWndDailyQuestInfo]", back);
+        Assert.Contains("[GVWndEventInfo]", back);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+    }
+
     // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
     // sends the asset check again (after fetching new keys); any other error is only logged.
     [Fact]
@@ -186,20 +213,26 @@ public class StartTests
         Assert.Equal(run.Server.RequestKey, MgrGVNet.ENC_KEY);
     }
 
-    // MgrGVNet.DecryptReceiveData reads the server's reply: the JSON, then the IV the next request
-    // is encrypted with; MgrGVNet.Encrypt with that IV gives a param the server decodes.
-    [Fact]
-    public void Reply_DecryptsToJsonAndNextIV_RequestEncryptedWithItIsRead()
+    /// <summary>The server's reply to a message sent unencrypted, as MgrGVNet.DecryptReceiveData reads it: the JSON, then the next IV.</summary>
+    string Ask(E_PROTO proto, string param)
     {
         string reply;
         using (WebClient web = new WebClient())
         {
             NameValueCollection form = new NameValueCollection();
-            form["proto"] = ((int)E_PROTO.CHECK_STATUS).ToString();
-            form["param"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("{\"PLATFORM\":10}"));
+            form["proto"] = ((int)proto).ToString();
+            form["param"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(param));
             reply = Encoding.UTF8.GetString(web.UploadValues(MgrGVNet.URL, form));
         }
-        string text = MgrGVNet.DecryptReceiveData(reply, run.Server.ReplyKey).TrimEnd('\0');
+        return MgrGVNet.DecryptReceiveData(reply, run.Server.ReplyKey).TrimEnd('\0');
+    }
+
+    // MgrGVNet.DecryptReceiveData reads the server's reply: the JSON, then the IV the next request
+    // is encrypted with; MgrGVNet.Encrypt with that IV gives a param the server decodes.
+    [Fact]
+    public void Reply_DecryptsToJsonAndNextIV_RequestEncryptedWithItIsRead()
+    {
+        string text = Ask(E_PROTO.CHECK_STATUS, "{\"PLATFORM\":10}");
         int end = text.LastIndexOf('}') + 1;
         Assert.Equal("127.0.0.1", (string)JsonMapper.ToObject(text.Substring(0, end))["IP"]);
         string iv = text.Substring(end);
@@ -216,5 +249,18 @@ public class StartTests
             web.UploadValues(MgrGVNet.URL, form);
         }
         Assert.Equal("{\"NAME\":\"Rin\"}", run.Server.Received.Last().Param);
+    }
+
+    // A message with no reply file is answered with every field of the type the client reads it
+    // into (S_RECV_<NAME>_DATA), blank: lists empty, text empty, numbers 0, PROTO_RESULT success.
+    [Fact]
+    public void Reply_WithoutReplyFile_HasEveryFieldOfItsReceiveTypeBlank()
+    {
+        string text = Ask(E_PROTO.ALBUM_ITEM, "{}");
+        JsonData reply = JsonMapper.ToObject(text.Substring(0, text.LastIndexOf('}') + 1));
+        Assert.Equal(typeof(S_RECV_ALBUM_ITEM_DATA).GetFields().Select(f => f.Name).OrderBy(n => n), reply.Keys.OrderBy(n => n));
+        Assert.Equal(0, reply["ITEM_ID"].Count);
+        Assert.Equal(string.Empty, (string)reply["PROTO_SESSION_ID"]);
+        Assert.Equal((int)E_PROTO_RESULT.SUCCESS, (int)reply["PROTO_RESULT"]);
     }
 }
