@@ -133,7 +133,7 @@ public class GVChildDockyardBuildResult : WndBase
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// 造船所の大元のシーンに戻す
-			MgrScene.SetNext((int)E_SYS_SCENE.PIER);
+			MgrScene.SetNextReload((int)E_SYS_SCENE.FLEET);
 
 			return true;
 		}

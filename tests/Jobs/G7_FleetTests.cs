@@ -77,7 +77,8 @@ public class G7_FleetTests
 
     // The build tab (BUILD_READY: plan 101 for a Caravel): Build, the shipwright's talk, the name
     // the plan proposes (Decide, Yes: NGWORD_CHECK), Yes: BUILD sends the plan and the name; the
-    // reply puts the new ship in the fleet and takes its cost, and the result shows it.
+    // reply puts the new ship in the fleet and takes its cost, and the result shows it; its OK
+    // goes back to the dockyard (SceneFleet anew), which holds the new ship.
     [Fact]
     public void G7_Fleet_BuildFromPlan_SendsPlanAndName_ReplyAddsTheShip()
     {
@@ -99,6 +100,19 @@ public class G7_FleetTests
             string built = run.Continue(result.ToArray());
             Assert.Contains("[GVChildDockyardBuildResult]", built);
             Assert.Contains("label \"Carave\"", built);
+
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
+            JsonData ships = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/BUILD.json")));
+            foreach (string key in ships.Keys) if (key.StartsWith("SHIP_")) ready[key] = ships[key];
+            string back;
+            using (new J5.Reply("REPAIR_READY", ready.ToJson()))		// the server holds the new ship
+            {
+                back = run.Continue("--frames", "180", "--tap", "5", "746", "95");		// OK
+            }
+            Assert.Equal("SceneFleet", Engine.ActiveSceneName);
+            Assert.Contains("[GVWndDockyardRepair]", back);
+            Assert.Equal("Carave", MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1003)).NAME);
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
