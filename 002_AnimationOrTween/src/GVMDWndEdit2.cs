@@ -432,7 +432,7 @@ public class GVMDWndEdit2 : WndBase
 			// Tells the editor scene which debug screen to show when it reloads; the data view
 			// sets 2 to come here.
 			SceneMDEdit.DEBUG_INDEX = 1;
-			MgrScene.SetNext( (int)E_SYS_SCENE.MD_EDIT );
+			MgrScene.SetNextReload( (int)E_SYS_SCENE.MD_EDIT );
 		}
 		
 		GUILayout.EndHorizontal();

@@ -4,7 +4,8 @@ using Xunit;
 
 // G14 master-data editor (debug): its status panel sends the typed values (silver as the change
 // from what the player holds) in EDIT_PLAYER_DATA and applies the reply; its second debug screen
-// (immediate-mode GUI) sends DEBUG_EDIT with the mode chosen and the fields marked to send.
+// (immediate-mode GUI) sends DEBUG_EDIT with the mode chosen and the fields marked to send, and
+// its back returns to the data view.
 [Collection("Game")]
 public class G14_MDEditTests
 {
@@ -57,6 +58,11 @@ public class G14_MDEditTests
         Assert.Equal((int)GVMDWndEdit2.E_MODE.MATCH, (int)edit["TYPE"]);
         Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, Enumerable.Range(0, 10).Select(i => (int)edit["UPDATE"][i]));
         Assert.Equal("0", (string)edit["PARAM"][0]);
-        SceneMDEdit.DEBUG_INDEX = 1;
+
+        // Its back (the footer, below the update button) shows the data view again.
+        string back = run.Continue("--frames", "150", "--tap", "5", "16", "410");
+        Assert.Equal("SceneMDEdit", Engine.ActiveSceneName);
+        Assert.Contains("[GVMDWndEditDataView]", back);
+        Assert.DoesNotContain("[GVMDWndEdit2]", back);
     }
 }
