@@ -390,11 +390,11 @@ public class GVWndEvent : WndBase
             MgrGVPlayer.STATUS.SetDrivePoint(rRecv.GET_SYNC_DP());
         }
 
-        // A non-zero bonus counter sends the player to the bonus scene first. Otherwise the pier
-        // reloads.
+        // A non-zero bonus counter sends the player to the briefing (the event's login bonus)
+        // first. Otherwise the pier reloads.
         if (rRecv.BONUS_COUNTER != 0)
         {
-            MgrScene.SetNextReload((int)E_SYS_SCENE.PORT);
+            MgrScene.SetNextReload((int)E_SYS_SCENE.BRIEFING);
         }
         else
         {

@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 // G21 briefing: the briefing scene of the current event (401, entered from its page with
-// EVENT_ACTION, whose reply counts this as the first entry). Nothing in the game moves to it, so the
-// test moves MgrScene there. The event's guide says the first entry's lines; after the last one the
-// event's login bonus shows today's reward and tomorrow's; its button goes back to the port.
+// EVENT_ACTION, whose reply counts this as the first entry and so moves to the briefing). The
+// event's guide says the first entry's lines; after the last one the event's login bonus shows
+// today's reward and tomorrow's; its button goes back to the port.
 [Collection("Game")]
 public class G21_BriefingTests
 {
@@ -24,11 +24,10 @@ public class G21_BriefingTests
         FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            string guide = run.Continue("--frames", "300", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
             Assert.Equal(401, MgrGVPlayer.EVENT_LIST.CURRENT_ID);
             Assert.Equal(1, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
-
-            string guide = J4.Open(run, E_SYS_SCENE.BRIEFING);
+            Assert.Equal("SceneBriefing", Engine.ActiveSceneName);
             Assert.Contains("[GVWndBriefing]", guide);
             Assert.Contains("label \"Dig site briefing\"", guide);
             Assert.Contains("label \"Welcome to the ", guide);
@@ -65,12 +64,12 @@ public class G21_BriefingTests
             .Replace("\"BONUS_COUNTER\":1,", "\"BONUS_COUNTER\":3,");
         try
         {
+            string guide;
             using (new J5.Reply("EVENT_ACTION", third))
             {
-                run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");
+                guide = run.Continue("--frames", "300", "--tap", "5", "832", "272", "--tap", "100", "480", "126");
             }
             Assert.Equal(3, MgrGVPlayer.EVENT_LIST.GetCurrentEvent().ENTER_COUNTER);
-            string guide = J4.Open(run, E_SYS_SCENE.BRIEFING);
             Assert.Contains("label \"Back again?", guide);
             string bonus = run.Continue("--frames", "100", "--tap", "5", "480", "300");
             Assert.Contains("label \"Last bonus of the event\"", bonus);

@@ -33,6 +33,7 @@ public class G24_MillionaireTests
             Assert.Equal(1, (int)action["ACTION"]);
             Assert.Equal(401, MgrGVPlayer.EVENT_LIST.CURRENT_ID);
             Assert.True(MgrGVPlayer.EVENT_LIST.IsDigEvent());
+            FromPort.Reload(run);		// past the first entry's briefing, whose bonus OK reloads the port
 
             string subject = run.Continue("--frames", "100", "--tap", "20", "777", "504");	// the millionaire button
             Assert.Equal("SceneMillionaire", Engine.ActiveSceneName);

@@ -33,8 +33,9 @@ public class G29_CateStorageTests
         using (new J5.Reply("EVENT_READY", Data("EVENT_READY")))
         using (new J5.Reply("EVENT_ACTION", Data("EVENT_ACTION")))
         {
-            screen = run.Continue("--frames", "220", "--tap", "10", banner[0], banner[1], "--tap", "110", "480", "126");
+            run.Continue("--frames", "220", "--tap", "10", banner[0], banner[1], "--tap", "110", "480", "126");
         }
+        screen = J5.Open(run, E_SYS_SCENE.PORT);		// past the first entry's briefing, whose bonus OK reloads the port
         Assert.True(MgrGVPlayer.EVENT_LIST.IsCateEvent());
         return screen;
     }
