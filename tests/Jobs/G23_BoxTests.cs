@@ -69,7 +69,8 @@ public class G23_BoxTests
         }
     }
 
-    // The many-draw button draws what the points buy, at most 10: 120 points at 40 a draw are 3.
+    // The many-draw button draws what the points buy, at most 10: 120 points at 40 a draw are 3;
+    // a tap on the panel beside the buttons draws nothing.
     [Fact]
     public void Box_ManyDraw_SendsWhatThePointsBuy()
     {
@@ -77,6 +78,9 @@ public class G23_BoxTests
         {
             string box = OpenBox();
             Assert.Contains("label \"Draw 3\"", box);
+            int draws = run.Sent().Count(p => p == "BOX_LOT_EXEC");
+            run.Continue("--frames", "60", "--tap", "5", "420", "70");
+            Assert.Equal(draws, run.Sent().Count(p => p == "BOX_LOT_EXEC"));
             run.Continue("--frames", "60", "--tap", "5", "683", "18");
             Assert.Equal(3, (int)Last(run, "BOX_LOT_EXEC")["COUNT"]);
         }
