@@ -85,8 +85,7 @@ public class SelListText : SelListBase
 			}
 			else
 			{
-				// Without a frame sprite the item sits at x 0, ignoring its column.
-				info	= new InfoWnd( m_arChildID[i], 0, y, iw, ih, this );
+				info	= new InfoWnd( m_arChildID[i], x, y, iw, ih, this );
 			}	
 			if( param.LIST_ATLAS2 != null 
 				&& param.LIST_PATH2 != string.Empty )

@@ -34,13 +34,15 @@ public class G22_GuildTests
         string form = OpenGuildFound();
         Assert.Contains("label \"Easygoing\"", form);
 
-        // The name field, "Gulls" and Done, the found button, Yes.
+        // The motto combo and its second column's "Never alone"; the name field, "Gulls" and Done,
+        // the found button, Yes.
+        run.Continue("--frames", "150", "--tap", "5", "458", "309", "--tap", "95", "195", "318");
         string founded = run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
         Assert.Equal(new[] { "GUILD_READY", "GUILD_ORGANIZE" }, J4.SentSince(run, sent).Where(p => p.StartsWith("GUILD")));
         JsonData create = JsonMapper.ToObject(run.Server.Received.Last().Param);
         Assert.Equal((int)E_GUILD_ORGANIZE_COM.CREATE, (int)create["COMMAND"]);
         Assert.Equal("Gulls", (string)create["STR"]);
-        Assert.Equal((int)E_GUILD_POLICY.CHILL, (int)create["PARAM"]);
+        Assert.Equal((int)E_GUILD_POLICY.NOT_ALONE, (int)create["PARAM"]);
         Assert.True(MgrGVPlayer.GUILD.IsJoin());
         Assert.True(MgrGVPlayer.GUILD.IsLeader());
         Assert.Equal("Gulls", MgrGVPlayer.GUILD.NAME);
