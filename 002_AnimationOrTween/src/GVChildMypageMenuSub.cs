@@ -11,6 +11,16 @@ public class GVChildMypageMenuSub : ChildBase
 	private int ID_BTN_ALBUM = MgrWnd.GetNewWindowID();
 
 	/// <summary>
+	/// ID items
+	/// </summary>
+	private int ID_BTN_ITEM = MgrWnd.GetNewWindowID();
+
+	/// <summary>
+	/// ID serial code
+	/// </summary>
+	private int ID_BTN_SERIAL = MgrWnd.GetNewWindowID();
+
+	/// <summary>
 	/// ID 戻る
 	/// </summary>
 	private int ID_BTN_CLOSE = MgrWnd.GetNewWindowID();
@@ -32,6 +42,8 @@ public class GVChildMypageMenuSub : ChildBase
 		INVALID = 3,
 		ALBUM,		//4
 		CLOSE,		//5
+		ITEM,		//6
+		SERIAL,		//7
 	}
 
 	/// <summary>
@@ -64,12 +76,14 @@ public class GVChildMypageMenuSub : ChildBase
 	public override void OnCreate()
 	{
 		// The ID, text and handler arrays are matched by index.
-		int[] arWindowID = new int[]{ID_BTN_ALBUM, ID_BTN_CLOSE};
+		int[] arWindowID = new int[]{ID_BTN_ALBUM, ID_BTN_ITEM, ID_BTN_SERIAL, ID_BTN_CLOSE};
 
 		string[] arStr = new string[]{	MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_COMMAND_ALBUM ),
+										MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_COMMAND_ITEM ),
+										MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_SERIAL_SERIAL ),
 										MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_DB_CLOSE ) };
 
-		CmdTable[] arTable = new CmdTable[]{new CmdTable( FUNC_BTN_ALBUM ), new CmdTable( FUNC_BTN_CLOSE ) };
+		CmdTable[] arTable = new CmdTable[]{new CmdTable( FUNC_BTN_ALBUM ), new CmdTable( FUNC_BTN_ITEM ), new CmdTable( FUNC_BTN_SERIAL ), new CmdTable( FUNC_BTN_CLOSE ) };
 
 		for( int nCnt = 0; nCnt < arWindowID.Length; nCnt++ )
 		{
@@ -99,8 +113,8 @@ public class GVChildMypageMenuSub : ChildBase
 	/// <returns>高さ.</returns>
 	public static int CalcHeight()
 	{
-		// Two buttons give a height of 140; this must track the number of entries in OnCreate.
-		return DEF_HEIGHT * 2;
+		// Four buttons give a height of 280; this must track the number of entries in OnCreate.
+		return DEF_HEIGHT * 4;
 	}
 
 
@@ -114,6 +128,32 @@ public class GVChildMypageMenuSub : ChildBase
 			PostCommand( ID, (int)E_COM.ALBUM, _param );
 		}
 		// This handler posts its command but still returns false, unlike the close handler.
+		return false;
+	}
+
+	/// <summary>
+	/// Click: items
+	/// </summary>
+	protected bool FUNC_BTN_ITEM( int _type, object _param )
+	{
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
+		{
+			PostCommand( ID, (int)E_COM.ITEM, _param );
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Click: serial code
+	/// </summary>
+	protected bool FUNC_BTN_SERIAL( int _type, object _param )
+	{
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
+		{
+			PostCommand( ID, (int)E_COM.SERIAL, _param );
+			return true;
+		}
 		return false;
 	}
 

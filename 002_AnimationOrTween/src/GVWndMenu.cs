@@ -131,6 +131,14 @@ public class GVWndMenu : WndBase
 			MgrScene.SetNext( (int)E_SYS_SCENE.ALBUM );
 			return true;
 
+		case GVChildMypageMenuSub.E_COM.ITEM:
+			MgrScene.SetNext( (int)E_SYS_SCENE.ITEM );
+			return true;
+
+		case GVChildMypageMenuSub.E_COM.SERIAL:
+			MgrScene.SetNext( (int)E_SYS_SCENE.SERIAL );
+			return true;
+
 		case GVChildMypageMenuSub.E_COM.CLOSE:
 			// 閉じる：ビューがこの画面を消して港の部品とフッターを戻す.
 			PostCommand( ID, (int)LIST.CLOSE, _param );

@@ -3,8 +3,9 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G20 items: the item scene lists what the player holds (item 94, a chest worth 500 silver per two,
-// three held after the sync); its Open button asks, and Yes sends ITEM_CONVERT with that item.
+// G20 items: the menu's Items opens the item scene, which lists what the player holds (item 94, a
+// chest worth 500 silver per two, three held after the sync, and 20 lapis); the chest's Open button
+// asks, and Yes sends ITEM_CONVERT with that item.
 [Collection("Game")]
 public class G20_ItemTests
 {
@@ -19,9 +20,11 @@ public class G20_ItemTests
     public void Item_OpenChest_SendsItsId_ReplySetsSilverAndCount_ThenTooFewOnlyNotifies()
     {
         J4.Resync();
-        string screen = J4.Open(run, E_SYS_SCENE.ITEM);
-        Assert.Contains("[GVWndItemView]", screen);
+        FromPort.Reload(run);
+        string screen = run.Continue("--frames", "200", "--tap", "5", "924", "564", "--tap", "80", "406", "341");	// the menu, Items
+        Assert.Equal("SceneItem", Engine.ActiveSceneName);
         Assert.Contains("label \"Silver Chest\"", screen);
+        Assert.Contains("label \"Lapis\"", screen);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 

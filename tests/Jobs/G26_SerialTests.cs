@@ -12,14 +12,26 @@ public class G26_SerialTests
         this.run = run;
     }
 
-    // The input tab: the typed code goes out as SERIAL's MSG; the reply's present count reaches the
-    // player and the header, and its reward is named in the dialog.
+    // From the port: the menu, Serial Code.
+    string Open()
+    {
+        FromPort.Reload(run);
+        string screen = run.Continue("--frames", "200", "--tap", "5", "924", "564", "--tap", "80", "406", "271");
+        Assert.Equal("SceneSerial", Engine.ActiveSceneName);
+        return screen;
+    }
+
+    // The input tab: Decide with no code sends nothing; the typed code goes out as SERIAL's MSG; the
+    // reply's present count reaches the player and the header, and its reward is named in the dialog.
     [Fact]
     public void Serial_TypedCodeSent_RewardShown_PresentCountApplied()
     {
-        string screen = J5.Open(run, E_SYS_SCENE.SERIAL);
+        string screen = Open();
         Assert.Contains("[GVWndSerialInput]", screen);
         int errors = Engine.ErrorCount;
+        int serials = run.Sent().Count(p => p == "SERIAL");
+        run.Continue("--frames", "30", "--tap", "5", "669", "345");		// Decide with no code: nothing sent
+        Assert.Equal(serials, run.Sent().Count(p => p == "SERIAL"));
 
         screen = run.Continue("--frames", "80", "--tap", "5", "404", "383", "--type", "10", "HAVEN2025\n", "--tap", "30", "669", "345");
 
@@ -34,7 +46,7 @@ public class G26_SerialTests
     [Fact]
     public void Serial_OutputTab_ListsGoals_GetCodeShowsReceivedCode()
     {
-        J5.Open(run, E_SYS_SCENE.SERIAL);
+        Open();
         int errors = Engine.ErrorCount;
         int ready = run.Sent().Count(p => p == "SERIAL_READY");
 
@@ -56,7 +68,7 @@ public class G26_SerialTests
     [Fact]
     public void Serial_CodeNotOpenYet_ShowsStartDate_PresentCountKept()
     {
-        J5.Open(run, E_SYS_SCENE.SERIAL);
+        Open();
         MgrGVPlayer.STATUS.SetPresentNum(0);
         int errors = Engine.ErrorCount;
         string screen;
