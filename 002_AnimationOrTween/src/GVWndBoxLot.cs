@@ -7,7 +7,7 @@ public class GVWndBoxLot : WndBase
 	/// </summary>
 	public enum E_COM
 	{
-		LOT_EXEC = 23, 
+		LOT_EXEC = 22, 
 		LOT_CANCEL,
 		RESULT_CONFIRM,
 	}
