@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using LitJson;
 using UnityEngine;
 using Xunit;
 
@@ -24,11 +22,6 @@ public class G10_InvestigateTests
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        // The voyage's landing, as the server gives it for a voyage sent to the isle.
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData landing = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/VOYAGE_RESULT_FINISH.json")));
-        landing["FLEET_POINT_ID"] = 203;
-        landing["LOG_RESULT_POINT_ID"] = 203;
         try
         {
             string chart = run.Continue("--frames", "170", "--tap", "30", "923", "504");
@@ -39,11 +32,8 @@ public class G10_InvestigateTests
             Assert.Contains("label \"Head for Lighthouse Isle?\"", sail);
             Assert.Equal(203, (int)J5.Last(run, "DEPT_EXEC_PORT")["PORT_ID"]);
 
-            using (new J5.Reply("VOYAGE_RESULT_FINISH", landing.ToJson()))
-            {
-                for (int i = 0; i < 3000 && !(Engine.ActiveSceneName == "SceneVoyageResult" && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
-                run.Continue("--frames", "150", "--tap", "120", "480", "253");
-            }
+            for (int i = 0; i < 3000 && !(Engine.ActiveSceneName == "SceneVoyageResult" && MgrScene.Inst.isBUILD && !MgrScene.IsCHANGE); i++) Engine.RunFrame(1f / 60f);
+            run.Continue("--frames", "150", "--tap", "120", "480", "253");
             string ruin = run.Continue("--frames", "200", "--tap", "20", "907", "20");
             Assert.Contains("[GVWndRuinView]", ruin);
             Assert.Contains("label \"Lighthouse Isle\"", ruin);
@@ -62,9 +52,8 @@ public class G10_InvestigateTests
             Assert.Contains("The survey of Old Lighthouse is complete.", J5.Text(result));
             Assert.Equal(91, MgrGVPlayer.STATUS.WATER);
             Assert.Equal(E_DIG_RUIN_SEARCH.COMPLETE, MgrGVPlayer.RUIN_LIST.GetInfoRuin(300).STATE);
-            // The game's own note for a port entered the first time (S_LIST_POINT_BASE.GetDevLevel);
-            // messages with no row yet are another matter.
-            Assert.Equal(new[] { "Not Found Point Base Info:203" }, J5.ErrorsSince(errors).Where(e => !e.StartsWith("No Message Data")));
+            // The game's own note for a port entered the first time (S_LIST_POINT_BASE.GetDevLevel).
+            Assert.Equal(new[] { "Not Found Point Base Info:203" }, J5.ErrorsSince(errors));
         }
         finally
         {

@@ -62,9 +62,8 @@ public class G15_DigTests
             Assert.Equal(4, MgrGVPlayer.ITEM_LIST.GetItemCount(94));
             Assert.Equal(72, MgrGVPlayer.STATUS.DIG_POINT);
             // The one error: the dig view releases the ruin list's lock, which the scene load had
-            // already cleared (MgrWnd.OnLevelWasLoaded), as it does in the game; messages with no
-            // row yet are another matter.
-            Assert.Equal(new[] { "not_found_lock_window." }, J5.ErrorsSince(errors).Where(e => !e.StartsWith("No Message Data")));
+            // already cleared (MgrWnd.OnLevelWasLoaded), as it does in the game.
+            Assert.Equal(new[] { "not_found_lock_window." }, J5.ErrorsSince(errors));
         }
         finally
         {

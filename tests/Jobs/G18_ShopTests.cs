@@ -66,7 +66,7 @@ public class G18_ShopTests
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
         // The Other tab (once the view's tab lock is off), the standby room's Buy, Yes.
-        string after = run.Continue("--frames", "200", "--tap", "50", "574", "509", "--tap", "100", "882", "406", "--tap", "130", "392", "307");
+        string after = run.Continue("--frames", "200", "--tap", "50", "574", "509", "--tap", "100", "882", "406", "--tap", "130", "392", "259");
         Assert.Equal(new[] { "BUY_CARD_STOCK" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
         Assert.Equal(11, MgrGVPlayer.STATUS.CARD_STOCK_MAX_NUM);
         Assert.Equal(38, MgrGVPlayer.STATUS.JEWEL_TOTAL);
