@@ -139,7 +139,7 @@ public class GVWndAdmireReward : WndBase
     /// <summary>閉じる</summary>
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.PRESS)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The window lock is removed before Destroy, so this close must stay paired with a
             // LockAdd made by whoever opened the window.

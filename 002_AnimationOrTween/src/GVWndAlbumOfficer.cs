@@ -162,7 +162,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>トグル:全武将一覧</summary>
     protected bool FUNC_BTN_ALBUM_ALL(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.PRESS)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // Each press destroys the current list and builds the other one with the same filter
             // and sort, then rebinds the page buttons to the new list id.
@@ -391,7 +391,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>ボタン：取得ボーナス一覧</summary>
     protected bool FUNC_ALBUM_BONUS(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.PRESS)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // ID is this window's own id, so the album hides itself while the bonus list is up and
             // shows itself again when the list closes.
