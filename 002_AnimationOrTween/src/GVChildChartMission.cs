@@ -378,7 +378,7 @@ public class GVChildChartMission : ChildBase
     protected bool FUNC_BTN_CLOSE(int _type, object _param)
     {
         //　左クリック
-        if (_type == (int)E_COMMAND_TYPE.PRESS)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             Destroy();
             MgrWnd.LockDel();

@@ -293,7 +293,7 @@ public class GVWndDockyardSkillReset : WndBase {
 	}
 
 	protected bool FUNC_BTN_DECIDE( int _type, object _param ) {
-		if( _type == (int)E_COMMAND_TYPE.PRESS ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			if (IsActiveTween()) return true;
 
 			GVWndComBtn	rDecide = MgrWnd.Find<GVWndComBtn>( ID_BTN_DECIDE );
@@ -332,7 +332,7 @@ public class GVWndDockyardSkillReset : WndBase {
 	}
 
 	protected bool FUNC_BTN_DISP_PROB( int _type, object _param ) {
-		if( _type == (int)E_COMMAND_TYPE.PRESS ) {
+		if( _type == (int)E_COMMAND_TYPE.COMMAND ) {
 			// The UI lock is held until a protocol callback arrives. It is released here only when
 			// the send is skipped.
 			MgrWnd.LockAdd();
