@@ -3,8 +3,11 @@
 /// values matter where callers add an offset to a member (one message per officer character,
 /// rarity, league, culture, ...), so each such member is followed (or, for the league
 /// texts, preceded) by room for its whole run. Info_INFO_SHIP_KIND_CR and Info_INFO_SHIP_SIZE_S
-/// sit at the numbers S_FIX_SHIP_BASE.GetFeature uses for them (2163 and 2215); the other bare
-/// numbers callers use (2705, 3088, 3183-3202, 3379, 5191) name no member and are kept free.
+/// sit at the numbers S_FIX_SHIP_BASE.GetFeature uses for them (2163 and 2215; a tied kind
+/// reads 2162); the other bare numbers callers use (2705-2712, 3088-3098, 3183-3202, 3379-3381,
+/// 5191-5192, 5548-5552) name no member and are kept free. CAPTAIN_BATTLE_RAID_ATK_SP1 and
+/// _S_CP1 (no room for their runs where they stand) and Kr_Msg_MSG_PVP_GUIDE_PREPARATION_01 (in
+/// 3088's run) sit past the last member (4745 on).
 /// </summary>
 public enum E_SYS_MES
 {
@@ -139,8 +142,8 @@ public enum E_SYS_MES
 	Battle_MSG_BATTLE_SEA_PREDICTION_01,
 	Battle_MSG_BATTLE_SEA_PREDICTION_02,
 	CAPTAIN_BATTLE_RAID_ATK_S1,
-	CAPTAIN_BATTLE_RAID_ATK_SP1,
-	CAPTAIN_BATTLE_RAID_ATK_S_CP1,
+	CAPTAIN_BATTLE_RAID_ATK_SP1 = 4745,
+	CAPTAIN_BATTLE_RAID_ATK_S_CP1 = 4753,
 	CAPTAIN_BATTLE_RAID_ATK_S_E_CP1 = 239,
 	CAPTAIN_BATTLE_RAID_ATK_S_S1 = 247,
 	CAPTAIN_BATTLE_RAID_ATK_S_SP1 = 255,
@@ -1722,8 +1725,8 @@ public enum E_SYS_MES
 	Kr_Msg_MSG_PVP_ENEMY_CHANCE_YN,
 	Kr_Msg_MSG_PVP_ENEMY_CHANGE,
 	Kr_Msg_MSG_PVP_GUIDE_COMPETITION_HISTORY_01,
-	Kr_Msg_MSG_PVP_GUIDE_PREPARATION_01 = 3098,
-	Kr_Msg_MSG_PVP_GUIDE_RANKING_01,
+	Kr_Msg_MSG_PVP_GUIDE_PREPARATION_01 = 4761,
+	Kr_Msg_MSG_PVP_GUIDE_RANKING_01 = 3099,
 	Kr_Msg_MSG_PVP_NUM_DRAW,
 	Kr_Msg_MSG_PVP_NUM_LOSE,
 	Kr_Msg_MSG_PVP_NUM_WIN,
