@@ -65,7 +65,8 @@ public class GVWndUtilCombo
 	};
 
 	/// <summary>
-	/// Makes the combo: nW/nH of 0 take the default item size; the open list shows nShow rows a column.
+	/// Makes the combo: nW/nH of 0 take the default item size; the open list shows nShow rows a column,
+	/// its items of the combo's size (the list is sized from it).
 	/// </summary>
 	protected static GVComboBtnText Create( int nID, int nX, int nY, WndBase rParent, List<SelParamItemText> arItem, int nSel, int nW = 0, int nH = 0, int nShow = SelListText.SP_MAX_ROW )
 	{
@@ -80,6 +81,8 @@ public class GVWndUtilCombo
 		param.SEL_INDEX		= nSel;
 		param.ITEM_WIDTH	= nW;
 		param.ITEM_HEIGHT	= nH;
+		param.LIST_WIDTH	= nW;
+		param.LIST_HEIGHT	= nH;
 
 		int w	= ( nW != 0 ) ? nW : SelItemBase.CalcWidth();
 		int h	= ( nH != 0 ) ? nH : SelItemBase.CalcHeight();
