@@ -50,6 +50,7 @@ public class G11_VoyageTests
             string sea = run.Continue("--frames", "200");
             Assert.Contains("[GVWndSeaHeader]", sea);
             Assert.Contains("label \"Home Waters\"", sea);
+            Assert.Contains("label \"50/50\"", sea);		// the food aboard
 
             Until("SceneVoyageResult");
             string arrival = run.Continue("--frames", "200", "--print", "100", "--tap", "120", "480", "253");
@@ -57,6 +58,7 @@ public class G11_VoyageTests
             Assert.Contains("VOYAGE_RESULT_FINISH", run.Sent().Last());
             Assert.Contains("[GVWndVoyageResult]", arrival);
             Assert.Equal(15, MgrGVPlayer.STATUS.EXP);
+            Assert.Equal(20, MgrGVPlayer.ITEM_LIST.GetItemCount(22));
 
             string port = run.Continue("--frames", "100", "--tap", "20", "907", "20");
             Assert.Contains("scene ScenePort", port);

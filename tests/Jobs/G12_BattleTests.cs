@@ -82,6 +82,41 @@ public class G12_BattleTests
         }
     }
 
+    // The voyage result's other orders for the same fleet: Result only (BATTLE_AUTO_START) shows
+    // the server's report of the fight without the battle scene; Pass by (BATTLE_ESCAPE) gives the
+    // log back with the fight passed. Either way the voyage sails on to its port.
+    [Theory]
+    [InlineData("431", "BATTLE_AUTO_START")]
+    [InlineData("606", "BATTLE_ESCAPE")]
+    public void VoyageResult_ResultOnlyOrPassBy_SentForTheFight_VoyageSailsOn(string x, string proto)
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        try
+        {
+            run.Continue("--frames", "170", "--tap", "30", "923", "504");
+            run.Continue("--frames", "300", "--tap", "20", "501", "259", "--tap", "110", "337", "60", "--tap", "190", "851", "65", "--tap", "270", "392", "265");
+            Until("SceneVoyageResult");
+            string after = run.Continue("--frames", "300", "--tap", "150", x, "60", "--tap", "250", "480", "300");
+            Assert.Equal(3, (int)Param(run, proto)["LOG_INDEX"]);
+            if (proto == "BATTLE_AUTO_START")
+            {
+                Assert.Contains("label \"Red Gull Raiders\"", after);
+                Assert.Equal(E_BATTLE_RESULT.WIN_COMPLETE, MgrGVPlayer.BATTLE_RESULT.RESULT);
+                run.Continue("--frames", "120", "--tap", "10", "917", "20", "--tap", "100", "917", "20");
+            }
+            Until("SceneVoyageResult");
+            run.Continue("--frames", "320", "--tap", "120", "480", "253", "--tap", "300", "907", "20");
+            Assert.Equal("ScenePort", Engine.ActiveSceneName);
+            Assert.Equal(201, MgrGVPlayer.FLEET.POINT_ID);
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+        }
+        finally
+        {
+            MgrGVPlayer.FLEET.SetPointID(1);
+        }
+    }
+
     // The departure window's battle confirm locks input while it is open and its No unlocks it
     // again: the chart is back in use and no unmatched unlock is logged.
     [Fact]

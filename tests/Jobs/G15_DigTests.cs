@@ -4,7 +4,7 @@ using Xunit;
 
 // G15 dig: the fleet at Lighthouse Isle with the Old Lighthouse surveyed. The ruin view's dig opens
 // the ruin list; the ruin, its cellar (floor 1) and Yes send DIG_START, whose 3x3 map holds two
-// finds (water casks x5 under the first slot, a silver chest under the second) and two digs. Each
+// finds (fresh water under the first slot, a silver chest under the second) and two digs. Each
 // slot dug spends a dig; the second ends the dig, DIG_END sends the slots dug and its reply shows
 // the finds.
 [Collection("Game")]
@@ -45,8 +45,9 @@ public class G15_DigTests
             string dig = run.Continue("--frames", "30");
             Assert.Contains("label \"Digs x 2\"", dig);
 
-            // The agent's notes, the first slot and its find's Close, the agent's notes.
-            run.Continue("--frames", "300", "--tap", "10", "480", "300", "--tap", "40", "480", "300", "--tap", "90", "638", "467");
+            // The agent's notes, the first slot and its find, Close, the agent's notes.
+            string find = run.Continue("--frames", "300", "--tap", "10", "480", "300", "--tap", "40", "480", "300", "--tap", "90", "638", "467");
+            Assert.Contains("label \"Fresh Waterx1\"", J3.LastScreen(find));
             Assert.Contains("label \"Digs x 1\"", Notes(run.Continue("--frames", "60", "--tap", "10", "488", "184")));
             int sent = run.Server.Received.Count;
             // The second slot and its find's Close, the agent's notes up to the report.
@@ -58,7 +59,7 @@ public class G15_DigTests
             Assert.Contains("[GVChildDigResult]", report);
             Assert.Contains("label \"Fresh Water\"", report);
             Assert.Contains("label \"Silver Chest\"", report);
-            Assert.Equal(5, MgrGVPlayer.ITEM_LIST.GetItemCount(1));
+            Assert.Equal(1, MgrGVPlayer.ITEM_LIST.GetItemCount(1));
             Assert.Equal(4, MgrGVPlayer.ITEM_LIST.GetItemCount(94));
             Assert.Equal(72, MgrGVPlayer.STATUS.DIG_POINT);
             // The one error: the dig view releases the ruin list's lock, which the scene load had

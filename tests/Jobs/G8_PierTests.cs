@@ -26,8 +26,15 @@ public class G8_PierTests
         Assert.Equal("ScenePier", Engine.ActiveSceneName);
         Assert.Contains("[GVWndPierView]", pier);
 
+        Assert.Equal(20, MgrGVPlayer.ITEM_LIST.GetItemCount(22));	// DEPT_READY's items are the player's
         string organise = run.Continue("--frames", "80", "--tap", "5", "814", "561");
         Assert.Contains("[GVWndOrganize]", organise);
+
+        // The officer filter's fourth entry, CP, lies in its list: the grid drops Bram (BP).
+        Assert.Contains("OFFICER_FACE_0105", organise);
+        string filtered = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "624", "442", "--tap", "40", "76", "386"));
+        Assert.Contains("label \"CP\"", filtered);
+        Assert.DoesNotContain("OFFICER_FACE_0105", filtered);
         string saved = run.Continue("--frames", "130", "--tap", "5", "656", "70", "--tap", "55", "855", "13");
 
         JsonData sent = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "FLEET_UPDATE").Param);

@@ -52,6 +52,12 @@ public class G9_RequestTests
         Assert.Equal(202, (int)Last("QUEST_CANCEL")["ID"]);
         Assert.Null(MgrGVPlayer.QUEST_LIST.Find(202));
         Assert.Contains("label \"The request is called off.\"", cancelled);
+
+        // The Tavern tab: BAR_READY's player is applied to the header as it stands.
+        string tavern = run.Continue("--frames", "160", "--tap", "5", "480", "300", "--tap", "60", "743", "510");
+        Assert.Contains("label \"Talk to the master\"", tavern);
+        Assert.Equal(1, MgrGVPlayer.STATUS.LEVEL);
+        Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 }
