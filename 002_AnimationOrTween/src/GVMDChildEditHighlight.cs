@@ -48,29 +48,31 @@ public class GVMDChildEditHighlight : GVMDChildEditBase {
 		InfoWndLbl	cInfoL_TR	= new InfoWndLbl( "地形テクスチャ", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWndLbl	cInfoL_TR_N	= new InfoWndLbl( "0:デフォルト、1:緑、2:深緑、3:土、4:雪、5:砂", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWnd		cInfo_TR	= new InfoWnd( ID_EDIT_TR_TEXTURE, 80, Y_SPAN, this );
+		cInfo_TR.PARAM			= new ChildParamEdit( MgrSystem.FS_W12, 0.ToString(), 6, -2 );
 
 		//-----------------------------------------------------------------------
 		InfoWndLbl	cInfoL_TrM	= new InfoWndLbl( "地形モデル　　", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWndLbl	cInfoL_TrM_N= new InfoWndLbl( "0:デフォルト、1:海岸、2:海峡、3:島、4:岩、5:港、6:砂", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWnd		cInfo_TrM	= new InfoWnd( ID_EDIT_TR_MODEL, 80, Y_SPAN, this );
+		cInfo_TrM.PARAM			= new ChildParamEdit( MgrSystem.FS_W12, 0.ToString(), 6, -2 );
 
 		//-----------------------------------------------------------------------
 		InfoWndLbl	cInfoL_L	= new InfoWndLbl( "ランドマーク　", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWndLbl	cInfoL_L_N	= new InfoWndLbl( "0:デフォルト、1-47:有効タイプ", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWnd		cInfo_L		= new InfoWnd( ID_EDIT_LANDMARK, 80, Y_SPAN, this );
+		cInfo_L.PARAM			= new ChildParamEdit( MgrSystem.FS_W12, 0.ToString(), 6, -2 );
 
 		//-----------------------------------------------------------------------
 		InfoWndLbl	cInfoL_W	= new InfoWndLbl( "天候タイプ　　", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWndLbl	cInfoL_W_N	= new InfoWndLbl( "0:デフォルト、1:降雨なし、2:降雨なし・雲あり、3:曇、4:雨、5:雪、6:嵐", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWnd		cInfo_W		= new InfoWnd( ID_EDIT_WEATHER, 80, Y_SPAN, this );
-		// Only the weather field gets an edit parameter: initial text "0" and a limit of 6; the
-		// other fields use defaults.
 		cInfo_W.PARAM			= new ChildParamEdit( MgrSystem.FS_W12, 0.ToString(), 6, -2 );
 
 		//-----------------------------------------------------------------------
 		InfoWndLbl	cInfoL_O	= new InfoWndLbl( "海タイプ　　　", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWndLbl	cInfoL_O_N	= new InfoWndLbl( "0:デフォルト、1-14:有効タイプ", DefsCol.UI, MX, MY, MgrSystem.FS_W12, this );
 		InfoWnd		cInfo_O		= new InfoWnd( ID_EDIT_OCEAN, 80, Y_SPAN, this );
+		cInfo_O.PARAM			= new ChildParamEdit( MgrSystem.FS_W12, 0.ToString(), 6, -2 );
 
 		
 		//-----------------------------------------------------------------------
