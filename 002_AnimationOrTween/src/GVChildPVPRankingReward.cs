@@ -140,7 +140,7 @@ public class GVChildPVPRankingReward : WndBase
 
 	protected bool FUNC_BTN_REWARD_GET(int _type, System.Object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// The reply callback is registered before sending so the response is not missed.
 			MgrGVProtcol.RegCallBack(E_PROTO.PVP_REWARD_GET, CB_REWARD_GET_S, null);
@@ -153,7 +153,7 @@ public class GVChildPVPRankingReward : WndBase
 
 	protected bool FUNC_BTN_CLOSE(int _type, System.Object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			MgrWnd.CloseModal(true);
 			return true;
