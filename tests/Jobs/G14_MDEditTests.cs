@@ -65,4 +65,28 @@ public class G14_MDEditTests
         Assert.Contains("[GVMDWndEditDataView]", back);
         Assert.DoesNotContain("[GVMDWndEdit2]", back);
     }
+
+    // The sea-screen panel builds its five fields; on the officer panel a tapped officer's level,
+    // typed, goes out in EDIT_OFFICER with that officer's UID and the reply's cards are the player's.
+    [Fact]
+    public void MdEdit_SeaScreenPanelOpens_TappedOfficerEdited()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        Assert.Contains("[GVMDChildEditHighlight]", run.Continue("--frames", "60", "--tap", "5", "608", "515"));
+        try
+        {
+            run.Continue("--frames", "100", "--tap", "5", "544", "515", "--tap", "60", "312", "279");	// Officers, Ana
+            run.Continue("--frames", "80", "--tap", "5", "185", "434", "--type", "15", "\\b5\\n", "--tap", "30", "880", "425");
+            LitJson.JsonData sent = J5.Last(run, "EDIT_OFFICER");
+            Assert.Equal(2001, (int)sent["CARD_UID"][0]);
+            Assert.Equal(5, (int)sent["CARD_LV"][0]);
+            Assert.Equal(5, MgrGVPlayer.CARD_LIST.FindAll(2001).LV);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");
+        }
+    }
 }

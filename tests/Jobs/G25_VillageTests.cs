@@ -41,10 +41,10 @@ public class G25_VillageTests
         Assert.Contains("[GVWndVillageBuild]", screen);
         Assert.Contains("label \"3\"", screen);
 
-        screen = run.Continue("--frames", "60", "--tap", "10", "190", "440");	// building 2
-        Assert.Equal(2, (int)J5.Last(run, "VILLAGE_BUILD")["BUILD_ID"]);
+        screen = run.Continue("--frames", "60", "--tap", "10", "320", "440");	// building 3
+        Assert.Equal(3, (int)J5.Last(run, "VILLAGE_BUILD")["BUILD_ID"]);
         Assert.Equal(1, (int)J5.Last(run, "VILLAGE_BUILD")["INDEX"]);
-        Assert.Equal(2, MgrGVPlayer.VILLAGE.FindInfo(1).BUILD_ID);
+        Assert.Equal(3, MgrGVPlayer.VILLAGE.FindInfo(1).BUILD_ID);
         Assert.DoesNotContain("[GVWndVillageBuild]", screen);
 
         run.Continue("--frames", "60", "--tap", "10", "895", "110");

@@ -54,6 +54,7 @@ public class G26_SerialTests
         Assert.Equal(ready + 1, run.Sent().Count(p => p == "SERIAL_READY"));
         Assert.Contains("[GVWndSerialOutput]", screen);
         Assert.Contains("label \"Goal 1: First Voyage\"", screen);
+        Assert.Contains("label \"Goal 2: Fair Trade\"", screen);
         Assert.DoesNotContain("label \"Received\"", screen);
 
         screen = run.Continue("--frames", "60", "--tap", "5", "686", "334", "--tap", "30", "392", "253");

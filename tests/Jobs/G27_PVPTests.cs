@@ -84,6 +84,29 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
+    // The PVP's Rewards lists the ranking rewards and its Close closes them; the Ranking tab
+    // (PVP_RANKING_HIGH) lists the reply's captains.
+    [Fact]
+    public void PVP_RewardsListedAndClosed_RankingTabListsCaptains()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        J5.Sync(run, "{}");		// in port again after an earlier fight
+        J5.Open(run, E_SYS_SCENE.PORT);
+        run.Continue("--frames", "100", "--tap", "10", "690", "62");
+        int errors = Engine.ErrorCount;
+
+        string screen = run.Continue("--frames", "80", "--tap", "10", "323", "66");
+        Assert.Contains("label \"Ranks 1 to 10\"", screen);
+        screen = run.Continue("--frames", "80", "--tap", "10", "931", "513");
+        Assert.DoesNotContain("[GVChildPVPRankingReward]", J3.LastScreen(screen));
+
+        screen = run.Continue("--frames", "80", "--tap", "10", "459", "510");
+        Assert.Contains("[GVWndPVPRanking]", screen);
+        Assert.Contains("label \"Captain Oren\"", screen);
+        J5.NoErrorsSince(errors);
+        J5.Open(run, E_SYS_SCENE.PORT);
+    }
+
     // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
     // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival; the battle
     // fought, the result's Close goes back to the ladder (LADDER_PVP_READY).
@@ -159,7 +182,8 @@ public class G27_PVPTests
     }
 
     // The contest's banner: COMPETITION_READY; a player in no fleet is guided to the fleets;
-    // joining the chosen one sends it (COMPETITION_JOIN) and the reply makes it the player's.
+    // joining the chosen one sends it (COMPETITION_JOIN) and the reply makes it the player's; the
+    // Ranking tab, open to a fleet's member, lists the fleet's captains.
     [Fact]
     public void Competition_FromBanner_JoinChosenFleet_ReplyMakesItThePlayers()
     {
@@ -185,6 +209,8 @@ public class G27_PVPTests
             string[] rows = screen.Split('\n');
             int crimson = System.Array.FindIndex(rows, l => l == "  label \"Crimson Fleet\"");
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
+            screen = run.Continue("--frames", "90", "--tap", "10", "743", "510");	// Ranking
+            Assert.Contains("label \"Captain Hale\"", screen);
             J5.NoErrorsSince(errors);
         }
         finally

@@ -148,4 +148,43 @@ public class G28_HomebaseTests
             J5.Sync(run, "{}");
         }
     }
+
+    // At the base here, with an officer out of the fleet (card 2 as 2003): the adjutant's post
+    // lists him, and chosen and saved he goes out in HOMEBASE_OFFICER_SETTING; the reply makes him
+    // the adjutant.
+    [Fact]
+    public void Homebase_AdjutantPost_FreeOfficerChosen_SettingSent()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, AT_GULL_COVE);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(BaseInPortHaven(E_HOMEBASE_STATUS.INVALID));
+            ready["HOMEBASE_POINT_BASE_ID"] = 201;
+            foreach (string key in new System.Collections.Generic.List<string>(ready.Keys))
+                if (key.StartsWith("CARD_")) ready[key].Add(key == "CARD_UID" ? 2003 : key == "CARD_ID" ? 2 : key == "CARD_LV" ? 1 : 0);
+            using (new J5.Reply("HOMEBASE_READY", ready.ToJson()))
+            {
+                run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
+            }
+            int errors = Engine.ErrorCount;
+
+            run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79");	// the adjutant's talk
+            screen = run.Continue("--frames", "100", "--tap", "10", "543", "356");		// the adjutant's post
+            Assert.Contains("[GVWndHomebaseAdjutantOrganize]", screen);
+            Assert.DoesNotContain("No officer can take this post.", J5.Text(screen));
+            run.Continue("--frames", "160", "--tap", "10", "106", "151", "--tap", "60", "917", "10");	// the officer, Save
+            run.Continue("--frames", "100", "--tap", "10", "392", "253");
+            Assert.Equal(2003, (int)J5.Last(run, "HOMEBASE_OFFICER_SETTING")["UID"][0]);
+            Assert.Equal(2003UL, MgrGVPlayer.HOMEBASE.GetOfficerUID(E_HOMEBASE_OFFICER_TYPE.ADJUTANT).ID);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
 }
