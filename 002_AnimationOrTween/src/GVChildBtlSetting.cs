@@ -29,8 +29,8 @@ public class GVChildBtlSetting : ChildBase
 
 	public override void OnCreate()
 	{
-		// 今のドライブポイント.
-		int nNow = MgrGVPlayer.STATUS.DRIVE_POINT;
+		// 今のポイント.
+		int nNow = NowPoint();
 		string strDP = string.Format( MgrGVFix.GetMes( E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT_NOW ), nNow, MAX_POINT );
 		MgrWnd.CreateLbl( new InfoWndLblC( strDP, DefsCol.UI, 0, Y_TITLE, MgrSystem.FS_W16, this ) );
 
@@ -77,6 +77,14 @@ public class GVChildBtlSetting : ChildBase
 			PARAM		= new GVCPBtlSetting( eType, nIsBoss, nIndex ),
 			PARAM_SUBUI	= new WndParamSubUIC( 0, 0, nW, nH ),
 		}, 2 );
+	}
+
+	/// <summary>
+	/// 今使えるポイント：ドライブポイント
+	/// </summary>
+	protected virtual int NowPoint()
+	{
+		return MgrGVPlayer.STATUS.DRIVE_POINT;
 	}
 
 	/// <summary>

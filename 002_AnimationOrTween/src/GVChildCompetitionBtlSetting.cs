@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 大海戦の出撃設定：使うドライブポイントを選び、相手と合わせて親に伝える（PARAM は相手のプレイヤーID）
+/// 大海戦の出撃設定：使う演習ポイント（MgrGVPlayer.PVP.BTL_POINT）を選び、相手と合わせて親に伝える（PARAM は相手のプレイヤーID）
 /// </summary>
 public class GVChildCompetitionBtlSetting : GVChildBtlSetting
 {
@@ -18,6 +18,14 @@ public class GVChildCompetitionBtlSetting : GVChildBtlSetting
 			PARAM		= nTargetID,
 			PARAM_SUBUI	= new WndParamSubUIC( 0, 0, nW, nH ),
 		}, 2 );
+	}
+
+	/// <summary>
+	/// 今使えるポイント：演習ポイント
+	/// </summary>
+	protected override int NowPoint()
+	{
+		return MgrGVPlayer.PVP.BTL_POINT;
 	}
 
 	/// <summary>
