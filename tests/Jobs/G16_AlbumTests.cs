@@ -93,4 +93,32 @@ public class G16_AlbumTests
         Assert.Contains("label \"Ana Sol\"", card);
         Assert.Equal(errors, Engine.ErrorCount);
     }
+
+    // The officers page: its toggle shows the owned officers only, and an officer tapped in either
+    // list opens the card; the bonus list's Get (the bonus to get) sends ALBUMBONUS_RECV and the
+    // reply's silver shows, OK marking it received.
+    [Fact]
+    public void Album_Officers_ToggleAndDetail_BonusGetPaysSilver()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        run.Continue("--frames", "150", "--tap", "40", "482", "363");
+        Assert.Contains("label \"Ana Sol\"", run.Continue("--frames", "60", "--tap", "5", "188", "358"));
+        string owned = run.Continue("--frames", "120", "--tap", "5", "830", "531", "--tap", "45", "397", "440", "--tap", "100", "383", "358");
+        Assert.Contains("[GVChildCharaList]", owned);
+        Assert.Contains("label \"Tomas Reed\"", J3.LastScreen(owned));
+
+        int sent = run.Server.Received.Count;
+        string got = run.Continue("--frames", "220", "--tap", "5", "830", "531", "--tap", "45", "746", "431", "--tap", "100", "680", "318",
+            "--tap", "130", "680", "388", "--tap", "200", "480", "253");
+        Assert.Equal(new[] { "ALBUMBONUS_RECV" }, J3.SentSince(run, sent).Select(r => r.ProtoName));	// the bonus not reached sends nothing
+        Assert.Equal(2, (int)J3.Param(J3.SentSince(run, sent), "ALBUMBONUS_RECV")["BONUS_ID"]);
+        Assert.Equal(10500, MgrGVPlayer.STATUS.SILVER);
+        string list = J3.LastScreen(got);
+        Assert.Contains("label \"10,500\"", list);
+        Assert.Equal(2, list.Split('\n').Count(l => l == "  label \"Received\""));
+        Assert.Equal(errors, Engine.ErrorCount);
+        J4.Resync();
+    }
 }
