@@ -93,4 +93,30 @@ public class G18_ShopTests
         Assert.Equal("token-1", (string)check["RECEIPT"]);
         Assert.Contains("SHOP_READY", requests.Select(r => r.ProtoName));	// accepted: the shop is fetched again
     }
+
+    // The Points tab opens on SHOP_READY's mileage rewards (30 miles held): the chest (50) sends
+    // nothing, the water (10) with Yes sends POINTMALL with its campaign and index, and the reply's
+    // 20 miles show.
+    [Fact]
+    public void Shop_PointsTab_TradesMilesForTheChosenReward()
+    {
+        J3.ShopFromScout(run);
+        J4.Resync("{\"PLAYER_MILEAGE\":30}");
+        int sent = run.Server.Received.Count;
+        int errors = Engine.ErrorCount;
+        string mall = run.Continue("--frames", "120", "--tap", "50", "743", "510");
+        Assert.Contains("label \"Miles: 30\"", mall);
+        Assert.Contains("label \"50 miles\"", mall);
+        string after = run.Continue("--frames", "150", "--tap", "5", "544", "281", "--tap", "30", "279", "281", "--tap", "60", "373", "242");
+        Assert.Equal(new[] { "POINTMALL" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        var trade = J3.Param(J3.SentSince(run, sent), "POINTMALL");
+        Assert.Equal(1, (int)trade["CAMPAIGN_ID"]);
+        Assert.Equal(1, (int)trade["INDEX"]);
+        Assert.Equal(20, MgrGVPlayer.STATUS.MILEAGE);
+        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        run.Continue("--frames", "30", "--tap", "5", "480", "253");
+        Assert.Contains("label \"Miles: 20\"", J3.LastScreen(run.Continue("--frames", "30")));
+        Assert.Equal(errors, Engine.ErrorCount);
+        J4.Resync();
+    }
 }
