@@ -89,4 +89,23 @@ public class G19_FriendTests
         Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, J4.SentSince(run, sent));
         Assert.Equal("", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
     }
+
+    // The Friends tab lists Osric and Wren; Osric's Profile sends OTHER_PROFILE_READY with his id
+    // and shows his record, ship and rankings; its close returns to the list.
+    [Fact]
+    public void Friends_ProfileShowsTheCaptainsRecord()
+    {
+        J4.Open(run, E_SYS_SCENE.FRIEND);
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+        string list = run.Continue("--frames", "150", "--tap", "50", "317", "510");
+        Assert.Contains("label \"Wren\"", list);
+        string profile = run.Continue("--frames", "100", "--tap", "5", "788", "398");
+        Assert.Equal(10000401, (int)J3.Param(J3.SentSince(run, sent), "OTHER_PROFILE_READY")["TARGET_ID"]);
+        Assert.Contains("[GVWndProfileOther]", profile);
+        Assert.Contains("label \"12 wins\"", profile);
+        Assert.Contains("label \"No. 8\"", profile);		// his trade ranking
+        Assert.DoesNotContain("[GVWndProfileOther]", J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", "854", "495")));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
 }
