@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // G20 items: the menu's Items opens the item scene, which lists what the player holds (item 94, a
-// chest worth 500 silver per two, three held after the sync, and 20 lapis); the chest's Open button
+// chest worth 500 silver per two, three held after the sync, and 20 lapis); the chest's Exchange button
 // asks, and Yes sends ITEM_CONVERT with that item.
 [Collection("Game")]
 public class G20_ItemTests
@@ -28,7 +28,7 @@ public class G20_ItemTests
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
-        // Open (the chest's button), then Yes; the reply's note, then OK redraws the list.
+        // Exchange (the chest's button), then Yes; the reply's note, then OK redraws the list.
         string after = run.Continue("--frames", "150", "--tap", "5", "100", "353", "--tap", "40", "392", "253", "--print", "100", "--tap", "110", "480", "253");
         var requests = run.Server.Received.Skip(sent).ToList();
         Assert.Equal(new[] { "ITEM_CONVERT" }, requests.Select(r => r.ProtoName));
@@ -39,7 +39,7 @@ public class G20_ItemTests
         Assert.Contains("label \"10,500\"", after.Substring(after.LastIndexOf("== screen")));
         Assert.Contains("label \"Owned: 1\"", after.Substring(after.LastIndexOf("== screen")));
 
-        // One chest left, two needed: Open only shows the notice and sends nothing.
+        // One chest left, two needed: Exchange only shows the notice and sends nothing.
         string notice = run.Continue("--frames", "40", "--tap", "5", "100", "353");
         Assert.Contains("label \"You do not have enou\"", notice);
         Assert.Equal(sent + 1, run.Server.Received.Count);
