@@ -63,4 +63,34 @@ public class G24_MillionaireTests
             FromPort.Reload(run);
         }
     }
+
+    // The red comb's Raid lists the captains of EVENT_DIG_PLUNDER_READY; Fight and Yes send
+    // EVENT_DIG_PLUNDER for the first, whose reply tells of the trap that guarded the comb.
+    [Fact]
+    public void Millionaire_Raid_ListsCaptains_FightMeetsTheTrap()
+    {
+        J4.Resync(J4.EVENT);
+        FromPort.Reload(run);
+        try
+        {
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            FromPort.Reload(run);
+            run.Continue("--frames", "100", "--tap", "20", "777", "504");	// the millionaire button
+            int errors = Engine.ErrorCount;
+            int sent = run.Server.Received.Count;
+            string list = run.Continue("--frames", "230", "--tap", "5", "303", "368", "--tap", "80", "479", "234");	// the red comb, Raid
+            Assert.Equal(1, (int)J3.Param(J3.SentSince(run, sent), "EVENT_DIG_PLUNDER_READY")["TREASURE_ID"]);
+            Assert.Contains("label \"Grey Heron\"", list);
+            string trap = run.Continue("--frames", "300", "--tap", "5", "799", "19", "--tap", "100", "337", "60");	// Fight, Yes
+            Assert.Equal(0, (int)J3.Param(J3.SentSince(run, sent), "EVENT_DIG_PLUNDER")["INDEX"]);
+            Assert.Contains("The raid failed.", J5.Text(J3.LastScreen(trap)));
+            run.Continue("--frames", "60", "--tap", "5", "480", "241");
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+            FromPort.Reload(run);
+        }
+    }
 }
