@@ -161,4 +161,29 @@ public class G23_BoxTests
             J4.Resync();
         }
     }
+
+    // Discard waits for its "I understand" tick; ticked, it sends PRESENT_DELETE with the one
+    // chosen, and the reply's box (the chests left) is shown with the discard told.
+    [Fact]
+    public void Presents_DiscardChosen_AfterTheTick_SendsIt_BoxLeftShown()
+    {
+        try
+        {
+            OpenPresents();
+            int errors = Engine.ErrorCount;
+            int sent = run.Server.Received.Count;
+            run.Continue("--frames", "100", "--tap", "5", "262", "384", "--tap", "40", "770", "36", "--tap", "80", "352", "191");	// the silver, Discard, Discard unticked
+            Assert.Empty(J4.SentSince(run, sent));
+            string told = run.Continue("--frames", "100", "--tap", "5", "345", "283", "--tap", "30", "352", "191");
+            Assert.Equal(new[] { 401 }, Enumerable.Range(0, Last(run, "PRESENT_DELETE")["SELECT_ID"].Count).Select(i => (int)Last(run, "PRESENT_DELETE")["SELECT_ID"][i]));
+            Assert.Equal(new ulong[] { 402 }, MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY.Select(p => p.ID));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_DUMP_001), J5.Text(told));
+            Assert.DoesNotContain("label \"silver300\"", told);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
