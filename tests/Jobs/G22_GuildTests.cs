@@ -50,6 +50,15 @@ public class G22_GuildTests
         Assert.Contains("label \"Gulls\"", founded);
         Assert.Contains("label \"Leader: Mira\"", founded);
         Assert.Contains("label \"Disband\"", founded);
+
+        // The Donate tab: lapis donation (it reads level 2's need), then the donations log
+        // (GUILD_LAPIS_HISTORY, command 1) lists the player's.
+        string donate = run.Continue("--frames", "220", "--tap", "50", "743", "510", "--tap", "130", "682", "421");
+        Assert.Contains("[GVWndGuildLapisDonate]", donate);
+        string log = run.Continue("--frames", "150", "--tap", "5", "499", "472", "--tap", "50", "682", "365");
+        Assert.Equal(1, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["COMMAND"]);
+        Assert.Contains("label \"Mira donated 20 to Gulls\"", log);
+        run.Continue("--frames", "40", "--tap", "5", "832", "26");
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
