@@ -43,6 +43,23 @@ public class G17_LotTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The pick's odds button asks SCOUT_PROB for that scout; the odds window lists the reply's
+    // recruits with their shares, and its close returns to the scout.
+    [Fact]
+    public void Scout_PickOdds_AsksForThatScout_ListsItsRecruits()
+    {
+        J3.Scout(run);
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+        string odds = run.Continue("--frames", "160", "--tap", "5", "90", "463", "--tap", "80", "750", "89");
+        Assert.Equal(301, (int)J3.Param(J3.SentSince(run, sent), "SCOUT_PROB")["LOT_ID"]);
+        Assert.Contains("[GVChildScoutChanceTable]", odds);
+        Assert.Contains("label \"Cora Wend\"", odds);
+        Assert.Contains("label \"30.00%\"", odds);
+        Assert.DoesNotContain("[GVChildScoutChanceTable]", run.Continue("--frames", "40", "--tap", "5", "809", "559"));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // ExecScout: a pick (category 1) dearer than the gems held sends no draw and offers the shop.
     [Fact]
     public void Scout_PickWithoutGems_SendsNoDraw_OffersTheShop()
