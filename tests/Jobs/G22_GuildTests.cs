@@ -150,4 +150,27 @@ public class G22_GuildTests
             J4.Resync();
         }
     }
+
+    // The Ranking tab lists GUILD_BOSS_RANK's guilds; its bonus details show the event's login
+    // bonus by round.
+    [Fact]
+    public void GuildBoss_Ranking_ListsGuilds_BonusDetailsByRound()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string rank = run.Continue("--frames", "150", "--tap", "50", "601", "510");
+            Assert.Equal("GUILD_BOSS_RANK", run.Server.Received.Last().ProtoName);
+            Assert.Contains("label \"Harbour Wardens\"", rank);
+            string bonus = run.Continue("--frames", "80", "--tap", "5", "715", "367");
+            Assert.Contains("[GVWndGuildBossRewardDetail]", bonus);
+            Assert.Contains("label \"x500\"", bonus);		// round 2: 500 silver
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
