@@ -50,6 +50,15 @@ public class G22_GuildTests
         Assert.Contains("label \"Gulls\"", founded);
         Assert.Contains("label \"Leader: Mira\"", founded);
         Assert.Contains("label \"Disband\"", founded);
+
+        // The Donate tab: lapis donation (it reads level 2's need), then the donations log
+        // (GUILD_LAPIS_HISTORY, command 1) lists the player's.
+        string donate = run.Continue("--frames", "220", "--tap", "50", "743", "510", "--tap", "130", "682", "421");
+        Assert.Contains("[GVWndGuildLapisDonate]", donate);
+        string log = run.Continue("--frames", "150", "--tap", "5", "499", "472", "--tap", "50", "682", "365");
+        Assert.Equal(1, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["COMMAND"]);
+        Assert.Contains("label \"Mira donated 20 to Gulls\"", log);
+        run.Continue("--frames", "40", "--tap", "5", "832", "26");
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
@@ -135,6 +144,29 @@ public class G22_GuildTests
             Assert.Contains("label \"14\"", screen);
             Assert.Contains("label \"The hour from 14:00 ", screen);
             Assert.NotEqual("GUILD_BOSS_APPOINT", run.Server.Received.Last().ProtoName);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+
+    // The Ranking tab lists GUILD_BOSS_RANK's guilds; its bonus details show the event's login
+    // bonus by round.
+    [Fact]
+    public void GuildBoss_Ranking_ListsGuilds_BonusDetailsByRound()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string rank = run.Continue("--frames", "150", "--tap", "50", "601", "510");
+            Assert.Equal("GUILD_BOSS_RANK", run.Server.Received.Last().ProtoName);
+            Assert.Contains("label \"Harbour Wardens\"", rank);
+            string bonus = run.Continue("--frames", "80", "--tap", "5", "715", "367");
+            Assert.Contains("[GVWndGuildBossRewardDetail]", bonus);
+            Assert.Contains("label \"x500\"", bonus);		// round 2: 500 silver
+            Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
