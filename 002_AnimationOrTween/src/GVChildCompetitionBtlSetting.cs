@@ -14,7 +14,7 @@ public class GVChildCompetitionBtlSetting : GVChildBtlSetting
 	{
 		int nW = CalcWidth();
 		int nH = CalcHeight();
-		return MgrWnd.CreateSubUI<GVChildCompetitionBtlSetting>( new InfoWndC( nID, 0, 0, nW, nH, rParent ) {
+		return MgrWnd.CreateSubUI<GVChildCompetitionBtlSetting>( new InfoWnd( nID, 0, 0, nW, nH, rParent ) {
 			PARAM		= nTargetID,
 			PARAM_SUBUI	= new WndParamSubUIC( 0, 0, nW, nH ),
 		}, 2 );
