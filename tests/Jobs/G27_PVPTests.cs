@@ -247,4 +247,52 @@ public class G27_PVPTests
             J5.Sync(run, "{}");
         }
     }
+
+    // The contest's battle: Captain Oren's Fight opens the battle setting, whose buttons count the
+    // PVP battle points (COMPETITION_PVP: 3; the player has no drive points): 6 stays off, 2 sends
+    // COMPETITION_PVP_START with Oren and 2. After the battle COMPETITION_PVP_END's points are the
+    // player's, its result names Oren, and Close goes back to the contest.
+    [Fact]
+    public void Competition_BattleSetting_CountsBattlePoints_StartsChosenRival_ResultApplied()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "300", "--tap", "10", "601", "510", "--tap", "110", "294", "314", "--tap", "140", "693", "215", "--tap", "230", "337", "60");
+            Assert.Contains("label \"3/6\"", screen);
+            int starts = run.Sent().Count(p => p == "COMPETITION_PVP_START");
+            run.Continue("--frames", "40", "--tap", "10", "646", "315");		// 6 of 3 points: off
+            Assert.Equal(starts, run.Sent().Count(p => p == "COMPETITION_PVP_START"));
+            run.Continue("--frames", "12", "--tap", "10", "394", "315");
+            J5.RunUntilSent(run, "COMPETITION_PVP_START", starts + 1);
+            Assert.Equal(7002, (int)J5.Last(run, "COMPETITION_PVP_START")["TARGET_ID"]);
+            Assert.Equal(2, (int)J5.Last(run, "COMPETITION_PVP_START")["USE_POINT"]);
+
+            J5.RunUntilScene("SceneBattle");
+            for (int i = 0; i < 6000 && Engine.ActiveSceneName == "SceneBattle"; i++)
+            {
+                Engine.RunFrame(1f / 60f);
+                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+            }
+            screen = run.Continue("--frames", "150");
+            Assert.Contains("[GVWndCompetitionPVPResult]", screen);
+            Assert.Contains("label \"Captain Oren\"", screen);
+            Assert.Equal(1, MgrGVPlayer.PVP.BTL_POINT);
+            Assert.Equal(200u, MgrGVPlayer.COMPETITION_PLAYER.POINT);
+            run.Continue("--frames", "150", "--tap", "10", "917", "20");
+            Assert.Equal("SceneCompetition", Engine.ActiveSceneName);
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
 }
