@@ -73,7 +73,7 @@ public class GVChildBtlSetting : ChildBase
 		int nW = CalcWidth();
 		int nH = CalcHeight();
 		MgrWnd.LockAdd();
-		return MgrWnd.CreateSubUI<GVChildBtlSetting>( new InfoWndC( nID, 0, 0, nW, nH, rParent ) {
+		return MgrWnd.CreateSubUI<GVChildBtlSetting>( new InfoWnd( nID, 0, 0, nW, nH, rParent ) {
 			PARAM		= new GVCPBtlSetting( eType, nIsBoss, nIndex ),
 			PARAM_SUBUI	= new WndParamSubUIC( 0, 0, nW, nH ),
 		}, 2 );

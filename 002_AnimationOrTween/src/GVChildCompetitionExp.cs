@@ -46,7 +46,7 @@ public class GVChildCompetitionExp : ChildBase
 		y = AddText( MgrGVFix.GetMes( E_SYS_MES.Competition_MSG_COMPETITION_FORCEINFOMATION ), rInfo.GetCompetitionExpositionString( strArea ), y );
 
 		// ボーナス.
-		y = AddText( MgrGVFix.GetMes( E_SYS_MES.Competition_MSG_COMPETITION_BONUS_BATTLE ), rInfo.GetCompetitionBonusString(), y );
+		y = AddText( MgrGVFix.GetMes( E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS ), rInfo.GetCompetitionBonusString(), y );
 		y = AddText( MgrGVFix.GetMes( E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS ), rInfo.GetAreaBonusString(), y );
 
 		// ルール.
