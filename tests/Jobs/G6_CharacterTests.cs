@@ -56,6 +56,34 @@ public class G6_CharacterTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The officers' list passes the officer tapped on to its window (the grid's GRID_SELECT): on the
+    // Officers tab it opens the officer's detail; on the Standby list the first officer (2005) is
+    // chosen, Standby, Yes sends OFFICER_MOVE with STATE 1 and the reply puts 2005 on standby; the
+    // Standby tab calls it back the same way (STATE 0).
+    [Fact]
+    public void Officers_ListTapOpensDetail_StandbyAndCallBack_SendTheChosenOfficer()
+    {
+        int errors = Engine.ErrorCount;
+        OpenCharacter();
+        string detail = run.Continue("--frames", "300", "--tap", "5", "601", "510", "--tap", "145", "188", "318");
+        Assert.Contains("[GVChildOfficerDetail]", detail);
+
+        // The detail's close, the Standby tab, the first officer, Standby, Yes.
+        run.Continue("--frames", "320", "--tap", "5", "830", "531", "--tap", "60", "242", "440",
+            "--tap", "150", "188", "318", "--tap", "200", "746", "73", "--tap", "260", "392", "253");
+        JsonData sent = LastParam("OFFICER_MOVE");
+        Assert.Equal(1, (int)sent["STATE"]);
+        Assert.Equal(2005, (int)sent["UID"][0]);
+        Assert.Equal(new ulong[] { 2005 }, MgrGVPlayer.CARD_LIST.STOCK_ARRAY.Select(c => c.UID.ID));
+
+        // The view's Standby tab, the officer, Call back, Yes.
+        run.Continue("--frames", "250", "--tap", "30", "743", "510", "--tap", "150", "188", "318",
+            "--tap", "190", "746", "73", "--tap", "240", "392", "253");
+        Assert.Equal(0, (int)LastParam("OFFICER_MOVE")["STATE"]);
+        Assert.Empty(MgrGVPlayer.CARD_LIST.STOCK_ARRAY);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The dismissal list holds only officers outside the fleet, at level 1, with no skill and of
     // low rarity: of the five only 2003, the first item. Dismiss, Yes: FIRING_COMMISSION sends it and
     // the reply's card list no longer has it.
