@@ -59,9 +59,24 @@ public class G5_MarketTests
         S_INFO_TRADE_HAVE slot = MgrGVPlayer.TRADEGOODS_LIST.TRADEGOODS_ARRAY[0];
         Assert.Equal(1, slot.TRADE_GOODS_ID);
         Assert.Equal(50, slot.NUM);
+        Assert.Contains(MgrGVPlayer.QUEST_LIST.QUEST_ARRAY, q => q.ID == 3);	// the reply's quests: the request taken stays
         Assert.Contains("[GVChildTradeResult]", result);
         Assert.Contains("label \"3,000\"", result);				// TOTAL_COST
         Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // Details lists each good of the market with the ships of the fleet (its fifteen seats) that
+    // can carry it.
+    [Fact]
+    public void Market_Details_ListsTheGoods()
+    {
+        OpenMarket();
+        int errors = Engine.ErrorCount;
+        string details = run.Continue("--frames", "60", "--tap", "5", "62", "408");
+        Assert.Contains("[GVWndMarketDetail]", details);
+        Assert.Contains("label \"(Food)\"", details);			// Salt's category
+        Assert.Contains("label \"Spun sheep wool.\"", details);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
     // A hold slot tapped with no good chosen is put up for sale (silver shown grows by its sale
