@@ -189,6 +189,7 @@ public class StartTests
         string back = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "886", "510"));
         Assert.DoesNotContain("[GVWndDailyQuestInfo]", back);
         Assert.Contains("[GVWndEventInfo]", back);
+        FromPort.Reload(run);		// the port again reads the daily quests' accept dates (MgrGVQuest.IsEnableReport)
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
