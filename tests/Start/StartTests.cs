@@ -193,6 +193,27 @@ public class StartTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
+    // The first-purchase banner's Challenges tab asks BEGINNER_CHALLENGE and shows the player's part
+    // with its first challenge and reward (two taps take the agent's explanation away); the
+    // page-left button turns to the last part.
+    [Fact]
+    public void G4_Port_FirstPurchaseBanner_ChallengesShowThePlayersPart()
+    {
+        string port = FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string[] banner = J5.PointOf(port, "sprite ST_EVENT_06");
+        run.Continue("--frames", "60", "--tap", "5", banner[0], banner[1]);
+        string part = run.Continue("--frames", "120", "--tap", "5", "692", "509", "--tap", "60", "480", "300", "--tap", "90", "480", "300");
+        Assert.Equal("BEGINNER_CHALLENGE", run.Sent().Last());
+        Assert.Contains("label \"Part 1\"", part);
+        Assert.Contains("label \"Choose a name\"", part);
+        Assert.Contains("label \"500 silver\"", part);
+        string last = run.Continue("--frames", "60", "--tap", "5", "53", "256");
+        Assert.Contains("label \"Part 3\"", last);
+        Assert.Contains("label \"Awaken an officer\"", last);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+    }
+
     // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
     // sends the asset check again (after fetching new keys); any other error is only logged.
     [Fact]
