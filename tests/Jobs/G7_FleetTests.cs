@@ -180,6 +180,47 @@ public class G7_FleetTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The skill reset, with the shipwright in port (carpenter at Port Haven, a port of level 15), the
+    // flagship a Brigantine (size 2) and 10 gems: past his talk, the Skills tab; Odds asks
+    // GET_SHIP_SKILL_PROB for the ship's kind and lists its skills; Decide, his talk, Yes sends
+    // SHIP_SKILL_RESET with the ship's UID; the reply gives it its skill and takes 6 gems.
+    [Fact]
+    public void G7_Fleet_SkillReset_OddsAndDecide_SendTheShip_ReplyGivesItsSkill()
+    {
+        const string state = "\"PLAYER_CARPENTER_POSITION\":1,\"PLAYER_JEWEL_FREE\":10";
+        int errors = Engine.ErrorCount;
+        try
+        {
+            J5.Sync(run, "{" + state + ",\"POINT_BASE_CITY_LV\":15,\"SHIP_KIND_ID\":[2]}");
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
+            JsonData set = JsonMapper.ToObject("{" + state + ",\"SHIP_KIND_ID\":[2,1]}");
+            foreach (string key in set.Keys) ready[key] = set[key];
+            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
+            {
+                FromPort.Reload(run);
+                run.Continue("--frames", "100", "--tap", "5", "777", "504");
+                run.Continue("--frames", "240", "--tap", "5", "479", "79", "--tap", "40", "479", "79", "--tap", "80", "479", "79", "--tap", "130", "333", "443");
+            }
+            string odds = run.Continue("--frames", "120", "--tap", "10", "675", "33");
+            Assert.Equal(2, (int)LastParam("GET_SHIP_SKILL_PROB")["SHIP_KIND_ID"]);
+            Assert.Contains("label \"Clean Hull\"", odds);
+            Assert.Contains("label \"60.00%\"", odds);
+
+            run.Continue("--frames", "180", "--tap", "10", "831", "537", "--tap", "60", "863", "33");		// close, Decide
+            string done = run.Continue("--frames", "180", "--tap", "10", "480", "79", "--tap", "50", "480", "79", "--tap", "110", "613", "304");
+            Assert.Equal(1001, (int)LastParam("SHIP_SKILL_RESET")["UID"]);
+            Assert.Equal(1, (int)MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001)).SHIP_SKILL_ID[0]);
+            Assert.Equal(4, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REBUILD_PROPERTY_02, 1), J5.Text(done));
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        }
+        finally
+        {
+            J5.Sync(run, "{}");		// the start's state again for the other tests
+        }
+    }
+
     // The sale tab (SHIP_SELL_READY) chooses the flagship first; Sell then only tells that the
     // flagship cannot be sold and sends nothing.
     [Fact]
