@@ -189,6 +189,28 @@ public class StartTests
         string back = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "886", "510"));
         Assert.DoesNotContain("[GVWndDailyQuestInfo]", back);
         Assert.Contains("[GVWndEventInfo]", back);
+        FromPort.Reload(run);		// the port again reads the daily quests' accept dates (MgrGVQuest.IsEnableReport)
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+    }
+
+    // The first-purchase banner's Challenges tab asks BEGINNER_CHALLENGE and shows the player's part
+    // with its first challenge and reward (two taps take the agent's explanation away); the
+    // page-left button turns to the last part.
+    [Fact]
+    public void G4_Port_FirstPurchaseBanner_ChallengesShowThePlayersPart()
+    {
+        string port = FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string[] banner = J5.PointOf(port, "sprite ST_EVENT_06");
+        run.Continue("--frames", "60", "--tap", "5", banner[0], banner[1]);
+        string part = run.Continue("--frames", "120", "--tap", "5", "692", "509", "--tap", "60", "480", "300", "--tap", "90", "480", "300");
+        Assert.Equal("BEGINNER_CHALLENGE", run.Sent().Last());
+        Assert.Contains("label \"Part 1\"", part);
+        Assert.Contains("label \"Choose a name\"", part);
+        Assert.Contains("label \"500 silver\"", part);
+        string last = run.Continue("--frames", "60", "--tap", "5", "53", "256");
+        Assert.Contains("label \"Part 3\"", last);
+        Assert.Contains("label \"Awaken an officer\"", last);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
