@@ -233,6 +233,10 @@ public class StartTests
         for (int i = 0; i < 120 && run.Sent().Count(p => p == "CHECK_ASSETS") == checks; i++) Engine.RunFrame(1f / 60f);
         Assert.Equal(checks + 1, run.Sent().Count(p => p == "CHECK_ASSETS"));
         Assert.Equal(run.Server.RequestKey, MgrGVNet.ENC_KEY);
+        // The resent check's reply opens the load page; the port is loaded again for the tests after.
+        for (int i = 0; i < 60; i++) Engine.RunFrame(1f / 60f);
+        UnityEngine.Object.Destroy(scene.gameObject);
+        FromPort.Reload(run);
     }
 
     /// <summary>The server's reply to a message sent unencrypted, as MgrGVNet.DecryptReceiveData reads it: the JSON, then the next IV.</summary>
