@@ -1,7 +1,7 @@
 // Stand-in for the game server (not part of this project): a small HTTP server on 127.0.0.1 that
 // speaks the client's own protocol. It hands out its keys in the PATCH_INFO3 bundles, serves the
-// asset bundles of its data folder, decodes each request and answers it from the reply file of
-// that message, encrypted the way MgrGVNet.DecryptReceiveData reads it.
+// asset bundles and web pages (the news) of its data folder, decodes each request and answers it
+// from the reply file of that message, encrypted the way MgrGVNet.DecryptReceiveData reads it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -137,11 +137,23 @@ namespace GameServer
 			{
 				HandleBundle(ctx, path.Substring("/bundle/".Length));
 			}
+			else if (File.Exists(PageFile(path)))
+			{
+				Log("GET " + path);
+				Answer(ctx, 200, File.ReadAllBytes(PageFile(path)));
+			}
 			else
 			{
 				Log("GET " + path + " -> 404");
 				Answer(ctx, 404, new byte[0]);
 			}
+		}
+
+		/// <summary>A web page the game shows (the news at INFO_URL): a file of the data folder's web folder, index.html for a folder.</summary>
+		string PageFile(string path)
+		{
+			string file = path.TrimStart('/') + (path.EndsWith("/") ? "index.html" : "");
+			return Path.Combine(Path.Combine(m_dataDir, "web"), file.Replace('/', Path.DirectorySeparatorChar));
 		}
 
 		#region protocol
