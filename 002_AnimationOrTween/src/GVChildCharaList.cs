@@ -295,13 +295,13 @@ public class GVChildCharaList : ChildBase
     }
 
     /// <summary>
-    /// Only clicks (the grid's selection, GRID_SELECT) are passed on to the parent, as COMMAND, but
-    /// every event is reported as handled.
+    /// Only clicks (the grid's selection, GRID_SELECT) are passed on to the parent, as GRID_SELECT,
+    /// but every event is reported as handled.
     /// </summary>
     protected bool FUNC_CHILD_GRID(int _type, object _param)
     {
         if (_type == (int)E_COMMAND_TYPE.GRID_SELECT) {
-            this.PostCommand(this.ID, (int)E_COMMAND_TYPE.COMMAND, _param);
+            this.PostCommand(this.ID, (int)E_COMMAND_TYPE.GRID_SELECT, _param);
             return true;
         }
 

@@ -176,7 +176,7 @@ public class GVChildPageButtons : ChildBase
 	//
 	protected bool FUNC_BTN_PAGE_FIRST(int _type, object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			if (m_nCurPage == 0)
 			{
@@ -193,7 +193,7 @@ public class GVChildPageButtons : ChildBase
 	}
 	protected bool FUNC_BTN_PAGE_BACKWARD(int _type, object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			m_nCurPage--;
 			// Before the first page the index is reset to 0 without a refresh.
@@ -213,7 +213,7 @@ public class GVChildPageButtons : ChildBase
 	}
 	protected bool FUNC_BTN_PAGE_FORWARD(int _type, object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// Last page index is zero-based: 10 items at 5 per page gives 2, lowered to 1 because
 			// the remainder is 0; 11 items gives 2.
@@ -243,7 +243,7 @@ public class GVChildPageButtons : ChildBase
 	}
 	protected bool FUNC_BTN_PAGE_LAST(int _type, object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			int nMaxPage = TOTAL_ITEM_COUNT / MAX_PAGE_VIEW_NUM;
 			int nRemain = TOTAL_ITEM_COUNT % MAX_PAGE_VIEW_NUM;
@@ -268,7 +268,7 @@ public class GVChildPageButtons : ChildBase
 	}
 	protected bool FUNC_BTN_PAGE(int _type, object _param)
 	{
-		if (_type == (int)E_COMMAND_TYPE.OVER_OFF)
+		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
 			// The page number button carries its zero-based page index as its parameter.
 			int nPage = (int)_param;

@@ -394,7 +394,7 @@ public class GVMDChildEditOfficer : GVMDChildEditBase
     protected bool FUNC_CHILD_LIST(int _type, object _param)
     {
         // アイコンを押したら.
-        if (_type == (int)E_COMMAND_TYPE.COMMAND)
+        if (_type == (int)E_COMMAND_TYPE.GRID_SELECT)
         {
             // Saves the edits for the previous officer first. The boxes still hold its values at
             // this point.

@@ -278,7 +278,7 @@ public class GVWndAlbumOfficer : WndBase
     /// <summary>子画面(武将リスト)＜＝＝collback関数</summary>
     protected bool FUNC_CHILD_LIST(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.COMMAND)
+        if (_type == (int)E_COMMAND_TYPE.GRID_SELECT)
         {
             // 選択
             int nOfficerGroupID = int.Parse(_param.ToString());

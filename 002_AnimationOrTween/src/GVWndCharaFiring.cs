@@ -402,7 +402,7 @@ public class GVWndCharaFiring : WndBase
 	protected bool FUNC_CHILD_COMMISSION( int _type,System.Object _param)
 	{
 		// リストの選択状態が変わったとき
-		if ((int)E_COMMAND_TYPE.COMMAND == _type)
+		if ((int)E_COMMAND_TYPE.GRID_SELECT == _type)
 		{
 			// Only the general redraw flag is set, so Rebuild refreshes the count label without
 			// rebuilding the list.

@@ -237,7 +237,7 @@ public class GVWndKeyMapURSelect : WndBase
     protected bool FUNC_CHILD_UR_SELECT(int _type, object _param)
     {
         // リストのアイテムがクリックされた.
-        if (_type == (int)E_COMMAND_TYPE.COMMAND)
+        if (_type == (int)E_COMMAND_TYPE.GRID_SELECT)
         {
             int nNo = 0x10100000;
             int nX = 130;

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
@@ -73,6 +74,29 @@ public class G6_CharacterTests
         Assert.Null(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2003)));
         Assert.Equal(50, MgrGVPlayer.STATUS.LOTTERY_POINT);
         Assert.Contains("label \"  2/ 10\"", screen);		// officers held
+    }
+
+    // Thirty officers fill two pages of the Officers tab (28 a page): the page row's forward button
+    // shows the second page, and a tap on an officer there opens its details.
+    [Fact]
+    public void Officers_List_ForwardPages_TapOpensDetail()
+    {
+        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+        JsonData bring = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/CHARA_BRING_READY.json")));
+        foreach (string key in bring.Keys.Where(k => k.StartsWith("CARD_")).ToList())
+            for (int i = bring[key].Count; i < 30; i++) bring[key].Add(key == "CARD_UID" ? 2001 + i : (int)bring[key][4]);
+        try
+        {
+            using (new J5.Reply("CHARA_BRING_READY", bring.ToJson()))
+                OpenCharacter();
+            run.Continue("--frames", "140", "--tap", "5", "601", "510", "--tap", "85", "543", "99");	// Officers, then forward
+            Assert.Equal(1, Object.FindObjectOfType<GVChildCharaList>().CUR_PAGE_NUM);
+            Assert.Contains("[GVChildOfficerDetail]", run.Continue("--frames", "80", "--tap", "5", "188", "318"));
+        }
+        finally
+        {
+            J4.Resync();
+        }
     }
 
     // Awakening lists only officers at their top level (2004, level 10 of 10) and takes as the
