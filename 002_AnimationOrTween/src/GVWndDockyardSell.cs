@@ -242,7 +242,7 @@ public class GVWndDockyardSell : WndBase
 
 	protected bool	FUNC_BTN_SELL_SHIP( int _type, object _param )
 	{
-		if( _type == (int)E_COMMAND_TYPE.PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangePage( E_SELL_PAGE.SHIP );
 			return true;
@@ -252,7 +252,7 @@ public class GVWndDockyardSell : WndBase
 
 	protected bool	FUNC_BTN_SELL_SHIP_PARTS( int _type, object _param )
 	{
-		if( _type == (int)E_COMMAND_TYPE.PRESS )
+		if( _type == (int)E_COMMAND_TYPE.COMMAND )
 		{
 			ChangePage( E_SELL_PAGE.SHIP_PARTS );
 			return true;

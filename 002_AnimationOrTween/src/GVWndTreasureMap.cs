@@ -426,7 +426,7 @@ public class GVWndTreasureMap : WndBase
     /// <summary> アンロックボーナス：確認ボタン </summary>
     protected bool FUNC_BTN_BONUS(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.RELEASE)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The list window is hidden while the bonus modal is open. FUNC_UNLOCK_BONUS_CLOSE
             // shows it again.
@@ -456,7 +456,7 @@ public class GVWndTreasureMap : WndBase
     /// <summary> サルベージポイント交換ボタン </summary>
     protected static bool FUNC_BTN_SALVAGE_SHOP(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.RELEASE)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             // The shop is reserved before SHOP_READY is sent, so the reply knows where to go.
             MgrGVApp.ReserveCom(E_COM_RESERVE.SALVAGE_POINT_MALL);
@@ -573,7 +573,7 @@ public class GVWndTreasureMap : WndBase
     /// </summary>
     protected bool FUNC_BTN_ORGANIZE_ABORT(int _type, object _param)
     {
-        if (_type == (int)E_COMMAND_TYPE.RELEASE)
+        if (_type == (int)E_COMMAND_TYPE.COMMAND)
         {
             string mes1 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP);
             string mes2 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_MAP_NEXT, mes1);
