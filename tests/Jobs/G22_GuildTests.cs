@@ -62,6 +62,20 @@ public class G22_GuildTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // Find a guild lists GUILD_SEARCH's guilds; a guild's Details opens its info as a modal whose
+    // close leaves no modal behind, so the screen still answers: Details opens it again.
+    [Fact]
+    public void Guild_SearchDetails_Closed_OpensAgain()
+    {
+        J4.Resync();
+        FromPort.Reload(run);
+        run.Continue("--frames", "300", "--tap", "5", "793", "62", "--tap", "85", "682", "421",
+            "--tap", "185", "461", "383", "--tap", "285", "715", "457");	// the guild button, Find a guild, Details, its close
+        Assert.Equal(0, MgrWnd.MODAL_STACK.Count);
+        Assert.Contains("[GVWndGuildCommonInfo]", run.Continue("--frames", "80", "--tap", "5", "461", "383"));
+        run.Continue("--frames", "40", "--tap", "5", "715", "457");
+    }
+
     // A name is needed: found with the field empty only says so, and nothing is sent.
     [Fact]
     public void Guild_FoundWithoutName_OnlyAsksForName()
