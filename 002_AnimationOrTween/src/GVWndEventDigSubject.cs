@@ -537,12 +537,12 @@ public class GVWndEventDigSubject : WndBase
 	{
 		if( nType == (int)GVWndEventDigReport.E_COM.CLOSE )
 		{
-			// The screen is shown again and the modal layer closes the report window before any
-			// sub-event scenario plays.
+			// The report window is destroyed, the screen is shown again and the modal layer is
+			// closed before any sub-event scenario plays.
+			MgrWnd.FindDestroy( this.ID_WND_REPORT );
 			
 			this.Show();
 			MgrWnd.CloseModal( true );
-			MgrWnd.FindDestroy( this.ID_WND_REPORT );
 
 			MgrWnd.LockDel();
 
