@@ -528,10 +528,10 @@ public class GVChildGuildSearchResult : ChildBase
     public bool CloseGuildMemberList( int _type ,System.Object _param )
     {
         // 消積極に敬意を表すそして破壊
+        MgrWnd.FindDestroy( ID_WND_GUILD_MEMBER_LIST );
 
         // window
         MgrWnd.CloseModal( true );
-        MgrWnd.FindDestroy( ID_WND_GUILD_MEMBER_LIST );
         MgrWnd.LockDel();
 
         // enable
@@ -549,10 +549,10 @@ public class GVChildGuildSearchResult : ChildBase
         if( _type == (int)GVWndGuildCommonInfo.E_COM.CLOSE )
         {
             // 消積極に敬意を表すそして破壊
+            MgrWnd.FindDestroy( 54 );
 
             // window
             MgrWnd.CloseModal( true );
-            MgrWnd.FindDestroy( 54 );
             MgrWnd.LockDel();
 
             // enable
@@ -565,10 +565,10 @@ public class GVChildGuildSearchResult : ChildBase
         if( _type == (int)GVWndGuildCommonInfo.E_COM.UPDATE )
         {
             // 消積極に敬意を表すそして破壊
+            MgrWnd.FindDestroy( 54 );
 
             // window
             MgrWnd.CloseModal( true );
-            MgrWnd.FindDestroy( 54 );
             MgrWnd.LockDel();
 
             // ギルド申請を出させる

@@ -784,9 +784,9 @@ public class GVWndFriendView : GVWndViewBase
 		switch (_type)
 		{
 		case (int)GVWndProfileOther.E_COM.CLOSE:
+			MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
 			// 前窓ロック解除と戻る音.
 			MgrWnd.CloseModal(true);
-			MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
 			
 			// 削除操作をロック.
 			MgrWnd.LockDel();

@@ -415,8 +415,8 @@ public class GVWndGuildApproval : WndBase
 	protected bool FUNC_MEMBER_LIST_CLOSE( int _type, object _param )
 	{
 		// メンバーリストを閉じる
-		MgrWnd.CloseModal(true);
 		MgrWnd.FindDestroy(ID_WND_GUILD_MEMBER_LIST);
+		MgrWnd.CloseModal(true);
 		MgrWnd.LockDel();
 
 		// 詳細ウィンドウを表示する
@@ -675,8 +675,8 @@ public class GVWndGuildApproval : WndBase
 		{
 		case (int)GVWndGuildCommonInfo.E_COM.CLOSE:
 			// 詳細ウィンドウを閉じる
-			MgrWnd.CloseModal(true);
 			MgrWnd.FindDestroy(54);
+			MgrWnd.CloseModal(true);
 			MgrWnd.LockDel();
 
 			// 自分を表示する
@@ -687,8 +687,8 @@ public class GVWndGuildApproval : WndBase
 		// window is shown again.
 		case (int)GVWndGuildCommonInfo.E_COM.UPDATE:
 			// 一度詳細ウィンドウを閉じる
-			MgrWnd.CloseModal(true);
 			MgrWnd.FindDestroy(54);
+			MgrWnd.CloseModal(true);
 			MgrWnd.LockDel();
 
 			// 自分を表示する

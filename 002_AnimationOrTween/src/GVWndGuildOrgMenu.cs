@@ -147,8 +147,8 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 
 	public void CloseGuildMemberList()
 	{		
-		MgrWnd.CloseModal();
 		MgrWnd.FindDestroy( ID_WND_GUILD_MEMBER_LIST );
+		MgrWnd.CloseModal();
 		MgrWnd.LockDel();
 	}
 
@@ -737,8 +737,8 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		// Closing the approval window clears the modal and the lock, then restores the menu
 		// without contacting the server.
 		case (int)GVWndGuildApproval.E_COM.CLOSE:
-			MgrWnd.CloseModal();
 			MgrWnd.FindDestroy( ID_WND_APPROVAL );
+			MgrWnd.CloseModal();
 			MgrWnd.LockDel();
 
 			// Makes this menu the GUILD_ORGANIZE response handler again once the approval window
@@ -750,8 +750,8 @@ public class GVWndGuildOrgMenu : GVWndGuildMenuBase
 		// A change made inside the approval window closes it and rebuilds the view through
 		// PostUpdate, so profile and ranking are refreshed.
 		case (int)GVWndGuildApproval.E_COM.UPDATE:
-			MgrWnd.CloseModal();
 			MgrWnd.FindDestroy( ID_WND_APPROVAL );
+			MgrWnd.CloseModal();
 			MgrWnd.LockDel();
 
 			// Same re-registration as on CLOSE; both paths that close the approval window

@@ -719,10 +719,10 @@ public class GVWndGuildView : GVWndViewBase {
 	{
 		switch( _type ){
 		case (int)GVWndProfile.E_COM.CLOSE:
-			// Closing order: end the modal (which destroys the profile window), release the lock, and
-			// then restore the organise window hidden in ShowProfileWnd.
-			MgrWnd.CloseModal();
+			// Closing order: destroy the profile window, end the modal, release the lock, and then
+			// restore the organise window hidden in ShowProfileWnd.
 			MgrWnd.FindDestroy((int)ID_WND_PROFILE);
+			MgrWnd.CloseModal();
 			MgrWnd.LockDel();
 
 			var guild = MgrWnd.Find(ID_WND_ORGANIZE) as GVWndGuildOrgMenu;

@@ -561,8 +561,8 @@ public class GVWndLadderPVPView : GVWndViewBase
         // history and ranking windows are refreshed and shown again.
         if (_type == 23)
         {
-            MgrWnd.CloseModal(true);
             MgrWnd.FindDestroy(27);
+            MgrWnd.CloseModal(true);
             MgrWnd.LockDel();
 
             // 対戦履歴を再生成
@@ -594,8 +594,8 @@ public class GVWndLadderPVPView : GVWndViewBase
         // hid.
         if (_type == 23)
         {
-            MgrWnd.CloseModal(true);
             MgrWnd.FindDestroy(ID_WND_HISTORY);
+            MgrWnd.CloseModal(true);
             MgrWnd.LockDel();
             GVWndLadderPVPInfo wnd = MgrWnd.Find<GVWndLadderPVPInfo>(ID_WND_INFORMATION);
             if (wnd != null)

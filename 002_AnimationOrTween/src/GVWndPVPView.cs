@@ -577,11 +577,11 @@ public class GVWndPVPView : GVWndViewBase
     {
         if (_type == (int)GVWndProfileOther.E_COM.CLOSE)
         {
-            // Closing order: close the modal (which destroys the profile window), release the lock,
-            // and only then refresh and show the lists, so the lists are not shown behind a modal that
+            // Closing order: destroy the profile window, close the modal, release the lock, and
+            // only then refresh and show the lists, so the lists are not shown behind a modal that
             // is still open.
-            MgrWnd.CloseModal(true);
             MgrWnd.FindDestroy((int)E_USER_CTRL.WND_PROFILE);
+            MgrWnd.CloseModal(true);
             MgrWnd.LockDel();
 
             GVWndPVPHistory wndHistory = MgrWnd.Find(ID_WND_HISTORY) as GVWndPVPHistory;

@@ -905,16 +905,16 @@ public class GVWndProfileOther : WndBase
 		{
 			case (int)GVWndGuildCommonInfo.E_COM.CLOSE:
 			{
-				MgrWnd.CloseModal(true);
 				MgrWnd.FindDestroy(ID_WND_GUILD);
+				MgrWnd.CloseModal(true);
 				MgrWnd.LockDel();
 				Show();
 			}
 			return true;
 			case (int)GVWndGuildCommonInfo.E_COM.UPDATE:
 			{
-				MgrWnd.CloseModal(true);
 				MgrWnd.FindDestroy(ID_WND_GUILD);
+				MgrWnd.CloseModal(true);
 				MgrWnd.LockDel();
 				Show();
 				// UPDATE (a join request sent) closes both the guild detail and this profile window.

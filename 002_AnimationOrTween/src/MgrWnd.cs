@@ -1134,11 +1134,14 @@ public class MgrWnd : MonoBehaviour
             return;
         }
 
-        // If the top modal window has already been destroyed, this returns early and leaves both
-        // the stacks and the lock in place.
+        // If the top modal window has already been destroyed, its caller has destroyed it and
+        // releases its lock itself: only its stack entries are dropped.
         var wnd = Find(Inst.m_stModalID.Peek());
         if (wnd == null)
         {
+            Inst.m_stModalID.Pop();
+            Inst.m_stTrueModal.Pop();
+            Inst.m_stNo.Pop();
             return;
         }
 
