@@ -95,6 +95,40 @@ public class G5_MarketTests
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Ints(sent["BUY_NUM"]));
     }
 
+    // Invest tab: Invest and Yes (INVEST_READY) take the cost and water and deal the cards; the
+    // third field, one card drawn and Settle send INVEST with the field (1-based) and the cards
+    // drawn; the reply sets silver and, after Next, the port's investment.
+    [Fact]
+    public void Market_Invest_SendsFieldAndCardsDrawn_ReplySetsSilverAndPort()
+    {
+        J4.Resync();	// 10,000 silver, 100 water
+        OpenMarket();
+        int errors = Engine.ErrorCount;
+        try
+        {
+            run.Continue("--frames", "160", "--tap", "40", "743", "510", "--tap", "120", "494", "436");	// tab (once the view's tab lock is off), Invest
+            run.Continue("--frames", "240", "--tap", "5", "392", "253");					// Yes
+            Assert.Equal(5000, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(95, MgrGVPlayer.STATUS.WATER);
+            string dealt = run.Continue("--frames", "400", "--tap", "5", "510", "328", "--tap", "60", "755", "229", "--tap", "200", "870", "229");
+
+            JsonData sent = LastParam("INVEST");
+            Assert.Equal(3, (int)sent["FIELD_CHOICE"]);
+            Assert.Equal(1, (int)sent["COMMAND"]);
+            Assert.Equal(4500, MgrGVPlayer.STATUS.SILVER);
+            Assert.Contains("label \"171\"", dealt);		// (100 + 20) x 1.1 x 130% (cards 2 + 4)
+            // Next, the popup's OK and the result's OK: the port's investment, then the tab anew.
+            string top = run.Continue("--frames", "360", "--tap", "5", "817", "97", "--tap", "180", "480", "253", "--tap", "220", "289", "476");
+            Assert.Equal(171, MgrGVPlayer.POINT_BASE_LIST.FindFromPoint(1).INVESTMENT);
+            Assert.Contains("label \"Investing here needs at least 5000 silver.\"", top);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+
     // Goods need the fleet's commerce power (its CP officers): Wool needs 20, the fleet has 15.
     // Its tile is the no-sale button, which only tells the power needed; Salt (10) can be bought.
     [Fact]
