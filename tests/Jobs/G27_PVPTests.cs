@@ -220,6 +220,15 @@ public class G27_PVPTests
         }
     }
 
+    // The contest synced, its banner tapped, the guide's Yes, the Crimson Fleet joined and the report's OK.
+    string JoinContest()
+    {
+        J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
+        string screen = J5.Open(run, E_SYS_SCENE.PORT);
+        Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+        return run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
+    }
+
     // A transfer within 48 hours of joining is refused on the spot: no COMPETITION_JOIN goes out.
     [Fact]
     public void Competition_TransferWithin48HoursOfJoining_RefusedWithoutRequest()
@@ -227,10 +236,7 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
-            run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
+            string screen = JoinContest();
             Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
             int joins = run.Sent().Count(p => p == "COMPETITION_JOIN");
             int errors = Engine.ErrorCount;
@@ -258,10 +264,7 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
-            run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
+            string screen = JoinContest();
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "300", "--tap", "10", "601", "510", "--tap", "110", "294", "314", "--tap", "140", "693", "215", "--tap", "230", "337", "60");
