@@ -38,6 +38,7 @@ public class G20_ItemTests
         Assert.Contains("label \"Used 2 x Silver Ches\"", after);
         Assert.Contains("label \"10,500\"", after.Substring(after.LastIndexOf("== screen")));
         Assert.Contains("label \"Owned: 1\"", after.Substring(after.LastIndexOf("== screen")));
+        Assert.Contains("label \"Owned: 20\"", after.Substring(after.LastIndexOf("== screen")));	// the lapis kept
 
         // One chest left, two needed: Exchange only shows the notice and sends nothing.
         string notice = run.Continue("--frames", "40", "--tap", "5", "100", "353");
