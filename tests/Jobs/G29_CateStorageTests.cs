@@ -27,6 +27,7 @@ public class G29_CateStorageTests
     string EnterEvent()
     {
         J5.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
         J5.Sync(run, Data("SYNC_PLAYER_ALL"));
         string screen = J5.Open(run, E_SYS_SCENE.PORT);
         string[] banner = J5.PointOf(screen, "sprite ST_EVENT_07");
@@ -37,6 +38,7 @@ public class G29_CateStorageTests
         }
         screen = J5.Open(run, E_SYS_SCENE.PORT);		// past the first entry's briefing, whose bonus OK reloads the port
         Assert.True(MgrGVPlayer.EVENT_LIST.IsCateEvent());
+        J5.NoErrorsSince(errors);		// the event's briefing (its guide, lines and login bonus) included
         return screen;
     }
 
