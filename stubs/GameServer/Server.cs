@@ -32,8 +32,9 @@ namespace GameServer
 
 		// Patch kinds the client inflates (zlib) after download before it opens them as bundles.
 		// A reply value "{NAME.FIELD}", or such an element of a list, stands for FIELD of the last request of message NAME;
-		// "{NAME.FIELD|VALUE}" for VALUE (a JSON value) until such a request came.
-		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_]+)\\.([A-Z0-9_]+)(?:\\|(.+))?\\}$");
+		// "{NAME.FIELD|VALUE}" for VALUE (a JSON value) until such a request came; "{NAME/OTHER.FIELD|VALUE}" for VALUE
+		// also when a request of message OTHER came after it.
+		static readonly Regex SENT_FIELD = new Regex("^\\{([A-Z0-9_/]+)\\.([A-Z0-9_]+)(?:\\|(.+))?\\}$");
 		static readonly Regex INFLATED_DIR = new Regex("^(DATA|IMAGEC|IMAGEL|SOUND)[0-9]{4}$");
 		const string IV_CHARS = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
 		const int IV_LENGTH = 32;
@@ -261,14 +262,17 @@ namespace GameServer
 
 		/// <summary>
 		/// The field of the last NAME request the client sent (what the player set, as a server keeps
-		/// it), or the given value when none was sent yet.
+		/// it), or the given value when none was sent yet or a request of a message named after it
+		/// ("NAME/OTHER") came since.
 		/// </summary>
 		JsonData SentField(string name, string field, JsonData none)
 		{
+			string[] names = name.Split('/');
 			List<ReceivedRequest> received = Received;
 			for (int i = received.Count - 1; i >= 0; i--)
 			{
-				if (received[i].ProtoName != name || received[i].Param == null) continue;
+				if (Array.IndexOf(names, received[i].ProtoName) > 0) return none;
+				if (received[i].ProtoName != names[0] || received[i].Param == null) continue;
 				JsonData param = JsonMapper.ToObject(received[i].Param);
 				if (param.ContainsKey(field)) return param[field];
 			}

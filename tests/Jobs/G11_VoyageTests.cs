@@ -6,7 +6,7 @@ using Xunit;
 // G11, a voyage: the port's departure button asks DEPT_READY and opens the chart; a port tapped on it
 // and the sail button send DEPT_EXEC_PORT with the route drawn to it; the reply's log plays at sea,
 // the voyage result confirms the arrival (VOYAGE_RESULT_FINISH) and its reply puts the fleet in the
-// new port.
+// new port, and so on the way back.
 [Collection("Game")]
 public class G11_VoyageTests
 {
@@ -64,6 +64,13 @@ public class G11_VoyageTests
             Assert.Contains("scene ScenePort", port);
             Assert.Equal(201, MgrGVPlayer.FLEET.POINT_ID);
             Assert.Contains("label \"Gull Cove\"", port);
+
+            // Back to Port Haven (PORT_ID 1): the result puts the fleet there, not in Gull Cove.
+            run.Continue("--frames", "400", "--tap", "30", "923", "504", "--tap", "210", "540", "162", "--tap", "280", "851", "65", "--tap", "360", "392", "265");
+            Assert.Equal(1, (int)J5.Last(run, "DEPT_EXEC_PORT")["PORT_ID"]);
+            Until("SceneVoyageResult");
+            run.Continue("--frames", "320", "--tap", "120", "480", "253", "--tap", "300", "907", "20");
+            Assert.Equal(1, MgrGVPlayer.FLEET.POINT_ID);
             // The only error the voyage may log is the game's own note that it has no development
             // level for a port it enters the first time (S_LIST_POINT_BASE.GetDevLevel).
             Assert.Empty(Engine.Errors.Skip(errors).Where(e => e != "Not Found Point Base Info:201"));
