@@ -90,7 +90,7 @@ public class G29_CateStorageTests
     // A dish cooked while the captain was away (the cookhouse here, its hour past) is served
     // (EVENT_CATE_COOKING_CONFIRM): the result shows the dish, the feast's point reward follows,
     // the reply's points are the event's, and the cookhouse is ready again: a sauce and Start
-    // begin a second dish (EVENT_CATE_COOKING_BEGIN).
+    // begin a second dish (EVENT_CATE_COOKING_BEGIN); History lists the dishes served (EVENT_CATE_HISTORY).
     [Fact]
     public void CateStorage_ServeFinishedDish_ShowsResultAndReward_SecondDishStarts()
     {
@@ -123,6 +123,10 @@ public class G29_CateStorageTests
             // OK; a sauce, Start, Yes.
             run.Continue("--frames", "200", "--tap", "10", "440", "73", "--tap", "100", "552", "405", "--tap", "130", "790", "49", "--tap", "160", "392", "253");
             Assert.Equal(begins + 1, run.Sent().Count(p => p == "EVENT_CATE_COOKING_BEGIN"));
+            screen = run.Continue("--frames", "90", "--tap", "10", "412", "353");		// History
+            Assert.Equal("EVENT_CATE_HISTORY", run.Sent().Last());
+            Assert.Contains("label \"2026-01-01 00:01:00\"", screen);
+            Assert.Contains("label \"2025-12-31 12:01:00\"", screen);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         }
         finally
