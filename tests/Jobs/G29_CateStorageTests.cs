@@ -27,6 +27,7 @@ public class G29_CateStorageTests
     string EnterEvent()
     {
         J5.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
         J5.Sync(run, Data("SYNC_PLAYER_ALL"));
         string screen = J5.Open(run, E_SYS_SCENE.PORT);
         string[] banner = J5.PointOf(screen, "sprite ST_EVENT_07");
@@ -37,6 +38,7 @@ public class G29_CateStorageTests
         }
         screen = J5.Open(run, E_SYS_SCENE.PORT);		// past the first entry's briefing, whose bonus OK reloads the port
         Assert.True(MgrGVPlayer.EVENT_LIST.IsCateEvent());
+        J5.NoErrorsSince(errors);		// the event's briefing (its guide, lines and login bonus) included
         return screen;
     }
 
@@ -88,7 +90,7 @@ public class G29_CateStorageTests
     // A dish cooked while the captain was away (the cookhouse here, its hour past) is served
     // (EVENT_CATE_COOKING_CONFIRM): the result shows the dish, the feast's point reward follows,
     // the reply's points are the event's, and the cookhouse is ready again: a sauce and Start
-    // begin a second dish (EVENT_CATE_COOKING_BEGIN).
+    // begin a second dish (EVENT_CATE_COOKING_BEGIN); History lists the dishes served (EVENT_CATE_HISTORY).
     [Fact]
     public void CateStorage_ServeFinishedDish_ShowsResultAndReward_SecondDishStarts()
     {
@@ -121,6 +123,10 @@ public class G29_CateStorageTests
             // OK; a sauce, Start, Yes.
             run.Continue("--frames", "200", "--tap", "10", "440", "73", "--tap", "100", "552", "405", "--tap", "130", "790", "49", "--tap", "160", "392", "253");
             Assert.Equal(begins + 1, run.Sent().Count(p => p == "EVENT_CATE_COOKING_BEGIN"));
+            screen = run.Continue("--frames", "90", "--tap", "10", "412", "353");		// History
+            Assert.Equal("EVENT_CATE_HISTORY", run.Sent().Last());
+            Assert.Contains("label \"2026-01-01 00:01:00\"", screen);
+            Assert.Contains("label \"2025-12-31 12:01:00\"", screen);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         }
         finally
