@@ -64,6 +64,7 @@ public class G29_CateStorageTests
             Assert.Equal(1, (int)J5.Last(run, "EVENT_CATE_COOKING_ROOM_SET")["POINT_ID"]);
             Assert.Equal("SceneCateStorage", Engine.ActiveSceneName);
             Assert.Contains("[GVWndCateCooking]", screen);
+            Assert.Contains("label \"Ingredient 2\"", screen);	// each slot's label says its number
             Assert.Equal(5, MgrGVPlayer.CATE_STORAGE.GetNum(1));
 
             screen = run.Continue("--frames", "100", "--tap", "10", "552", "405", "--tap", "40", "790", "49", "--tap", "70", "392", "253");
