@@ -107,6 +107,7 @@ public class GVWndQuestMiddleList : WndBase
 		MgrWnd.FindDestroy( ID_WND_FIRST_MOVIE);
 
 		//Viewのフッター
+		MgrWnd.FindDestroy((int)E_USER_CTRL.WND_FOOTER);
 		GVWndViewBase.CreateFooter(GVWndViewBase.E_VIEW_TYPE.MENU, null);
 
 		base.OnCreate();
