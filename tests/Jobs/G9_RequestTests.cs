@@ -60,4 +60,18 @@ public class G9_RequestTests
         Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
+
+    [Fact]
+    public void G9_QuestLog_ChartTab_ReplacesTheDetailsFooter()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = UnityEngine.Engine.ErrorCount;
+        // The header's status button opens the quest log on Details; its Chart tab, then Back.
+        string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "80", "602", "510");
+        Assert.Contains("[GVWndQuestMiddleList]", chart);
+        Assert.Contains("[GVWndFooter]", chart);
+        Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
+        Assert.DoesNotContain("[GVWndQuest]", run.Continue("--frames", "60", "--tap", "1", "886", "510"));
+    }
 }
