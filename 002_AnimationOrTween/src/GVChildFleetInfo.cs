@@ -225,8 +225,8 @@ public class GVChildFleetInfo : ChildBase
 		int[,] bonusValue = MgrGVPlayer.KEYMAP_BONUS.GetBonusValue(E_KEYMAP_BONUS_KIND.POWER_BP, MgrGVPlayer.RENTAL.IsACTIVE, param, isActive, isMatch);
 		int[] collectionBonus = MgrGVPlayer.FLEET.FLEET_COLLECTION.getPowerBonusByCollectionSkill(param, E_OFFICER_POW_KIND.BP);
 		// The collection bonus is split evenly across active ships using integer division. For
-		// example, 10 spread over 3 ships gives 3 each. m_nActive must not be 0.
-		int collectionBonusPerShip = collectionBonus[1] / param.m_nActive;
+		// example, 10 spread over 3 ships gives 3 each. With every ship in support there is none.
+		int collectionBonusPerShip = param.m_nActive > 0 ? collectionBonus[1] / param.m_nActive : 0;
 		int total = 0;
 		for (int i = 0; i < param.m_nActive; i++)
 		{
