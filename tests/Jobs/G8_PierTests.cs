@@ -35,6 +35,14 @@ public class G8_PierTests
         string filtered = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "624", "442", "--tap", "40", "76", "386"));
         Assert.Contains("label \"CP\"", filtered);
         Assert.DoesNotContain("OFFICER_FACE_0105", filtered);
+
+        // The order list's "--" puts the only fleet ship in support: no ship is active and the
+        // fleet panel's power reads 0, with no exception; order 1 puts it back.
+        int errors = Engine.ErrorCount;
+        string support = J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", "115", "359", "--tap", "25", "85", "118"));
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        Assert.Matches("label \"Power\"\n.*\n  label \"0\"", support);
+        run.Continue("--frames", "40", "--tap", "5", "115", "359", "--tap", "25", "85", "518");
         string saved = run.Continue("--frames", "130", "--tap", "5", "656", "70", "--tap", "55", "855", "13");
 
         JsonData sent = JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == "FLEET_UPDATE").Param);
