@@ -123,6 +123,10 @@ public class GVChildDockyardBlueprintList : WndBase
 		// 建造コストデータを登録
 		m_htBuildCost = GetParam<Dictionary<int, int>>();
 
+		// The frame takes no taps: its click would post this window's ID and type 0 with the cost
+		// data, which the parent reads as the chosen blueprint.
+		SetColTransparent(false);
+
 		// 所持設計図数を取得
 		int nBluePrintNum = MgrGVPlayer.SHIP_BLUEPRINT_LIST.GetNum();
 
