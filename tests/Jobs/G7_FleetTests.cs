@@ -139,13 +139,17 @@ public class G7_FleetTests
         Assert.Equal(builds, run.Sent().Count(p => p == "BUILD"));
     }
 
-    // From the port to the dock's build tab, Build on plan 101 and through the shipwright's talk to
-    // the name input; returns the screen then.
+    // From the port to the dock's build tab, a tap on the plan list's frame (beside the plan's
+    // detail), Build on plan 101 and through the shipwright's talk to the name input; returns the
+    // screen then.
     string ToShipName()
     {
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "777", "504");
         run.Continue("--frames", "180", "--tap", "5", "459", "510");		// Build tab
+        int errors = Engine.ErrorCount;
+        run.Continue("--frames", "30", "--tap", "5", "516", "186");		// the plan list's frame: nothing
+        Assert.Equal(errors, Engine.ErrorCount);
         List<string> talk = new List<string> { "--frames", "250", "--tap", "5", "863", "33" };
         for (int at = 70; at <= 190; at += 30) talk.AddRange(new[] { "--tap", at.ToString(), "515", "109" });
         return run.Continue(talk.ToArray());
