@@ -71,6 +71,7 @@ public class G9_RequestTests
         string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "80", "602", "510");
         Assert.Contains("[GVWndQuestMiddleList]", chart);
         Assert.Contains("[GVWndFooter]", chart);
+        Assert.Contains("label \"First Days in Port\"", chart);	// quest 3's guide (DataQuestGuide)
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
         Assert.DoesNotContain("[GVWndQuest]", run.Continue("--frames", "60", "--tap", "1", "886", "510"));
     }
