@@ -2138,7 +2138,8 @@ public class GVChildChart : ChildBase
 
 	/// <summary>
 	/// Points are drawn only for the chart identity in use. Ports are hidden during battle events,
-	/// and the fleet's own point is hidden in SEA mode. Kind 5 points with a quest or battle entry
+	/// and the fleet's own point is hidden on the departure chart (DEPT), where MakeShip puts the
+	/// fleet's icon. Kind 5 points with a quest or battle entry
 	/// are shown, as are points with an investigating or salvaging treasure. Anything else is shown
 	/// only if it is a port.
 	/// </summary>
@@ -2161,7 +2162,7 @@ public class GVChildChart : ChildBase
 				}
 			}
 		}
-		if (param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP && rFixPoint.ID == MgrGVPlayer.FLEET.POINT_ID)
+		if (param.MODE == GVCPChart.E_MODE.DEPT && rFixPoint.ID == MgrGVPlayer.FLEET.POINT_ID)
 		{
 			return false;
 		}

@@ -37,6 +37,10 @@ public class G11_VoyageTests
             Assert.Contains("scene ScenePier", chart);
             Assert.Contains("[GVWndDeptLarge]", chart);
 
+            // Port Haven, where the fleet lies, bears the fleet's icon and no port button: a tap there sets no course.
+            run.Continue("--frames", "20", "--tap", "5", "540", "162");
+            Assert.Equal(errors, Engine.ErrorCount);
+
             // Gull Cove on the chart, the sail button, Yes.
             string sail = run.Continue("--frames", "200", "--tap", "20", "424", "278", "--tap", "90", "851", "65", "--print", "160", "--tap", "170", "392", "265");
             Assert.Contains("label \"Sail for Gull Cove?\"", sail);
