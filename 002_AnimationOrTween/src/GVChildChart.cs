@@ -177,13 +177,13 @@ public class GVChildChart : ChildBase
 			this.ChangeWndPlaceInfo();
 		}
 		// The cursor follows the pointer only over windows with attribute 128 (set on this chart
-		// in SEA mode by InitParam), and only when no window with attribute 4 covers it.
+		// in DEPT mode by InitParam), and only when no window with attribute 4 covers it.
 		WndBase wndBlock = MgrWnd.FindAttr(MgrInput.Inst.GetMousePos(), 4);
 		WndBase wndGround = MgrWnd.FindAttr(MgrInput.Inst.GetMousePos(), 128);
 		if (wndBlock == null && wndGround != null)
 		{
 			GVCPChart @param = base.GetParam<GVCPChart>();
-			if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP)
+			if (@param.MODE == GVCPChart.E_MODE.DEPT)
 			{
 				// Passing false here appears to select the land cursor; land points cannot be
 				// added to the route.
@@ -980,7 +980,7 @@ public class GVChildChart : ChildBase
 		this.m_fYOffset = (float)s_FIX_SEA.Y;
 		this.m_fXSpan = (float)this.m_nChartWidth / (float)s_FIX_SEA.WIDTH;
 		this.m_fYSpan = (float)this.m_nChartHeight / (float)s_FIX_SEA.HEIGHT;
-		if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP)
+		if (@param.MODE == GVCPChart.E_MODE.DEPT)
 		{
 			this.m_infoInit.ATTR |= 128;
 		}
@@ -1342,7 +1342,7 @@ public class GVChildChart : ChildBase
 						wndBase2.SetParam(rPosParam);
 					}
 				}
-				if (@param.MODE == GVCPChart.E_MODE.SEA_WORLDMAP && this.IsNeedName(current3))
+				if (@param.MODE == GVCPChart.E_MODE.DEPT && this.IsNeedName(current3))
 				{
 					int newWindowID3 = MgrWnd.GetNewWindowID();
 					this.ID_LBL_POINT_LIST.Add(newWindowID3);

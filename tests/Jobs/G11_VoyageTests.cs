@@ -36,6 +36,7 @@ public class G11_VoyageTests
             string chart = run.Continue("--frames", "170", "--tap", "30", "923", "504");	// the port's departure button
             Assert.Contains("scene ScenePier", chart);
             Assert.Contains("[GVWndDeptLarge]", chart);
+            Assert.Contains("label \"Gull Cove\"", chart);		// the departure chart names the ports it offers
 
             // Port Haven, where the fleet lies, bears the fleet's icon and no port button: a tap there sets no course.
             run.Continue("--frames", "20", "--tap", "5", "540", "162");
