@@ -85,6 +85,27 @@ public class G6_CharacterTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The detail's lock: Yes sends OFFICER_CHANGE_LOCK_FLAG for the officer shown (2001) and the
+    // reply locks it; the same button then unlocks it.
+    [Fact]
+    public void Officers_LockAndUnlock_SendTheOfficerShown_ReplySetsItsLock()
+    {
+        int errors = Engine.ErrorCount;
+        OpenCharacter();
+        // The Officers tab, the first officer, the lock, Yes.
+        run.Continue("--frames", "300", "--tap", "5", "601", "510", "--tap", "145", "142", "310",
+            "--tap", "200", "800", "486", "--tap", "260", "392", "265");
+        Assert.Equal(2001, (int)LastParam("OFFICER_CHANGE_LOCK_FLAG")["UID"]);
+        Assert.True(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2001)).IS_LOCK);
+
+        // The result's OK, the officer again, the lock, Yes.
+        run.Continue("--frames", "300", "--tap", "5", "480", "253", "--tap", "80", "142", "310",
+            "--tap", "140", "800", "486", "--tap", "220", "392", "265");
+        Assert.Equal(0, (int)LastParam("OFFICER_CHANGE_LOCK_FLAG")["LOCK_FLAG"]);
+        Assert.False(MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2001)).IS_LOCK);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The dismissal list holds only officers outside the fleet, at level 1, with no skill and of
     // low rarity: of the five only 2003, the first item. Dismiss, Yes: FIRING_COMMISSION sends it and
     // the reply's card list no longer has it.
