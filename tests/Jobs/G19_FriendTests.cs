@@ -60,8 +60,10 @@ public class G19_FriendTests
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
-        // The field, the code and Done, then Yes: the code goes out; the reply's code becomes the player's.
-        string pop = run.Continue("--frames", "120", "--tap", "5", "371", "176", "--type", "15", "HAVEN2\\n", "--tap", "70", "392", "265");
+        // The field, the code and Done: the code is asked back; Yes: the code goes out; the reply's code becomes the player's.
+        string confirm = run.Continue("--frames", "60", "--tap", "5", "371", "176", "--type", "15", "HAVEN2\\n");
+        Assert.Contains("label \"Is HAVEN2 right?\"", confirm);
+        string pop = run.Continue("--frames", "60", "--tap", "10", "392", "265");
         Assert.Equal("HAVEN2", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
         Assert.Equal("MIRA01", MgrGVPlayer.STATUS.INVITE_CODE);
         Assert.Contains("[GVWndInvitePop]", pop);
