@@ -76,6 +76,23 @@ public class G19_FriendTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The invite page's Helpers lists the captains who started with the player's code; Cheer sends
+    // BEGINNER_INVITE_SUPPORT, and the reply (cheered today) turns the button off: a second tap sends nothing.
+    [Fact]
+    public void Invite_HelpersCheer_SendsOnce_ReplyTurnsTheButtonOff()
+    {
+        J4.Open(run, E_SYS_SCENE.FRIEND);
+        int errors = Engine.ErrorCount;
+        // The Friends tab, Invite, Helpers.
+        string helpers = run.Continue("--frames", "400", "--tap", "50", "317", "510", "--tap", "170", "767", "465", "--tap", "310", "611", "91");
+        Assert.Contains("label \"Tamsin\"", helpers);
+        int sent = run.Server.Received.Count;
+        // Cheer, the note's OK, Cheer again.
+        run.Continue("--frames", "160", "--tap", "5", "733", "20", "--tap", "65", "480", "265", "--tap", "105", "773", "20");
+        Assert.Equal(new[] { "BEGINNER_INVITE_SUPPORT" }, J4.SentSince(run, sent));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // Decide with an empty field asks nothing and sends nothing; the skip button sends an empty code.
     [Fact]
     public void InviteCode_EmptyDecideSendsNothing_SkipSendsEmptyCode()
