@@ -43,6 +43,23 @@ public class G17_LotTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The Tickets tab lists the ticket scout (Ticket Call, one ticket a draw; the reply's player holds
+    // three): its draw sends CARD_LOTTERY with it.
+    [Fact]
+    public void Scout_TicketsTab_ListsTheTicketScout_DrawSendsIt()
+    {
+        J3.Scout(run);
+        int errors = Engine.ErrorCount;
+        int sent = run.Server.Received.Count;
+        string tickets = run.Continue("--frames", "80", "--tap", "5", "156", "463");
+        Assert.Contains("A scout ticket brings one sailor aboard.", J5.Text(tickets));
+        run.Continue("--frames", "250", "--tap", "5", "761", "263");
+        JsonData draw = J3.Param(J3.SentSince(run, sent), "CARD_LOTTERY");
+        Assert.Equal(302, (int)draw["LOT_ID"]);
+        Assert.Equal(1, (int)draw["LOT_TYPE"]);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The pick's odds button asks SCOUT_PROB for that scout; the odds window lists the reply's
     // recruits with their shares, and its close returns to the scout.
     [Fact]
