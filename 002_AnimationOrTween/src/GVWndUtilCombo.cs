@@ -330,7 +330,8 @@ public class GVWndUtilCombo
 		{
 			arKind.Add( e );
 		}
-		return Create( nID, nX, nY, rParent, Items( arKind ), 0 );
+		// 42 high: the box's list starts 42 below the filter (GVWndPresentBox FILTER_Y 6, LIST_Y 48).
+		return Create( nID, nX, nY, rParent, Items( arKind ), 0, SelItemBase.CalcWidth(), 42 );
 	}
 	public static GVComboBtnText CreateQuestMiddleFilter( int nID, int nX, int nY, WndBase rParent )
 	{

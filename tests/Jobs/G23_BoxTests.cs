@@ -162,6 +162,23 @@ public class G23_BoxTests
         }
     }
 
+    // The kind filter, tapped where the screen shows it, opens its list (it lay over the first
+    // present, which took the tap, when it had the 100x100 default size).
+    [Fact]
+    public void Presents_KindFilter_TappedWhereShown_OpensItsList()
+    {
+        try
+        {
+            string[] at = J5.PointOf(OpenPresents(), "[GVComboBtnText]");
+            Assert.Contains("[SelListText]", run.Continue("--frames", "40", "--tap", "5", at[0], at[1]));
+            run.Continue("--frames", "20", "--tap", "5", at[0], at[1]);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+
     // Discard waits for its "I understand" tick; ticked, it sends PRESENT_DELETE with the one
     // chosen, and the reply's box (the chests left) is shown with the discard told.
     [Fact]
