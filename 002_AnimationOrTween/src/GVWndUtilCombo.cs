@@ -64,6 +64,10 @@ public class GVWndUtilCombo
 		S_LIST_CARD.E_SORTING.CP_DES,		S_LIST_CARD.E_SORTING.CP_ASC,
 	};
 
+	/// <summary>42 high, the height the sized filters give (82x42), for a combo just above a list (the
+	/// present box's, the album's): at the default 100 it lay over the list's first row, which took its taps.</summary>
+	const int H_OVER_LIST = 42;
+
 	/// <summary>
 	/// Makes the combo: nW/nH of 0 take the default item size; the open list shows nShow rows a column,
 	/// its items of the combo's size (the list is sized from it).
@@ -193,7 +197,7 @@ public class GVWndUtilCombo
 		arSort.AddRange( SORT_POWER );
 		arSort.Add( S_LIST_CARD.E_SORTING.SKILL );
 		arSort.Add( S_LIST_CARD.E_SORTING.STORY );
-		return Create( nID, nX, nY, rParent, Items( arSort ), nSel );
+		return Create( nID, nX, nY, rParent, Items( arSort ), nSel, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	// 素材のLv/種類フィルター（0:全て 1:Lv1のみ 2:NPのみ 3:スキルカードのみ 4:スキルなしのみ）
 	public static GVComboBtnText CreateLV2Filter( int nID, int nX, int nY, WndBase rParent, int nSel )
@@ -301,23 +305,23 @@ public class GVWndUtilCombo
 
 	public static GVComboBtnText CreateDiscoverFilter( int nID, int nX, int nY, WndBase rParent )
 	{
-		return Create( nID, nX, nY, rParent, AllItems<E_DIG_DISCOV_KIND>(), 0 );
+		return Create( nID, nX, nY, rParent, AllItems<E_DIG_DISCOV_KIND>(), 0, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreateSortForDiscover( int nID, int nX, int nY, WndBase rParent, int nSel )
 	{
-		return Create( nID, nX, nY, rParent, AllItems<S_INFO_DISCOVER.E_SORT>(), nSel );
+		return Create( nID, nX, nY, rParent, AllItems<S_INFO_DISCOVER.E_SORT>(), nSel, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreateTradeGoodsFilter( int nID, int nX, int nY, WndBase rParent, int nSel = 0 )
 	{
-		return Create( nID, nX, nY, rParent, AllItems<E_TRADEGOODS_CLASS>(), nSel );
+		return Create( nID, nX, nY, rParent, AllItems<E_TRADEGOODS_CLASS>(), nSel, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreateSortForTradeGoods( int nID, int nX, int nY, WndBase rParent, int nSel )
 	{
-		return Create( nID, nX, nY, rParent, AllItems<GVWndAlbumTrade.E_SORT>(), nSel );
+		return Create( nID, nX, nY, rParent, AllItems<GVWndAlbumTrade.E_SORT>(), nSel, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreatePortsFilter( int nID, int nX, int nY, WndBase rParent )
 	{
-		return Create( nID, nX, nY, rParent, AllItems<GVWndAlbumPort.E_SORTING>(), 0 );
+		return Create( nID, nX, nY, rParent, AllItems<GVWndAlbumPort.E_SORTING>(), 0, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreateIdleItemFilter( int nID, int nX, int nY, WndBase rParent )
 	{
@@ -330,8 +334,7 @@ public class GVWndUtilCombo
 		{
 			arKind.Add( e );
 		}
-		// 42 high: the box's list starts 42 below the filter (GVWndPresentBox FILTER_Y 6, LIST_Y 48).
-		return Create( nID, nX, nY, rParent, Items( arKind ), 0, SelItemBase.CalcWidth(), 42 );
+		return Create( nID, nX, nY, rParent, Items( arKind ), 0, SelItemBase.CalcWidth(), H_OVER_LIST );
 	}
 	public static GVComboBtnText CreateQuestMiddleFilter( int nID, int nX, int nY, WndBase rParent )
 	{

@@ -71,6 +71,18 @@ public class G16_AlbumTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("Input Data"));
     }
 
+    // The ports page's sort, tapped where the screen shows it, opens its list (at the default 100
+    // high it lay over the first port, which took the tap).
+    [Fact]
+    public void Album_PortsSort_TappedWhereShown_OpensItsList()
+    {
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        string[] at = J5.PointOf(J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "293")), "[GVComboBtnText]");
+        Assert.Contains("[SelListText]", run.Continue("--frames", "40", "--tap", "5", at[0], at[1]));
+        run.Continue("--frames", "20", "--tap", "5", at[0], at[1]);
+    }
+
     // The Sets page, scrolled to and tapped: ALBUM_OFFICER_COLLECTION's set 1, Haven Crew, listed
     // with its three officers and its bonus; an officer met (Ana) opens her card, one not met
     // (Bram) opens nothing.
