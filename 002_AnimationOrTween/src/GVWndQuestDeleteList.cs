@@ -242,10 +242,8 @@ public class GVWndQuestDeleteList : WndBase
     //--------------------------------------------------------------------------
     /// メッセージ処理：リスト.
     protected bool FUNC_CHILD_LOG_LIST(int _type, object _param) {
-        // The param is unboxed as ulong before the type is checked, so every event from the list
-        // must carry a ulong or this cast throws.
-        ulong nIndex = (ulong)_param;
         if (_type == (int)E_COMMAND_TYPE.LIST_SELECT) {
+            ulong nIndex = (ulong)_param;
             CreateLogInfo((int)nIndex);
         }
         return false;
