@@ -532,6 +532,7 @@ public class GVChildPalace : ChildBase
 			if( MgrGVPlayer.ALBUM_LIST.GetDiscoverCount() == 0 ){
 				//天啓の数が０なら確認ダイアログだけ出してこのコマンドから抜け出る
 				string strDialog	= MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_NOT_FOUND_TARGET_DISCOVERY_YET);
+				MgrWnd.LockAdd();
 				GVWndYesNo.Create( new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES, strDialog, DefsCol.UI ), this.FUNC_NONE_CALLBACK );
 			}else{
 				m_bAfterReport = false;

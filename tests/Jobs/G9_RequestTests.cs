@@ -67,12 +67,27 @@ public class G9_RequestTests
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
         int errors = UnityEngine.Engine.ErrorCount;
-        // The header's status button opens the quest log on Details; its Chart tab, then Back.
-        string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "80", "602", "510");
+        // The header's status button opens the quest log on Details; a tap on the list beside its
+        // items, its Chart tab, then Back.
+        string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "40", "470", "253", "--tap", "80", "602", "510");
         Assert.Contains("[GVWndQuestMiddleList]", chart);
         Assert.Contains("[GVWndFooter]", chart);
         Assert.Contains("label \"First Days in Port\"", chart);	// quest 3's guide (DataQuestGuide)
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
         Assert.DoesNotContain("[GVWndQuest]", run.Continue("--frames", "60", "--tap", "1", "886", "510"));
+    }
+
+    // The palace tab's Report with no discovery made yet: its notice's OK gives the window back
+    // with no unmatched unlock logged.
+    [Fact]
+    public void G9_PalaceReport_NoDiscoveries_OkLeavesNoUnmatchedUnlock()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = UnityEngine.Engine.ErrorCount;
+        string notice = run.Continue("--frames", "360", "--tap", "30", "704", "504", "--tap", "150", "601", "510", "--tap", "270", "650", "421");
+        Assert.Contains("label \"You have no discover\"", notice);
+        run.Continue("--frames", "60", "--tap", "1", "480", "253", "--tap", "50", "885", "510");
+        Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 }
