@@ -19,11 +19,11 @@ public class G13_ScenarioTests
 
     // The quest list as an accept's reply leaves it (MgrGVQuest.RecvQuestAccept), then the move the
     // game makes for an active scenario (MgrGVQuest.MoveToScenario, as the port and menus call it).
-    string Accepted()
+    string Accepted(int proc = 2)
     {
         FromPort.Reload(run);
         S_RECV_QUEST_START_DATA accept = JsonMapper.ToObject<S_RECV_QUEST_START_DATA>(
-            "{\"QUEST_ID\":[3,300],\"QUEST_PROC\":[2,2],\"QUEST_RESULT\":[0,0],\"QUEST_PARAM\":[0,0],\"QUEST_CLEAR_ID\":[],\"QUEST_ACCEPT_DATE\":[\"2026-01-01 00:00:00\",\"2026-01-01 00:00:00\"]}");
+            "{\"QUEST_ID\":[3,300],\"QUEST_PROC\":[2," + proc + "],\"QUEST_RESULT\":[0,0],\"QUEST_PARAM\":[0,0],\"QUEST_CLEAR_ID\":[],\"QUEST_ACCEPT_DATE\":[\"2026-01-01 00:00:00\",\"2026-01-01 00:00:00\"]}");
         MgrGVPlayer.QUEST_LIST.Init(accept.GET_QUEST(), false);
         MgrGVQuest.MoveToScenario();
         return run.GoTo(E_SYS_SCENE.SCENARIO);
@@ -50,6 +50,28 @@ public class G13_ScenarioTests
         Assert.Equal(E_QUEST_STEP.FINISH, MgrGVPlayer.QUEST_LIST.QUEST_ARRAY.First(q => q.ID == 300).PROC);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.Equal(errors, Engine.ErrorCount);
+    }
+
+    // The epilogue of the quest reported (ACHIEVE): its two lines, and the last one sends
+    // QUEST_CLEAR, whose reply is the player's (the quest's silver, the quest off the list).
+    [Fact]
+    public void Scenario_ReportedQuestsEpilogue_PlaysItsLines_ThenClearsTheQuest()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            Assert.Contains("label \"The Missing Ship: Return\"", Accepted((int)E_QUEST_STEP.ACHIEVE));
+            run.Continue("--frames", "100", "--tap", "5", "480", "300", "--tap", "40", "480", "300");
+            Assert.Equal(300, (int)J5.Last(run, "QUEST_CLEAR")["ID"]);
+            Assert.Null(MgrGVPlayer.QUEST_LIST.Find(300));
+            Assert.Equal(10100, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal("ScenePort", Engine.ActiveSceneName);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");
+        }
     }
 
     // FUNC_BTN_SKIP: skipping marks the quest skipped, so QUEST_START says so.
