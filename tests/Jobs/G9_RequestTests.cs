@@ -58,6 +58,11 @@ public class G9_RequestTests
         Assert.Contains("label \"Talk to the master\"", tavern);
         Assert.Equal(1, MgrGVPlayer.STATUS.LEVEL);
         Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
+        // The master's talk of prices picks one of BAR_READY's quotations (Talk to the master
+        // rolls among these and other talk).
+        GVChildBar bar = J3.Window<GVChildBar>();
+        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHint"));
+        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHintSea"));
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 
