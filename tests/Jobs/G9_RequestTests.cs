@@ -56,6 +56,7 @@ public class G9_RequestTests
         // The Tavern tab: BAR_READY's player is applied to the header as it stands.
         string tavern = run.Continue("--frames", "160", "--tap", "5", "480", "300", "--tap", "60", "743", "510");
         Assert.Contains("label \"Talk to the master\"", tavern);
+        Assert.Contains("label \"Welcome to the tavern captain.", tavern);	// his greeting (DataBarTalk), shown a letter at a time
         Assert.Equal(1, MgrGVPlayer.STATUS.LEVEL);
         Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
         // The master's talk of prices picks one of BAR_READY's quotations (Talk to the master
