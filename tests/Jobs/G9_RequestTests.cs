@@ -56,8 +56,14 @@ public class G9_RequestTests
         // The Tavern tab: BAR_READY's player is applied to the header as it stands.
         string tavern = run.Continue("--frames", "160", "--tap", "5", "480", "300", "--tap", "60", "743", "510");
         Assert.Contains("label \"Talk to the master\"", tavern);
+        Assert.Contains("label \"Welcome to the tavern captain.", tavern);	// his greeting (DataBarTalk), shown a letter at a time
         Assert.Equal(1, MgrGVPlayer.STATUS.LEVEL);
         Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
+        // The master's talk of prices picks one of BAR_READY's quotations (Talk to the master
+        // rolls among these and other talk).
+        GVChildBar bar = J3.Window<GVChildBar>();
+        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHint"));
+        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHintSea"));
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 
@@ -67,12 +73,27 @@ public class G9_RequestTests
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
         int errors = UnityEngine.Engine.ErrorCount;
-        // The header's status button opens the quest log on Details; its Chart tab, then Back.
-        string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "80", "602", "510");
+        // The header's status button opens the quest log on Details; a tap on the list beside its
+        // items, its Chart tab, then Back.
+        string chart = run.Continue("--frames", "160", "--tap", "1", "856", "564", "--tap", "40", "470", "253", "--tap", "80", "602", "510");
         Assert.Contains("[GVWndQuestMiddleList]", chart);
         Assert.Contains("[GVWndFooter]", chart);
         Assert.Contains("label \"First Days in Port\"", chart);	// quest 3's guide (DataQuestGuide)
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
         Assert.DoesNotContain("[GVWndQuest]", run.Continue("--frames", "60", "--tap", "1", "886", "510"));
+    }
+
+    // The palace tab's Report with no discovery made yet: its notice's OK gives the window back
+    // with no unmatched unlock logged.
+    [Fact]
+    public void G9_PalaceReport_NoDiscoveries_OkLeavesNoUnmatchedUnlock()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = UnityEngine.Engine.ErrorCount;
+        string notice = run.Continue("--frames", "360", "--tap", "30", "704", "504", "--tap", "150", "601", "510", "--tap", "270", "650", "421");
+        Assert.Contains("label \"You have no discover\"", notice);
+        run.Continue("--frames", "60", "--tap", "1", "480", "253", "--tap", "50", "885", "510");
+        Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 }
