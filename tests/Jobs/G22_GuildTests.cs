@@ -50,6 +50,12 @@ public class G22_GuildTests
         Assert.Contains("label \"Gulls\"", founded);
         Assert.Contains("label \"Leader: Mira\"", founded);
         Assert.Contains("label \"Disband\"", founded);
+        // Its info's Change shows the new guild's ranks (GUILD_ORGANIZE's five, none yet); News,
+        // Write, a message and Decide post it (GUILD_BBS_ACTION) and the board lists it.
+        Assert.Contains("label \"Help given\"", run.Continue("--frames", "60", "--tap", "5", "130", "80"));
+        string posted = run.Continue("--frames", "200", "--tap", "5", "459", "510", "--tap", "80", "549", "444", "--tap", "140", "475", "310", "--type", "150", "Fair winds\\n", "--tap", "180", "627", "173");
+        Assert.Equal("Fair winds", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["TEXT"]);
+        Assert.Contains("label \"Fair winds\"", posted);
 
         // The Donate tab: lapis donation (it reads level 2's need), then the donations log
         // (GUILD_LAPIS_HISTORY, command 1) lists the player's.
@@ -73,6 +79,7 @@ public class G22_GuildTests
             "--tap", "185", "461", "383", "--tap", "285", "715", "457");	// the guild button, Find a guild, Details, its close
         Assert.Equal(0, MgrWnd.MODAL_STACK.Count);
         Assert.Contains("[GVWndGuildCommonInfo]", run.Continue("--frames", "80", "--tap", "5", "461", "383"));
+        Assert.Contains("label \"No. 5\"", run.Continue("--frames", "80", "--tap", "5", "348", "55"));	// Change: GUILD_GET_RANKING's ranks
         run.Continue("--frames", "40", "--tap", "5", "715", "457");
     }
 
