@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using LitJson;
 using UnityEngine;
@@ -85,6 +86,36 @@ public class G24_MillionaireTests
             Assert.Equal(0, (int)J3.Param(J3.SentSince(run, sent), "EVENT_DIG_PLUNDER")["INDEX"]);
             Assert.Contains("The raid failed.", J5.Text(J3.LastScreen(trap)));
             run.Continue("--frames", "60", "--tap", "5", "480", "241");
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+            FromPort.Reload(run);
+        }
+    }
+    // With four traps held, the orange comb's Set trap, two of them and Yes send EVENT_DIG_TRAP
+    // for that comb; the reply's traps are the comb's, shown when its traps are asked again.
+    [Fact]
+    public void Millionaire_SetTraps_SendsChosenCount_ReplyShowsThem()
+    {
+        J4.Resync(J4.EVENT);
+        FromPort.Reload(run);
+        try
+        {
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            FromPort.Reload(run);
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_DIG_SUBJECT_READY.json"))
+                .Replace("\"ITEM_ID\":[94,22],\"ITEM_NUM\":[3,20]", "\"ITEM_ID\":[94,22,57],\"ITEM_NUM\":[3,20,4]");
+            using (new J5.Reply("EVENT_DIG_SUBJECT_READY", ready)) run.Continue("--frames", "100", "--tap", "20", "777", "504");
+            int errors = Engine.ErrorCount;
+            run.Continue("--frames", "320", "--tap", "5", "404", "368", "--tap", "65", "479", "284", "--tap", "145", "366", "381",
+                "--tap", "205", "132", "505", "--tap", "245", "630", "189", "--tap", "305", "392", "253");	// orange, Set trap, the combo, 2, Decide, Yes
+            Assert.Equal(2, (int)J5.Last(run, "EVENT_DIG_TRAP")["TREASURE_ID"]);
+            Assert.Equal(2, (int)J5.Last(run, "EVENT_DIG_TRAP")["TRAP_NUM"]);
+            Assert.Equal(2, MgrGVPlayer.EVENT_DIG.GetTrapNum(2));
+            Assert.Contains("label \"How many traps? (2 set)\"", run.Continue("--frames", "140", "--tap", "5", "404", "368", "--tap", "65", "479", "284"));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
