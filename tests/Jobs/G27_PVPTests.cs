@@ -211,6 +211,11 @@ public class G27_PVPTests
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
             screen = run.Continue("--frames", "90", "--tap", "10", "743", "510");	// Ranking
             Assert.Contains("label \"Captain Hale\"", screen);
+            // Rules: the contest's explanation (its COMPETITION_TEXT) names the three fleets and
+            // its sea, and the rules follow.
+            string rules = J5.Text(run.Continue("--frames", "90", "--tap", "10", "459", "510"));
+            Assert.Contains("The Azure Fleet and the Crimson Fleet and the Golden Fleet fight for the waters of Home Waters.", rules);
+            Assert.Contains("The fleet with the most points when the contest ends wins.", rules);
             J5.NoErrorsSince(errors);
         }
         finally
