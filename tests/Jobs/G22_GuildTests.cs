@@ -194,4 +194,23 @@ public class G22_GuildTests
             J4.Resync();
         }
     }
+    // The strong officers' Details lists the day's killer officers (event 401, boss day 1), and
+    // its Close closes it.
+    [Fact]
+    public void GuildBoss_StrongOfficersDetails_ListsTheDaysOfficers()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string detail = J3.LastScreen(run.Continue("--frames", "120", "--tap", "5", "853", "266"));
+            Assert.Equal(2, detail.Split('\n').Count(l => l.StartsWith("[GVSelItemOfficer]")));
+            Assert.DoesNotContain("[GVChildGuildBossKillerCard]", run.Continue("--frames", "40", "--tap", "5", "925", "49"));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
