@@ -213,4 +213,28 @@ public class G22_GuildTests
             J4.Resync();
         }
     }
+    // At 08:30, inside the challenge hour, Challenge and Yes send GUILD_BOSS_BATTLE for the round;
+    // its reply's score is the report's and, the report closed, the player's on the boss page.
+    [Fact]
+    public void GuildBoss_ChallengeInItsHour_ReportAndPageShowTheScore()
+    {
+        try
+        {
+            J4.Resync(J4.GUILD_BOSS.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-01-01 08:30:00\"}");
+            FromPort.Reload(run);
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/GUILD_BOSS_READY.json")).Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
+            using (new J5.Reply("GUILD_BOSS_READY", ready)) run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
+            int errors = Engine.ErrorCount;
+            string report = run.Continue("--frames", "300", "--tap", "5", "762", "97", "--tap", "120", "337", "89");	// Challenge, Yes
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BATTLE")["BATTLE_ROUND"]);
+            Assert.Contains("[GVChildGuildBossBattleResultMain]", report);
+            Assert.Contains("label \"Your score: 400\"", run.Continue("--frames", "120", "--tap", "5", "914", "51"));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
