@@ -237,4 +237,25 @@ public class G22_GuildTests
             J4.Resync();
         }
     }
+    // With 40 boss shards, the Exchange tab's first reward (water x5 for 10) and Yes send
+    // GUILD_BOSS_BUY for it; the reply's shards and the player's state are applied.
+    [Fact]
+    public void GuildBoss_ExchangeShards_SendsTheReward_ReplyLeavesThirty()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            using (new J5.Reply("GUILD_BOSS_SHOP", "{\"BOSS_PIECE_NUM\":40}")) run.Continue("--frames", "120", "--tap", "5", "743", "510");
+            string shop = run.Continue("--frames", "330", "--tap", "5", "234", "308", "--tap", "110", "392", "253", "--tap", "230", "480", "241");	// Exchange, Yes, OK
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BUY")["ITEM_ID"]);
+            Assert.Contains("label \"Boss shards: 30\"", shop);
+            Assert.Equal(10000, (int)MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
