@@ -124,4 +124,32 @@ public class G24_MillionaireTests
             FromPort.Reload(run);
         }
     }
+    // A subject that may be changed: New subject and Yes send EVENT_DIG_SUBJECT_UPDATE, whose
+    // reply's subject is shown and whose player state is applied.
+    [Fact]
+    public void Millionaire_NewSubject_RepliedSubjectShown()
+    {
+        J4.Resync(J4.EVENT);
+        FromPort.Reload(run);
+        try
+        {
+            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+            FromPort.Reload(run);
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_DIG_SUBJECT_READY.json"))
+                .Replace("\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":0", "\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":1");
+            using (new J5.Reply("EVENT_DIG_SUBJECT_READY", ready)) run.Continue("--frames", "100", "--tap", "20", "777", "504");
+            int errors = Engine.ErrorCount;
+            string subject = run.Continue("--frames", "200", "--tap", "5", "486", "102", "--tap", "90", "392", "253");	// New subject, Yes
+            Assert.Equal("EVENT_DIG_SUBJECT_UPDATE", run.Server.Received.Last().ProtoName);
+            Assert.Contains("label \"1 each of Red Comb and Orange Comb\"", subject);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+            FromPort.Reload(run);
+        }
+    }
 }
