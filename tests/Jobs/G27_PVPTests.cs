@@ -155,6 +155,30 @@ public class G27_PVPTests
         }
     }
 
+    // The ladder's Fight, then New Rival and Yes (LADDER_PVP_REFRESH): the reply's rival is shown.
+    [Fact]
+    public void Ladder_NewRival_RepliedRivalShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            int errors = Engine.ErrorCount;
+            screen = run.Continue("--frames", "240", "--tap", "10", "613", "212", "--tap", "90", "735", "81", "--tap", "150", "392", "283", "--tap", "210", "480", "253");
+            Assert.Equal("LADDER_PVP_REFRESH", run.Sent().Last(p => p.StartsWith("LADDER")));
+            Assert.Contains("label \"Captain Rask\"", J3.LastScreen(screen));
+            Assert.Equal(1, MgrGVPlayer.LADDER_PVP.CHANGE_CNT);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
     // The ladder's history: the LADDER_PVP_HISTORY reply is shown by the ladder view the reply's
     // window looks up (GetView as GVWndLadderPVPView).
     [Fact]
