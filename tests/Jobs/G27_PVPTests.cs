@@ -131,6 +131,7 @@ public class G27_PVPTests
             run.Continue("--frames", "12", "--tap", "10", "432", "60");
             J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
+            Assert.Equal(3, MgrGVPlayer.LADDER_PVP.BTL_COUNT);
             Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
             J5.NoErrorsSince(errors);
 
