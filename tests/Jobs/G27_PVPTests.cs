@@ -107,6 +107,26 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
+    // Last week's reward unclaimed (PVP_READY's REWARD_FLAG): Rewards and Claim send
+    // PVP_REWARD_GET; the reply's rank shows its reward and the player's state is kept.
+    [Fact]
+    public void PVP_ClaimRankingReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+        string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+        using (new J5.Reply("PVP_READY", ready)) run.Continue("--frames", "100", "--tap", "10", "690", "62");
+        int errors = Engine.ErrorCount;
+
+        string screen = run.Continue("--frames", "200", "--tap", "10", "323", "66", "--tap", "90", "837", "417");	// Rewards, Claim
+        Assert.Equal("PVP_REWARD_GET", run.Sent().Last());
+        Assert.Contains("[GVChildPVPRewardDisp]", screen);
+        Assert.Contains("label \"Fresh Waterx5\"", screen);
+        Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+        J5.NoErrorsSince(errors);
+        J5.Open(run, E_SYS_SCENE.PORT);
+    }
+
     // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
     // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival; the battle
     // fought, the result's Close goes back to the ladder (LADDER_PVP_READY).
