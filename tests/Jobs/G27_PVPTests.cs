@@ -200,6 +200,34 @@ public class G27_PVPTests
         }
     }
 
+    // The ladder's reward unclaimed (LADDER_PVP_READY's REWARD_FLAG): Rewards and Claim send
+    // LADDER_PVP_REWARD_GET; the reply's rank shows its reward and the player's state is kept.
+    [Fact]
+    public void Ladder_ClaimRankingReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/LADDER_PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+            using (new J5.Reply("LADDER_PVP_READY", ready)) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "220", "--tap", "10", "743", "510", "--tap", "110", "839", "438");	// Rewards, Claim
+            Assert.Equal("LADDER_PVP_REWARD_GET", run.Sent().Last());
+            Assert.Contains("[GVChildLadderPVPRewardDisp]", screen);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
     // The ladder's history: the LADDER_PVP_HISTORY reply is shown by the ladder view the reply's
     // window looks up (GetView as GVWndLadderPVPView).
     [Fact]
