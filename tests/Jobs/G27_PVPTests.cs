@@ -284,6 +284,11 @@ public class G27_PVPTests
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
             screen = run.Continue("--frames", "90", "--tap", "10", "743", "510");	// Ranking
             Assert.Contains("label \"Captain Hale\"", screen);
+            // Its Rewards list the contest's reward tiers (COMPETITION_REWARD 1, the top's 1).
+            string rewards = J3.LastScreen(run.Continue("--frames", "120", "--tap", "10", "855", "404"));
+            Assert.Contains("label \"Ranks 11 to 50\"", rewards);
+            Assert.Contains("label \"Chestx1\"", rewards);
+            run.Continue("--frames", "60", "--tap", "10", "931", "513");
             // Rules: the contest's explanation (its COMPETITION_TEXT) names the three fleets and
             // its sea, and the rules follow.
             string rules = J5.Text(run.Continue("--frames", "90", "--tap", "10", "459", "510"));
