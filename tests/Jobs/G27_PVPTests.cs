@@ -303,6 +303,40 @@ public class G27_PVPTests
         }
     }
 
+    // The contest over and its rewards open, the player third of the Crimson Fleet with 300
+    // points: the Ranking tab's Rewards and Claim send COMPETITION_REWARD_GET; the reply's rank
+    // shows its reward and the player's state is kept.
+    [Fact]
+    public void Competition_ClaimReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, CONTEST.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-02-05 00:00:00\",\"COMPETITION_REWARD_OPEN_FLAG\":1}", "EVENT_LIST_", "TOOLCAMPAIGN_");
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/COMPETITION_READY.json")));
+            ready["SYSTEM_SERVER_TIME"] = "2026-02-05 00:00:00";
+            ready["COMPETITION_REWARD_OPEN_FLAG"] = 1;
+            ready["COMPETITION_PLAYER_FORCE"] = 2;
+            ready["COMPETITION_PLAYER_POINT"] = 300;
+            ready["COMPETITION_RANKING_SELF_RANKING"] = 3;
+            using (new J5.Reply("COMPETITION_READY", ready.ToJson())) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "400", "--tap", "10", "743", "510", "--tap", "150", "855", "404", "--tap", "290", "854", "448");	// Ranking, Rewards, Claim
+            Assert.Equal("COMPETITION_REWARD_GET", run.Sent().Last());
+            Assert.Contains("label \"Rank No. 3\"", screen);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
     // The contest synced, its banner tapped, the guide's Yes, the Crimson Fleet joined and the report's OK.
     string JoinContest()
     {
