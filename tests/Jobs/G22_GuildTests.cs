@@ -258,4 +258,25 @@ public class G22_GuildTests
             J4.Resync();
         }
     }
+    // The Ranking tab's present claims today's reward (GUILD_BOSS_REWARD, reward 1); the reply's
+    // received flag and the player's state are applied.
+    [Fact]
+    public void GuildBoss_ClaimTodaysReward_ReplyMarksItReceived()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string claimed = run.Continue("--frames", "260", "--tap", "5", "601", "510", "--tap", "150", "715", "414");	// Ranking, the present
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_REWARD")["REWARD_ID"]);
+            Assert.Contains("label \"You received Waterx5\"", claimed);
+            Assert.Equal(1, MgrGVPlayer.GUILD_BOSS.REWARD_FLAG);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
 }
