@@ -50,6 +50,12 @@ public class G22_GuildTests
         Assert.Contains("label \"Gulls\"", founded);
         Assert.Contains("label \"Leader: Mira\"", founded);
         Assert.Contains("label \"Disband\"", founded);
+        // Its info's Change shows the new guild's ranks (GUILD_ORGANIZE's five, none yet); News,
+        // Write, a message and Decide post it (GUILD_BBS_ACTION) and the board lists it.
+        Assert.Contains("label \"Help given\"", run.Continue("--frames", "60", "--tap", "5", "130", "80"));
+        string posted = run.Continue("--frames", "200", "--tap", "5", "459", "510", "--tap", "80", "549", "444", "--tap", "140", "475", "310", "--type", "150", "Fair winds\\n", "--tap", "180", "627", "173");
+        Assert.Equal("Fair winds", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["TEXT"]);
+        Assert.Contains("label \"Fair winds\"", posted);
 
         // The Donate tab: lapis donation (it reads level 2's need), then the donations log
         // (GUILD_LAPIS_HISTORY, command 1) lists the player's.
@@ -73,6 +79,7 @@ public class G22_GuildTests
             "--tap", "185", "461", "383", "--tap", "285", "715", "457");	// the guild button, Find a guild, Details, its close
         Assert.Equal(0, MgrWnd.MODAL_STACK.Count);
         Assert.Contains("[GVWndGuildCommonInfo]", run.Continue("--frames", "80", "--tap", "5", "461", "383"));
+        Assert.Contains("label \"No. 5\"", run.Continue("--frames", "80", "--tap", "5", "348", "55"));	// Change: GUILD_GET_RANKING's ranks
         run.Continue("--frames", "40", "--tap", "5", "715", "457");
     }
 
@@ -180,6 +187,91 @@ public class G22_GuildTests
             string bonus = run.Continue("--frames", "80", "--tap", "5", "715", "367");
             Assert.Contains("[GVWndGuildBossRewardDetail]", bonus);
             Assert.Contains("label \"x500\"", bonus);		// round 2: 500 silver
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+    // The strong officers' Details lists the day's killer officers (event 401, boss day 1), and
+    // its Close closes it.
+    [Fact]
+    public void GuildBoss_StrongOfficersDetails_ListsTheDaysOfficers()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string detail = J3.LastScreen(run.Continue("--frames", "120", "--tap", "5", "853", "266"));
+            Assert.Equal(2, detail.Split('\n').Count(l => l.StartsWith("[GVSelItemOfficer]")));
+            Assert.DoesNotContain("[GVChildGuildBossKillerCard]", run.Continue("--frames", "40", "--tap", "5", "925", "49"));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+    // At 08:30, inside the challenge hour, Challenge and Yes send GUILD_BOSS_BATTLE for the round;
+    // its reply's score is the report's and, the report closed, the player's on the boss page.
+    [Fact]
+    public void GuildBoss_ChallengeInItsHour_ReportAndPageShowTheScore()
+    {
+        try
+        {
+            J4.Resync(J4.GUILD_BOSS.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-01-01 08:30:00\"}");
+            FromPort.Reload(run);
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/GUILD_BOSS_READY.json")).Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
+            using (new J5.Reply("GUILD_BOSS_READY", ready)) run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
+            int errors = Engine.ErrorCount;
+            string report = run.Continue("--frames", "300", "--tap", "5", "762", "97", "--tap", "120", "337", "89");	// Challenge, Yes
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BATTLE")["BATTLE_ROUND"]);
+            Assert.Contains("[GVChildGuildBossBattleResultMain]", report);
+            Assert.Contains("label \"Your score: 400\"", run.Continue("--frames", "120", "--tap", "5", "914", "51"));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+    // With 40 boss shards, the Exchange tab's first reward (water x5 for 10) and Yes send
+    // GUILD_BOSS_BUY for it; the reply's shards and the player's state are applied.
+    [Fact]
+    public void GuildBoss_ExchangeShards_SendsTheReward_ReplyLeavesThirty()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            using (new J5.Reply("GUILD_BOSS_SHOP", "{\"BOSS_PIECE_NUM\":40}")) run.Continue("--frames", "120", "--tap", "5", "743", "510");
+            string shop = run.Continue("--frames", "330", "--tap", "5", "234", "308", "--tap", "110", "392", "253", "--tap", "230", "480", "241");	// Exchange, Yes, OK
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BUY")["ITEM_ID"]);
+            Assert.Contains("label \"Boss shards: 30\"", shop);
+            Assert.Equal(10000, (int)MgrGVPlayer.STATUS.SILVER);
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J4.Resync();
+        }
+    }
+    // The Ranking tab's present claims today's reward (GUILD_BOSS_REWARD, reward 1); the reply's
+    // received flag and the player's state are applied.
+    [Fact]
+    public void GuildBoss_ClaimTodaysReward_ReplyMarksItReceived()
+    {
+        try
+        {
+            OpenGuildBoss();
+            int errors = Engine.ErrorCount;
+            string claimed = run.Continue("--frames", "260", "--tap", "5", "601", "510", "--tap", "150", "715", "414");	// Ranking, the present
+            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_REWARD")["REWARD_ID"]);
+            Assert.Contains("label \"You received Waterx5\"", claimed);
+            Assert.Equal(1, MgrGVPlayer.GUILD_BOSS.REWARD_FLAG);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally

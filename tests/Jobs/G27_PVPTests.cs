@@ -107,6 +107,26 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
+    // Last week's reward unclaimed (PVP_READY's REWARD_FLAG): Rewards and Claim send
+    // PVP_REWARD_GET; the reply's rank shows its reward and the player's state is kept.
+    [Fact]
+    public void PVP_ClaimRankingReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+        string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+        using (new J5.Reply("PVP_READY", ready)) run.Continue("--frames", "100", "--tap", "10", "690", "62");
+        int errors = Engine.ErrorCount;
+
+        string screen = run.Continue("--frames", "200", "--tap", "10", "323", "66", "--tap", "90", "837", "417");	// Rewards, Claim
+        Assert.Equal("PVP_REWARD_GET", run.Sent().Last());
+        Assert.Contains("[GVChildPVPRewardDisp]", screen);
+        Assert.Contains("label \"Fresh Waterx5\"", screen);
+        Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+        J5.NoErrorsSince(errors);
+        J5.Open(run, E_SYS_SCENE.PORT);
+    }
+
     // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
     // record; Fight spends a point and OK sends LADDER_PVP_START with the shown rival; the battle
     // fought, the result's Close goes back to the ladder (LADDER_PVP_READY).
@@ -131,6 +151,7 @@ public class G27_PVPTests
             run.Continue("--frames", "12", "--tap", "10", "432", "60");
             J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
+            Assert.Equal(3, MgrGVPlayer.LADDER_PVP.BTL_COUNT);
             Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
             J5.NoErrorsSince(errors);
 
@@ -147,6 +168,58 @@ public class G27_PVPTests
             Assert.Equal(readies + 1, run.Sent().Count(p => p == "LADDER_PVP_READY"));
             Assert.Equal("SceneLadderPVP", Engine.ActiveSceneName);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The ladder's Fight, then New Rival and Yes (LADDER_PVP_REFRESH): the reply's rival is shown.
+    [Fact]
+    public void Ladder_NewRival_RepliedRivalShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            int errors = Engine.ErrorCount;
+            screen = run.Continue("--frames", "240", "--tap", "10", "613", "212", "--tap", "90", "735", "81", "--tap", "150", "392", "283", "--tap", "210", "480", "253");
+            Assert.Equal("LADDER_PVP_REFRESH", run.Sent().Last(p => p.StartsWith("LADDER")));
+            Assert.Contains("label \"Captain Rask\"", J3.LastScreen(screen));
+            Assert.Equal(1, MgrGVPlayer.LADDER_PVP.CHANGE_CNT);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The ladder's reward unclaimed (LADDER_PVP_READY's REWARD_FLAG): Rewards and Claim send
+    // LADDER_PVP_REWARD_GET; the reply's rank shows its reward and the player's state is kept.
+    [Fact]
+    public void Ladder_ClaimRankingReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+            string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/LADDER_PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+            using (new J5.Reply("LADDER_PVP_READY", ready)) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "220", "--tap", "10", "743", "510", "--tap", "110", "839", "438");	// Rewards, Claim
+            Assert.Equal("LADDER_PVP_REWARD_GET", run.Sent().Last());
+            Assert.Contains("[GVChildLadderPVPRewardDisp]", screen);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
+            J5.NoErrorsSince(errors);
         }
         finally
         {
@@ -211,6 +284,50 @@ public class G27_PVPTests
             Assert.Equal("  label \"Joined\"", rows.Skip(crimson).First(l => l.StartsWith("  label \"Joined\"") || l.StartsWith("  label \"No. 3\"")));
             screen = run.Continue("--frames", "90", "--tap", "10", "743", "510");	// Ranking
             Assert.Contains("label \"Captain Hale\"", screen);
+            // Its Rewards list the contest's reward tiers (COMPETITION_REWARD 1, the top's 1).
+            string rewards = J3.LastScreen(run.Continue("--frames", "120", "--tap", "10", "855", "404"));
+            Assert.Contains("label \"Ranks 11 to 50\"", rewards);
+            Assert.Contains("label \"Chestx1\"", rewards);
+            run.Continue("--frames", "60", "--tap", "10", "931", "513");
+            // Rules: the contest's explanation (its COMPETITION_TEXT) names the three fleets and
+            // its sea, and the rules follow.
+            string rules = J5.Text(run.Continue("--frames", "90", "--tap", "10", "459", "510"));
+            Assert.Contains("The Azure Fleet and the Crimson Fleet and the Golden Fleet fight for the waters of Home Waters.", rules);
+            Assert.Contains("The fleet with the most points when the contest ends wins.", rules);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The contest over and its rewards open, the player third of the Crimson Fleet with 300
+    // points: the Ranking tab's Rewards and Claim send COMPETITION_REWARD_GET; the reply's rank
+    // shows its reward and the player's state is kept.
+    [Fact]
+    public void Competition_ClaimReward_RepliedRankRewardShown()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, CONTEST.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-02-05 00:00:00\",\"COMPETITION_REWARD_OPEN_FLAG\":1}", "EVENT_LIST_", "TOOLCAMPAIGN_");
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/COMPETITION_READY.json")));
+            ready["SYSTEM_SERVER_TIME"] = "2026-02-05 00:00:00";
+            ready["COMPETITION_REWARD_OPEN_FLAG"] = 1;
+            ready["COMPETITION_PLAYER_FORCE"] = 2;
+            ready["COMPETITION_PLAYER_POINT"] = 300;
+            ready["COMPETITION_RANKING_SELF_RANKING"] = 3;
+            using (new J5.Reply("COMPETITION_READY", ready.ToJson())) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            int errors = Engine.ErrorCount;
+
+            screen = run.Continue("--frames", "400", "--tap", "10", "743", "510", "--tap", "150", "855", "404", "--tap", "290", "854", "448");	// Ranking, Rewards, Claim
+            Assert.Equal("COMPETITION_REWARD_GET", run.Sent().Last());
+            Assert.Contains("label \"Rank No. 3\"", screen);
+            Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
             J5.NoErrorsSince(errors);
         }
         finally
