@@ -207,7 +207,7 @@ public class StartTests
         Assert.Equal("BEGINNER_CHALLENGE", run.Sent().Last());
         Assert.Contains("label \"Part 1\"", part);
         Assert.Contains("label \"Choose a name\"", part);
-        Assert.Contains("label \"500 silver\"", part);
+        Assert.Contains("label \"x500\"", part);		// beside the silver icon
         string last = run.Continue("--frames", "60", "--tap", "5", "53", "256");
         Assert.Contains("label \"Part 3\"", last);
         Assert.Contains("label \"Awaken an officer\"", last);
