@@ -225,6 +225,30 @@ public class G7_FleetTests
         }
     }
 
+    // The Fittings tab lists plan 101; a tap on it asks to lock it, Yes sends
+    // SHIP_PARTS_CHANGE_LOCK_FLAG for the plan; the reply's lists keep the plan, now locked.
+    [Fact]
+    public void G7_Fleet_LockPlanInFittings_SendsItsUid_ReplyKeepsItLocked()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            FromPort.Reload(run);
+            run.Continue("--frames", "100", "--tap", "5", "777", "504");
+            run.Continue("--frames", "160", "--tap", "5", "466", "443", "--tap", "80", "95", "369", "--tap", "140", "392", "253");
+            JsonData sent = LastParam("SHIP_PARTS_CHANGE_LOCK_FLAG");
+            Assert.Equal(new[] { 2, 3001, 1 }, new[] { (int)sent["TYPE"], (int)sent["UID"], (int)sent["LOCK_FLAG"] });
+            Assert.True(MgrGVPlayer.SHIP_BLUEPRINT_LIST.Find(3001UL).IsLock());
+            string screen = run.Continue("--frames", "60", "--tap", "5", "480", "265");		// OK
+            Assert.Contains("label \"1/30\"", screen);		// plans held
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");		// the plan unlocked again for the other tests
+        }
+    }
+
     // The sale tab (SHIP_SELL_READY) chooses the flagship first; Sell then only tells that the
     // flagship cannot be sold and sends nothing.
     [Fact]
