@@ -318,7 +318,7 @@ public class GVWndDockyardRemodel : WndBase
         string ksCommandText = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_SHIP_DECISION);
         int nCommandPos = X_BTN;
 
-        InfoWnd infownd = new InfoWnd(ID_BTN_SELECT_SHIP, nCommandPos, Y_BTN, this);
+        InfoWnd infownd = new InfoWnd(ID_BTN_SELECT_SHIP, nCommandPos, Y_BTN, 0, 0, this);
         infownd.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, ksCommandText, GVWPComBtnFlex.E_SIZE.SP);
         GVWndComBtn.CreateFunc(infownd);
 
@@ -326,7 +326,7 @@ public class GVWndDockyardRemodel : WndBase
         string sReturn = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_COMMAND_RETURN);
         int nBackPos = X_BTN - GVWPComBtnFlex.WidthBtn(E_SYS_BTN.GENERIC_DECO);
 
-        InfoWnd infowndBack = new InfoWnd(ID_BTN_BACK_TO_LIST, nBackPos, Y_BTN, this);
+        InfoWnd infowndBack = new InfoWnd(ID_BTN_BACK_TO_LIST, nBackPos, Y_BTN, 0, 0, this);
         infowndBack.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, sReturn, GVWPComBtnFlex.E_SIZE.SP);
         GVWndComBtn.CreateFunc(infowndBack);
 
@@ -395,7 +395,7 @@ public class GVWndDockyardRemodel : WndBase
 		// 全解除ボタン
 		string sReleaseAll = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_ALL_OFF);
 
-		InfoWnd kInfoReleaseAll = new InfoWnd(ID_BTN_REMOVE_ALL, X_ALL_REMOVE_BTN, Y_ALL_REMOVE_BTN, this);
+		InfoWnd kInfoReleaseAll = new InfoWnd(ID_BTN_REMOVE_ALL, X_ALL_REMOVE_BTN, Y_ALL_REMOVE_BTN, 0, 0, this);
 		kInfoReleaseAll.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, sReleaseAll);
 		GVWndComBtn.CreateFunc(kInfoReleaseAll);
 
@@ -404,21 +404,21 @@ public class GVWndDockyardRemodel : WndBase
 		if (m_eEquipMode == E_EQUIP_MODE.EMBLEM)
 			sChangeKind = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_PARTS_CHANGE);
 
-		InfoWnd kInfoToggle = new InfoWnd(ID_BTN_CHANGE_KIND, X_CHANGE_KIND_BTN, Y_CHANGE_KIND_BTN, this);
+		InfoWnd kInfoToggle = new InfoWnd(ID_BTN_CHANGE_KIND, X_CHANGE_KIND_BTN, Y_CHANGE_KIND_BTN, 0, 0, this);
 		kInfoToggle.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, sChangeKind);
 		GVWndComBtn.CreateFunc(kInfoToggle);
     
 		// リセットボタン
 		string sReset = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_RESET);
 
-		InfoWnd kInfoReset = new InfoWnd(ID_BTN_RESET, X_RESET_BTN, Y_RESET_BTN, this);
+		InfoWnd kInfoReset = new InfoWnd(ID_BTN_RESET, X_RESET_BTN, Y_RESET_BTN, 0, 0, this);
 		kInfoReset.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, sReset);
 		GVWndComBtn.CreateFunc(kInfoReset);
 
         // カラー変更ボタン
         string sColorChange = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_EMBLEM_COLOR_CHANGE);
 
-        InfoWnd kInfoColor = new InfoWnd(ID_BTN_COLOR, X_COLOR_BTN, Y_COLOR_BTN, this);
+        InfoWnd kInfoColor = new InfoWnd(ID_BTN_COLOR, X_COLOR_BTN, Y_COLOR_BTN, 0, 0, this);
         kInfoColor.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, sColorChange);
         GVWndComBtn vColorBtn = GVWndComBtn.CreateFunc(kInfoColor);
         vColorBtn.SetEnable(HasSymbol());	// 条件を満たしてないと非活性
@@ -430,7 +430,7 @@ public class GVWndDockyardRemodel : WndBase
 
 		// 構成決定ボタン
 		string sDecision = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DICISION);
-		InfoWnd kInfoDecision = new InfoWnd(ID_BTN_CONFIRM, X_BTN, Y_BTN, this);
+		InfoWnd kInfoDecision = new InfoWnd(ID_BTN_CONFIRM, X_BTN, Y_BTN, 0, 0, this);
 		kInfoDecision.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, sDecision, GVWPComBtnFlex.E_SIZE.SP);
         GVWndComBtn vBtn = GVWndComBtn.CreateFunc(kInfoDecision);
         // A zero cost means nothing differs from the saved configuration, so the confirm button
@@ -444,7 +444,7 @@ public class GVWndDockyardRemodel : WndBase
 		string sReturn = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REMODEL_RETURN);
         int nPosBack = X_BTN - GVWPComBtnFlex.WidthBtn(E_SYS_BTN.GENERIC_DECO);
 
-        InfoWnd kInfoBack = new InfoWnd(ID_BTN_BACK, nPosBack, Y_BTN, this);
+        InfoWnd kInfoBack = new InfoWnd(ID_BTN_BACK, nPosBack, Y_BTN, 0, 0, this);
         kInfoBack.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, sReturn, GVWPComBtnFlex.E_SIZE.SP);
         GVWndComBtn.CreateFunc(kInfoBack);
 

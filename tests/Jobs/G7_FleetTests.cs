@@ -184,6 +184,23 @@ public class G7_FleetTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The enhance tab's refit: the fleet's ships listed, Decide (at the window's foot, Back beside
+    // it) opens the refit of the ship chosen, with its part slots; Back returns to the list.
+    [Fact]
+    public void Fleet_Refit_DecideOpensTheShipsSlots_BackReturnsToTheList()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.Continue("--frames", "100", "--tap", "5", "777", "504");
+        run.Continue("--frames", "150", "--tap", "5", "601", "510", "--tap", "85", "488", "433");		// Enhance, Refit
+        string slots = run.Continue("--frames", "90", "--tap", "5", "863", "33");		// Decide
+        Assert.Contains("[GVChildRemodelShipSlots]", slots);
+        string list = run.Continue("--frames", "90", "--tap", "5", "675", "33");		// Back
+        Assert.DoesNotContain("[GVChildRemodelShipSlots]", list);
+        Assert.Contains("label \"Choose a ship to refit.\"", list);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The skill reset, with the shipwright in port (carpenter at Port Haven, a port of level 15), the
     // flagship a Brigantine (size 2) and 10 gems: past his talk, the Skills tab; Odds asks
     // GET_SHIP_SKILL_PROB for the ship's kind and lists its skills; Decide, his talk, Yes sends
