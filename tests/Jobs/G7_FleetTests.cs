@@ -184,6 +184,37 @@ public class G7_FleetTests
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
+    // The ships tab's rename (30 gems): the flagship's rename button, a name, Decide sends
+    // SHIP_RENAME with its UID and the name; the reply renames it and takes 20 gems.
+    [Fact]
+    public void G7_Fleet_RenameShip_SendsUidAndName_ReplyRenamesIt()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
+            ready["PLAYER_JEWEL_FREE"] = 30;
+            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
+            {
+                FromPort.Reload(run);
+                run.Continue("--frames", "100", "--tap", "5", "777", "504");
+            }
+            string done = run.Continue("--frames", "160", "--tap", "5", "377", "410", "--tap", "60", "498", "283", "--type", "70", "Kite\\n", "--tap", "90", "419", "221");
+            JsonData sent = LastParam("SHIP_RENAME");
+            Assert.Equal(1001, (int)sent["SHIP_UID"]);
+            Assert.Equal("Kite", (string)sent["SHIP_RENAME"]);
+            Assert.Equal("Kite", MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001)).NAME);
+            Assert.Equal(10, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_CHANGE_NAME_COMPLETE), J5.Text(done));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");		// the start's ships and gems again for the other tests
+        }
+    }
+
     // The enhance tab's refit: the fleet's ships listed, Decide (at the window's foot, Back beside
     // it) opens the refit of the ship chosen, with its part slots; Back returns to the list.
     [Fact]
