@@ -215,6 +215,40 @@ public class G7_FleetTests
         }
     }
 
+    // The enhance tab's undo, the flagship strengthened once (attack +2) and 30 gems: Decide, the
+    // undo's Decide, Yes sends RESET_ENHANCE_SHIP with its UID; the reply gives it back unstrengthened
+    // and takes the 30 gems.
+    [Fact]
+    public void G7_Fleet_UndoStrengthening_SendsItsUid_ReplyResetsTheShip()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
+            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
+            JsonData set = JsonMapper.ToObject("{\"PLAYER_JEWEL_FREE\":30,\"SHIP_ENHANCE_NUM\":[1,0],\"SHIP_ENHANCE_ATTACK\":[2,0]}");
+            foreach (string key in set.Keys) ready[key] = set[key];
+            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
+            {
+                FromPort.Reload(run);
+                run.Continue("--frames", "100", "--tap", "5", "777", "504");
+            }
+            run.Continue("--frames", "160", "--tap", "5", "601", "510", "--tap", "85", "488", "293");		// Enhance, Undo
+            string done = run.Continue("--frames", "300", "--tap", "5", "863", "33", "--tap", "120", "863", "33", "--tap", "200", "392", "241");
+            Assert.Equal(1001, (int)LastParam("RESET_ENHANCE_SHIP")["SHIP_UID"]);
+            S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+            Assert.Equal(0, ship.ENHANCE_NUM);
+            Assert.Equal(10, ship.EB_ATTACK);
+            Assert.Equal(0, MgrGVPlayer.STATUS.JEWEL_TOTAL);
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_CLEAR_REINFORCEMENT_RESULT), J5.Text(done));
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");
+        }
+    }
+
     // The enhance tab's refit: the fleet's ships listed, Decide (at the window's foot, Back beside
     // it) opens the refit of the ship chosen, with its part slots; Back returns to the list.
     [Fact]
