@@ -214,6 +214,22 @@ public class StartTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
+    // The port's chat button asks CHAT_RELOAD for the world log and lists it; the reply's TYPE is
+    // the tab the window then keeps, so Refresh on the Guild tab asks the guild log again.
+    [Fact]
+    public void G4_Port_ChatListsTheWorldLog_RefreshKeepsTheTab()
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string chat = run.Continue("--frames", "60", "--tap", "5", "42", "104");
+        Assert.Contains("label \"Fair winds to all\"", chat);
+        int sent = run.Server.Received.Count;
+        run.Continue("--frames", "100", "--tap", "5", "273", "495", "--tap", "50", "771", "498");	// Guild, Refresh
+        Assert.Equal(new[] { "{\"TYPE\":2", "{\"TYPE\":2" }, run.Server.Received.Skip(sent).Where(r => r.ProtoName == "CHAT_RELOAD").Select(r => r.Param.Substring(0, 9)));
+        run.Continue("--frames", "40", "--tap", "5", "900", "500");
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+    }
+
     // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
     // sends the asset check again (after fetching new keys); any other error is only logged.
     [Fact]
