@@ -230,6 +230,24 @@ public class StartTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
+    // The port's comment button sends the typed comment (TWEET); the reply's captains' comments
+    // join the footer's rotation (MgrGVTweet.SetComment puts each over a hint slot), as do
+    // TWEET_RELOAD's when the comment settings are decided.
+    [Fact]
+    public void G4_Port_CommentSent_RepliedCommentsJoinTheFooter()
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        run.Continue("--frames", "100", "--tap", "5", "42", "49", "--tap", "50", "480", "200", "--type", "60", "Wool for sale\\n", "--tap", "80", "717", "152");
+        Assert.Equal("Wool for sale", (string)run.Param("TWEET")["MSG"]);
+        Assert.Contains(Enumerable.Range(0, MgrGVTweet.TOTAL_COMMENT).Select(i => MgrGVTweet.Inst.GetTweetMsg(i)), m => m != null && m.m_strMessage == "Wool sells well in Gull Cove@Wren");
+        // Settings, Decide: TWEET_RELOAD builds the rotation again from its reply's comments.
+        run.Continue("--frames", "100", "--tap", "5", "42", "49", "--tap", "50", "215", "152", "--tap", "80", "552", "189");
+        Assert.Equal("TWEET_RELOAD", run.Sent().Last());
+        Assert.Contains(Enumerable.Range(0, MgrGVTweet.TOTAL_COMMENT).Select(i => MgrGVTweet.Inst.GetTweetMsg(i)), m => m != null && m.m_strMessage == "Wool sells well in Gull Cove@Wren");
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+    }
+
     // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
     // sends the asset check again (after fetching new keys); any other error is only logged.
     [Fact]
