@@ -59,8 +59,7 @@ public class G21_BriefingTests
     {
         J4.Resync(J4.EVENT);
         FromPort.Reload(run);
-        string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
-        string third = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/EVENT_ACTION.json"))
+        string third = J5.ShippedReply("EVENT_ACTION")
             .Replace("\"BONUS_COUNTER\":1,", "\"BONUS_COUNTER\":3,");
         try
         {

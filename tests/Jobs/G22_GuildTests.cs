@@ -100,8 +100,7 @@ public class G22_GuildTests
     public void Guild_FoundRefused_NameTaken_ShowsWhyAndStaysOutside()
     {
         OpenGuildFound();
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        string refused = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/GUILD_ORGANIZE.json"))
+        string refused = J5.ShippedReply("GUILD_ORGANIZE")
             .Replace("\"RESULT\":1,", "\"RESULT\":" + (int)E_GUILD_RESULT.FAILED_DUPLICATED_NAME + ",")
             .Replace("\"GUILD_STD_ID\":401,", "\"GUILD_STD_ID\":0,").Replace("\"GUILD_STD_PRIVATE_FLAG\":2,", "\"GUILD_STD_PRIVATE_FLAG\":0,");
         using (new J5.Reply("GUILD_ORGANIZE", refused))
@@ -222,8 +221,7 @@ public class G22_GuildTests
         {
             J4.Resync(J4.GUILD_BOSS.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-01-01 08:30:00\"}");
             FromPort.Reload(run);
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/GUILD_BOSS_READY.json")).Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
+            string ready = J5.ShippedReply("GUILD_BOSS_READY").Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
             using (new J5.Reply("GUILD_BOSS_READY", ready)) run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
             int errors = Engine.ErrorCount;
             string report = run.Continue("--frames", "300", "--tap", "5", "762", "97", "--tap", "120", "337", "89");	// Challenge, Yes

@@ -137,8 +137,7 @@ public class G23_BoxTests
     [Fact]
     public void Presents_ReceiveAll_BoxLeftEmpty_ToldTheyWereReceived()
     {
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData reply = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/PRESENT_RECEIVE.json")));
+        JsonData reply = JsonMapper.ToObject(J5.ShippedReply("PRESENT_RECEIVE"));
         reply["RECV_ID"] = JsonMapper.ToObject("[401,402]");
         foreach (string key in reply.Keys.Where(k => k.StartsWith("PRESENT_") && reply[k].IsArray).ToList()) reply[key] = JsonMapper.ToObject("[]");
         reply["PLAYER_NOTICE_PRESENT_NUM"] = 0;

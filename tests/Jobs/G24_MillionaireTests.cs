@@ -19,6 +19,15 @@ public class G24_MillionaireTests
         this.run = run;
     }
 
+    /// <summary>Into the event (the banner, Set sail) and its subject, EVENT_DIG_SUBJECT_READY's text with one part replaced.</summary>
+    void OpenSubject(string shipped, string replaced)
+    {
+        run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
+        FromPort.Reload(run);
+        using (new J5.Reply("EVENT_DIG_SUBJECT_READY", J5.ShippedReply("EVENT_DIG_SUBJECT_READY").Replace(shipped, replaced)))
+            run.Continue("--frames", "100", "--tap", "20", "777", "504");
+    }
+
     [Fact]
     public void Millionaire_EnterEvent_SubjectShown_ReportSent_ReplyGivesPointsAndNextSubject()
     {
@@ -103,12 +112,7 @@ public class G24_MillionaireTests
         FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
-            FromPort.Reload(run);
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_DIG_SUBJECT_READY.json"))
-                .Replace("\"ITEM_ID\":[94,22],\"ITEM_NUM\":[3,20]", "\"ITEM_ID\":[94,22,57],\"ITEM_NUM\":[3,20,4]");
-            using (new J5.Reply("EVENT_DIG_SUBJECT_READY", ready)) run.Continue("--frames", "100", "--tap", "20", "777", "504");
+            OpenSubject("\"ITEM_ID\":[94,22],\"ITEM_NUM\":[3,20]", "\"ITEM_ID\":[94,22,57],\"ITEM_NUM\":[3,20,4]");
             int errors = Engine.ErrorCount;
             run.Continue("--frames", "320", "--tap", "5", "404", "368", "--tap", "65", "479", "284", "--tap", "145", "366", "381",
                 "--tap", "205", "132", "505", "--tap", "245", "630", "189", "--tap", "305", "392", "253");	// orange, Set trap, the combo, 2, Decide, Yes
@@ -133,12 +137,7 @@ public class G24_MillionaireTests
         FromPort.Reload(run);
         try
         {
-            run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
-            FromPort.Reload(run);
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            string ready = File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_DIG_SUBJECT_READY.json"))
-                .Replace("\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":0", "\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":1");
-            using (new J5.Reply("EVENT_DIG_SUBJECT_READY", ready)) run.Continue("--frames", "100", "--tap", "20", "777", "504");
+            OpenSubject("\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":0", "\"EVENT_DIG_STD_SUBJECT_UD_FLAG\":1");
             int errors = Engine.ErrorCount;
             string subject = run.Continue("--frames", "200", "--tap", "5", "486", "102", "--tap", "90", "392", "253");	// New subject, Yes
             Assert.Equal("EVENT_DIG_SUBJECT_UPDATE", run.Server.Received.Last().ProtoName);

@@ -113,8 +113,7 @@ public class G27_PVPTests
     public void PVP_ClaimRankingReward_RepliedRankRewardShown()
     {
         J5.Open(run, E_SYS_SCENE.PORT);
-        string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
-        string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+        string ready = J5.ShippedReply("PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
         using (new J5.Reply("PVP_READY", ready)) run.Continue("--frames", "100", "--tap", "10", "690", "62");
         int errors = Engine.ErrorCount;
 
@@ -210,8 +209,7 @@ public class G27_PVPTests
         {
             J5.Sync(run, LADDER);
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
-            string ready = System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/LADDER_PVP_READY.json")).Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+            string ready = J5.ShippedReply("LADDER_PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
             using (new J5.Reply("LADDER_PVP_READY", ready)) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
             int errors = Engine.ErrorCount;
 
@@ -314,8 +312,7 @@ public class G27_PVPTests
         {
             J5.Sync(run, CONTEST.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-02-05 00:00:00\",\"COMPETITION_REWARD_OPEN_FLAG\":1}", "EVENT_LIST_", "TOOLCAMPAIGN_");
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            string root = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot));
-            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(root, "stubs/GameServer/data/reply/COMPETITION_READY.json")));
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(J5.ShippedReply("COMPETITION_READY"));
             ready["SYSTEM_SERVER_TIME"] = "2026-02-05 00:00:00";
             ready["COMPETITION_REWARD_OPEN_FLAG"] = 1;
             ready["COMPETITION_PLAYER_FORCE"] = 2;

@@ -19,8 +19,7 @@ public class G28_HomebaseTests
     // HOMEBASE_READY with the player's level-1 base (501) in Port Haven, in the given state.
     static string BaseInPortHaven(E_HOMEBASE_STATUS state)
     {
-        LitJson.JsonData ready = LitJson.JsonMapper.ToObject(System.IO.File.ReadAllText(System.IO.Path.Combine(
-            System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(Engine.ResourcesRoot)), "stubs/GameServer/data/reply/HOMEBASE_READY.json")));
+        LitJson.JsonData ready = LitJson.JsonMapper.ToObject(J5.ShippedReply("HOMEBASE_READY"));
         ready["HOMEBASE_UID"] = 501;
         ready["HOMEBASE_POINT_BASE_ID"] = 1;
         ready["HOMEBASE_LV"] = 1;

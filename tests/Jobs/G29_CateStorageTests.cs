@@ -101,8 +101,7 @@ public class G29_CateStorageTests
             int errors = Engine.ErrorCount;
             int begins = run.Sent().Count(p => p == "EVENT_CATE_COOKING_BEGIN");
             string[] cook = J5.PointOf(screen, "sprite BTN_EVENT_COOK");
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/EVENT_CATE_COOKING_READY.json")));
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(J5.ShippedReply("EVENT_CATE_COOKING_READY"));
             ready["COOKING_ROOM_POINT_ID"] = 1;
             ready["CATE_INFO_COOKING_RECIPE_ID"] = 501;
             ready["CATE_INFO_COOKING_BEGIN_TIME"] = "2025-12-31 23:00:00";

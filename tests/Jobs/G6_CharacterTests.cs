@@ -130,8 +130,7 @@ public class G6_CharacterTests
     [Fact]
     public void Officers_List_ForwardPages_TapOpensDetail()
     {
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData bring = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/CHARA_BRING_READY.json")));
+        JsonData bring = JsonMapper.ToObject(J5.ShippedReply("CHARA_BRING_READY"));
         foreach (string key in bring.Keys.Where(k => k.StartsWith("CARD_")).ToList())
             for (int i = bring[key].Count; i < 30; i++) bring[key].Add(key == "CARD_UID" ? 2001 + i : (int)bring[key][4]);
         try

@@ -24,6 +24,20 @@ public class G7_FleetTests
         return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
     }
 
+    /// <summary>The port's dock button with REPAIR_READY's given fields set (a JSON object), then the taps given.</summary>
+    void OpenDockyard(string fields, params string[] taps)
+    {
+        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("REPAIR_READY"));
+        JsonData set = JsonMapper.ToObject(fields);
+        foreach (string key in set.Keys) ready[key] = set[key];
+        using (new J5.Reply("REPAIR_READY", ready.ToJson()))
+        {
+            FromPort.Reload(run);
+            run.Continue("--frames", "100", "--tap", "5", "777", "504");
+            if (taps.Length > 0) run.Continue(taps);
+        }
+    }
+
     // Repair, Yes: REPAIR names the chosen ship; the reply sets silver and the ship's condition.
     [Fact]
     public void G7_Fleet_RepairChosenShip_SendsItsUid_ReplySetsSilverAndCondition()
@@ -101,9 +115,8 @@ public class G7_FleetTests
             Assert.Contains("[GVChildDockyardBuildResult]", built);
             Assert.Contains("label \"Carave\"", built);
 
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
-            JsonData ships = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/BUILD.json")));
+            JsonData ready = JsonMapper.ToObject(J5.ShippedReply("REPAIR_READY"));
+            JsonData ships = JsonMapper.ToObject(J5.ShippedReply("BUILD"));
             foreach (string key in ships.Keys) if (key.StartsWith("SHIP_")) ready[key] = ships[key];
             string back;
             using (new J5.Reply("REPAIR_READY", ready.ToJson()))		// the server holds the new ship
@@ -192,14 +205,7 @@ public class G7_FleetTests
         int errors = Engine.ErrorCount;
         try
         {
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
-            ready["PLAYER_JEWEL_FREE"] = 30;
-            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
-            {
-                FromPort.Reload(run);
-                run.Continue("--frames", "100", "--tap", "5", "777", "504");
-            }
+            OpenDockyard("{\"PLAYER_JEWEL_FREE\":30}");
             string done = run.Continue("--frames", "160", "--tap", "5", "377", "410", "--tap", "60", "498", "283", "--type", "70", "Kite\\n", "--tap", "90", "419", "221");
             JsonData sent = LastParam("SHIP_RENAME");
             Assert.Equal(1001, (int)sent["SHIP_UID"]);
@@ -224,15 +230,7 @@ public class G7_FleetTests
         int errors = Engine.ErrorCount;
         try
         {
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
-            JsonData set = JsonMapper.ToObject("{\"PLAYER_JEWEL_FREE\":30,\"SHIP_ENHANCE_NUM\":[1,0],\"SHIP_ENHANCE_ATTACK\":[2,0]}");
-            foreach (string key in set.Keys) ready[key] = set[key];
-            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
-            {
-                FromPort.Reload(run);
-                run.Continue("--frames", "100", "--tap", "5", "777", "504");
-            }
+            OpenDockyard("{\"PLAYER_JEWEL_FREE\":30,\"SHIP_ENHANCE_NUM\":[1,0],\"SHIP_ENHANCE_ATTACK\":[2,0]}");
             run.Continue("--frames", "160", "--tap", "5", "601", "510", "--tap", "85", "488", "293");		// Enhance, Undo
             string done = run.Continue("--frames", "300", "--tap", "5", "863", "33", "--tap", "120", "863", "33", "--tap", "200", "392", "241");
             Assert.Equal(1001, (int)LastParam("RESET_ENHANCE_SHIP")["SHIP_UID"]);
@@ -278,16 +276,8 @@ public class G7_FleetTests
         try
         {
             J5.Sync(run, "{" + state + ",\"POINT_BASE_CITY_LV\":15,\"SHIP_KIND_ID\":[2]}");
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/REPAIR_READY.json")));
-            JsonData set = JsonMapper.ToObject("{" + state + ",\"SHIP_KIND_ID\":[2,1]}");
-            foreach (string key in set.Keys) ready[key] = set[key];
-            using (new J5.Reply("REPAIR_READY", ready.ToJson()))
-            {
-                FromPort.Reload(run);
-                run.Continue("--frames", "100", "--tap", "5", "777", "504");
-                run.Continue("--frames", "240", "--tap", "5", "479", "79", "--tap", "40", "479", "79", "--tap", "80", "479", "79", "--tap", "130", "333", "443");
-            }
+            OpenDockyard("{" + state + ",\"SHIP_KIND_ID\":[2,1]}",
+                "--frames", "240", "--tap", "5", "479", "79", "--tap", "40", "479", "79", "--tap", "80", "479", "79", "--tap", "130", "333", "443");
             string odds = run.Continue("--frames", "120", "--tap", "10", "675", "33");
             Assert.Equal(2, (int)LastParam("GET_SHIP_SKILL_PROB")["SHIP_KIND_ID"]);
             Assert.Contains("label \"Clean Hull\"", odds);
@@ -355,8 +345,7 @@ public class G7_FleetTests
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "777", "504");
         int builds = run.Sent().Count(p => p == "BUILD");
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData ready = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/BUILD_READY.json")));
+        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("BUILD_READY"));
         ready["PLAYER_LEVEL"] = 1;
         string screen;
         using (new J5.Reply("BUILD_READY", ready.ToJson()))

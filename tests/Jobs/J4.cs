@@ -1,8 +1,5 @@
-using System.IO;
 using System.Linq;
-using LitJson;
 using UnityEngine;
-using Xunit;
 
 /// <summary>Shared steps of the j4 job tests.</summary>
 public static class J4
@@ -44,20 +41,7 @@ public static class J4
     /// </summary>
     public static void Resync(string fields = null)
     {
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData sync = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/SYNC_PLAYER_ALL.json")));
-        if (fields != null)
-        {
-            JsonData set = JsonMapper.ToObject(fields);
-            foreach (string key in set.Keys) sync[key] = set[key];
-        }
-        using (new J5.Reply("SYNC_PLAYER_ALL", sync.ToJson()))
-        {
-            bool done = false;
-            MgrGVPlayer.Inst.SyncAll(() => done = true);
-            for (int i = 0; i < 300 && !done; i++) Engine.RunFrame(1f / 60f);
-            Assert.True(done);
-        }
+        J5.Sync(null, fields ?? "{}");
         GVWndPlayerStatus.NotifyUpdate();
     }
 

@@ -85,8 +85,7 @@ public static class J5
     /// </summary>
     public static void Sync(StartRun run, string fields, params string[] emptied)
     {
-        string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-        JsonData sync = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "stubs/GameServer/data/reply/SYNC_PLAYER_ALL.json")));
+        JsonData sync = JsonMapper.ToObject(ShippedReply("SYNC_PLAYER_ALL"));
         JsonData set = JsonMapper.ToObject(fields);
         foreach (string key in new List<string>(sync.Keys))
             if (sync[key] != null && sync[key].IsArray && emptied.Any(p => key.StartsWith(p))) sync[key] = JsonMapper.ToObject("[]");
@@ -100,6 +99,18 @@ public static class J5
         }
     }
 
+    /// <summary>The stand-in's reply file of a message (stubs/GameServer/data/reply/PROTO.json).</summary>
+    static string ReplyPath(string proto)
+    {
+        return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot)), "stubs/GameServer/data/reply/" + proto + ".json");
+    }
+
+    /// <summary>The reply text the stand-in ships for a message, to be changed into another state.</summary>
+    public static string ShippedReply(string proto)
+    {
+        return File.ReadAllText(ReplyPath(proto));
+    }
+
     /// <summary>
     /// Has the game-server stand-in answer one message from other reply text while a test runs
     /// (a failing PROTO_RESULT, another state), then puts its reply file back.
@@ -111,8 +122,7 @@ public static class J5
 
         public Reply(string proto, string json)
         {
-            string root = Path.GetDirectoryName(Path.GetDirectoryName(Engine.ResourcesRoot));
-            m_path = Path.Combine(root, "stubs/GameServer/data/reply/" + proto + ".json");
+            m_path = ReplyPath(proto);
             m_saved = File.Exists(m_path) ? File.ReadAllText(m_path) : null;
             File.WriteAllText(m_path, json);
         }
