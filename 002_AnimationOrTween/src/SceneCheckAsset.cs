@@ -113,6 +113,8 @@ public class SceneCheckAsset : SceneBase
     {
         MgrGVBundle.CB_INIT pBundleInit = new MgrGVBundle.CB_INIT( GoToNextScene );
         MgrGVBundle.InitBundle( pBundleInit );
+        // After a restart (ResetInit, DeletePatch) InitBundle starts no download; begin it here.
+        if( !MgrGVBundle.IsINIT ) MgrGVBundle.BeginDownload();
     }
     //-----------------------------------
     private void GoToNextScene()

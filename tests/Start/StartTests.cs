@@ -151,6 +151,30 @@ public class StartTests
         Assert.True(run.Connected);
     }
 
+    // The title's delete-downloaded-data button, then Yes: the asset check restarts
+    // (ErrorHandle.RestartCheckAsset), the master data loads again and the signed-in player logs in
+    // to the port. No leaves the title as it was. The title is reached logged out, as the game's own
+    // ways to it leave the player (ErrorHandle.CB_FORCE_TITLE).
+    [Fact]
+    public void G2_Title_DeleteDownloadedData_RestartsAssetCheckToThePort()
+    {
+        MgrGVConnection.Inst.LogOut();
+        string title = run.GoTo(E_SYS_SCENE.TITLE);
+        int errors = Engine.ErrorCount;
+        string[] delete = J5.PointOf(title, "sprite BTN_PATCHDEL_Sphone");
+        string no = J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", delete[0], delete[1], "--tap", "30", "568", "241"));
+        Func<string, string> windows = screen => screen.Substring(screen.IndexOf("[GVWndTitleView]"), screen.IndexOf("== end of screen") - screen.IndexOf("[GVWndTitleView]"));
+        Assert.Equal(windows(title), windows(no));
+
+        int sent = run.Sent().Count;
+        run.Continue("--frames", "40", "--tap", "5", delete[0], delete[1], "--tap", "30", "392", "241");
+        J5.RunUntilScene("ScenePort");
+        Assert.Equal(new[] { "CHECK_STATUS", "CHECK_ASSETS", "CAYENNE_IOS_LOGIN_CHECK", "LOGIN", "SYNC_PLAYER_ALL" }, run.Sent().Skip(sent));
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+        Assert.Equal("Port Haven", MgrGVFix.FindDataPoint(1).NAME);
+        J5.NoErrorsSince(errors);
+    }
+
     [Fact]
     public void G3_NameInput_SendsTypedName_ReplyBecomesPlayersName()
     {
