@@ -1594,9 +1594,10 @@ public class GVChildChart : ChildBase
 	}
 
 	/// <summary>
-	/// Adds a path from the route end to a clicked sea position. Clicks on finished routes, on land
-	/// or in unknown seas are rejected. With bChangeMap the last step is replaced by the entry node
-	/// of the next sea, and nLastSeaMapID receives the sea of the last node appended.
+	/// Adds a path from the route end to a clicked sea position. Clicks on finished routes, on land,
+	/// in unknown seas or where no step leads from the route end are rejected. With bChangeMap the
+	/// last step is replaced by the entry node of the next sea, and nLastSeaMapID receives the sea
+	/// of the last node appended.
 	/// </summary>
 	protected bool AddRoute(Vector2 vMap, Vector2 vWorld, bool bChangeMap, ref int nLastSeaMapID, int nTargetIdentify = 0)
 	{
@@ -1635,7 +1636,7 @@ public class GVChildChart : ChildBase
 		List<S_INFO_POS> list = new List<S_INFO_POS>();
 		// count is always 0 here, so a rejection below empties the whole candidate list.
 		int count = list.Count;
-		if (!this.CalcRoute(ref list, from, vMap, bChangeMap, true))
+		if (!this.CalcRoute(ref list, from, vMap, bChangeMap, true) || list.Count == 0)
 		{
 			UnityEngine.Debug.Log("no route available");
 			return false;

@@ -214,8 +214,8 @@ public class GVWndAlbumView : GVWndViewBase
 	}
 
 	/// <summary>
-	/// Trade also reads the cached officer reply for the sea-map stack, so it depends on officer
-	/// data having been received earlier.
+	/// Trade also takes the sea-map stack from the cached officer reply, when officer data has been
+	/// received earlier.
 	/// </summary>
 	protected void OpenTrade()
 	{
@@ -227,7 +227,10 @@ public class GVWndAlbumView : GVWndViewBase
 			return;
 		}
 		MgrGVPlayer.ALBUM_LIST.InitTradeGoods(albumTrade.TRADE_ID);
-		MgrGVPlayer.CHART.SetSeaMapStack(albumOfficer.SEAMAP_STACK_STACK);
+		if (albumOfficer != null)
+		{
+			MgrGVPlayer.CHART.SetSeaMapStack(albumOfficer.SEAMAP_STACK_STACK);
+		}
 		MgrGVPlayer.ALBUM_LIST.InitBonus(albumTrade.GET_ALBUM_BONUS());
 		MgrWnd.CreateWindow<GVWndAlbumTrade>(new InfoWnd(this.ID_WND_ALBUM_TRADE, 51, 114, GVWndAlbumTrade.CalcWidth(), GVWndAlbumTrade.CalcHeight(), this)
 		{

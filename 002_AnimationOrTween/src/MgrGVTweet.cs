@@ -335,8 +335,8 @@ public class MgrGVTweet : MonoBehaviour
 	}
 	public S_MESSAGE GetCurTweet()
 	{
-		// Also returns null when the list is empty.
-		if(m_nArrayIndex > m_arMessage.Count - 1) return null;
+		// Also returns null when the list is empty, and before the first line (-1, after a reset).
+		if(m_nArrayIndex < 0 || m_nArrayIndex > m_arMessage.Count - 1) return null;
 
 		return m_arMessage[m_nArrayIndex];
 	}

@@ -10,7 +10,7 @@ public class S_INFO_CHART
     private byte[] m_nSeaMap = new byte[89];
 
     //海域マップ：海図スタック.
-    private short[] m_nSeaMapStack;
+    private short[] m_nSeaMapStack = new short[0];
 
     //海域マップ：最終航路.
     private List<S_INFO_POS> m_arLastRoute;
@@ -199,7 +199,7 @@ public class S_INFO_CHART
     public bool IsOpenChart(int nChartID)
     {
         // The stack holds signed shorts, so each is cast to ushort before comparing; a stored -1
-        // would match chart ID 65535. Throws if the stack was never set.
+        // would match chart ID 65535. Until a reply sets the stack, no chart is open.
         foreach (short nID in m_nSeaMapStack)
         {
             if (nChartID == (ushort)nID)

@@ -71,6 +71,23 @@ public class G16_AlbumTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("Input Data"));
     }
 
+    // The goods page opened before the officers' page ever was lists the goods, and a good's
+    // details open with the port that makes it.
+    [Fact]
+    public void Album_GoodsBeforeOfficers_ListsGoods_DetailsOpen()
+    {
+        int errors = Engine.ErrorCount;
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        MgrGVRecv.SetData(E_PROTO.ALBUM_OFFICER, null);		// no officers' reply held yet
+        string goods = J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "223"));
+        Assert.Contains("label \"Wool\"", goods);
+        string detail = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", "138", "392"));
+        Assert.Contains("[GVWndAlbumTradeDetail]", detail);
+        Assert.Contains("label \"Gull Cove\"", detail);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // The ports page's sort, tapped where the screen shows it, opens its list (at the default 100
     // high it lay over the first port, which took the tap).
     [Fact]

@@ -16,6 +16,18 @@ public class G8_PierTests
         this.run = run;
     }
 
+    // A spot at sea on the departure chart sets a course of two steps; the same spot tapped again
+    // adds nothing (no step leads from the course's end to itself).
+    [Fact]
+    public void G8_Pier_SameSpotTwice_AddsNothing()
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string chart = run.Continue("--frames", "240", "--tap", "5", "923", "504", "--tap", "180", "530", "200", "--tap", "210", "530", "200");
+        Assert.Contains("label \"2/10\"", J3.LastScreen(chart));
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // Auto seats the strongest officer of each power (Ana Sol AP 10, Bram Holt BP 20, Tomas Reed
     // CP 15) on the flagship; Save sends that fleet and the reply becomes the player's fleet.
     [Fact]

@@ -272,6 +272,18 @@ public class StartTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
+    // The footer's ticker tapped right after a comment was sent (the rotation starts again before
+    // its first line) opens nothing and throws nothing.
+    [Fact]
+    public void G4_Port_TickerTappedAfterComment_OpensNothing()
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        run.Continue("--frames", "160", "--tap", "5", "42", "49", "--tap", "50", "480", "200", "--type", "60", "Wool for sale\\n", "--tap", "80", "717", "152", "--tap", "150", "480", "16");
+        Assert.Equal("TWEET", run.Sent().Last());
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
+
     // SceneBase.CALLBACK_ERROR: ERR_AFTER_TOS switches to the new-client config, drops the key and
     // sends the asset check again (after fetching new keys); any other error is only logged.
     [Fact]
