@@ -272,15 +272,16 @@ public class StartTests
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
     }
 
-    // The footer's ticker tapped right after a comment was sent (the rotation starts again before
-    // its first line) opens nothing and throws nothing.
+    // The footer's ticker tapped right after the comment settings were decided (TWEET_RELOAD: the
+    // rotation starts again before its first line, as after a comment sent) opens nothing and
+    // throws nothing.
     [Fact]
-    public void G4_Port_TickerTappedAfterComment_OpensNothing()
+    public void G4_Port_TickerTappedAfterReload_OpensNothing()
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        run.Continue("--frames", "160", "--tap", "5", "42", "49", "--tap", "50", "480", "200", "--type", "60", "Wool for sale\\n", "--tap", "80", "717", "152", "--tap", "150", "480", "16");
-        Assert.Equal("TWEET", run.Sent().Last());
+        run.Continue("--frames", "160", "--tap", "5", "42", "49", "--tap", "50", "215", "152", "--tap", "80", "552", "189", "--tap", "150", "480", "16");
+        Assert.Equal("TWEET_RELOAD", run.Sent().Last());
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
