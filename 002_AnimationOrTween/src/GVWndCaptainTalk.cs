@@ -203,6 +203,7 @@ public class GVWndCaptainTalk : WndBase
 
 		// 吹き出しテキスト
 		string Comment = GetComment(OfficerData, CardData);
+		MgrGVApp.AddBackLog(OfficerData.NAME_FULL, Comment);
 		InfoWndLbl WndParamMes = new InfoWndLbl(ID_WND_TALK, Comment, DefsCol.UI, MES_X, MES_Y, MSG_FONT_SIZE, WndBase);
 		GVWPTextArea TextArea = new GVWPTextArea(22, -20);
 		WndParamMes.PARAM = TextArea;
@@ -262,6 +263,7 @@ public class GVWndCaptainTalk : WndBase
 
 		// 吹き出しテキスト
 		string Comment = GetComment(IdleData);
+		MgrGVApp.AddBackLog(IdleData.NAME, Comment);
 		InfoWndLbl WndParamMes = new InfoWndLbl(ID_WND_TALK, Comment, DefsCol.UI, MES_X, MES_Y, MSG_FONT_SIZE, WndBase);
 		GVWPTextArea TextArea = new GVWPTextArea(22, -20);
 		WndParamMes.PARAM = TextArea;

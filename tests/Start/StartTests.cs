@@ -189,6 +189,18 @@ public class StartTests
         Assert.Contains("[GVWndBackLog]", run.Screen(700));
     }
 
+    // The log the start opens lists the captain's talk the port showed: one row, its labels the
+    // talk's name and line.
+    [Fact]
+    public void G4_Port_BacklogListsTheCaptainsTalk()
+    {
+        string log = run.Screen(700);
+        Assert.Equal(2, log.Split(new[] { "[GVSelItemBackLog]" }, StringSplitOptions.None).Length);
+        string[] row = log.Substring(log.IndexOf("[GVSelItemBackLog]")).Split('\n').Where(l => l.StartsWith("  label ")).ToArray();
+        Assert.True(row.Length >= 2);
+        foreach (string label in row) Assert.Contains(label, run.Screen(600));
+    }
+
     // The port's name plate asks ALBUM_PORT and shows the port with the five nations' intimacy;
     // the daily-quest banner asks DAILY_QUEST_READY and lists the daily quests; Back returns.
     [Fact]
