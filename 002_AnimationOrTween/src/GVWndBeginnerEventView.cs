@@ -257,6 +257,8 @@ public class GVWndBeginnerEventView : WndBase
 		int height = GVWndFirstCharge.CalcHeight();
 		MgrWnd.CreateWindow<GVWndFirstCharge>(new InfoWnd(this.ID_WND_FIRST_CHARGE, 277, 0, width, height, this)
 		{
+			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL,
+			Z = MgrGVApp.GetView().FRONT_LAYER,
 			ANIME_TYPE = this.GetShowAnime()
 		});
 	}

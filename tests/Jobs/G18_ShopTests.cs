@@ -119,4 +119,19 @@ public class G18_ShopTests
         Assert.Equal(errors, Engine.ErrorCount);
         J4.Resync();
     }
+
+    // The port's first-purchase banner opens the beginner events on the first-purchase page, which
+    // lies over the captain's talk: its Close (485,49, on the talk's frame) closes it, as Back does.
+    [Fact]
+    public void FirstPurchasePage_Close_ClosesIt()
+    {
+        string port = FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string[] banner = J5.PointOf(port, "sprite ST_EVENT_06");
+        Assert.Contains("[GVWndFirstCharge]", run.Continue("--frames", "60", "--tap", "5", banner[0], banner[1]));
+        string after = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", "485", "49"));
+        Assert.DoesNotContain("[GVWndFirstCharge]", after);
+        Assert.DoesNotContain("[GVWndBeginnerEventView]", after);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
 }
