@@ -7,7 +7,7 @@
 //
 //   Host.exe [--game DLL] [--scene NAME] [--frames N] [--dt SECONDS] [--screen WxH] [--server]
 //            [--tap FRAME X Y]... [--drag FRAME X1 Y1 X2 Y2]... [--type FRAME TEXT]... [--print FRAME]...
-//            [--quit FRAME] [--script FILE]
+//            [--switch FRAME SCENE]... [--quit FRAME] [--script FILE]
 //
 //   --game     the game's assembly (default 002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
 //   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
@@ -23,9 +23,11 @@
 //                  (on the phone platforms the engine stands for), else as that frame's Input.inputString;
 //                  \n is the return key (it closes the keyboard with Done), \b backspace, \\ a backslash
 //   --print F      print the screen after frame F (the screen is always printed when the run stops)
+//   --switch F SCENE  before frame F switch the running game to the scene named SCENE, as its own code
+//                  switches scenes: MgrScene.SetNext with the scene's E_SYS_SCENE (its index in MgrGVApp.STR_SCENE)
 //   --quit F       stop after frame F
 //   --script FILE  one action a line, "FRAME tap X Y", "FRAME drag X1 Y1 X2 Y2", "FRAME type TEXT" (the rest of the line, spaces kept),
-//                  "FRAME print" or "FRAME quit"; '#' starts a comment
+//                  "FRAME switch SCENE", "FRAME print" or "FRAME quit"; '#' starts a comment
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -92,6 +94,7 @@ namespace Host
 						case "--drag": actions.Add(ParseAction(new[] { args[i + 1], "drag", args[i + 2], args[i + 3], args[i + 4], args[i + 5] })); i += 5; break;
 						case "--type": actions.Add(TypeAction(args[i + 1], args[i + 2])); i += 2; break;
 						case "--print": actions.Add(ParseAction(new[] { args[++i], "print" })); break;
+						case "--switch": actions.Add(ParseAction(new[] { args[i + 1], "switch", args[i + 2] })); i += 2; break;
 						case "--quit": actions.Add(ParseAction(new[] { args[++i], "quit" })); break;
 						case "--script":
 							foreach (string line in File.ReadAllLines(args[++i]))
@@ -116,7 +119,7 @@ namespace Host
 				output.WriteLine("Host: " + e.Message);
 				output.WriteLine("usage: Host.exe [--game DLL] [--scene NAME|-] [--frames N] [--dt SECONDS] [--screen WxH] [--server]");
 				output.WriteLine("                [--tap FRAME X Y]... [--drag FRAME X1 Y1 X2 Y2]... [--type FRAME TEXT]... [--print FRAME]...");
-				output.WriteLine("                [--quit FRAME] [--script FILE]");
+				output.WriteLine("                [--switch FRAME SCENE]... [--quit FRAME] [--script FILE]");
 				return 2;
 			}
 
@@ -155,6 +158,11 @@ namespace Host
 				if (words.Length != 6) throw new FormatException("a drag takes FRAME drag X1 Y1 X2 Y2");
 				a.pos = Point(words, 2);
 				a.to = Point(words, 4);
+			}
+			else if (a.kind == "switch")
+			{
+				if (words.Length != 3) throw new FormatException("a switch takes FRAME switch SCENE");
+				a.text = words[2];
 			}
 			else if ((a.kind != "print" && a.kind != "quit") || words.Length != 2)
 			{
@@ -235,6 +243,12 @@ namespace Host
 					output.WriteLine("-- frame " + frame + ": type \"" + a.text.Replace("\n", "\\n").Replace("\b", "\\b") + "\"");
 					Engine.TypeText(a.text);
 				}
+				foreach (Action a in actions)
+				{
+					if (a.frame != frame || a.kind != "switch") continue;
+					output.WriteLine("-- frame " + frame + ": switch to " + a.text);
+					SwitchScene(a.text);
+				}
 
 				Engine.RunFrame(dt);
 
@@ -259,6 +273,14 @@ namespace Host
 			var seen = new Dictionary<string, int>();
 			foreach (string e in Engine.Errors) seen[e] = seen.ContainsKey(e) ? seen[e] + 1 : 1;
 			foreach (var e in seen) output.WriteLine("   error x" + e.Value + ": " + e.Key);
+		}
+
+		/// <summary>The game's own scene switch: MgrScene.SetNext(E_SYS_SCENE), the scene's number its name's index in MgrGVApp.STR_SCENE.</summary>
+		static void SwitchScene(string name)
+		{
+			Assembly game = Array.Find(AppDomain.CurrentDomain.GetAssemblies(), asm => asm.GetType("MgrScene") != null);
+			int scene = Array.IndexOf((string[])game.GetType("MgrGVApp").GetField("STR_SCENE").GetValue(null), name);
+			game.GetType("MgrScene").GetMethod("SetNext", new[] { typeof(int) }).Invoke(null, new object[] { scene });
 		}
 
 		/// <summary>The finger on the screen: a touch, and the mouse Unity simulates from it.</summary>

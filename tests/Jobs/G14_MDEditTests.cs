@@ -5,7 +5,8 @@ using Xunit;
 // G14 master-data editor (debug): its status panel sends the typed values (silver as the change
 // from what the player holds) in EDIT_PLAYER_DATA and applies the reply; its second debug screen
 // (immediate-mode GUI) sends DEBUG_EDIT with the mode chosen and the fields marked to send, and
-// its back returns to the data view.
+// its back returns to the data view. Each test starts it as the README's debug start does: the
+// start's signed-in, synced player at the port, then the host's switch to SceneMDEdit.
 [Collection("Game")]
 public class G14_MDEditTests
 {
@@ -20,7 +21,7 @@ public class G14_MDEditTests
     {
         FromPort.Reload(run);
         SceneMDEdit.DEBUG_INDEX = 1;	// the data view, as the second screen's Back sets it
-        return run.GoTo(E_SYS_SCENE.MD_EDIT);
+        return run.Continue("--frames", "60", "--switch", "1", "SceneMDEdit");
     }
 
     [Fact]
@@ -88,5 +89,44 @@ public class G14_MDEditTests
         {
             J5.Sync(run, "{}");
         }
+    }
+
+    // The nation/city tab shows the synced player's nation and the fleet's city; with the player's
+    // friendship typed to the total of 100 its update sends EDIT_NATION as the tab built it.
+    [Fact]
+    public void MdEdit_NationTab_ShowsThePlayersNationAndCity_UpdateSendsEditNation()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        string tab = run.Continue("--frames", "30", "--tap", "5", "800", "515");
+        Assert.Contains("[GVMDChildEditNation]", tab);
+        Assert.Contains("label \"Port Haven\"", tab);
+        Assert.Contains("label \"Northland\"", tab);
+        string after = run.Continue("--frames", "80", "--tap", "5", "217", "133", "--type", "15", "\\b100\\n", "--tap", "40", "880", "135");
+        LitJson.JsonData sent = J5.Last(run, "EDIT_NATION");
+        Assert.Equal(1, (int)sent["PL_KINGDOM_ID"]);
+        Assert.Equal(1, (int)sent["POINT_ID"]);
+        Assert.Equal(new[] { 100, 0, 0, 0, 0 }, Enumerable.Range(0, 5).Select(i => (int)sent["PL_KINGDOM_INTIMACY"][i]));
+        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));		// the reply's confirmation
+        J5.NoErrorsSince(errors);
+        run.Continue("--frames", "30", "--tap", "5", "480", "265");
+    }
+
+    // BATTLE fights the debug battle against the NPC fleet its dummy report names (1 to 127): the
+    // result shows, then the battle leads back to the port.
+    [Fact]
+    public void MdEdit_Battle_FightsTheNamedFleet_ResultThenPort()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        run.Continue("--frames", "30", "--tap", "5", "70", "570");
+        J5.RunUntilScene("SceneBattle");
+        for (int i = 0; i < 3000 && Object.FindObjectOfType<GVWndBtlRunAway>() == null; i++) Engine.RunFrame(1f / 60f);
+        run.Continue("--frames", "30", "--tap", "5", "340", "249");	// Fight
+        for (int i = 0; i < 9000 && Object.FindObjectOfType<GVProductBtlResult>() == null; i++) Engine.RunFrame(1f / 60f);
+        Assert.NotNull(Object.FindObjectOfType<GVProductBtlResult>());
+        J5.RunUntilScene("ScenePort");
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("NPCDeck"));
     }
 }
