@@ -1853,8 +1853,8 @@ public class BtlSkillFunc
 		// 一時的な処置
 		if(rFixSkill.TIMING == (int)E_SKILL_TIMING.BTLPHASE_FORECAST_TACTICS){
 
-			// This lookup uses the skill ID, not DETAIL_ID as the other effect lookups do.
-			S_FIX_SKILL_EFFECT rEffect = MgrGVFix.FindDataSkillEffect(rFixSkill.ID);
+			// This lookup uses DETAIL_ID, as the other effect lookups do.
+			S_FIX_SKILL_EFFECT rEffect = MgrGVFix.FindDataSkillEffect(rFixSkill.DETAIL_ID);
 			if (rEffect == null) return null; // ここは来ないはず	
 
 			switch(rShip.SIDE){
