@@ -296,6 +296,7 @@ namespace CameraSeaFunc
 				timeOn = LIST_TOP.TIME;
 			}else{
 				MgrGVSky.Inst.PopRenderSettings();
+				timeOn = 9999;
 			}
 
 			UpdateNextReseve();
