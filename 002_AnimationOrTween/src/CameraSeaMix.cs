@@ -608,7 +608,7 @@ public class CameraSeaMix : CameraSeaSpline
 		UnityEngine.Vector3 sLocalPos = CameraSeaController.CalcPos( local_pos, m_shipTargetEnemy.LOCAL_VELOCITY, _pass_time );
 
 		// ターゲットの位置へ、カメラの移動を行う。カメラの位置の
-		sLocalPos.y =  m_shipTargetEnemy.GetLocalBodyLength().y / 4.0f;
+		sLocalPos.y +=  m_shipTargetEnemy.GetLocalBodyLength().y / 4.0f;
 
 		return sLocalPos;
 	}
