@@ -237,7 +237,7 @@ public class ChildFlickable : ChildBase
         if (anchor_obj != null)
         {
             anchor_obj.relativeOffset.x = 0;
-            anchor_obj.relativeOffset.y = offsetRatio * range_y;
+            anchor_obj.relativeOffset.y = -offsetRatio * range_y;
         }
     }
 
