@@ -77,10 +77,12 @@ public class ChildGridBase : ChildBase
             }
         }
 
-        else if (flick != null && hScr != null && vScr != null && flick.IsMoving())
+        else if (flick != null && flick.IsMoving())
         {
-            hScr.SetSliderValue(flick.GetOffsetRatioX());
-            vScr.SetSliderValue(flick.GetOffsetRatioY());
+            if (hScr != null)
+                hScr.SetSliderValue(flick.GetOffsetRatioX());
+            if (vScr != null)
+                vScr.SetSliderValue(flick.GetOffsetRatioY());
         }
 
     }
