@@ -364,15 +364,18 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.BLUEPRINT:
 		{
 			S_FIX_BLUE_PRINT bp = MgrGVFix.FindDataBluePrint(_nID);
-			if( bp == null )
+			if( bp == null ) {
 				UnityEngine.Debug.Log("unknown_BluePrint:" + _nID);
+				break;
+			}
 
-			// Unlike the officer and item branches, this branch and the chart, ship-part and
-			// discovery branches keep going after a failed lookup. They read through the result
-			// even after logging that it was missing.
+			// Like the officer and item branches, this branch and the chart, ship-part and
+			// discovery branches stop after a failed lookup and leave the name empty.
 			S_FIX_SHIP_BASE ship = MgrGVFix.FindDataShipBase(bp.SHIP_ID);
-			if( ship == null )
+			if( ship == null ) {
 				UnityEngine.Debug.Log("unknown_ShipBase :" + _nID);
+				break;
+			}
 			
 			string n = ship.NAME + bp.RANK_NAME;
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
@@ -384,12 +387,16 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.CHART:
 		{
 			S_FIX_CHART chart = MgrGVFix.FindDataChart(_nID);
-			if( chart == null )
+			if( chart == null ) {
 				UnityEngine.Debug.Log("unknown_Chart:" + _nID);
+				break;
+			}
 			
 			S_FIX_SEA sea = MgrGVFix.FindDataSea(chart.SEAMAP_ID);
-			if( sea == null )
+			if( sea == null ) {
 				UnityEngine.Debug.Log("unknown_Sea:" + _nID);
+				break;
+			}
 			
 			string s = sea.NAME + "-" + chart.IDENTIFY;
 			ret = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_CHART,(object)s);
@@ -402,8 +409,10 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.PARTS:
 		{
 			S_FIX_SHIP_PARTS parts = MgrGVFix.FindDataShipParts(_nID);
-			if( parts == null )
+			if( parts == null ) {
 				UnityEngine.Debug.Log("unknown_ShipParts:" + _nID);
+				break;
+			}
 			string strMulti = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI);
 			ret = parts.NAME;
 			ret += strMulti;
@@ -418,8 +427,10 @@ public static class DefsReward {
 		case (int)E_REWARD_TYPE.DISCOVERY:
 		{
 			S_FIX_DISCOVERY discovery = MgrGVFix.FindDataDiscovery(_nID);
-			if( discovery == null )
+			if( discovery == null ) {
 				UnityEngine.Debug.Log("unknown_Discovery:" + _nID);
+				break;
+			}
 			ret = discovery.NAME;
 			break;
 		}
