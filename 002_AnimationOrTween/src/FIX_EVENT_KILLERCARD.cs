@@ -81,7 +81,7 @@ public class S_FIX_ARRAY_EVENT_KILLERCARD : S_FIX_ARRAY_BASE
 	}
 	
 	/// <summary>
-	/// Returns the first row whose EVENT_ID is at least the requested ID, not only an exact match,
+	/// Returns the first row whose EVENT_ID equals the requested ID,
 	/// and 0 returns null. The result depends on dictionary enumeration order when several rows
 	/// qualify.
 	/// </summary>
@@ -92,7 +92,7 @@ public class S_FIX_ARRAY_EVENT_KILLERCARD : S_FIX_ARRAY_BASE
 		foreach( KeyValuePair<int,S_FIX_BASE> pair in m_htData )
 		{
 			S_FIX_EVENT_KILLERCARD model = ( pair.Value as S_FIX_EVENT_KILLERCARD );
-			if( _nEventID <= model.EVENT_ID )
+			if( _nEventID == model.EVENT_ID )
 			{
 				return model;
 			}
