@@ -80,7 +80,7 @@ public class GV5WebProtocolWWW : GV5WebProtocol {
 		}
 		// TO JSON
 		string strJSON = DataToJSON(_proto, jsonPack);
-		Debug.Log("param=" + strJSON);
+		Debug.Log("param=" + m_eProto.ToString());
 		// ENCRYPT : Basically, All protocol encryption communication
 		strJSON = GV5WebProtocolWWW.EncrypteOrEncode(_proto, strJSON);
 
