@@ -223,7 +223,7 @@ public class GVChargeDrivePoint : GVChargeBase
         // TOP以外では何もしない
         if (m_eState != E_STATE.TOP) { return; }
 
-        GVChildBtlPoint child_point = (MgrWnd.Find(ID_CHILD_EV_POINT) as GVChildBtlPoint);
+        GVChildDrivePoint child_point = (MgrWnd.Find(ID_CHILD_EV_POINT) as GVChildDrivePoint);
         if (child_point != null && child_point.UPDATE)
         {
             child_point.UPDATE = false;
