@@ -31,6 +31,8 @@ public class GVChildAllCharaList : ChildBase
 
 	// 兵士図鑑一枚絵リストID.
 	private int ID_CHILD_GRID = MgrWnd.GetNewWindowID();
+	// グリッドへ渡した一覧.
+	private List<GVSPItemOfficer> m_listGridData;
 
 	// 初期化イベント
 	public GVChildAllCharaList() { }
@@ -62,6 +64,7 @@ public class GVChildAllCharaList : ChildBase
 
 		System.Collections.Generic.List<GVSPItemOfficer> cardListData = this.GetListData();
 		System.Collections.Generic.List<GVSPItemOfficer> allCardListData = this.GetAllListData();
+		m_listGridData = allCardListData;
 
 		int colNum, colMax, rowNum;
 		// The column and row counts depend on the param's MODE (see SetGridListNum).
@@ -104,6 +107,7 @@ public class GVChildAllCharaList : ChildBase
 		if (grid == null) { return; }
 
 		System.Collections.Generic.List<GVSPItemOfficer> allCardListData = this.GetAllListData();
+		m_listGridData = allCardListData;
 
 		// The scroll position is reset before the new page is loaded, so the view starts at the
 		// top.
@@ -136,11 +140,11 @@ public class GVChildAllCharaList : ChildBase
 	----------------------------------------------------------*/
 	public List<S_INFO_UID> GetSelectedList()
 	{
-		// Collects UIDs from a freshly rebuilt list of the current page only. Entries on other
-		// pages are never included.
+		// Collects UIDs from the list last handed to the grid, which holds the current page only.
+		// Entries on other pages are never included.
 		List<S_INFO_UID> infoList = new List<S_INFO_UID>();
 
-		List<GVSPItemOfficer> spList = GetAllListData();
+		List<GVSPItemOfficer> spList = m_listGridData ?? GetAllListData();
 		foreach (GVSPItemOfficer spCard in spList)
 		{
 			if (spCard.CHECK)
