@@ -2699,8 +2699,9 @@ public class GVChildBar : ChildBase
 				// the total.
 				if (probEffect > 0)
 				{
-					bonus = prob * (1f - 1f / (float)probEffect);
-					prob = bonus;
+					float boostBonus = prob * (1f - 1f / (float)probEffect);
+					prob -= boostBonus;
+					bonus += boostBonus;
 				}
 				string rateText = string.Empty;
 				if (bonus > 0f && costEffect != 0)
