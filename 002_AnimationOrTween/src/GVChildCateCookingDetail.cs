@@ -354,11 +354,11 @@ public class GVChildCateCookingDetail : ChildBase {
 				//差。引かれて時間を求める
 				TimeSpan objSpanSec = MgrGVPlayer.SYSTEM.SERVER_TIME - auxBeginTime;
 
-				// Remaining seconds are the required time, minus the elapsed minutes and seconds,
+				// Remaining seconds are the required time, minus the whole elapsed seconds,
 				// minus the speed-up credit, clamped to the range 0 to REQUIRE_TIME. For example,
 				// with 1800 required, 5m10s elapsed and 2 items used (600): 1800 - 310 - 600 =
 				// 890, shown as 14:50.
-				nRequiredTime = Mathf.Clamp( (nRequiredTime - objSpanSec.Minutes * 60 - objSpanSec.Seconds - nSpeedUpTime), 0,nRequiredTime);
+				nRequiredTime = Mathf.Clamp( (nRequiredTime - (int)objSpanSec.TotalSeconds - nSpeedUpTime), 0,nRequiredTime);
 
 				//残り時間
 				string sLeftTime = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_COOKING_TIME_HINT,nRequiredTime / 60,nRequiredTime % 60);
@@ -444,9 +444,9 @@ public class GVChildCateCookingDetail : ChildBase {
 		DateTime dbFinishTime = auxBeginTime.AddSeconds(objRecipe.REQUIRE_TIME - dbSpeedUpTime);
 		TimeSpan objSpanSec = dbFinishTime - MgrGVPlayer.SYSTEM.SERVER_TIME;
 
-		// Minutes and Seconds are the components of the span. After the finish time both become
+		// nMM is the span in whole minutes and nSS its seconds part. After the finish time both become
 		// zero or negative, which triggers the rebuild below.
-		int nMM = objSpanSec.Minutes;
+		int nMM = (int)objSpanSec.TotalMinutes;
 		int nSS = objSpanSec.Seconds;
 
 		//もし残り時間が０を超えたら
