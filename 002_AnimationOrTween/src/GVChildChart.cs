@@ -1681,7 +1681,7 @@ public class GVChildChart : ChildBase
 			{
 				s_FIX_SEA3 = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld2);
 			}
-			if (s_FIX_SEA == null)
+			if (s_FIX_SEA3 == null)
 			{
 				return false;
 			}
@@ -1778,7 +1778,14 @@ public class GVChildChart : ChildBase
 		{
 			return false;
 		}
-		list[list.Count - 1] = rPointPos;
+		if (list.Count == 0)
+		{
+			list.Add(rPointPos);
+		}
+		else
+		{
+			list[list.Count - 1] = rPointPos;
+		}
 		foreach (S_INFO_POS current in list)
 		{
 			if (this.m_arMove.Count > @param.MAX_LENGTH)

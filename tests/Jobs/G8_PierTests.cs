@@ -66,4 +66,19 @@ public class G8_PierTests
         Assert.Equal(20, MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.BP, true));
         Assert.Contains("[GVChildFleetInfo]", saved);
     }
+
+    // Chart: Gull Cove tapped where the course already ends threw (no step from a spot to itself) and set no course.
+    [Fact]
+    public void G8_Pier_PortTappedAtTheCourseEnd_EndsTheCourseThere()
+    {
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        // Spots at sea below and above Gull Cove (the second course steps through its spot), Undo twice.
+        run.Continue("--frames", "320", "--tap", "5", "923", "504", "--tap", "180", "424", "236", "--tap", "230", "424", "316", "--tap", "280", "114", "65", "--tap", "300", "114", "65");
+        string sail = J3.LastScreen(run.Continue("--frames", "100", "--tap", "5", "424", "278", "--tap", "60", "851", "65"));
+        J5.NoErrorsSince(errors);
+        Assert.Contains("label \"9/10\"", sail);
+        Assert.Contains("label \"Sail for Gull Cove?\"", sail);
+        run.Continue("--frames", "20", "--tap", "5", "568", "265");	// No
+    }
 }
