@@ -591,7 +591,7 @@ public class GVChildChatSys : ChildBase
                     while (!m_strMsg[m_nLineNum].Substring(m_nLength - 1, 1).Equals("]")) {
                         m_nLength += 1 ;
                     }
-                    m_nLength += 1 ;
+                    m_nLength = System.Math.Min(m_nLength + 1, m_strMsg[m_nLineNum].Length) ;
                 }
             }
             // The loop keeps going while either the text is still typing or the face slide-in is
