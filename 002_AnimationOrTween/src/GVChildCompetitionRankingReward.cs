@@ -367,8 +367,9 @@ public class GVChildCompetitionRankingReward : WndBase
         S_FIX_COMPETITION_TOP_RANKING_REWARD        sFoundTopReward     =   
                                                         arrayTopReward.FindByID(nTopRewardID);
 
-        // The popup needs a regular tier matching the player's rank; without one it is skipped.
-        if (sFoundReward != null && arrayTopReward != null) {
+        // The popup needs a regular tier matching the player's rank and the top-player tier;
+        // without either it is skipped.
+        if (sFoundReward != null && sFoundTopReward != null) {
             // The current modal is closed before the result popup is opened in its place.
             MgrWnd.CloseModal(true);
             MgrWnd.LockAdd();
