@@ -88,12 +88,15 @@ public class GVChildDigReward : ChildBase
 
 					// 発掘物・名称
 					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), item_name, DefsCol.UI, info_x, name_y, MgrSystem.FS_W16, this));
-					// 種類１
-					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), info.GetKindString((E_DIG_DISCOV_KIND)info.KIND_ID),
-						DefsCol.UI, info_x, kind_y, MgrSystem.FS_W16, this));
-					// 希少度のみ文字て表示するのでここは発見物の価値
-					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DISCOVERY_VALUE) + info.RARITY,
-						DefsCol.UI, info_x, rarity_y, MgrSystem.FS_W16, this));
+					if (info != null)
+					{
+						// 種類１
+						MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), info.GetKindString((E_DIG_DISCOV_KIND)info.KIND_ID),
+							DefsCol.UI, info_x, kind_y, MgrSystem.FS_W16, this));
+						// 希少度のみ文字て表示するのでここは発見物の価値
+						MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DISCOVERY_VALUE) + info.RARITY,
+							DefsCol.UI, info_x, rarity_y, MgrSystem.FS_W16, this));
+					}
 
 					string strGetMsg = MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_DISCOVERY_ITEM);
 
