@@ -224,9 +224,9 @@ public class GVChildDockyardBlueprintList : WndBase
 		GVWndComBtn btnD = MgrWnd.Find(m_nDecideBtnId) as GVWndComBtn;
 
 		// 選択設計図が存在はしているなら
-		if (m_nSelectedIndex > 0)
+		if (m_nSelectedIndex >= 0)
 		{
-			// The decide button is enabled only when the selected index is greater than zero.
+			// The decide button is enabled only when the selected index is zero or more.
 			btnD.SetEnable(true, true);
 		}
 		// 選択設計図が存在しないなら
@@ -552,6 +552,12 @@ public class GVChildDockyardBlueprintList : WndBase
 	{
 		if (_type == (int)E_COMMAND_TYPE.COMMAND)
 		{
+			// 一覧がなければ
+			if (m_arItemList == null || m_nSelectedIndex < 0)
+			{
+				return true;
+			}
+
 			// 選択している設計図のIDをもとに戦艦図面のメインIDを取得する
 			S_FIX_BLUE_PRINT infoFixBluePrint = MgrGVFix.FindDataBluePrint(m_arItemList[m_nSelectedIndex].PRINT_ID);
 			if (infoFixBluePrint == null)
