@@ -101,11 +101,11 @@ public class GVChildFashionItem : ChildBase
 		{
 			TimeSpan leasttime = endDate - MgrGVPlayer.SYSTEM.SERVER_TIME;
 
-			// Only the Minutes and Seconds parts are shown, so hours and days are dropped:
-			// 1h05m30s shows as 05m30s.
-			if( leasttime.Minutes > 0 )
+			// Hours and days are folded into the minutes part:
+			// 1h05m30s shows as 65m30s.
+			if( (int)leasttime.TotalMinutes > 0 )
 			{
-				line3Str += string.Format( "{0:D2}", leasttime.Minutes ) + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_MINUTE );
+				line3Str += string.Format( "{0:D2}", (int)leasttime.TotalMinutes ) + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_MINUTE );
 			}
 
 			// A zero part is omitted: exactly 3 minutes shows 03 minutes with no seconds.
