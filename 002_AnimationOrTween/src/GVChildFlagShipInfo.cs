@@ -116,11 +116,11 @@ public class GVChildFlagShipInfo : ChildBase
 	/// </summary>
 	public static int CalcWidth()
 	{
-		return 200;
+		return 72 + 10 + 82 + 5 + 82 + 5 + 82;
 	}
 
 	public static int CalcHeight()
 	{
-		return 70;
+		return 82;
 	}
 }
