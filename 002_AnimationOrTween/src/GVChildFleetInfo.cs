@@ -236,6 +236,10 @@ public class GVChildFleetInfo : ChildBase
 				int bonus = bonusValue[i, Util.IDtoIDX(2)];
 				bonus += collectionBonusPerShip;
 				S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(param.m_arShipUID[i]);
+				if (ship == null)
+				{
+					continue;
+				}
 				int attack = ship.GetAttack(MgrGVPlayer.CARD_LIST.Find(param.m_arCapBPUID[i]), true, bonus);
 				int defense = ship.GetDefense(MgrGVPlayer.CARD_LIST.Find(param.m_arCapBPUID[i]), true, bonus);
 				total += attack + defense;
