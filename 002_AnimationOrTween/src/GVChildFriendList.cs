@@ -22,6 +22,7 @@ public class GVChildFriendList:ChildBase
 	private GVTPFriendBtn m_rLastRequest;
 	private GVTPBlockBtn m_rLastBlockRequest;
 	private S_UT_INVITE_LIST m_rInviteListData;
+	private S_RECV_PLAYER_SEARCH_DATA m_rSearchData;
 	// -------------------------------------------------
 	/// <summary>
 	/// 構築子
@@ -142,6 +143,10 @@ public class GVChildFriendList:ChildBase
 		case GVCPFriendList.E_MODE.SEARCH_RESULT: //プレイヤー検索結果
 			maxCount = 5;
 			S_RECV_PLAYER_SEARCH_DATA kPlayerData = MgrGVRecv.GetPlayerSearchResult();
+			if(kPlayerData != null){
+				m_rSearchData = kPlayerData;
+			}
+			kPlayerData = m_rSearchData;
 			if(kPlayerData == null){
 				break;
 			}
@@ -157,8 +162,8 @@ public class GVChildFriendList:ChildBase
 				ungTable.Add(info);
 			}
 			
-			// The search result is cleared after it is read once. A later Refresh in search mode
-			// then shows only filler rows.
+			// The stored search result is cleared after it is read once. This window keeps its own
+			// copy, so a later Refresh in search mode still shows the rows.
 			MgrGVRecv.InitializeSearchResult();
 			break;
 		}
@@ -354,9 +359,8 @@ public class GVChildFriendList:ChildBase
 			}
 			break;
 		default:
-			// In search mode this reads the stored search result. MakeList has already cleared it,
-			// so it is usually null here and the loop is skipped.
-			S_RECV_PLAYER_SEARCH_DATA kPlayerData = MgrGVRecv.GetPlayerSearchResult();
+			// In search mode this reads the copy of the search result kept by MakeList.
+			S_RECV_PLAYER_SEARCH_DATA kPlayerData = m_rSearchData;
 			if(kPlayerData != null){
 				S_UT_FRIEND kFriend = kPlayerData.GET_FRIEND();
 				for(int i = 0; i < kFriend.PLAYER_ID.Length; i++){

@@ -127,4 +127,25 @@ public class G19_FriendTests
         Assert.DoesNotContain("[GVWndProfileOther]", J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", "854", "495")));
         Assert.Equal(errors, Engine.ErrorCount);
     }
+
+    // Search "Is", Add friend on Isla, Yes: the found list turned to empty rows; Isla (now Withdraw) and Ivo must stay.
+    [Fact]
+    public void Search_FriendRequestKeepsTheFoundCaptainsListed()
+    {
+        J4.Open(run, E_SYS_SCENE.FRIEND);
+        int errors = Engine.ErrorCount;
+        // The Search tab, the name field, "Is" and Done, the search button (PLAYER_SEARCH lists Isla and Ivo).
+        run.Continue("--frames", "250", "--tap", "50", "601", "510", "--tap", "100", "243", "459", "--type", "110", "Is\\n", "--tap", "150", "401", "455");
+        int sent = run.Server.Received.Count;
+        // Isla's Add friend, Yes: FRIEND_REQUEST names her; the reply rebuilds the list.
+        string screen = run.Continue("--frames", "100", "--tap", "5", "499", "368", "--tap", "45", "392", "253");
+        Assert.Equal(new[] { "FRIEND_REQUEST" }, J4.SentSince(run, sent));
+        Assert.Equal(10000405, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["TARGET_PLAYER"]);
+        string list = J3.LastScreen(screen);
+        Assert.Contains("label \"Isla\"", list);
+        Assert.Contains("label \"Ivo\"", list);
+        Assert.Contains("label \"Withdraw\"", list);
+        Assert.Contains("label \"Add friend\"", list);
+        Assert.Equal(errors, Engine.ErrorCount);
+    }
 }
