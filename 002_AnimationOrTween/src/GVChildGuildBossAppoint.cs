@@ -88,7 +88,7 @@ public class GVChildGuildBossAppoint : ChildBase {
 		m_nMinute = dAppoint.Minute;
 		// The day is kept only for the label; the booked date is rebuilt from APPOINT_TIME when
 		// confirming.
-		m_nDay = dAppoint.Day;
+		m_nDay = (m_nHour >= 15) ? dAppoint.AddDays(-1).Day : dAppoint.Day;
 
 		//-----------------------------------------
 
