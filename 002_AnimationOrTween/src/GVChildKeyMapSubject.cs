@@ -858,7 +858,7 @@ public class GVChildKeyMapSubject : WndBase {
                     // bEnc2 is set when this report's CLEAR_POINT carried the keymap across
                     // NEED_POINT. For example, with need 100, point 105 and clear point 10, the
                     // previous value was 95, so it crossed.
-                    int nPrePoint = nPoint - rFixSub.CLEAR_POINT;
+                    int nPrePoint = nPoint - rFixSubTar.CLEAR_POINT;
                     if (nPrePoint < nNeedPoint && nPoint >= nNeedPoint) {
                         bEnc2 = true;
                     }
@@ -982,9 +982,11 @@ public class GVChildKeyMapSubject : WndBase {
             CheckUREncounterNotify();
             CheckCompleteNotify();
 
-            // This return runs regardless of any notices just opened, and the counter callbacks
-            // may call ReturnToMain again later.
-            ReturnToMain();
+            // This return runs only when no notice was opened; otherwise the counter callbacks
+            // call ReturnToMain when the last notice closes.
+            if (m_nWndYesNoCount == 0) {
+                ReturnToMain();
+            }
             return true;
         }
 
