@@ -72,7 +72,7 @@ public class GVChildListBoxLot : ChildListBase
 	protected override void MakeScroll()
 	{
 		// No bar when every item fits within GVChildBoxLot.SHOW_CNT.
-		if( m_nItemNum <= GVChildBoxLot.SHOW_CNT )	return;
+		if( m_nItemNum <= GVChildBoxLot.SHOW_CNT )	{ MgrWnd.FindDestroy(ID_SCROLL); return; }
 
 		// The bar sits at the right edge, shifted 4 further right.
 		int nX = m_infoInit.WIDTH - SCR_W + 4;
