@@ -102,8 +102,14 @@ public class GVChildListGuildBBSLog : ChildListBase
 		GVSelListGuildBBSLog pSelWnd = MgrWnd.Find(ID_LIST) as GVSelListGuildBBSLog;
 		if(pSelWnd == null) {return;}
 
-		// m_nAllHeight is not recomputed here, so the bar keeps the old total height.
+		// m_nAllHeight is recomputed from the new list before the bar is rebuilt.
 		pSelWnd.Refresh(arList);
+		int nAllHeight = 0;
+		foreach(GVSPItemGuildBBSLog paramItem in arList)
+		{
+			nAllHeight += GVSelItemGuildBBSLog.CalcItemHeight(paramItem.BBS_DATA.TEXT);
+		}
+		m_nAllHeight = nAllHeight;
 		MakeScroll();
 	}
 	public void Replace(GVSPListGuildBBSLog paramBBSLog)
