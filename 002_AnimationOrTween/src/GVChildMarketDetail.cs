@@ -248,9 +248,9 @@ public class GVChildMarketDetail : WndBase
 
 				// 配下戦闘力ボーナス
 				int totalBouns = MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.CP, true) ;
-				// Integer percent. Worked example: power 50 and city level 20 give 150*120/10000 =
-				// 1, so the result truncates heavily unless the inputs are large.
-				int stockBouns = (100 + totalBouns) * (100 + portLVBouns) / 10000;
+				// Integer percent. Worked example: power 50 and city level 20 give 150*120/100 =
+				// 180.
+				int stockBouns = (100 + totalBouns) * (100 + portLVBouns) / 100;
 
 				// 入荷数ボーナスタイトル
 				string strBounsTitle = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_SHOP_INFO_STOCK_BOUNS);

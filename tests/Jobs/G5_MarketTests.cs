@@ -95,6 +95,19 @@ public class G5_MarketTests
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Ints(sent["BUY_NUM"]));
     }
 
+    // Prices (the goods' details) showed the stock bonus as "1%", not (100 + CP) x (100 + city level) / 100 %.
+    [Fact]
+    public void Market_Prices_ShowsStockBonusAsPercentage()
+    {
+        OpenMarket();
+        Assert.Equal(15, MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.CP, true));
+        Assert.Equal(1, MgrGVPlayer.POINT_BASE_LIST.FindFromPoint(MgrGVPlayer.FLEET.POINT_ID).CITY_LV);
+        string prices = run.Continue("--frames", "60", "--tap", "5", "506", "55");
+        Assert.Contains("[GVChildMarketDetail]", prices);
+        Assert.Contains("label \"Stock bonus\"", prices);
+        Assert.Contains("label \"116%\"", prices);			// 115 x 101 / 100
+    }
+
     // Invest tab: Invest and Yes (INVEST_READY) take the cost and water and deal the cards; the
     // third field, one card drawn and Settle send INVEST with the field (1-based) and the cards
     // drawn; the reply sets silver and, after Next, the port's investment.
