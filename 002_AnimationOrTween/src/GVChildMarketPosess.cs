@@ -152,7 +152,7 @@ public class GVChildMarketPosess : ChildBase
   /// </summary>
   public void StopBlinkShip()
   {
-    for (int i = 0; i < 5; ++i)
+    for (int i = 0; i < ID_CHILD_LIST.Count; ++i)
     {
       GVChildMarketTradeGoods child = MgrWnd.Find(ID_CHILD_LIST[i]) as GVChildMarketTradeGoods;
       if (child != null)
