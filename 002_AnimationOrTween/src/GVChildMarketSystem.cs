@@ -179,8 +179,8 @@ public class GVChildMarketSystem : ChildBase
       int CITY_LV = stBase.CITY_LV;
       int CP = MgrGVPlayer.FLEET.GetTotalPower(E_OFFICER_POW_KIND.CP, true);
       // Integer maths gives the multiplier floored as a percentage. For example, CP 50 and city
-      // level 20 give 150 * 120 / 10000 = 18,000 / 10000 = 1, and the fraction is dropped.
-      int inc = (100 + CP) * (100 + CITY_LV) / 10000;
+      // level 20 give 150 * 120 / 100 = 18,000 / 100 = 180, and any fraction is dropped.
+      int inc = (100 + CP) * (100 + CITY_LV) / 100;
 
       // 部数ボーナス
       string str = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_SHOP_INFO_STOCK_BOUNS);
