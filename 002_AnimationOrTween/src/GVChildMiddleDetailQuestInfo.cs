@@ -225,9 +225,9 @@ public class GVChildMiddleDetailQuestInfo : ChildBase
 					System.TimeSpan	rTSpan	= DateTime-(MgrGVPlayer.SYSTEM.SERVER_TIME);
 
 					strState	= MgrGVFix.GetMes( E_SYS_MES.Quest_MSG_QUEST_TIME_LIMIT );
-					// Zero parts are left out. TimeSpan.Hours does not include whole days, so any
-					// time above 24 hours loses its day part.
-					if( rTSpan.Hours > 0 )	strState	+= rTSpan.Hours + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_HOUR );
+					// Zero parts are left out. The hour part uses TotalHours, so whole days are
+					// counted as hours.
+					if( (int)rTSpan.TotalHours > 0 )	strState	+= (int)rTSpan.TotalHours + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_HOUR );
 					if( rTSpan.Minutes > 0 ){strState += rTSpan.Minutes + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_MINUTE );}
 					if( rTSpan.Seconds > 0 ){strState += rTSpan.Seconds + MgrGVFix.GetMes( E_SYS_MES.Info_MSG_INFO_SECOND );}
 				}
@@ -914,7 +914,7 @@ public class GVChildMiddleDetailQuestInfo : ChildBase
 					{
 						S_FIX_POINT	rFixPointNow	= MgrGVFix.GetArrayPoint().FindByID( MgrGVPlayer.FLEET.POINT_ID  );
 						S_FIX_POINT_BASE	rFixPointBaseNow	
-										= MgrGVFix.GetArrayPointBase().FindByID( rFixPointNow.POINT_BASE_ID );
+										= rFixPointNow == null ? null : MgrGVFix.GetArrayPointBase().FindByID( rFixPointNow.POINT_BASE_ID );
 
 						if( rFixPointBaseNow == null )
 						{
@@ -950,7 +950,7 @@ public class GVChildMiddleDetailQuestInfo : ChildBase
 					{
 						S_FIX_POINT rFixPointNow	= MgrGVFix.GetArrayPoint().FindByID( MgrGVPlayer.FLEET.POINT_ID  );
 						S_FIX_POINT_BASE rFixPointBaseNow
-											= MgrGVFix.GetArrayPointBase().FindByID( rFixPointNow.POINT_BASE_ID );
+											= rFixPointNow == null ? null : MgrGVFix.GetArrayPointBase().FindByID( rFixPointNow.POINT_BASE_ID );
 						if( rFixPointBaseNow == null )
 						{
 							Debug.LogError("Lack of Port Info ");
