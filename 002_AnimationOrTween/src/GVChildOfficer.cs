@@ -112,6 +112,7 @@ public class GVChildOfficer : ChildBase {
         
         // ウィンドウを破棄
         MgrWnd.FindDestroy(ID_WND_GLITER);
+        m_bGliter = false;
 
         // 現在の表裏を見て生成
         switch (m_eMode) {
