@@ -158,6 +158,13 @@ public class GVChildOfficerDetail : ChildBase
 		MgrWnd.FindDestroy( ID_BTN_CANCEL );
         MgrWnd.FindDestroy( ID_BTN_CLOSE );
         MgrWnd.FindDestroy( ID_BTN_STOCK );
+        MgrWnd.FindDestroy( ID_WND_STATS );
+        MgrWnd.FindDestroy( ID_BTN_LOCK );
+        MgrWnd.FindDestroy( ID_BTN_ENCOUNTER );
+        MgrWnd.FindDestroy( ID_BTN_AWAKE_TARGET );
+        MgrWnd.FindDestroy( ID_BTN_BREAK_TARGET );
+        MgrWnd.FindDestroy( ID_BTN_BRING_TARGET );
+        MgrWnd.FindDestroy( ID_BTN_ADJUTANT );
         //UR用ボタン
         MgrWnd.FindDestroy( ID_BTN_UR_BRING_UP );
         MgrWnd.FindDestroy( ID_BTN_UR_KEYMAN_SET );
