@@ -48,11 +48,11 @@ public class GVChildOfficerMax : ChildBase
 		// 判定.
 		if (MgrGVPlayer.STATUS.STATUS_PACK == S_INFO_STATUS.E_STATUS_PACK.BTL_POINT) {
 			// バトルポイント更新.
-			MgrGVPlayer.MATCH.UpdateBtlPoint();
-			if(m_nPrevBtlPoint != MgrGVPlayer.MATCH.BTL_POINT)
+			MgrGVPlayer.PVP.UpdateBtlPoint();
+			if(m_nPrevBtlPoint != MgrGVPlayer.PVP.BTL_POINT)
 			{
 				// 値更新.
-				m_nPrevBtlPoint = MgrGVPlayer.MATCH.BTL_POINT;
+				m_nPrevBtlPoint = MgrGVPlayer.PVP.BTL_POINT;
 				UpdateValue();
 			}
 		}
@@ -69,11 +69,11 @@ public class GVChildOfficerMax : ChildBase
 				nTmpTimeSpan = MgrGVPlayer.STATUS.VICTORY_END_DATE - MgrGVPlayer.SYSTEM.SERVER_TIME;
 			}
 			// The label is redrawn only when the whole-minute count changes above one minute, or
-			// when the seconds change below a minute. Once the stored seconds reach zero or less,
-			// it stops redrawing.
+			// when the seconds change below a minute. Once both the stored and the current time
+			// have run out, it stops redrawing.
 			if (nTmpTimeSpan.TotalMinutes > 1 && (int)m_nTimeSpan.TotalMinutes == (int)nTmpTimeSpan.TotalMinutes ||
 				(nTmpTimeSpan.Minutes <= 0 && nTmpTimeSpan.Seconds > 0 && m_nTimeSpan.Seconds == nTmpTimeSpan.Seconds) ||
-				m_nTimeSpan.Seconds <= 0
+				(m_nTimeSpan.TotalSeconds <= 0 && nTmpTimeSpan.TotalSeconds <= 0)
 				) {
 				return;
 			}
@@ -87,7 +87,7 @@ public class GVChildOfficerMax : ChildBase
 		MakeButton();
 		MakeText();
 		// This seeds the last value, so the first Update does not invalidate for no reason.
-		m_nPrevBtlPoint = MgrGVPlayer.MATCH.BTL_POINT;
+		m_nPrevBtlPoint = MgrGVPlayer.PVP.BTL_POINT;
 		RegCommand(ID_BTN_STATUS, new CmdTable(FUNC_BTN_STATUS));
 		base.OnCreate();
 		return;
@@ -222,8 +222,8 @@ public class GVChildOfficerMax : ChildBase
 						nTimeSpan = MgrGVPlayer.STATUS.VICTORY_END_DATE - MgrGVPlayer.SYSTEM.SERVER_TIME;
 					}
 
-					// Only the Seconds component is checked, not the total time.
-					if (nTimeSpan.Seconds >0) {
+					// The total remaining time is checked.
+					if (nTimeSpan.TotalSeconds >0) {
 						if (nTimeSpan.TotalMinutes > 1) {
 							// The minute count is clamped to the range 1 to 999.
 							nTextValue += Mathf.Clamp((int)nTimeSpan.TotalMinutes, 1, 999) + MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_MINUTE);
