@@ -161,11 +161,14 @@ public class GVChildOfficerSkillDetail : ChildBase
         // 発動条件
         S_FIX_SKILL_TIMING timing = MgrGVFix.FindDataSkillTiming(skillData.TIMING_MES_ID);
         // The probability comes from the effect row at the index derived from SKILL_LV, so
-        // SKILL_LV is treated as a 1-based ID and converted to an index before lookup. The timing
-        // row is used without a null check, so a missing TIMING_MES_ID entry stops the build here.
-        string procCondMsg = string.Format(timing.TIMING_MSG, effectData.GetEffectProb(Util.IDtoIDX(msg.SKILL_LV)));
-        InfoWndLbl procCond = new InfoWndLbl(procCondMsg, DefsCol.UI, X_CONTENT_LBL, Y_LBL1, MgrSystem.FS_W16, this);
-        MgrWnd.CreateLbl(procCond);
+        // SKILL_LV is treated as a 1-based ID and converted to an index before lookup. A missing
+        // TIMING_MES_ID entry skips only the condition label.
+        if(timing != null)
+        {
+            string procCondMsg = string.Format(timing.TIMING_MSG, effectData.GetEffectProb(Util.IDtoIDX(msg.SKILL_LV)));
+            InfoWndLbl procCond = new InfoWndLbl(procCondMsg, DefsCol.UI, X_CONTENT_LBL, Y_LBL1, MgrSystem.FS_W16, this);
+            MgrWnd.CreateLbl(procCond);
+        }
 
         // タイトルラベル 範囲
         string extentMsg = GetExtentMsg();
