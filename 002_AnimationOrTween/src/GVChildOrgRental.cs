@@ -91,9 +91,8 @@ public class GVChildOrgRental : ChildBase
 		int idAP = MgrGVPlayer.RENTAL.AP.ID;
 		S_FIX_CARD dataAP = MgrGVFix.FindDataCard(idAP);
 		InfoWnd createAP = null;
-		// The AP slot is decided by whether card data was found, while BP and CP below are decided
-		// by a non-zero ID, so a non-zero BP or CP ID with no card data would reach dataBP or
-		// dataCP as null.
+		// Each slot, AP here and BP and CP below, is decided by whether card data was found, so an
+		// ID with no card data gets the blank sprite.
 		if( null != dataAP )
 		{
 			createAP = new InfoWnd(ID_SPR_OFFICER_AP, 0, 0, W_FACE, H_FACE, this);
@@ -118,7 +117,7 @@ public class GVChildOrgRental : ChildBase
 		int idBP = MgrGVPlayer.RENTAL.BP.ID;
 		S_FIX_CARD dataBP = MgrGVFix.FindDataCard(idBP);
 		InfoWnd createBP = null;
-		if( 0 != idBP )
+		if( null != dataBP )
 		{
 			createBP = new InfoWnd(ID_SPR_OFFICER_BP, 0, 0, W_FACE, H_FACE, this);
 			createBP.PARAM = new GVWPFFace(
@@ -140,7 +139,7 @@ public class GVChildOrgRental : ChildBase
 		int idCP = MgrGVPlayer.RENTAL.CP.ID;
 		S_FIX_CARD dataCP = MgrGVFix.FindDataCard(idCP);
 		InfoWnd createCP = null;
-		if( 0 != idCP )
+		if( null != dataCP )
 		{
 			createCP = new InfoWnd(ID_SPR_OFFICER_CP, 0, 0, W_FACE, H_FACE, this);
 			createCP.PARAM = new GVWPFFace(
