@@ -60,7 +60,7 @@ public class GVCutIn2DGravity : WndBase{
 					if( below < 0f){
 						Debug.LogError("これは困ります");
 					}
-					dy = below;
+					dy = m_fHorizon - m_fBaseY;
 					MoveTo( new Vector2(dx,dy));
 					m_fBaseY += dy;
 
