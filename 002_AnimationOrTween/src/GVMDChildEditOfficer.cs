@@ -516,10 +516,6 @@ public class GVMDChildEditOfficer : GVMDChildEditBase
             sData.CARD_BONUS[0] = this.GetEditValueByte(this.ID_EDIT_BONUS);
             sData.CARD_SKILL_POINT[0] = this.GetEditValueByte(this.ID_EDIT_SHIP_SKILL);
 
-            // This overwrites the aptitude value read just above, so the packet always carries 0
-            // in CARD_SKILL_POINT.
-            sData.CARD_SKILL_POINT[0] = 0;
-
 			MgrGVProtcol.RegCallBack(E_PROTO.EDIT_OFFICER, this.CB_EDIT_DATA_S, this.CB_EDIT_DATA_E);
 			MgrGVProtcol.Send(E_PROTO.EDIT_OFFICER, sData);
         }

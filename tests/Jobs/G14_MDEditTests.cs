@@ -91,6 +91,29 @@ public class G14_MDEditTests
         }
     }
 
+    // A user types 7 into a tapped officer's aptitude box (適応力) and presses update; EDIT_OFFICER
+    // went out with CARD_SKILL_POINT 0, not the 7 typed.
+    [Fact]
+    public void MdEdit_OfficerPanel_TypedAptitude_SentInEditOfficer()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        int count = run.Server.Received.Count;
+        try
+        {
+            Assert.Contains("label \"Ana ID:1, UID:2001\"", run.Continue("--frames", "100", "--tap", "5", "544", "515", "--tap", "60", "312", "279"));	// Officers, Ana
+            run.Continue("--frames", "80", "--tap", "5", "331", "407", "--type", "15", "\\b7\\n", "--tap", "30", "880", "425");
+            LitJson.JsonData sent = J3.Param(J3.SentSince(run, count), "EDIT_OFFICER");
+            Assert.Equal(2001, (int)sent["CARD_UID"][0]);
+            Assert.Equal(7, (int)sent["CARD_SKILL_POINT"][0]);
+            J5.NoErrorsSince(errors);
+        }
+        finally
+        {
+            J5.Sync(run, "{}");
+        }
+    }
+
     // The nation/city tab shows the synced player's nation and the fleet's city; with the player's
     // friendship typed to the total of 100 its update sends EDIT_NATION as the tab built it.
     [Fact]
