@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds the card info for a break animation.
 /// </summary>
-public class GVPPBreak : MonoBehaviour
+public class GVPPBreak
 {
     private S_INFO_CARD m_rInfoCard;
 
