@@ -147,9 +147,6 @@ public class GVProductBreak : GVProductBase
 			// POS_CARD_X and POS_CARD_Y hold ten entries, so the talisman count must stay between
 			// 0 and 10 or the spawn loop indexes past them.
 			nTalismanCount = rFixBreak.GetBreakItemNum( (E_OFFICER_RANK)rInfoCard.GetRarity(), rInfoCard.BREAK_COUNT );
-			// The card window's PARAM carries the talisman count that CardFlash reads back from
-			// its units digit.
-			wndBring.SetParam( nTalismanCount );
 		}
 
 		// エフェクト
@@ -231,6 +228,9 @@ public class GVProductBreak : GVProductBase
 			// so it covers the art.
 			WndBase wndFlash = MgrWnd.CreateSpr( new InfoWndSpriteC( MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, 0, nWTarget, nHTarget, wndBring ){ CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = wndBring.GetHighestZ() + 1 } );
 			wndFlash.SetAlpha( 0 );
+			// The flash window's PARAM carries the talisman count that CardFlash reads back from
+			// its units digit.
+			wndFlash.SetParam( nTalismanCount );
 			wndFlash.SetTweenAlpha( S_INFO_TWEEN_BASE.E_TWEEN.SIN, 0, 27 * FPS, CardFlash );
 		}
 
@@ -379,7 +379,7 @@ public class GVProductBreak : GVProductBase
 				// talisman count the long final flash starts, so more talismans mean more
 				// flickers.
 				int nTargetIndex = (nFlash/2) - 1;
-				if( arMat[nTargetIndex]  >= nCount )
+				if( nTargetIndex >= arMat.Length - 1 || arMat[nTargetIndex]  >= nCount )
 				{
 					MgrGVSE.Play( E_SE.CHARA_BRING_EF5, 1f );
 					wndTarget.SetAlpha( 1 );
