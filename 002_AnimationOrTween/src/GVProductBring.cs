@@ -74,7 +74,7 @@ public class GVProductBring : GVProductBase {
         var wndBring = MgrWnd.CreateWindow<GVWndOfficer>(infoTarget);
         int nHighestZ = wndBring.GetHighestZ();
         wndBring.SetAlpha(0);
-        // PARAM holds the material count, which CardFlash uses as its stop threshold.
+        // PARAM holds the material count.
         wndBring.SetParam(rParam.AR_FIX_MAT.Count);
 
         var bringEffect = new InfoWnd(0, 0, 1, 1, this);
@@ -129,6 +129,8 @@ public class GVProductBring : GVProductBase {
             InfoWndSpriteC flashInfo = new InfoWndSpriteC(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FADE02", 0, 0, nWTarget, nHTarget, wndBring)
             { CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, Z = wndBring.GetHighestZ() + 1 };
             WndBase wndFlash = MgrWnd.CreateSpr(flashInfo);
+            // PARAM holds the material count, which CardFlash uses as its stop threshold.
+            wndFlash.SetParam(rParam.AR_FIX_MAT.Count);
             wndFlash.SetAlpha(0);
             wndFlash.SetTweenAlpha(E_TWEEN.SIN, 0, 27f * FPS, new FUNC_TWEEN_END(CardFlash), 0.0f);
         }
@@ -234,7 +236,7 @@ public class GVProductBring : GVProductBase {
 
     /// <summary>
     /// Tween-end callback that drives the target-card flash as a chain. PARAM packs two counters as
-    /// cycle*100 + material count; wndBring set it to the count, so it starts at cycle 0. Example:
+    /// cycle*100 + material count; CoFunc set it to the count, so it starts at cycle 0. Example:
     /// PARAM 305 means cycle 3 with five materials.
     /// </summary>
     public void CardFlash(WndBase wndTarget, float fParam) {
@@ -254,10 +256,11 @@ public class GVProductBring : GVProductBase {
                 // Cycles 2, 4, 6 and 8 map to TEMP indices 0 to 3. A cycle of 10 or more would
                 // index past TEMP, so one of these four checks must end the chain first.
                 int nIndex = (nCnt / 2) - 1;
-                // The chain ends at the first threshold that reaches the material count. Example:
+                // The chain ends at the first threshold that reaches the material count, or at the
+                // last threshold when none does. Example:
                 // with 3 materials, 1 and 2 are below 3 and 4 is not, so the final flash comes at
                 // cycle 6 with index 2.
-                if (TEMP[nIndex] >= nVal) {
+                if (TEMP[nIndex] >= nVal || nIndex == TEMP.Length - 1) {
                     MgrGVSE.Play(E_SE.CHARA_BRING_EF5);
                     wndTarget.SetAlpha(1);
                     // The last hold is shorter the later it comes: 45, 42, 39 or 36 frame units
