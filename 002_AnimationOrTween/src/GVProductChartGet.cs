@@ -280,7 +280,7 @@ public class GVProductChartGet  : GVProductBase
 			}
 			else if (m_fSec < 38.0f * FPS)
 			{
-				if (m_nEffStep == 7)
+				if (m_nEffStep == 6)
 				{
 					IWProductCGC	infoRing	= new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this);
 					infoRing.CHILD_TYPE			= InfoWnd.E_CHILD_TYPE.MANUAL;
@@ -293,7 +293,7 @@ public class GVProductChartGet  : GVProductBase
 			}
 			else if (m_fSec < 39.0f * FPS)
 			{
-				if (m_nEffStep == 8)
+				if (m_nEffStep == 7)
 				{
 					IWProductCGC	infoRing	= new IWProductCGC(E_SYS_PRODCUTCG.RING, 0, 0, this);
 					infoRing.CHILD_TYPE			= InfoWnd.E_CHILD_TYPE.MANUAL;
