@@ -148,6 +148,9 @@ public class GVProductIdleReward : GVProductBase {
 			// 固定報酬.
 			for(int ii=0; ii<S_FIX_IDLE_REWARD.MAX_IDLE_REWARD; ii++) {
 				int nType				= rFixIdleReward.GetMaxRewardKind(ii);
+				if(nType == 0) {
+					continue;
+				}
 				int nID					= rFixIdleReward.GetMaxRewardID(ii);
 				int nNum				= rFixIdleReward.GetMaxRewardNum(ii);
 				
