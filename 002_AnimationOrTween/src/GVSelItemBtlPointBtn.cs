@@ -88,10 +88,9 @@ public class GVSelItemBtlPointBtn : SelItemBase
 		}
 
 		int num = value;
-		// Economy mode halves the displayed cost; integer division runs first, so 5 gives 2, not
-		// 3.
+		// Economy mode halves the displayed cost, rounding up, so 5 gives 3.
 		if(isDouble) {
-			num = (int)UnityEngine.Mathf.CeilToInt( (float)( num / 2 ) );
+			num = (int)UnityEngine.Mathf.CeilToInt( (float)num / 2 );
 		}
 
 		string numStr = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_USEPOINT_COUNT , num.ToString());
