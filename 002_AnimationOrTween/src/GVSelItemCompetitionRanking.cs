@@ -277,7 +277,7 @@ public class GVSelItemCompetitionRanking : SelItemBase
 			{
 				dataTemp = MgrGVFix.FindDataCompetitionForceRankingReward( data.ID -1 );
 				
-				if (dataTemp.PATTERN_ID != data.PATTERN_ID)
+				if (dataTemp != null && dataTemp.PATTERN_ID != data.PATTERN_ID)
 				{
 					dataTemp = null;
 				}
