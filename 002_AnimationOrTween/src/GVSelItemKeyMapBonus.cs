@@ -166,9 +166,9 @@ public class GVSelItemKeyMapBonus : SelItemBase
             // An inactive bonus gets no button once the active limit is reached or the player
             // lacks points, so the set command cannot be sent then.
             if (MgrGVPlayer.KEYMAP_BONUS.GetActiveBonusNum() >= MgrGVPlayer.KEYMAP_BONUS.BONUS_MAX) return;
-            // Relies on MakeContents having found the fixed data; a missing entry leaves
-            // m_rFixBonus null here.
-            if (m_rFixBonus.USE_POINT > MgrGVPlayer.KEYMAP_BONUS.HAVE_POINT) return;
+            // Uses the fixed data found by MakeContents; a missing entry leaves
+            // m_rFixBonus null here, and then no button is made.
+            if (m_rFixBonus == null || m_rFixBonus.USE_POINT > MgrGVPlayer.KEYMAP_BONUS.HAVE_POINT) return;
         }
 
         IWBtnBtn btnDecide = new IWBtnBtn(ID_BTN_SET, 1, X_BTN, Y_BTN, REWARD_W, REWARD_H, buttonWnd);
