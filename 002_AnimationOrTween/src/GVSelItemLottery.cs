@@ -420,6 +420,10 @@ public class GVSelItemLottery : SelItemBase
 				}
 			}
 		}
+		if (s_FIX_SCOUT_MANAGE == null)
+		{
+			return;
+		}
 		int num6 = s_FIX_SCOUT_MANAGE.GetRandID();
 		bool flag2 = false;
 		if (MgrGVPlayer.CAMPAIGN_LIST.IsPickUpScout(s_FIX_SCOUT_MANAGE.ID))
@@ -898,11 +902,12 @@ public class GVSelItemLottery : SelItemBase
 		}
 		else
 		{
-			for (;;)
+			int num3 = 0;
+			for (; num3 < MgrGVFix.GetArrayBluePrint().NUM; num3++)
 			{
 				int num2 = UnityEngine.Random.Range(0, MgrGVFix.GetArrayBluePrint().NUM - 1);
 				s_FIX_BLUE_PRINT = MgrGVFix.GetArrayBluePrint().FindByIndex(num2);
-				if (s_FIX_LOT_RARITY.IsActiveRarity(s_FIX_BLUE_PRINT.RARITY))
+				if (s_FIX_BLUE_PRINT != null && s_FIX_LOT_RARITY.IsActiveRarity(s_FIX_BLUE_PRINT.RARITY))
 				{
 					// Categories 5 and 6 need a nonzero free rate and category 4 needs a nonzero
 					// paid rate, so the featured ship can actually be drawn from this offer. Only
@@ -923,6 +928,10 @@ public class GVSelItemLottery : SelItemBase
 						break;
 					}
 				}
+			}
+			if (num3 >= MgrGVFix.GetArrayBluePrint().NUM)
+			{
+				s_FIX_BLUE_PRINT = null;
 			}
 		}
 		int sHIP_ID;
