@@ -79,7 +79,7 @@ public class GVSelItemString : SelItemBase 			// メッセージボックス
 		}
 
 		bool bLeft = false;
-		if( (InfoWLbl.Length / 2) == 0 )
+		if( (InfoWLbl.Length % 2) == 0 || InfoWLbl.Length == 1 )
 		{
 			bLeft = true;
 		}
@@ -91,7 +91,7 @@ public class GVSelItemString : SelItemBase 			// メッセージボックス
 			m_Sizer.BeginHorizontal();
 			// Labels go in pairs along a single row, each followed by its own flexible blank.
 			// HBLANK needs an entry for every cell.
-			for( int i = 0; i < InfoWLbl.Length; i += 2 )
+			for( int i = 0; i < InfoWLbl.Length - (bLeft ? 0 : 1); i += 2 )
 			{
                 //ラベル二つ分配置
 				m_Sizer.Insert( WndLbl.CreateFunc, InfoWLbl[i] );
