@@ -73,7 +73,7 @@ public class GVSelListGuildApproval : SelListBase
         // 新しくウィンドウ作成
         for (int i = nOldIndex; i < nCount; i++)
         {
-            if (rOldParam.PARAM.Count <= i)
+            if (arList.Count <= i)
                 continue;
 
             GVSPItemGuildApproval rItemParam = arList[i];
@@ -83,7 +83,7 @@ public class GVSelListGuildApproval : SelListBase
             // 1.
             SetDelay(rItemParam, (nCount - i));
 
-            int nInitY = (i * WndBase.CalcHeight());
+            int nInitY = (i * CalcItemHeight());
             int nHeight = GVSelItemGuildApproval.CalcHeight();
 
             MgrWnd.CreateWindow<GVSelItemGuildApproval>(new InfoWnd(GetChildID(i), 0, nInitY, nWidth, nHeight, this) { PARAM = rItemParam });
