@@ -539,6 +539,7 @@ public class GVWndAlbumTrade : WndBase
     {
         // The earlier search results are cleared first; an empty string counts as a hit and falls
         // back to all released goods.
+        List<S_FIX_TRADE_GOODS> arPrevGoods = new List<S_FIX_TRADE_GOODS>( m_arGoodsList );
         m_arGoodsList.Clear();
 
         if ( string.IsNullOrEmpty( strSearch ) )
@@ -561,6 +562,7 @@ public class GVWndAlbumTrade : WndBase
             return true;
         }
 
+        m_arGoodsList.AddRange( arPrevGoods );
         return false;
     }
 
