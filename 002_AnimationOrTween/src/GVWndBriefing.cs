@@ -18,7 +18,7 @@ public class GVWndBriefing : WndBase
     private void Update() 
     {
         // ログインボーナス窓がまだ存在しない && ナレーションが終了したら出現
-        if(!m_bExistLoginBonusWnd && m_rNPCTop.IsLastString())
+        if(!m_bExistLoginBonusWnd && (m_rNPCTop == null || m_rNPCTop.IsLastString()))
         {
             CreateEventLoginBonusWnd();
             // The flag ensures the login bonus window is created only once after the narration
