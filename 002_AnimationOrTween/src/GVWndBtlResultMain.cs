@@ -1395,10 +1395,11 @@ public class GVWndBtlResultMain : GVWndViewBase
 		if( _type == ( int )GVProductBase.E_COM.PRODUCT_END )
 		{
 			MgrWnd.FindDestroy( ID_PRODUCT_V_CHANCE );
-			// The lock is released here, and DispNextEmit then adds a new one because
+			// The lock is released and taken again here, and DispNextEmit keeps it because
 			// m_bNeedDelLock is set by the callback. The lock count stays at one while the
 			// sequence is running.
 			MgrWnd.LockDel();
+			MgrWnd.LockAdd();
 
 			string strMsg = string.Empty;
 			switch( MgrGVPlayer.STATUS.EVENT_BTL_FERVER )
