@@ -405,6 +405,7 @@ public class GVWndCateStorage : WndBase
 						wcStorage.StopBlinkStorage();
 						UpdateRecycleButton();
 
+						m_rCapturedGood	= captured;
 						return TradeGoodGet(m_rCapturedGood);
 					}
 					else
@@ -1218,8 +1219,9 @@ public class GVWndCateStorage : WndBase
 	{
 		// Rebuilds the storage view as base contents plus the pending difference, slot by slot,
 		// using each base entry's INDEX to find its reserve slot. The base list is padded to nine
-		// entries, so every index 0–8 exists in the nine-slot reserve list. NUM, SALE and COST are
-		// summed. For example, a base of 10 units with COST 50 plus a reserve of -4 units with
+		// entries, so every index 0–8 exists in the nine-slot reserve list. NUM is summed; SALE and
+		// COST are averaged by units when units are added, and otherwise the base values are kept.
+		// For example, a base of 10 units with COST 50 plus a reserve of -4 units with
 		// COST 0 gives 6 units with COST 50.
 		List<S_INFO_TRADE_HAVE> mergeList	= new List<S_INFO_TRADE_HAVE>();;
 		foreach (S_INFO_TRADE_HAVE rInfo in m_arDefaultStorage)
@@ -1236,8 +1238,16 @@ public class GVWndCateStorage : WndBase
 				}
 				else
 				{
-					rTemp.Init(rInfo.UID, rInfo.INDEX, m_arReserveStorage[rInfo.INDEX].TRADE_GOODS_ID, 
-								m_arReserveStorage[rInfo.INDEX].NUM + rInfo.NUM, m_arReserveStorage[rInfo.INDEX].SALE + rInfo.SALE, m_arReserveStorage[rInfo.INDEX].COST + rInfo.COST);
+					S_INFO_TRADE_HAVE rRes	= m_arReserveStorage[rInfo.INDEX];
+					int iMergeSale	= rInfo.SALE;
+					int iMergeCost	= rInfo.COST;
+					if (rRes.NUM > 0 && rRes.NUM + rInfo.NUM > 0)
+					{
+						iMergeSale	= (rRes.SALE * rRes.NUM + rInfo.SALE * rInfo.NUM) / (rRes.NUM + rInfo.NUM);
+						iMergeCost	= (rRes.COST * rRes.NUM + rInfo.COST * rInfo.NUM) / (rRes.NUM + rInfo.NUM);
+					}
+					rTemp.Init(rInfo.UID, rInfo.INDEX, rRes.TRADE_GOODS_ID, 
+								rRes.NUM + rInfo.NUM, iMergeSale, iMergeCost);
 				}
 			}
 			else
