@@ -969,6 +969,7 @@ public class GVWndCharaAwake : WndBase
 		// When the player holds fewer items than the break needs, only a message is shown and the
 		// preview is not opened.
 		if (nItemNum > nItemRecordNum) {
+			m_eFlow = E_FLOW.TARGET;
 			string _strMes = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_BREAKT_ITEMCHECK_NG, strItemName, nItemNum, nItemRecordNum);
 			GVWndYesNo.Create (
 				new WndParamYesNo (	WndParamYesNo.E_TYPE.CONFIRM_MES,
