@@ -1360,7 +1360,7 @@ public class GVWndCharaBring : WndBase
 					nAdjust = 1.3f;
 				}
 
-				nLengthRarity	= 2 * nTargetRarity;
+				nLengthRarity	= 2 * _nRarity;
 				nLengthSkillLv	= rCard.LV - 1;
 				nLevelexp		= (int)(nLengthRarity * nLengthSkillLv);
 
@@ -1394,7 +1394,7 @@ public class GVWndCharaBring : WndBase
 				default: break;
 				}
 
-				expBase = expBase * (1+nAddSkillBonus/100) + nAddExpAddUR;
+				expBase = expBase * (1+nAddSkillBonus/100f) + nAddExpAddUR;
 				/* キャンペーン中は1.5倍。 */
 				if( MgrGVPlayer.CAMPAIGN_LIST.IsActiveBring() )
 				{
