@@ -363,9 +363,9 @@ public class GVWndDeptLarge : WndBase
 							nMessageType = 138;
 							break;
 						default:
-							// An unknown match fever returns from OnCreate here. That skips the
-							// command registration and the protocol callbacks that follow.
-							return;
+							// An unknown match fever keeps the current message.
+							Debug.LogError("undifined_type:" + MgrGVPlayer.STATUS.EVENT_MATCH_FERVER);
+							break;
 					}
 				}
 				if (MgrGVPlayer.EVENT_LIST.IsTradeEvent()) {
