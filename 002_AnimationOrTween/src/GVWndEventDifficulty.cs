@@ -190,7 +190,7 @@ public class GVWndEventDifficulty : WndBase {
 	protected void CheckDifficulty() {
 		S_RECV_EVENT_DIFFICULTY_DATA stRecvData = MgrGVRecv.GetEventDifficultyData();
 		// m_nIdentify is 1-based, so it is shifted to a 0-based index. A value of 0, with nothing
-		// selected, would index -1 here.
+		// selected, leaves the decide button disabled.
 		int nIndex = m_nIdentify - 1;
 
 		GVWndComBtn stBtnSelect = MgrWnd.Find( ID_BTN_DECIDE ) as GVWndComBtn;
@@ -198,7 +198,7 @@ public class GVWndEventDifficulty : WndBase {
 		bool bActive = false;
 		// A level already at 100 or more clear degree cannot be started again, so the decide
 		// button is disabled for it.
-		if( stRecvData.EVENT_STATE_CLEAR_DEGREE[nIndex] >= 100 ) {
+		if( nIndex < 0 || stRecvData.EVENT_STATE_CLEAR_DEGREE[nIndex] >= 100 ) {
 			bActive = false;
 		} else {
 			bActive = true;
