@@ -119,9 +119,9 @@ public class GVWndExcursionReward : WndBase
                 if (receipt > 0)
                     state = GVSPItemExcursionReward.E_STATE.RECVED;
                 // ENABLE wins over RECVED. A subject is claimable when its target is reached and
-                // archive is above receipt. For example, target 5, archive 3, receipt 1 gives
+                // archive is above receipt. For example, target 5, archive 5, receipt 1 gives
                 // ENABLE.
-                if (archive > 0 && target >= archive && archive > receipt)
+                if (archive > 0 && archive >= target && archive > receipt)
                     state = GVSPItemExcursionReward.E_STATE.ENABLE;
             }
 
