@@ -27,10 +27,20 @@ public class GVWndFFace : WndBase
 		if(this.m_bStartBreakEffect == true)
 		{
 			//超カッコイイエフェクト
-			base.StartCoroutine("CoBreakEffect");
+			if(this.m_bBreakEffectRunning == false)
+			{
+				base.StartCoroutine("CoBreakEffect");
+				this.m_bBreakEffectRunning = true;
+			}
 
 			this.m_bStartBreakEffect = false;
 		}
+	}
+	
+	public void OnDisable()
+	{
+		// Hiding stops the coroutine, so a later Replace may start it again.
+		this.m_bBreakEffectRunning = false;
 	}
 	
 	// 小ウィンドウ作成
@@ -383,6 +393,7 @@ public class GVWndFFace : WndBase
 		else
 		{
 			base.StopCoroutine("CoBreakEffect");
+			this.m_bBreakEffectRunning = false;
 		}
 		
 	}
@@ -620,5 +631,6 @@ public class GVWndFFace : WndBase
 	private bool m_bInvokeRepeating = false;
 	private bool m_bFlipOrder 		= false;
 	private bool m_bStartBreakEffect = false;
+	private bool m_bBreakEffectRunning = false;
 	private int m_nFaceZ = 0;
 }
