@@ -198,6 +198,9 @@ public class GVWndFStill : WndBase
 		//左の座標
 		m_nCountX = 0;
 		
+		//表示できる桁数までに収める
+		nCount = Mathf.Min( nCount, (int)Mathf.Pow( 10, ID_WND_NUM.Length ) - 1 );
+		
 		//桁数
 		int nCol = (int)(Mathf.Log10( nCount )) + 1;
 		
