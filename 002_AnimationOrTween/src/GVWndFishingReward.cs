@@ -99,8 +99,8 @@ public class GVWndFishingReward : WndBase
 
     /// <summary>
     /// If the treasure entry, the item entry, or a known reward type is missing, the method returns
-    /// early. In that case no OK button and no command are created, so the window cannot be closed
-    /// from here.
+    /// early. In that case the OK button and its command are still created, so the window can be
+    /// closed from here.
     /// </summary>
     protected void CreateFishingResultDialog(int m_nRewardID)
     {   
@@ -115,6 +115,7 @@ public class GVWndFishingReward : WndBase
         S_FIX_FISHING_TREASURE_TABLE treasure = MgrGVFix.FindDataFishingTreasureTable(m_nRewardID);
         if (null == treasure)
         {
+            MakeButtons();
             return;
         }
         // Only the first reward slot is shown, even if the table lists more.
@@ -134,11 +135,12 @@ public class GVWndFishingReward : WndBase
         MES_FISH_RESULT_INFO.PARAM = new GVWPTextArea(20, -20);                                           
         GVWndTextArea.CreateFunc(MES_FISH_RESULT_INFO);
         // Reward type 1 is an item and uses the item image. Types 12 and 7 use fixed icons 206 and
-        // 208. Any other type stops here with no icon and no button.
+        // 208. Any other type stops here with no icon, after making the button.
         if (rewardType == 1)
         {
             S_FIX_ITEM m_fix_item = MgrGVFix.FindDataItem(ID);
 	        if( null == m_fix_item ) {
+		        MakeButtons();
 		        return;
 	        }
 
@@ -163,6 +165,7 @@ public class GVWndFishingReward : WndBase
             GVWndFStill.CreateFunc( FISHING_RESULT_INFO);
         }else
         {
+            MakeButtons();
             return;
         }
 
