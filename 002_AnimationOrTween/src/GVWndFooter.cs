@@ -8,7 +8,7 @@ public class GVWndFooter : WndBase
 {
     /// <summary>
     /// This is set only by TempHide. TempRestore shows the footer only while the flag is set, so a
-    /// plain Hide is never undone by TempRestore. Nothing here clears the flag.
+    /// plain Hide is never undone by TempRestore. TempRestore clears the flag.
     /// </summary>
     public bool m_bTempHide = false;
 
@@ -474,6 +474,10 @@ public class GVWndFooter : WndBase
         if( null != ROOT && ROOT.m_bTempHide && !ROOT.IsShow() )
         {
             ROOT.Show();
+        }
+        if( null != ROOT )
+        {
+            ROOT.m_bTempHide = false;
         }
     }
 
