@@ -709,9 +709,9 @@ public class GVWndGuildBossBattle : GVChargeBase
         string appointTime = MgrGVPlayer.GUILD_BOSS.APPOINT_TIME;
         System.DateTime tmpAppointTime = System.Convert.ToDateTime(appointTime);
         System.DateTime tmpChallengeEndTime = tmpAppointTime.AddHours(1);
-        // Redraws the whole screen only when the server time exactly equals the end time.
+        // Redraws the whole screen once the server time reaches or passes the end time.
         // Otherwise it just updates the remaining-time text.
-        if (tmpChallengeEndTime == MgrGVPlayer.SYSTEM.SERVER_TIME)
+        if (tmpChallengeEndTime <= MgrGVPlayer.SYSTEM.SERVER_TIME)
         {
             Rebuild();
             return;
@@ -1085,6 +1085,14 @@ public class GVWndGuildBossBattle : GVChargeBase
         MgrGVPlayer.GUILD_BOSS.SetGoldenLeaf(recv.GUILD_GOLDEN_LEAF);
         MgrGVPlayer.GUILD_BOSS.SetDefeatTime(recv.GUILD_BOSS_DEFEAT_TIME);
         MgrGVPlayer.SYSTEM.Init(recv.GET_SYSTEM());
+
+        m_nEventID = MgrGVPlayer.GUILD_BOSS.EVENT_ID;
+        m_nDay = MgrGVPlayer.GUILD_BOSS.GUILD_BOSS_DAY;
+        S_FIX_GUILD_BOSS_EVENT_INFO EventInfo = MgrGVFix.FindDataGuildBossEventInfo(m_nEventID);
+        if (EventInfo != null)
+        {
+            m_nBossID = EventInfo.GetRoundBossID(m_nDay);
+        }
 
         Rebuild();
         return true;
