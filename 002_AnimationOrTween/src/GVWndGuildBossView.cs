@@ -379,11 +379,11 @@ public class GVWndGuildBossView : GVWndViewBase
 		// Battle data is always fetched first, but during the notice period the explain tab opens
 		// instead, and after the end the rank tab opens. The battle window is only created while
 		// the event is running.
-		if( info.IsNotice() ){
+		if( info != null && info.IsNotice() ){
 			OpenTransit(E_TRANSIT.EXPLAIN);
 			
 			return	true;
-		}else if( info.IsEnd() ){
+		}else if( info != null && info.IsEnd() ){
 			OpenTransit(E_TRANSIT.RANK);
 			return true;
 		}
