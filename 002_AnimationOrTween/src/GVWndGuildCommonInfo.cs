@@ -379,6 +379,7 @@ public class GVWndGuildCommonInfo : WndBase
         MgrWnd.FindDestroy( ID_LBL_LINE_3 );
         MgrWnd.FindDestroy( ID_LBL_LINE_4 );
         MgrWnd.FindDestroy( ID_BTN_MEMBER );
+        MgrWnd.FindDestroy( ID_BTN_GUILD_ENTER );
         switch( m_eMode )
         {
         case E_MODE.DETAIL:
