@@ -130,10 +130,11 @@ public class GVWndHomebaseConquestResult : WndBase
 		{
 			strMsg = MgrGVFix.GetArrayHomebaseConquestResultMsg().GetMsg( sDataResult.MSG_KIND, rDataOfficer.CHARACTER, rDataOfficer.ID );
 
-			// When there is no generic message, no talk window appears, and the result window does
-			// not open from this path.
+			// When there is no generic message, no talk window appears, and the result window opens
+			// straight away.
 			if ( strMsg == "" )
 			{
+				CB_INITIAL_TALK();
 				return;
 			}
 		}
@@ -189,6 +190,12 @@ public class GVWndHomebaseConquestResult : WndBase
 			break;
 		}
 		
+		if ( rInfoCard == null )
+		{
+			CB_END_TALK();
+			return;
+		}
+
 		// 武官データ
 		S_FIX_CARD rDataCard = MgrGVFix.FindDataCard( rInfoCard.ID );
 		if ( rDataCard == null )
@@ -225,7 +232,11 @@ public class GVWndHomebaseConquestResult : WndBase
 		List<string> arMsgList = new List<string>();
 		arMsgList.Add( strMsg );
 
-		// Reuses m_rNPCTop, which InitialTalk creates only on the talk path.
+		// Reuses m_rNPCTop from InitialTalk, creating it when the talk path did not run.
+		if ( m_rNPCTop == null )
+		{
+			m_rNPCTop = GVChildNPCTop.Create( rDataCard.ID , this, GVCPNPCTop.E_MODE.CARD, false);
+		}
 		m_rNPCTop.UpdateNPC( rDataCard.ID, GVCPNPCTop.E_MODE.CARD );
 		m_rNPCTop.SetMessage( arMsgList );
 		m_rNPCTop.DelCheek();
