@@ -78,10 +78,20 @@ public class GVChildHomebaseFacilityDetailSP : ChildBase
 
 		// A new window ID is taken on every call, and the panel is offset 87,23 inside this
 		// window.
-		InfoWnd rInfo = new InfoWnd(MgrWnd.GetNewWindowID(),
+		int nID = MgrWnd.GetNewWindowID();
+		InfoWnd rInfo = new InfoWnd(nID,
 									X_FACILITY_INFO, Y_FACILITY_INFO, nWidth, nHeight, this);
 		rInfo.PARAM = rParam;
 		MgrWnd.CreateWindow<GVChildHomebaseFacilityDetail>(rInfo);
+
+		// The panel's build-status command goes up under this page's ID, as the officer page does.
+		RegCommand(nID, FUNC_FACILITY_INFO);
+	}
+
+	protected bool FUNC_FACILITY_INFO(int _type, object _param)
+	{
+		PostCommand(ID, _type, _param);
+		return true;
 	}
 
 	//				protected 関数終了

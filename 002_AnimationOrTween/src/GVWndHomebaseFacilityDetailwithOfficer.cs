@@ -78,8 +78,9 @@ public class GVWndHomebaseFacilityDetailwithOfficer : GVWndHomebaseFacilityDetai
 		RegCommand( ID_BTN_L, FUNC_BTN_CHANGE_PAGE );
 		RegCommand( ID_BTN_R, FUNC_BTN_CHANGE_PAGE );
 		
-		// Only the officer page is wired; FUNC_CHILD_DETAIL is not registered here.
+		// Both child pages are wired to their handlers.
 		RegCommand( ID_CHILD_FACILITY_OFFICER, FUNC_OFFICER_INFO );
+		RegCommand( ID_CHILD_FACILITY_DETAIL, FUNC_CHILD_DETAIL );
 
 		base.OnCreate();
 	}
