@@ -340,6 +340,7 @@ public class GVWndHomebaseFacilityFactoryRecipe : WndBase
 			GVWndComBtn rBtn = GVWndComBtn.CreateFunc( new InfoWnd( ID_BTN_UPDATE,
 				BTN_X, BTN_Y, 0, 0, this ){ PARAM = new GVWPComBtnFlex( E_SYS_BTN.GENERIC_SQU, strMsgConfimr, GVWPComBtnFlex.E_SIZE.SP ) }
 			);
+			CancelInvoke( "UpdateWorkingStatus" );
 		}
 	}
 
