@@ -220,7 +220,7 @@ public class GVWndKeyMapSubject : WndBase
         MakeComButton();
 
         GVChildListQuest childList = MgrWnd.Find(ID_CHILD_QUEST_LIST) as GVChildListQuest;
-        childList.SetScroll(0.0f);
+        if (childList != null) { childList.SetScroll(0.0f); }
 
         base.Rebuild();
     }
@@ -618,9 +618,8 @@ public class GVWndKeyMapSubject : WndBase
 
                     if(combo == null)
                     {
-                        // The rebuilt combo is seeded with m_nTargetID, which is set only when a
-                        // chart is picked from the selector.
-                        GVWndUtilCombo.CreateKeyMapComboBox(ID_COMBO_KEYMAP, X_COMBO, Y_COMBO, this, m_arKeyMapID, m_nTargetID);
+                        // The rebuilt combo is seeded with the chart currently displayed.
+                        GVWndUtilCombo.CreateKeyMapComboBox(ID_COMBO_KEYMAP, X_COMBO, Y_COMBO, this, m_arKeyMapID, m_nDispKeyMapID);
                     }
 
                     this.Show();
