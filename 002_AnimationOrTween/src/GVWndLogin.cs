@@ -115,15 +115,19 @@ public class GVWndLogin : WndBase {
     //--------------------------------------------------------------------------
     public static System.UInt32 GetIDFromStr(string strSaveID) {
         // Expects exactly four dot-separated decimal parts; any other count returns 0.
-        // Convert.ToUInt32 throws FormatException on an empty or non-numeric part.
+        // An empty or non-numeric part also returns 0.
         string[] para = strSaveID.Split( '.' );
         if( para.Length == 4) {
+            try {
             System.UInt32 value = 0;
             value += System.Convert.ToUInt32(para[0]) * (256*256*256);
             value += System.Convert.ToUInt32(para[1]) * (256*256);
             value += System.Convert.ToUInt32(para[2]) * (256);
             value += System.Convert.ToUInt32(para[3]);
             return value;
+            } catch (FormatException) {
+                return 0;
+            }
         }
         return 0;
     }
