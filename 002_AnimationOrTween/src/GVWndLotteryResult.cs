@@ -154,10 +154,10 @@ public class GVWndLotteryResult : WndBase
         bool bNew = (rParam.FLAG_LIST[0] > 0) ? true : false;
 
         S_FIX_CARD rCard = MgrGVFix.FindDataCard(nCardID);
-        if (rCard == null) { base.OnCreate(); }
+        if (rCard == null) { return; }
 
         S_FIX_OFFICER rOfficer = MgrGVFix.FindDataOfficer(rCard.OFFICER_ID);
-        if (rOfficer == null) { base.OnCreate(); }
+        if (rOfficer == null) { return; }
 
         //Label Name
         int nLblX = 50;
@@ -810,8 +810,8 @@ public class GVWndLotteryResult : WndBase
     }
 
     /// <summary>
-    /// Same timing as CoEnableBothButton. This one casts the close button without a null check, so
-    /// it must only be started when ID_BTN_CLOSE was created.
+    /// Same timing as CoEnableBothButton. This one enables close and any retry buttons, and leaves
+    /// draw-again greyed out.
     /// </summary>
     private IEnumerator CoEnableCloseButton()
     {
@@ -825,7 +825,22 @@ public class GVWndLotteryResult : WndBase
         yield return new WaitForSeconds(fWaitTime);
 
         GVWndComBtn btnClose = MgrWnd.Find(ID_BTN_CLOSE) as GVWndComBtn;
-        btnClose.SetEnable(true, true);
+        if (btnClose != null)
+        {
+            btnClose.SetEnable(true, true);
+        }
+
+        GVWndComBtn btnRetry = MgrWnd.Find<GVWndComBtn>(ID_BTN_EXEC_RETRY);
+        if (btnRetry != null)
+        {
+            btnRetry.SetEnable(true, true);
+        }
+
+        GVWndComBtn btnFinish = MgrWnd.Find<GVWndComBtn>(ID_BTN_FINISH_RETRY);
+        if (btnFinish != null)
+        {
+            btnFinish.SetEnable(true, true);
+        }
 
         //ガチャ中に割って入らないように、条件を満たしていたらここで開く
         CheckOfficerKeymapQuest(true);
