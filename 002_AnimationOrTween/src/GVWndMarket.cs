@@ -613,10 +613,14 @@ public class GVWndMarket : WndBase {
         nNewNum = Mathf.Min( nNewNum, nCanBuyNum );
         // ここまで来たら残りを移動先で商品を更新
         if( nNewNum > 0 ) {
+            S_INFO_TRADE_MARKET rOldReserved = m_arReserveMarket[ nIndexDst ];
+            if( rOldReserved.TRADE_GOODS_ID == rSrcGood.TRADE_GOODS_ID ) {
+                nNewNum += rOldReserved.NUM;
+            }
             S_INFO_TRADE_MARKET rDstNew = new S_INFO_TRADE_MARKET();
             rDstNew.Init( rSrcGood.INDEX, rSrcGood.TRADE_GOODS_ID, rSrcGood.PRICE, nNewNum );
             // Buy reservations are keyed by destination hold slot, not by market position. A new
-            // buy into a slot replaces any earlier buy reserved for that slot.
+            // buy into a slot adds to any earlier buy reserved for that slot.
             m_arReserveMarket[ nIndexDst ] = rDstNew;
 
             AnimationBuy( rInfo );
@@ -718,6 +722,10 @@ public class GVWndMarket : WndBase {
         }
 
         S_INFO_TRADE_HAVE rHave = rPosess.GetHaveTrade( nIndex );
+        if( rHave == null ) {
+            return false;
+        }
+        rHave = m_arDefaultPlayer.Find( item => item.INDEX == nIndex );
         if( rHave == null ) {
             return false;
         }
