@@ -1152,6 +1152,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 	/// </summary>
 	protected void CreateMatchEventChanceProduct()
 	{
+		MgrWnd.LockAdd();
 		E_SYS_TEXTCG lflashID = E_SYS_TEXTCG.EVENT_V_CHANCE;
 		E_EVENT_MATCH_FEVER matchFever = MgrGVPlayer.STATUS.EVENT_MATCH_FERVER;
 		// The banner comes from the fever type stored on the player status in OnCreate, not from
