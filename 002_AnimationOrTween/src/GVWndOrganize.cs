@@ -1439,6 +1439,10 @@ public class GVWndOrganize : WndBase
 			/// 配置済みオフィサーIDのリスト
 			List<UInt16> commisionOfficerList = new List<ushort>();
 			/// 旗艦のAP枠を決める
+			if (all_apSize == 0)
+			{
+				return true;
+			}
 			new_APships[0].ID = all_AP[0].UID.ID;
 			for (int a = 0; a < all_AP.Count; a++)
 			{
@@ -2756,9 +2760,24 @@ public class GVWndOrganize : WndBase
 		// 閉じるボタン
 		IWBtnBtnR btn = new IWBtnBtnR(ID_CLOSE_BTN, CLOSE_BTN_X, CLOSE_BTN_O_X, CLOSE_BTN_O_Y, CLOSE_BTN_W, CLOSE_BTN_H, wb);
 		MgrWnd.CreateBtn(btn);
-		RegCommand(ID_CLOSE_BTN, FUNC_BTN_CLOSE);
+		RegCommand(ID_CLOSE_BTN, FUNC_BTN_DETAIL_CLOSE);
 
 	}/// MakeShipDetailDialog
+
+	/// <summary>
+	/// 艦情報ダイアログを閉じる
+	/// </summary>
+	private bool FUNC_BTN_DETAIL_CLOSE( int _type, object _param )
+	{
+		switch (_type)
+		{
+			case 0:
+				MgrWnd.CloseModal(false);
+				return true;
+		}
+
+		return false;
+	}/// FUNC_BTN_DETAIL_CLOSE
 
 	#region 食料ボーナス情報取得とチェック
 

@@ -67,6 +67,35 @@ public class G8_PierTests
         Assert.Contains("[GVChildFleetInfo]", saved);
     }
 
+    // Organization: a ship's detail closed with its x stayed open, and the organise screen took no more taps.
+    [Fact]
+    public void G8_Pier_OrganiseShipDetailClose_ClosesOnlyTheDetail()
+    {
+        J4.Resync();
+        FromPort.Reload(run);
+        try
+        {
+            // The header's friend notice opens Rental: Decide, Yes (RENTAL lends Wren's Little Auk), No
+            // to the friend request, back in port; then the pier and its Fleet tab.
+            run.Continue("--frames", "300", "--tap", "5", "617", "556", "--tap", "160", "887", "19", "--tap", "220", "392", "253", "--tap", "260", "568", "253");
+            run.Continue("--frames", "200", "--tap", "5", "923", "504", "--tap", "100", "814", "561");
+            // A press held half a second on the borrowed ship (10 frames of 0.05 s).
+            string detail = J3.LastScreen(run.Continue("--dt", "0.05", "--frames", "30", "--drag", "5", "186", "150", "186", "150"));
+            Assert.Contains("[GVChildShipDetail]", detail);
+            Assert.Contains("label \"Little Auk\"", detail);
+
+            // Its x, then the officer filter: the detail is gone and the filter's list opens.
+            string closed = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "695", "530", "--tap", "40", "624", "442"));
+            Assert.DoesNotContain("[GVChildShipDetail]", closed);
+            Assert.Contains("[GVWndOrganize]", closed);
+            Assert.Contains("label \"CP\"", closed);
+        }
+        finally
+        {
+            J4.Resync();	// no borrowed ship for the jobs tested next
+        }
+    }
+
     // Chart: Gull Cove tapped where the course already ends threw (no step from a spot to itself) and set no course.
     [Fact]
     public void G8_Pier_PortTappedAtTheCourseEnd_EndsTheCourseThere()
