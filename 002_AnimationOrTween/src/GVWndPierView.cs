@@ -524,6 +524,7 @@ public class GVWndPierView : GVWndViewBase {
 			MgrGVQuest.MoveToScenario();
 			return true;
 		}
+		ChangeTransit( E_TRANSIT.ORGANIZATION );
 		return true;
 	}
 
