@@ -175,10 +175,10 @@ public partial class GVWndPlayerStatus : WndBase{
 		// shadow host.
 		m_eFeverStatus = E_FEVER_STATUS.INIT;
 	
-		// This host gets a fresh id, while RefreshSpecialInfo destroys ID_CHILD_SP_INFO, so a
-		// refresh does not remove the host created here.
+		// This host uses ID_CHILD_SP_INFO, which RefreshSpecialInfo destroys, so a refresh
+		// removes the host created here.
 		InfoWnd iwShade = new InfoWnd(
-			MgrWnd.GetNewWindowID(),
+			ID_CHILD_SP_INFO,
 			MgrWnd.Inst.ATLAS,
 			MgrWnd.Inst.PATH_FRAME_NULL,
 			X_SHADOW,Y_SHADOW,
@@ -330,7 +330,7 @@ public partial class GVWndPlayerStatus : WndBase{
                     posX, posY,
                     aWidth, aHeight, wndTarget);
                 MgrWnd.CreateWindow<GVChildLevel>(wndLineup);
-			break;
+			goto case E_FEVER_STATUS.NAME;
 		case E_FEVER_STATUS.NAME:
 			if (MgrGVPlayer.STATUS.IsGoldRash(false)==false && MgrGVPlayer.STATUS.IsVictoryChance()==false) {
 				ShowSpecialInfoEnd();
