@@ -390,7 +390,7 @@ public class GVWndPortViewBase : GVWndViewBase {
 		// バックログボタン
 		if (MgrGVPlayer.EVENT_LIST.IsActive() == false) {
 			MgrWnd.FindDestroy(ID_BTN_BACKLOG);
-			int nWBL = MgrGVAtlas.WidthBtn(111);
+			int nWBL = MgrGVAtlas.WidthBtn(139);
 			IWBtnBtn btnBL = new IWBtnBtn(ID_BTN_BACKLOG, 139, 863 + nWBL, 509, this);
 			btnBL.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
 			WndBase rBackLogBtn = MgrWnd.CreateBtn(btnBL);
