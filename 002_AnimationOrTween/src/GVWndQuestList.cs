@@ -812,6 +812,7 @@ public class GVWndQuestList : WndBase
             	string message = MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_SEASON_CP_GET_ITEM );
             	WndParamYesNo yesno = new WndParamYesNo( WndParamYesNo.E_TYPE.CONFIRM_MES_WITH_ICON, message, 348, DefsCol.UI );
 				GVWndYesNo.Create( yesno, FUNC_CONFIRM, null, true, true );
+				m_nSeasonCPFlag = 0;
 				return ( true );
 			}
 
