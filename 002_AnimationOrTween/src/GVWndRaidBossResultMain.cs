@@ -552,14 +552,16 @@ public class GVWndRaidBossResultMain : GVWndViewBase
     }
 
     /// <summary>
-    /// Only WIN_COMPLETE and LOSE_COMPLETE have their own graphics. Every other result shows DRAW.
+    /// Win and lose results, complete or not, have their own graphics. Every other result shows DRAW.
     /// </summary>
     protected E_SYS_TEXTCG GetTextCG_ID(E_BATTLE_RESULT eResult)
     {
         switch (eResult)
         {
             case E_BATTLE_RESULT.WIN_COMPLETE: return E_SYS_TEXTCG.PERFECT;
+            case E_BATTLE_RESULT.WIN_SUPERIORITY: return E_SYS_TEXTCG.WIN;
             case E_BATTLE_RESULT.LOSE_COMPLETE: return E_SYS_TEXTCG.LOSE;
+            case E_BATTLE_RESULT.LOSE_INFERIORITY: return E_SYS_TEXTCG.LOSE;
         }
         return E_SYS_TEXTCG.DRAW;
     }
