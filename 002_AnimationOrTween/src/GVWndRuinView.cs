@@ -344,9 +344,14 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 
 	protected void FUNC_INVESTIGATE_YES(object _param)
 	{
-		// The check here uses the full base cost of 5 and ignores the collection reduction that
-		// was shown in the prompt.
-		if (GVWndPlayerStatus.GetPlayerStatusCurVital() < 5)
+		// The check here uses the same cost that was shown in the prompt: 5 minus the collection
+		// effect, never below 0.
+		int num = 5;
+		if (MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL > 0)
+		{
+			num = Mathf.Max(0, num - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
+		}
+		if (GVWndPlayerStatus.GetPlayerStatusCurVital() < num)
 		{
 			string text = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
 			GVChargeVital.Create(null, null, this, text);
