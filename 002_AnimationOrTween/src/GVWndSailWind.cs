@@ -53,11 +53,12 @@ public class GVWndSailWind : WndBase {
 
 			// ただし金具の関係上、中央からずらしているので、それに加算する
 			int	nIcon = (int)E_SYS_ICON.SAILING_SAIL1 + m_nPower;
-			// The sail sprite is rebuilt whenever the power changes, which drops its rotation; the
-			// drag code re-applies rotation only while dragging.
+			// The sail sprite is rebuilt whenever the power changes, so the stored rotation is
+			// re-applied to the new sprite here.
 			MgrWnd.FindDestroy(ID_SPR_SAIL);
 			IWIconSprC	pSpr = new IWIconSprC(ID_SPR_SAIL, nIcon, 0, 0, pWnd);
-			MgrWnd.CreateSpr(pSpr);
+			WndBase	pSail = MgrWnd.CreateSpr(pSpr);
+			pSail.SetRotLocal(0.0f, 0.0f, MgrGVSailing.ROT);
 		}
 
 		//-----------------------------
