@@ -191,7 +191,7 @@ public class GVWndSeaView : GVWndPortViewBase
                 // this button takes the rapid-confirm path. Salvage resume leaves the cache as it
                 // is.
                 case E_RESUME.FISHING:
-                    m_bProduct = true;
+                    m_bProduct = false;
                     // This resume request is sent with a default request body and with no vital
                     // check.
                     S_SEND_SEA_SEARCH_DATA rData = new S_SEND_SEA_SEARCH_DATA();
@@ -200,7 +200,7 @@ public class GVWndSeaView : GVWndPortViewBase
 
                     break;
                 case E_RESUME.SALVAGING:
-                    m_bProduct = true;
+                    m_bProduct = false;
                     rData = new S_SEND_SEA_SEARCH_DATA();
                     MgrGVProtcol.Send(E_PROTO.SEA_SEARCH, rData);
 
@@ -247,7 +247,7 @@ public class GVWndSeaView : GVWndPortViewBase
             return;
         }
 
-        m_bProduct = true;
+        m_bProduct = false;
 
         S_SEND_SEA_SEARCH_DATA rData = new S_SEND_SEA_SEARCH_DATA();
         MgrGVProtcol.Send(E_PROTO.SEA_SEARCH, rData);
@@ -382,7 +382,7 @@ public class GVWndSeaView : GVWndPortViewBase
                 GVWndYesNo.Create(new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, txt2, DefsCol.UI, _param) { PLAY_SE_YES = false }, FUNC_ABORT_FISHING, null, true, true);
 
             }
-            else
+            else if (!m_bProduct)
             {
                 SeaSearchProcess();
 
@@ -820,12 +820,12 @@ public class GVWndSeaView : GVWndPortViewBase
             // twice, or would run over one of those dialogs.
             if (m_rRecv != null)
             {
-                // These three states match the CB_INVESTIGATE_S branches that open a dialog
-                // instead of showing the result. State 8 is not listed, so an escaped-catch
-                // response still reaches SeaSearchProcess here once the still closes.
+                // These four states match the CB_INVESTIGATE_S branches that open a dialog
+                // instead of showing the result.
                 if (m_rRecv.TREASURE_DETAIL_FISHING_STATE != 5
                     && m_rRecv.TREASURE_DETAIL_SALVAGE_STATE != 5
-                    && m_rRecv.TREASURE_DETAIL_FISHING_STATE != 7)
+                    && m_rRecv.TREASURE_DETAIL_FISHING_STATE != 7
+                    && m_rRecv.TREASURE_DETAIL_FISHING_STATE != 8)
                 {
                     SeaSearchProcess();
                 }
