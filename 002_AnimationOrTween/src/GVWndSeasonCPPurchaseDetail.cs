@@ -141,10 +141,6 @@ public class GVWndSeasonCPPurchaseDetail : WndBase
 		
 		// プロトコル登録
 		MgrGVProtcol.RegCallBack(E_PROTO.SEASON_CP_EXCHANGE_BONUS, CB_SEASON_CP_EXCHANGE_BONUS_S, CB_SEASON_CP_EXCHANGE_BONUS_F);
-
-		// base.OnCreate is also called by OnCreate right after MakeParts returns, so when the
-		// bonus table exists it runs twice.
-		base.OnCreate();
 	}
 	
 	//====================================
