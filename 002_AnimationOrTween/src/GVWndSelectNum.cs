@@ -156,7 +156,7 @@ public class GVWndSelectNum : WndBase
 			else
 			{
 				UnityEngine.Debug.Log ("POST!");
-				PostCommand( ID, 16, m_objParam);
+				PostCommand( ID, 16, _param);
 				return true;
 			}
 		}
