@@ -276,10 +276,11 @@ public class GVWndTester : WndBase {
 			
 			foreach (var sail in sails) {
 				GameObject	objSail	= Instantiate(Resources.Load("DataShip/" + sail.Value), Vector3.zero, Quaternion.identity) as GameObject;
-				// Parented after instantiation, so the sail keeps its world rotation. Only its
-				// local position is reset onto the mount point.
+				// Parented after instantiation. Its local position and rotation are then reset
+				// onto the mount point.
 				objSail.transform.parent	= sail.Key;
 				objSail.transform.localPosition	= Vector3.zero;
+				objSail.transform.localRotation	= Quaternion.identity;
 			}
 		}
 	}
