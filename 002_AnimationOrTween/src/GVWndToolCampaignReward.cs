@@ -100,9 +100,10 @@ public class GVWndToolCampaignReward : WndBase
 		if (activeCampaignData == null)
 		{
 			Debug.LogError("キャンペーンIDが不正の状態:" + m_nCampaignID);
-			// With an unknown ID, base.OnCreate is called here and then again at the end; MakeList
-			// returns early, so no reward list is built.
+			// With an unknown ID, base.OnCreate is called here once and creation stops, so no reward
+			// list or close button is built.
 			base.OnCreate(); //済ませとかないと、別のウィンドウに処理が移り、生成の必要のないウィンドウが作られてしまう
+			return;
 		}
 
 		// リスト.
