@@ -563,6 +563,7 @@ public class GVWndTreasureMapDetail : WndBase
 				}
 			}
 
+			MgrWnd.LockAdd();
 			MgrGVProtcol.Send(E_PROTO.DISPOSE_TREASURE_MAP, post_data);
 			return true;
 		}
