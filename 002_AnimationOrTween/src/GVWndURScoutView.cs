@@ -110,10 +110,17 @@ public class GVWndURScoutView : GVWndViewBase
 	{
 		base.Rebuild();
 		
-		// Rebuild replaces the select window and return button, but only recreates the footer and
-		// select window.
+		// Rebuild replaces the select window and return button, and recreates the footer, the
+		// return button and the select window.
 		MgrWnd.FindDestroyWithAnime(ID_WND_UR_SELECT, GetHideAnime());
 		MgrWnd.FindDestroy(ID_BTN_RETURN_PALACE);
+		if( m_eTransit == E_TRANSIT.SELECT )
+		{
+			InfoWnd rwInfo03 = new InfoWnd(ID_BTN_RETURN_PALACE, CalcButtonPositionX(0), 65, 0, 0, this);
+			rwInfo03.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_CIR, MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN), GVWPComBtnFlex.E_SIZE.SP );
+			GVWndComBtn rwBtn = GVWndComBtn.CreateFunc(rwInfo03);
+			rwBtn.ExpandColSize(1.0f, 1.5f);							// 内容量を拡張して、細長く
+		}
 
 		// ====================
 		// 	共通フッター作成
