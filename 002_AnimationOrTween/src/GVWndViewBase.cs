@@ -920,7 +920,7 @@ public class GVWndViewBase : WndBase
 			infoEff.CHILD_TYPE		= InfoWnd.E_CHILD_TYPE.SLAVE;
 			MgrWnd.CreateWindow<GVWnd2DEffect>( infoEff );
 		}
-		return null;
+		return wsBG;
 	}
 
 	/**
