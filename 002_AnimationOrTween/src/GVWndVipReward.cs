@@ -45,8 +45,13 @@ public class GVWndVipReward : WndBase
 	public override void OnCreate()
 	{
         S_RECV_VIP_DETAIL_READY_DATA rParam = GetParam<S_RECV_VIP_DETAIL_READY_DATA>();
-        // The number of nonzero LEVEL_FLAG entries sets the array sizes. This runs before the null
-        // check below, so a null parameter throws here instead of taking the early return.
+        if (rParam == null)
+        {
+            base.OnCreate();
+            return;
+        }
+        // The number of nonzero LEVEL_FLAG entries sets the array sizes. A null parameter takes
+        // the early return above before this count runs.
         foreach (int n in rParam.LEVEL_FLAG)
         {
             if (n != 0)
