@@ -598,6 +598,7 @@ public class GVWndVoyageResultView : GVWndViewBase
 		// The index stored by JudgeMatchEvent is used here. It is cleared after sending, so a
 		// later match command without a new JudgeMatchEvent uses 0.
 		MgrGVBattle2.Inst.PLAY_LOG_INDEX = m_nMatchIdx;
+		send.LOG_INDEX = m_nMatchIdx ;
 		
 		// プロトコル登録
 		MgrGVProtcol.RegCallBack( E_PROTO.BATTLE_MANUAL_START , new MgrGVProtcol.CallBackProtocol( this.CB_MATCH_RESULT_MANUAL_S ) , null ) ;
