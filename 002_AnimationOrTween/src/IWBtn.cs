@@ -220,7 +220,7 @@ public class IWChartBtn : InfoWnd // ボタン
 	}
 }
 
-public class IWChartBtnR : InfoWnd // ボタン
+public class IWChartBtnR : InfoWndR // ボタン
 {
 	public IWChartBtnR(int nID, int nSeaMapID, int nIdentify, int nX, int nY, int nWidth, int nHeight, WndBase pParent)
 		: base(nID, MgrGVAtlas.AtlasChart(nSeaMapID, nIdentify), MgrGVAtlas.PathChart(nSeaMapID, nIdentify), nX, nY, nWidth, nHeight, pParent, null, null)
