@@ -27,10 +27,10 @@ public class InfoWndSC : InfoWnd
       // 親の中心を０とする座標系に変換
       Vector2 vParentCenter = _parent.GetCenter();
       Vector2 vImageCenter = MgrSystem.Inst.IMAGE_SIZE / 2;
-      // With a parent, _x and _y are not used; the position depends only on the image centre and
+      // With a parent, _x and _y are offsets from a position that depends on the image centre and
       // the parent's centre and size.
       Vector2 vWindowPos = vImageCenter - (vParentCenter - _parent.GetSize() / 2);
-      SetRect((int)vWindowPos.x - _width / 2, (int)vWindowPos.y - _height / 2, _width, _height);
+      SetRect((int)vWindowPos.x + _x - _width / 2, (int)vWindowPos.y + _y - _height / 2, _width, _height);
     }
   }
 }
