@@ -35,8 +35,8 @@ public class MathSpline {
 			a[i] = _spline[i];
 		}
 		
-		c[0] = c[m_nSplineNum-1] = 0;
-		for (int i = 1; i <= m_nSplineNum; i++) {
+		c[0] = c[m_nSplineNum] = 0;
+		for (int i = 1; i < m_nSplineNum; i++) {
 			// Right-hand side of the unit-spacing tridiagonal system: 3*(a[i-1] - 2a[i] + a[i+1]).
 			c[i] = 3 * (a[i - 1] - 2 * a[i] + a[i + 1]);
 		}
