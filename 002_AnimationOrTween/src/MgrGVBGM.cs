@@ -116,7 +116,11 @@ public class MgrGVBGM : MonoBehaviour
 		}
 
 		if( Inst.m_eBGM == eBGM ){
-			// Nothing
+			// Drop a pending switch and bring the current track back in.
+			if( Inst.m_eReserve != E_BGM.INVALID ){
+				Inst.m_eReserve = E_BGM.INVALID;
+				Inst.m_eFade = E_FADE.IN;
+			}
 			return 0;
 		}
 
