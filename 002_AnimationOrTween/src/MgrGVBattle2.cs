@@ -663,7 +663,10 @@ public class MgrGVBattle2 : MonoBehaviour {
 		}
 		
 		//スキル発動回数.
-		rParam.BATTLE_RESULT_SKILL_COUNT = (byte)nCnt;
+		rParam.BATTLE_RESULT_SKILL_COUNT = 0;
+		foreach( int nNum in Inst.m_rSkillFunc.SKILL_USE_OFFICER.Values ){
+			rParam.BATTLE_RESULT_SKILL_COUNT	+= (byte)nNum;
+		}
 
 		//	戦闘評価.
 		rParam.BATTLE_RESULT_JUDGE_WIN	= (byte)Inst.JUDGE_WIN;
