@@ -919,7 +919,7 @@ public class MgrGVBundle : MonoBehaviour
 			}
 
 			//書き込むstreamを作る
-			using (FileStream outStream = new FileStream(strLocalPath, FileMode.OpenOrCreate))
+			using (FileStream outStream = new FileStream(strLocalPath, FileMode.Create))
 			{
 				//ここから展開用のストリームを噛ませる
 				using (ZlibStream zStream = new ZlibStream(outStream, CompressionMode.Decompress))
