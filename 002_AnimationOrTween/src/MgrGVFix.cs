@@ -524,6 +524,12 @@ public class MgrGVFix : MonoBehaviour
 	/// <returns>完了(true)/未完了(false)</returns>
 	public bool StepInit()
 	{
+		//既に全て終了しているなら何もしない
+		if (m_eStepKind == E_KIND.FIX_MAX)
+		{
+			return true;
+		}
+
 		//初回ならINVALID無視にして頭出し
 		if (m_eStepKind == E_KIND.INVALID)
 		{
@@ -3913,6 +3919,9 @@ public class MgrGVFix : MonoBehaviour
 		}
 
 		Inst.m_arData = new List<S_FIX_ARRAY_BASE>();
+
+		//段階的な管理のstateを初期状態に戻す
+		Inst.m_eStepKind = E_KIND.INVALID;
 
 		// One entry is added per enum value in declaration order, including the sentinels, so the
 		// list index equals (int)E_KIND.
