@@ -218,8 +218,12 @@ public class MgrGVProtcol : MonoBehaviour {
 			return;
 		}
 
-		if( MgrGVNet.ENC_KEY == string.Empty
-		 && Inst.m_eState != E_STATE.READY ){
+		if( MgrGVNet.ENC_KEY == string.Empty ){
+			// 鍵の準備中は送らない
+			if( Inst.m_eState == E_STATE.READY ){
+				Debug.LogError( Inst.m_eProtoReady + "の送信準備中です、プロトコルが破棄されました：" + _proto );
+				return;
+			}
 			// 鍵を準備する
 			Inst.m_eProtoReady = _proto;
 			Inst.m_rParamReady = _param;
