@@ -978,7 +978,7 @@ public class MgrGVQuest : MonoBehaviour
         GVWndScenario GV_Wnd_Scenario = MgrWnd.Find(51) as GVWndScenario;
         // Removing from m_dictFlash while a foreach runs over it makes the enumerator throw on its
         // next MoveNext, so each pass may safely handle only one entry and must then leave the
-        // loop through one of the returns.
+        // loop.
         foreach (KeyValuePair<E_FLASH, int> FlashEnum in m_dictFlash)
         {
             E_FLASH eFlashType = FlashEnum.Key;
@@ -1009,6 +1009,7 @@ public class MgrGVQuest : MonoBehaviour
                     GVProductLevelUp.Emit(57, GV_Wnd_Scenario);
                     return;
             }
+            break;
         }
 
         // This point is reached only when an entry's switch breaks, as when the fleet's point is
