@@ -304,6 +304,8 @@ public class MgrGVTweet : MonoBehaviour
 	/// <returns></returns>
 	public S_MESSAGE GetNextTweetMsg()
 	{
+		for (int nTry = 0; nTry <= m_arMessage.Count; nTry++)
+		{
 		m_nArrayIndex++;
 
 		if(m_nArrayIndex >= TOTAL_COMMENT || m_arMessage.Count <= m_nArrayIndex)
@@ -317,12 +319,15 @@ public class MgrGVTweet : MonoBehaviour
             {
                 if (m_arMessage[m_nArrayIndex].m_rEndTime < System.DateTime.Now)
                 {
-                    return GetNextTweetMsg();
+                    continue;
                 }
             }
         }
 
 		return GetTweetMsg(m_nArrayIndex);
+		}
+
+		return null;
 	}
 	public S_MESSAGE GetTweetMsg( int nIdx )
 	{
@@ -407,9 +412,8 @@ public class MgrGVTweet : MonoBehaviour
 					}
 				}
 
-				// Returning here skips the timestamp and limit reset below, so the previous expiry
-				// state is kept.
-				if(nIndex >= 30) return;
+				// Leaving the loop here still runs the timestamp and limit reset below.
+				if(nIndex >= 30) break;
 				nIndex++;
 			}
 		}
