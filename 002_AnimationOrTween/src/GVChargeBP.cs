@@ -276,12 +276,23 @@ public class GVChargeBP : GVChargeBase
 		// TOPのみ書き換えが入るエリア
 		if (m_eState != E_STATE.TOP) return;
 
-		// The as cast yields null for the event and ladder point children, so no refresh happens
-		// for them.
+		// Each mode makes its own point child (PVP, ladder or dig event), so each type is polled.
 		GVChildPVPPoint getBtlPoint = MgrWnd.Find(ID_CHILD_BTL_POINT) as GVChildPVPPoint;
 		if (getBtlPoint != null && getBtlPoint.UPDATE)
 		{
 			getBtlPoint.UPDATE = false;
+			MakeTopButton();
+		}
+		GVChildLadderPVPPoint getLadderPoint = MgrWnd.Find(ID_CHILD_BTL_POINT) as GVChildLadderPVPPoint;
+		if (getLadderPoint != null && getLadderPoint.UPDATE)
+		{
+			getLadderPoint.UPDATE = false;
+			MakeTopButton();
+		}
+		GVChildBtlPoint getEventPoint = MgrWnd.Find(ID_CHILD_BTL_POINT) as GVChildBtlPoint;
+		if (getEventPoint != null && getEventPoint.UPDATE)
+		{
+			getEventPoint.UPDATE = false;
 			MakeTopButton();
 		}
 	}
