@@ -247,10 +247,10 @@ public class GVWndRuinInfo : WndBase
             string strMessage = MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_GOLDRUSH_TIME);
             TimeSpan tSpan = MgrGVPlayer.STATUS.FEVER_END_DATE - MgrGVPlayer.SYSTEM.SERVER_TIME;
 
-            // Only the minutes component is shown once at least a minute remains; hours are
-            // dropped, so 1 h 5 min reads as 05 minutes. Seconds appear only in the final minute.
-            if (tSpan.Minutes > 0)
-                strMessage += string.Format("{0:D2}", tSpan.Minutes) + MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_MINUTE);
+            // The whole remaining minutes are shown once at least a minute remains, hours folded
+            // in, so 1 h 5 min reads as 65 minutes. Seconds appear only in the final minute.
+            if ((int)tSpan.TotalMinutes > 0)
+                strMessage += string.Format("{0:D2}", (int)tSpan.TotalMinutes) + MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_MINUTE);
             else
                 strMessage += string.Format("{0:D2}", tSpan.Seconds) + MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_SECOND);
 
