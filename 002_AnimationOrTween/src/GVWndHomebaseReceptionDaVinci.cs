@@ -556,10 +556,11 @@ public class GVWndHomebaseReceptionDaVinci : GVWndHomebaseMenuBase
 			// ( 実際 1 / 5 なので ) * 4 / 5  までが増加倍率
 			if( rRateB > 0 )
 			{
-				// A boost replaces both values with the same figure; with 500, rProb 0.20 becomes
-				// 0.20 × (1 − 1/5) = 0.16.
-				rBonusProb = rProb * ( 1.0f - (1.0f / (float)rRateB)  ) ;
-				rProb = rBonusProb ;
+				// A boost splits the boosted chance back into base and bonus; with 500, rProb 0.20
+				// gives a bonus of 0.20 × (1 − 1/5) = 0.16 and a base of 0.04.
+				float rBoostProb = rProb * ( 1.0f - (1.0f / (float)rRateB)  ) ;
+				rProb -= rBoostProb ;
+				rBonusProb += rBoostProb ;
 			}
 			// **********************************************************************
 			//========================================================================================================
