@@ -400,10 +400,9 @@ public partial class GVWndPlayerStatus : WndBase{
                     case E_EVENT_MATCH_FEVER.ASTRAL_CHANCE: feverCGID = 134; break;
                     case E_EVENT_MATCH_FEVER.DOUBLE_CHANCE: feverCGID = 112; break;
                     case E_EVENT_MATCH_FEVER.GUILD_CHANCE: feverCGID = 138; break;
-                    // An unknown match-event bonus returns before the state moves on or the next
-                    // timer is set, so the banner cycle stops at this point until it is started
-                    // again.
-                    default: return;
+                    default:
+                        Debug.LogError("undifined_type:" + MgrGVPlayer.STATUS.EVENT_MATCH_FERVER);
+                        break;
                     }
                 }
 
