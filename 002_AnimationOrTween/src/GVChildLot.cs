@@ -632,9 +632,9 @@ public class GVChildLot : ChildBase
 			else
 			{
 				// This loop keeps drawing until a blueprint passes the rarity table, the free or
-				// paid weight filter for mixed categories, and has RARITY of 3 or more. If no
-				// blueprint meets all of these, it never ends.
-				while(true)
+				// paid weight filter for mixed categories, and has RARITY of 3 or more. The tries
+				// are capped at the table size; if none passes, the last one drawn is shown.
+				for( int _try = 0; _try < MgrGVFix.GetArrayBluePrint().NUM; _try++ )
 				{
 					// UnityEngine.Random.Range with int bounds excludes the upper bound, so with
 					// NUM - 1 as the bound the last blueprint index is never drawn. With NUM of
