@@ -1148,16 +1148,16 @@ public class MgrWnd : MonoBehaviour
         // 先にロックを解除.
         LockDel();
 
-        // コールバック.
-        if (bNo && Inst.m_stNo.Peek() != null)
-        {
-            Inst.m_stNo.Peek().Invoke(wnd.PARAM);
-        }
-
         // 該当モーダルパラメータを抹消.
         Inst.m_stModalID.Pop();
         Inst.m_stTrueModal.Pop();
-        Inst.m_stNo.Pop();
+        WndYesNo.YesNoCallBack rNo = Inst.m_stNo.Pop();
+
+        // コールバック.
+        if (bNo && rNo != null)
+        {
+            rNo.Invoke(wnd.PARAM);
+        }
 
         // ウィンドウを滅ぼす.
         wnd.Destroy();
@@ -1350,21 +1350,15 @@ public class MgrWnd : MonoBehaviour
             UnLockMain();
         }
 
-        // Entries in the sub-lock stacks are only the placeholder 1 pushed by LockSub; Find(1)
-        // looks up whatever window has that ID.
+        // Entries in the sub-lock stacks are only the placeholder 1 pushed by LockSub, so they
+        // are cleared without looking up any window.
         foreach (KeyValuePair<int, Stack<int>> pair in m_htSubLock)
         {
-            while (pair.Value.Count > 0)
-            {
-                int nID = pair.Value.Pop();
-
-                WndBase lockChild = Find(nID);
-                if (lockChild != null)
-                {
-                    lockChild.Destroy();
-                }
-            }
+            pair.Value.Clear();
         }
+
+        // With every stack empty, UnLockSub restores each sub UI camera's own layer mask.
+        UnLockSub();
     }
 
     //========================================
@@ -2208,9 +2202,8 @@ public class MgrWnd : MonoBehaviour
 
         public bool IsValid()
         {
-            // This reads the static SELECTED rather than this instance, so Clone copies are judged
-            // by the current selection.
-            return MgrWnd.SELECTED.ID != 0 && MgrWnd.SELECTED.UID != null;
+            // This reads this instance, so Clone copies are judged by their own values.
+            return ID != 0 && UID != null;
         }
 
         public SELECTED_PARAM Clone()
