@@ -216,9 +216,10 @@ public class GVChildVoyageSelect : ChildBase
 				
 		//選択IDの配列を作る（被り禁止で）
 		m_arWndIDList = new int[m_nSelectNum];
-		// The choice IDs are picked at random with no repeats, and their count must match
-		// m_nSelectNum, because the loop indexes both arrays up to it.
+		// The choice IDs are picked at random with no repeats. The table may hold fewer choices
+		// than asked for, so the count shown is the count returned.
 		m_arSelectID = MgrGVFix.GetArrayLogBookChoice().GetRandomSelection( m_nSelectNum, (ushort)param.LOG.TYPE );
+		m_nSelectNum = m_arSelectID.Length;
 		
 		for( int i=0; i<m_nSelectNum; i++ )
 		{

@@ -40,15 +40,18 @@ public class S_FIX_ARRAY_LOGBOOK_CHOICE : S_FIX_ARRAY_BASE
 		{
 			_nSelectNum = 6;
 		}
+		if (_nSelectNum > NUM)
+		{
+			_nSelectNum = NUM;
+		}
 		int[] arSel = new int[_nSelectNum];
 		int nRand = 0;
-		// Retries on duplicates. If NUM is smaller than the count asked for, this never ends, and
-		// the row IDs must run 0..NUM-1. The array starts filled with zeros, so 0 is always
-		// rejected until a slot is set.
+		// Retries on duplicates among the slots already set. The count asked for is capped at NUM,
+		// and the row IDs must run 0..NUM-1.
 		for( int i=0; i<_nSelectNum; ++i )
 		{
 			nRand = UnityEngine.Random.Range(0, NUM);
-			if( Array.IndexOf( arSel, nRand ) < 0 ) arSel[i] = nRand;
+			if( Array.IndexOf( arSel, nRand, 0, i ) < 0 ) arSel[i] = nRand;
 			else --i;
 		}
 		for( int i=0; i<_nSelectNum; ++i )
