@@ -223,9 +223,9 @@ public class S_FIX_ARRAY_POINT : S_FIX_ARRAY_BASE
 				{
                     if (CheckChart(arFixPoint[i]))
                     {
-                        // A matching chart outside the area overwrites nDiffChart directly, so it
-                        // can replace a lower-ranked fallback that SetDiffChart stored.
-                        nDiffChart = arFixPoint[i].ID;
+                        // A matching chart outside the area is stored in nDiffOcean, apart from
+                        // the fallbacks that SetDiffChart stores.
+                        nDiffOcean = arFixPoint[i].ID;
                     }
                     else
                     {
