@@ -39,15 +39,15 @@ public class S_FIX_IDLE_REWARD : S_FIX_BASE
             for (int i = 0; i < MAX_IDLE_REWARD; i++)
             {
                 m_nMaxKind[i] = ParseBYTE(allData, 1 + (3 * i));   // 報酬種類.
-                m_nMaxID[i] = ParseBYTE(allData, 2 + (3 * i));     // 報酬ID.
-                m_nMaxNum[i] = ParseBYTE(allData, 3 + (3 * i));    // 報酬数.
+                m_nMaxID[i] = ParseUSHORT(allData, 2 + (3 * i));     // 報酬ID.
+                m_nMaxNum[i] = ParseUSHORT(allData, 3 + (3 * i));    // 報酬数.
             }
             // Random rewards start at column 10 as triples and run up to column 39.
             for (int i = 0; i < RAND_IDLE_REWARD; i++)
             {
                 m_nRandKind[i] = ParseBYTE(allData, 10 + (3 * i));   // 報酬種類.
-                m_nRandID[i] = ParseBYTE(allData, 11 + (3 * i));     // 報酬ID.
-                m_nRandNum[i] = ParseBYTE(allData, 12 + (3 * i));    // 報酬数.
+                m_nRandID[i] = ParseUSHORT(allData, 11 + (3 * i));     // 報酬ID.
+                m_nRandNum[i] = ParseUSHORT(allData, 12 + (3 * i));    // 報酬数.
             }
         }
     }
