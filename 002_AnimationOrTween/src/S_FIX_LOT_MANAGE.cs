@@ -176,7 +176,7 @@ public class	S_FIX_LOT_MANAGE : S_FIX_BASE
             {
                 return MgrGVPlayer.PAYMENT.GetLotSalePrice(ID);
             }
-            else
+            else if ( SALE_PRICE != 0 )
             {
                 return SALE_PRICE;
             }
