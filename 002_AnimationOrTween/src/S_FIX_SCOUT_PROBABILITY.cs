@@ -219,7 +219,7 @@ public class S_FIX_ARRAY_SCOUT_SPECIAL : S_FIX_ARRAY_BASE
         {
             S_FIX_SCOUT_SPECIAL fixData = pair.Value as S_FIX_SCOUT_SPECIAL;
 
-            if (fixData.GROUP == nOptionID && fixData.CARD_ID == nCardID )
+            if ((fixData.GROUP == nOptionID || (fixData.GROUP == 0 && bNoizeInclude)) && fixData.CARD_ID == nCardID )
             {
                 nProb = fixData.PROB;
             }
