@@ -457,9 +457,9 @@ public class S_INFO_EVENT
 			case E_EVENT_TYPE.BTL_INVEST:
 				return REWARD_STEP_INVEST;
 			
-			// DIG reads the invest step, not a step of its own.
+			// DIG reads the treasure step.
 			case E_EVENT_TYPE.DIG:
-				return REWARD_STEP_INVEST;
+				return REWARD_STEP_TREASURE;
 			
 			case E_EVENT_TYPE.GLOBAL_CATE:
 				return REWARD_STEP_CATE;
