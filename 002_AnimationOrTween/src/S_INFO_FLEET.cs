@@ -1407,7 +1407,7 @@ public class S_INFO_FLEET
 
 		if (bRental && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			num += (int) MgrGVPlayer.RENTAL.SHIP.CARGO;
+			num += (int) MgrGVPlayer.RENTAL.SHIP.MAX_CARGO;
 		}
 
 		return num;
