@@ -184,32 +184,42 @@ public class S_INFO_LADDER_PVP
 		return false;
 	}
 	
+	private int GetListIndex( int nIndex )
+	{
+		int nListIndex = 0;
+		for( int i = 0; i < nIndex; ++i )
+		{
+			if( IsActiveShip(i) ) ++nListIndex;
+		}
+		return nListIndex;
+	}
+	
 	public S_INFO_SHIP GetShip( int nIndex )
 	{
 		if( IsActive() == false || IsActiveShip(nIndex) == false ) return null;
 		
-		return m_arShip[nIndex];
+		return m_arShip[GetListIndex(nIndex)];
 	}
 
 	public S_INFO_CARD GetBtlCap( int nIndex )
 	{
 		if( IsActive() == false || IsActiveShip(nIndex) == false ) return null;
 		
-		return m_arBP[nIndex];
+		return m_arBP[GetListIndex(nIndex)];
 	}
 
 	public S_INFO_CARD GetAdvCap( int nIndex )
 	{
 		if( IsActive() == false || IsActiveShip(nIndex) == false ) return null;
 		
-		return m_arAP[nIndex];
+		return m_arAP[GetListIndex(nIndex)];
 	}
 
 	public S_INFO_CARD GetTradeCap( int nIndex )
 	{
 		if( IsActive() == false || IsActiveShip(nIndex) == false ) return null;
 		
-		return m_arCP[nIndex];
+		return m_arCP[GetListIndex(nIndex)];
 	}
 	
 	/// <summary>
@@ -247,10 +257,10 @@ public class S_INFO_LADDER_PVP
 		if( m_nPoint < 6 )
 		{
 			TimeSpan tSpan = DateTime.Now - m_dtBPUpdate;
-			if( tSpan.Seconds < 1 ) return;
+			if( tSpan.TotalSeconds < 1 ) return;
 			
 			// The remaining time never drops below zero, so the count reaches 6 and stays there.
-			m_nPointToRecover = Math.Max( 0, m_nPointToRecover - tSpan.Seconds );
+			m_nPointToRecover = Math.Max( 0, m_nPointToRecover - (int)tSpan.TotalSeconds );
 		
 			int nRemain = Mathf.CeilToInt( (float)m_nPointToRecover / 1800.0f );
 			m_nPoint = (byte)Mathf.Clamp( 6 - nRemain, 0, 6 );
