@@ -53,7 +53,14 @@ public class S_INFO_MATCH
 		
 		for( int i = 0; i < 4; ++i )
 		{
-			if( IsActiveShip(i) == false ) continue;
+			if( IsActiveShip(i) == false )
+			{
+				m_arShip.Add( null );
+				m_arAP.Add( null );
+				m_arBP.Add( null );
+				m_arCP.Add( null );
+				continue;
+			}
 			
 			S_INFO_SHIP rShip = new S_INFO_SHIP();
 			if( arWaveResist != null )
@@ -168,11 +175,11 @@ public class S_INFO_MATCH
 	public void UpdateBtlPoint()
 	{
 		TimeSpan tSpan = DateTime.Now - m_dtBPUpdate;
-		if( tSpan.Seconds < 1 ) return;
+		if( tSpan.TotalSeconds < 1 ) return;
 		
 		if( m_nPoint < 6 )
 		{
-			m_nPointToRecover = Math.Max( 0, m_nPointToRecover - tSpan.Seconds );
+			m_nPointToRecover = Math.Max( 0, m_nPointToRecover - (int)tSpan.TotalSeconds );
 		
 			// 1800 seconds per point, up to 6. For example, 1000 seconds left gives
 			// ceil(1000/1800) = 1, so the count is 5.
@@ -184,7 +191,7 @@ public class S_INFO_MATCH
 		{
 			// Fever time counts up. Once it passes 600 seconds, the fever ends and both values
 			// reset to 0.
-			m_nFerverToEnd += tSpan.Seconds;
+			m_nFerverToEnd += (int)tSpan.TotalSeconds;
 			
 			if( m_nFerverToEnd > 600 ) 
 			{
