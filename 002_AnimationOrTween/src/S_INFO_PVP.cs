@@ -206,11 +206,20 @@ public class S_INFO_PVP
 		}
 		return false;
 	}
+	private int			GetListIndex( int nIndex )
+	{
+		int	nListIndex = 0;
+		for ( int i = 0; i < nIndex; ++i )
+		{
+			if ( IsActiveShip( i ) )	++nListIndex;
+		}
+		return nListIndex;
+	}
 	public S_INFO_SHIP	GetShip( int nIndex )
 	{
 		if ( !IsActive() )				return null;
 		if ( !IsActiveShip( nIndex ) )	return null;
-		return m_arShip[ nIndex ];
+		return m_arShip[ GetListIndex( nIndex ) ];
 	}
 	public S_INFO_CARD	GetBtlCap( int nIndex )
 	{
@@ -218,20 +227,20 @@ public class S_INFO_PVP
 		if ( !IsActiveShip( nIndex ) )	return null;
 		// A battle captain with ID 0 gives null. GetAdvCap and GetTradeCap instead return their
 		// entry as is.
-		if ( m_arBP[ nIndex ].ID == 0 )	return null;
-		return m_arBP[ nIndex ];
+		if ( m_arBP[ GetListIndex( nIndex ) ].ID == 0 )	return null;
+		return m_arBP[ GetListIndex( nIndex ) ];
 	}
 	public S_INFO_CARD	GetAdvCap( int nIndex )
 	{
 		if ( !IsActive() )				return null;
 		if ( !IsActiveShip( nIndex ) )	return null;
-		return m_arAP[ nIndex ];
+		return m_arAP[ GetListIndex( nIndex ) ];
 	}
 	public S_INFO_CARD	GetTradeCap( int nIndex )
 	{
 		if ( !IsActive() )				return null;
 		if ( !IsActiveShip( nIndex ) )	return null;
-		return m_arCP[ nIndex ];
+		return m_arCP[ GetListIndex( nIndex ) ];
 	}
 
 	public string	GetName()
