@@ -167,7 +167,7 @@ public class S_INFO_RENTAL {
 
 		switch( eKind ){
 			case E_OFFICER_POW_KIND.AP:
-				// The AP event ratio is looked up with the BP card's ID, not the AP card's.
+				// The AP event ratio is looked up with the AP card's ID.
 				int power = m_rAP.GetPower(E_OFFICER_POW_KIND.AP);
 
 				// fixEventKillerCard is used without a null check, so the event in effect must
@@ -176,7 +176,7 @@ public class S_INFO_RENTAL {
 					S_FIX_ARRAY_EVENT_KILLERCARD arrayEventKillerCard = MgrGVFix.GetArrayEventKillerCard();
 					S_FIX_EVENT_KILLERCARD fixEventKillerCard = arrayEventKillerCard.FindByEventID(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
 				
-					int nRatio = fixEventKillerCard.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID , m_rBP.ID);
+					int nRatio = fixEventKillerCard.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID , m_rAP.ID);
 					if( nRatio != 100 ){
 						// Integer scaling rounds down, e.g. power 333 at ratio 150 gives 499. A
 						// ratio of 100 is skipped, leaving power unchanged.
