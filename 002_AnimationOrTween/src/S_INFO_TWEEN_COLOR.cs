@@ -44,10 +44,11 @@ public	class	S_INFO_TWEEN_COLOR	: S_INFO_TWEEN_BASE
 	{
 		if( IsFinish() )
 		{
-			// On the finishing frame, snap to the end colour so the last frame is exact, keeping
+			// On the finishing frame, snap to the curve's final colour so the last frame is exact, keeping
 			// the current alpha.
-			m_rEnd.a	= m_wndTarget.GetAlpha();
-			m_wndTarget.SetColor( m_rEnd, true ); 
+			Color	rFin	= Color.Lerp( m_rStart, m_rEnd, CalcEndRatio() );
+					rFin.a	= m_wndTarget.GetAlpha();
+			m_wndTarget.SetColor( rFin, true ); 
 			return;
 		}
 		float	fMove	= CalcRatio();
