@@ -9,7 +9,7 @@ public	class	S_INFO_TWEEN_ROT	: S_INFO_TWEEN_BASE
 	public	S_INFO_TWEEN_ROT( E_TWEEN eTween, Vector3 vRot, float fSpan, WndBase wndTarget, END_FUNCTON rFunc, float fParam )
 	{
 		m_eTween	= eTween;
-		// The cast to Vector2 drops Z, so a looping restart rotates only X and Y.
+		// The cast to Vector2 drops Z, so a looping restart takes Z from the start and max values.
 		m_vMove		= (Vector2)vRot;
 		m_fSpan		= fSpan;
 		m_wndTarget	= wndTarget;
@@ -91,7 +91,7 @@ public	class	S_INFO_TWEEN_ROT	: S_INFO_TWEEN_BASE
 		case	E_TWEEN.SIN_RETURN_LOOP:
 			{
 				// ここで指定したパラメータで再設定するんだよ
-				m_wndTarget.SetTweenRot( m_eTween, m_vMove, m_fSpan, null, 0.0f );
+				m_wndTarget.SetTweenRot( m_eTween, new Vector3( m_vMove.x, m_vMove.y, m_fMaxZ - m_fStartZ ), m_fSpan, null, 0.0f );
 			}
 			return;
 		}
