@@ -77,9 +77,8 @@ public class S_LIST_BLOCK : List<S_INFO_BLOCK>
     /// <summary> 플레이어 Find </summary>
     public S_INFO_BLOCK FindByPlayerID( int nPlayerID )
     {
-        // Find is the inherited List method and searches the base storage, not m_arBlock where Add
-        // stores entries.
-        return Find( delegate( S_INFO_BLOCK k )
+        // Searches m_arBlock, where Add stores entries.
+        return m_arBlock.Find( delegate( S_INFO_BLOCK k )
                 {
                     return k.PLAYER_ID == nPlayerID;
                 }
