@@ -381,9 +381,9 @@ public class S_LIST_CAMPAIGN
 		foreach( var v in m_arCampaign )
 		{
 			if( !v.IsActive() ) continue;
-			// SPECIAL_EVENT campaigns are skipped on purpose, so their SPECIAL_ID never sets the
+			// Only SPECIAL_EVENT campaigns are considered, so their SPECIAL_ID sets the
 			// image card.
-			if( v.TYPE == (int)E_EVENT_TOOLCAMPAIGN.SPECIAL_EVENT ) continue;
+			if( v.TYPE != (int)E_EVENT_TOOLCAMPAIGN.SPECIAL_EVENT ) continue;
 			
 			if( v.SPECIAL_ID != 0 ) return v.SPECIAL_ID;
 		}
