@@ -224,10 +224,9 @@ public class S_LIST_EVENT {
 			S_INFO_EVENT tEventInfo = new S_INFO_EVENT( rUtEventList , i );
 			
 			//全リストじゃなかったら親が持ってるリストと比較して更新
-			if( bInit == false )
+			if( bInit == false && m_arEvent.Count > 0 )
 			{
-				// If the list starts empty this loop never runs, so a partial update on an empty
-				// list adds nothing.
+				// A partial update on an empty list is appended by the else branch below.
 				for( var kk=0; kk<m_arEvent.Count; kk++ )
 				{
 					var item = m_arEvent[kk];
@@ -369,7 +368,7 @@ public class S_LIST_EVENT {
 		if( nEventID > 0 )
 		{
 			var tEventInfo = m_arEvent.Find( ev => { return (ev.EVENT_ID == nEventID); } );
-			m_eCurrentEventType = tEventInfo.TYPE;
+			m_eCurrentEventType = ( tEventInfo != null ) ? tEventInfo.TYPE : E_EVENT_TYPE.INVALID;
 		}
 		else
 		{
@@ -709,7 +708,9 @@ public class S_LIST_EVENT {
 			return;
 
 		// The count is stored as a byte, so values above 255 wrap: 256 is stored as 0.
-		GetCurrentEvent().CONSECUTIVE_LOSE = (byte)nCount;
+		S_INFO_EVENT event_info = GetCurrentEvent();
+		if( event_info != null )
+			event_info.CONSECUTIVE_LOSE = (byte)nCount;
 	}
 
 	//入場回数
@@ -718,7 +719,9 @@ public class S_LIST_EVENT {
 		if( IsActive() == false )
 			return;
 		
-		GetCurrentEvent().ENTER_COUNTER = nEnterCounter;
+		S_INFO_EVENT event_info = GetCurrentEvent();
+		if( event_info != null )
+			event_info.ENTER_COUNTER = nEnterCounter;
 	}
 
 	//撃破ポイント
@@ -727,7 +730,9 @@ public class S_LIST_EVENT {
 		if( IsActive() == false )
 			return;
 		
-		GetCurrentEvent().SetPointDefeat( nPointKill );
+		S_INFO_EVENT event_info = GetCurrentEvent();
+		if( event_info != null )
+			event_info.SetPointDefeat( nPointKill );
 	}
 
 	public void SetVCounter( int nCount )
@@ -735,7 +740,9 @@ public class S_LIST_EVENT {
 		if( IsActive() == false )
 			return;
 
-		GetCurrentEvent().V_COUNTER = (byte)nCount;
+		S_INFO_EVENT event_info = GetCurrentEvent();
+		if( event_info != null )
+			event_info.V_COUNTER = (byte)nCount;
 	} 
 	
 	public void SetLimitedItemNum( ushort nLimitedItem )
@@ -743,7 +750,9 @@ public class S_LIST_EVENT {
 		if( IsActive() == false )
 			return;
 		
-		GetCurrentEvent().LIMITED_ITEM_NUM = nLimitedItem;
+		S_INFO_EVENT event_info = GetCurrentEvent();
+		if( event_info != null )
+			event_info.LIMITED_ITEM_NUM = nLimitedItem;
 	}
 
 	/// <summary>
@@ -754,7 +763,7 @@ public class S_LIST_EVENT {
 		if( m_nMyGuildRank <= 0 )
 			return 0;
 		
-		return m_arGuildRankingPoint[m_nMyGuildRank-1];
+		return m_nMyGuildPoint;
 	}
 
 	/// <summary>
