@@ -186,9 +186,6 @@ public class S_LIST_FRIEND
 														( rUTFriend.ONLINE_STATUS[i] > 0 ),
 														-1 );
 				Add( item );
-				// This break stops processing after the first new friend is added, so later rows
-				// in the same table are not applied.
-				break;
 			}
 		}
 	}
