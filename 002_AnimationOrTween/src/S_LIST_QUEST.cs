@@ -163,9 +163,9 @@ public class S_LIST_QUEST
     {
         m_nDailyStamp = nVal;
 
-        // The stamp IDs are stored only once. Later calls update the count but never replace the
-        // IDs.
-        if( arStampID != null && m_arStampFixID == null ) m_arStampFixID = arStampID;
+        // The stamp IDs are replaced whenever a new array is given. Calls without one update only
+        // the count.
+        if( arStampID != null ) m_arStampFixID = arStampID;
     }
 
     /// <summary>
