@@ -56,10 +56,11 @@ public class SceneLogin : SceneBase
         return true;
     }
 	/// <summary>
-	/// On error nothing is built and FinishBuild is never called, so the build does not complete.
+	/// On error the login view is still built, so the build completes.
 	/// </summary>
 	public bool CB_CHECK_STATUS_E( E_PROTO _proto, object _param )
     {
+        MakeLoginView();
         return true;
     }
     //-----------------------------------
