@@ -28,7 +28,7 @@ public	class	SelItemBase	: ChildBase
 		SelParamItemBase rParam = GetParam<SelParamItemBase>();
 		// A delayed item builds its contents only once the delay runs out. Clearing DELAY stops
 		// this from running a second time.
-		if( rParam.DELAY && rParam.DELAY_TIME > 0.0f )
+		if( rParam.DELAY )
 		{
 			rParam.DELAY_TIME -= MgrSystem.DeltaTime();
 			if( rParam.DELAY_TIME <= 0.0f )
