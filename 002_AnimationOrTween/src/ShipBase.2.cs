@@ -788,11 +788,20 @@ public class ShipBase : MonoBehaviour
 		//彗星の呪いは、他ステートエフェクトより1m低い位置に置く（上は夜空）
 		if (eEff == E_EFFECT.COMETBLOWS)
 		{
-			// This moves the shared anchor transform itself, so each COMETBLOWS emit lowers the
-			// DECK anchor by another unit.
-			var pos = target.position;
-			--pos.y;
-			target.position = pos;
+			// A dedicated child anchor one unit below is created once and reused, so the shared
+			// anchor itself is not moved.
+			Transform comet = target.Find("COMET_POS");
+			if (comet == null)
+			{
+				comet = new GameObject("COMET_POS").transform;
+				comet.parent = target;
+				comet.localRotation = Quaternion.identity;
+				comet.localScale = Vector3.one;
+				var pos = target.position;
+				--pos.y;
+				comet.position = pos;
+			}
+			target = comet;
 		}
 
 		var effectID = MgrGVEffect.Emit(eEff, target, bIsAlwaysOn);
