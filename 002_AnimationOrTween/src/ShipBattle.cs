@@ -201,7 +201,7 @@ public class ShipBattle : ShipBase
 	{
 		//<フレーム依存を排除して、時間依存にする>
 		this.transform.Rotate( Vector3.up,
-							0.07853982f * Time.deltaTime );
+							0.07853982f * Mathf.Rad2Deg * Time.deltaTime );
 	}
 
 	//左旋回
@@ -209,7 +209,7 @@ public class ShipBattle : ShipBase
 	{
 		//<フレーム依存を排除して、時間依存にする>
 		this.transform.Rotate( Vector3.up,
-							-0.07853982f * Time.deltaTime );
+							-0.07853982f * Mathf.Rad2Deg * Time.deltaTime );
 	}
 
 	//船　沈む計算
@@ -230,7 +230,7 @@ public class ShipBattle : ShipBase
 			this.transform.position = vPos;
 			
 			//傾くスピード
-			float	fRotSpeed = -10.0f * MgrSystem.DeltaTime() * Mathf.Deg2Rad;
+			float	fRotSpeed = -10.0f * MgrSystem.DeltaTime();
 			this.transform.Rotate( this.transform.right , fRotSpeed );
 		}
 		//完全に沈みきってから、透過を上げることにする
