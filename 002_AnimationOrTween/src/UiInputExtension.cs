@@ -30,12 +30,13 @@ public class UiInputExtension : UIInput
 			// pushes the label index one place right, mapping caretPosition onto the label.
 			for (int x = 0; x < caretPosition; x++)
 			{
-				if (x < this.mText.Length && this.mText[x] != tempString[x])
+				if (x < this.mText.Length && x < tempString.Length && this.mText[x] != tempString[x])
 				{
 					tempString = tempString.Remove(x, 1);
 					blinkingCaratCharPosition++;
 				}
 			}
+			if (blinkingCaratCharPosition >= label.text.Length) return;
 			
 			// Each tick overwrites one label character in place, alternating between a space and
 			// caratChar.
@@ -82,7 +83,7 @@ public class UiInputExtension : UIInput
 		// subtracted, turning a label index into an mText index.
 		for(int x = 0; x < position; x++)
 		{
-			if(x < this.mText.Length && this.mText[x] != tempString[x])
+			if(x < this.mText.Length && x < tempString.Length && this.mText[x] != tempString[x])
 			{
 				tempString = tempString.Remove(x, 1);
 				position--;
@@ -357,8 +358,9 @@ public class UiInputExtension : UIInput
 	{
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			// On Android and iOS the label shows the on-screen keyboard's text, and no caret is
-			// inserted.
+			// On Android and iOS the label shows the on-screen keyboard's text, unless the field is
+			// a password or no keyboard is open, and no caret is inserted.
+			if (isPassword || mKeyboard == null) return processedText;
 			return mKeyboard.text;
 		}
 		if (caretPosition == processedText.Length)
