@@ -110,7 +110,7 @@ public struct UniWebViewMessage {
            
             string dataPart = string.Empty;
             for (int i = 1; i < schemeParts.Length; i++) {
-                dataPart += schemeParts[i];
+                dataPart += (i > 1 ? "://" : "") + schemeParts[i];
             }
 
             string[] pathParts = dataPart.Split('?');
