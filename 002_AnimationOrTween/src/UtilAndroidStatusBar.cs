@@ -46,11 +46,18 @@ public class UtilAndroidStatusBar
 	private static void setSystemUiVisibilityInThread() {
 		using( AndroidJavaClass up = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" ) ) {
 			using ( AndroidJavaObject javaObject = up.GetStatic<AndroidJavaObject>("currentActivity")) {
-				using( AndroidJavaObject window = javaObject.Call<AndroidJavaObject>( "getWindow" ) ) {
-					using( AndroidJavaObject decorView = window.Call<AndroidJavaObject>( "getDecorView" ) ) {
-						decorView.Call( "setSystemUiVisibility", systemUiVisibilityValue ); 
+				int value = systemUiVisibilityValue;
+				javaObject.Call( "runOnUiThread", new AndroidJavaRunnable( () => {
+					using( AndroidJavaClass upUi = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" ) ) {
+						using( AndroidJavaObject activity = upUi.GetStatic<AndroidJavaObject>( "currentActivity" ) ) {
+							using( AndroidJavaObject window = activity.Call<AndroidJavaObject>( "getWindow" ) ) {
+								using( AndroidJavaObject decorView = window.Call<AndroidJavaObject>( "getDecorView" ) ) {
+									decorView.Call( "setSystemUiVisibility", value );
+								}
+							}
+						}
 					}
-				}
+				} ) );
 			}
 		}
 	}
@@ -64,11 +71,18 @@ public class UtilAndroidStatusBar
 	private static void setFlagsInThread() {
 		using( AndroidJavaClass up = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" ) ) {
 			using ( AndroidJavaObject javaObject = up.GetStatic<AndroidJavaObject>("currentActivity")) {
-				using( AndroidJavaObject window = javaObject.Call<AndroidJavaObject>( "getWindow" ) ) {
-					// A mask of -1 makes flagsValue replace every window flag, clearing any flag
-					// not in it.
-					window.Call( "setFlags", flagsValue, -1 );
-				}
+				int value = flagsValue;
+				javaObject.Call( "runOnUiThread", new AndroidJavaRunnable( () => {
+					using( AndroidJavaClass upUi = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" ) ) {
+						using( AndroidJavaObject activity = upUi.GetStatic<AndroidJavaObject>( "currentActivity" ) ) {
+							using( AndroidJavaObject window = activity.Call<AndroidJavaObject>( "getWindow" ) ) {
+								// A mask of -1 makes flagsValue replace every window flag, clearing
+								// any flag not in it.
+								window.Call( "setFlags", value, -1 );
+							}
+						}
+					}
+				} ) );
 			}
 		}
 	}

@@ -1,9 +1,12 @@
 // Stand-in for the Unity engine: AndroidJavaObject/AndroidJavaClass. There is no Java side here: a call
-// returns a blank value of its type (a new AndroidJavaObject standing for a returned Java object).
+// returns a blank value of its type (a new AndroidJavaObject standing for a returned Java object), and a
+// runnable handed to Java is never run.
 using System;
 
 namespace UnityEngine
 {
+    public delegate void AndroidJavaRunnable();
+
     public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
