@@ -103,12 +103,13 @@ public class WndRsc {
     public static Dictionary<System.Type, string> WINDOW_TABLE      { get { return m_htRsc; } }
 
     /// <summary>
-    /// Dictionary.Add throws ArgumentException for an existing key. After the log, a duplicate
-    /// never replaces the path. Registrations stay in this static table for as long as it lives.
+    /// A type already in the table is logged and skipped, so a duplicate never replaces the path.
+    /// Registrations stay in this static table for as long as it lives.
     /// </summary>
     public static void RegWnd(System.Type _t, E_GVWND_RSC_TYPE _type) {
         if (m_htRsc.ContainsKey(_t)) {
             Debug.LogError("Already register key: " + _t.ToString());
+            return;
         }
         m_htRsc.Add(_t, PATH_RSC[(int)_type]);
     }
