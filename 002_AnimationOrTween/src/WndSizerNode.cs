@@ -247,7 +247,7 @@ public class WndSizerNode
 
                 foreach (WndSizerNode node in m_arNode)
                 {
-                    nWidth += node.CalcWidth(nAchiveX);
+                    nWidth += node.CalcWidth(nAchiveX + nWidth);
                 }
 
                 return nWidth;
