@@ -151,8 +151,8 @@ public class GVWndLinkBanner : WndBase
         {
             // 前処理済みのスキーマ情報へ変換させる.
             var scheme      = kvs[1].Replace(MSG_TRIM, string.Empty);
-            // Only the third part is used. Text after a further "://" is dropped.
-            var value       = kvs[2];
+            // The rest, from the third part on, is joined back with its separators.
+            var value       = string.Join(MSG_SPLIT, kvs, 2, kvs.Length - 2);
             var absoluteURL = string.Format("{0}://{1}", scheme, value);
 
             // ウィンドウを開く.
