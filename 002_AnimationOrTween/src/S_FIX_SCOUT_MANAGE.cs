@@ -197,14 +197,17 @@ public class S_FIX_SCOUT_MANAGE : S_FIX_BASE
             return GetNum() * nPerAmount;             
         }
         // A sale price from the payment state takes precedence over the table SALE_PRICE. With no
-        // sale, the full VARIOUS_NUM is charged.
+        // sale, or neither sale price set, the full VARIOUS_NUM is charged.
         if(MgrGVPlayer.PAYMENT.IsScoutSale(ID))
         {
             if (MgrGVPlayer.PAYMENT.GetScoutSalePrice(ID) != 0)
             {
                 return MgrGVPlayer.PAYMENT.GetScoutSalePrice(ID);
             }
-            return SALE_PRICE;
+            if (SALE_PRICE != 0)
+            {
+                return SALE_PRICE;
+            }
         }
         return VARIOUS_NUM;
     }
