@@ -265,9 +265,8 @@ public class MgrGVTweet : MonoBehaviour
 		// 更新時間経過したら更新待ち状態にする
 		if(!m_bLimit)
 		{
-			// TimeSpan.Minutes is only the minutes part, 0 to 59, not the total. A gap of 1 hour 2
-			// minutes reads as 2, so the limit can be missed.
-			int nMinute =(int)(System.DateTime.Now - m_dtUpdated).Minutes;
+			// Whole minutes elapsed since the last update.
+			int nMinute =(int)(System.DateTime.Now - m_dtUpdated).TotalMinutes;
 
 			if(nMinute >= IXDALOR_TIMELIMIT)
 			{
