@@ -175,6 +175,27 @@ public class StartTests
         J5.NoErrorsSince(errors);
     }
 
+    // SceneLogin.CB_CHECK_STATUS_E: a status check the server refuses with a result ErrorHandle
+    // shows no dialog for (INVALID_DATA) still builds the login view, which logs the player in to
+    // the port. The client's IP is forgotten first, as before a run's first status check.
+    [Fact]
+    public void G2_Login_StatusCheckRefused_StillLogsInToThePort()
+    {
+        string ip = MgrGVNet.CLIENT_IP;
+        MgrGVConnection.Inst.LogOut();
+        MgrGVNet.Inst.SetInfo(new S_RECV_CHECK_STATUS_DATA { IP = string.Empty, LATEST_INFO_DATE = MgrGVNet.LATEST_INFORMATION_DATE });
+        int sent = run.Sent().Count;
+        using (new J5.Reply("CHECK_STATUS", "{\"PROTO_RESULT\":200}"))
+        {
+            MgrScene.SetNext((int)E_SYS_SCENE.LOGIN);
+            for (int i = 0; i < 120 && Engine.ActiveSceneName != "SceneLogin"; i++) Engine.RunFrame(1f / 60f);
+            J5.RunUntilScene("ScenePort");
+        }
+        MgrGVNet.Inst.SetInfo(new S_RECV_CHECK_STATUS_DATA { IP = ip, LATEST_INFO_DATE = MgrGVNet.LATEST_INFORMATION_DATE });
+        Assert.Equal(new[] { "CHECK_STATUS", "CAYENNE_IOS_LOGIN_CHECK", "LOGIN", "SYNC_PLAYER_ALL" }, run.Sent().Skip(sent).Take(4));
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+    }
+
     [Fact]
     public void G3_NameInput_SendsTypedName_ReplyBecomesPlayersName()
     {
