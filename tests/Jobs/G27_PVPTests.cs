@@ -84,6 +84,37 @@ public class G27_PVPTests
         J5.Open(run, E_SYS_SCENE.PORT);
     }
 
+    // A rival whose first ship slot is empty and whose ship and captain sit in the second
+    // (PVP_READY, one wave value a slot): the battle is built from that slot and fought to the
+    // result without an exception.
+    [Fact]
+    public void PVP_RivalShipInSecondSlot_BattleFoughtToResult()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        string ready = J5.ShippedReply("PVP_READY").Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
+            .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
+            .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
+        int errors = Engine.ErrorCount;
+        using (new J5.Reply("PVP_READY", ready))
+        {
+            run.Continue("--frames", "100", "--tap", "10", "690", "62");
+            run.Continue("--frames", "60", "--tap", "10", "613", "212");
+            int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
+            run.Continue("--frames", "12", "--tap", "10", "432", "60");
+            J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+        }
+        J5.RunUntilScene("SceneBattle");
+        for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
+        {
+            Engine.RunFrame(1f / 60f);
+            if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+        }
+        string screen = run.Continue("--frames", "150");
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        Assert.Contains("[GVWndPVPResultMain]", screen);
+        J5.Open(run, E_SYS_SCENE.PORT);
+    }
+
     // The PVP's Rewards lists the ranking rewards and its Close closes them; the Ranking tab
     // (PVP_RANKING_HIGH) lists the reply's captains.
     [Fact]
@@ -167,6 +198,45 @@ public class G27_PVPTests
             Assert.Equal(readies + 1, run.Sent().Count(p => p == "LADDER_PVP_READY"));
             Assert.Equal("SceneLadderPVP", Engine.ActiveSceneName);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
+        }
+        finally
+        {
+            J5.Open(run, E_SYS_SCENE.PORT);
+            J5.Sync(run, "{}");
+        }
+    }
+
+    // The same on the ladder (LADDER_PVP_READY): a rival whose ship sits in the second slot is
+    // fought to the result without an exception.
+    [Fact]
+    public void Ladder_RivalShipInSecondSlot_BattleFoughtToResult()
+    {
+        J5.Open(run, E_SYS_SCENE.PORT);
+        try
+        {
+            J5.Sync(run, LADDER);
+            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            string ready = J5.ShippedReply("LADDER_PVP_READY").Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
+                .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
+                .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
+            int errors = Engine.ErrorCount;
+            using (new J5.Reply("LADDER_PVP_READY", ready))
+            {
+                Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+                run.Continue("--frames", "60", "--tap", "10", "613", "212");
+                int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
+                run.Continue("--frames", "12", "--tap", "10", "432", "60");
+                J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+            }
+            J5.RunUntilScene("SceneBattle");
+            for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
+            {
+                Engine.RunFrame(1f / 60f);
+                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+            }
+            screen = run.Continue("--frames", "150");
+            Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+            Assert.Contains("[GVWndLadderPVPResultMain]", screen);
         }
         finally
         {
