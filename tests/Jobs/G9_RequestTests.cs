@@ -96,4 +96,28 @@ public class G9_RequestTests
         run.Continue("--frames", "60", "--tap", "1", "480", "253", "--tap", "50", "885", "510");
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
+
+    // The request window's REQUEST_READY carries no stamp IDs; the daily banner's DAILY_QUEST_READY
+    // then carries only stamp 2 (day 10): the stamp card shows that one reward and no other.
+    [Fact]
+    public void G9_DailyStamps_AfterTheRequestWindow_ShowTheLatestStampRewards()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        run.Continue("--frames", "130", "--tap", "30", "704", "504");	// the port's request button
+        string port = FromPort.Reload(run);
+        int errors = UnityEngine.Engine.ErrorCount;
+        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("DAILY_QUEST_READY"));
+        ready["STAMP_FIX_ID"] = JsonMapper.ToObject("[2]");
+        using (new J5.Reply("DAILY_QUEST_READY", ready.ToJson()))
+        {
+            string[] banner = J5.PointOf(port, "sprite ST_EVENT_03");
+            string[] tab = J5.PointOf(J3.LastScreen(run.Continue("--frames", "100", "--tap", "5", banner[0], banner[1])), "label \"Stamps\"");
+            string card = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", tab[0], tab[1]));
+            Assert.Contains("label \"Daily stamps\"", card);
+            Assert.Single(card.Split('\n'), l => l.StartsWith("[GVWndFStill]"));	// day 10's reward
+            run.Continue("--frames", "80", "--tap", "5", "886", "510");	// Back
+        }
+        Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
+    }
 }
