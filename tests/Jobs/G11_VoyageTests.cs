@@ -86,6 +86,37 @@ public class G11_VoyageTests
         }
     }
 
+    // A storm with a choice (LOG_REPORT_KIND 30, STORM_CHOICE) at sea opens the choice window; the
+    // shipped choice table holds fewer choices than it asks for, and the voyage still goes on.
+    [Fact]
+    public void Sea_ChoiceEvent_WithFewerChoicesThanAsked_VoyageGoesOn()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        string dept = J5.ShippedReply("DEPT_EXEC_PORT").Replace("\"LOG_REPORT_KIND\":[1,44,4]", "\"LOG_REPORT_KIND\":[1,30,4]");
+        try
+        {
+            using (new J5.Reply("DEPT_EXEC_PORT", dept))
+                run.Continue("--frames", "400", "--tap", "30", "923", "504", "--tap", "210", "424", "278", "--tap", "280", "851", "65", "--tap", "360", "392", "265");
+            Assert.Equal(E_LOGBOOK_KIND.STORM_CHOICE, MgrGVPlayer.LOG.INFO_LOG[1].TYPE);
+            bool shown = false;
+            for (int i = 0; i < 3000 && Engine.ActiveSceneName != "SceneVoyageResult"; i++)
+            {
+                Engine.RunFrame(1f / 60f);
+                shown |= Object.FindObjectOfType<GVChildVoyageSelect>() != null;
+            }
+            Assert.True(shown);
+            Until("SceneVoyageResult");
+            Assert.Empty(Engine.Errors.Skip(errors).Where(e => e != "Not Found Point Base Info:201"));
+            run.Continue("--frames", "320", "--tap", "120", "480", "253", "--tap", "300", "907", "20");
+        }
+        finally
+        {
+            MgrGVPlayer.FLEET.SetPointID(1);
+        }
+    }
+
     // SceneSea plays the log's unread entries; with none left to play it builds no sea and the
     // fleet is back in port at once.
     [Fact]
