@@ -36,6 +36,28 @@ public class G27_PVPTests
         return run.Continue(args.ToArray());
     }
 
+    // The shipped rival reply with the rival's first and second ship slots swapped, so the first is
+    // empty, and one wave value a slot.
+    static string RivalInSecondSlot(string proto)
+    {
+        return J5.ShippedReply(proto).Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
+            .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
+            .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
+    }
+
+    // The battle that starts is fought to its end (Keep fighting whenever the run-away window
+    // asks); returns the screen 150 frames after.
+    string FightToResult(int frames)
+    {
+        J5.RunUntilScene("SceneBattle");
+        for (int i = 0; i < frames && Engine.ActiveSceneName == "SceneBattle"; i++)
+        {
+            Engine.RunFrame(1f / 60f);
+            if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
+        }
+        return run.Continue("--frames", "150");
+    }
+
     // The port's VS button: PVP_READY opens the record; Fight spends a point (PVP_USE_POINT) and
     // shows the rival; New Rival (PVP_REFRESH) brings another; OK sends PVP_START with that rival,
     // then BATTLE_MANUAL_START of a PVP battle. The battle fought (its own trace logged), the result
@@ -65,13 +87,7 @@ public class G27_PVPTests
         Assert.Equal(3, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
         J5.NoErrorsSince(errors);
 
-        J5.RunUntilScene("SceneBattle");
-        for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
-        {
-            Engine.RunFrame(1f / 60f);
-            if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
-        }
-        screen = run.Continue("--frames", "150");
+        screen = FightToResult(4000);
         Assert.Contains("[GVWndPVPResultMain]", screen);
         Assert.Contains("label \"Captain Oren\"", screen);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
@@ -91,9 +107,7 @@ public class G27_PVPTests
     public void PVP_RivalShipInSecondSlot_BattleFoughtToResult()
     {
         J5.Open(run, E_SYS_SCENE.PORT);
-        string ready = J5.ShippedReply("PVP_READY").Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
-            .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
-            .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
+        string ready = RivalInSecondSlot("PVP_READY");
         int errors = Engine.ErrorCount;
         using (new J5.Reply("PVP_READY", ready))
         {
@@ -103,13 +117,7 @@ public class G27_PVPTests
             run.Continue("--frames", "12", "--tap", "10", "432", "60");
             J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
         }
-        J5.RunUntilScene("SceneBattle");
-        for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
-        {
-            Engine.RunFrame(1f / 60f);
-            if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
-        }
-        string screen = run.Continue("--frames", "150");
+        string screen = FightToResult(4000);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         Assert.Contains("[GVWndPVPResultMain]", screen);
         J5.Open(run, E_SYS_SCENE.PORT);
@@ -185,13 +193,7 @@ public class G27_PVPTests
             Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
             J5.NoErrorsSince(errors);
 
-            J5.RunUntilScene("SceneBattle");
-            for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
-            {
-                Engine.RunFrame(1f / 60f);
-                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
-            }
-            screen = run.Continue("--frames", "150");
+            screen = FightToResult(4000);
             Assert.Contains("[GVWndLadderPVPResultMain]", screen);
             int readies = run.Sent().Count(p => p == "LADDER_PVP_READY");
             screen = run.Continue("--frames", "100", "--tap", "10", "917", "20");
@@ -216,9 +218,7 @@ public class G27_PVPTests
         {
             J5.Sync(run, LADDER);
             string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            string ready = J5.ShippedReply("LADDER_PVP_READY").Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
-                .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
-                .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
+            string ready = RivalInSecondSlot("LADDER_PVP_READY");
             int errors = Engine.ErrorCount;
             using (new J5.Reply("LADDER_PVP_READY", ready))
             {
@@ -228,13 +228,7 @@ public class G27_PVPTests
                 run.Continue("--frames", "12", "--tap", "10", "432", "60");
                 J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             }
-            J5.RunUntilScene("SceneBattle");
-            for (int i = 0; i < 4000 && Engine.ActiveSceneName == "SceneBattle"; i++)
-            {
-                Engine.RunFrame(1f / 60f);
-                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
-            }
-            screen = run.Continue("--frames", "150");
+            screen = FightToResult(4000);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
             Assert.Contains("[GVWndLadderPVPResultMain]", screen);
         }
@@ -461,13 +455,7 @@ public class G27_PVPTests
             Assert.Equal(7002, (int)J5.Last(run, "COMPETITION_PVP_START")["TARGET_ID"]);
             Assert.Equal(2, (int)J5.Last(run, "COMPETITION_PVP_START")["USE_POINT"]);
 
-            J5.RunUntilScene("SceneBattle");
-            for (int i = 0; i < 6000 && Engine.ActiveSceneName == "SceneBattle"; i++)
-            {
-                Engine.RunFrame(1f / 60f);
-                if (Object.FindObjectOfType<GVWndBtlRunAway>() != null) run.Continue("--frames", "40", "--tap", "20", "340", "249");	// keep fighting
-            }
-            screen = run.Continue("--frames", "150");
+            screen = FightToResult(6000);
             Assert.Contains("[GVWndCompetitionPVPResult]", screen);
             Assert.Contains("label \"Captain Oren\"", screen);
             Assert.Equal(1, MgrGVPlayer.PVP.BTL_POINT);
