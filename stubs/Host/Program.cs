@@ -9,7 +9,7 @@
 //            [--tap FRAME X Y]... [--drag FRAME X1 Y1 X2 Y2]... [--type FRAME TEXT]... [--print FRAME]...
 //            [--switch FRAME SCENE]... [--quit FRAME] [--script FILE]
 //
-//   --game     the game's assembly (default 002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
+//   --game     the game's assembly (default AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll)
 //   --scene    the first scene (default SceneLogoEx, E_SYS_SCENE.LOGO_EX)
 //   --frames   stop after N frames (default: run until Application.Quit or a quit line)
 //   --dt       the fixed time step (default 1/60 s)
@@ -39,7 +39,7 @@ namespace Host
 {
 	public static class Program
 	{
-		public const string DEFAULT_GAME = "002_AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll";
+		public const string DEFAULT_GAME = "AnimationOrTween/bin/Debug/net48/AnimationOrTween.dll";
 		public const string DEFAULT_SCENE = "SceneLogoEx";
 		const string SERVER_DATA = "stubs/GameServer/data";
 		const int DRAG_FRAMES = 10;

@@ -21,7 +21,7 @@
 //   Engine.QuitRequested                 true once Application.Quit was called
 //   Engine.ErrorCount, Engine.Errors     how many errors / which messages Debug.LogError and LogException logged
 //   Engine.ResourcesRoot                 folder Resources.Load reads (default: a Resources folder next to the game's
-//                                        assembly, else 002_AnimationOrTween/Resources found walking up from the
+//                                        assembly, else AnimationOrTween/Resources found walking up from the
 //                                        current directory)
 //   Engine.DataPath                      folder for Application.persistentDataPath/temporaryCachePath and PlayerPrefs
 //                                        (default: UnityData under the current directory)

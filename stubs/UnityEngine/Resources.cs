@@ -78,7 +78,7 @@ namespace UnityEngine
             {
                 for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
                 {
-                    string candidate = Path.Combine(Path.Combine(d.FullName, "002_AnimationOrTween"), "Resources");
+                    string candidate = Path.Combine(Path.Combine(d.FullName, "AnimationOrTween"), "Resources");
                     if (Directory.Exists(candidate)) return candidate;
                 }
             }
