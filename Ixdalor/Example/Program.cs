@@ -5,7 +5,7 @@ using IxdalorNative;
 using UnityEngine;
 
 /// <summary>
-/// Example of the SDK's C# side: for each job S1-S8 the native side's part is done by the stand-in
+/// Example of the SDK's C# side: for each job the native side's part is done by the stand-in
 /// (stubs/IxdalorNative), and each callback prints what it hands its caller.
 /// </summary>
 public static class Program

@@ -18,10 +18,10 @@ public class EngineTests : IDisposable
         Engine.Reset();
     }
 
-    // G1, the logo scene's opening movie: the manager is made once under the kept "Managers" root,
+    // The logo scene's opening movie: the manager is made once under the kept "Managers" root,
     // reports playing until the end of the frame the movie was started in, and outlives a scene load.
     [Fact]
-    public void G1_OpeningMovie_PlaysUntilTheFrameEnds_ManagerOutlivesASceneLoad()
+    public void OpeningMovie_PlaysUntilTheFrameEnds_ManagerOutlivesASceneLoad()
     {
         MgrGVMovie movie = MgrGVMovie.Inst;
         movie.CreateMovie(new Rect(0f, 0f, 960f, 640f), MgrGVMovie.E_MOVIE.OP);

@@ -5,7 +5,7 @@ using IxdalorNative;
 using UnityEngine;
 using Xunit;
 
-// Job S8 and the rules of 001's engine objects; they run frames of the engine stand-in, so they
+// The ad icon list and test panel, and the rules of 001's engine objects; they run frames of the engine stand-in, so they
 // share its collection.
 [Collection("Engine")]
 public class IxdalorEngineTests : IDisposable
@@ -54,7 +54,7 @@ public class IxdalorEngineTests : IDisposable
     }
 
     [Fact]
-    public void S8_AdIconListReportsItsEvents_TestPanelButtonsClick()
+    public void AdIconListReportsItsEvents_TestPanelButtonsClick()
     {
         List<string> events = new List<string>();
         IxdalorAdIconListView view = new GameObject("AdIconList").AddComponent<IxdalorAdIconListView>();

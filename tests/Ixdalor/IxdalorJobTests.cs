@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using IxdalorNative;
 using Xunit;
 
-// One test a job S1-S8 of part 001: the native side's part done by the stand-in, the results read
+// One test a job of part 001: the native side's part done by the stand-in, the results read
 // through the callback libraries' OnComplete classes.
 public class IxdalorJobTests
 {
@@ -17,7 +17,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S1_SignInGivesTokenAndUser_LogoutEndsIt()
+    public void SignInGivesTokenAndUser_LogoutEndsIt()
     {
         List<string> seen = new List<string>();
         AddLoginCallBackLib.OnComplete addLogin = new AddLoginCallBackLib.OnComplete();
@@ -43,7 +43,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S2_EveryOrderIsUnpaid_OnlyATestAuthorizesOne()
+    public void EveryOrderIsUnpaid_OnlyATestAuthorizesOne()
     {
         native.AddItem(new IxdalorItemData() { id = "gem10", name = "10 gems", price = 100 });
         SignIn();
@@ -77,7 +77,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S3_ScoresAreRankedAndPaged()
+    public void ScoresAreRankedAndPaged()
     {
         SignIn();
         native.AddLeaderboard(new IxdalorLeaderboardResponse() { id = "gold", title = "Richest" });
@@ -99,7 +99,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S4_FriendRequestMakesFriendsAndBlacklistIsRead()
+    public void FriendRequestMakesFriendsAndBlacklistIsRead()
     {
         SignIn();
         string alice = native.AddUser("Alice");
@@ -127,7 +127,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S5_TextIsCreatedUpdatedAndRead_AppdataDeleted()
+    public void TextIsCreatedUpdatedAndRead_AppdataDeleted()
     {
         SignIn();
         IxdalorText created = null;
@@ -156,7 +156,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S6_NotificationsTurnedOffAreReadBack_AndCantBeSentTo()
+    public void NotificationsTurnedOffAreReadBack_AndCantBeSentTo()
     {
         SignIn();
         string me = native.CurrentUserId;
@@ -186,7 +186,7 @@ public class IxdalorJobTests
     }
 
     [Fact]
-    public void S7_ProfanityIsFound()
+    public void ProfanityIsFound()
     {
         native.ProfaneWords.Add("scurvy");
         List<bool> found = new List<bool>();

@@ -130,7 +130,7 @@ public class StartTests
     }
 
     [Fact]
-    public void G1_AssetCheck_SendsCheckAssetsAndStatus_LoadsMasterData()
+    public void AssetCheck_SendsCheckAssetsAndStatus_LoadsMasterData()
     {
         List<string> sent = run.Sent();
         Assert.Equal(new[] { "CHECK_ASSETS", "CHECK_STATUS" }, sent.Take(2));
@@ -140,7 +140,7 @@ public class StartTests
     }
 
     [Fact]
-    public void G2_Title_SignsInThenLogsInAndSyncs()
+    public void Title_SignsInThenLogsInAndSyncs()
     {
         List<string> sent = run.Sent();
         int check = sent.IndexOf("CAYENNE_IOS_LOGIN_CHECK");
@@ -156,40 +156,42 @@ public class StartTests
     // to the port. No leaves the title as it was. The title is reached logged out, as the game's own
     // ways to it leave the player (ErrorHandle.CB_FORCE_TITLE).
     [Fact]
-    public void G2_Title_DeleteDownloadedData_RestartsAssetCheckToThePort()
+    public void Title_DeleteDownloadedData_RestartsAssetCheckToThePort()
     {
         MgrGVConnection.Inst.LogOut();
         string title = run.GoTo(E_SYS_SCENE.TITLE);
         int errors = Engine.ErrorCount;
-        string[] delete = J5.PointOf(title, "sprite BTN_PATCHDEL_Sphone");
-        string no = J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", delete[0], delete[1], "--tap", "30", "568", "241"));
+        string[] delete = JobSteps.PointOf(title, "sprite BTN_PATCHDEL_Sphone");
+        string no = JobSteps.LastScreen(run.Continue("--frames", "40", "--tap", "5", delete[0], delete[1], "--tap", "30", "568", "241"));
         Func<string, string> windows = screen => screen.Substring(screen.IndexOf("[GVWndTitleView]"), screen.IndexOf("== end of screen") - screen.IndexOf("[GVWndTitleView]"));
         Assert.Equal(windows(title), windows(no));
 
         int sent = run.Sent().Count;
         run.Continue("--frames", "40", "--tap", "5", delete[0], delete[1], "--tap", "30", "392", "241");
-        J5.RunUntilScene("ScenePort");
+        JobSteps.RunUntilScene("ScenePort");
         Assert.Equal(new[] { "CHECK_STATUS", "CHECK_ASSETS", "CAYENNE_IOS_LOGIN_CHECK", "LOGIN", "SYNC_PLAYER_ALL" }, run.Sent().Skip(sent));
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.Equal("Port Haven", MgrGVFix.FindDataPoint(1).NAME);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 
     // SceneLogin.CB_CHECK_STATUS_E: a status check the server refuses with a result ErrorHandle
     // shows no dialog for (INVALID_DATA) still builds the login view, which logs the player in to
-    // the port. The client's IP is forgotten first, as before a run's first status check.
+    // the port. From the port loaded again, the client's IP is forgotten first, as before a run's first
+    // status check.
     [Fact]
-    public void G2_Login_StatusCheckRefused_StillLogsInToThePort()
+    public void Login_StatusCheckRefused_StillLogsInToThePort()
     {
+        FromPort.Reload(run);
         string ip = MgrGVNet.CLIENT_IP;
         MgrGVConnection.Inst.LogOut();
         MgrGVNet.Inst.SetInfo(new S_RECV_CHECK_STATUS_DATA { IP = string.Empty, LATEST_INFO_DATE = MgrGVNet.LATEST_INFORMATION_DATE });
         int sent = run.Sent().Count;
-        using (new J5.Reply("CHECK_STATUS", "{\"PROTO_RESULT\":200}"))
+        using (new JobSteps.Reply("CHECK_STATUS", "{\"PROTO_RESULT\":200}"))
         {
             MgrScene.SetNext((int)E_SYS_SCENE.LOGIN);
             for (int i = 0; i < 120 && Engine.ActiveSceneName != "SceneLogin"; i++) Engine.RunFrame(1f / 60f);
-            J5.RunUntilScene("ScenePort");
+            JobSteps.RunUntilScene("ScenePort");
         }
         MgrGVNet.Inst.SetInfo(new S_RECV_CHECK_STATUS_DATA { IP = ip, LATEST_INFO_DATE = MgrGVNet.LATEST_INFORMATION_DATE });
         Assert.Equal(new[] { "CHECK_STATUS", "CAYENNE_IOS_LOGIN_CHECK", "LOGIN", "SYNC_PLAYER_ALL" }, run.Sent().Skip(sent).Take(4));
@@ -197,14 +199,14 @@ public class StartTests
     }
 
     [Fact]
-    public void G3_NameInput_SendsTypedName_ReplyBecomesPlayersName()
+    public void NameInput_SendsTypedName_ReplyBecomesPlayersName()
     {
         Assert.Equal("Mira", (string)run.Param("INPUT_NAME")["NAME"]);
         Assert.Equal("Mira", run.PlayerName);
     }
 
     [Fact]
-    public void G4_Port_BacklogTapReachesPortCommand()
+    public void Port_BacklogTapReachesPortCommand()
     {
         Assert.DoesNotContain("[GVWndBackLog]", run.Screen(600));
         Assert.Contains("[GVWndBackLog]", run.Screen(700));
@@ -213,7 +215,7 @@ public class StartTests
     // The log the start opens lists the captain's talk the port showed: one row, its labels the
     // talk's name and line.
     [Fact]
-    public void G4_Port_BacklogListsTheCaptainsTalk()
+    public void Port_BacklogListsTheCaptainsTalk()
     {
         string log = run.Screen(700);
         Assert.Equal(2, log.Split(new[] { "[GVSelItemBackLog]" }, StringSplitOptions.None).Length);
@@ -225,25 +227,25 @@ public class StartTests
     // The port's name plate asks ALBUM_PORT and shows the port with the five nations' intimacy;
     // the daily-quest banner asks DAILY_QUEST_READY and lists the daily quests; Back returns.
     [Fact]
-    public void G4_Port_NamePlateShowsFiveNations_DailyBannerListsQuests()
+    public void Port_NamePlateShowsFiveNations_DailyBannerListsQuests()
     {
         string port = FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        string[] plate = J5.PointOf(port, "[GVWndPortInfo]");
+        string[] plate = JobSteps.PointOf(port, "[GVWndPortInfo]");
         string info = run.Continue("--frames", "60", "--tap", "5", plate[0], plate[1]);
         Assert.Equal("ALBUM_PORT", run.Sent().Last());
         foreach (string nation in new[] { "Northland", "Southmarch", "Eastreach", "Westmere", "Coral Isles" })
             Assert.Contains("label \"" + nation + "\"", info);
         Assert.Contains("label \"40%\"", info);				// Northland's intimacy in Port Haven
 
-        string[] banner = J5.PointOf(port, "sprite ST_EVENT_03");
+        string[] banner = JobSteps.PointOf(port, "sprite ST_EVENT_03");
         string daily = run.Continue("--frames", "100", "--tap", "5", "810", "570", "--tap", "20", banner[0], banner[1]);	// the info's close, the banner
         Assert.Equal("DAILY_QUEST_READY", run.Sent().Last());
         Assert.Contains("[GVWndDailyQuest]", daily);
         Assert.Contains("label \"Morning Voyage\"", daily);
         Assert.Contains("label \"Harbour Patrol\"", daily);
 
-        string back = J3.LastScreen(run.Continue("--frames", "80", "--tap", "5", "886", "510"));
+        string back = JobSteps.LastScreen(run.Continue("--frames", "80", "--tap", "5", "886", "510"));
         Assert.DoesNotContain("[GVWndDailyQuestInfo]", back);
         Assert.Contains("[GVWndEventInfo]", back);
         FromPort.Reload(run);		// the port again reads the daily quests' accept dates (MgrGVQuest.IsEnableReport)
@@ -254,11 +256,11 @@ public class StartTests
     // with its first challenge and reward (two taps take the agent's explanation away); the
     // page-left button turns to the last part.
     [Fact]
-    public void G4_Port_FirstPurchaseBanner_ChallengesShowThePlayersPart()
+    public void Port_FirstPurchaseBanner_ChallengesShowThePlayersPart()
     {
         string port = FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        string[] banner = J5.PointOf(port, "sprite ST_EVENT_06");
+        string[] banner = JobSteps.PointOf(port, "sprite ST_EVENT_06");
         run.Continue("--frames", "60", "--tap", "5", banner[0], banner[1]);
         string part = run.Continue("--frames", "120", "--tap", "5", "692", "509", "--tap", "60", "480", "300", "--tap", "90", "480", "300");
         Assert.Equal("BEGINNER_CHALLENGE", run.Sent().Last());
@@ -274,7 +276,7 @@ public class StartTests
     // The port's chat button asks CHAT_RELOAD for the world log and lists it; the reply's TYPE is
     // the tab the window then keeps, so Refresh on the Guild tab asks the guild log again.
     [Fact]
-    public void G4_Port_ChatListsTheWorldLog_RefreshKeepsTheTab()
+    public void Port_ChatListsTheWorldLog_RefreshKeepsTheTab()
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
@@ -291,7 +293,7 @@ public class StartTests
     // join the footer's rotation (MgrGVTweet.SetComment puts each over a hint slot), as do
     // TWEET_RELOAD's when the comment settings are decided.
     [Fact]
-    public void G4_Port_CommentSent_RepliedCommentsJoinTheFooter()
+    public void Port_CommentSent_RepliedCommentsJoinTheFooter()
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
@@ -309,7 +311,7 @@ public class StartTests
     // rotation starts again before its first line, as after a comment sent) opens nothing and
     // throws nothing.
     [Fact]
-    public void G4_Port_TickerTappedAfterReload_OpensNothing()
+    public void Port_TickerTappedAfterReload_OpensNothing()
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;

@@ -3,16 +3,16 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G11, a voyage: the port's departure button asks DEPT_READY and opens the chart; a port tapped on it
+// A voyage: the port's departure button asks DEPT_READY and opens the chart; a port tapped on it
 // and the sail button send DEPT_EXEC_PORT with the route drawn to it; the reply's log plays at sea,
 // the voyage result confirms the arrival (VOYAGE_RESULT_FINISH) and its reply puts the fleet in the
 // new port, and so on the way back.
 [Collection("Game")]
-public class G11_VoyageTests
+public class VoyageTests
 {
     readonly StartRun run;
 
-    public G11_VoyageTests(StartRun run)
+    public VoyageTests(StartRun run)
     {
         this.run = run;
     }
@@ -26,7 +26,7 @@ public class G11_VoyageTests
     }
 
     [Fact]
-    public void G11_Voyage_ToTheTappedPort_SentWithItsRoute_LogPlaysAtSea_ResultPutsFleetThere()
+    public void Voyage_ToTheTappedPort_SentWithItsRoute_LogPlaysAtSea_ResultPutsFleetThere()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
@@ -72,7 +72,7 @@ public class G11_VoyageTests
 
             // Back to Port Haven (PORT_ID 1): the result puts the fleet there, not in Gull Cove.
             run.Continue("--frames", "400", "--tap", "30", "923", "504", "--tap", "210", "540", "162", "--tap", "280", "851", "65", "--tap", "360", "392", "265");
-            Assert.Equal(1, (int)J5.Last(run, "DEPT_EXEC_PORT")["PORT_ID"]);
+            Assert.Equal(1, (int)JobSteps.Last(run, "DEPT_EXEC_PORT")["PORT_ID"]);
             Until("SceneVoyageResult");
             run.Continue("--frames", "320", "--tap", "120", "480", "253", "--tap", "300", "907", "20");
             Assert.Equal(1, MgrGVPlayer.FLEET.POINT_ID);
@@ -94,10 +94,10 @@ public class G11_VoyageTests
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        string dept = J5.ShippedReply("DEPT_EXEC_PORT").Replace("\"LOG_REPORT_KIND\":[1,44,4]", "\"LOG_REPORT_KIND\":[1,30,4]");
+        string dept = JobSteps.ShippedReply("DEPT_EXEC_PORT").Replace("\"LOG_REPORT_KIND\":[1,44,4]", "\"LOG_REPORT_KIND\":[1,30,4]");
         try
         {
-            using (new J5.Reply("DEPT_EXEC_PORT", dept))
+            using (new JobSteps.Reply("DEPT_EXEC_PORT", dept))
                 run.Continue("--frames", "400", "--tap", "30", "923", "504", "--tap", "210", "424", "278", "--tap", "280", "851", "65", "--tap", "360", "392", "265");
             Assert.Equal(E_LOGBOOK_KIND.STORM_CHOICE, MgrGVPlayer.LOG.INFO_LOG[1].TYPE);
             bool shown = false;

@@ -2,17 +2,17 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G15 dig: the fleet at Lighthouse Isle with the Old Lighthouse surveyed. The ruin view's dig opens
+// Dig: the fleet at Lighthouse Isle with the Old Lighthouse surveyed. The ruin view's dig opens
 // the ruin list; the ruin, its cellar (floor 1) and Yes send DIG_START, whose 3x3 map holds two
 // finds (fresh water under the first slot, a silver chest under the second) and two digs. Each
 // slot dug spends a dig; the second ends the dig, DIG_END sends the slots dug and its reply shows
 // the finds.
 [Collection("Game")]
-public class G15_DigTests
+public class DigTests
 {
     readonly StartRun run;
 
-    public G15_DigTests(StartRun run)
+    public DigTests(StartRun run)
     {
         this.run = run;
     }
@@ -20,15 +20,15 @@ public class G15_DigTests
     /// <summary>Taps the agent's notes (each tap shows a note whole or closes it) until none is open.</summary>
     string Notes(string output)
     {
-        string screen = J3.LastScreen(output);
-        for (int i = 0; i < 20 && screen.Contains("[GVChildChatSys]"); i++) screen = J3.LastScreen(run.Continue("--frames", "40", "--tap", "10", "480", "300"));
+        string screen = JobSteps.LastScreen(output);
+        for (int i = 0; i < 20 && screen.Contains("[GVChildChatSys]"); i++) screen = JobSteps.LastScreen(run.Continue("--frames", "40", "--tap", "10", "480", "300"));
         return screen;
     }
 
     [Fact]
     public void Dig_FromTheRuinView_TwoSlots_SendsTheSlotsDug_ReplyShowsTheFinds()
     {
-        J4.Resync("{\"FLEET_POINT_ID\":203,\"RUIN_STATE\":[3],\"RUIN_PROGRESS\":[0]}");
+        JobSteps.Resync("{\"FLEET_POINT_ID\":203,\"RUIN_STATE\":[3],\"RUIN_PROGRESS\":[0]}");
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
         try
@@ -39,23 +39,23 @@ public class G15_DigTests
             string floors = run.Continue("--frames", "60", "--tap", "5", "469", "465");
             Assert.Contains("label \"Lighthouse Cellar\"", floors);
             run.Continue("--frames", "60", "--tap", "5", "468", "380", "--tap", "50", "392", "277");
-            J5.RunUntilScene("SceneDig");
-            Assert.Equal(300, (int)J5.Last(run, "DIG_START")["RUIN_ID"]);
-            Assert.Equal(1, (int)J5.Last(run, "DIG_START")["LV"]);
+            JobSteps.RunUntilScene("SceneDig");
+            Assert.Equal(300, (int)JobSteps.Last(run, "DIG_START")["RUIN_ID"]);
+            Assert.Equal(1, (int)JobSteps.Last(run, "DIG_START")["LV"]);
             string dig = run.Continue("--frames", "30");
             Assert.Contains("label \"Digs x 2\"", dig);
 
             // The agent's notes, the first slot and its find, Close, the agent's notes.
             string find = run.Continue("--frames", "300", "--tap", "10", "480", "300", "--tap", "40", "480", "300", "--tap", "90", "638", "467");
-            Assert.Contains("label \"Fresh Waterx1\"", J3.LastScreen(find));
+            Assert.Contains("label \"Fresh Waterx1\"", JobSteps.LastScreen(find));
             Assert.Contains("label \"Digs x 1\"", Notes(run.Continue("--frames", "60", "--tap", "10", "488", "184")));
             int sent = run.Server.Received.Count;
             // The second slot and its find's Close, the agent's notes up to the report.
             run.Continue("--frames", "220", "--tap", "10", "698", "467");
             string report = Notes(run.Continue("--frames", "60", "--tap", "10", "488", "184"));
-            Assert.Equal(new[] { "DIG_END" }, J4.SentSince(run, sent));
-            Assert.Equal(new[] { 0, 1 }, Enumerable.Range(0, 2).Select(i => (int)J5.Last(run, "DIG_END")["DIG_ID"][i]));
-            Assert.Equal(2, (int)J5.Last(run, "DIG_END")["DIG_COUNT"]);
+            Assert.Equal(new[] { "DIG_END" }, JobSteps.SentSince(run, sent));
+            Assert.Equal(new[] { 0, 1 }, Enumerable.Range(0, 2).Select(i => (int)JobSteps.Last(run, "DIG_END")["DIG_ID"][i]));
+            Assert.Equal(2, (int)JobSteps.Last(run, "DIG_END")["DIG_COUNT"]);
             Assert.Contains("[GVChildDigResult]", report);
             Assert.Contains("label \"Fresh Water\"", report);
             Assert.Contains("label \"Silver Chest\"", report);
@@ -64,11 +64,11 @@ public class G15_DigTests
             Assert.Equal(72, MgrGVPlayer.STATUS.DIG_POINT);
             // The one error: the dig view releases the ruin list's lock, which the scene load had
             // already cleared (MgrWnd.OnLevelWasLoaded), as it does in the game.
-            Assert.Equal(new[] { "not_found_lock_window." }, J5.ErrorsSince(errors));
+            Assert.Equal(new[] { "not_found_lock_window." }, JobSteps.ErrorsSince(errors));
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }

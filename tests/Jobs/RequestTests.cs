@@ -2,15 +2,15 @@ using System.Linq;
 using LitJson;
 using Xunit;
 
-// G9, requests: from the port's request button the window lists what REQUEST_READY offers; a request
+// Requests: from the port's request button the window lists what REQUEST_READY offers; a request
 // picked and accepted goes out as QUEST_ACCEPT, a finished one as QUEST_REPORT, one given up as
 // QUEST_CANCEL, and each reply's quest list becomes the player's.
 [Collection("Game")]
-public class G9_RequestTests
+public class RequestTests
 {
     readonly StartRun run;
 
-    public G9_RequestTests(StartRun run)
+    public RequestTests(StartRun run)
     {
         this.run = run;
     }
@@ -21,7 +21,7 @@ public class G9_RequestTests
     }
 
     [Fact]
-    public void G9_Requests_AcceptReportCancel_SentForTheChosenRequest_RepliesApplied()
+    public void Requests_AcceptReportCancel_SentForTheChosenRequest_RepliesApplied()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
@@ -61,14 +61,14 @@ public class G9_RequestTests
         Assert.Equal(100, MgrGVPlayer.STATUS.WATER);
         // The master's talk of prices picks one of BAR_READY's quotations (Talk to the master
         // rolls among these and other talk).
-        GVChildBar bar = J3.Window<GVChildBar>();
-        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHint"));
-        Assert.Single((System.Collections.Generic.List<string>)J3.Call(bar, "QuotationHintSea"));
+        GVChildBar bar = JobSteps.Window<GVChildBar>();
+        Assert.Single((System.Collections.Generic.List<string>)JobSteps.Call(bar, "QuotationHint"));
+        Assert.Single((System.Collections.Generic.List<string>)JobSteps.Call(bar, "QuotationHintSea"));
         Assert.Equal(errors, UnityEngine.Engine.ErrorCount);
     }
 
     [Fact]
-    public void G9_QuestLog_ChartTab_ReplacesTheDetailsFooter()
+    public void QuestLog_ChartTab_ReplacesTheDetailsFooter()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
@@ -86,7 +86,7 @@ public class G9_RequestTests
     // The palace tab's Report with no discovery made yet: its notice's OK gives the window back
     // with no unmatched unlock logged.
     [Fact]
-    public void G9_PalaceReport_NoDiscoveries_OkLeavesNoUnmatchedUnlock()
+    public void PalaceReport_NoDiscoveries_OkLeavesNoUnmatchedUnlock()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
@@ -100,20 +100,20 @@ public class G9_RequestTests
     // The request window's REQUEST_READY carries no stamp IDs; the daily banner's DAILY_QUEST_READY
     // then carries only stamp 2 (day 10): the stamp card shows that one reward and no other.
     [Fact]
-    public void G9_DailyStamps_AfterTheRequestWindow_ShowTheLatestStampRewards()
+    public void DailyStamps_AfterTheRequestWindow_ShowTheLatestStampRewards()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);
         run.Continue("--frames", "130", "--tap", "30", "704", "504");	// the port's request button
         string port = FromPort.Reload(run);
         int errors = UnityEngine.Engine.ErrorCount;
-        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("DAILY_QUEST_READY"));
+        JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("DAILY_QUEST_READY"));
         ready["STAMP_FIX_ID"] = JsonMapper.ToObject("[2]");
-        using (new J5.Reply("DAILY_QUEST_READY", ready.ToJson()))
+        using (new JobSteps.Reply("DAILY_QUEST_READY", ready.ToJson()))
         {
-            string[] banner = J5.PointOf(port, "sprite ST_EVENT_03");
-            string[] tab = J5.PointOf(J3.LastScreen(run.Continue("--frames", "100", "--tap", "5", banner[0], banner[1])), "label \"Stamps\"");
-            string card = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", tab[0], tab[1]));
+            string[] banner = JobSteps.PointOf(port, "sprite ST_EVENT_03");
+            string[] tab = JobSteps.PointOf(JobSteps.LastScreen(run.Continue("--frames", "100", "--tap", "5", banner[0], banner[1])), "label \"Stamps\"");
+            string card = JobSteps.LastScreen(run.Continue("--frames", "60", "--tap", "5", tab[0], tab[1]));
             Assert.Contains("label \"Daily stamps\"", card);
             Assert.Single(card.Split('\n'), l => l.StartsWith("[GVWndFStill]"));	// day 10's reward
             run.Continue("--frames", "80", "--tap", "5", "886", "510");	// Back

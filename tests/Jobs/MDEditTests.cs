@@ -2,17 +2,17 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G14 master-data editor (debug): its status panel sends the typed values (silver as the change
+// Master-data editor (debug): its status panel sends the typed values (silver as the change
 // from what the player holds) in EDIT_PLAYER_DATA and applies the reply; its second debug screen
 // (immediate-mode GUI) sends DEBUG_EDIT with the mode chosen and the fields marked to send, and
 // its back returns to the data view. Each test starts it as the README's debug start does: the
 // start's signed-in, synced player at the port, then the host's switch to SceneMDEdit.
 [Collection("Game")]
-public class G14_MDEditTests
+public class MDEditTests
 {
     readonly StartRun run;
 
-    public G14_MDEditTests(StartRun run)
+    public MDEditTests(StartRun run)
     {
         this.run = run;
     }
@@ -36,11 +36,11 @@ public class G14_MDEditTests
 
         // The silver field: clear it, type 12000; then Update.
         string after = run.Continue("--frames", "80", "--tap", "5", "840", "462", "--type", "15", "\\b\\b\\b\\b\\b12000\\n", "--tap", "40", "880", "135");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "EDIT_PLAYER_DATA" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(2000, (int)J3.Param(requests, "EDIT_PLAYER_DATA")["EDIT_SILVER"]);
+        Assert.Equal(2000, (int)JobSteps.Param(requests, "EDIT_PLAYER_DATA")["EDIT_SILVER"]);
         Assert.Equal(12000, MgrGVPlayer.STATUS.SILVER);
-        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        Assert.Contains("[GVWndYesNo]", JobSteps.LastScreen(after));
         Assert.Equal(errors, Engine.ErrorCount);
         run.Continue("--frames", "30", "--tap", "5", "480", "265");
     }
@@ -53,9 +53,9 @@ public class G14_MDEditTests
         // 2ND_DEBUG; on its screen (GUI from the top left): the match mode, the first field's send
         // mark, the update button.
         run.Continue("--frames", "200", "--tap", "5", "770", "570", "--tap", "80", "16", "565", "--tap", "110", "132", "540", "--tap", "140", "150", "440");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "DEBUG_EDIT" }, requests.Select(r => r.ProtoName));
-        var edit = J3.Param(requests, "DEBUG_EDIT");
+        var edit = JobSteps.Param(requests, "DEBUG_EDIT");
         Assert.Equal((int)GVMDWndEdit2.E_MODE.MATCH, (int)edit["TYPE"]);
         Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, Enumerable.Range(0, 10).Select(i => (int)edit["UPDATE"][i]));
         Assert.Equal("0", (string)edit["PARAM"][0]);
@@ -79,15 +79,15 @@ public class G14_MDEditTests
         {
             run.Continue("--frames", "100", "--tap", "5", "544", "515", "--tap", "60", "312", "279");	// Officers, Ana
             run.Continue("--frames", "80", "--tap", "5", "185", "434", "--type", "15", "\\b5\\n", "--tap", "30", "880", "425");
-            LitJson.JsonData sent = J5.Last(run, "EDIT_OFFICER");
+            LitJson.JsonData sent = JobSteps.Last(run, "EDIT_OFFICER");
             Assert.Equal(2001, (int)sent["CARD_UID"][0]);
             Assert.Equal(5, (int)sent["CARD_LV"][0]);
             Assert.Equal(5, MgrGVPlayer.CARD_LIST.FindAll(2001).LV);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Sync(run, "{}");
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -103,14 +103,14 @@ public class G14_MDEditTests
         {
             Assert.Contains("label \"Ana ID:1, UID:2001\"", run.Continue("--frames", "100", "--tap", "5", "544", "515", "--tap", "60", "312", "279"));	// Officers, Ana
             run.Continue("--frames", "80", "--tap", "5", "331", "407", "--type", "15", "\\b7\\n", "--tap", "30", "880", "425");
-            LitJson.JsonData sent = J3.Param(J3.SentSince(run, count), "EDIT_OFFICER");
+            LitJson.JsonData sent = JobSteps.Param(JobSteps.RequestsSince(run, count), "EDIT_OFFICER");
             Assert.Equal(2001, (int)sent["CARD_UID"][0]);
             Assert.Equal(7, (int)sent["CARD_SKILL_POINT"][0]);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Sync(run, "{}");
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -126,12 +126,12 @@ public class G14_MDEditTests
         Assert.Contains("label \"Port Haven\"", tab);
         Assert.Contains("label \"Northland\"", tab);
         string after = run.Continue("--frames", "80", "--tap", "5", "217", "133", "--type", "15", "\\b100\\n", "--tap", "40", "880", "135");
-        LitJson.JsonData sent = J5.Last(run, "EDIT_NATION");
+        LitJson.JsonData sent = JobSteps.Last(run, "EDIT_NATION");
         Assert.Equal(1, (int)sent["PL_KINGDOM_ID"]);
         Assert.Equal(1, (int)sent["POINT_ID"]);
         Assert.Equal(new[] { 100, 0, 0, 0, 0 }, Enumerable.Range(0, 5).Select(i => (int)sent["PL_KINGDOM_INTIMACY"][i]));
-        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));		// the reply's confirmation
-        J5.NoErrorsSince(errors);
+        Assert.Contains("[GVWndYesNo]", JobSteps.LastScreen(after));		// the reply's confirmation
+        JobSteps.NoErrorsSince(errors);
         run.Continue("--frames", "30", "--tap", "5", "480", "265");
     }
 
@@ -143,12 +143,12 @@ public class G14_MDEditTests
         Open();
         int errors = Engine.ErrorCount;
         run.Continue("--frames", "30", "--tap", "5", "70", "570");
-        J5.RunUntilScene("SceneBattle");
+        JobSteps.RunUntilScene("SceneBattle");
         for (int i = 0; i < 3000 && Object.FindObjectOfType<GVWndBtlRunAway>() == null; i++) Engine.RunFrame(1f / 60f);
         run.Continue("--frames", "30", "--tap", "5", "340", "249");	// Fight
         for (int i = 0; i < 9000 && Object.FindObjectOfType<GVProductBtlResult>() == null; i++) Engine.RunFrame(1f / 60f);
         Assert.NotNull(Object.FindObjectOfType<GVProductBtlResult>());
-        J5.RunUntilScene("ScenePort");
+        JobSteps.RunUntilScene("ScenePort");
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("NPCDeck"));
     }

@@ -3,11 +3,11 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class G26_SerialTests
+public class SerialTests
 {
     readonly StartRun run;
 
-    public G26_SerialTests(StartRun run)
+    public SerialTests(StartRun run)
     {
         this.run = run;
     }
@@ -35,10 +35,10 @@ public class G26_SerialTests
 
         screen = run.Continue("--frames", "80", "--tap", "5", "404", "383", "--type", "10", "HAVEN2025\n", "--tap", "30", "669", "345");
 
-        Assert.Equal("HAVEN2025", (string)J5.Last(run, "SERIAL")["MSG"]);
+        Assert.Equal("HAVEN2025", (string)JobSteps.Last(run, "SERIAL")["MSG"]);
         Assert.Equal(1, MgrGVPlayer.STATUS.PRESENT_NUM);
-        Assert.Contains("Fresh Water x3 was sent to your present box.", J5.Text(screen));
-        J5.NoErrorsSince(errors);
+        Assert.Contains("Fresh Water x3 was sent to your present box.", JobSteps.Text(screen));
+        JobSteps.NoErrorsSince(errors);
     }
 
     // The output tab asks SERIAL_READY for the player's goals and lists them; getting a goal's code
@@ -58,10 +58,10 @@ public class G26_SerialTests
         Assert.DoesNotContain("label \"Received\"", screen);
 
         screen = run.Continue("--frames", "60", "--tap", "5", "686", "334", "--tap", "30", "392", "253");
-        Assert.Equal(500, (int)J5.Last(run, "SERIAL_OUTPUT")["SUBJECT_ID"]);
+        Assert.Equal(500, (int)JobSteps.Last(run, "SERIAL_OUTPUT")["SUBJECT_ID"]);
         Assert.Contains("label \"HAVEN-500-0001\"", screen);
         Assert.Contains("label \"Received\"", screen);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 
     // A code not yet open (result 9) is refused with the start date the reply gives; the player's
@@ -73,12 +73,12 @@ public class G26_SerialTests
         MgrGVPlayer.STATUS.SetPresentNum(0);
         int errors = Engine.ErrorCount;
         string screen;
-        using (new J5.Reply("SERIAL", "{\"PROTO_RESULT\":9,\"SERIAL_START_DATE\":\"2030-04-01\"}"))
+        using (new JobSteps.Reply("SERIAL", "{\"PROTO_RESULT\":9,\"SERIAL_START_DATE\":\"2030-04-01\"}"))
         {
             screen = run.Continue("--frames", "80", "--tap", "5", "404", "383", "--type", "10", "LATER\n", "--tap", "30", "669", "345");
         }
         Assert.Equal(0, MgrGVPlayer.STATUS.PRESENT_NUM);
-        Assert.Contains("That code can be used from 2030-04-01.", J5.Text(screen));
+        Assert.Contains("That code can be used from 2030-04-01.", JobSteps.Text(screen));
         Assert.Equal(new[] { "Protocol Error => PROTO[SERIAL] RESULT[9]" }, Engine.Errors.Skip(errors));
     }
 }

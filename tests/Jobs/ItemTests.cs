@@ -3,15 +3,15 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G20 items: the menu's Items opens the item scene, which lists what the player holds (item 94, a
+// Items: the menu's Items opens the item scene, which lists what the player holds (item 94, a
 // chest worth 500 silver per two, three held after the sync, and 20 lapis); the chest's Exchange button
 // asks, and Yes sends ITEM_CONVERT with that item.
 [Collection("Game")]
-public class G20_ItemTests
+public class ItemTests
 {
     readonly StartRun run;
 
-    public G20_ItemTests(StartRun run)
+    public ItemTests(StartRun run)
     {
         this.run = run;
     }
@@ -19,7 +19,7 @@ public class G20_ItemTests
     [Fact]
     public void Item_OpenChest_SendsItsId_ReplySetsSilverAndCount_ThenTooFewOnlyNotifies()
     {
-        J4.Resync();
+        JobSteps.Resync();
         FromPort.Reload(run);
         string screen = run.Continue("--frames", "200", "--tap", "5", "924", "564", "--tap", "80", "406", "341");	// the menu, Items
         Assert.Equal("SceneItem", Engine.ActiveSceneName);

@@ -2,16 +2,16 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G21 briefing: the briefing scene of the current event (401, entered from its page with
+// Briefing: the briefing scene of the current event (401, entered from its page with
 // EVENT_ACTION, whose reply counts this as the first entry and so moves to the briefing). The
 // event's guide says the first entry's lines; after the last one the event's login bonus shows
 // today's reward and tomorrow's; its button goes back to the port.
 [Collection("Game")]
-public class G21_BriefingTests
+public class BriefingTests
 {
     readonly StartRun run;
 
-    public G21_BriefingTests(StartRun run)
+    public BriefingTests(StartRun run)
     {
         this.run = run;
     }
@@ -20,7 +20,7 @@ public class G21_BriefingTests
     public void Briefing_FirstEntry_GuideSpeaks_ThenLoginBonusTodayAndTomorrow_BackToPort()
     {
         int errors = Engine.ErrorCount;
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         try
         {
@@ -47,7 +47,7 @@ public class G21_BriefingTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }
@@ -57,14 +57,14 @@ public class G21_BriefingTests
     [Fact]
     public void Briefing_EntryPastLastBriefing_SaysLastOne_LastBonusHasNoTomorrow()
     {
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
-        string third = J5.ShippedReply("EVENT_ACTION")
+        string third = JobSteps.ShippedReply("EVENT_ACTION")
             .Replace("\"BONUS_COUNTER\":1,", "\"BONUS_COUNTER\":3,");
         try
         {
             string guide;
-            using (new J5.Reply("EVENT_ACTION", third))
+            using (new JobSteps.Reply("EVENT_ACTION", third))
             {
                 guide = run.Continue("--frames", "300", "--tap", "5", "832", "272", "--tap", "100", "480", "126");
             }
@@ -76,7 +76,7 @@ public class G21_BriefingTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }

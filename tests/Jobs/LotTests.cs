@@ -3,18 +3,18 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G17 scout: the port header's scout button asks LOTTERY_READY (two scouts: Harbour Call for
+// Scout: the port header's scout button asks LOTTERY_READY (two scouts: Harbour Call for
 // stars, the Captain's Pick for gems); drawing Harbour Call sends CARD_LOTTERY with it and the
 // reply's recruit (Bram Tull, card 2) and stars show. UR scout: the palace (PALACE_READY) opens the
 // frontier captain Vesna Kade to the key-map menu's UR scout; her detail's key officer
 // (UR_SCOUT_KEYMAN_SET), win-over (UR_SCOUT_BRING_UP) and recruit (UR_SCOUT_EVOLUTION) go out with
 // the officers chosen.
 [Collection("Game")]
-public class G17_LotTests
+public class LotTests
 {
     readonly StartRun run;
 
-    public G17_LotTests(StartRun run)
+    public LotTests(StartRun run)
     {
         this.run = run;
     }
@@ -24,19 +24,19 @@ public class G17_LotTests
     {
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
-        string lot = J3.Scout(run);
+        string lot = JobSteps.Scout(run);
         Assert.Contains("[GVWndLotView]", lot);
         Assert.Contains("label \"Sailors of the p\"", lot);	// Harbour Call's text
         Assert.Equal(100, MgrGVPlayer.STATUS.LOTTERY_POINT);
 
         string result = run.Continue("--frames", "250", "--tap", "5", "761", "263");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "LOTTERY_READY", "CARD_LOTTERY" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(300, (int)J3.Param(requests, "CARD_LOTTERY")["LOT_ID"]);
-        Assert.Equal(1, (int)J3.Param(requests, "CARD_LOTTERY")["LOT_TYPE"]);
+        Assert.Equal(300, (int)JobSteps.Param(requests, "CARD_LOTTERY")["LOT_ID"]);
+        Assert.Equal(1, (int)JobSteps.Param(requests, "CARD_LOTTERY")["LOT_TYPE"]);
         Assert.Equal(90, MgrGVPlayer.STATUS.LOTTERY_POINT);
         Assert.Equal(2, MgrGVPlayer.CARD_LIST.GetNum());
-        string screen = J3.LastScreen(result);
+        string screen = JobSteps.LastScreen(result);
         Assert.Contains("[GVWndLotteryResult]", screen);
         Assert.Contains("label \"Bram Tull\"", screen);
         Assert.Contains("label \"90\"", screen);
@@ -48,13 +48,13 @@ public class G17_LotTests
     [Fact]
     public void Scout_TicketsTab_ListsTheTicketScout_DrawSendsIt()
     {
-        J3.Scout(run);
+        JobSteps.Scout(run);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
         string tickets = run.Continue("--frames", "80", "--tap", "5", "156", "463");
-        Assert.Contains("A scout ticket brings one sailor aboard.", J5.Text(tickets));
+        Assert.Contains("A scout ticket brings one sailor aboard.", JobSteps.Text(tickets));
         run.Continue("--frames", "250", "--tap", "5", "761", "263");
-        JsonData draw = J3.Param(J3.SentSince(run, sent), "CARD_LOTTERY");
+        JsonData draw = JobSteps.Param(JobSteps.RequestsSince(run, sent), "CARD_LOTTERY");
         Assert.Equal(302, (int)draw["LOT_ID"]);
         Assert.Equal(1, (int)draw["LOT_TYPE"]);
         Assert.Equal(errors, Engine.ErrorCount);
@@ -65,11 +65,11 @@ public class G17_LotTests
     [Fact]
     public void Scout_PickOdds_AsksForThatScout_ListsItsRecruits()
     {
-        J3.Scout(run);
+        JobSteps.Scout(run);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
         string odds = run.Continue("--frames", "160", "--tap", "5", "90", "463", "--tap", "80", "750", "89");
-        Assert.Equal(301, (int)J3.Param(J3.SentSince(run, sent), "SCOUT_PROB")["LOT_ID"]);
+        Assert.Equal(301, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "SCOUT_PROB")["LOT_ID"]);
         Assert.Contains("[GVChildScoutChanceTable]", odds);
         Assert.Contains("label \"Cora Wend\"", odds);
         Assert.Contains("label \"30.00%\"", odds);
@@ -81,12 +81,12 @@ public class G17_LotTests
     [Fact]
     public void Scout_PickWithoutGems_SendsNoDraw_OffersTheShop()
     {
-        J3.Scout(run);
+        JobSteps.Scout(run);
         int sent = run.Server.Received.Count;
         string offer = run.Continue("--frames", "90", "--tap", "5", "90", "463", "--tap", "50", "761", "263");
         Assert.Contains("label \"30\"", offer);		// the pick's price in gems
-        Assert.Contains("label \"to the shop?\"", J3.LastScreen(offer));
-        Assert.Empty(J3.SentSince(run, sent));
+        Assert.Contains("label \"to the shop?\"", JobSteps.LastScreen(offer));
+        Assert.Empty(JobSteps.RequestsSince(run, sent));
         run.Continue("--frames", "30", "--tap", "5", "568", "307");	// cancel
     }
 
@@ -94,10 +94,10 @@ public class G17_LotTests
     [Fact]
     public void Scout_DrawRefusedUnpaid_OffersTheShop()
     {
-        J3.Scout(run);
+        JobSteps.Scout(run);
         S_RECV_CARD_LOTTERY_DATA refused = new S_RECV_CARD_LOTTERY_DATA();
         refused.PROTO_RESULT = 6;
-        J3.Call(J3.Window<GVWndLotManageView>(), "CB_CARD_LOT_F", E_PROTO.CARD_LOTTERY, refused);
+        JobSteps.Call(JobSteps.Window<GVWndLotManageView>(), "CB_CARD_LOT_F", E_PROTO.CARD_LOTTERY, refused);
         string offer = run.Continue("--frames", "30");
         Assert.Contains("label \"to the shop?\"", offer);
         run.Continue("--frames", "30", "--tap", "5", "568", "307");
@@ -115,12 +115,12 @@ public class G17_LotTests
     {
         int sent = run.Server.Received.Count;
         string screen = OpenVesna();
-        Assert.Equal(new[] { "PALACE_READY" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Equal(new[] { "PALACE_READY" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
         Assert.True(MgrGVPlayer.KEYMAP_OFFICER.IsOpenUROfficer(300));
         Assert.Equal("SceneURScout", Engine.ActiveSceneName);
         Assert.Contains("[GVWndURScoutView]", screen);
         Assert.Contains("label \"Vesna\"", screen);
-        string detail = J3.LastScreen(screen);
+        string detail = JobSteps.LastScreen(screen);
         Assert.Contains("[GVChildOfficerDetail]", detail);
         Assert.Contains("label \"Vesna Kade\"", detail);
         Assert.Contains("label \"Choose key officer\"", detail);
@@ -133,20 +133,20 @@ public class G17_LotTests
     public void URScout_KeyOfficer_WinOver_Recruit_SendChosenOfficers_RepliesApplied()
     {
         int errors = Engine.ErrorCount;
-        J4.Resync();	// the sync's fleet: its captains (2001, 2002) are no one to vouch
+        JobSteps.Resync();	// the sync's fleet: its captains (2001, 2002) are no one to vouch
         OpenVesna();
         int sent = run.Server.Received.Count;
         string set = run.Continue("--frames", "280", "--tap", "5", "593", "92", "--tap", "75", "60", "231", "--tap", "135", "871", "90", "--tap", "185", "392", "253");
-        JsonData keyman = J3.Param(J3.SentSince(run, sent), "UR_SCOUT_KEYMAN_SET");
+        JsonData keyman = JobSteps.Param(JobSteps.RequestsSince(run, sent), "UR_SCOUT_KEYMAN_SET");
         Assert.Equal(300, (int)keyman["UR_OFFICER_FIX_ID"]);
         Assert.Equal(2301, (int)keyman["UID"]);
         Assert.Equal(2301UL, MgrGVPlayer.KEYMAP_OFFICER.GetKeyManUID(300));
-        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK), J5.Text(set));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_WARNING_OK), JobSteps.Text(set));
 
         // OK, Vesna again, Win over, the sailor, Decide, Yes.
         string won = run.Continue("--frames", "400", "--tap", "5", "480", "254", "--tap", "105", "230", "300", "--tap", "165", "673", "92",
             "--tap", "235", "60", "231", "--tap", "275", "871", "90", "--tap", "335", "392", "253");
-        JsonData bring = J3.Param(J3.SentSince(run, sent), "UR_SCOUT_BRING_UP");
+        JsonData bring = JobSteps.Param(JobSteps.RequestsSince(run, sent), "UR_SCOUT_BRING_UP");
         Assert.Equal(new[] { 2302 }, Enumerable.Range(0, bring["UIDS"].Count).Select(i => (int)bring["UIDS"][i]));
         Assert.Equal(2301, (int)bring["KEYMAN_UID"]);
         Assert.Equal(100, MgrGVPlayer.KEYMAP_OFFICER.GetPoint(300));
@@ -155,14 +155,14 @@ public class G17_LotTests
 
         // OK, Vesna, Recruit: the scene of her winning over, then her result.
         string result = run.Continue("--frames", "720", "--tap", "5", "480", "253", "--tap", "105", "230", "300", "--tap", "185", "513", "92");
-        Assert.Equal(2301, (int)J3.Param(J3.SentSince(run, sent), "UR_SCOUT_EVOLUTION")["BASE_OFFICER_UID"]);
+        Assert.Equal(2301, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "UR_SCOUT_EVOLUTION")["BASE_OFFICER_UID"]);
         Assert.Equal(300, MgrGVPlayer.CARD_LIST.Find(new S_INFO_UID(2301)).ID);
-        string shown = J3.LastScreen(result);
+        string shown = JobSteps.LastScreen(result);
         Assert.Contains("[GVWndCharaURScoutResult]", shown);
         Assert.Contains("label \"Vesna Kade\"", shown);
         run.Continue("--frames", "100", "--tap", "5", "657", "96");
         Assert.Equal("SceneRequest", Engine.ActiveSceneName);
-        Assert.Equal(new[] { "UR_SCOUT_KEYMAN_SET", "UR_SCOUT_BRING_UP", "UR_SCOUT_EVOLUTION" }, J3.SentSince(run, sent).Select(r => r.ProtoName).Where(p => p.StartsWith("UR_")));
+        Assert.Equal(new[] { "UR_SCOUT_KEYMAN_SET", "UR_SCOUT_BRING_UP", "UR_SCOUT_EVOLUTION" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName).Where(p => p.StartsWith("UR_")));
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
@@ -173,7 +173,7 @@ public class G17_LotTests
         OpenVesna();
         int sent = run.Server.Received.Count;
         string screen = run.Continue("--frames", "60", "--tap", "5", "513", "92");
-        Assert.Empty(J3.SentSince(run, sent));
+        Assert.Empty(JobSteps.RequestsSince(run, sent));
         Assert.Contains("[GVChildOfficerDetail]", screen);
     }
 }

@@ -4,22 +4,22 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G22 guild: the port's guild button asks GUILD_READY; the player, in no guild, gets the organise
+// Guild: the port's guild button asks GUILD_READY; the player, in no guild, gets the organise
 // menu; "Found a guild" (20 lapis, the sync's 22 x 20) asks a name, and Yes sends GUILD_ORGANIZE
 // CREATE with the typed name and the chosen motto; the reply makes the player the new guild's leader.
 [Collection("Game")]
-public class G22_GuildTests
+public class GuildTests
 {
     readonly StartRun run;
 
-    public G22_GuildTests(StartRun run)
+    public GuildTests(StartRun run)
     {
         this.run = run;
     }
 
     string OpenGuildFound()
     {
-        J4.Resync();
+        JobSteps.Resync();
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "793", "62");	// BTN_MAIN_GUILD
         Assert.Equal("SceneGuild", Engine.ActiveSceneName);
@@ -38,7 +38,7 @@ public class G22_GuildTests
         // the found button, Yes.
         run.Continue("--frames", "150", "--tap", "5", "458", "309", "--tap", "95", "195", "318");
         string founded = run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
-        Assert.Equal(new[] { "GUILD_READY", "GUILD_ORGANIZE" }, J4.SentSince(run, sent).Where(p => p.StartsWith("GUILD")));
+        Assert.Equal(new[] { "GUILD_READY", "GUILD_ORGANIZE" }, JobSteps.SentSince(run, sent).Where(p => p.StartsWith("GUILD")));
         JsonData create = JsonMapper.ToObject(run.Server.Received.Last().Param);
         Assert.Equal((int)E_GUILD_ORGANIZE_COM.CREATE, (int)create["COMMAND"]);
         Assert.Equal("Gulls", (string)create["STR"]);
@@ -73,7 +73,7 @@ public class G22_GuildTests
     [Fact]
     public void Guild_SearchDetails_Closed_OpensAgain()
     {
-        J4.Resync();
+        JobSteps.Resync();
         FromPort.Reload(run);
         run.Continue("--frames", "300", "--tap", "5", "793", "62", "--tap", "85", "682", "421",
             "--tap", "185", "461", "383", "--tap", "285", "715", "457");	// the guild button, Find a guild, Details, its close
@@ -100,10 +100,10 @@ public class G22_GuildTests
     public void Guild_FoundRefused_NameTaken_ShowsWhyAndStaysOutside()
     {
         OpenGuildFound();
-        string refused = J5.ShippedReply("GUILD_ORGANIZE")
+        string refused = JobSteps.ShippedReply("GUILD_ORGANIZE")
             .Replace("\"RESULT\":1,", "\"RESULT\":" + (int)E_GUILD_RESULT.FAILED_DUPLICATED_NAME + ",")
             .Replace("\"GUILD_STD_ID\":401,", "\"GUILD_STD_ID\":0,").Replace("\"GUILD_STD_PRIVATE_FLAG\":2,", "\"GUILD_STD_PRIVATE_FLAG\":0,");
-        using (new J5.Reply("GUILD_ORGANIZE", refused))
+        using (new JobSteps.Reply("GUILD_ORGANIZE", refused))
         {
             string screen = run.Continue("--frames", "120", "--tap", "5", "523", "290", "--type", "15", "Gulls\\n", "--tap", "40", "438", "194", "--tap", "70", "392", "253");
             Assert.Equal("GUILD_ORGANIZE", run.Server.Received.Last().ProtoName);
@@ -116,7 +116,7 @@ public class G22_GuildTests
     // boss banner from the port.
     string OpenGuildBoss()
     {
-        J4.Resync(J4.GUILD_BOSS);
+        JobSteps.Resync(JobSteps.GUILD_BOSS);
         Assert.True(MgrGVPlayer.GUILD.IsLeader());
         FromPort.Reload(run);
         string boss = run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
@@ -148,7 +148,7 @@ public class G22_GuildTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -167,7 +167,7 @@ public class G22_GuildTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -190,7 +190,7 @@ public class G22_GuildTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
     // The strong officers' Details lists the day's killer officers (event 401, boss day 1), and
@@ -202,14 +202,14 @@ public class G22_GuildTests
         {
             OpenGuildBoss();
             int errors = Engine.ErrorCount;
-            string detail = J3.LastScreen(run.Continue("--frames", "120", "--tap", "5", "853", "266"));
+            string detail = JobSteps.LastScreen(run.Continue("--frames", "120", "--tap", "5", "853", "266"));
             Assert.Equal(2, detail.Split('\n').Count(l => l.StartsWith("[GVSelItemOfficer]")));
             Assert.DoesNotContain("[GVChildGuildBossKillerCard]", run.Continue("--frames", "40", "--tap", "5", "925", "49"));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
     // At 08:30, inside the challenge hour, Challenge and Yes send GUILD_BOSS_BATTLE for the round;
@@ -219,20 +219,20 @@ public class G22_GuildTests
     {
         try
         {
-            J4.Resync(J4.GUILD_BOSS.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-01-01 08:30:00\"}");
+            JobSteps.Resync(JobSteps.GUILD_BOSS.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-01-01 08:30:00\"}");
             FromPort.Reload(run);
-            string ready = J5.ShippedReply("GUILD_BOSS_READY").Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
-            using (new J5.Reply("GUILD_BOSS_READY", ready)) run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
+            string ready = JobSteps.ShippedReply("GUILD_BOSS_READY").Replace("00:00:00\",\"SYSTEM_SERIAL", "08:30:00\",\"SYSTEM_SERIAL");
+            using (new JobSteps.Reply("GUILD_BOSS_READY", ready)) run.Continue("--frames", "150", "--tap", "5", "832", "272");	// the guild boss banner
             int errors = Engine.ErrorCount;
             string report = run.Continue("--frames", "300", "--tap", "5", "762", "97", "--tap", "120", "337", "89");	// Challenge, Yes
-            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BATTLE")["BATTLE_ROUND"]);
+            Assert.Equal(1, (int)JobSteps.Last(run, "GUILD_BOSS_BATTLE")["BATTLE_ROUND"]);
             Assert.Contains("[GVChildGuildBossBattleResultMain]", report);
             Assert.Contains("label \"Your score: 400\"", run.Continue("--frames", "120", "--tap", "5", "914", "51"));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
     // With 40 boss shards, the Exchange tab's first reward (water x5 for 10) and Yes send
@@ -244,16 +244,16 @@ public class G22_GuildTests
         {
             OpenGuildBoss();
             int errors = Engine.ErrorCount;
-            using (new J5.Reply("GUILD_BOSS_SHOP", "{\"BOSS_PIECE_NUM\":40}")) run.Continue("--frames", "120", "--tap", "5", "743", "510");
+            using (new JobSteps.Reply("GUILD_BOSS_SHOP", "{\"BOSS_PIECE_NUM\":40}")) run.Continue("--frames", "120", "--tap", "5", "743", "510");
             string shop = run.Continue("--frames", "330", "--tap", "5", "234", "308", "--tap", "110", "392", "253", "--tap", "230", "480", "241");	// Exchange, Yes, OK
-            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_BUY")["ITEM_ID"]);
+            Assert.Equal(1, (int)JobSteps.Last(run, "GUILD_BOSS_BUY")["ITEM_ID"]);
             Assert.Contains("label \"Boss shards: 30\"", shop);
             Assert.Equal(10000, (int)MgrGVPlayer.STATUS.SILVER);
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
     // The Ranking tab's present claims today's reward (GUILD_BOSS_REWARD, reward 1); the reply's
@@ -266,7 +266,7 @@ public class G22_GuildTests
             OpenGuildBoss();
             int errors = Engine.ErrorCount;
             string claimed = run.Continue("--frames", "260", "--tap", "5", "601", "510", "--tap", "150", "715", "414");	// Ranking, the present
-            Assert.Equal(1, (int)J5.Last(run, "GUILD_BOSS_REWARD")["REWARD_ID"]);
+            Assert.Equal(1, (int)JobSteps.Last(run, "GUILD_BOSS_REWARD")["REWARD_ID"]);
             Assert.Contains("label \"You received Waterx5\"", claimed);
             Assert.Equal(1, MgrGVPlayer.GUILD_BOSS.REWARD_FLAG);
             Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
@@ -274,7 +274,7 @@ public class G22_GuildTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 }

@@ -2,16 +2,16 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G16 album: its contents list asks the server for the page chosen; the story replay page
+// Album: its contents list asks the server for the page chosen; the story replay page
 // (PLAY_BACK_SCENARIO_READY) lists chapter 300, The Missing Ship, and replaying it plays the quest's
 // prologue and epilogue in the scenario scene, then comes back to the replay page. The officers',
 // ports', goods', finds' and world pages list what their replies hold.
 [Collection("Game")]
-public class G16_AlbumTests
+public class AlbumTests
 {
     readonly StartRun run;
 
-    public G16_AlbumTests(StartRun run)
+    public AlbumTests(StartRun run)
     {
         this.run = run;
     }
@@ -27,7 +27,7 @@ public class G16_AlbumTests
 
         int sent = run.Server.Received.Count;
         string list = run.Continue("--frames", "100", "--tap", "40", "482", "433");
-        Assert.Equal(new[] { "PLAY_BACK_SCENARIO_READY" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Equal(new[] { "PLAY_BACK_SCENARIO_READY" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
         Assert.Contains("[GVWndScenarioPlayBack]", list);
         Assert.Contains("label \"The Missing Ship\"", list);
 
@@ -39,7 +39,7 @@ public class G16_AlbumTests
         Assert.Contains("label \"The Missing Ship: Return\"", replay);
         Assert.Contains("label \"You found her crew safe. The port owes you.\"", replay);
         Assert.Equal("SceneAlbum", Engine.ActiveSceneName);
-        Assert.Contains("[GVWndScenarioPlayBack]", J3.LastScreen(replay));
+        Assert.Contains("[GVWndScenarioPlayBack]", JobSteps.LastScreen(replay));
         Assert.Equal(sent + 1, run.Server.Received.Count);	// a replay asks nothing of the server
         Assert.Equal(errors, Engine.ErrorCount);
     }
@@ -62,7 +62,7 @@ public class G16_AlbumTests
         };
         foreach (string[] page in pages)
         {
-            string screen = J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", page[0]));
+            string screen = JobSteps.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", page[0]));
             Assert.Equal(page[1], run.Sent().Last());
             Assert.Contains(page[2], screen);
             Assert.Contains(page[3], screen);
@@ -80,9 +80,9 @@ public class G16_AlbumTests
         FromPort.Reload(run);
         run.GoTo(E_SYS_SCENE.ALBUM);
         MgrGVRecv.SetData(E_PROTO.ALBUM_OFFICER, null);		// no officers' reply held yet
-        string goods = J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "223"));
+        string goods = JobSteps.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "223"));
         Assert.Contains("label \"Wool\"", goods);
-        string detail = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", "138", "392"));
+        string detail = JobSteps.LastScreen(run.Continue("--frames", "60", "--tap", "5", "138", "392"));
         Assert.Contains("[GVWndAlbumTradeDetail]", detail);
         Assert.Contains("label \"Gull Cove\"", detail);
         Assert.Equal(errors, Engine.ErrorCount);
@@ -95,7 +95,7 @@ public class G16_AlbumTests
     {
         FromPort.Reload(run);
         run.GoTo(E_SYS_SCENE.ALBUM);
-        string[] at = J5.PointOf(J3.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "293")), "[GVComboBtnText]");
+        string[] at = JobSteps.PointOf(JobSteps.LastScreen(run.Continue("--frames", "120", "--tap", "40", "482", "293")), "[GVComboBtnText]");
         Assert.Contains("[SelListText]", run.Continue("--frames", "40", "--tap", "5", at[0], at[1]));
         run.Continue("--frames", "20", "--tap", "5", at[0], at[1]);
     }
@@ -111,9 +111,9 @@ public class G16_AlbumTests
         run.GoTo(E_SYS_SCENE.ALBUM);
         int sent = run.Server.Received.Count;
         string sets = run.Continue("--frames", "130", "--drag", "5", "878", "400", "878", "100", "--tap", "50", "482", "83");
-        Assert.Equal(new[] { "ALBUM_OFFICER_COLLECTION" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Equal(new[] { "ALBUM_OFFICER_COLLECTION" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
         Assert.Contains("[GVWndOfficerCollectionList]", sets);
-        string text = J5.Text(sets);
+        string text = JobSteps.Text(sets);
         Assert.Contains("Haven CrewAnaTomasBramSet bonusRarely: damage dealt in battle +5%.", text);
         Assert.Contains("Choose a set to see its officers and its bonus.", text);
 
@@ -136,18 +136,18 @@ public class G16_AlbumTests
         Assert.Contains("label \"Ana Sol\"", run.Continue("--frames", "60", "--tap", "5", "188", "358"));
         string owned = run.Continue("--frames", "120", "--tap", "5", "830", "531", "--tap", "45", "397", "440", "--tap", "100", "383", "358");
         Assert.Contains("[GVChildCharaList]", owned);
-        Assert.Contains("label \"Tomas Reed\"", J3.LastScreen(owned));
+        Assert.Contains("label \"Tomas Reed\"", JobSteps.LastScreen(owned));
 
         int sent = run.Server.Received.Count;
         string got = run.Continue("--frames", "220", "--tap", "5", "830", "531", "--tap", "45", "746", "431", "--tap", "100", "680", "318",
             "--tap", "130", "680", "388", "--tap", "200", "480", "253");
-        Assert.Equal(new[] { "ALBUMBONUS_RECV" }, J3.SentSince(run, sent).Select(r => r.ProtoName));	// the bonus not reached sends nothing
-        Assert.Equal(2, (int)J3.Param(J3.SentSince(run, sent), "ALBUMBONUS_RECV")["BONUS_ID"]);
+        Assert.Equal(new[] { "ALBUMBONUS_RECV" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));	// the bonus not reached sends nothing
+        Assert.Equal(2, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "ALBUMBONUS_RECV")["BONUS_ID"]);
         Assert.Equal(10500, MgrGVPlayer.STATUS.SILVER);
-        string list = J3.LastScreen(got);
+        string list = JobSteps.LastScreen(got);
         Assert.Contains("label \"10,500\"", list);
         Assert.Equal(2, list.Split('\n').Count(l => l == "  label \"Received\""));
         Assert.Equal(errors, Engine.ErrorCount);
-        J4.Resync();
+        JobSteps.Resync();
     }
 }

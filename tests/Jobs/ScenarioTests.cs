@@ -3,16 +3,16 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G13 scenario: quest 300 (The Missing Ship) has a three-line prologue and a two-line epilogue
+// Scenario: quest 300 (The Missing Ship) has a three-line prologue and a two-line epilogue
 // (scenario key = quest ID x 10 + 1 / + 2, lines key x 100 + 1 ...). A quest accepted (CONTRACT)
 // with a prologue sends the game to the scenario scene; the lines play one per tap, and the
 // quest read sends QUEST_START, whose reply takes the quest on (FINISH) and returns to the port.
 [Collection("Game")]
-public class G13_ScenarioTests
+public class ScenarioTests
 {
     readonly StartRun run;
 
-    public G13_ScenarioTests(StartRun run)
+    public ScenarioTests(StartRun run)
     {
         this.run = run;
     }
@@ -43,10 +43,10 @@ public class G13_ScenarioTests
         string lines = run.Continue("--frames", "150", "--tap", "5", "480", "300", "--print", "20", "--tap", "30", "480", "300", "--tap", "50", "480", "300");
         Assert.Contains("label \"Harbour Master\"", lines);
         Assert.Contains("label \"Will you look for her?\"", lines);
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "QUEST_START" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(300, (int)J3.Param(requests, "QUEST_START")["ID"]);
-        Assert.Equal(0, (int)J3.Param(requests, "QUEST_START")["SKIP"]);
+        Assert.Equal(300, (int)JobSteps.Param(requests, "QUEST_START")["ID"]);
+        Assert.Equal(0, (int)JobSteps.Param(requests, "QUEST_START")["SKIP"]);
         Assert.Equal(E_QUEST_STEP.FINISH, MgrGVPlayer.QUEST_LIST.QUEST_ARRAY.First(q => q.ID == 300).PROC);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.Equal(errors, Engine.ErrorCount);
@@ -62,7 +62,7 @@ public class G13_ScenarioTests
         {
             Assert.Contains("label \"The Missing Ship: Return\"", Accepted((int)E_QUEST_STEP.ACHIEVE));
             run.Continue("--frames", "100", "--tap", "5", "480", "300", "--tap", "40", "480", "300");
-            Assert.Equal(300, (int)J5.Last(run, "QUEST_CLEAR")["ID"]);
+            Assert.Equal(300, (int)JobSteps.Last(run, "QUEST_CLEAR")["ID"]);
             Assert.Null(MgrGVPlayer.QUEST_LIST.Find(300));
             Assert.Equal(10100, MgrGVPlayer.STATUS.SILVER);
             Assert.Equal("ScenePort", Engine.ActiveSceneName);
@@ -70,7 +70,7 @@ public class G13_ScenarioTests
         }
         finally
         {
-            J5.Sync(run, "{}");
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -81,9 +81,9 @@ public class G13_ScenarioTests
         Accepted();
         int sent = run.Server.Received.Count;
         run.Continue("--frames", "60", "--tap", "5", "880", "544");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "QUEST_START" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(1, (int)J3.Param(requests, "QUEST_START")["SKIP"]);
+        Assert.Equal(1, (int)JobSteps.Param(requests, "QUEST_START")["SKIP"]);
     }
 
     // LoadLines: the prologue (CONTRACT) takes SCE_NUM1 lines of key x10+1, the epilogue SCE_NUM2

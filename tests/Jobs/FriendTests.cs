@@ -3,15 +3,15 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G19 friends, invites and the invite code. The sync's player has one friend request (Osric,
+// Friends, invites and the invite code. The sync's player has one friend request (Osric,
 // PLAYER_NOTICE_FRIEND_NUM 1), so the header's notice button leads to the friend scene as a player
 // reaches it; the invite page is the friend view's invite tab (no scene of its own is ever entered).
 [Collection("Game")]
-public class G19_FriendTests
+public class FriendTests
 {
     readonly StartRun run;
 
-    public G19_FriendTests(StartRun run)
+    public FriendTests(StartRun run)
     {
         this.run = run;
     }
@@ -19,15 +19,15 @@ public class G19_FriendTests
     [Fact]
     public void Friends_NoticeOpensFriends_AcceptSendsTarget_InviteTabClaimsReward()
     {
-        J4.Resync();
-        J4.Open(run, E_SYS_SCENE.ITEM);
+        JobSteps.Resync();
+        JobSteps.Open(run, E_SYS_SCENE.ITEM);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
         // Header notice, then the Friends tab: Osric asks to be friends.
         string list = run.Continue("--frames", "200", "--tap", "60", "617", "556", "--tap", "150", "317", "510");
         Assert.Equal("SceneFriend", Engine.ActiveSceneName);
-        Assert.Equal(new[] { "RENTAL_READY", "FRIEND_LIST" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "RENTAL_READY", "FRIEND_LIST" }, JobSteps.SentSince(run, sent));
         Assert.Contains("label \"Osric\"", list);
         Assert.Contains("label \"Accept\"", list);
 
@@ -46,7 +46,7 @@ public class G19_FriendTests
         string invite = run.Continue("--frames", "200", "--tap", "5", "480", "253", "--tap", "30", "767", "465", "--print", "110", "--tap", "120", "791", "91");
         Assert.Contains("label \"Your code: HAVEN1\"", invite);
         string claimed = run.Continue("--frames", "100", "--tap", "5", "698", "384", "--tap", "40", "392", "253");
-        Assert.Equal(new[] { "BEGINNER_INVITE_READY", "BEGINNER_INVITE_READY", "BEGINNER_INVITE_REWARD_RECV" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_READY", "BEGINNER_INVITE_READY", "BEGINNER_INVITE_REWARD_RECV" }, JobSteps.SentSince(run, sent));
         Assert.Equal(1, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["RECV_ID"]);
         Assert.Contains("label \"Claimed\"", claimed);
         Assert.Contains("label \"The reward was sent \"", claimed);
@@ -56,7 +56,7 @@ public class G19_FriendTests
     [Fact]
     public void InviteCode_TypedCodeSent_ReplyGivesOwnCode_GiftPopupLeadsToPort()
     {
-        J4.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
+        JobSteps.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
 
@@ -71,7 +71,7 @@ public class G19_FriendTests
 
         // The popup's button fetches the present box and goes to the port.
         run.Continue("--frames", "60", "--tap", "5", "444", "160");
-        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE", "PRESENT_SYNC" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE", "PRESENT_SYNC" }, JobSteps.SentSince(run, sent));
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.Equal(errors, Engine.ErrorCount);
     }
@@ -81,7 +81,7 @@ public class G19_FriendTests
     [Fact]
     public void Invite_HelpersCheer_SendsOnce_ReplyTurnsTheButtonOff()
     {
-        J4.Open(run, E_SYS_SCENE.FRIEND);
+        JobSteps.Open(run, E_SYS_SCENE.FRIEND);
         int errors = Engine.ErrorCount;
         // The Friends tab, Invite, Helpers.
         string helpers = run.Continue("--frames", "400", "--tap", "50", "317", "510", "--tap", "170", "767", "465", "--tap", "310", "611", "91");
@@ -89,7 +89,7 @@ public class G19_FriendTests
         int sent = run.Server.Received.Count;
         // Cheer, the note's OK, Cheer again.
         run.Continue("--frames", "160", "--tap", "5", "733", "20", "--tap", "65", "480", "265", "--tap", "105", "773", "20");
-        Assert.Equal(new[] { "BEGINNER_INVITE_SUPPORT" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_SUPPORT" }, JobSteps.SentSince(run, sent));
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
@@ -97,7 +97,7 @@ public class G19_FriendTests
     [Fact]
     public void InviteCode_EmptyDecideSendsNothing_SkipSendsEmptyCode()
     {
-        J4.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
+        JobSteps.Open(run, E_SYS_SCENE.INPUT_INVITE_CODE);
         int sent = run.Server.Received.Count;
 
         string screen = run.Continue("--frames", "40", "--tap", "5", "506", "152");
@@ -105,7 +105,7 @@ public class G19_FriendTests
         Assert.Equal(sent, run.Server.Received.Count);
 
         run.Continue("--frames", "40", "--tap", "5", "444", "340");
-        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "BEGINNER_INVITE_INPUT_CODE" }, JobSteps.SentSince(run, sent));
         Assert.Equal("", (string)JsonMapper.ToObject(run.Server.Received.Last().Param)["INVITE_CODE"]);
     }
 
@@ -114,17 +114,17 @@ public class G19_FriendTests
     [Fact]
     public void Friends_ProfileShowsTheCaptainsRecord()
     {
-        J4.Open(run, E_SYS_SCENE.FRIEND);
+        JobSteps.Open(run, E_SYS_SCENE.FRIEND);
         int errors = Engine.ErrorCount;
         int sent = run.Server.Received.Count;
         string list = run.Continue("--frames", "150", "--tap", "50", "317", "510");
         Assert.Contains("label \"Wren\"", list);
         string profile = run.Continue("--frames", "100", "--tap", "5", "788", "398");
-        Assert.Equal(10000401, (int)J3.Param(J3.SentSince(run, sent), "OTHER_PROFILE_READY")["TARGET_ID"]);
+        Assert.Equal(10000401, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "OTHER_PROFILE_READY")["TARGET_ID"]);
         Assert.Contains("[GVWndProfileOther]", profile);
         Assert.Contains("label \"12 wins\"", profile);
         Assert.Contains("label \"No. 8\"", profile);		// his trade ranking
-        Assert.DoesNotContain("[GVWndProfileOther]", J3.LastScreen(run.Continue("--frames", "40", "--tap", "5", "854", "495")));
+        Assert.DoesNotContain("[GVWndProfileOther]", JobSteps.LastScreen(run.Continue("--frames", "40", "--tap", "5", "854", "495")));
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
@@ -132,16 +132,16 @@ public class G19_FriendTests
     [Fact]
     public void Search_FriendRequestKeepsTheFoundCaptainsListed()
     {
-        J4.Open(run, E_SYS_SCENE.FRIEND);
+        JobSteps.Open(run, E_SYS_SCENE.FRIEND);
         int errors = Engine.ErrorCount;
         // The Search tab, the name field, "Is" and Done, the search button (PLAYER_SEARCH lists Isla and Ivo).
         run.Continue("--frames", "250", "--tap", "50", "601", "510", "--tap", "100", "243", "459", "--type", "110", "Is\\n", "--tap", "150", "401", "455");
         int sent = run.Server.Received.Count;
         // Isla's Add friend, Yes: FRIEND_REQUEST names her; the reply rebuilds the list.
         string screen = run.Continue("--frames", "100", "--tap", "5", "499", "368", "--tap", "45", "392", "253");
-        Assert.Equal(new[] { "FRIEND_REQUEST" }, J4.SentSince(run, sent));
+        Assert.Equal(new[] { "FRIEND_REQUEST" }, JobSteps.SentSince(run, sent));
         Assert.Equal(10000405, (int)JsonMapper.ToObject(run.Server.Received.Last().Param)["TARGET_PLAYER"]);
-        string list = J3.LastScreen(screen);
+        string list = JobSteps.LastScreen(screen);
         Assert.Contains("label \"Isla\"", list);
         Assert.Contains("label \"Ivo\"", list);
         Assert.Contains("label \"Withdraw\"", list);

@@ -3,15 +3,15 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G5 market: the port's trade button asks TRADE_MARKET for the port the fleet is in; the market
+// Market: the port's trade button asks TRADE_MARKET for the port the fleet is in; the market
 // shows the port's goods and the hold; a good tapped and then a hold slot tapped reserves a buy,
 // a hold slot tapped alone reserves its sale, and the deal confirmed sends TRADE_PROCESS.
 [Collection("Game")]
-public class G5_MarketTests
+public class MarketTests
 {
     readonly StartRun run;
 
-    public G5_MarketTests(StartRun run)
+    public MarketTests(StartRun run)
     {
         this.run = run;
     }
@@ -36,7 +36,7 @@ public class G5_MarketTests
 
     // Salt (100 a piece) into slot 1, which holds 20 Salt of its 50: the buy is what fits, 30.
     [Fact]
-    public void G5_Market_BuyGoodsIntoHold_SendsWhatFits_ReplySetsSilverAndHold()
+    public void Market_BuyGoodsIntoHold_SendsWhatFits_ReplySetsSilverAndHold()
     {
         int errors = Engine.ErrorCount;
         string market = OpenMarket();
@@ -114,7 +114,7 @@ public class G5_MarketTests
     [Fact]
     public void Market_Invest_SendsFieldAndCardsDrawn_ReplySetsSilverAndPort()
     {
-        J4.Resync();	// 10,000 silver, 100 water
+        JobSteps.Resync();	// 10,000 silver, 100 water
         OpenMarket();
         int errors = Engine.ErrorCount;
         try
@@ -138,7 +138,7 @@ public class G5_MarketTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 

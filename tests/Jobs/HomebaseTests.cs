@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class G28_HomebaseTests
+public class HomebaseTests
 {
     // A captain of level 30 whose fleet is in Gull Cove, a port of the player's kingdom grown to
     // city level 10, where a home base may be set up.
@@ -11,7 +11,7 @@ public class G28_HomebaseTests
 
     readonly StartRun run;
 
-    public G28_HomebaseTests(StartRun run)
+    public HomebaseTests(StartRun run)
     {
         this.run = run;
     }
@@ -19,7 +19,7 @@ public class G28_HomebaseTests
     // HOMEBASE_READY with the player's level-1 base (501) in Port Haven, in the given state.
     static string BaseInPortHaven(E_HOMEBASE_STATUS state)
     {
-        LitJson.JsonData ready = LitJson.JsonMapper.ToObject(J5.ShippedReply("HOMEBASE_READY"));
+        LitJson.JsonData ready = LitJson.JsonMapper.ToObject(JobSteps.ShippedReply("HOMEBASE_READY"));
         ready["HOMEBASE_UID"] = 501;
         ready["HOMEBASE_POINT_BASE_ID"] = 1;
         ready["HOMEBASE_LV"] = 1;
@@ -33,33 +33,33 @@ public class G28_HomebaseTests
     [Fact]
     public void Homebase_FromPort_SetUpHere_ReplyBaseShownInInfo()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, AT_GULL_COVE);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, AT_GULL_COVE);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             int errors = Engine.ErrorCount;
 
-            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
+            string[] button = JobSteps.PointOf(screen, "sprite BTN_MAIN_BASE");
             screen = run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
             Assert.Contains("[GVWndHomebaseInfoMenu]", screen);
             Assert.Equal(0, MgrGVPlayer.HOMEBASE.POINT_ID);
 
             screen = run.Continue("--frames", "60", "--tap", "10", "746", "421");
-            Assert.Contains("Set up your home base at Gull Cove?", J5.Text(screen));
+            Assert.Contains("Set up your home base at Gull Cove?", JobSteps.Text(screen));
             run.Continue("--frames", "60", "--tap", "10", "392", "253");
-            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.SET_UP, (int)J5.Last(run, "HOMEBASE_ACTION")["ACTION_TYPE"]);
-            Assert.Equal(201, (int)J5.Last(run, "HOMEBASE_ACTION")["VALUE"][0]);
+            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.SET_UP, (int)JobSteps.Last(run, "HOMEBASE_ACTION")["ACTION_TYPE"]);
+            Assert.Equal(201, (int)JobSteps.Last(run, "HOMEBASE_ACTION")["VALUE"][0]);
             Assert.Equal(201, MgrGVPlayer.HOMEBASE.POINT_ID);
 
             screen = run.Continue("--frames", "120", "--tap", "10", "479", "79", "--tap", "40", "479", "79", "--tap", "70", "479", "79");
             Assert.Contains("label \"Port : Gull Cove\"", screen);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -68,29 +68,29 @@ public class G28_HomebaseTests
     [Fact]
     public void Homebase_MoveWhileAlreadyMoving_RefusedWithoutRequest()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, AT_GULL_COVE);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, AT_GULL_COVE);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             int actions = run.Sent().Count(p => p == "HOMEBASE_ACTION");
-            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
-            using (new J5.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.RELOCATE)))
+            string[] button = JobSteps.PointOf(screen, "sprite BTN_MAIN_BASE");
+            using (new JobSteps.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.RELOCATE)))
             {
                 run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
             }
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "60", "--tap", "10", "746", "421");
-            Assert.Contains("The base is already moving.", J5.Text(screen));
+            Assert.Contains("The base is already moving.", JobSteps.Text(screen));
             Assert.Equal(actions, run.Sent().Count(p => p == "HOMEBASE_ACTION"));
             Assert.Equal(1, MgrGVPlayer.HOMEBASE.POINT_ID);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -101,50 +101,50 @@ public class G28_HomebaseTests
     [Fact]
     public void Homebase_MoveHere_SendsRelocateWithThisPort_AdjutantTalks_ExtensionOffered()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, AT_GULL_COVE);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, AT_GULL_COVE);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             int errors = Engine.ErrorCount;
-            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
-            using (new J5.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.INVALID)))
+            string[] button = JobSteps.PointOf(screen, "sprite BTN_MAIN_BASE");
+            using (new JobSteps.Reply("HOMEBASE_READY", BaseInPortHaven(E_HOMEBASE_STATUS.INVALID)))
             {
                 run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
             }
 
-            screen = J5.Text(run.Continue("--frames", "60", "--tap", "10", "746", "421"));
+            screen = JobSteps.Text(run.Continue("--frames", "60", "--tap", "10", "746", "421"));
             foreach (string shown in new[] { "Home Base Lv 1Move the base from Port Haven to Gull Cove.Cost of the move", "Time needed", "Move Here" })
                 Assert.Contains(shown, screen);
             screen = run.Continue("--frames", "60", "--tap", "10", "442", "91");		// Move Here
-            Assert.Contains("Move your home base to Gull Cove?", J5.Text(screen));
+            Assert.Contains("Move your home base to Gull Cove?", JobSteps.Text(screen));
             screen = run.Continue("--frames", "130", "--tap", "10", "392", "253");
-            LitJson.JsonData sent = J5.Last(run, "HOMEBASE_ACTION");
+            LitJson.JsonData sent = JobSteps.Last(run, "HOMEBASE_ACTION");
             Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.RELOCATE, (int)sent["ACTION_TYPE"]);
             Assert.Equal(201, (int)sent["VALUE"][0]);
             Assert.Equal(201, MgrGVPlayer.HOMEBASE.POINT_ID);
             Assert.Equal(9500, MgrGVPlayer.STATUS.SILVER);
             Assert.Contains("label \"Welcome to the base. All is in order here.\"", screen);
 
-            screen = J5.Text(run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79",
+            screen = JobSteps.Text(run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79",
                 "--tap", "210", "601", "510"));		// Facilities
             foreach (string shown in new[] { "Cost : 0 / 10", "Space : 0 / 4", "Choose the base or a space for a facility." })
                 Assert.Contains(shown, screen);
             screen = run.Continue("--frames", "60", "--tap", "10", "686", "421");		// the base
             Assert.Contains("label \"Extend\"", screen);
-            screen = J5.Text(screen);
+            screen = JobSteps.Text(screen);
             foreach (string shown in new[] { "Home Base Lv 2", "The base can bear a greater cost.EffectCost limit 10 to 20Needed for the next level", "Choose what to do here." })
                 Assert.Contains(shown, screen);
             screen = run.Continue("--frames", "60", "--tap", "10", "608", "53");		// Extend
-            Assert.Contains("Extend the base to Lv 2?", J5.Text(screen));
+            Assert.Contains("Extend the base to Lv 2?", JobSteps.Text(screen));
             run.Continue("--frames", "60", "--tap", "10", "392", "253");
-            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.EXTENSION, (int)J5.Last(run, "HOMEBASE_ACTION")["ACTION_TYPE"]);
-            J5.NoErrorsSince(errors);
+            Assert.Equal((int)E_HOMEBASE_ACTION_TYPE.EXTENSION, (int)JobSteps.Last(run, "HOMEBASE_ACTION")["ACTION_TYPE"]);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -154,17 +154,17 @@ public class G28_HomebaseTests
     [Fact]
     public void Homebase_AdjutantPost_FreeOfficerChosen_SettingSent()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, AT_GULL_COVE);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            string[] button = J5.PointOf(screen, "sprite BTN_MAIN_BASE");
+            JobSteps.Sync(run, AT_GULL_COVE);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            string[] button = JobSteps.PointOf(screen, "sprite BTN_MAIN_BASE");
             LitJson.JsonData ready = LitJson.JsonMapper.ToObject(BaseInPortHaven(E_HOMEBASE_STATUS.INVALID));
             ready["HOMEBASE_POINT_BASE_ID"] = 201;
             foreach (string key in new System.Collections.Generic.List<string>(ready.Keys))
                 if (key.StartsWith("CARD_")) ready[key].Add(key == "CARD_UID" ? 2003 : key == "CARD_ID" ? 2 : key == "CARD_LV" ? 1 : 0);
-            using (new J5.Reply("HOMEBASE_READY", ready.ToJson()))
+            using (new JobSteps.Reply("HOMEBASE_READY", ready.ToJson()))
             {
                 run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
             }
@@ -173,17 +173,17 @@ public class G28_HomebaseTests
             run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79");	// the adjutant's talk
             screen = run.Continue("--frames", "100", "--tap", "10", "543", "356");		// the adjutant's post
             Assert.Contains("[GVWndHomebaseAdjutantOrganize]", screen);
-            Assert.DoesNotContain("No officer can take this post.", J5.Text(screen));
+            Assert.DoesNotContain("No officer can take this post.", JobSteps.Text(screen));
             run.Continue("--frames", "160", "--tap", "10", "106", "151", "--tap", "60", "917", "10");	// the officer, Save
             run.Continue("--frames", "100", "--tap", "10", "392", "253");
-            Assert.Equal(2003, (int)J5.Last(run, "HOMEBASE_OFFICER_SETTING")["UID"][0]);
+            Assert.Equal(2003, (int)JobSteps.Last(run, "HOMEBASE_OFFICER_SETTING")["UID"][0]);
             Assert.Equal(2003UL, MgrGVPlayer.HOMEBASE.GetOfficerUID(E_HOMEBASE_OFFICER_TYPE.ADJUTANT).ID);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 }

@@ -2,14 +2,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G30 tester scenes: debug viewers the master-data editor moves to. Their 3D art is blank
+// Tester scenes: debug viewers the master-data editor moves to. Their 3D art is blank
 // placeholders; a viewer works when its window opens and its controls act.
 [Collection("Game")]
-public class G30_TesterTests
+public class TesterTests
 {
     readonly StartRun run;
 
-    public G30_TesterTests(StartRun run)
+    public TesterTests(StartRun run)
     {
         this.run = run;
     }
@@ -25,9 +25,9 @@ public class G30_TesterTests
     public void Tester_ViewerOpens(E_SYS_SCENE scene, string window)
     {
         int errors = Engine.ErrorCount;
-        string screen = J5.Open(run, scene);
+        string screen = JobSteps.Open(run, scene);
         Assert.Contains(window, screen);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 
     // The ship tester's sky buttons: ＋ gives the next sky, － the one before, wrapping from the
@@ -37,7 +37,7 @@ public class G30_TesterTests
     public void Tester_SkyButtons_StepTheSky_WrappingAtTheFirst()
     {
         int errors = Engine.ErrorCount;
-        string screen = J5.Open(run, E_SYS_SCENE.TESTER);
+        string screen = JobSteps.Open(run, E_SYS_SCENE.TESTER);
         Assert.Contains("[GVWndTesterView]", screen);
         Assert.All(Engine.Errors.Skip(errors), e => Assert.StartsWith("No Effect Kind:", e));
         errors = Engine.ErrorCount;
@@ -47,14 +47,14 @@ public class G30_TesterTests
         Assert.Equal(MgrGVSky.E_SKY_KIND.SUNNY_CLOUDY, MgrGVSky.SKY_KIND);
         run.Continue("--frames", "20", "--tap", "2", "184", "590", "--tap", "10", "128", "590");	// － twice (after the sky's name, which sets where it is)
         Assert.Equal(MgrGVSky.E_SKY_KIND.STORM, MgrGVSky.SKY_KIND);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 
     // The character tester's buttons step the officer on the left and the background shown.
     [Fact]
     public void TesterChara_Buttons_StepOfficerAndBackground()
     {
-        string screen = J5.Open(run, E_SYS_SCENE.TESTER_CHARA);
+        string screen = JobSteps.Open(run, E_SYS_SCENE.TESTER_CHARA);
         Assert.Contains("label \"OFF.1\"", screen);
         Assert.Contains("label \"Fac.1\"", screen);
         int errors = Engine.ErrorCount;
@@ -62,6 +62,6 @@ public class G30_TesterTests
         screen = run.Continue("--frames", "40", "--tap", "5", "487", "513", "--tap", "25", "37", "513");
         Assert.Contains("label \"Fac.2\"", screen);
         Assert.DoesNotContain("label \"OFF.1\"", screen);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 }

@@ -4,17 +4,17 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G24 millionaire: the running event (401) is a dig event; from its page "Set sail" sends
+// Millionaire: the running event (401) is a dig event; from its page "Set sail" sends
 // EVENT_ACTION and the reply makes it the current event, so the port shows the millionaire button;
 // it asks EVENT_DIG_SUBJECT_READY and opens the subject (two treasures wanted, both held); Report
 // and Yes send EVENT_DIG_SUBJECT_REPORT, whose reply gives the points, the next subject and the
 // present count.
 [Collection("Game")]
-public class G24_MillionaireTests
+public class MillionaireTests
 {
     readonly StartRun run;
 
-    public G24_MillionaireTests(StartRun run)
+    public MillionaireTests(StartRun run)
     {
         this.run = run;
     }
@@ -24,7 +24,7 @@ public class G24_MillionaireTests
     {
         run.Continue("--frames", "200", "--tap", "5", "832", "272", "--tap", "100", "480", "126");	// the banner, Set sail
         FromPort.Reload(run);
-        using (new J5.Reply("EVENT_DIG_SUBJECT_READY", J5.ShippedReply("EVENT_DIG_SUBJECT_READY").Replace(shipped, replaced)))
+        using (new JobSteps.Reply("EVENT_DIG_SUBJECT_READY", JobSteps.ShippedReply("EVENT_DIG_SUBJECT_READY").Replace(shipped, replaced)))
             run.Continue("--frames", "100", "--tap", "20", "777", "504");
     }
 
@@ -32,7 +32,7 @@ public class G24_MillionaireTests
     public void Millionaire_EnterEvent_SubjectShown_ReportSent_ReplyGivesPointsAndNextSubject()
     {
         int errors = Engine.ErrorCount;
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         try
         {
@@ -47,7 +47,7 @@ public class G24_MillionaireTests
 
             string subject = run.Continue("--frames", "100", "--tap", "20", "777", "504");	// the millionaire button
             Assert.Equal("SceneMillionaire", Engine.ActiveSceneName);
-            Assert.Equal(new[] { "EVENT_READY", "EVENT_ACTION", "EVENT_DIG_SUBJECT_READY" }, J4.SentSince(run, sent).Where(p => p.StartsWith("EVENT")));
+            Assert.Equal(new[] { "EVENT_READY", "EVENT_ACTION", "EVENT_DIG_SUBJECT_READY" }, JobSteps.SentSince(run, sent).Where(p => p.StartsWith("EVENT")));
             Assert.Contains("label \"2 each of Red Comb and Orange Comb\"", subject);
 
             // Report, Yes; then the report's OK.
@@ -69,7 +69,7 @@ public class G24_MillionaireTests
         finally
         {
             // Out of the event again, as the sync has it, for the tests that follow.
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }
@@ -79,7 +79,7 @@ public class G24_MillionaireTests
     [Fact]
     public void Millionaire_Raid_ListsCaptains_FightMeetsTheTrap()
     {
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         try
         {
@@ -89,17 +89,17 @@ public class G24_MillionaireTests
             int errors = Engine.ErrorCount;
             int sent = run.Server.Received.Count;
             string list = run.Continue("--frames", "230", "--tap", "5", "303", "368", "--tap", "80", "479", "234");	// the red comb, Raid
-            Assert.Equal(1, (int)J3.Param(J3.SentSince(run, sent), "EVENT_DIG_PLUNDER_READY")["TREASURE_ID"]);
+            Assert.Equal(1, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "EVENT_DIG_PLUNDER_READY")["TREASURE_ID"]);
             Assert.Contains("label \"Grey Heron\"", list);
             string trap = run.Continue("--frames", "300", "--tap", "5", "799", "19", "--tap", "100", "337", "60");	// Fight, Yes
-            Assert.Equal(0, (int)J3.Param(J3.SentSince(run, sent), "EVENT_DIG_PLUNDER")["INDEX"]);
-            Assert.Contains("The raid failed.", J5.Text(J3.LastScreen(trap)));
+            Assert.Equal(0, (int)JobSteps.Param(JobSteps.RequestsSince(run, sent), "EVENT_DIG_PLUNDER")["INDEX"]);
+            Assert.Contains("The raid failed.", JobSteps.Text(JobSteps.LastScreen(trap)));
             run.Continue("--frames", "60", "--tap", "5", "480", "241");
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }
@@ -108,7 +108,7 @@ public class G24_MillionaireTests
     [Fact]
     public void Millionaire_SetTraps_SendsChosenCount_ReplyShowsThem()
     {
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         try
         {
@@ -116,15 +116,15 @@ public class G24_MillionaireTests
             int errors = Engine.ErrorCount;
             run.Continue("--frames", "320", "--tap", "5", "404", "368", "--tap", "65", "479", "284", "--tap", "145", "366", "381",
                 "--tap", "205", "132", "505", "--tap", "245", "630", "189", "--tap", "305", "392", "253");	// orange, Set trap, the combo, 2, Decide, Yes
-            Assert.Equal(2, (int)J5.Last(run, "EVENT_DIG_TRAP")["TREASURE_ID"]);
-            Assert.Equal(2, (int)J5.Last(run, "EVENT_DIG_TRAP")["TRAP_NUM"]);
+            Assert.Equal(2, (int)JobSteps.Last(run, "EVENT_DIG_TRAP")["TREASURE_ID"]);
+            Assert.Equal(2, (int)JobSteps.Last(run, "EVENT_DIG_TRAP")["TRAP_NUM"]);
             Assert.Equal(2, MgrGVPlayer.EVENT_DIG.GetTrapNum(2));
             Assert.Contains("label \"How many traps? (2 set)\"", run.Continue("--frames", "140", "--tap", "5", "404", "368", "--tap", "65", "479", "284"));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }
@@ -133,7 +133,7 @@ public class G24_MillionaireTests
     [Fact]
     public void Millionaire_NewSubject_RepliedSubjectShown()
     {
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         try
         {
@@ -147,7 +147,7 @@ public class G24_MillionaireTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
             FromPort.Reload(run);
         }
     }

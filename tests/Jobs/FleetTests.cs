@@ -5,16 +5,16 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G7, the fleet scene (GVWndFleetView, the dockyard): the port's dock button asks REPAIR_READY
+// The fleet scene (GVWndFleetView, the dockyard): the port's dock button asks REPAIR_READY
 // (the player at level 10, room for two ships in the fleet; the fleet's Sea Lark at 60 of 100, 300
 // silver to repair, and Gull in the reserve dock) and opens the ships tab, where the ships needing
 // repair are chosen already; its tabs build, enhance and sell.
 [Collection("Game")]
-public class G7_FleetTests
+public class FleetTests
 {
     readonly StartRun run;
 
-    public G7_FleetTests(StartRun run)
+    public FleetTests(StartRun run)
     {
         this.run = run;
     }
@@ -27,10 +27,10 @@ public class G7_FleetTests
     /// <summary>The port's dock button with REPAIR_READY's given fields set (a JSON object), then the taps given.</summary>
     void OpenDockyard(string fields, params string[] taps)
     {
-        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("REPAIR_READY"));
+        JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("REPAIR_READY"));
         JsonData set = JsonMapper.ToObject(fields);
         foreach (string key in set.Keys) ready[key] = set[key];
-        using (new J5.Reply("REPAIR_READY", ready.ToJson()))
+        using (new JobSteps.Reply("REPAIR_READY", ready.ToJson()))
         {
             FromPort.Reload(run);
             run.Continue("--frames", "100", "--tap", "5", "777", "504");
@@ -40,7 +40,7 @@ public class G7_FleetTests
 
     // Repair, Yes: REPAIR names the chosen ship; the reply sets silver and the ship's condition.
     [Fact]
-    public void G7_Fleet_RepairChosenShip_SendsItsUid_ReplySetsSilverAndCondition()
+    public void Fleet_RepairChosenShip_SendsItsUid_ReplySetsSilverAndCondition()
     {
         int errors = Engine.ErrorCount;
         FromPort.Reload(run);
@@ -65,9 +65,9 @@ public class G7_FleetTests
     // free berth; Decide, Yes sends SHIP_MOVE. The sale tab then lists it: chosen, Sell, Yes sends
     // SHIP_SELL with its UID, and the reply takes it from the fleet and pays its price.
     [Fact]
-    public void G7_Fleet_SellShipDraggedIntoFleet_SendsItsUid_ReplyRemovesItAndPays()
+    public void Fleet_SellShipDraggedIntoFleet_SendsItsUid_ReplyRemovesItAndPays()
     {
-        J5.Sync(run, "{}");		// the start's fleet: the flagship alone
+        JobSteps.Sync(run, "{}");		// the start's fleet: the flagship alone
         int errors = Engine.ErrorCount;
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "777", "504");
@@ -84,7 +84,7 @@ public class G7_FleetTests
         Assert.Equal(10400, MgrGVPlayer.STATUS.SILVER);
         Assert.Null(MgrGVPlayer.SHIP_LIST.GetShipByUIDFromAll(new S_INFO_UID(1002)));
         Assert.Equal(0, MgrGVPlayer.FLEET.GetShipOrderByUID(new S_INFO_UID(1002)));
-        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SHIP_SELL_RESULT_REPORT, "Gull", 400, 0), J5.Text(sold));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SHIP_SELL_RESULT_REPORT, "Gull", 400, 0), JobSteps.Text(sold));
         Assert.Contains("label \"10,400\"", sold);
         Assert.Equal(errors, Engine.ErrorCount);
     }
@@ -94,7 +94,7 @@ public class G7_FleetTests
     // reply puts the new ship in the fleet and takes its cost, and the result shows it; its OK
     // goes back to the dockyard (SceneFleet anew), which holds the new ship.
     [Fact]
-    public void G7_Fleet_BuildFromPlan_SendsPlanAndName_ReplyAddsTheShip()
+    public void Fleet_BuildFromPlan_SendsPlanAndName_ReplyAddsTheShip()
     {
         int errors = Engine.ErrorCount;
         try
@@ -115,11 +115,11 @@ public class G7_FleetTests
             Assert.Contains("[GVChildDockyardBuildResult]", built);
             Assert.Contains("label \"Carave\"", built);
 
-            JsonData ready = JsonMapper.ToObject(J5.ShippedReply("REPAIR_READY"));
-            JsonData ships = JsonMapper.ToObject(J5.ShippedReply("BUILD"));
+            JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("REPAIR_READY"));
+            JsonData ships = JsonMapper.ToObject(JobSteps.ShippedReply("BUILD"));
             foreach (string key in ships.Keys) if (key.StartsWith("SHIP_")) ready[key] = ships[key];
             string back;
-            using (new J5.Reply("REPAIR_READY", ready.ToJson()))		// the server holds the new ship
+            using (new JobSteps.Reply("REPAIR_READY", ready.ToJson()))		// the server holds the new ship
             {
                 back = run.Continue("--frames", "180", "--tap", "5", "746", "95");		// OK
             }
@@ -130,7 +130,7 @@ public class G7_FleetTests
         }
         finally
         {
-            J5.Sync(run, "{}");		// the start's fleet again for the other tests
+            JobSteps.Sync(run, "{}");		// the start's fleet again for the other tests
         }
     }
 
@@ -141,11 +141,11 @@ public class G7_FleetTests
         ToShipName();
         int builds = run.Sent().Count(p => p == "BUILD");
         string screen;
-        using (new J5.Reply("NGWORD_CHECK", "{\"RESULT\":0}"))
+        using (new JobSteps.Reply("NGWORD_CHECK", "{\"RESULT\":0}"))
         {
             screen = run.Continue("--frames", "120", "--tap", "5", "738", "266", "--tap", "55", "392", "265");
         }
-        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_NAME_NG, 6), J5.Text(screen));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_NAME_NG, 6), JobSteps.Text(screen));
         screen = run.Continue("--frames", "60", "--tap", "5", "480", "241");		// OK
         Assert.DoesNotContain("[GVWndYesNo]", screen);
         Assert.Contains("[GVWndInputShipName]", screen);
@@ -172,7 +172,7 @@ public class G7_FleetTests
     // (the box left of the gems) at attack's cost, Decide, Yes sends ENHANCE_SHIP; the reply sets
     // the ship's strengthening and the silver, and the result tells it.
     [Fact]
-    public void G7_Fleet_EnhanceWithSilver_SendsShipKindAndPay_ReplyStrengthensTheShip()
+    public void Fleet_EnhanceWithSilver_SendsShipKindAndPay_ReplyStrengthensTheShip()
     {
         int errors = Engine.ErrorCount;
         FromPort.Reload(run);
@@ -193,14 +193,14 @@ public class G7_FleetTests
         Assert.Equal(1, ship.ENHANCE_NUM);
         Assert.Equal(12, ship.EB_ATTACK);
         Assert.Contains("label \"1/5\"", done);
-        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REINFORCEMENT_RESULT, S_INFO_SHIP.GetKindName(E_SHIP_SHIP_ENHANCE_KIND.ATTACK), 1, 5), J5.Text(done));
+        Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REINFORCEMENT_RESULT, S_INFO_SHIP.GetKindName(E_SHIP_SHIP_ENHANCE_KIND.ATTACK), 1, 5), JobSteps.Text(done));
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
     // The ships tab's rename (30 gems): the flagship's rename button, a name, Decide sends
     // SHIP_RENAME with its UID and the name; the reply renames it and takes 20 gems.
     [Fact]
-    public void G7_Fleet_RenameShip_SendsUidAndName_ReplyRenamesIt()
+    public void Fleet_RenameShip_SendsUidAndName_ReplyRenamesIt()
     {
         int errors = Engine.ErrorCount;
         try
@@ -212,12 +212,12 @@ public class G7_FleetTests
             Assert.Equal("Kite", (string)sent["SHIP_RENAME"]);
             Assert.Equal("Kite", MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001)).NAME);
             Assert.Equal(10, MgrGVPlayer.STATUS.JEWEL_TOTAL);
-            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_CHANGE_NAME_COMPLETE), J5.Text(done));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_CHANGE_NAME_COMPLETE), JobSteps.Text(done));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J5.Sync(run, "{}");		// the start's ships and gems again for the other tests
+            JobSteps.Sync(run, "{}");		// the start's ships and gems again for the other tests
         }
     }
 
@@ -225,7 +225,7 @@ public class G7_FleetTests
     // undo's Decide, Yes sends RESET_ENHANCE_SHIP with its UID; the reply gives it back unstrengthened
     // and takes the 30 gems.
     [Fact]
-    public void G7_Fleet_UndoStrengthening_SendsItsUid_ReplyResetsTheShip()
+    public void Fleet_UndoStrengthening_SendsItsUid_ReplyResetsTheShip()
     {
         int errors = Engine.ErrorCount;
         try
@@ -238,12 +238,12 @@ public class G7_FleetTests
             Assert.Equal(0, ship.ENHANCE_NUM);
             Assert.Equal(10, ship.EB_ATTACK);
             Assert.Equal(0, MgrGVPlayer.STATUS.JEWEL_TOTAL);
-            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_CLEAR_REINFORCEMENT_RESULT), J5.Text(done));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_CLEAR_REINFORCEMENT_RESULT), JobSteps.Text(done));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J5.Sync(run, "{}");
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -269,13 +269,13 @@ public class G7_FleetTests
     // GET_SHIP_SKILL_PROB for the ship's kind and lists its skills; Decide, his talk, Yes sends
     // SHIP_SKILL_RESET with the ship's UID; the reply gives it its skill and takes 6 gems.
     [Fact]
-    public void G7_Fleet_SkillReset_OddsAndDecide_SendTheShip_ReplyGivesItsSkill()
+    public void Fleet_SkillReset_OddsAndDecide_SendTheShip_ReplyGivesItsSkill()
     {
         const string state = "\"PLAYER_CARPENTER_POSITION\":1,\"PLAYER_JEWEL_FREE\":10";
         int errors = Engine.ErrorCount;
         try
         {
-            J5.Sync(run, "{" + state + ",\"POINT_BASE_CITY_LV\":15,\"SHIP_KIND_ID\":[2]}");
+            JobSteps.Sync(run, "{" + state + ",\"POINT_BASE_CITY_LV\":15,\"SHIP_KIND_ID\":[2]}");
             OpenDockyard("{" + state + ",\"SHIP_KIND_ID\":[2,1]}",
                 "--frames", "240", "--tap", "5", "479", "79", "--tap", "40", "479", "79", "--tap", "80", "479", "79", "--tap", "130", "333", "443");
             string odds = run.Continue("--frames", "120", "--tap", "10", "675", "33");
@@ -288,19 +288,19 @@ public class G7_FleetTests
             Assert.Equal(1001, (int)LastParam("SHIP_SKILL_RESET")["UID"]);
             Assert.Equal(1, (int)MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001)).SHIP_SKILL_ID[0]);
             Assert.Equal(4, MgrGVPlayer.STATUS.JEWEL_TOTAL);
-            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REBUILD_PROPERTY_02, 1), J5.Text(done));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_REBUILD_PROPERTY_02, 1), JobSteps.Text(done));
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         }
         finally
         {
-            J5.Sync(run, "{}");		// the start's state again for the other tests
+            JobSteps.Sync(run, "{}");		// the start's state again for the other tests
         }
     }
 
     // The Fittings tab lists plan 101; a tap on it asks to lock it, Yes sends
     // SHIP_PARTS_CHANGE_LOCK_FLAG for the plan; the reply's lists keep the plan, now locked.
     [Fact]
-    public void G7_Fleet_LockPlanInFittings_SendsItsUid_ReplyKeepsItLocked()
+    public void Fleet_LockPlanInFittings_SendsItsUid_ReplyKeepsItLocked()
     {
         int errors = Engine.ErrorCount;
         try
@@ -317,7 +317,7 @@ public class G7_FleetTests
         }
         finally
         {
-            J5.Sync(run, "{}");		// the plan unlocked again for the other tests
+            JobSteps.Sync(run, "{}");		// the plan unlocked again for the other tests
         }
     }
 
@@ -345,10 +345,10 @@ public class G7_FleetTests
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "777", "504");
         int builds = run.Sent().Count(p => p == "BUILD");
-        JsonData ready = JsonMapper.ToObject(J5.ShippedReply("BUILD_READY"));
+        JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("BUILD_READY"));
         ready["PLAYER_LEVEL"] = 1;
         string screen;
-        using (new J5.Reply("BUILD_READY", ready.ToJson()))
+        using (new JobSteps.Reply("BUILD_READY", ready.ToJson()))
         {
             screen = run.Continue("--frames", "180", "--tap", "20", "459", "510", "--tap", "120", "863", "33");
         }

@@ -2,15 +2,15 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G18 shop: reached from the scout's gem offer (SHOP_READY: a pouch of 100 gems for money, water
+// Shop: reached from the scout's gem offer (SHOP_READY: a pouch of 100 gems for money, water
 // casks for 5 gems, 50 gems held). Money goes through the billing stand-in, which answers unpaid:
 // the server's transaction is deleted and no gems come. Gems buy the casks through the server.
 [Collection("Game")]
-public class G18_ShopTests
+public class ShopTests
 {
     readonly StartRun run;
 
-    public G18_ShopTests(StartRun run)
+    public ShopTests(StartRun run)
     {
         this.run = run;
     }
@@ -20,37 +20,37 @@ public class G18_ShopTests
     {
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
-        string shop = J3.ShopFromScout(run);
-        Assert.Contains("SHOP_READY", J3.SentSince(run, sent).Select(r => r.ProtoName));
+        string shop = JobSteps.ShopFromScout(run);
+        Assert.Contains("SHOP_READY", JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
         Assert.Contains("[GVWndShopJewel]", shop);
         Assert.Contains("label \"Pouch of Gems\"", shop);
         Assert.Equal(50, MgrGVPlayer.STATUS.JEWEL_TOTAL);
 
         sent = run.Server.Received.Count;
         string after = run.Continue("--frames", "60", "--tap", "5", "421", "406");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "DORSALIO_CREATE_TRANSACTION", "DORSALIO_DELETE_TRANSACTION" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(300, (int)J3.Param(requests, "DORSALIO_CREATE_TRANSACTION")["PRODUCT_ID"]);
-        Assert.Equal("T300-0001", (string)J3.Param(requests, "DORSALIO_DELETE_TRANSACTION")["TRANSACTION_ID"]);
+        Assert.Equal(300, (int)JobSteps.Param(requests, "DORSALIO_CREATE_TRANSACTION")["PRODUCT_ID"]);
+        Assert.Equal("T300-0001", (string)JobSteps.Param(requests, "DORSALIO_DELETE_TRANSACTION")["TRANSACTION_ID"]);
         Assert.Equal(50, MgrGVPlayer.STATUS.JEWEL_TOTAL);
-        Assert.DoesNotContain("[WndLock]", J3.LastScreen(after));	// the purchase's lock is released
+        Assert.DoesNotContain("[WndLock]", JobSteps.LastScreen(after));	// the purchase's lock is released
         Assert.Equal(errors, Engine.ErrorCount);
     }
 
     [Fact]
     public void Shop_CasksForGems_SendsTheChosenItem_ReplySetsGemsAndHeldCasks()
     {
-        J3.ShopFromScout(run);
+        JobSteps.ShopFromScout(run);
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
         // The item tab (once the view's tab lock is off), the casks' Buy, Yes.
         string after = run.Continue("--frames", "200", "--tap", "50", "459", "510", "--tap", "100", "421", "406", "--tap", "130", "392", "307");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal(new[] { "SHOP_BUY_ITEM" }, requests.Select(r => r.ProtoName));
-        Assert.Equal(31, (int)J3.Param(requests, "SHOP_BUY_ITEM")["PRODUCT_ID"]);
+        Assert.Equal(31, (int)JobSteps.Param(requests, "SHOP_BUY_ITEM")["PRODUCT_ID"]);
         Assert.Equal(45, MgrGVPlayer.STATUS.JEWEL_TOTAL);
         Assert.Equal(10, MgrGVPlayer.ITEM_LIST.GetItemCount(1));
-        string screen = J3.LastScreen(after);
+        string screen = JobSteps.LastScreen(after);
         Assert.Contains("label \"45\"", screen);
         Assert.Contains("[GVWndYesNo]", screen);		// the purchase note
         Assert.Equal(errors, Engine.ErrorCount);
@@ -62,15 +62,15 @@ public class G18_ShopTests
     [Fact]
     public void Shop_OtherTab_StandbyRoom_SendsBuyCardStock_ReplySetsRoomAndGems()
     {
-        J3.ShopFromScout(run);
+        JobSteps.ShopFromScout(run);
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
         // The Other tab (once the view's tab lock is off), the standby room's Buy, Yes.
         string after = run.Continue("--frames", "200", "--tap", "50", "574", "509", "--tap", "100", "882", "406", "--tap", "130", "392", "259");
-        Assert.Equal(new[] { "BUY_CARD_STOCK" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
+        Assert.Equal(new[] { "BUY_CARD_STOCK" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
         Assert.Equal(11, MgrGVPlayer.STATUS.CARD_STOCK_MAX_NUM);
         Assert.Equal(38, MgrGVPlayer.STATUS.JEWEL_TOTAL);
-        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        Assert.Contains("[GVWndYesNo]", JobSteps.LastScreen(after));
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         run.Continue("--frames", "30", "--tap", "5", "480", "277");
     }
@@ -80,14 +80,14 @@ public class G18_ShopTests
     [Fact]
     public void Shop_PaidPurchaseReported_SendsReceiptCheckWithTheTransaction()
     {
-        J3.ShopFromScout(run);
+        JobSteps.ShopFromScout(run);
         run.Continue("--frames", "60", "--tap", "5", "421", "406");	// unpaid: the handlers stay set
         int sent = run.Server.Received.Count;
         Soomla.Store.SoomlaStore.TestOnlyReportPurchase("300", "token-1", "T300-0001", "order-1");
         run.Continue("--frames", "60");
-        var requests = J3.SentSince(run, sent);
+        var requests = JobSteps.RequestsSince(run, sent);
         Assert.Equal("CAYENNE_IOS_IN_APP_PURCHASE_RECEIPT_CHECK", requests[0].ProtoName);
-        var check = J3.Param(requests, "CAYENNE_IOS_IN_APP_PURCHASE_RECEIPT_CHECK");
+        var check = JobSteps.Param(requests, "CAYENNE_IOS_IN_APP_PURCHASE_RECEIPT_CHECK");
         Assert.Equal("T300-0001", (string)check["TRANSACTION_ID"]);
         Assert.Equal("order-1", (string)check["ACCOUNT_ID"]);
         Assert.Equal("token-1", (string)check["RECEIPT"]);
@@ -100,24 +100,24 @@ public class G18_ShopTests
     [Fact]
     public void Shop_PointsTab_TradesMilesForTheChosenReward()
     {
-        J3.ShopFromScout(run);
-        J4.Resync("{\"PLAYER_MILEAGE\":30}");
+        JobSteps.ShopFromScout(run);
+        JobSteps.Resync("{\"PLAYER_MILEAGE\":30}");
         int sent = run.Server.Received.Count;
         int errors = Engine.ErrorCount;
         string mall = run.Continue("--frames", "120", "--tap", "50", "743", "510");
         Assert.Contains("label \"Miles: 30\"", mall);
         Assert.Contains("label \"50 miles\"", mall);
         string after = run.Continue("--frames", "150", "--tap", "5", "544", "281", "--tap", "30", "279", "281", "--tap", "60", "373", "242");
-        Assert.Equal(new[] { "POINTMALL" }, J3.SentSince(run, sent).Select(r => r.ProtoName));
-        var trade = J3.Param(J3.SentSince(run, sent), "POINTMALL");
+        Assert.Equal(new[] { "POINTMALL" }, JobSteps.RequestsSince(run, sent).Select(r => r.ProtoName));
+        var trade = JobSteps.Param(JobSteps.RequestsSince(run, sent), "POINTMALL");
         Assert.Equal(1, (int)trade["CAMPAIGN_ID"]);
         Assert.Equal(1, (int)trade["INDEX"]);
         Assert.Equal(20, MgrGVPlayer.STATUS.MILEAGE);
-        Assert.Contains("[GVWndYesNo]", J3.LastScreen(after));
+        Assert.Contains("[GVWndYesNo]", JobSteps.LastScreen(after));
         run.Continue("--frames", "30", "--tap", "5", "480", "253");
-        Assert.Contains("label \"Miles: 20\"", J3.LastScreen(run.Continue("--frames", "30")));
+        Assert.Contains("label \"Miles: 20\"", JobSteps.LastScreen(run.Continue("--frames", "30")));
         Assert.Equal(errors, Engine.ErrorCount);
-        J4.Resync();
+        JobSteps.Resync();
     }
 
     // The port's first-purchase banner opens the beginner events on the first-purchase page, which
@@ -127,9 +127,9 @@ public class G18_ShopTests
     {
         string port = FromPort.Reload(run);
         int errors = Engine.ErrorCount;
-        string[] banner = J5.PointOf(port, "sprite ST_EVENT_06");
+        string[] banner = JobSteps.PointOf(port, "sprite ST_EVENT_06");
         Assert.Contains("[GVWndFirstCharge]", run.Continue("--frames", "60", "--tap", "5", banner[0], banner[1]));
-        string after = J3.LastScreen(run.Continue("--frames", "60", "--tap", "5", "485", "49"));
+        string after = JobSteps.LastScreen(run.Continue("--frames", "60", "--tap", "5", "485", "49"));
         Assert.DoesNotContain("[GVWndFirstCharge]", after);
         Assert.DoesNotContain("[GVWndBeginnerEventView]", after);
         Assert.Equal(errors, Engine.ErrorCount);

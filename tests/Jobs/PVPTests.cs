@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class G27_PVPTests
+public class PVPTests
 {
     // The server runs a rival ladder (an event of type LADDER_PVP, its hint already read) and a
     // fleet contest with three fleets, from before the server's day to after it.
@@ -19,7 +19,7 @@ public class G27_PVPTests
 
     readonly StartRun run;
 
-    public G27_PVPTests(StartRun run)
+    public PVPTests(StartRun run)
     {
         this.run = run;
     }
@@ -40,7 +40,7 @@ public class G27_PVPTests
     // empty, and one wave value a slot.
     static string RivalInSecondSlot(string proto)
     {
-        return J5.ShippedReply(proto).Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
+        return JobSteps.ShippedReply(proto).Replace("MATCH_TARGET_SHIP1_", "MATCH_TARGET_SHIPX_")
             .Replace("MATCH_TARGET_SHIP2_", "MATCH_TARGET_SHIP1_").Replace("MATCH_TARGET_SHIPX_", "MATCH_TARGET_SHIP2_")
             .Replace("\"WAVE_RESIST_VAL\": [1]", "\"WAVE_RESIST_VAL\": [1, 1, 1, 1]");
     }
@@ -49,7 +49,7 @@ public class G27_PVPTests
     // asks); returns the screen 150 frames after.
     string FightToResult(int frames)
     {
-        J5.RunUntilScene("SceneBattle");
+        JobSteps.RunUntilScene("SceneBattle");
         for (int i = 0; i < frames && Engine.ActiveSceneName == "SceneBattle"; i++)
         {
             Engine.RunFrame(1f / 60f);
@@ -65,7 +65,7 @@ public class G27_PVPTests
     [Fact]
     public void PVP_FromPort_SpendPoint_NewRival_FightTheShownRival_ResultAndBack()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         int errors = Engine.ErrorCount;
 
         string screen = run.Continue("--frames", "100", "--tap", "10", "690", "62");
@@ -81,11 +81,11 @@ public class G27_PVPTests
 
         int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
         run.Continue("--frames", "12", "--tap", "10", "432", "60");
-        J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
-        Assert.Equal(7002, (int)J5.Last(run, "PVP_START")["TARGET_ID"]);
+        JobSteps.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+        Assert.Equal(7002, (int)JobSteps.Last(run, "PVP_START")["TARGET_ID"]);
         Assert.Equal(5, MgrGVPlayer.PVP.BTL_COUNT);
-        Assert.Equal(3, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
-        J5.NoErrorsSince(errors);
+        Assert.Equal(3, (int)JobSteps.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+        JobSteps.NoErrorsSince(errors);
 
         screen = FightToResult(4000);
         Assert.Contains("[GVWndPVPResultMain]", screen);
@@ -97,7 +97,8 @@ public class G27_PVPTests
         Assert.Equal(readies + 1, run.Sent().Count(p => p == "PVP_READY"));
         Assert.Equal("ScenePVP", Engine.ActiveSceneName);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("No Message Data"));
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Sync(run, "{}");		// in port again after the fight
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
     }
 
     // A rival whose first ship slot is empty and whose ship and captain sit in the second
@@ -106,21 +107,22 @@ public class G27_PVPTests
     [Fact]
     public void PVP_RivalShipInSecondSlot_BattleFoughtToResult()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         string ready = RivalInSecondSlot("PVP_READY");
         int errors = Engine.ErrorCount;
-        using (new J5.Reply("PVP_READY", ready))
+        using (new JobSteps.Reply("PVP_READY", ready))
         {
             run.Continue("--frames", "100", "--tap", "10", "690", "62");
             run.Continue("--frames", "60", "--tap", "10", "613", "212");
             int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
             run.Continue("--frames", "12", "--tap", "10", "432", "60");
-            J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+            JobSteps.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
         }
         string screen = FightToResult(4000);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
         Assert.Contains("[GVWndPVPResultMain]", screen);
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Sync(run, "{}");		// in port again after the fight
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
     }
 
     // The PVP's Rewards lists the ranking rewards and its Close closes them; the Ranking tab
@@ -128,22 +130,22 @@ public class G27_PVPTests
     [Fact]
     public void PVP_RewardsListedAndClosed_RankingTabListsCaptains()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
-        J5.Sync(run, "{}");		// in port again after an earlier fight
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Sync(run, "{}");		// in port again after an earlier fight
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         run.Continue("--frames", "100", "--tap", "10", "690", "62");
         int errors = Engine.ErrorCount;
 
         string screen = run.Continue("--frames", "80", "--tap", "10", "323", "66");
         Assert.Contains("label \"Ranks 1 to 10\"", screen);
         screen = run.Continue("--frames", "80", "--tap", "10", "931", "513");
-        Assert.DoesNotContain("[GVChildPVPRankingReward]", J3.LastScreen(screen));
+        Assert.DoesNotContain("[GVChildPVPRankingReward]", JobSteps.LastScreen(screen));
 
         screen = run.Continue("--frames", "80", "--tap", "10", "459", "510");
         Assert.Contains("[GVWndPVPRanking]", screen);
         Assert.Contains("label \"Captain Oren\"", screen);
-        J5.NoErrorsSince(errors);
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.NoErrorsSince(errors);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
     }
 
     // Last week's reward unclaimed (PVP_READY's REWARD_FLAG): Rewards and Claim send
@@ -151,9 +153,9 @@ public class G27_PVPTests
     [Fact]
     public void PVP_ClaimRankingReward_RepliedRankRewardShown()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
-        string ready = J5.ShippedReply("PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
-        using (new J5.Reply("PVP_READY", ready)) run.Continue("--frames", "100", "--tap", "10", "690", "62");
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
+        string ready = JobSteps.ShippedReply("PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+        using (new JobSteps.Reply("PVP_READY", ready)) run.Continue("--frames", "100", "--tap", "10", "690", "62");
         int errors = Engine.ErrorCount;
 
         string screen = run.Continue("--frames", "200", "--tap", "10", "323", "66", "--tap", "90", "837", "417");	// Rewards, Claim
@@ -161,8 +163,8 @@ public class G27_PVPTests
         Assert.Contains("[GVChildPVPRewardDisp]", screen);
         Assert.Contains("label \"Fresh Waterx5\"", screen);
         Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
-        J5.NoErrorsSince(errors);
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.NoErrorsSince(errors);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
     }
 
     // The ladder's banner: LADDER_PVP_READY opens the ladder view (its scene builds it) with the
@@ -171,14 +173,14 @@ public class G27_PVPTests
     [Fact]
     public void Ladder_FromBanner_RecordShown_FightSendsTheShownRival()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, LADDER);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, LADDER);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             int errors = Engine.ErrorCount;
 
-            screen = Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            screen = Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_05")));
             Assert.Contains("[GVWndLadderPVPView]", screen);
             Assert.Contains("label \": 50%\"", screen);			// 1 win of 2
             screen = run.Continue("--frames", "60", "--tap", "10", "613", "212");
@@ -187,11 +189,11 @@ public class G27_PVPTests
 
             int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
             run.Continue("--frames", "12", "--tap", "10", "432", "60");
-            J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
-            Assert.Equal(7101, (int)J5.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
+            JobSteps.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+            Assert.Equal(7101, (int)JobSteps.Last(run, "LADDER_PVP_START")["TARGET_ID"]);
             Assert.Equal(3, MgrGVPlayer.LADDER_PVP.BTL_COUNT);
-            Assert.Equal(7, (int)J5.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
-            J5.NoErrorsSince(errors);
+            Assert.Equal(7, (int)JobSteps.Last(run, "BATTLE_MANUAL_START")["BATTLE_TYPE"]);
+            JobSteps.NoErrorsSince(errors);
 
             screen = FightToResult(4000);
             Assert.Contains("[GVWndLadderPVPResultMain]", screen);
@@ -203,8 +205,8 @@ public class G27_PVPTests
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -213,20 +215,20 @@ public class G27_PVPTests
     [Fact]
     public void Ladder_RivalShipInSecondSlot_BattleFoughtToResult()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, LADDER);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, LADDER);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             string ready = RivalInSecondSlot("LADDER_PVP_READY");
             int errors = Engine.ErrorCount;
-            using (new J5.Reply("LADDER_PVP_READY", ready))
+            using (new JobSteps.Reply("LADDER_PVP_READY", ready))
             {
-                Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+                Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_05")));
                 run.Continue("--frames", "60", "--tap", "10", "613", "212");
                 int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
                 run.Continue("--frames", "12", "--tap", "10", "432", "60");
-                J5.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+                JobSteps.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
             }
             screen = FightToResult(4000);
             Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
@@ -234,8 +236,8 @@ public class G27_PVPTests
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -243,23 +245,23 @@ public class G27_PVPTests
     [Fact]
     public void Ladder_NewRival_RepliedRivalShown()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, LADDER);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            JobSteps.Sync(run, LADDER);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_05")));
             int errors = Engine.ErrorCount;
             screen = run.Continue("--frames", "240", "--tap", "10", "613", "212", "--tap", "90", "735", "81", "--tap", "150", "392", "283", "--tap", "210", "480", "253");
             Assert.Equal("LADDER_PVP_REFRESH", run.Sent().Last(p => p.StartsWith("LADDER")));
-            Assert.Contains("label \"Captain Rask\"", J3.LastScreen(screen));
+            Assert.Contains("label \"Captain Rask\"", JobSteps.LastScreen(screen));
             Assert.Equal(1, MgrGVPlayer.LADDER_PVP.CHANGE_CNT);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -268,25 +270,25 @@ public class G27_PVPTests
     [Fact]
     public void Ladder_ClaimRankingReward_RepliedRankRewardShown()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, LADDER);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            string ready = J5.ShippedReply("LADDER_PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
-            using (new J5.Reply("LADDER_PVP_READY", ready)) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            JobSteps.Sync(run, LADDER);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            string ready = JobSteps.ShippedReply("LADDER_PVP_READY").Replace("\"REWARD_FLAG\": 0", "\"REWARD_FLAG\": 1");
+            using (new JobSteps.Reply("LADDER_PVP_READY", ready)) Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_05")));
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "220", "--tap", "10", "743", "510", "--tap", "110", "839", "438");	// Rewards, Claim
             Assert.Equal("LADDER_PVP_REWARD_GET", run.Sent().Last());
             Assert.Contains("[GVChildLadderPVPRewardDisp]", screen);
             Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -295,24 +297,24 @@ public class G27_PVPTests
     [Fact]
     public void Ladder_History_ReplyListedByTheLadderView()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, LADDER);
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_05")));
+            JobSteps.Sync(run, LADDER);
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_05")));
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "80", "--tap", "10", "401", "66");
             Assert.Contains("[GVChildLadderPVPHistory]", screen);
             Assert.Contains("label \"12/31 20:00\"", screen);
             Assert.Contains("label \"Won\"", screen);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -322,23 +324,23 @@ public class G27_PVPTests
     [Fact]
     public void Competition_FromBanner_JoinChosenFleet_ReplyMakesItThePlayers()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
             int errors = Engine.ErrorCount;
 
-            screen = Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            screen = Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_01")));
             Assert.Contains("[GVWndCompetitionView]", screen);
-            Assert.Contains("The fleet contest has begun. Choose a fleet to join.", J5.Text(screen));
+            Assert.Contains("The fleet contest has begun. Choose a fleet to join.", JobSteps.Text(screen));
             screen = run.Continue("--frames", "90", "--tap", "10", "480", "277");
             Assert.Contains("label \"Crimson Fleet\"", screen);
 
             screen = run.Continue("--frames", "120", "--tap", "10", "832", "243", "--tap", "60", "392", "253");
-            Assert.Equal(2, (int)J5.Last(run, "COMPETITION_JOIN")["SELECT_FORCE"]);
+            Assert.Equal(2, (int)JobSteps.Last(run, "COMPETITION_JOIN")["SELECT_FORCE"]);
             Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
-            Assert.Contains("You joined the Crimson Fleet.", J5.Text(screen));
+            Assert.Contains("You joined the Crimson Fleet.", JobSteps.Text(screen));
 
             screen = run.Continue("--frames", "60", "--tap", "10", "480", "253");
             string[] rows = screen.Split('\n');
@@ -347,21 +349,21 @@ public class G27_PVPTests
             screen = run.Continue("--frames", "90", "--tap", "10", "743", "510");	// Ranking
             Assert.Contains("label \"Captain Hale\"", screen);
             // Its Rewards list the contest's reward tiers (COMPETITION_REWARD 1, the top's 1).
-            string rewards = J3.LastScreen(run.Continue("--frames", "120", "--tap", "10", "855", "404"));
+            string rewards = JobSteps.LastScreen(run.Continue("--frames", "120", "--tap", "10", "855", "404"));
             Assert.Contains("label \"Ranks 11 to 50\"", rewards);
             Assert.Contains("label \"Chestx1\"", rewards);
             run.Continue("--frames", "60", "--tap", "10", "931", "513");
             // Rules: the contest's explanation (its COMPETITION_TEXT) names the three fleets and
             // its sea, and the rules follow.
-            string rules = J5.Text(run.Continue("--frames", "90", "--tap", "10", "459", "510"));
+            string rules = JobSteps.Text(run.Continue("--frames", "90", "--tap", "10", "459", "510"));
             Assert.Contains("The Azure Fleet and the Crimson Fleet and the Golden Fleet fight for the waters of Home Waters.", rules);
             Assert.Contains("The fleet with the most points when the contest ends wins.", rules);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -371,39 +373,39 @@ public class G27_PVPTests
     [Fact]
     public void Competition_ClaimReward_RepliedRankRewardShown()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
-            J5.Sync(run, CONTEST.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-02-05 00:00:00\",\"COMPETITION_REWARD_OPEN_FLAG\":1}", "EVENT_LIST_", "TOOLCAMPAIGN_");
-            string screen = J5.Open(run, E_SYS_SCENE.PORT);
-            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(J5.ShippedReply("COMPETITION_READY"));
+            JobSteps.Sync(run, CONTEST.TrimEnd('}') + ",\"SYSTEM_SERVER_TIME\":\"2026-02-05 00:00:00\",\"COMPETITION_REWARD_OPEN_FLAG\":1}", "EVENT_LIST_", "TOOLCAMPAIGN_");
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            LitJson.JsonData ready = LitJson.JsonMapper.ToObject(JobSteps.ShippedReply("COMPETITION_READY"));
             ready["SYSTEM_SERVER_TIME"] = "2026-02-05 00:00:00";
             ready["COMPETITION_REWARD_OPEN_FLAG"] = 1;
             ready["COMPETITION_PLAYER_FORCE"] = 2;
             ready["COMPETITION_PLAYER_POINT"] = 300;
             ready["COMPETITION_RANKING_SELF_RANKING"] = 3;
-            using (new J5.Reply("COMPETITION_READY", ready.ToJson())) Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+            using (new JobSteps.Reply("COMPETITION_READY", ready.ToJson())) Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_01")));
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "400", "--tap", "10", "743", "510", "--tap", "150", "855", "404", "--tap", "290", "854", "448");	// Ranking, Rewards, Claim
             Assert.Equal("COMPETITION_REWARD_GET", run.Sent().Last());
             Assert.Contains("label \"Rank No. 3\"", screen);
             Assert.Equal(10000, MgrGVPlayer.STATUS.SILVER);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
     // The contest synced, its banner tapped, the guide's Yes, the Crimson Fleet joined and the report's OK.
     string JoinContest()
     {
-        J5.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
-        string screen = J5.Open(run, E_SYS_SCENE.PORT);
-        Continue(100, Tap("10", J5.PointOf(screen, "sprite ST_EVENT_01")));
+        JobSteps.Sync(run, CONTEST, "EVENT_LIST_", "TOOLCAMPAIGN_");
+        string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+        Continue(100, Tap("10", JobSteps.PointOf(screen, "sprite ST_EVENT_01")));
         return run.Continue("--frames", "300", "--tap", "10", "480", "277", "--tap", "100", "832", "243", "--tap", "150", "392", "253", "--tap", "240", "480", "253");
     }
 
@@ -411,7 +413,7 @@ public class G27_PVPTests
     [Fact]
     public void Competition_TransferWithin48HoursOfJoining_RefusedWithoutRequest()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
             string screen = JoinContest();
@@ -420,15 +422,15 @@ public class G27_PVPTests
             int errors = Engine.ErrorCount;
 
             screen = run.Continue("--frames", "60", "--tap", "10", "832", "295");	// Transfer to the Azure Fleet
-            Assert.Contains("You can transfer 48 hours after joining.", J5.Text(screen));
+            Assert.Contains("You can transfer 48 hours after joining.", JobSteps.Text(screen));
             Assert.Equal(joins, run.Sent().Count(p => p == "COMPETITION_JOIN"));
             Assert.Equal(2, MgrGVPlayer.COMPETITION_PLAYER.FORCE);
-            J5.NoErrorsSince(errors);
+            JobSteps.NoErrorsSince(errors);
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 
@@ -439,7 +441,7 @@ public class G27_PVPTests
     [Fact]
     public void Competition_BattleSetting_CountsBattlePoints_StartsChosenRival_ResultApplied()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         try
         {
             string screen = JoinContest();
@@ -451,9 +453,9 @@ public class G27_PVPTests
             run.Continue("--frames", "40", "--tap", "10", "646", "315");		// 6 of 3 points: off
             Assert.Equal(starts, run.Sent().Count(p => p == "COMPETITION_PVP_START"));
             run.Continue("--frames", "12", "--tap", "10", "394", "315");
-            J5.RunUntilSent(run, "COMPETITION_PVP_START", starts + 1);
-            Assert.Equal(7002, (int)J5.Last(run, "COMPETITION_PVP_START")["TARGET_ID"]);
-            Assert.Equal(2, (int)J5.Last(run, "COMPETITION_PVP_START")["USE_POINT"]);
+            JobSteps.RunUntilSent(run, "COMPETITION_PVP_START", starts + 1);
+            Assert.Equal(7002, (int)JobSteps.Last(run, "COMPETITION_PVP_START")["TARGET_ID"]);
+            Assert.Equal(2, (int)JobSteps.Last(run, "COMPETITION_PVP_START")["USE_POINT"]);
 
             screen = FightToResult(6000);
             Assert.Contains("[GVWndCompetitionPVPResult]", screen);
@@ -466,8 +468,8 @@ public class G27_PVPTests
         }
         finally
         {
-            J5.Open(run, E_SYS_SCENE.PORT);
-            J5.Sync(run, "{}");
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
         }
     }
 }

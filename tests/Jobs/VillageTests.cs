@@ -2,14 +2,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// G25 village. The port's village button (FUNC_BTN_VILLAGE: VILLAGE_MOVE, action 1, whose reply
+// Village. The port's village button (FUNC_BTN_VILLAGE: VILLAGE_MOVE, action 1, whose reply
 // takes the fleet to the village) sits where the village view keeps its own.
 [Collection("Game")]
-public class G25_VillageTests
+public class VillageTests
 {
     readonly StartRun run;
 
-    public G25_VillageTests(StartRun run)
+    public VillageTests(StartRun run)
     {
         this.run = run;
     }
@@ -27,45 +27,45 @@ public class G25_VillageTests
     [Fact]
     public void Village_FromPort_BuildOnEmptyPlot_BackToPort()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         int errors = Engine.ErrorCount;
         PortVillageCommand();
         string screen = run.Continue("--frames", "60");
-        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal(1, (int)JobSteps.Last(run, "VILLAGE_MOVE")["ACTION"]);
         Assert.Equal("SceneVillage", Engine.ActiveSceneName);
         Assert.Contains("[GVWndVillageView]", screen);
         Assert.Equal(2, MgrGVPlayer.VILLAGE.OBJ_ARRAY.Count);
 
         screen = run.Continue("--frames", "60", "--tap", "10", "364", "368");	// the first plot's middle
-        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_BUILD_READY")["INDEX"]);
+        Assert.Equal(1, (int)JobSteps.Last(run, "VILLAGE_BUILD_READY")["INDEX"]);
         Assert.Contains("[GVWndVillageBuild]", screen);
         Assert.Contains("label \"3\"", screen);
 
         screen = run.Continue("--frames", "60", "--tap", "10", "320", "440");	// building 3
-        Assert.Equal(3, (int)J5.Last(run, "VILLAGE_BUILD")["BUILD_ID"]);
-        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_BUILD")["INDEX"]);
+        Assert.Equal(3, (int)JobSteps.Last(run, "VILLAGE_BUILD")["BUILD_ID"]);
+        Assert.Equal(1, (int)JobSteps.Last(run, "VILLAGE_BUILD")["INDEX"]);
         Assert.Equal(3, MgrGVPlayer.VILLAGE.FindInfo(1).BUILD_ID);
         Assert.DoesNotContain("[GVWndVillageBuild]", screen);
 
         run.Continue("--frames", "60", "--tap", "10", "895", "110");
-        Assert.Equal(2, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal(2, (int)JobSteps.Last(run, "VILLAGE_MOVE")["ACTION"]);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 
     // Only a move the server carried out (ACTION 1 in the reply) takes the fleet to the village.
     [Fact]
     public void Village_MoveNotCarriedOut_StaysInPort()
     {
-        J5.Open(run, E_SYS_SCENE.PORT);
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
         int errors = Engine.ErrorCount;
-        using (new J5.Reply("VILLAGE_MOVE", "{\"ACTION\":0}"))
+        using (new JobSteps.Reply("VILLAGE_MOVE", "{\"ACTION\":0}"))
         {
             PortVillageCommand();
             run.Continue("--frames", "60");
         }
-        Assert.Equal(1, (int)J5.Last(run, "VILLAGE_MOVE")["ACTION"]);
+        Assert.Equal(1, (int)JobSteps.Last(run, "VILLAGE_MOVE")["ACTION"]);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
-        J5.NoErrorsSince(errors);
+        JobSteps.NoErrorsSince(errors);
     }
 }

@@ -4,16 +4,16 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G6 officers: the port's menu, Training, asks CHARA_BRING_READY and opens the character view on
+// Officers: the port's menu, Training, asks CHARA_BRING_READY and opens the character view on
 // its training tab with the officers of the reply (2001 and 2002 in the fleet, 2003 and 2005 new,
 // 2004 at its top level). Training sends CHARA_BRING, dismissal FIRING_COMMISSION and awakening
 // CHARA_AWAKE, each built from the officers chosen.
 [Collection("Game")]
-public class G6_CharacterTests
+public class CharacterTests
 {
     readonly StartRun run;
 
-    public G6_CharacterTests(StartRun run)
+    public CharacterTests(StartRun run)
     {
         this.run = run;
     }
@@ -35,7 +35,7 @@ public class G6_CharacterTests
     // Officer 2001 chosen, the detail's Train, then a teacher (2005, the first new officer) and the
     // popup's Yes: CHARA_BRING names both; the reply raises 2001 to level 2, takes 2005 and the cost.
     [Fact]
-    public void G6_Officers_TrainChosenOfficer_SendsTargetAndTeacher_ReplyApplied()
+    public void Officers_TrainChosenOfficer_SendsTargetAndTeacher_ReplyApplied()
     {
         int errors = Engine.ErrorCount;
         string view = OpenCharacter();
@@ -130,12 +130,12 @@ public class G6_CharacterTests
     [Fact]
     public void Officers_List_ForwardPages_TapOpensDetail()
     {
-        JsonData bring = JsonMapper.ToObject(J5.ShippedReply("CHARA_BRING_READY"));
+        JsonData bring = JsonMapper.ToObject(JobSteps.ShippedReply("CHARA_BRING_READY"));
         foreach (string key in bring.Keys.Where(k => k.StartsWith("CARD_")).ToList())
             for (int i = bring[key].Count; i < 30; i++) bring[key].Add(key == "CARD_UID" ? 2001 + i : (int)bring[key][4]);
         try
         {
-            using (new J5.Reply("CHARA_BRING_READY", bring.ToJson()))
+            using (new JobSteps.Reply("CHARA_BRING_READY", bring.ToJson()))
                 OpenCharacter();
             run.Continue("--frames", "140", "--tap", "5", "601", "510", "--tap", "85", "543", "99");	// Officers, then forward
             Assert.Equal(1, Object.FindObjectOfType<GVChildCharaList>().CUR_PAGE_NUM);
@@ -143,7 +143,7 @@ public class G6_CharacterTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 

@@ -3,16 +3,16 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G12, a sea battle: a pirate fleet tapped on the departure chart and confirmed goes out as
+// A sea battle: a pirate fleet tapped on the departure chart and confirmed goes out as
 // DEPT_EXEC_BATTLE with its point and deck; at the voyage result the fight is taken (BATTLE_MANUAL_START
 // for that log entry), MgrGVBattle2 fights it out in the battle scene, and the battle result sends
 // what it came to (BATTLE_MANUAL_END) and shows the reply's report before the voyage sails on.
 [Collection("Game")]
-public class G12_BattleTests
+public class BattleTests
 {
     readonly StartRun run;
 
-    public G12_BattleTests(StartRun run)
+    public BattleTests(StartRun run)
     {
         this.run = run;
     }
@@ -30,7 +30,7 @@ public class G12_BattleTests
     }
 
     [Fact]
-    public void G12_Battle_AgainstTheChosenFleet_FoughtInTheBattleScene_ResultSentAndReported()
+    public void Battle_AgainstTheChosenFleet_FoughtInTheBattleScene_ResultSentAndReported()
     {
         run.GoTo(E_SYS_SCENE.PORT);
         FromPort.Reload(run);

@@ -4,27 +4,27 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-// G23 item box: a sync listing a running event (401, "Sunken Fortunes", J4.EVENT) shows it among the port's
+// Item box: a sync listing a running event (401, "Sunken Fortunes", JobSteps.EVENT) shows it among the port's
 // banners; its page (EVENT_READY) has the item box button, which asks BOX_LOT_READY for the event's
 // box and opens the box scene; after the guide's greeting the box shows its prizes and the draws the
 // event's 120 points buy (40 a draw); a draw sends BOX_LOT_EXEC for that box and the reply's prize,
 // points and present count are applied.
-// G23 present box: with presents waiting (two, from the server's sync), the header's present button
+// Present box: with presents waiting (two, from the server's sync), the header's present button
 // asks PRESENT_SYNC and the box lists them (300 silver, two Silver Chests); the one checked and
 // Receive, Yes send PRESENT_RECEIVE with it; the reply's silver, box and count are applied.
 [Collection("Game")]
-public class G23_BoxTests
+public class BoxTests
 {
     readonly StartRun run;
 
-    public G23_BoxTests(StartRun run)
+    public BoxTests(StartRun run)
     {
         this.run = run;
     }
 
     string OpenBox()
     {
-        J4.Resync(J4.EVENT);
+        JobSteps.Resync(JobSteps.EVENT);
         FromPort.Reload(run);
         run.Continue("--frames", "100", "--tap", "5", "832", "272");	// the event's banner
         string box = run.Continue("--frames", "200", "--tap", "5", "141", "51", "--tap", "100", "479", "79", "--tap", "120", "479", "79");
@@ -45,7 +45,7 @@ public class G23_BoxTests
             int errors = Engine.ErrorCount;
             int sent = run.Server.Received.Count;
             string box = OpenBox();
-            Assert.Equal(new[] { "EVENT_READY", "BOX_LOT_READY" }, J4.SentSince(run, sent).Where(p => p.StartsWith("EVENT") || p.StartsWith("BOX")));
+            Assert.Equal(new[] { "EVENT_READY", "BOX_LOT_READY" }, JobSteps.SentSince(run, sent).Where(p => p.StartsWith("EVENT") || p.StartsWith("BOX")));
             Assert.Equal(401, (int)Last(run, "BOX_LOT_READY")["EVENT_ID"]);
             Assert.Contains("label \"Silver Chest\"", box);
             Assert.Contains("label \"70.00%\"", box);
@@ -65,7 +65,7 @@ public class G23_BoxTests
         }
         finally
         {
-            J4.Resync();	// the sync without the event, for the tests that follow
+            JobSteps.Resync();	// the sync without the event, for the tests that follow
         }
     }
 
@@ -86,7 +86,7 @@ public class G23_BoxTests
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -94,7 +94,7 @@ public class G23_BoxTests
 
     string OpenPresents()
     {
-        J4.Resync(PRESENTS_WAITING);
+        JobSteps.Resync(PRESENTS_WAITING);
         FromPort.Reload(run);
         return run.Continue("--frames", "90", "--tap", "5", "617", "532");	// the header's present button
     }
@@ -107,7 +107,7 @@ public class G23_BoxTests
             int errors = Engine.ErrorCount;
             int sent = run.Server.Received.Count;
             string box = OpenPresents();
-            Assert.Equal(new[] { "SYNC_PLAYER_ALL", "PRESENT_SYNC" }, J4.SentSince(run, sent));	// the sync with the presents, then the box
+            Assert.Equal(new[] { "SYNC_PLAYER_ALL", "PRESENT_SYNC" }, JobSteps.SentSince(run, sent));	// the sync with the presents, then the box
             Assert.Contains("[GVWndPresentBox]", box);
             Assert.Contains("label \"silver300\"", box);
             Assert.Contains("label \"Silver Chestx2\"", box);
@@ -123,12 +123,12 @@ public class G23_BoxTests
             Assert.DoesNotContain("label \"silver300\"", got);
             Assert.Contains("label \"10,300\"", got);
             string told = MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_001, DefsReward.GetRewardName((int)E_REWARD_TYPE.SILVER, 0), "10000", "10300");
-            Assert.Contains(told, J5.Text(got));
+            Assert.Contains(told, JobSteps.Text(got));
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -137,7 +137,7 @@ public class G23_BoxTests
     [Fact]
     public void Presents_ReceiveAll_BoxLeftEmpty_ToldTheyWereReceived()
     {
-        JsonData reply = JsonMapper.ToObject(J5.ShippedReply("PRESENT_RECEIVE"));
+        JsonData reply = JsonMapper.ToObject(JobSteps.ShippedReply("PRESENT_RECEIVE"));
         reply["RECV_ID"] = JsonMapper.ToObject("[401,402]");
         foreach (string key in reply.Keys.Where(k => k.StartsWith("PRESENT_") && reply[k].IsArray).ToList()) reply[key] = JsonMapper.ToObject("[]");
         reply["PLAYER_NOTICE_PRESENT_NUM"] = 0;
@@ -145,7 +145,7 @@ public class G23_BoxTests
         {
             OpenPresents();
             string got;
-            using (new J5.Reply("PRESENT_RECEIVE", reply.ToJson()))
+            using (new JobSteps.Reply("PRESENT_RECEIVE", reply.ToJson()))
             {
                 // Choose all, Receive, Yes.
                 got = run.Continue("--frames", "160", "--tap", "5", "806", "167", "--tap", "40", "950", "36", "--tap", "90", "392", "253");
@@ -153,11 +153,11 @@ public class G23_BoxTests
             Assert.Equal(2, Last(run, "PRESENT_RECEIVE")["SELECT_ID"].Count);
             Assert.Empty(MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY);
             Assert.Equal(0, MgrGVPlayer.STATUS.PRESENT_NUM);
-            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_002), J5.Text(got));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_002), JobSteps.Text(got));
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -168,13 +168,13 @@ public class G23_BoxTests
     {
         try
         {
-            string[] at = J5.PointOf(OpenPresents(), "[GVComboBtnText]");
+            string[] at = JobSteps.PointOf(OpenPresents(), "[GVComboBtnText]");
             Assert.Contains("[SelListText]", run.Continue("--frames", "40", "--tap", "5", at[0], at[1]));
             run.Continue("--frames", "20", "--tap", "5", at[0], at[1]);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 
@@ -189,17 +189,17 @@ public class G23_BoxTests
             int errors = Engine.ErrorCount;
             int sent = run.Server.Received.Count;
             run.Continue("--frames", "100", "--tap", "5", "262", "384", "--tap", "40", "770", "36", "--tap", "80", "352", "191");	// the silver, Discard, Discard unticked
-            Assert.Empty(J4.SentSince(run, sent));
+            Assert.Empty(JobSteps.SentSince(run, sent));
             string told = run.Continue("--frames", "100", "--tap", "5", "345", "283", "--tap", "30", "352", "191");
             Assert.Equal(new[] { 401 }, Enumerable.Range(0, Last(run, "PRESENT_DELETE")["SELECT_ID"].Count).Select(i => (int)Last(run, "PRESENT_DELETE")["SELECT_ID"][i]));
             Assert.Equal(new ulong[] { 402 }, MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY.Select(p => p.ID));
-            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_DUMP_001), J5.Text(told));
+            Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_DUMP_001), JobSteps.Text(told));
             Assert.DoesNotContain("label \"silver300\"", told);
             Assert.Equal(errors, Engine.ErrorCount);
         }
         finally
         {
-            J4.Resync();
+            JobSteps.Resync();
         }
     }
 }
