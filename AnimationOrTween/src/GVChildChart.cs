@@ -153,14 +153,14 @@ public class GVChildChart : ChildBase
 	public void Update()
 	{
 		base.Update();
-		string text = GVChildChart.STR_COROUTINE[(int)this.m_eState];
+		string strCoroutine = GVChildChart.STR_COROUTINE[(int)this.m_eState];
 		// Starting only on a name change keeps a running CoDrawLine from being restarted every
 		// frame.
-		if (text != string.Empty && text != this.m_strCoroutine)
+		if (strCoroutine != string.Empty && strCoroutine != this.m_strCoroutine)
 		{
 			base.StopCoroutine(this.m_strCoroutine);
-			base.StartCoroutine(text);
-			this.m_strCoroutine = text;
+			base.StartCoroutine(strCoroutine);
+			this.m_strCoroutine = strCoroutine;
 		}
 		if (this.m_bInvalidateLine || this.m_bRebuildLine)
 		{
@@ -244,23 +244,23 @@ public class GVChildChart : ChildBase
 	/// <summary>
 	/// Resizes the window so the chart plus bands on both sides fill it, keeping the camera
 	/// centred. Example: chart 416x256 with 32px bands gives a 480x320 window. If the camera rect
-	/// was 500x300, x moves by +10 (num5 = -20) and y by -10.
+	/// was 500x300, x moves by +10 (nDiffWidth = -20) and y by -10.
 	/// </summary>
 	public override void Rebuild()
 	{
 		this.InitParam();
-		Camera component = this.m_infoInit.ANCHOR.transform.parent.GetComponent<Camera>();
-		UISubScaler component2 = component.gameObject.GetComponent<UISubScaler>();
-		if (component2 != null)
+		Camera rCamera = this.m_infoInit.ANCHOR.transform.parent.GetComponent<Camera>();
+		UISubScaler rScaler = rCamera.gameObject.GetComponent<UISubScaler>();
+		if (rScaler != null)
 		{
-			int num = (int)component2.rParam.CAM_RECT.width;
-			int num2 = (int)component2.rParam.CAM_RECT.height;
-			int num3 = this.m_nChartWidth + this.BAND_WIDTH * 2;
-			int num4 = this.m_nChartHeight + this.BAND_HEIGHT * 2;
-			int num5 = num3 - num;
-			int num6 = num4 - num2;
-			component2.rParam.SetCamRect(component2.rParam.CAM_RECT.x - (int)((float)num5 / 2f), component2.rParam.CAM_RECT.y - (int)((float)num6 / 2f), (float)num3, (float)num4);
-			this.Resize(new Vector2((float)num3, (float)num4), E_RESIZE_MODE.TOPLEFT);
+			int nCamWidth = (int)rScaler.rParam.CAM_RECT.width;
+			int nCamHeight = (int)rScaler.rParam.CAM_RECT.height;
+			int nWndWidth = this.m_nChartWidth + this.BAND_WIDTH * 2;
+			int nWndHeight = this.m_nChartHeight + this.BAND_HEIGHT * 2;
+			int nDiffWidth = nWndWidth - nCamWidth;
+			int nDiffHeight = nWndHeight - nCamHeight;
+			rScaler.rParam.SetCamRect(rScaler.rParam.CAM_RECT.x - (int)(nDiffWidth / 2f), rScaler.rParam.CAM_RECT.y - (int)(nDiffHeight / 2f), (float)nWndWidth, (float)nWndHeight);
+			this.Resize(new Vector2(nWndWidth, nWndHeight), E_RESIZE_MODE.TOPLEFT);
 		}
 		this.MakeChart();
 		this.MakeLayerButton();
@@ -356,22 +356,22 @@ public class GVChildChart : ChildBase
 		{
 			return;
 		}
-		S_INFO_POS s_INFO_POS = this.m_arMove[0];
-		S_INFO_POS s_INFO_POS2 = this.m_arMove[this.m_arMove.Count - 1];
+		S_INFO_POS rBegin = this.m_arMove[0];
+		S_INFO_POS rEnd = this.m_arMove[this.m_arMove.Count - 1];
 		if (this.m_arMove.Count < 2)
 		{
 			rSetting.m_eKind = S_DEPT_SETTING.E_KIND.INVALID;
 		}
 		else
 		{
-			S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(s_INFO_POS2.POINT_ID);
-			if (s_FIX_POINT == null)
+			S_FIX_POINT rFixEnd = MgrGVFix.FindDataPoint(rEnd.POINT_ID);
+			if (rFixEnd == null)
 			{
 				rSetting.m_eKind = S_DEPT_SETTING.E_KIND.EXPLORE;
 			}
 			else
 			{
-				switch (s_FIX_POINT.KIND)
+				switch (rFixEnd.KIND)
 				{
 				// Kinds 1, 2 and 6 are treated as ports here and in GetIconID. A quest target on
 				// the port's base turns the trip into a quest.
@@ -379,8 +379,8 @@ public class GVChildChart : ChildBase
 				case 2:
 				case 6:
 				{
-					int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-					if (deptTargetID != 0)
+					int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixEnd.POINT_BASE_ID);
+					if (nQuestID != 0)
 					{
 						rSetting.m_eKind = S_DEPT_SETTING.E_KIND.QUEST;
 					}
@@ -392,8 +392,8 @@ public class GVChildChart : ChildBase
 				}
 				case 5:
 				{
-					int deptTargetID2 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-					if (deptTargetID2 != 0)
+					int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixEnd.POINT_BASE_ID);
+					if (nQuestID != 0)
 					{
 						rSetting.m_eKind = S_DEPT_SETTING.E_KIND.QUEST;
 					}
@@ -406,83 +406,83 @@ public class GVChildChart : ChildBase
 				}
 			}
 		}
-		S_FIX_POINT s_FIX_POINT2 = MgrGVFix.FindDataPoint(s_INFO_POS.POINT_ID);
-		if (s_FIX_POINT2 != null)
+		S_FIX_POINT rFixBegin = MgrGVFix.FindDataPoint(rBegin.POINT_ID);
+		if (rFixBegin != null)
 		{
-			rSetting.strBeginName = s_FIX_POINT2.GetBaseName();
+			rSetting.strBeginName = rFixBegin.GetBaseName();
 		}
 		else
 		{
-			S_FIX_SEA s_FIX_SEA = MgrGVFix.FindDataSea(MgrGVPlayer.FLEET.SEAMAP_ID);
-			if (s_FIX_SEA != null)
+			S_FIX_SEA rFixBeginSea = MgrGVFix.FindDataSea(MgrGVPlayer.FLEET.SEAMAP_ID);
+			if (rFixBeginSea != null)
 			{
-				rSetting.strBeginName = s_FIX_SEA.NAME;
+				rSetting.strBeginName = rFixBeginSea.NAME;
 			}
 		}
 		if (this.m_arMove.Count >= 2)
 		{
-			S_FIX_POINT s_FIX_POINT3 = MgrGVFix.FindDataPoint(s_INFO_POS2.POINT_ID);
-			if (s_FIX_POINT3 != null)
+			S_FIX_POINT rFixEnd = MgrGVFix.FindDataPoint(rEnd.POINT_ID);
+			if (rFixEnd != null)
 			{
-				int num = 0;
+				int nDeckID = 0;
 				if (rSetting.m_eKind == S_DEPT_SETTING.E_KIND.QUEST)
 				{
-					int deptTargetID3 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT3.POINT_BASE_ID);
-					S_FIX_QUEST s_FIX_QUEST = MgrGVFix.FindDataQuest(deptTargetID3);
+					int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixEnd.POINT_BASE_ID);
+					S_FIX_QUEST s_FIX_QUEST = MgrGVFix.FindDataQuest(nQuestID);
 					if (s_FIX_QUEST != null)
 					{
 						if (TBL_TUTORIAL.IsBattleTutorial())
 						{
-							num = 1813;
+							nDeckID = 1813;
 						}
 						else
 						{
-							num = s_FIX_QUEST.TARGET_B;
+							nDeckID = s_FIX_QUEST.TARGET_B;
 						}
 					}
 				}
-				else if (s_FIX_POINT3.KIND == 5)
+				else if (rFixEnd.KIND == 5)
 				{
-					num = s_INFO_POS2.BATTLE_DECK_ID;
+					nDeckID = rEnd.BATTLE_DECK_ID;
 				}
 				// In a match event, the deck ID is looked up in the opponent table. IDs below
 				// 10000 are NPC decks, and only an event boss gets a name. Higher IDs use the
 				// opposing player's name.
-				if (MgrGVPlayer.EVENT_LIST.IsMatchEvent() && num != 0)
+				if (MgrGVPlayer.EVENT_LIST.IsMatchEvent() && nDeckID != 0)
 				{
-					int num2 = Array.IndexOf<int>(MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID, num);
-					if (10000 > MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[num2])
+					int nPlayerIdx = Array.IndexOf<int>(MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID, nDeckID);
+					if (10000 > MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[nPlayerIdx])
 					{
-						S_FIX_NPC_DECK s_FIX_NPC_DECK = MgrGVFix.FindDataNPCDeck(MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[num2]);
-						if (s_FIX_NPC_DECK != null && s_FIX_NPC_DECK.IsEventBoss())
+						S_FIX_NPC_DECK rFixDeck = MgrGVFix.FindDataNPCDeck(MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[nPlayerIdx]);
+						if (rFixDeck != null && rFixDeck.IsEventBoss())
 						{
-							rSetting.strEndName = s_FIX_NPC_DECK.FLEET_NAME;
+							rSetting.strEndName = rFixDeck.FLEET_NAME;
 						}
 					}
 					else
 					{
-						rSetting.strEndName = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[num2];
+						rSetting.strEndName = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[nPlayerIdx];
 					}
 				}
-				else if (num != 0)
+				else if (nDeckID != 0)
 				{
-					S_FIX_NPC_DECK s_FIX_NPC_DECK2 = MgrGVFix.FindDataNPCDeck(num);
-					if (s_FIX_NPC_DECK2 != null)
+					S_FIX_NPC_DECK rFixDeck = MgrGVFix.FindDataNPCDeck(nDeckID);
+					if (rFixDeck != null)
 					{
-						rSetting.strEndName = s_FIX_NPC_DECK2.FLEET_NAME;
+						rSetting.strEndName = rFixDeck.FLEET_NAME;
 					}
 				}
 				else
 				{
-					rSetting.strEndName = s_FIX_POINT3.GetBaseName();
+					rSetting.strEndName = rFixEnd.GetBaseName();
 				}
 			}
 			else
 			{
-				S_FIX_SEA s_FIX_SEA2 = MgrGVFix.FindDataSea(@param.SEAMAP_ID);
-				if (s_FIX_SEA2 != null)
+				S_FIX_SEA rFixEndSea = MgrGVFix.FindDataSea(@param.SEAMAP_ID);
+				if (rFixEndSea != null)
 				{
-					rSetting.strEndName = s_FIX_SEA2.NAME;
+					rSetting.strEndName = rFixEndSea.NAME;
 				}
 			}
 		}
@@ -659,10 +659,10 @@ public class GVChildChart : ChildBase
 	public void SetRoute(List<S_INFO_POS> arRoute)
 	{
 		this.m_arMove = arRoute;
-		foreach (S_INFO_POS current in this.m_arMove)
+		foreach (S_INFO_POS rPos in this.m_arMove)
 		{
-			current.DRAW = false;
-			current.COORD = this.Local2Coord(current.X, current.Y);
+			rPos.DRAW = false;
+			rPos.COORD = this.Local2Coord(rPos.X, rPos.Y);
 		}
 		this.m_bInvalidateLine = true;
 	}
@@ -674,42 +674,42 @@ public class GVChildChart : ChildBase
 	/// </summary>
 	public void SetMoveIcon(S_INFO_POS rBegin, S_INFO_POS rEnd, float fSpan)
 	{
-		WndBase wndBase = MgrWnd.Find(this.ID_BTN_LAYER);
+		WndBase wndLayer = MgrWnd.Find(this.ID_BTN_LAYER);
 		MgrWnd.FindDestroy(this.ID_SPR_SHIP);
-		int num = (int)MgrGVPlayer.SEA_SEARCH.GetMyIcon();
-		int num2 = MgrGVAtlas.WidthIcon(num);
-		int num3 = MgrGVAtlas.HeightIcon(num);
+		int nIconID = (int)MgrGVPlayer.SEA_SEARCH.GetMyIcon();
+		int nIconW = MgrGVAtlas.WidthIcon(nIconID);
+		int nIconH = MgrGVAtlas.HeightIcon(nIconID);
 		if (rBegin.SEAMAP_ID != rEnd.SEAMAP_ID)
 		{
-			S_FIX_SEA s_FIX_SEA = MgrGVFix.FindDataSea(rBegin.SEAMAP_ID);
-			S_FIX_SEA s_FIX_SEA2 = MgrGVFix.FindDataSea(rEnd.SEAMAP_ID);
+			S_FIX_SEA rFixBeginSea = MgrGVFix.FindDataSea(rBegin.SEAMAP_ID);
+			S_FIX_SEA rFixEndSea = MgrGVFix.FindDataSea(rEnd.SEAMAP_ID);
 			Vector2 local = this.Coord2Local(rEnd.COORD);
-			float num4 = (float)(s_FIX_SEA.X * 10);
-			float num5 = (float)(s_FIX_SEA.Y * 10);
-			float num6 = (float)(s_FIX_SEA2.X * 10);
-			float num7 = (float)(s_FIX_SEA2.Y * 10);
-			local.x += num6 - num4;
-			local.y += num7 - num5;
+			float fBeginX = rFixBeginSea.X * 10;
+			float fBeginY = rFixBeginSea.Y * 10;
+			float fEndX = rFixEndSea.X * 10;
+			float fEndY = rFixEndSea.Y * 10;
+			local.x += fEndX - fBeginX;
+			local.y += fEndY - fBeginY;
 			// World x wraps every 1800 local units (180 map units * 10). A difference over half of
 			// that means the other way round is shorter.
-			if (num6 - num4 > 900f)
+			if (fEndX - fBeginX > 900f)
 			{
 				local.x -= 1800f;
 			}
-			else if (num6 - num4 < -900f)
+			else if (fEndX - fBeginX < -900f)
 			{
 				local.x += 1800f;
 			}
 			Vector2 vCoord = this.Local2Coord((int)local.x, (int)local.y);
-			rEnd = new S_INFO_POS(0, s_FIX_SEA.ID, vCoord, this);
+			rEnd = new S_INFO_POS(0, rFixBeginSea.ID, vCoord, this);
 		}
-		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)rBegin.COORD.x - num2 / 2 + this.BAND_WIDTH, (int)rBegin.COORD.y - num3 / 2 + this.BAND_HEIGHT, wndBase)
+		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, nIconID, (int)rBegin.COORD.x - nIconW / 2 + this.BAND_WIDTH, (int)rBegin.COORD.y - nIconH / 2 + this.BAND_HEIGHT, wndLayer)
 		{
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 		};
-		WndBase wndBase2 = MgrWnd.CreateSpr(initInfo);
+		WndBase wndShip = MgrWnd.CreateSpr(initInfo);
 		Vector2 localScale = rEnd.COORD - rBegin.COORD;
-		wndBase2.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, localScale, fSpan, null, 0f);
+		wndShip.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.LINEAR, localScale, fSpan, null, 0f);
 	}
 
 	/// <summary>
@@ -735,18 +735,18 @@ public class GVChildChart : ChildBase
 	/// </summary>
 	public Vector2 Local2Coord(int nX, int nY)
 	{
-		Vector2 zero = Vector2.zero;
-		zero.x = (float)nX / 10f * this.m_fXSpan;
-		zero.y = (float)nY / 10f * this.m_fYSpan;
-		return zero;
+		Vector2 vCoord = Vector2.zero;
+		vCoord.x = (float)nX / 10f * this.m_fXSpan;
+		vCoord.y = (float)nY / 10f * this.m_fYSpan;
+		return vCoord;
 	}
 
 	public Vector2 Coord2Local(Vector2 vCoord)
 	{
-		Vector2 zero = Vector2.zero;
-		zero.x = vCoord.x * 10f / this.m_fXSpan;
-		zero.y = vCoord.y * 10f / this.m_fYSpan;
-		return zero;
+		Vector2 vLocal = Vector2.zero;
+		vLocal.x = vCoord.x * 10f / this.m_fXSpan;
+		vLocal.y = vCoord.y * 10f / this.m_fYSpan;
+		return vLocal;
 	}
 
 	/// <summary>
@@ -761,16 +761,16 @@ public class GVChildChart : ChildBase
 		{
 			return nMaxWidth;
 		}
-		float num = (float)s_FIX_SEA.WIDTH / (float)s_FIX_SEA.HEIGHT;
-		if (num == 1f)
+		float fAspect = (float)s_FIX_SEA.WIDTH / (float)s_FIX_SEA.HEIGHT;
+		if (fAspect == 1f)
 		{
 			return Mathf.Min(nMaxWidth, nMaxHeight);
 		}
-		if (num > 1f)
+		if (fAspect > 1f)
 		{
 			return nMaxWidth;
 		}
-		return Mathf.Min((int)(num * (float)nMaxHeight), nMaxWidth);
+		return Mathf.Min((int)(fAspect * nMaxHeight), nMaxWidth);
 	}
 
 	public static int CalcHeight(int nSeaMapID, int nMaxWidth, int nMaxHeight)
@@ -780,14 +780,14 @@ public class GVChildChart : ChildBase
 		{
 			return nMaxHeight;
 		}
-		float num = (float)s_FIX_SEA.WIDTH / (float)s_FIX_SEA.HEIGHT;
-		if (num == 1f)
+		float fAspect = (float)s_FIX_SEA.WIDTH / (float)s_FIX_SEA.HEIGHT;
+		if (fAspect == 1f)
 		{
 			return Mathf.Min(nMaxWidth, nMaxHeight);
 		}
-		if (num > 1f)
+		if (fAspect > 1f)
 		{
-			return Mathf.Min((int)((float)nMaxWidth / num), nMaxHeight);
+			return Mathf.Min((int)(nMaxWidth / fAspect), nMaxHeight);
 		}
 		return nMaxHeight;
 	}
@@ -809,29 +809,29 @@ public class GVChildChart : ChildBase
 	/// </summary>
 	public Color GetDestStringColor(int nEndPointID, Color rDefColor, bool bUseChart = true)
 	{
-		Color black = rDefColor;
+		Color rColor = rDefColor;
 		if (nEndPointID == 0)
 		{
-			return black;
+			return rColor;
 		}
 		S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(nEndPointID);
 		if (s_FIX_POINT == null)
 		{
-			return black;
+			return rColor;
 		}
 		if (s_FIX_POINT.KIND == 2)
 		{
-			return black;
+			return rColor;
 		}
 		if (s_FIX_POINT.KIND == 5)
 		{
-			black = DefsCol.UI_RED;
-			return black;
+			rColor = DefsCol.UI_RED;
+			return rColor;
 		}
 		int alliencePort = MgrGVPlayer.POINT.GetAlliencePort((ushort)s_FIX_POINT.ID);
 		if (alliencePort == 0)
 		{
-			return black;
+			return rColor;
 		}
 		if (s_FIX_POINT.KIND == 6)
 		{
@@ -851,11 +851,11 @@ public class GVChildChart : ChildBase
 				{
 					if (bUseChart)
 					{
-						black = DefsCol.CHART_RED;
+						rColor = DefsCol.CHART_RED;
 					}
 					else
 					{
-						black = DefsCol.UI_RED;
+						rColor = DefsCol.UI_RED;
 					}
 				}
 			}
@@ -864,41 +864,41 @@ public class GVChildChart : ChildBase
 		{
 			if (bUseChart)
 			{
-				black = DefsCol.CHART_BLUE;
+				rColor = DefsCol.CHART_BLUE;
 			}
 			else
 			{
-				black = DefsCol.UI_BLUE;
+				rColor = DefsCol.UI_BLUE;
 			}
 		}
 		else
 		{
-			int idx = Util.IDtoIDX(MgrGVPlayer.KINGDOM.ID);
-			int idx2 = Util.IDtoIDX(alliencePort);
+			int nMyIdx = Util.IDtoIDX(MgrGVPlayer.KINGDOM.ID);
+			int nHolderIdx = Util.IDtoIDX(alliencePort);
 			// Red only when our policy is 1 toward this holder, and either intimacy is below 40 or
 			// the holder's own policy is not 2.
-			if (MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[idx].POLICY == 1)
+			if (MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nMyIdx].POLICY == 1)
 			{
-				int targetID = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[idx].TARGET_ID;
+				int targetID = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nMyIdx].TARGET_ID;
 				if (targetID == alliencePort)
 				{
-					int policy = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[idx2].POLICY;
-					int intimacy2 = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[idx].GetIntimacy((E_WORLD_NATION)targetID);
-					if (intimacy2 < 40 || policy != 2)
+					int policy = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nHolderIdx].POLICY;
+					int nHolderIntimacy = MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[nMyIdx].GetIntimacy((E_WORLD_NATION)targetID);
+					if (nHolderIntimacy < 40 || policy != 2)
 					{
 						if (bUseChart)
 						{
-							black = DefsCol.CHART_RED;
+							rColor = DefsCol.CHART_RED;
 						}
 						else
 						{
-							black = DefsCol.UI_RED;
+							rColor = DefsCol.UI_RED;
 						}
 					}
 				}
 			}
 		}
-		return black;
+		return rColor;
 	}
 
 	/// <summary>
@@ -920,12 +920,12 @@ public class GVChildChart : ChildBase
 
 	public void SetArrow(int nTargetPointID)
 	{
-		foreach (int current in this.ID_BTN_POINT_LIST)
+		foreach (int nWndID in this.ID_BTN_POINT_LIST)
 		{
-			WndBase wndBase = MgrWnd.Find(current);
-			if (!(wndBase == null))
+			WndBase wndPoint = MgrWnd.Find(nWndID);
+			if (!(wndPoint == null))
 			{
-				S_INFO_POS s_INFO_POS = wndBase.PARAM as S_INFO_POS;
+				S_INFO_POS s_INFO_POS = wndPoint.PARAM as S_INFO_POS;
 				if (s_INFO_POS != null && s_INFO_POS.POINT_ID != 0)
 				{
 					S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(s_INFO_POS.POINT_ID);
@@ -933,7 +933,7 @@ public class GVChildChart : ChildBase
 					{
 						// Base ID 5 gets the arrow drawn on the right-hand side.
 						bool bRight = nTargetPointID == 5;
-						TBL_TUTORIAL.SetArrow(wndBase, bRight, 0);
+						TBL_TUTORIAL.SetArrow(wndPoint, bRight, 0);
 						break;
 					}
 				}
@@ -976,8 +976,8 @@ public class GVChildChart : ChildBase
 		this.BAND_HEIGHT = @param.BAND_HEIGHT;
 		this.m_nChartWidth = GVChildChart.CalcWidth(@param.SEAMAP_ID, @param.MAX_WIDTH, @param.MAX_HEIGHT) - this.BAND_WIDTH * 2;
 		this.m_nChartHeight = GVChildChart.CalcHeight(@param.SEAMAP_ID, @param.MAX_WIDTH, @param.MAX_HEIGHT) - this.BAND_HEIGHT * 2;
-		this.m_fXOffset = (float)s_FIX_SEA.X;
-		this.m_fYOffset = (float)s_FIX_SEA.Y;
+		this.m_fXOffset = s_FIX_SEA.X;
+		this.m_fYOffset = s_FIX_SEA.Y;
 		this.m_fXSpan = (float)this.m_nChartWidth / (float)s_FIX_SEA.WIDTH;
 		this.m_fYSpan = (float)this.m_nChartHeight / (float)s_FIX_SEA.HEIGHT;
 		if (@param.MODE == GVCPChart.E_MODE.DEPT)
@@ -995,13 +995,13 @@ public class GVChildChart : ChildBase
 	protected bool IsOnMouseGround()
 	{
 		GVCPChart @param = base.GetParam<GVCPChart>();
-		WndBase wndBase = MgrWnd.Find(this.ID_BTN_LAYER);
-		if (wndBase == null)
+		WndBase wndLayer = MgrWnd.Find(this.ID_BTN_LAYER);
+		if (wndLayer == null)
 		{
 			return false;
 		}
 		Vector2 vMouse = MgrInput.Inst.GetMousePos();
-		Vector2 vTopLeft = wndBase.GetTopLeftGlobal();
+		Vector2 vTopLeft = wndLayer.GetTopLeftGlobal();
 		Vector2 vPos = vMouse - vTopLeft;
 		S_FIX_SEA s_FIX_SEA = MgrGVFix.FindDataSea(@param.SEAMAP_ID);
 		if (s_FIX_SEA == null)
@@ -1011,46 +1011,46 @@ public class GVChildChart : ChildBase
 		if (this.IsMap(vPos))
 		{
 			Vector2 vMap = new Vector2(vPos.x - (float)this.BAND_WIDTH, vPos.y - (float)this.BAND_HEIGHT);
-			Vector2 vector = this.Coord2Local(vMap);
-			Vector2 vWorld = new Vector2(vector.x + (float)(s_FIX_SEA.X * 10), vector.y + (float)(s_FIX_SEA.Y * 10));
-			S_FIX_SEA s_FIX_SEA2 = null;
+			Vector2 vLocal = this.Coord2Local(vMap);
+			Vector2 vWorld = new Vector2(vLocal.x + (float)(s_FIX_SEA.X * 10), vLocal.y + (float)(s_FIX_SEA.Y * 10));
+			S_FIX_SEA rFixHitSea = null;
 			if (MgrGVPlayer.EVENT_LIST.IsActive())
 			{
-				s_FIX_SEA2 = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
+				rFixHitSea = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
 			}
 			else
 			{
-				s_FIX_SEA2 = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
+				rFixHitSea = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
 			}
-			return s_FIX_SEA2 != null && this.IsGround(vMap, vWorld, s_FIX_SEA2, 0, false);
+			return rFixHitSea != null && this.IsGround(vMap, vWorld, rFixHitSea, 0, false);
 		}
 		else
 		{
 			if (this.IsGlass(vPos))
 			{
 				Vector2 vMap2 = new Vector2(vPos.x - (float)this.BAND_WIDTH, vPos.y - (float)this.BAND_HEIGHT);
-				Vector2 vector2 = this.Coord2Local(vMap2);
-				float x = (vector2.x + (float)((s_FIX_SEA.X + 180) * 10)) % 1800f;
-				Vector2 vWorld2 = new Vector2(x, vector2.y + (float)(s_FIX_SEA.Y * 10));
-				S_FIX_SEA s_FIX_SEA4;
+				Vector2 vLocal2 = this.Coord2Local(vMap2);
+				float x = (vLocal2.x + (float)((s_FIX_SEA.X + 180) * 10)) % 1800f;
+				Vector2 vWorld2 = new Vector2(x, vLocal2.y + (float)(s_FIX_SEA.Y * 10));
+				S_FIX_SEA rFixNextSea;
 				if (MgrGVPlayer.EVENT_LIST.IsActive())
 				{
-					s_FIX_SEA4 = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld2);
+					rFixNextSea = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld2);
 				}
 				else
 				{
-					s_FIX_SEA4 = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld2);
+					rFixNextSea = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld2);
 				}
-				if (s_FIX_SEA4 == null)
+				if (rFixNextSea == null)
 				{
 					return false;
 				}
-				if (!MgrGVPlayer.CHART.IsEnableSeamap(s_FIX_SEA4.ID))
+				if (!MgrGVPlayer.CHART.IsEnableSeamap(rFixNextSea.ID))
 				{
 					return false;
 				}
-				int identify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(s_FIX_SEA4.ID)];
-				return this.IsGround(vMap2, vWorld2, s_FIX_SEA4, identify, true);
+				int identify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(rFixNextSea.ID)];
+				return this.IsGround(vMap2, vWorld2, rFixNextSea, identify, true);
 			}
 			return false;
 		}
@@ -1064,14 +1064,14 @@ public class GVChildChart : ChildBase
 	{
 		MgrWnd.FindDestroy(this.ID_SPR_CENTER);
 		MgrWnd.FindDestroy(this.ID_SPR_CENTER_COVER);
-		foreach (int current in this.ID_SPR_OUTSIDE_LIST)
+		foreach (int nWndID in this.ID_SPR_OUTSIDE_LIST)
 		{
-			MgrWnd.FindDestroy(current);
+			MgrWnd.FindDestroy(nWndID);
 		}
 		this.ID_SPR_OUTSIDE_LIST.Clear();
-		foreach (int current2 in this.ID_SPR_BORDER)
+		foreach (int nWndID in this.ID_SPR_BORDER)
 		{
-			MgrWnd.FindDestroy(current2);
+			MgrWnd.FindDestroy(nWndID);
 		}
 		this.ID_SPR_BORDER.Clear();
 		this.m_arBorderLeftY = new List<int>();
@@ -1088,66 +1088,66 @@ public class GVChildChart : ChildBase
 		}
 		// The current sea grown by one map unit on each side, so seas that only share an edge
 		// still count as neighbours.
-		Rect other = new Rect((float)(s_FIX_SEA.X - 1), (float)(s_FIX_SEA.Y - 1), (float)(s_FIX_SEA.WIDTH + 2), (float)(s_FIX_SEA.HEIGHT + 2));
-		Vector2 vector = this.Map2Coord(s_FIX_SEA.X, s_FIX_SEA.Y);
-		Vector2 vector2 = this.Map2Size(s_FIX_SEA.WIDTH, s_FIX_SEA.HEIGHT);
-		InfoWndSprite initInfo = new IWChartSpr(this.ID_SPR_CENTER, @param.SEAMAP_ID, @param.IDENTIFY, (int)vector.x, (int)vector.y, (int)vector2.x, (int)vector2.y, this);
-		WndBase wndBase = MgrWnd.CreateSpr(initInfo);
-		InfoWnd initInfo2 = new InfoWnd(this.ID_SPR_CENTER_COVER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, (int)vector2.x, (int)vector2.y, wndBase, null, null);
-		MgrWnd.CreateWindow<WndBase>(initInfo2);
+		Rect rcAround = new Rect((float)(s_FIX_SEA.X - 1), (float)(s_FIX_SEA.Y - 1), (float)(s_FIX_SEA.WIDTH + 2), (float)(s_FIX_SEA.HEIGHT + 2));
+		Vector2 vPos = this.Map2Coord(s_FIX_SEA.X, s_FIX_SEA.Y);
+		Vector2 vSize = this.Map2Size(s_FIX_SEA.WIDTH, s_FIX_SEA.HEIGHT);
+		InfoWndSprite initInfo = new IWChartSpr(this.ID_SPR_CENTER, @param.SEAMAP_ID, @param.IDENTIFY, (int)vPos.x, (int)vPos.y, (int)vSize.x, (int)vSize.y, this);
+		WndBase wndCenter = MgrWnd.CreateSpr(initInfo);
+		InfoWnd infoCover = new InfoWnd(this.ID_SPR_CENTER_COVER, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, (int)vSize.x, (int)vSize.y, wndCenter, null, null);
+		MgrWnd.CreateWindow<WndBase>(infoCover);
 		this.SetBorderParam(s_FIX_SEA);
 		S_INFO_TUTORIAL s_INFO_TUTORIAL = MgrGVPlayer.QUEST_LIST.FindTutorialInfo();
 		// Tutorial quest 23 on sea 25 shows a bobbing hint icon near the right edge. The fixed
 		// window ID 47 is destroyed first so rebuilds do not stack copies.
 		if (s_INFO_TUTORIAL != null && s_INFO_TUTORIAL.QUEST_ID == 23 && @param.SEAMAP_ID == 25)
 		{
-			int num = 71;
+			int nIconID = 71;
 			MgrWnd.FindDestroy(47);
-			int num2 = MgrGVAtlas.WidthIcon(num);
-			int num3 = -num2 * 3 / 4 + MgrGVAtlas.WidthChart(@param.SEAMAP_ID, 1) + 20;
-			int num4 = -num2 / 4;
-			IWIconSprC iWIconSprC = new IWIconSprC(47, num, num3, 0, wndBase);
+			int nIconW = MgrGVAtlas.WidthIcon(nIconID);
+			int nHintX = -nIconW * 3 / 4 + MgrGVAtlas.WidthChart(@param.SEAMAP_ID, 1) + 20;
+			int nBobX = -nIconW / 4;
+			IWIconSprC iWIconSprC = new IWIconSprC(47, nIconID, nHintX, 0, wndCenter);
 			iWIconSprC.LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER;
 			iWIconSprC.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
 			iWIconSprC.Z = 0;
-			WndBase wndBase2 = MgrWnd.CreateSpr(iWIconSprC);
-			wndBase2.SetScale(0.75f);
-			wndBase2.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2((float)num4, 0f), 0.75f, null, 0f);
+			WndBase wndHint = MgrWnd.CreateSpr(iWIconSprC);
+			wndHint.SetScale(0.75f);
+			wndHint.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(nBobX, 0f), 0.75f, null, 0f);
 		}
 		if (@param.MODE != GVCPChart.E_MODE.TREASURE_MAP)
 		{
 			// Seas east of x 90 use AdjustX to shift far-side seas across the wrap so they appear
 			// next to this one.
 			bool isLeft = s_FIX_SEA.X < 90;
-			foreach (S_FIX_SEA current3 in MgrGVFix.GetArraySea())
+			foreach (S_FIX_SEA rFixOther in MgrGVFix.GetArraySea())
 			{
-				if (current3.ID != @param.SEAMAP_ID)
+				if (rFixOther.ID != @param.SEAMAP_ID)
 				{
-					int num5 = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(current3.ID)];
-					if (num5 != 0)
+					int nIdentify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(rFixOther.ID)];
+					if (nIdentify != 0)
 					{
-						Vector2 vector3 = new Vector2((float)current3.AdjustX(isLeft), (float)current3.Y);
-						Vector2 vector4 = new Vector2((float)(current3.AdjustX(isLeft) + current3.WIDTH), (float)current3.Y);
-						Vector2 vector5 = new Vector2((float)current3.AdjustX(isLeft), (float)(current3.Y + current3.HEIGHT));
-						Vector2 vector6 = new Vector2((float)(current3.AdjustX(isLeft) + current3.WIDTH), (float)(current3.Y + current3.HEIGHT));
-						Rect other2 = new Rect(vector3.x, vector3.y, (float)current3.WIDTH, (float)current3.HEIGHT);
+						Vector2 vTopLeft = new Vector2((float)rFixOther.AdjustX(isLeft), (float)rFixOther.Y);
+						Vector2 vTopRight = new Vector2((float)(rFixOther.AdjustX(isLeft) + rFixOther.WIDTH), (float)rFixOther.Y);
+						Vector2 vBottomLeft = new Vector2((float)rFixOther.AdjustX(isLeft), (float)(rFixOther.Y + rFixOther.HEIGHT));
+						Vector2 vBottomRight = new Vector2((float)(rFixOther.AdjustX(isLeft) + rFixOther.WIDTH), (float)(rFixOther.Y + rFixOther.HEIGHT));
+						Rect rcOther = new Rect(vTopLeft.x, vTopLeft.y, (float)rFixOther.WIDTH, (float)rFixOther.HEIGHT);
 						// Two rectangles are treated as overlapping when a corner of either lies
 						// inside the other.
-						if (other.Contains(vector3) || other.Contains(vector4) || other.Contains(vector5) || other.Contains(vector6) || other2.Contains(new Vector2(other.x, other.y)) || other2.Contains(new Vector2(other.x + other.width, other.y)) || other2.Contains(new Vector2(other.x + other.width, other.y + other.height)) || other2.Contains(new Vector2(other.x, other.y + other.height)))
+						if (rcAround.Contains(vTopLeft) || rcAround.Contains(vTopRight) || rcAround.Contains(vBottomLeft) || rcAround.Contains(vBottomRight) || rcOther.Contains(new Vector2(rcAround.x, rcAround.y)) || rcOther.Contains(new Vector2(rcAround.x + rcAround.width, rcAround.y)) || rcOther.Contains(new Vector2(rcAround.x + rcAround.width, rcAround.y + rcAround.height)) || rcOther.Contains(new Vector2(rcAround.x, rcAround.y + rcAround.height)))
 						{
-							Vector2 vector7 = this.Map2Coord(current3.AdjustX(isLeft), current3.Y);
-							Vector2 vector8 = this.Map2Size(current3.WIDTH, current3.HEIGHT);
-							int newWindowID = MgrWnd.GetNewWindowID();
-							this.ID_SPR_OUTSIDE_LIST.Add(newWindowID);
-							InfoWndSprite initInfo3 = new IWChartSpr(newWindowID, current3.ID, num5, (int)vector7.x, (int)vector7.y, (int)vector8.x, (int)vector8.y, this);
-							WndBase wndBase3 = MgrWnd.CreateSpr(initInfo3);
-							wndBase3.SetParam(current3.ID);
-							int newWindowID2 = MgrWnd.GetNewWindowID();
-							this.ID_SPR_OUTSIDE_LIST.Add(newWindowID2);
-							InfoWnd initInfo4 = new InfoWnd(newWindowID2, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, (int)vector8.x, (int)vector8.y, wndBase3, null, null);
-							MgrWnd.CreateWindow<WndBase>(initInfo4);
-							wndBase3.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.7f, 2f, null, 0f);
-							this.SetBorderParam(current3);
+							Vector2 vSeaPos = this.Map2Coord(rFixOther.AdjustX(isLeft), rFixOther.Y);
+							Vector2 vSeaSize = this.Map2Size(rFixOther.WIDTH, rFixOther.HEIGHT);
+							int nSeaSprID = MgrWnd.GetNewWindowID();
+							this.ID_SPR_OUTSIDE_LIST.Add(nSeaSprID);
+							InfoWndSprite infoSea = new IWChartSpr(nSeaSprID, rFixOther.ID, nIdentify, (int)vSeaPos.x, (int)vSeaPos.y, (int)vSeaSize.x, (int)vSeaSize.y, this);
+							WndBase wndSea = MgrWnd.CreateSpr(infoSea);
+							wndSea.SetParam(rFixOther.ID);
+							int nFrameID = MgrWnd.GetNewWindowID();
+							this.ID_SPR_OUTSIDE_LIST.Add(nFrameID);
+							InfoWnd infoFrame = new InfoWnd(nFrameID, MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 0, 0, (int)vSeaSize.x, (int)vSeaSize.y, wndSea, null, null);
+							MgrWnd.CreateWindow<WndBase>(infoFrame);
+							wndSea.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.7f, 2f, null, 0f);
+							this.SetBorderParam(rFixOther);
 						}
 					}
 				}
@@ -1159,26 +1159,26 @@ public class GVChildChart : ChildBase
 		{
 			for (int j = 0; j < this.m_arBorderLeftY.Count; j++)
 			{
-				int num6 = Mathf.Max(this.m_arBorderRightY[i], this.m_arBorderLeftY[j]);
-				int num7 = Mathf.Min(this.m_arBorderRightYMax[i], this.m_arBorderLeftYMax[j]);
-				if (num7 > num6)
+				int nBandY = Mathf.Max(this.m_arBorderRightY[i], this.m_arBorderLeftY[j]);
+				int nBandYMax = Mathf.Min(this.m_arBorderRightYMax[i], this.m_arBorderLeftYMax[j]);
+				if (nBandYMax > nBandY)
 				{
-					this.m_arBorderY.Add(num6);
-					this.m_arBorderYMax.Add(num7);
+					this.m_arBorderY.Add(nBandY);
+					this.m_arBorderYMax.Add(nBandYMax);
 				}
 			}
 		}
 		for (int k = 0; k < this.m_arBorderY.Count; k++)
 		{
-			int num8 = 40;
+			int nBandW = 40;
 			// The band is drawn at world x 0 or 180, whichever edge this sea is near, and is 40 px
 			// wide centred on that line.
 			int nX = (s_FIX_SEA.X != 0) ? 180 : 0;
-			Vector2 vector9 = this.Map2Coord(nX, this.m_arBorderY[k]);
-			Vector2 vector10 = this.Map2Size(num8, this.m_arBorderYMax[k] - this.m_arBorderY[k]);
-			int newWindowID3 = MgrWnd.GetNewWindowID();
-			this.ID_SPR_BORDER.Add(newWindowID3);
-			MgrWnd.CreateSpr(new InfoWnd(newWindowID3, MgrWnd.Inst.ATLAS, "FLOWCHART_VERTICALLY", (int)(vector9.x - (float)(num8 / 2)), (int)vector9.y, num8, (int)vector10.y, this, null, null)
+			Vector2 vBandPos = this.Map2Coord(nX, this.m_arBorderY[k]);
+			Vector2 vBandSize = this.Map2Size(nBandW, this.m_arBorderYMax[k] - this.m_arBorderY[k]);
+			int nBandID = MgrWnd.GetNewWindowID();
+			this.ID_SPR_BORDER.Add(nBandID);
+			MgrWnd.CreateSpr(new InfoWnd(nBandID, MgrWnd.Inst.ATLAS, "FLOWCHART_VERTICALLY", (int)(vBandPos.x - (float)(nBandW / 2)), (int)vBandPos.y, nBandW, (int)vBandSize.y, this, null, null)
 			{
 				CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 			});
@@ -1200,47 +1200,47 @@ public class GVChildChart : ChildBase
 	}
 
 	/// <summary>
-	/// Recreates the point buttons and labels for the shown sea. num counts battle buttons created
-	/// so far and is passed as nBtlIdx.
+	/// Recreates the point buttons and labels for the shown sea. nBtlIdx counts battle buttons created
+	/// so far and is passed to GetIconID.
 	/// </summary>
 	protected void MakePoint()
 	{
 		GVCPChart @param = base.GetParam<GVCPChart>();
-		foreach (int current in this.ID_BTN_POINT_LIST)
+		foreach (int nWndID in this.ID_BTN_POINT_LIST)
 		{
-			this.ReleaseCommand(current);
-			MgrWnd.FindDestroy(current);
+			this.ReleaseCommand(nWndID);
+			MgrWnd.FindDestroy(nWndID);
 		}
 		this.ID_BTN_POINT_LIST.Clear();
-		foreach (int current2 in this.ID_LBL_POINT_LIST)
+		foreach (int nWndID in this.ID_LBL_POINT_LIST)
 		{
-			this.ReleaseCommand(current2);
-			MgrWnd.FindDestroy(current2);
+			this.ReleaseCommand(nWndID);
+			MgrWnd.FindDestroy(nWndID);
 		}
 		this.ID_LBL_POINT_LIST.Clear();
-		WndBase wndBase = MgrWnd.Find(this.ID_BTN_LAYER);
-		if (wndBase == null)
+		WndBase wndLayer = MgrWnd.Find(this.ID_BTN_LAYER);
+		if (wndLayer == null)
 		{
 			return;
 		}
-		int num = 0;
-		List<S_FIX_POINT> list = new List<S_FIX_POINT>();
-		MgrGVFix.GetArrayPoint().GetArrayBySeaMapID(ref list, @param.SEAMAP_ID);
-		foreach (S_FIX_POINT current3 in list)
+		int nBtlIdx = 0;
+		List<S_FIX_POINT> arPoint = new List<S_FIX_POINT>();
+		MgrGVFix.GetArrayPoint().GetArrayBySeaMapID(ref arPoint, @param.SEAMAP_ID);
+		foreach (S_FIX_POINT rFixPoint in arPoint)
 		{
-			if (this.IsNeedDraw(current3))
+			if (this.IsNeedDraw(rFixPoint))
 			{
 				bool bTreasureAndPirates = false;
-				bool flag = false;
-				int iconID = this.GetIconID(current3, num, ref bTreasureAndPirates);
-				Vector2 vector = this.Local2Coord(current3.X, current3.Y);
-				int num2 = MgrGVAtlas.WidthBtn(iconID);
-				int num3 = MgrGVAtlas.HeightBtn(iconID);
-				int num4 = (int)vector.x - num2 / 2 + this.BAND_WIDTH;
-				int num5 = (int)vector.y - num3 / 2 + this.BAND_HEIGHT;
-				int newWindowID = MgrWnd.GetNewWindowID();
-				this.ID_BTN_POINT_LIST.Add(newWindowID);
-				WndBase wndBase2 = null;
+				bool bEnemyButton = false;
+				int iconID = this.GetIconID(rFixPoint, nBtlIdx, ref bTreasureAndPirates);
+				Vector2 vCoord = this.Local2Coord(rFixPoint.X, rFixPoint.Y);
+				int nBtnW = MgrGVAtlas.WidthBtn(iconID);
+				int nBtnH = MgrGVAtlas.HeightBtn(iconID);
+				int nBtnX = (int)vCoord.x - nBtnW / 2 + this.BAND_WIDTH;
+				int nBtnY = (int)vCoord.y - nBtnH / 2 + this.BAND_HEIGHT;
+				int nBtnID = MgrWnd.GetNewWindowID();
+				this.ID_BTN_POINT_LIST.Add(nBtnID);
+				WndBase wndPoint = null;
 				if (iconID != 0)
 				{
 					// A treasure point that also has pirates gets a pulsing treasure icon under an
@@ -1248,37 +1248,37 @@ public class GVChildChart : ChildBase
 					// cleared on the next call.
 					if (bTreasureAndPirates)
 					{
-						int num6 = MgrGVAtlas.WidthIcon(352);
+						int nTreasureW = MgrGVAtlas.WidthIcon(352);
 						// WidthIcon is used for both sides, so these markers are centred as
 						// squares.
-						int num7 = MgrGVAtlas.WidthIcon(352);
-						int num8 = (int)vector.x - num6 / 2 + this.BAND_WIDTH;
-						int num9 = (int)vector.y - num7 / 2 + this.BAND_HEIGHT;
-						int newWindowID2 = MgrWnd.GetNewWindowID();
-						InfoWnd initInfo = new IWIconBtn(newWindowID2, 352, num8, num9, wndBase);
-						WndBase wndBase3 = MgrWnd.CreateBtn(initInfo);
-						wndBase3.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
-						IWBtnBtn initInfo2 = new IWBtnBtn(newWindowID, iconID, num4, num5, wndBase);
-						initInfo2.ATTR |= 256;
-						wndBase2 = MgrWnd.CreateBtn(initInfo2);
-						flag = true;
+						int nTreasureH = MgrGVAtlas.WidthIcon(352);
+						int nTreasureX = (int)vCoord.x - nTreasureW / 2 + this.BAND_WIDTH;
+						int nTreasureY = (int)vCoord.y - nTreasureH / 2 + this.BAND_HEIGHT;
+						int nTreasureID = MgrWnd.GetNewWindowID();
+						InfoWnd infoTreasure = new IWIconBtn(nTreasureID, 352, nTreasureX, nTreasureY, wndLayer);
+						WndBase wndTreasure = MgrWnd.CreateBtn(infoTreasure);
+						wndTreasure.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
+						IWBtnBtn infoEnemyBtn = new IWBtnBtn(nBtnID, iconID, nBtnX, nBtnY, wndLayer);
+						infoEnemyBtn.ATTR |= 256;
+						wndPoint = MgrWnd.CreateBtn(infoEnemyBtn);
+						bEnemyButton = true;
 					}
 					else if (iconID == 352)
 					{
-						int num10 = MgrGVAtlas.WidthIcon(352);
-						int num11 = MgrGVAtlas.WidthIcon(352);
-						int num12 = (int)vector.x - num10 / 2 + this.BAND_WIDTH;
-						int num13 = (int)vector.y - num11 / 2 + this.BAND_HEIGHT;
-						InfoWnd initInfo3 = new IWIconBtn(newWindowID, 352, num12, num13, wndBase);
-						wndBase2 = MgrWnd.CreateBtn(initInfo3);
-						wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
+						int nTreasureW = MgrGVAtlas.WidthIcon(352);
+						int nTreasureH = MgrGVAtlas.WidthIcon(352);
+						int nTreasureX = (int)vCoord.x - nTreasureW / 2 + this.BAND_WIDTH;
+						int nTreasureY = (int)vCoord.y - nTreasureH / 2 + this.BAND_HEIGHT;
+						InfoWnd infoTreasureBtn = new IWIconBtn(nBtnID, 352, nTreasureX, nTreasureY, wndLayer);
+						wndPoint = MgrWnd.CreateBtn(infoTreasureBtn);
+						wndPoint.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
 					}
 					else
 					{
-						IWBtnBtn initInfo4 = new IWBtnBtn(newWindowID, iconID, num4, num5, wndBase);
-						initInfo4.ATTR |= 256;
-						wndBase2 = MgrWnd.CreateBtn(initInfo4);
-						flag = true;
+						IWBtnBtn infoBtn = new IWBtnBtn(nBtnID, iconID, nBtnX, nBtnY, wndLayer);
+						infoBtn.ATTR |= 256;
+						wndPoint = MgrWnd.CreateBtn(infoBtn);
+						bEnemyButton = true;
 					}
 				}
 				else
@@ -1286,39 +1286,39 @@ public class GVChildChart : ChildBase
 					// Undiscovered points are shown as a pulsing icon only below level 20 or above
 					// VIP level 2. Otherwise no button is made, but the ID is still reserved and a
 					// command is still registered.
-					bool flag2 = MgrGVPlayer.STATUS.LEVEL < 20;
+					bool bShowUnknown = MgrGVPlayer.STATUS.LEVEL < 20;
 					if (MgrGVPlayer.STATUS.VIP_LEVEL > 2)
 					{
-						flag2 = true;
+						bShowUnknown = true;
 					}
-					if (flag2)
+					if (bShowUnknown)
 					{
-						int num14 = MgrGVAtlas.WidthIcon(6);
-						int num15 = MgrGVAtlas.WidthIcon(6);
-						int num16 = (int)vector.x - num14 / 2 + this.BAND_WIDTH;
-						int num17 = (int)vector.y - num15 / 2 + this.BAND_HEIGHT;
-						InfoWnd initInfo5 = new IWIconBtn(newWindowID, 6, num16, num17, wndBase);
-						wndBase2 = MgrWnd.CreateBtn(initInfo5);
-						wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
+						int nUnknownW = MgrGVAtlas.WidthIcon(6);
+						int nUnknownH = MgrGVAtlas.WidthIcon(6);
+						int nUnknownX = (int)vCoord.x - nUnknownW / 2 + this.BAND_WIDTH;
+						int nUnknownY = (int)vCoord.y - nUnknownH / 2 + this.BAND_HEIGHT;
+						InfoWnd infoUnknownBtn = new IWIconBtn(nBtnID, 6, nUnknownX, nUnknownY, wndLayer);
+						wndPoint = MgrWnd.CreateBtn(infoUnknownBtn);
+						wndPoint.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0f, 2f, null, 0f);
 					}
 				}
-				if (wndBase2 != null)
+				if (wndPoint != null)
 				{
-					if (!this.IsEnableCommand(current3, flag))
+					if (!this.IsEnableCommand(rFixPoint, bEnemyButton))
 					{
-						wndBase2.SetColTransparent(false);
+						wndPoint.SetColTransparent(false);
 					}
-					int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(current3.POINT_BASE_ID);
+					int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
 					// Only kind 5 points with no quest target and at least one unused battle entry
 					// carry battle data. When several entries match the point, the last match
 					// wins.
-					if (current3.KIND == 5 && deptTargetID == 0 && @param.BATTLE_POINT_ID.Length > num && iconID != 352)
+					if (rFixPoint.KIND == 5 && nQuestID == 0 && @param.BATTLE_POINT_ID.Length > nBtlIdx && iconID != 352)
 					{
 						int battlePointID = 0;
 						int battleDeckID = 0;
 						for (int i = 0; i < @param.BATTLE_POINT_ID.Length; i++)
 						{
-							if (current3.ID == @param.BATTLE_POINT_ID[i])
+							if (rFixPoint.ID == @param.BATTLE_POINT_ID[i])
 							{
 								battlePointID = @param.BATTLE_POINT_ID[i];
 								battleDeckID = @param.BATTLE_DECK_ID[i];
@@ -1327,54 +1327,54 @@ public class GVChildChart : ChildBase
 						S_INFO_POS s_INFO_POS;
 						if (MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 						{
-							s_INFO_POS = new S_INFO_POS(current3, this, battlePointID, battleDeckID);
+							s_INFO_POS = new S_INFO_POS(rFixPoint, this, battlePointID, battleDeckID);
 						}
 						else
 						{
-							s_INFO_POS = new S_INFO_POS(current3, this, battlePointID, battleDeckID);
+							s_INFO_POS = new S_INFO_POS(rFixPoint, this, battlePointID, battleDeckID);
 						}
-						wndBase2.SetParam(s_INFO_POS);
-						num++;
+						wndPoint.SetParam(s_INFO_POS);
+						nBtlIdx++;
 					}
 					else
 					{
-						S_INFO_POS rPosParam = new S_INFO_POS(current3, this, 0, 0);
-						wndBase2.SetParam(rPosParam);
+						S_INFO_POS rPosParam = new S_INFO_POS(rFixPoint, this, 0, 0);
+						wndPoint.SetParam(rPosParam);
 					}
 				}
-				if (@param.MODE == GVCPChart.E_MODE.DEPT && this.IsNeedName(current3))
+				if (@param.MODE == GVCPChart.E_MODE.DEPT && this.IsNeedName(rFixPoint))
 				{
-					int newWindowID3 = MgrWnd.GetNewWindowID();
-					this.ID_LBL_POINT_LIST.Add(newWindowID3);
-					byte label_POS = current3.LABEL_POS;
+					int nLblID = MgrWnd.GetNewWindowID();
+					this.ID_LBL_POINT_LIST.Add(nLblID);
+					byte nLabelPos = rFixPoint.LABEL_POS;
 					// The label sits below the icon, or 10 px above its top when LABEL_POS is 1.
-					int num18 = num5 + num3;
-					if (label_POS == 1)
+					int nLblY = nBtnY + nBtnH;
+					if (nLabelPos == 1)
 					{
-						num18 = num5 - 10;
+						nLblY = nBtnY - 10;
 					}
-					Color destStringColor = this.GetDestStringColor(current3.ID, DefsCol.SYS, true);
-					int num19 = MgrSystem.FS_W12;
-					string text = current3.GetBaseName();
-					int x = (int)MgrWnd.CalcTextSize(text, num19).x;
-					int num20 = 0;
+					Color destStringColor = this.GetDestStringColor(rFixPoint.ID, DefsCol.SYS, true);
+					int nFontSize = MgrSystem.FS_W12;
+					string strName = rFixPoint.GetBaseName();
+					int nTextW = (int)MgrWnd.CalcTextSize(strName, nFontSize).x;
+					int nLblShift = 0;
 					// Shifts the centred label so it stays within the window width, bands
 					// included. Example: window 480, label centre 470, width 60 → shift -20.
-					if (num4 + num2 / 2 + x / 2 > this.m_nChartWidth + this.BAND_WIDTH * 2)
+					if (nBtnX + nBtnW / 2 + nTextW / 2 > this.m_nChartWidth + this.BAND_WIDTH * 2)
 					{
-						num20 = this.m_nChartWidth + this.BAND_WIDTH * 2 - (num4 + num2 / 2 + x / 2);
+						nLblShift = this.m_nChartWidth + this.BAND_WIDTH * 2 - (nBtnX + nBtnW / 2 + nTextW / 2);
 					}
-					else if (num4 + num2 / 2 - x / 2 < 0)
+					else if (nBtnX + nBtnW / 2 - nTextW / 2 < 0)
 					{
-						num20 = -(num4 + num2 / 2 - x / 2);
+						nLblShift = -(nBtnX + nBtnW / 2 - nTextW / 2);
 					}
-					InfoWndLbl initInfo6 = new InfoWndLbl(newWindowID3, text, destStringColor, num4 + num2 / 2 + num20, num18, num19, wndBase, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL)
+					InfoWndLbl infoLbl = new InfoWndLbl(nLblID, strName, destStringColor, nBtnX + nBtnW / 2 + nLblShift, nLblY, nFontSize, wndLayer, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL)
 					{
 						PARAM = new GVWPDecoLbl(destStringColor, DefsCol.UI)
 					};
-					GVWndDecoLbl.CreateFunc(initInfo6);
+					GVWndDecoLbl.CreateFunc(infoLbl);
 				}
-				this.RegCommand(newWindowID, new WndBase.CmdTable(this.FUNC_BTN_POINT));
+				this.RegCommand(nBtnID, new WndBase.CmdTable(this.FUNC_BTN_POINT));
 			}
 		}
 	}
@@ -1382,15 +1382,15 @@ public class GVChildChart : ChildBase
 	protected void MakeTreasurePoint()
 	{
 		GVCPChart @param = base.GetParam<GVCPChart>();
-		WndBase wndBase = MgrWnd.Find(this.ID_BTN_LAYER);
-		if (wndBase == null)
+		WndBase wndLayer = MgrWnd.Find(this.ID_BTN_LAYER);
+		if (wndLayer == null)
 		{
 			return;
 		}
 		int grade = @param.TREASURE_MAP_DETAIL.GRADE;
 		int treasurePointID = @param.TREASURE_MAP_DETAIL.TREASURE_POINT_ID;
 		int status = @param.TREASURE_MAP_DETAIL.STATUS;
-		bool flag = false;
+		bool bShow = false;
 		// Status INVALID shows the marker only for grade 2 or lower. Investigating and salvaging
 		// always show it.
 		switch ((E_SEA_SEARCH_TREASURE_MAP_STATUS)status)
@@ -1398,15 +1398,15 @@ public class GVChildChart : ChildBase
 		case E_SEA_SEARCH_TREASURE_MAP_STATUS.INVALID:
 			if (grade <= 2)
 			{
-				flag = true;
+				bShow = true;
 			}
 			break;
 		case E_SEA_SEARCH_TREASURE_MAP_STATUS.INVESTIGATING:
 		case E_SEA_SEARCH_TREASURE_MAP_STATUS.SALVAGING:
-			flag = true;
+			bShow = true;
 			break;
 		}
-		if (flag)
+		if (bShow)
 		{
 			UnityEngine.Debug.Log("nPointID:" + treasurePointID);
 			S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(treasurePointID);
@@ -1414,20 +1414,20 @@ public class GVChildChart : ChildBase
 			{
 				return;
 			}
-			Vector2 vector = this.Local2Coord(s_FIX_POINT.X, s_FIX_POINT.Y);
-			int newWindowID = MgrWnd.GetNewWindowID();
-			int num = MgrGVAtlas.WidthIcon(352);
-			int num2 = MgrGVAtlas.WidthIcon(352);
-			int num3 = (int)vector.x - num / 2 + this.BAND_WIDTH;
-			int num4 = (int)vector.y - num2 / 2 + this.BAND_HEIGHT;
-			InfoWnd initInfo = new IWIconBtn(newWindowID, 352, num3, num4, wndBase);
-			WndBase wndBase2 = null;
-			wndBase2 = MgrWnd.CreateBtn(initInfo);
-			if (wndBase2 != null)
+			Vector2 vCoord = this.Local2Coord(s_FIX_POINT.X, s_FIX_POINT.Y);
+			int nBtnID = MgrWnd.GetNewWindowID();
+			int nIconW = MgrGVAtlas.WidthIcon(352);
+			int nIconH = MgrGVAtlas.WidthIcon(352);
+			int nIconX = (int)vCoord.x - nIconW / 2 + this.BAND_WIDTH;
+			int nIconY = (int)vCoord.y - nIconH / 2 + this.BAND_HEIGHT;
+			InfoWnd initInfo = new IWIconBtn(nBtnID, 352, nIconX, nIconY, wndLayer);
+			WndBase wndBtn = null;
+			wndBtn = MgrWnd.CreateBtn(initInfo);
+			if (wndBtn != null)
 			{
-				wndBase2.SetColTransparent(false);
+				wndBtn.SetColTransparent(false);
 				S_INFO_POS rPosParam = new S_INFO_POS(s_FIX_POINT, this, 0, 0);
-				wndBase2.SetParam(rPosParam);
+				wndBtn.SetParam(rPosParam);
 			}
 		}
 	}
@@ -1445,15 +1445,15 @@ public class GVChildChart : ChildBase
 			return;
 		}
 		MgrWnd.FindDestroy(this.ID_SPR_SHIP);
-		WndBase wndBase = MgrWnd.Find(this.ID_SPR_CENTER);
-		if (wndBase == null || this.m_rDefault == null)
+		WndBase wndCenter = MgrWnd.Find(this.ID_SPR_CENTER);
+		if (wndCenter == null || this.m_rDefault == null)
 		{
 			return;
 		}
-		Vector2 vector = Vector2.zero;
+		Vector2 vShipPos = Vector2.zero;
 		if (this.m_arMove.Count == 1)
 		{
-			vector = this.Local2Coord(this.m_rDefault.X, this.m_rDefault.Y);
+			vShipPos = this.Local2Coord(this.m_rDefault.X, this.m_rDefault.Y);
 		}
 		else
 		{
@@ -1468,12 +1468,12 @@ public class GVChildChart : ChildBase
 					break;
 				}
 			}
-			vector = new Vector2(s_INFO_POS.COORD.x, s_INFO_POS.COORD.y);
+			vShipPos = new Vector2(s_INFO_POS.COORD.x, s_INFO_POS.COORD.y);
 		}
-		int num = (int)MgrGVPlayer.SEA_SEARCH.GetMyIcon();
-		int num2 = MgrGVAtlas.WidthIcon(num);
-		int num3 = MgrGVAtlas.HeightIcon(num);
-		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, num, (int)vector.x - num2 / 2, (int)vector.y - num3 / 2, wndBase);
+		int nIconID = (int)MgrGVPlayer.SEA_SEARCH.GetMyIcon();
+		int nIconW = MgrGVAtlas.WidthIcon(nIconID);
+		int nIconH = MgrGVAtlas.HeightIcon(nIconID);
+		InfoWndSprite initInfo = new IWIconSpr(this.ID_SPR_SHIP, nIconID, (int)vShipPos.x - nIconW / 2, (int)vShipPos.y - nIconH / 2, wndCenter);
 		MgrWnd.CreateSpr(initInfo);
 	}
 
@@ -1486,35 +1486,35 @@ public class GVChildChart : ChildBase
 	{
 		if (bRebuild)
 		{
-			foreach (int current in this.ID_LINE_LIST)
+			foreach (int nWndID in this.ID_LINE_LIST)
 			{
-				MgrWnd.FindDestroy(current);
+				MgrWnd.FindDestroy(nWndID);
 			}
 			this.ID_LINE_LIST.Clear();
-			foreach (S_INFO_POS current2 in this.m_arMove)
+			foreach (S_INFO_POS rPos in this.m_arMove)
 			{
-				current2.DRAW = false;
+				rPos.DRAW = false;
 			}
 			GVCPChart @param = base.GetParam<GVCPChart>();
-			WndBase wndBase = MgrWnd.Find(this.ID_SPR_CENTER);
-			if (wndBase == null || this.m_rDefault == null)
+			WndBase wndCenter = MgrWnd.Find(this.ID_SPR_CENTER);
+			if (wndCenter == null || this.m_rDefault == null)
 			{
 				return;
 			}
 			for (int i = 0; i < this.m_arMove.Count - 1; i++)
 			{
-				S_INFO_POS s_INFO_POS = this.m_arMove[i];
-				S_INFO_POS s_INFO_POS2 = this.m_arMove[i + 1];
-				if (!s_INFO_POS.DRAW)
+				S_INFO_POS rFrom = this.m_arMove[i];
+				S_INFO_POS rTo = this.m_arMove[i + 1];
+				if (!rFrom.DRAW)
 				{
-					if (@param.SEAMAP_ID == s_INFO_POS.SEAMAP_ID && @param.SEAMAP_ID == s_INFO_POS2.SEAMAP_ID)
+					if (@param.SEAMAP_ID == rFrom.SEAMAP_ID && @param.SEAMAP_ID == rTo.SEAMAP_ID)
 					{
-						if (s_INFO_POS.SEAMAP_ID == s_INFO_POS2.SEAMAP_ID)
+						if (rFrom.SEAMAP_ID == rTo.SEAMAP_ID)
 						{
-							int newWindowID = MgrWnd.GetNewWindowID();
-							WndLine.CreateLine(newWindowID, s_INFO_POS.COORD, s_INFO_POS2.COORD, Color.white, 24, wndBase);
-							this.ID_LINE_LIST.Add(newWindowID);
-							s_INFO_POS.DRAW = true;
+							int nLineID = MgrWnd.GetNewWindowID();
+							WndLine.CreateLine(nLineID, rFrom.COORD, rTo.COORD, Color.white, 24, wndCenter);
+							this.ID_LINE_LIST.Add(nLineID);
+							rFrom.DRAW = true;
 						}
 					}
 				}
@@ -1530,10 +1530,10 @@ public class GVChildChart : ChildBase
 		{
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 		};
-		WndBase wndBase = MgrWnd.CreateBtn(initInfo);
+		WndBase wndLayer = MgrWnd.CreateBtn(initInfo);
 		if (!this.IsEnableCommand())
 		{
-			wndBase.SetColTransparent(false);
+			wndLayer.SetColTransparent(false);
 		}
 		this.RegCommand(this.ID_BTN_LAYER, new WndBase.CmdTable(this.FUNC_BTN_LAYER));
 	}
@@ -1570,9 +1570,9 @@ public class GVChildChart : ChildBase
 	/// </summary>
 	protected void SetPointHighLight(int nPointID)
 	{
-		foreach (int current in this.ID_BTN_POINT_LIST)
+		foreach (int nWndID in this.ID_BTN_POINT_LIST)
 		{
-			WndBtn wndBtn = MgrWnd.Find(current) as WndBtn;
+			WndBtn wndBtn = MgrWnd.Find(nWndID) as WndBtn;
 			if (!(wndBtn == null))
 			{
 				S_INFO_POS s_INFO_POS = wndBtn.PARAM as S_INFO_POS;
@@ -1602,21 +1602,21 @@ public class GVChildChart : ChildBase
 	protected bool AddRoute(Vector2 vMap, Vector2 vWorld, bool bChangeMap, ref int nLastSeaMapID, int nTargetIdentify = 0)
 	{
 		GVCPChart @param = base.GetParam<GVCPChart>();
-		S_FIX_SEA s_FIX_SEA = null;
+		S_FIX_SEA rFixHitSea = null;
 		if (MgrGVPlayer.EVENT_LIST.IsActive())
 		{
-			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
+			rFixHitSea = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
 		}
 		else
 		{
-			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
+			rFixHitSea = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
 		}
-		if (s_FIX_SEA == null)
+		if (rFixHitSea == null)
 		{
 			return false;
 		}
-		S_FIX_SEA s_FIX_SEA2 = MgrGVFix.FindDataSea(@param.SEAMAP_ID);
-		if (s_FIX_SEA2 == null)
+		S_FIX_SEA rFixCurSea = MgrGVFix.FindDataSea(@param.SEAMAP_ID);
+		if (rFixCurSea == null)
 		{
 			return false;
 		}
@@ -1624,7 +1624,7 @@ public class GVChildChart : ChildBase
 		{
 			return false;
 		}
-		if (this.IsGround(vMap, vWorld, s_FIX_SEA, nTargetIdentify, true))
+		if (this.IsGround(vMap, vWorld, rFixHitSea, nTargetIdentify, true))
 		{
 			return false;
 		}
@@ -1632,107 +1632,107 @@ public class GVChildChart : ChildBase
 		{
 			this.m_arMove.Add(this.m_rDefault);
 		}
-		S_INFO_POS from = this.m_arMove[this.m_arMove.Count - 1];
-		List<S_INFO_POS> list = new List<S_INFO_POS>();
-		// count is always 0 here, so a rejection below empties the whole candidate list.
-		int count = list.Count;
-		if (!this.CalcRoute(ref list, from, vMap, bChangeMap, true) || list.Count == 0)
+		S_INFO_POS rFrom = this.m_arMove[this.m_arMove.Count - 1];
+		List<S_INFO_POS> arRoute = new List<S_INFO_POS>();
+		// nCountBefore is always 0 here, so a rejection below empties the whole candidate list.
+		int nCountBefore = arRoute.Count;
+		if (!this.CalcRoute(ref arRoute, rFrom, vMap, bChangeMap, true) || arRoute.Count == 0)
 		{
 			UnityEngine.Debug.Log("no route available");
 			return false;
 		}
-		int count2 = list.Count;
+		int nCountAfter = arRoute.Count;
 		if (bChangeMap)
 		{
-			S_INFO_POS s_INFO_POS = list[list.Count - 1];
+			S_INFO_POS rPathEnd = arRoute[arRoute.Count - 1];
 			// Samples 0%, 25%, 50% and 75% of the way from the path end to the click. Any sample
 			// on land rejects the crossing, so the path cannot cut across a coast to reach the
 			// band.
 			for (int i = 0; i < 4; i++)
 			{
-				Vector2 v = Vector2.Lerp(s_INFO_POS.COORD, vMap, (float)i * 0.25f);
-				v.x = Mathf.Clamp(v.x, 2f, (float)(this.m_nChartWidth - 2));
-				v.y = Mathf.Clamp(v.y, 2f, (float)(this.m_nChartHeight - 2));
-				bool isLeft = v.x + (float)(s_FIX_SEA2.X * 10) < 900f;
-				Vector2 vector = new Vector2(v.x + (float)(s_FIX_SEA2.AdjustX(isLeft) * 10), v.y + (float)(s_FIX_SEA2.Y * 10));
-				if (this.IsGround(v, vector, s_FIX_SEA2, 0, false))
+				Vector2 vSample = Vector2.Lerp(rPathEnd.COORD, vMap, i * 0.25f);
+				vSample.x = Mathf.Clamp(vSample.x, 2f, (float)(this.m_nChartWidth - 2));
+				vSample.y = Mathf.Clamp(vSample.y, 2f, (float)(this.m_nChartHeight - 2));
+				bool isLeft = vSample.x + (float)(rFixCurSea.X * 10) < 900f;
+				Vector2 vSampleWorld = new Vector2(vSample.x + (float)(rFixCurSea.AdjustX(isLeft) * 10), vSample.y + (float)(rFixCurSea.Y * 10));
+				if (this.IsGround(vSample, vSampleWorld, rFixCurSea, 0, false))
 				{
-					int n = count2 - count;
-					list.RemoveRange(count, n);
+					int nRemoveCount = nCountAfter - nCountBefore;
+					arRoute.RemoveRange(nCountBefore, nRemoveCount);
 					return false;
 				}
 			}
 		}
 		if (bChangeMap)
 		{
-			S_INFO_POS s_INFO_POS2 = list[list.Count - 1];
+			S_INFO_POS rPathEnd = arRoute[arRoute.Count - 1];
 			Vector2 vLocal = this.Coord2Local(vMap);
-			bool flag = vLocal.x + (float)(s_FIX_SEA.X * 10) < 900f;
+			bool isLeft = vLocal.x + (float)(rFixHitSea.X * 10) < 900f;
 			// Wraps the clicked local x by half the world (+180 map units, mod 1800) to find the
 			// sea beyond the band, as in IsOnMouseGround.
-			float x = (vLocal.x + (float)((s_FIX_SEA.X + 180) * 10)) % 1800f;
-			Vector2 vWorld2 = new Vector2(x, vLocal.y + (float)(s_FIX_SEA.Y * 10));
-			S_FIX_SEA s_FIX_SEA3 = null;
+			float fWorldX = (vLocal.x + (float)((rFixHitSea.X + 180) * 10)) % 1800f;
+			Vector2 vWorld2 = new Vector2(fWorldX, vLocal.y + (float)(rFixHitSea.Y * 10));
+			S_FIX_SEA rFixNextSea = null;
 			if (MgrGVPlayer.EVENT_LIST.IsActive())
 			{
-				s_FIX_SEA3 = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld2);
+				rFixNextSea = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld2);
 			}
 			else
 			{
-				s_FIX_SEA3 = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld2);
+				rFixNextSea = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld2);
 			}
-			if (s_FIX_SEA3 == null)
+			if (rFixNextSea == null)
 			{
 				return false;
 			}
-			s_INFO_POS2.ChangeSeaMap(s_FIX_SEA2, s_FIX_SEA3, this);
-			int num = this.m_nChartWidth;
-			int num2 = this.m_nChartHeight;
-			float num3 = (float)(s_FIX_SEA2.X * 10);
-			float num4 = (float)(s_FIX_SEA2.Y * 10);
-			float num5 = (float)(s_FIX_SEA3.X * 10);
-			float num6 = (float)(s_FIX_SEA3.Y * 10);
-			num = GVChildChart.CalcWidth(s_FIX_SEA3.ID, @param.MAX_WIDTH, @param.MAX_HEIGHT);
-			num2 = GVChildChart.CalcHeight(s_FIX_SEA3.ID, @param.MAX_WIDTH, @param.MAX_HEIGHT);
-			num -= this.BAND_WIDTH * 2;
-			num2 -= this.BAND_HEIGHT * 2;
+			rPathEnd.ChangeSeaMap(rFixCurSea, rFixNextSea, this);
+			int nNextChartW = this.m_nChartWidth;
+			int nNextChartH = this.m_nChartHeight;
+			float fCurX = rFixCurSea.X * 10;
+			float fCurY = rFixCurSea.Y * 10;
+			float fNextX = rFixNextSea.X * 10;
+			float fNextY = rFixNextSea.Y * 10;
+			nNextChartW = GVChildChart.CalcWidth(rFixNextSea.ID, @param.MAX_WIDTH, @param.MAX_HEIGHT);
+			nNextChartH = GVChildChart.CalcHeight(rFixNextSea.ID, @param.MAX_WIDTH, @param.MAX_HEIGHT);
+			nNextChartW -= this.BAND_WIDTH * 2;
+			nNextChartH -= this.BAND_HEIGHT * 2;
 			// Rebases the click into the next sea's local frame along the shorter way across the
 			// wrap, then into that sea's chart pixels. The point is kept 2 px inside its edges.
 			// For example, a next sea 50 map units to the east moves local x by -500.
-			vLocal.x -= num5 - num3;
-			vLocal.y -= num6 - num4;
-			if (num5 - num3 > 900f)
+			vLocal.x -= fNextX - fCurX;
+			vLocal.y -= fNextY - fCurY;
+			if (fNextX - fCurX > 900f)
 			{
 				vLocal.x += 1800f;
 			}
-			else if (num5 - num3 < -900f)
+			else if (fNextX - fCurX < -900f)
 			{
 				vLocal.x -= 1800f;
 			}
-			float num7 = (float)num / (float)s_FIX_SEA3.WIDTH;
-			float num8 = (float)num2 / (float)s_FIX_SEA3.HEIGHT;
-			Vector2 vTarget = new Vector2(vLocal.x / 10f * num7, vLocal.y / 10f * num8);
-			vTarget.x = Mathf.Clamp(vTarget.x, 2f, (float)(num - 2));
-			vTarget.y = Mathf.Clamp(vTarget.y, 2f, (float)(num2 - 2));
-			int num9 = (int)(vTarget.x * 10f / num7);
-			int num10 = (int)(vTarget.y * 10f / num8);
-			S_INFO_POS s_INFO_POS3 = new S_INFO_POS(0, s_FIX_SEA3.ID, vTarget, num9, num10, this);
-			s_INFO_POS3.CHANGE_MAP = true;
-			list[list.Count - 1] = s_INFO_POS3;
+			float fNextXSpan = (float)nNextChartW / (float)rFixNextSea.WIDTH;
+			float fNextYSpan = (float)nNextChartH / (float)rFixNextSea.HEIGHT;
+			Vector2 vTarget = new Vector2(vLocal.x / 10f * fNextXSpan, vLocal.y / 10f * fNextYSpan);
+			vTarget.x = Mathf.Clamp(vTarget.x, 2f, (float)(nNextChartW - 2));
+			vTarget.y = Mathf.Clamp(vTarget.y, 2f, (float)(nNextChartH - 2));
+			int nLocalX = (int)(vTarget.x * 10f / fNextXSpan);
+			int nLocalY = (int)(vTarget.y * 10f / fNextYSpan);
+			S_INFO_POS rEntry = new S_INFO_POS(0, rFixNextSea.ID, vTarget, nLocalX, nLocalY, this);
+			rEntry.CHANGE_MAP = true;
+			arRoute[arRoute.Count - 1] = rEntry;
 		}
 		else
 		{
-			float num11 = this.m_fXSpan / 2f;
-			Vector2 coord = list[list.Count - 1].COORD;
+			float fHalfSpan = this.m_fXSpan / 2f;
+			Vector2 vLastCoord = arRoute[arRoute.Count - 1].COORD;
 			// The click becomes its own final node only if it lies more than a sixth of a map
 			// unit's width from the last path node. Example: span 6 → threshold 1 px.
-			if (Vector2.Distance(coord, vMap) > num11 / 3f)
+			if (Vector2.Distance(vLastCoord, vMap) > fHalfSpan / 3f)
 			{
-				S_INFO_POS item = new S_INFO_POS(0, @param.SEAMAP_ID, vMap, this);
-				list.Add(item);
+				S_INFO_POS rClickPos = new S_INFO_POS(0, @param.SEAMAP_ID, vMap, this);
+				arRoute.Add(rClickPos);
 			}
 		}
-		foreach (S_INFO_POS current in list)
+		foreach (S_INFO_POS rPos in arRoute)
 		{
 			// The route grows to at most MAX_LENGTH+1 nodes, start included, and never past 1001.
 			// Steps beyond that are dropped silently, yet the call still reports success.
@@ -1744,8 +1744,8 @@ public class GVChildChart : ChildBase
 			{
 				break;
 			}
-			this.m_arMove.Add(current);
-			nLastSeaMapID = current.SEAMAP_ID;
+			this.m_arMove.Add(rPos);
+			nLastSeaMapID = rPos.SEAMAP_ID;
 		}
 		return true;
 	}
@@ -1771,22 +1771,22 @@ public class GVChildChart : ChildBase
 		{
 			return false;
 		}
-		Vector2 coord = rPointPos.COORD;
-		S_INFO_POS from = this.m_arMove[this.m_arMove.Count - 1];
-		List<S_INFO_POS> list = new List<S_INFO_POS>();
-		if (!this.CalcRoute(ref list, from, coord, false, false))
+		Vector2 vPointCoord = rPointPos.COORD;
+		S_INFO_POS rFrom = this.m_arMove[this.m_arMove.Count - 1];
+		List<S_INFO_POS> arRoute = new List<S_INFO_POS>();
+		if (!this.CalcRoute(ref arRoute, rFrom, vPointCoord, false, false))
 		{
 			return false;
 		}
-		if (list.Count == 0)
+		if (arRoute.Count == 0)
 		{
-			list.Add(rPointPos);
+			arRoute.Add(rPointPos);
 		}
 		else
 		{
-			list[list.Count - 1] = rPointPos;
+			arRoute[arRoute.Count - 1] = rPointPos;
 		}
-		foreach (S_INFO_POS current in list)
+		foreach (S_INFO_POS rPos in arRoute)
 		{
 			if (this.m_arMove.Count > @param.MAX_LENGTH)
 			{
@@ -1796,10 +1796,10 @@ public class GVChildChart : ChildBase
 			{
 				break;
 			}
-			this.m_arMove.Add(current);
-			if (rPointPos == current)
+			this.m_arMove.Add(rPos);
+			if (rPointPos == rPos)
 			{
-				this.SetPointHighLight(current.POINT_ID);
+				this.SetPointHighLight(rPos.POINT_ID);
 			}
 		}
 		this.m_bFinished = true;
@@ -1813,12 +1813,12 @@ public class GVChildChart : ChildBase
 	/// </summary>
 	protected bool CalcRoute(ref List<S_INFO_POS> arRoute, S_INFO_POS rFrom, Vector2 vTarget, bool bChangeMap, bool bRequirePoint = true)
 	{
-		// Step stride in grid nodes: about num+1 nodes are consumed per route node. Example: span
+		// Step stride in grid nodes: about fStride+1 nodes are consumed per route node. Example: span
 		// 10 → 5*0.3 = 1.5 → 2 nodes per step. Span 4 → 0.6 → 1 node per step.
-		float num = this.m_fXSpan / 2f;
+		float fStride = this.m_fXSpan / 2f;
 		GVCPChart @param = base.GetParam<GVCPChart>();
 		int nSeaMapID = @param.SEAMAP_ID;
-		Vector2 v = rFrom.COORD;
+		Vector2 vFrom = rFrom.COORD;
 		int nIdentify = @param.IDENTIFY;
 		string key = nSeaMapID.ToString() + "_" + nIdentify.ToString();
 		if (!this.m_htPathFinding.ContainsKey(key))
@@ -1826,17 +1826,17 @@ public class GVChildChart : ChildBase
 			this.InitPathFindingMap(nSeaMapID);
 		}
 		ChartPathFinding<ChartNode> chartPathFinding = this.m_htPathFinding[key];
-		v *= 0.3f;
-		v.x = Mathf.Clamp(v.x, 0.6f, (float)this.m_nChartWidth * 0.3f - (float)Mathf.CeilToInt(0.6f));
-		v.y = Mathf.Clamp(v.y, 0.6f, (float)this.m_nChartHeight * 0.3f - (float)Mathf.CeilToInt(0.6f));
+		vFrom *= 0.3f;
+		vFrom.x = Mathf.Clamp(vFrom.x, 0.6f, (float)this.m_nChartWidth * 0.3f - (float)Mathf.CeilToInt(0.6f));
+		vFrom.y = Mathf.Clamp(vFrom.y, 0.6f, (float)this.m_nChartHeight * 0.3f - (float)Mathf.CeilToInt(0.6f));
 		vTarget *= 0.3f;
-		num *= 0.3f;
+		fStride *= 0.3f;
 		vTarget.x = Mathf.Clamp(vTarget.x, 0.6f, (float)this.m_nChartWidth * 0.3f - (float)Mathf.CeilToInt(0.6f));
 		vTarget.y = Mathf.Clamp(vTarget.y, 0.6f, (float)this.m_nChartHeight * 0.3f - (float)Mathf.CeilToInt(0.6f));
 		LinkedList<ChartNode> linkedList = null;
 		try
 		{
-			linkedList = chartPathFinding.Search(v, vTarget, false);
+			linkedList = chartPathFinding.Search(vFrom, vTarget, false);
 		}
 		catch (Exception ex)
 		{
@@ -1844,7 +1844,7 @@ public class GVChildChart : ChildBase
 		}
 		if (linkedList == null)
 		{
-			UnityEngine.Debug.Log(v.x + ":" + v.y);
+			UnityEngine.Debug.Log(vFrom.x + ":" + vFrom.y);
 			UnityEngine.Debug.Log(string.Concat(new object[]
 			{
 				"astar fail to find route for point: x->",
@@ -1856,13 +1856,13 @@ public class GVChildChart : ChildBase
 		}
 		// The first node is the start cell and is not added.
 		linkedList.RemoveFirst();
-		int num2 = 0;
+		int nStep = 0;
 		while (linkedList.Count > 0)
 		{
-			// v holds the previous step's position converted back to chart pixels while vTarget
+			// vFrom holds the previous step's position converted back to chart pixels while vTarget
 			// stays in grid units, so this comparison matches only by coincidence. The loop
 			// normally ends when the node list runs out.
-			if (!bChangeMap && v == vTarget)
+			if (!bChangeMap && vFrom == vTarget)
 			{
 				if (bRequirePoint && arRoute.Count > 0)
 				{
@@ -1873,29 +1873,29 @@ public class GVChildChart : ChildBase
 					break;
 				}
 			}
-			Vector2 vector = default(Vector2);
-			int num3 = 0;
-			while ((float)num3 <= num)
+			Vector2 vNode = default(Vector2);
+			int nSkip = 0;
+			while ((float)nSkip <= fStride)
 			{
-				ChartNode value = linkedList.First.Value;
-				vector = new Vector2((float)value.X, (float)value.Y);
-				num3++;
+				ChartNode rNode = linkedList.First.Value;
+				vNode = new Vector2((float)rNode.X, (float)rNode.Y);
+				nSkip++;
 				linkedList.RemoveFirst();
 				if (linkedList.Count == 0)
 				{
 					break;
 				}
 			}
-			v = vector;
-			v /= 0.3f;
-			S_INFO_POS item = new S_INFO_POS(0, @param.SEAMAP_ID, v, this);
+			vFrom = vNode;
+			vFrom /= 0.3f;
+			S_INFO_POS item = new S_INFO_POS(0, @param.SEAMAP_ID, vFrom, this);
 			arRoute.Add(item);
 			// Caps the route at about 1000 steps per search.
-			if (num2 > 1000)
+			if (nStep > 1000)
 			{
 				break;
 			}
-			num2++;
+			nStep++;
 		}
 		return true;
 	}
@@ -1915,8 +1915,8 @@ public class GVChildChart : ChildBase
 			{
 				return 101;
 			}
-			int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
-			if (deptTargetID != 0)
+			int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+			if (nQuestID != 0)
 			{
 				return this.GetPirateIcon(rFixPoint, nBtlIdx);
 			}
@@ -1932,8 +1932,8 @@ public class GVChildChart : ChildBase
 			{
 				return 97;
 			}
-			int deptTargetID2 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
-			if (deptTargetID2 != 0)
+			int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+			if (nQuestID != 0)
 			{
 				return this.GetPirateIcon(rFixPoint, nBtlIdx);
 			}
@@ -1949,8 +1949,8 @@ public class GVChildChart : ChildBase
 			{
 				return 101;
 			}
-			int deptTargetID3 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
-			if (deptTargetID3 != 0)
+			int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+			if (nQuestID != 0)
 			{
 				return this.GetPirateIcon(rFixPoint, nBtlIdx);
 			}
@@ -1967,20 +1967,20 @@ public class GVChildChart : ChildBase
 			{
 				return this.GetMatchEventIcon(rFixPoint, nBtlIdx);
 			}
-			bool flag = false;
-			bool flag2 = false;
-			int result = 0;
+			bool bTreasure = false;
+			bool bPirates = false;
+			int nTreasureIcon = 0;
 			bTreasureAndPirates = false;
-			foreach (S_INFO_TREASURE_MAP current in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
+			foreach (S_INFO_TREASURE_MAP rTreasureMap in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
 			{
-				if (current != null)
+				if (rTreasureMap != null)
 				{
-					if (current.TREASURE_MAP_POINT_ID == rFixPoint.ID)
+					if (rTreasureMap.TREASURE_MAP_POINT_ID == rFixPoint.ID)
 					{
-						if (current.TREASURE_MAP_STATUS == 1 || current.TREASURE_MAP_STATUS == 2)
+						if (rTreasureMap.TREASURE_MAP_STATUS == 1 || rTreasureMap.TREASURE_MAP_STATUS == 2)
 						{
-							flag = true;
-							result = 352;
+							bTreasure = true;
+							nTreasureIcon = 352;
 							break;
 						}
 					}
@@ -1989,18 +1989,18 @@ public class GVChildChart : ChildBase
 			int pirateIcon = this.GetPirateIcon(rFixPoint, nBtlIdx);
 			if (pirateIcon != 0)
 			{
-				flag2 = true;
+				bPirates = true;
 			}
-			if (flag && flag2)
+			if (bTreasure && bPirates)
 			{
 				bTreasureAndPirates = true;
 				return pirateIcon;
 			}
-			if (flag)
+			if (bTreasure)
 			{
-				return result;
+				return nTreasureIcon;
 			}
-			if (flag2)
+			if (bPirates)
 			{
 				return pirateIcon;
 			}
@@ -2021,13 +2021,13 @@ public class GVChildChart : ChildBase
 	{
 		int result = 0;
 		GVCPChart param = base.GetParam<GVCPChart>();
-		bool flag = false;
+		bool bQuest = false;
 		int nTargetDeck = 0;
-		int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
-		S_FIX_QUEST s_FIX_QUEST = MgrGVFix.FindDataQuest(deptTargetID);
+		int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+		S_FIX_QUEST s_FIX_QUEST = MgrGVFix.FindDataQuest(nQuestID);
 		if (s_FIX_QUEST != null)
 		{
-			flag = true;
+			bQuest = true;
 			nTargetDeck = s_FIX_QUEST.TARGET_B;
 			result = 103;
 		}
@@ -2050,7 +2050,7 @@ public class GVChildChart : ChildBase
 		if (s_FIX_NPC_DECK.TYPE == 2)
 		{
 			result = 95;
-			if (flag)
+			if (bQuest)
 			{
 				result = 105;
 			}
@@ -2066,9 +2066,9 @@ public class GVChildChart : ChildBase
 				result = 119;
 			}
 		}
-		int identify = MgrGVFix.GetArrayChart().FindChartIDByID(rFixPoint.SEAMAP_ID, rFixPoint.IDENTIFY);
-		S_FIX_CHART s_FIX_CHART = MgrGVFix.FindDataChart(identify);
-		S_CHARTDATA chartData = MgrGVPlayer.CHART.GetChartData(identify);
+		int nChartID = MgrGVFix.GetArrayChart().FindChartIDByID(rFixPoint.SEAMAP_ID, rFixPoint.IDENTIFY);
+		S_FIX_CHART s_FIX_CHART = MgrGVFix.FindDataChart(nChartID);
+		S_CHARTDATA chartData = MgrGVPlayer.CHART.GetChartData(nChartID);
 		if (s_FIX_CHART == null || chartData == null)
 		{
 			return result;
@@ -2082,16 +2082,16 @@ public class GVChildChart : ChildBase
 			int nDegree = chartData.DOMINATE_DEGREE;
 			// DOMINATE_DEGREE indexes SUBJECT_TARGET directly, so the array must cover every
 			// degree the chart data can report.
-			int num = s_FIX_CHART.SUBJECT_TARGET[nDegree];
-			if (nTargetDeck == num)
+			int nSubjectDeck = s_FIX_CHART.SUBJECT_TARGET[nDegree];
+			if (nTargetDeck == nSubjectDeck)
 			{
-				int num2 = 3;
+				int nFinalDegree = 3;
 				if (s_FIX_CHART.SUBJECT_TYPE == 9)
 				{
-					num2 = 5;
+					nFinalDegree = 5;
 				}
 				// The final degree is 3 for subject type 3 and 5 for subject type 9.
-				if (num2 == nDegree)
+				if (nFinalDegree == nDegree)
 				{
 					result = 117;
 				}
@@ -2103,8 +2103,8 @@ public class GVChildChart : ChildBase
 		}
 		if (s_FIX_CHART.SUBJECT_TYPE == 4 || s_FIX_CHART.SUBJECT_TYPE == 10)
 		{
-			int num3 = s_FIX_CHART.SUBJECT_TARGET[0];
-			if (nTargetDeck == num3)
+			int nSubjectDeck = s_FIX_CHART.SUBJECT_TARGET[0];
+			if (nTargetDeck == nSubjectDeck)
 			{
 				result = 117;
 			}
@@ -2176,8 +2176,8 @@ public class GVChildChart : ChildBase
 		}
 		if (rFixPoint.KIND == 5)
 		{
-			int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
-			if (deptTargetID != 0)
+			int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+			if (nQuestID != 0)
 			{
 				return true;
 			}
@@ -2192,13 +2192,13 @@ public class GVChildChart : ChildBase
 				}
 			}
 		}
-		foreach (S_INFO_TREASURE_MAP current in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
+		foreach (S_INFO_TREASURE_MAP rTreasureMap in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
 		{
-			if (current != null)
+			if (rTreasureMap != null)
 			{
-				if (current.TREASURE_MAP_POINT_ID == rFixPoint.ID)
+				if (rTreasureMap.TREASURE_MAP_POINT_ID == rFixPoint.ID)
 				{
-					switch ((E_SEA_SEARCH_TREASURE_MAP_STATUS)current.TREASURE_MAP_STATUS)
+					switch ((E_SEA_SEARCH_TREASURE_MAP_STATUS)rTreasureMap.TREASURE_MAP_STATUS)
 					{
 					case E_SEA_SEARCH_TREASURE_MAP_STATUS.INVESTIGATING:
 					case E_SEA_SEARCH_TREASURE_MAP_STATUS.SALVAGING:
@@ -2212,9 +2212,9 @@ public class GVChildChart : ChildBase
 
 	protected bool IsNeedName(S_FIX_POINT rFixPoint)
 	{
-		int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
+		int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(rFixPoint.POINT_BASE_ID);
 		// Only kinds 1 and 6 get names, and only once discovered or targeted by a quest.
-		return (deptTargetID != 0 || MgrGVPlayer.POINT.IsDiscover((ushort)rFixPoint.ID)) && (rFixPoint.KIND == 1 || rFixPoint.KIND == 6);
+		return (nQuestID != 0 || MgrGVPlayer.POINT.IsDiscover((ushort)rFixPoint.ID)) && (rFixPoint.KIND == 1 || rFixPoint.KIND == 6);
 	}
 
 	protected bool IsOpenMap(int nX, int nY)
@@ -2222,19 +2222,19 @@ public class GVChildChart : ChildBase
 		S_FIX_SEA s_FIX_SEA = null;
 		if (MgrGVPlayer.EVENT_LIST.IsActive())
 		{
-			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromEventWorldMap(new Vector2((float)nX, (float)nY));
+			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromEventWorldMap(new Vector2(nX, nY));
 		}
 		else
 		{
-			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromWorldMap(new Vector2((float)nX, (float)nY));
+			s_FIX_SEA = MgrGVFix.GetArraySea().FindFromWorldMap(new Vector2(nX, nY));
 		}
 		return s_FIX_SEA != null && MgrGVPlayer.CHART.IsEnableSeamap(s_FIX_SEA.ID);
 	}
 
 	protected bool IsMap(Vector2 vPos)
 	{
-		Rect other = new Rect((float)this.BAND_WIDTH, (float)this.BAND_HEIGHT, (float)this.m_nChartWidth, (float)this.m_nChartHeight);
-		return other.Contains(vPos);
+		Rect rcMap = new Rect((float)this.BAND_WIDTH, (float)this.BAND_HEIGHT, (float)this.m_nChartWidth, (float)this.m_nChartHeight);
+		return rcMap.Contains(vPos);
 	}
 
 	/// <summary>
@@ -2256,68 +2256,68 @@ public class GVChildChart : ChildBase
 	{
 		GVCPChart param = base.GetParam<GVCPChart>();
 		int nSeaMapID = rFixTarget.ID;
-		int num = 0;
+		int nIdentify = 0;
 		if (nTgtIdentify != 0)
 		{
-			num = nTgtIdentify;
+			nIdentify = nTgtIdentify;
 		}
 		else
 		{
-			num = param.IDENTIFY;
+			nIdentify = param.IDENTIFY;
 		}
-		Vector2 vector = vMap;
-		Vector2 vector2 = this.Coord2Local(vMap);
-		int num2 = this.m_nChartWidth;
-		int num3 = this.m_nChartHeight;
+		Vector2 vChart = vMap;
+		Vector2 vLocal = this.Coord2Local(vMap);
+		int nChartW = this.m_nChartWidth;
+		int nChartH = this.m_nChartHeight;
 		if (param.SEAMAP_ID != rFixTarget.ID)
 		{
-			num2 = GVChildChart.CalcWidth(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
-			num3 = GVChildChart.CalcHeight(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
-			num2 -= this.BAND_WIDTH * 2;
-			num3 -= this.BAND_HEIGHT * 2;
+			nChartW = GVChildChart.CalcWidth(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
+			nChartH = GVChildChart.CalcHeight(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
+			nChartW -= this.BAND_WIDTH * 2;
+			nChartH -= this.BAND_HEIGHT * 2;
 			S_FIX_SEA s_FIX_SEA = MgrGVFix.FindDataSea(param.SEAMAP_ID);
-			float num4 = (float)(s_FIX_SEA.X * 10);
-			float num5 = (float)(s_FIX_SEA.Y * 10);
-			float num6 = (float)(rFixTarget.X * 10);
-			float num7 = (float)(rFixTarget.Y * 10);
-			num2 = GVChildChart.CalcWidth(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
-			num3 = GVChildChart.CalcHeight(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
-			num2 -= this.BAND_WIDTH * 2;
-			num3 -= this.BAND_HEIGHT * 2;
-			vector2.x -= num6 - num4;
-			vector2.y -= num7 - num5;
-			if (num6 - num4 > 900f)
+			float fCurX = s_FIX_SEA.X * 10;
+			float fCurY = s_FIX_SEA.Y * 10;
+			float fTgtX = rFixTarget.X * 10;
+			float fTgtY = rFixTarget.Y * 10;
+			nChartW = GVChildChart.CalcWidth(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
+			nChartH = GVChildChart.CalcHeight(rFixTarget.ID, param.MAX_WIDTH, param.MAX_HEIGHT);
+			nChartW -= this.BAND_WIDTH * 2;
+			nChartH -= this.BAND_HEIGHT * 2;
+			vLocal.x -= fTgtX - fCurX;
+			vLocal.y -= fTgtY - fCurY;
+			if (fTgtX - fCurX > 900f)
 			{
-				vector2.x += 1800f;
+				vLocal.x += 1800f;
 			}
-			else if (num6 - num4 < -900f)
+			else if (fTgtX - fCurX < -900f)
 			{
-				vector2.x -= 1800f;
+				vLocal.x -= 1800f;
 			}
-			float num8 = (float)num2 / (float)rFixTarget.WIDTH;
-			float num9 = (float)num3 / (float)rFixTarget.HEIGHT;
-			vector = new Vector2(vector2.x / 10f * num8, vector2.y / 10f * num9);
+			float fXSpan = (float)nChartW / (float)rFixTarget.WIDTH;
+			float fYSpan = (float)nChartH / (float)rFixTarget.HEIGHT;
+			vChart = new Vector2(vLocal.x / 10f * fXSpan, vLocal.y / 10f * fYSpan);
 		}
-		if (vector.x < 2f || vector.y < 2f || vector.x > (float)(num2 - 2) || vector.y > (float)(num3 - 2))
+		if (vChart.x < 2f || vChart.y < 2f || vChart.x > (float)(nChartW - 2) || vChart.y > (float)(nChartH - 2))
 		{
 			return true;
 		}
-		UIAtlas uIAtlas = MgrGVAtlas.AtlasChart(nSeaMapID, num);
+		UIAtlas uIAtlas = MgrGVAtlas.AtlasChart(nSeaMapID, nIdentify);
 		if (uIAtlas == null)
 		{
-			UnityEngine.Debug.LogError("Atlas is null SEAMAP:" + nSeaMapID + " IDENTIFY:" + num);
+			UnityEngine.Debug.LogError("Atlas is null SEAMAP:" + nSeaMapID + " IDENTIFY:" + nIdentify);
 			return true;
 		}
-		UIAtlas.Sprite sprite = uIAtlas.GetSprite(MgrGVAtlas.PathChart(nSeaMapID, num));
+		UIAtlas.Sprite sprite = uIAtlas.GetSprite(MgrGVAtlas.PathChart(nSeaMapID, nIdentify));
 		if (sprite == null)
 		{
-			UnityEngine.Debug.LogError("Sprite is null SEAMAP:" + nSeaMapID + " IDENTIFY:" + num);
+			UnityEngine.Debug.LogError("Sprite is null SEAMAP:" + nSeaMapID + " IDENTIFY:" + nIdentify);
 			return true;
 		}
-		Color[] array = null;
-		string text = "DataAtlas/ATLAS_COMMON/";
-		string text2 = string.Format("ATLAS_CHART_{0:D4}", nSeaMapID);
-		string key = text + text2;
+		Color[] arPixel = null;
+		string strDir = "DataAtlas/ATLAS_COMMON/";
+		string strName = string.Format("ATLAS_CHART_{0:D4}", nSeaMapID);
+		string key = strDir + strName;
 		Texture2D texture2D = null;
 		// Pixel arrays are cached per sea, shared with InitPathFindingMap, so GetPixels runs once
 		// per sea texture. The key ignores identity, so all identities of a sea share one entry.
@@ -2328,29 +2328,29 @@ public class GVChildChart : ChildBase
 			this.m_htColorArrayMap.Add(key, texture2D.GetPixels());
 		}
 		texture2D = this.m_htColorMap[key];
-		array = this.m_htColorArrayMap[key];
+		arPixel = this.m_htColorArrayMap[key];
 		if (texture2D == null)
 		{
 			UnityEngine.Debug.LogError("tex is null.");
 			return true;
 		}
-		float num10 = vector.x / (float)num2;
-		float num11 = vector.y / (float)num3;
-		float num12 = sprite.outer.x + sprite.outer.width * num10;
-		float num13 = sprite.outer.y + sprite.outer.height * num11;
-		int num14 = (int)Mathf.Clamp(num12, 0f, (float)texture2D.width);
+		float fRateX = vChart.x / (float)nChartW;
+		float fRateY = vChart.y / (float)nChartH;
+		float fTexX = sprite.outer.x + sprite.outer.width * fRateX;
+		float fTexY = sprite.outer.y + sprite.outer.height * fRateY;
+		int nPixX = (int)Mathf.Clamp(fTexX, 0f, (float)texture2D.width);
 		// Texture rows count from the bottom while sprite rects count from the top, hence the
 		// flip. With y clamped to 0, the row becomes height, one past the end, which the Length
 		// check below catches.
-		int num15 = texture2D.height - (int)Mathf.Clamp(num13, 0f, (float)texture2D.height);
-		int num16 = num15 * texture2D.width + num14;
-		if (num16 >= array.Length)
+		int nPixY = texture2D.height - (int)Mathf.Clamp(fTexY, 0f, (float)texture2D.height);
+		int nPixIdx = nPixY * texture2D.width + nPixX;
+		if (nPixIdx >= arPixel.Length)
 		{
 			UnityEngine.Debug.LogError("OUT of Map.");
 			return false;
 		}
 		// Opaque pixels (alpha ≥ 0.999) are land. Transparent ones are sea.
-		return array[num16].a >= 0.999f;
+		return arPixel[nPixIdx].a >= 0.999f;
 	}
 
 	/// <summary>
@@ -2362,7 +2362,7 @@ public class GVChildChart : ChildBase
 		Vector2 result = vMap;
 		if (this.IsGround(vMap, vWorld, rFixSea, 0, false))
 		{
-			int[,] array = new int[,]
+			int[,] arDir = new int[,]
 			{
 				{
 					1,
@@ -2398,20 +2398,20 @@ public class GVChildChart : ChildBase
 				}
 			};
 			int i = nStartMultiplier;
-			bool flag = false;
+			bool bFound = false;
 			while (i < 100)
 			{
-				for (int j = 0; j < array.GetLength(0); j++)
+				for (int j = 0; j < arDir.GetLength(0); j++)
 				{
-					result = new Vector2(vMap.x + (float)array[j, 0] * (float)i, vMap.y + (float)array[j, 1] * (float)i);
+					result = new Vector2(vMap.x + (float)arDir[j, 0] * (float)i, vMap.y + (float)arDir[j, 1] * (float)i);
 					if (!this.IsGround(result, vWorld, rFixSea, 0, false))
 					{
 						UnityEngine.Debug.Log(i);
-						flag = true;
+						bFound = true;
 						break;
 					}
 				}
-				if (flag)
+				if (bFound)
 				{
 					break;
 				}
@@ -2453,11 +2453,11 @@ public class GVChildChart : ChildBase
 			{
 				return true;
 			}
-			foreach (S_INFO_TREASURE_MAP current in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
+			foreach (S_INFO_TREASURE_MAP rTreasureMap in MgrGVPlayer.TREASURE_MAP_LIST.TREASURE_MAP)
 			{
-				if (current != null)
+				if (rTreasureMap != null)
 				{
-					if (current.TREASURE_MAP_POINT_ID == rFixPoint.ID)
+					if (rTreasureMap.TREASURE_MAP_POINT_ID == rFixPoint.ID)
 					{
 						return false;
 					}
@@ -2490,10 +2490,10 @@ public class GVChildChart : ChildBase
 		Vector2 result = Vector2.zero;
 		result.x = (float)nW * this.m_fXSpan;
 		result.y = (float)nH * this.m_fYSpan;
-		float num = Mathf.Floor(result.x);
-		float num2 = Mathf.Floor(result.y);
-		result.x = (((int)num % 2 != 0) ? (num + 1f) : (num + 2f));
-		result.y = (((int)num2 % 2 != 0) ? (num2 + 1f) : (num2 + 2f));
+		float fFloorW = Mathf.Floor(result.x);
+		float fFloorH = Mathf.Floor(result.y);
+		result.x = (((int)fFloorW % 2 != 0) ? (fFloorW + 1f) : (fFloorW + 2f));
+		result.y = (((int)fFloorH % 2 != 0) ? (fFloorH + 1f) : (fFloorH + 2f));
 		return result;
 	}
 
@@ -2506,10 +2506,10 @@ public class GVChildChart : ChildBase
 			return;
 		}
 		Vector2 vMap = new Vector2(vPos.x - (float)this.BAND_WIDTH, vPos.y - (float)this.BAND_HEIGHT);
-		Vector2 vector = this.Coord2Local(vMap);
-		Vector2 vWorld = new Vector2(vector.x + (float)(s_FIX_SEA.X * 10), vector.y + (float)(s_FIX_SEA.Y * 10));
-		int num = 0;
-		if (this.AddRoute(vMap, vWorld, false, ref num, 0))
+		Vector2 vLocal = this.Coord2Local(vMap);
+		Vector2 vWorld = new Vector2(vLocal.x + (float)(s_FIX_SEA.X * 10), vLocal.y + (float)(s_FIX_SEA.Y * 10));
+		int nLastSeaMapID = 0;
+		if (this.AddRoute(vMap, vWorld, false, ref nLastSeaMapID, 0))
 		{
 			this.m_bInvalidateLine = true;
 			this.PostCommand(this.ID, 23, null);
@@ -2525,52 +2525,52 @@ public class GVChildChart : ChildBase
 			return false;
 		}
 		Vector2 vMap = new Vector2(vPos.x - (float)this.BAND_WIDTH, vPos.y - (float)this.BAND_HEIGHT);
-		Vector2 vector = this.Coord2Local(vMap);
-		float x = (vector.x + (float)((s_FIX_SEA.X + 180) * 10)) % 1800f;
-		Vector2 vWorld = new Vector2(x, vector.y + (float)(s_FIX_SEA.Y * 10));
-		S_FIX_SEA s_FIX_SEA2 = null;
+		Vector2 vLocal = this.Coord2Local(vMap);
+		float fWorldX = (vLocal.x + (float)((s_FIX_SEA.X + 180) * 10)) % 1800f;
+		Vector2 vWorld = new Vector2(fWorldX, vLocal.y + (float)(s_FIX_SEA.Y * 10));
+		S_FIX_SEA rFixNextSea = null;
 		if (MgrGVPlayer.EVENT_LIST.IsActive())
 		{
-			s_FIX_SEA2 = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
+			rFixNextSea = MgrGVFix.GetArraySea().FindFromEventWorldMap(vWorld);
 		}
 		else
 		{
-			s_FIX_SEA2 = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
+			rFixNextSea = MgrGVFix.GetArraySea().FindFromWorldMap(vWorld);
 		}
-		if (s_FIX_SEA2 == null)
+		if (rFixNextSea == null)
 		{
 			UnityEngine.Debug.Log("can't find seamap");
 			return false;
 		}
-		UnityEngine.Debug.Log(s_FIX_SEA2.ID);
-		if (!MgrGVPlayer.CHART.IsEnableSeamap(s_FIX_SEA2.ID))
+		UnityEngine.Debug.Log(rFixNextSea.ID);
+		if (!MgrGVPlayer.CHART.IsEnableSeamap(rFixNextSea.ID))
 		{
 			return false;
 		}
-		int identify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(s_FIX_SEA2.ID)];
+		int identify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(rFixNextSea.ID)];
 		if (isAddRoute)
 		{
 			return this.AddRoute(vMap, vWorld, true, ref nLastSeaMapID, identify);
 		}
-		if (this.IsGround(vMap, vWorld, s_FIX_SEA2, identify, false))
+		if (this.IsGround(vMap, vWorld, rFixNextSea, identify, false))
 		{
 			return false;
 		}
-		S_INFO_POS from = this.m_arMove[this.m_arMove.Count - 1];
-		List<S_INFO_POS> list = new List<S_INFO_POS>();
-		return this.CalcRoute(ref list, from, vMap, true, false);
+		S_INFO_POS rFrom = this.m_arMove[this.m_arMove.Count - 1];
+		List<S_INFO_POS> arRoute = new List<S_INFO_POS>();
+		return this.CalcRoute(ref arRoute, rFrom, vMap, true, false);
 	}
 
 	protected void OnClickGlass(Vector2 vPos)
 	{
-		int num = 0;
-		if (this.IsArrivalGlass(vPos, ref num, true))
+		int nLastSeaMapID = 0;
+		if (this.IsArrivalGlass(vPos, ref nLastSeaMapID, true))
 		{
 			this.m_bInvalidateLine = true;
 			GVCPChart @param = base.GetParam<GVCPChart>();
-			if (num != 0 && num != @param.SEAMAP_ID)
+			if (nLastSeaMapID != 0 && nLastSeaMapID != @param.SEAMAP_ID)
 			{
-				this.ChangeSeaMap(num);
+				this.ChangeSeaMap(nLastSeaMapID);
 			}
 			this.PostCommand(this.ID, 23, null);
 		}
@@ -2587,9 +2587,9 @@ public class GVChildChart : ChildBase
 		int nIdentify = @param.IDENTIFY;
 		UIAtlas uIAtlas = MgrGVAtlas.AtlasChart(nSeaMapID, nIdentify);
 		UIAtlas.Sprite sprite = uIAtlas.GetSprite(MgrGVAtlas.PathChart(nSeaMapID, nIdentify));
-		string text = "DataAtlas/ATLAS_COMMON/";
-		string text2 = string.Format("ATLAS_CHART_{0:D4}", nSeaMapID);
-		string key = text + text2;
+		string strDir = "DataAtlas/ATLAS_COMMON/";
+		string strName = string.Format("ATLAS_CHART_{0:D4}", nSeaMapID);
+		string key = strDir + strName;
 		Texture2D texture2D = null;
 		if (!this.m_htColorMap.ContainsKey(key))
 		{
@@ -2602,42 +2602,42 @@ public class GVChildChart : ChildBase
 		{
 			return;
 		}
-		int num = (int)((float)this.m_nChartWidth * 0.3f);
-		int num2 = (int)((float)this.m_nChartHeight * 0.3f);
-		int num3 = 2;
-		ChartNode[,] array = new ChartNode[num, num2];
-		for (int i = 0; i < num; i++)
+		int nGridW = (int)((float)this.m_nChartWidth * 0.3f);
+		int nGridH = (int)((float)this.m_nChartHeight * 0.3f);
+		int nEdge = 2;
+		ChartNode[,] arNode = new ChartNode[nGridW, nGridH];
+		for (int i = 0; i < nGridW; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < nGridH; j++)
 			{
-				float num4 = (float)i / (float)num;
-				float num5 = (float)j / (float)num2;
-				float num6 = sprite.outer.x + sprite.outer.width * num4;
-				float num7 = sprite.outer.y + sprite.outer.height * num5;
-				int num8 = (int)Mathf.Clamp(num6, 0f, (float)texture2D.width);
-				int num9 = texture2D.height - (int)Mathf.Clamp(num7, 0f, (float)texture2D.height);
+				float fRateX = (float)i / (float)nGridW;
+				float fRateY = (float)j / (float)nGridH;
+				float fTexX = sprite.outer.x + sprite.outer.width * fRateX;
+				float fTexY = sprite.outer.y + sprite.outer.height * fRateY;
+				int nPixX = (int)Mathf.Clamp(fTexX, 0f, (float)texture2D.width);
+				int nPixY = texture2D.height - (int)Mathf.Clamp(fTexY, 0f, (float)texture2D.height);
 				bool bObstacle = true;
-				if (i < num3 || j < num3 || i > num - num3 || j > num2 - num3)
+				if (i < nEdge || j < nEdge || i > nGridW - nEdge || j > nGridH - nEdge)
 				{
 					bObstacle = false;
 				}
 				else
 				{
-					bObstacle = (texture2D.GetPixel(num8, num9).a >= 0.999f);
+					bObstacle = (texture2D.GetPixel(nPixX, nPixY).a >= 0.999f);
 				}
 				ChartNode chartNode = new ChartNode(i, j, bObstacle);
-				array[i, j] = chartNode;
+				arNode[i, j] = chartNode;
 			}
 		}
-		ChartPathFinding<ChartNode> value = new ChartPathFinding<ChartNode>(array);
-		string key2 = nSeaMapID.ToString() + "_" + nIdentify.ToString();
-		this.m_htPathFinding.Add(key2, value);
+		ChartPathFinding<ChartNode> rPathFinding = new ChartPathFinding<ChartNode>(arNode);
+		string strPathKey = nSeaMapID.ToString() + "_" + nIdentify.ToString();
+		this.m_htPathFinding.Add(strPathKey, rPathFinding);
 	}
 
 	protected bool FUNC_BTN_LAYER(int _type, object _param)
 	{
-		WndBase wndBase = MgrWnd.Find(this.ID_BTN_LAYER);
-		if (wndBase == null)
+		WndBase wndLayer = MgrWnd.Find(this.ID_BTN_LAYER);
+		if (wndLayer == null)
 		{
 			return true;
 		}
@@ -2651,17 +2651,17 @@ public class GVChildChart : ChildBase
 			{
 				return true;
 			}
-			Vector2 capture_END = wndBase.CAPTURE_END;
-			Vector2 topLeftGlobal = wndBase.GetTopLeftGlobal();
-			Vector2 vector = capture_END - topLeftGlobal;
-			if (this.IsMap(vector))
+			Vector2 vCaptureEnd = wndLayer.CAPTURE_END;
+			Vector2 vTopLeft = wndLayer.GetTopLeftGlobal();
+			Vector2 vPos = vCaptureEnd - vTopLeft;
+			if (this.IsMap(vPos))
 			{
-				this.OnClickMap(vector);
+				this.OnClickMap(vPos);
 				return true;
 			}
-			if (this.IsGlass(vector))
+			if (this.IsGlass(vPos))
 			{
-				this.OnClickGlass(vector);
+				this.OnClickGlass(vPos);
 				return true;
 			}
 			return true;
@@ -2698,8 +2698,8 @@ public class GVChildChart : ChildBase
 				}
 				if (s_FIX_POINT.KIND == 5)
 				{
-					int deptTargetID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-					if (deptTargetID != 0)
+					int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
+					if (nQuestID != 0)
 					{
 						this.PostCommand(this.ID, 25, s_INFO_POS);
 						return true;
@@ -2709,8 +2709,8 @@ public class GVChildChart : ChildBase
 				{
 					if (s_FIX_POINT.KIND == 1)
 					{
-						int deptTargetID2 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-						if (deptTargetID2 != 0)
+						int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
+						if (nQuestID != 0)
 						{
 							this.PostCommand(this.ID, 25, s_INFO_POS);
 							return true;
@@ -2718,8 +2718,8 @@ public class GVChildChart : ChildBase
 					}
 					else if (s_FIX_POINT.KIND == 2)
 					{
-						int deptTargetID3 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-						if (deptTargetID3 != 0)
+						int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
+						if (nQuestID != 0)
 						{
 							this.PostCommand(this.ID, 25, s_INFO_POS);
 							return true;
@@ -2729,8 +2729,8 @@ public class GVChildChart : ChildBase
 					}
 					else if (s_FIX_POINT.KIND == 6)
 					{
-						int deptTargetID4 = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
-						if (deptTargetID4 != 0)
+						int nQuestID = MgrGVPlayer.QUEST_LIST.GetDeptTargetID(s_FIX_POINT.POINT_BASE_ID);
+						if (nQuestID != 0)
 						{
 							this.PostCommand(this.ID, 25, s_INFO_POS);
 							return true;
