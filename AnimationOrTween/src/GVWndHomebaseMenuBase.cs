@@ -55,7 +55,7 @@ public class GVWndHomebaseMenuBase : WndBase
 	{
 		int nFsW = MgrSystem.FS_W16;
 		
-		int num = 0;
+		int nRow = 0;
 		// Buttons stack downward in dictionary order with a 5px gap. An ID of 0 is skipped without
 		// leaving a gap.
 		foreach (KeyValuePair<int, string> p in htButton) 
@@ -67,7 +67,7 @@ public class GVWndHomebaseMenuBase : WndBase
 			}
             int x = X_MENU;
             // Example: the second button is placed at y = 154 + (51 + 5) * 1 = 210.
-            int y = Y_MENU + (H_MENU + OFFSET_Y) * num;
+            int y = Y_MENU + (H_MENU + OFFSET_Y) * nRow;
 			InfoWnd init = new InfoWnd (nInitID, x, y, W_MENU, H_MENU, this);
 			GVWPComBtn rParam = new GVWPComBtn (E_SYS_BTN.GENERIC_LIST_COM, plane);
 			rParam.SetSize (W_MENU, H_MENU);
@@ -77,7 +77,7 @@ public class GVWndHomebaseMenuBase : WndBase
 
 			GVWndComBtn.CreateFunc (init);
 			
-			num++;
+			nRow++;
 		}
 	}
 
