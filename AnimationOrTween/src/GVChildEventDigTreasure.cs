@@ -161,7 +161,7 @@ public class GVChildEventDigTreasure : ChildBase
 			}
 			
 			int treasureRank = rEventDigInfo.TREASURE_INDEX ;
-			int num = rEventDigInfo.TREASURE_NUM + bonus ;
+			int treasureNum = rEventDigInfo.TREASURE_NUM + bonus ;
 			int trapNum = MgrGVPlayer.EVENT_DIG.GetTrapNum( treasureRank ) ;
 			
 			GVSPItemEventDigTreasure infoItem = null ;
@@ -171,7 +171,7 @@ public class GVChildEventDigTreasure : ChildBase
 				infoItem = new GVSPItemEventDigTreasure(
 					GVSPItemEventDigTreasure.E_KIND.ITEM_SUBJECT
 				) ;
-				infoItem.SetTreasureInfo( treasureRank, num, trapNum ) ;
+				infoItem.SetTreasureInfo( treasureRank, treasureNum, trapNum ) ;
 				break ;
 			case GVCPEventDigTreasure.E_KIND.DIG_RESULT:
 				infoItem = new GVSPItemEventDigTreasure(
@@ -183,7 +183,7 @@ public class GVChildEventDigTreasure : ChildBase
 				infoItem = new GVSPItemEventDigTreasure(
 					GVSPItemEventDigTreasure.E_KIND.ITEM_RESULT
 				) ;
-				infoItem.SetTreasureInfo( treasureRank, num, trapNum ) ;
+				infoItem.SetTreasureInfo( treasureRank, treasureNum, trapNum ) ;
 				break;
 			}
 			

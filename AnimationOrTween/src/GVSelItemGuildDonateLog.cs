@@ -78,13 +78,13 @@ public class GVSelItemGuildDonateLog : SelItemBase
 	protected void MakeEventDig()
 	{
 		GVSPItemGuildDonateLog param = GetParam<GVSPItemGuildDonateLog>();
-		string text = param.DATE;
-		InfoWndLbl dateLabel = new InfoWndLbl(text, DefsCol.SYS, 0, 0, MgrSystem.FS_W20, this);
+		string dateText = param.DATE;
+		InfoWndLbl dateLabel = new InfoWndLbl(dateText, DefsCol.SYS, 0, 0, MgrSystem.FS_W20, this);
 		MgrWnd.CreateLbl(dateLabel);
-		string text2 = param.MES;
+		string mesText = param.MES;
 		// In the dig-event layout, the date is a separate label at the top left and the message is
 		// indented below it.
-		InfoWndLbl info = new InfoWndLbl(text2, DefsCol.SYS, 80, 30, MgrSystem.FS_W20, this);
+		InfoWndLbl info = new InfoWndLbl(mesText, DefsCol.SYS, 80, 30, MgrSystem.FS_W20, this);
 		info.PARAM = new GVWPTextArea(35, -20);
 		GVWndTextArea.CreateFunc(info);
 	}
