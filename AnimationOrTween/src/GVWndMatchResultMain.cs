@@ -189,9 +189,9 @@ public class GVWndMatchResultMain : GVWndViewBase
 		this.m_nEventScoreTotal = 0;
 		this.m_nEventLotPoint = 0;
 		this.m_nEventLotPointTotal = 0;
-		bool flag = false;
-		string text = string.Empty;
-		byte b = 0;
+		bool bossAppear = false;
+		string victoryChanceTime = string.Empty;
+		byte victoryChanceFlag = 0;
 		// Battle fever is reset for every result. The match-event fever is overwritten only in the
 		// two event modes.
 		MgrGVPlayer.STATUS.SetBtlEventFerver(E_EVENT_BTL_FEVER.INVALID);
@@ -219,8 +219,8 @@ public class GVWndMatchResultMain : GVWndViewBase
 			int battleResultNp = (int)s_RECV_BATTLE_AUTO_START_DATA.BATTLE_RESULT_NP;
 			// The battle's NP reward is added to the local lottery points. The local total stays
 			// current without waiting for a full status reload.
-			int num = MgrGVPlayer.STATUS.LOTTERY_POINT + battleResultNp;
-			MgrGVPlayer.STATUS.SetLottery(num);
+			int lotteryPoint = MgrGVPlayer.STATUS.LOTTERY_POINT + battleResultNp;
+			MgrGVPlayer.STATUS.SetLottery(lotteryPoint);
 			GVWndPlayerStatus.NotifyUpdate();
 			if (s_RECV_BATTLE_AUTO_START_DATA.CLEAR_QUEST_ID.Length > 0)
 			{
@@ -245,9 +245,9 @@ public class GVWndMatchResultMain : GVWndViewBase
 				MgrGVQuest.Inst.InPBFlagOn();
 			}
 			MgrGVPlayer.STATUS.SetPresentNum(s_RECV_BATTLE_MANUAL_END_DATA.PRESENT_NUM);
-			int battleResultNp2 = (int)s_RECV_BATTLE_MANUAL_END_DATA.BATTLE_RESULT_NP;
-			int num2 = MgrGVPlayer.STATUS.LOTTERY_POINT + battleResultNp2;
-			MgrGVPlayer.STATUS.SetLottery(num2);
+			int battleResultNp = (int)s_RECV_BATTLE_MANUAL_END_DATA.BATTLE_RESULT_NP;
+			int lotteryPoint = MgrGVPlayer.STATUS.LOTTERY_POINT + battleResultNp;
+			MgrGVPlayer.STATUS.SetLottery(lotteryPoint);
 			GVWndPlayerStatus.NotifyUpdate();
 			if (s_RECV_BATTLE_MANUAL_END_DATA.CLEAR_QUEST_ID.Length > 0)
 			{
@@ -265,77 +265,77 @@ public class GVWndMatchResultMain : GVWndViewBase
 		}
 		case GVWPMatchResultMain.E_MODE.EVENT_AUTO:
 		{
-			S_RECV_BATTLE_AUTO_START_DATA s_RECV_BATTLE_AUTO_START_DATA2 = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_AUTO_START_DATA;
-			if (s_RECV_BATTLE_AUTO_START_DATA2 == null)
+			S_RECV_BATTLE_AUTO_START_DATA s_RECV_BATTLE_AUTO_START_DATA = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_AUTO_START_DATA;
+			if (s_RECV_BATTLE_AUTO_START_DATA == null)
 			{
 				base.OnCreate();
 				return;
 			}
-			if (s_RECV_BATTLE_AUTO_START_DATA2.SEASON_CP_FLAG > 0)
+			if (s_RECV_BATTLE_AUTO_START_DATA.SEASON_CP_FLAG > 0)
 			{
 				this.m_nSeason_CP_Item_Gain = 1;
 			}
-			if (MgrGVPlayer.STATUS.PRESENT_NUM < s_RECV_BATTLE_AUTO_START_DATA2.PRESENT_NUM)
+			if (MgrGVPlayer.STATUS.PRESENT_NUM < s_RECV_BATTLE_AUTO_START_DATA.PRESENT_NUM)
 			{
 				MgrGVQuest.Inst.InPBFlagOn();
 			}
-			MgrGVPlayer.STATUS.SetPresentNum(s_RECV_BATTLE_AUTO_START_DATA2.PRESENT_NUM);
-			this.m_nFeverNow = s_RECV_BATTLE_AUTO_START_DATA2.MATCH_RESULT_FERVER_NOW;
-			this.m_nFeverOccur = s_RECV_BATTLE_AUTO_START_DATA2.MATCH_RESULT_FERVER_OCCUR;
-			this.m_nEventScore = s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BATTLE_RESULT_GAIN_POINT;
-			this.m_nEventScoreTotal = s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BATTLE_RESULT_TOTAL_POINT;
-			this.m_nEventLotPoint = s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BATTLE_RESULT_GAIN_ASTRAL_POINT;
-			this.m_nEventLotPointTotal = s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BATTLE_RESULT_TOTAL_ASTRAL_POINT;
-			flag = (s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BOSS_APPEAR != 0);
-			text = s_RECV_BATTLE_AUTO_START_DATA2.VICTORY_CHANCE_TIME;
-			b = s_RECV_BATTLE_AUTO_START_DATA2.VICTORY_CHANCE_FLAG;
-			MgrGVPlayer.STATUS.SetMatchEventFerver((E_EVENT_MATCH_FEVER)s_RECV_BATTLE_AUTO_START_DATA2.VICTORY_CHANCE_TYPE);
+			MgrGVPlayer.STATUS.SetPresentNum(s_RECV_BATTLE_AUTO_START_DATA.PRESENT_NUM);
+			this.m_nFeverNow = s_RECV_BATTLE_AUTO_START_DATA.MATCH_RESULT_FERVER_NOW;
+			this.m_nFeverOccur = s_RECV_BATTLE_AUTO_START_DATA.MATCH_RESULT_FERVER_OCCUR;
+			this.m_nEventScore = s_RECV_BATTLE_AUTO_START_DATA.EVENT_BATTLE_RESULT_GAIN_POINT;
+			this.m_nEventScoreTotal = s_RECV_BATTLE_AUTO_START_DATA.EVENT_BATTLE_RESULT_TOTAL_POINT;
+			this.m_nEventLotPoint = s_RECV_BATTLE_AUTO_START_DATA.EVENT_BATTLE_RESULT_GAIN_ASTRAL_POINT;
+			this.m_nEventLotPointTotal = s_RECV_BATTLE_AUTO_START_DATA.EVENT_BATTLE_RESULT_TOTAL_ASTRAL_POINT;
+			bossAppear = (s_RECV_BATTLE_AUTO_START_DATA.EVENT_BOSS_APPEAR != 0);
+			victoryChanceTime = s_RECV_BATTLE_AUTO_START_DATA.VICTORY_CHANCE_TIME;
+			victoryChanceFlag = s_RECV_BATTLE_AUTO_START_DATA.VICTORY_CHANCE_FLAG;
+			MgrGVPlayer.STATUS.SetMatchEventFerver((E_EVENT_MATCH_FEVER)s_RECV_BATTLE_AUTO_START_DATA.VICTORY_CHANCE_TYPE);
 			// Writes the limited item count into the first event in the list. This assumes an
 			// event entry exists whenever an event result arrives.
-			MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent().LIMITED_ITEM_NUM = s_RECV_BATTLE_AUTO_START_DATA2.EVENT_BATTLE_RESULT_LIMITED_ITEM_NUM;
-			MgrGVPlayer.STATUS.SetDrivePoint(s_RECV_BATTLE_AUTO_START_DATA2.GET_SYNC_DP());
+			MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent().LIMITED_ITEM_NUM = s_RECV_BATTLE_AUTO_START_DATA.EVENT_BATTLE_RESULT_LIMITED_ITEM_NUM;
+			MgrGVPlayer.STATUS.SetDrivePoint(s_RECV_BATTLE_AUTO_START_DATA.GET_SYNC_DP());
 			break;
 		}
 		case GVWPMatchResultMain.E_MODE.EVENT_MANUAL:
 		{
-			S_RECV_BATTLE_MANUAL_END_DATA s_RECV_BATTLE_MANUAL_END_DATA2 = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_MANUAL_END_DATA;
-			if (s_RECV_BATTLE_MANUAL_END_DATA2 == null)
+			S_RECV_BATTLE_MANUAL_END_DATA s_RECV_BATTLE_MANUAL_END_DATA = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_MANUAL_END_DATA;
+			if (s_RECV_BATTLE_MANUAL_END_DATA == null)
 			{
 				base.OnCreate();
 				return;
 			}
-			if (s_RECV_BATTLE_MANUAL_END_DATA2.SEASON_CP_FLAG > 0)
+			if (s_RECV_BATTLE_MANUAL_END_DATA.SEASON_CP_FLAG > 0)
 			{
 				this.m_nSeason_CP_Item_Gain = 1;
 			}
-			if (MgrGVPlayer.STATUS.PRESENT_NUM < s_RECV_BATTLE_MANUAL_END_DATA2.PRESENT_NUM)
+			if (MgrGVPlayer.STATUS.PRESENT_NUM < s_RECV_BATTLE_MANUAL_END_DATA.PRESENT_NUM)
 			{
 				MgrGVQuest.Inst.InPBFlagOn();
 			}
-			MgrGVPlayer.STATUS.SetPresentNum(s_RECV_BATTLE_MANUAL_END_DATA2.PRESENT_NUM);
-			this.m_nFeverNow = s_RECV_BATTLE_MANUAL_END_DATA2.MATCH_RESULT_FERVER_NOW;
-			this.m_nFeverOccur = s_RECV_BATTLE_MANUAL_END_DATA2.MATCH_RESULT_FERVER_OCCUR;
-			this.m_nEventScore = s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BATTLE_RESULT_GAIN_POINT;
-			this.m_nEventScoreTotal = s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BATTLE_RESULT_TOTAL_POINT;
-			this.m_nEventLotPoint = s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BATTLE_RESULT_GAIN_ASTRAL_POINT;
-			this.m_nEventLotPointTotal = s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BATTLE_RESULT_TOTAL_ASTRAL_POINT;
-			flag = (s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BOSS_APPEAR != 0);
-			text = s_RECV_BATTLE_MANUAL_END_DATA2.VICTORY_CHANCE_TIME;
-			b = s_RECV_BATTLE_MANUAL_END_DATA2.VICTORY_CHANCE_FLAG;
-			MgrGVPlayer.STATUS.SetMatchEventFerver((E_EVENT_MATCH_FEVER)s_RECV_BATTLE_MANUAL_END_DATA2.VICTORY_CHANCE_TYPE);
-			MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent().LIMITED_ITEM_NUM = s_RECV_BATTLE_MANUAL_END_DATA2.EVENT_BATTLE_RESULT_LIMITED_ITEM_NUM;
-			MgrGVPlayer.STATUS.SetDrivePoint(s_RECV_BATTLE_MANUAL_END_DATA2.GET_SYNC_DP());
+			MgrGVPlayer.STATUS.SetPresentNum(s_RECV_BATTLE_MANUAL_END_DATA.PRESENT_NUM);
+			this.m_nFeverNow = s_RECV_BATTLE_MANUAL_END_DATA.MATCH_RESULT_FERVER_NOW;
+			this.m_nFeverOccur = s_RECV_BATTLE_MANUAL_END_DATA.MATCH_RESULT_FERVER_OCCUR;
+			this.m_nEventScore = s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BATTLE_RESULT_GAIN_POINT;
+			this.m_nEventScoreTotal = s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BATTLE_RESULT_TOTAL_POINT;
+			this.m_nEventLotPoint = s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BATTLE_RESULT_GAIN_ASTRAL_POINT;
+			this.m_nEventLotPointTotal = s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BATTLE_RESULT_TOTAL_ASTRAL_POINT;
+			bossAppear = (s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BOSS_APPEAR != 0);
+			victoryChanceTime = s_RECV_BATTLE_MANUAL_END_DATA.VICTORY_CHANCE_TIME;
+			victoryChanceFlag = s_RECV_BATTLE_MANUAL_END_DATA.VICTORY_CHANCE_FLAG;
+			MgrGVPlayer.STATUS.SetMatchEventFerver((E_EVENT_MATCH_FEVER)s_RECV_BATTLE_MANUAL_END_DATA.VICTORY_CHANCE_TYPE);
+			MgrGVPlayer.EVENT_LIST.GetFirstIndexEvent().LIMITED_ITEM_NUM = s_RECV_BATTLE_MANUAL_END_DATA.EVENT_BATTLE_RESULT_LIMITED_ITEM_NUM;
+			MgrGVPlayer.STATUS.SetDrivePoint(s_RECV_BATTLE_MANUAL_END_DATA.GET_SYNC_DP());
 			break;
 		}
 		case GVWPMatchResultMain.E_MODE.PLUNDER:
 		{
-			S_RECV_BATTLE_MANUAL_END_DATA s_RECV_BATTLE_MANUAL_END_DATA3 = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_MANUAL_END_DATA;
-			if (s_RECV_BATTLE_MANUAL_END_DATA3 == null)
+			S_RECV_BATTLE_MANUAL_END_DATA s_RECV_BATTLE_MANUAL_END_DATA = MgrGVApp.ExtratRecv() as S_RECV_BATTLE_MANUAL_END_DATA;
+			if (s_RECV_BATTLE_MANUAL_END_DATA == null)
 			{
 				base.OnCreate();
 				return;
 			}
-			if (s_RECV_BATTLE_MANUAL_END_DATA3.SEASON_CP_FLAG > 0)
+			if (s_RECV_BATTLE_MANUAL_END_DATA.SEASON_CP_FLAG > 0)
 			{
 				this.m_nSeason_CP_Item_Gain = 1;
 			}
@@ -350,9 +350,9 @@ public class GVWndMatchResultMain : GVWndViewBase
 		if (gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.EVENT_MANUAL || gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.EVENT_AUTO)
 		{
 			this.MakeEnemyInfoForEvent();
-			// text is the victory-chance time string received in the event modes. In other modes
+			// victoryChanceTime is the victory-chance time string received in the event modes. In other modes
 			// it stays empty and this line is not reached.
-			MgrGVPlayer.STATUS.VICTORY_END_DATE = Util.StrToDate(text);
+			MgrGVPlayer.STATUS.VICTORY_END_DATE = Util.StrToDate(victoryChanceTime);
 		}
 		else
 		{
@@ -375,7 +375,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 				this.m_arFlash.Enqueue(GVWndMatchResultMain.E_FLASH.EVENT_CLEAR_REWARD);
 			}
 		}
-		if (flag)
+		if (bossAppear)
 		{
 			this.m_arFlash.Enqueue(GVWndMatchResultMain.E_FLASH.EVENT_BOSS_APPEAR);
 		}
@@ -384,7 +384,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 		// queues one.
 		if (gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.EVENT_MANUAL || gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.EVENT_AUTO)
 		{
-			if (b == 1)
+			if (victoryChanceFlag == 1)
 			{
 				this.m_arFlash.Enqueue(GVWndMatchResultMain.E_FLASH.EVENT_VICTORY_CHANCE);
 			}
@@ -465,45 +465,45 @@ public class GVWndMatchResultMain : GVWndViewBase
 			return;
 		}
 		S_INFO_BATTLE_RESULT battleResult = MgrGVPlayer.BATTLE_RESULT;
-		IWIconSpr parameter = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter).ID);
-		IWIconSpr parameter2 = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter2).ID);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
-		int fS_W = MgrSystem.FS_W26;
-		InfoWndLbl parameter3 = new InfoWndLbl(text, DefsCol.UI, this.TITLE_X, this.WING_Y, fS_W, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter3).ID);
-		string text2;
+		IWIconSpr wingLeft = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingLeft).ID);
+		IWIconSpr wingRight = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingRight).ID);
+		string title = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
+		int titleFontSize = MgrSystem.FS_W26;
+		InfoWndLbl titleLabel = new InfoWndLbl(title, DefsCol.UI, this.TITLE_X, this.WING_Y, titleFontSize, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(titleLabel).ID);
+		string fameText;
 		// The fame bonus ×1.5 is shown when VIP > 0 below level 40, or VIP > 4 below level 60. For
 		// example, FAME 25 shows "+ 37" because Math.Floor(37.5) = 37.
 		if ((MgrGVPlayer.STATUS.VIP_LEVEL > 0 && MgrGVPlayer.STATUS.LEVEL < 40) || (MgrGVPlayer.STATUS.VIP_LEVEL > 4 && MgrGVPlayer.STATUS.LEVEL < 60))
 		{
-			text2 = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + Math.Floor(battleResult.FAME * 1.5);
+			fameText = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + Math.Floor(battleResult.FAME * 1.5);
 		}
 		else
 		{
-			text2 = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
+			fameText = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
 		}
-		InfoWndLbl parameter4 = new InfoWndLbl(text2, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter4).ID);
+		InfoWndLbl fameLabel = new InfoWndLbl(fameText, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(fameLabel).ID);
 		if ((MgrGVPlayer.STATUS.VIP_LEVEL > 0 && MgrGVPlayer.STATUS.LEVEL < 40) || (MgrGVPlayer.STATUS.VIP_LEVEL > 4 && MgrGVPlayer.STATUS.LEVEL < 60))
 		{
-			string text3 = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_EXP_UP);
+			string vipExpUpText = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_EXP_UP);
 			// The VIP label is placed after the fame digits at 12 px per digit. For a bonus of 37
 			// it goes at 164 + 65 + 2×12 = 253.
-			InfoWndLbl parameter5 = new InfoWndLbl(text3, DefsCol.UI, this.FAME_X + 65 + Math.Floor(battleResult.FAME * 1.5).ToString().Length * 12, this.FAME_Y, MgrSystem.FS_W16, this);
-			this.ID_LIST.Add(MgrWnd.CreateLbl(parameter5).ID);
+			InfoWndLbl vipExpUpLabel = new InfoWndLbl(vipExpUpText, DefsCol.UI, this.FAME_X + 65 + Math.Floor(battleResult.FAME * 1.5).ToString().Length * 12, this.FAME_Y, MgrSystem.FS_W16, this);
+			this.ID_LIST.Add(MgrWnd.CreateLbl(vipExpUpLabel).ID);
 		}
 		E_SYS_TEXTCG textCG_ID = this.GetTextCG_ID(battleResult.RESULT);
-		int width = (int)MgrGVAtlas.WidthTextCG((int)textCG_ID);
-		int height = (int)MgrGVAtlas.HeightTextCG((int)textCG_ID);
+		int width = MgrGVAtlas.WidthTextCG((int)textCG_ID);
+		int height = MgrGVAtlas.HeightTextCG((int)textCG_ID);
 		// The result sprite is scaled to a fixed height of 55 and keeps its aspect ratio. For a
 		// 200×100 sprite the width is 110, drawn at x = 480 − 55 = 425.
-		int num = 55;
-		float num2 = num / (float)height;
-		float num3 = (float)width * num2;
-		int size = (int)num3;
-		IWTextCGSpr iWTextCGSpr = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - num / 2, size, num, this);
+		int resultHeight = 55;
+		float resultScale = resultHeight / (float)height;
+		float resultWidth = width * resultScale;
+		int size = (int)resultWidth;
+		IWTextCGSpr iWTextCGSpr = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - resultHeight / 2, size, resultHeight, this);
 		iWTextCGSpr.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
 		iWTextCGSpr.Z = this.GetHighestZ() + 3;
 		WndSprite wndSprite = MgrWnd.CreateSpr(iWTextCGSpr);
@@ -518,27 +518,27 @@ public class GVWndMatchResultMain : GVWndViewBase
 			MgrWnd.CreateWindow<GVWnd2DEffect>(infoWnd);
 		}
 		this.ID_LIST.Add(wndSprite.ID);
-		InfoWnd infoWnd2 = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd2).ID);
-		int num4 = 161;
-		int num5 = 0;
+		InfoWnd line1Info = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line1Info).ID);
+		int shipStartX = 161;
+		int playerIndex = 0;
 		// Finds the opponent row whose player id matches the battle's deck id. If none matches,
 		// row 0 is used.
 		for (int i = 0; i < MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID.Length; i++)
 		{
 			if (MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[i] == battleResult.NPC_DECK_ID)
 			{
-				num5 = i;
+				playerIndex = i;
 				break;
 			}
 		}
-		string text4 = string.Empty;
+		string playerName = string.Empty;
 		if (MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME.Length > 0)
 		{
-			text4 = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[num5];
+			playerName = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[playerIndex];
 		}
-		InfoWndLbl parameter6 = new InfoWndLbl(text4, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter6).ID);
+		InfoWndLbl playerNameLabel = new InfoWndLbl(playerName, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(playerNameLabel).ID);
 		// j runs up to 4, but only slots 0..3 have match data. Slot 4 keeps kind 0 and is drawn
 		// only if the base data has a ship of kind 0.
 		for (int j = 0; j < 5; j++)
@@ -551,65 +551,65 @@ public class GVWndMatchResultMain : GVWndViewBase
 			case 0:
 				if (MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND.Length > 0)
 				{
-					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND[num5];
-					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_DURABILITY[num5];
-					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_CREW[num5];
+					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND[playerIndex];
+					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_DURABILITY[playerIndex];
+					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_CREW[playerIndex];
 				}
 				break;
 			case 1:
 				if (MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND.Length > 0)
 				{
-					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND[num5];
-					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_DURABILITY[num5];
-					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_CREW[num5];
+					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND[playerIndex];
+					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_DURABILITY[playerIndex];
+					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_CREW[playerIndex];
 				}
 				break;
 			case 2:
 				if (MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND.Length > 0)
 				{
-					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND[num5];
-					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_DURABILITY[num5];
-					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_CREW[num5];
+					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND[playerIndex];
+					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_DURABILITY[playerIndex];
+					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_CREW[playerIndex];
 				}
 				break;
 			case 3:
 				if (MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND.Length > 0)
 				{
-					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND[num5];
-					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_DURABILITY[num5];
-					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_CREW[num5];
+					shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND[playerIndex];
+					maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_DURABILITY[playerIndex];
+					maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_CREW[playerIndex];
 				}
 				break;
 			}
 			S_FIX_SHIP_BASE shipBase = MgrGVFix.FindDataShipBase(shipKind);
 			if (shipBase != null)
 			{
-				int width2 = GVChildBtlResultShip.CalcWidth();
-				int height2 = GVChildBtlResultShip.CalcHeight();
-				InfoWnd infoWnd3 = new InfoWnd(MgrWnd.GetNewWindowID(), num4 + j * this.ICON_SHIP_X, this.ICON_SHIP_Y, width2, height2, this);
-				infoWnd3.PARAM = new GVCPBtlResultShip(j + 1, shipBase, battleResult.ENEMY_CONDITION_ARRAY[j], (ushort)maxDurability, battleResult.ENEMY_CREW_ARRAY[j], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
-				this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(infoWnd3).ID);
+				int shipWidth = GVChildBtlResultShip.CalcWidth();
+				int shipHeight = GVChildBtlResultShip.CalcHeight();
+				InfoWnd shipInfo = new InfoWnd(MgrWnd.GetNewWindowID(), shipStartX + j * this.ICON_SHIP_X, this.ICON_SHIP_Y, shipWidth, shipHeight, this);
+				shipInfo.PARAM = new GVCPBtlResultShip(j + 1, shipBase, battleResult.ENEMY_CONDITION_ARRAY[j], (ushort)maxDurability, battleResult.ENEMY_CREW_ARRAY[j], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
+				this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(shipInfo).ID);
 			}
 		}
-		InfoWnd infoWnd4 = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd4).ID);
+		InfoWnd line2Info = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line2Info).ID);
 		if (gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.PLUNDER)
 		{
-			string text5 = string.Empty;
+			string plunderMes = string.Empty;
 			switch (battleResult.RESULT)
 			{
 			case E_BATTLE_RESULT.WIN_COMPLETE:
 			case E_BATTLE_RESULT.WIN_SUPERIORITY:
-				text5 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_SUCCESS, new object[]
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_SUCCESS, new object[]
 				{
-					text4,
+					playerName,
 					MgrGVPlayer.EVENT_DIG.GetNameStr(gvwpmatchResultMain.TREASURE_ID, false),
 					MgrGVPlayer.EVENT_DIG.GetColorStr(gvwpmatchResultMain.TREASURE_ID, true),
 					gvwpmatchResultMain.TREASURE_NUM
 				});
 				break;
 			case E_BATTLE_RESULT.DRAW:
-				text5 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_DRAW, new object[]
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_DRAW, new object[]
 				{
 					MgrGVPlayer.EVENT_DIG.GetNameStr(gvwpmatchResultMain.TREASURE_ID, false),
 					MgrGVPlayer.EVENT_DIG.GetColorStr(gvwpmatchResultMain.TREASURE_ID, true),
@@ -618,127 +618,127 @@ public class GVWndMatchResultMain : GVWndViewBase
 				break;
 			case E_BATTLE_RESULT.LOSE_INFERIORITY:
 			case E_BATTLE_RESULT.LOSE_COMPLETE:
-				text5 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_FAIL_DEFEAT);
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_FAIL_DEFEAT);
 				break;
 			}
-			int num6 = GVWndMatchResultMain.CalcWidth() / 2;
-			int num7 = 352;
+			int plunderX = GVWndMatchResultMain.CalcWidth() / 2;
+			int plunderY = 352;
 			// The plunder message is shown only if the result mapped to a text and the treasure is
 			// still active.
-			if (text5 != string.Empty && gvwpmatchResultMain.IsTreasureActive())
+			if (plunderMes != string.Empty && gvwpmatchResultMain.IsTreasureActive())
 			{
-				InfoWndLbl parameter7 = new InfoWndLbl(text5, DefsCol.UI, num6, num7, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter7).ID);
+				InfoWndLbl plunderLabel = new InfoWndLbl(plunderMes, DefsCol.UI, plunderX, plunderY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(plunderLabel).ID);
 			}
 			// The opponent's name is kept so the ally view can build the same success message
 			// after the state change.
-			this.m_strTargetName = text4;
+			this.m_strTargetName = playerName;
 		}
 		else
 		{
-			IWTextCGSpr iWTextCGSpr2 = new IWTextCGSpr(22, this.GAIN_X, this.GAIN_Y, this.GAIN_W, this.GAIN_H, this);
-			this.ID_LIST.Add(MgrWnd.CreateSpr(iWTextCGSpr2).ID);
-			List<GVSPItemReward> list = new List<GVSPItemReward>();
-			int num8 = 0;
+			IWTextCGSpr gainSpr = new IWTextCGSpr(22, this.GAIN_X, this.GAIN_Y, this.GAIN_W, this.GAIN_H, this);
+			this.ID_LIST.Add(MgrWnd.CreateSpr(gainSpr).ID);
+			List<GVSPItemReward> rewardList = new List<GVSPItemReward>();
+			int rewardCount = 0;
 			// Each reward appears 0.5 seconds after the previous one, starting at 0.5 seconds, in
 			// grid order. For example, silver and food appear at 0.5 and 1.0.
-			float num9 = 0.5f;
+			float rewardDelay = 0.5f;
 			if (battleResult.SILVER > 0)
 			{
-				GVSPItemReward gvspitemReward = new GVSPItemReward(1, battleResult.SILVER);
-				gvspitemReward.SetShift(num8);
-				gvspitemReward.SetDelay(num9);
-				num9 += 0.5f;
-				list.Add(gvspitemReward);
-				num8++;
+				GVSPItemReward silverReward = new GVSPItemReward(1, battleResult.SILVER);
+				silverReward.SetShift(rewardCount);
+				silverReward.SetDelay(rewardDelay);
+				rewardDelay += 0.5f;
+				rewardList.Add(silverReward);
+				rewardCount++;
 			}
 			if (battleResult.MATERIAL > 0u)
 			{
-				GVSPItemReward gvspitemReward2 = new GVSPItemReward(2, (int)battleResult.MATERIAL);
-				gvspitemReward2.SetShift(num8);
-				gvspitemReward2.SetDelay(num9);
-				num9 += 0.5f;
-				list.Add(gvspitemReward2);
-				num8++;
+				GVSPItemReward materialReward = new GVSPItemReward(2, (int)battleResult.MATERIAL);
+				materialReward.SetShift(rewardCount);
+				materialReward.SetDelay(rewardDelay);
+				rewardDelay += 0.5f;
+				rewardList.Add(materialReward);
+				rewardCount++;
 			}
 			if (battleResult.FOOD > 0u)
 			{
-				GVSPItemReward gvspitemReward3 = new GVSPItemReward(4, (int)battleResult.FOOD);
-				gvspitemReward3.SetShift(num8);
-				gvspitemReward3.SetDelay(num9);
-				num9 += 0.5f;
-				list.Add(gvspitemReward3);
-				num8++;
+				GVSPItemReward foodReward = new GVSPItemReward(4, (int)battleResult.FOOD);
+				foodReward.SetShift(rewardCount);
+				foodReward.SetDelay(rewardDelay);
+				rewardDelay += 0.5f;
+				rewardList.Add(foodReward);
+				rewardCount++;
 			}
 			if (battleResult.NP > 0u)
 			{
-				GVSPItemReward gvspitemReward4 = new GVSPItemReward(8, (int)battleResult.NP);
-				gvspitemReward4.SetShift(num8);
-				gvspitemReward4.SetDelay(num9);
-				num9 += 0.5f;
-				list.Add(gvspitemReward4);
-				num8++;
+				GVSPItemReward npReward = new GVSPItemReward(8, (int)battleResult.NP);
+				npReward.SetShift(rewardCount);
+				npReward.SetDelay(rewardDelay);
+				rewardDelay += 0.5f;
+				rewardList.Add(npReward);
+				rewardCount++;
 			}
 			for (int k = 0; k < battleResult.PARTS_ID.Length; k++)
 			{
 				if (battleResult.PARTS_ID[k] != 0)
 				{
-					GVSPItemReward gvspitemReward5 = new GVSPItemReward(16, (int)battleResult.PARTS_ID[k]);
-					gvspitemReward5.SetShift(num8);
-					gvspitemReward5.SetDelay(num9);
-					num9 += 0.5f;
-					list.Add(gvspitemReward5);
-					num8++;
+					GVSPItemReward partsReward = new GVSPItemReward(16, (int)battleResult.PARTS_ID[k]);
+					partsReward.SetShift(rewardCount);
+					partsReward.SetDelay(rewardDelay);
+					rewardDelay += 0.5f;
+					rewardList.Add(partsReward);
+					rewardCount++;
 				}
 			}
 			if (this.m_nSeason_CP_Item_Gain > 0)
 			{
 				// The season CP item reuses the NP reward kind with a count of 1.
-				GVSPItemReward gvspitemReward6 = new GVSPItemReward(8, 1);
-				gvspitemReward6.SetShift(num8);
-				gvspitemReward6.SetDelay(num9);
-				num9 += 0.5f;
-				list.Add(gvspitemReward6);
-				num8++;
+				GVSPItemReward seasonCpReward = new GVSPItemReward(8, 1);
+				seasonCpReward.SetShift(rewardCount);
+				seasonCpReward.SetDelay(rewardDelay);
+				rewardDelay += 0.5f;
+				rewardList.Add(seasonCpReward);
+				rewardCount++;
 			}
 			// The list is padded with empty cells up to 6 so the 3×3 grid layout always has at
 			// least six entries.
-			for (int l = num8; l < 6; l++)
+			for (int l = rewardCount; l < 6; l++)
 			{
-				GVSPItemReward gvspitemReward7 = new GVSPItemReward(0, 0);
-				gvspitemReward7.SetShift(num8);
-				list.Add(gvspitemReward7);
-				num8++;
+				GVSPItemReward emptyReward = new GVSPItemReward(0, 0);
+				emptyReward.SetShift(rewardCount);
+				rewardList.Add(emptyReward);
+				rewardCount++;
 			}
 			int x = 102;
 			int y = this.GAIN_Y;
-			int width3 = GVChildGridReward.CalcWidth(3, 1, 1);
-			int height3 = GVChildGridReward.CalcHeight(1, 3, 3);
-			MgrWnd.CreateWindow<GVChildGridReward>(new InfoWnd(this.ID_GRID_REWARD, x, y, width3, height3, this)
+			int gridWidth = GVChildGridReward.CalcWidth(3, 1, 1);
+			int gridHeight = GVChildGridReward.CalcHeight(1, 3, 3);
+			MgrWnd.CreateWindow<GVChildGridReward>(new InfoWnd(this.ID_GRID_REWARD, x, y, gridWidth, gridHeight, this)
 			{
-				PARAM = new GVSPGridReward(3, 3, 1, 1, list)
+				PARAM = new GVSPGridReward(3, 3, 1, 1, rewardList)
 			});
 			this.ID_LIST.Add(this.ID_GRID_REWARD);
 			if (this.m_nScore > 0)
 			{
 				// The total line repeats the score gained, and the grand total is shown to its
 				// right.
-				int num10 = Mathf.CeilToInt((float)this.m_nScore);
-				string text6 = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PRIFILE_29);
-				string text7 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
-				string text8 = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
-				InfoWndLbl parameter8 = new InfoWndLbl(text6, DefsCol.UI, 211, 427, MgrSystem.FS_W16, this);
-				InfoWndLblR parameter9 = new InfoWndLblR(Util.NumToFormatedString(this.m_nScore), DefsCol.UI, 515, 427, MgrSystem.FS_W16, this);
-				InfoWndLbl parameter10 = new InfoWndLbl(text7, DefsCol.UI, 211, 477, MgrSystem.FS_W16, this);
-				InfoWndLblR parameter11 = new InfoWndLblR(Util.NumToFormatedString(num10), DefsCol.UI, 515, 477, MgrSystem.FS_W16, this);
-				InfoWndLbl parameter12 = new InfoWndLbl(text8, DefsCol.UI, 496, 477, MgrSystem.FS_W16, this);
-				InfoWndLbl parameter13 = new InfoWndLbl(Util.NumToFormatedString(this.m_nScoreTotal), DefsCol.UI, 661, 477, MgrSystem.FS_W16, this);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter8).ID);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter9).ID);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter10).ID);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter11).ID);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter12).ID);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter13).ID);
+				int totalScore = Mathf.CeilToInt(this.m_nScore);
+				string scoreText = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PRIFILE_29);
+				string totalPointText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
+				string grandTotalText = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
+				InfoWndLbl scoreLabel = new InfoWndLbl(scoreText, DefsCol.UI, 211, 427, MgrSystem.FS_W16, this);
+				InfoWndLblR scoreValue = new InfoWndLblR(Util.NumToFormatedString(this.m_nScore), DefsCol.UI, 515, 427, MgrSystem.FS_W16, this);
+				InfoWndLbl totalPointLabel = new InfoWndLbl(totalPointText, DefsCol.UI, 211, 477, MgrSystem.FS_W16, this);
+				InfoWndLblR totalPointValue = new InfoWndLblR(Util.NumToFormatedString(totalScore), DefsCol.UI, 515, 477, MgrSystem.FS_W16, this);
+				InfoWndLbl grandTotalLabel = new InfoWndLbl(grandTotalText, DefsCol.UI, 496, 477, MgrSystem.FS_W16, this);
+				InfoWndLbl grandTotalValue = new InfoWndLbl(Util.NumToFormatedString(this.m_nScoreTotal), DefsCol.UI, 661, 477, MgrSystem.FS_W16, this);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(scoreLabel).ID);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(scoreValue).ID);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(totalPointLabel).ID);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(totalPointValue).ID);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(grandTotalLabel).ID);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(grandTotalValue).ID);
 			}
 		}
 	}
@@ -754,47 +754,47 @@ public class GVWndMatchResultMain : GVWndViewBase
 			return;
 		}
 		S_INFO_BATTLE_RESULT battleResult = MgrGVPlayer.BATTLE_RESULT;
-		IWIconSpr parameter = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter).ID);
-		IWIconSpr parameter2 = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter2).ID);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
-		int fS_W = MgrSystem.FS_W26;
-		InfoWndLbl parameter3 = new InfoWndLbl(text, DefsCol.UI, this.TITLE_X, this.WING_Y, fS_W, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter3).ID);
-		string text2 = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
-		InfoWndLbl parameter4 = new InfoWndLbl(text2, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter4).ID);
+		IWIconSpr wingLeft = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingLeft).ID);
+		IWIconSpr wingRight = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingRight).ID);
+		string title = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
+		int titleFontSize = MgrSystem.FS_W26;
+		InfoWndLbl titleLabel = new InfoWndLbl(title, DefsCol.UI, this.TITLE_X, this.WING_Y, titleFontSize, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(titleLabel).ID);
+		string fameText = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
+		InfoWndLbl fameLabel = new InfoWndLbl(fameText, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(fameLabel).ID);
 		E_SYS_TEXTCG textCG_ID = this.GetTextCG_ID(battleResult.RESULT);
-		int width = (int)MgrGVAtlas.WidthTextCG((int)textCG_ID);
-		int height = (int)MgrGVAtlas.HeightTextCG((int)textCG_ID);
-		int num = 55;
-		float num2 = num / (float)height;
-		float num3 = (float)width * num2;
-		int size = (int)num3;
-		IWTextCGSpr parameter5 = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - num / 2, size, num, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter5).ID);
-		InfoWnd infoWnd = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd).ID);
+		int width = MgrGVAtlas.WidthTextCG((int)textCG_ID);
+		int height = MgrGVAtlas.HeightTextCG((int)textCG_ID);
+		int resultHeight = 55;
+		float resultScale = resultHeight / (float)height;
+		float resultWidth = width * resultScale;
+		int size = (int)resultWidth;
+		IWTextCGSpr resultSpr = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - resultHeight / 2, size, resultHeight, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(resultSpr).ID);
+		InfoWnd line1Info = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line1Info).ID);
 		int kingdom = MgrGVPlayer.KINGDOM.ID;
 		int iconID = S_FIX_NATION.GetIconID(kingdom);
-		IWIconSpr parameter6 = new IWIconSpr(iconID, this.FLAG_X, this.FLAG_Y, this.FLAG_SIZE, this.FLAG_SIZE, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter6).ID);
-		InfoWndLbl parameter7 = new InfoWndLbl(MgrGVPlayer.STATUS.NAME, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter7).ID);
-		InfoWnd infoWnd2 = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
-		infoWnd2.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd2).ID);
-		int num4 = 131;
-		int num5 = 140;
-		int num6 = 151;
+		IWIconSpr flagIcon = new IWIconSpr(iconID, this.FLAG_X, this.FLAG_Y, this.FLAG_SIZE, this.FLAG_SIZE, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(flagIcon).ID);
+		InfoWndLbl fleetNameLabel = new InfoWndLbl(MgrGVPlayer.STATUS.NAME, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(fleetNameLabel).ID);
+		InfoWnd line2Info = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
+		line2Info.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line2Info).ID);
+		int baseStartX = 131;
+		int baseWidth = 140;
+		int baseHeight = 151;
 		// Four highlight bases alternate row colours, 140 px apart starting at x 131. The ship
 		// icons are children of these bases at offset (30, 9).
 		for (int i = 0; i < 4; i++)
 		{
 			Color col = (i % 2 == 0) ? DefsCol.SEL_ODD : DefsCol.SEL_EVEN;
-			InfoWnd infoWnd3 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SELECT_BASE, num4 + num5 * i, this.ICON_SHIP_Y, num5, num6, this, null, null);
-			WndBase wndBase = MgrWnd.CreateWindow<WndBase>(infoWnd3);
+			InfoWnd baseInfo = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SELECT_BASE, baseStartX + baseWidth * i, this.ICON_SHIP_Y, baseWidth, baseHeight, this, null, null);
+			WndBase wndBase = MgrWnd.CreateWindow<WndBase>(baseInfo);
 			wndBase.SetColor(col, true);
 			this.ID_LIST.Add(wndBase.ID);
 			S_INFO_UID shipUIDbyOrder = MgrGVPlayer.FLEET.GetShipUIDbyOrder(i + 1);
@@ -804,31 +804,31 @@ public class GVWndMatchResultMain : GVWndViewBase
 				S_FIX_SHIP_BASE s_FIX_SHIP_BASE = MgrGVFix.FindDataShipBase(shipByUID.KIND_ID);
 				if (s_FIX_SHIP_BASE != null)
 				{
-					int width2 = GVChildBtlResultShip.CalcWidth();
-					int height2 = GVChildBtlResultShip.CalcHeight();
+					int shipWidth = GVChildBtlResultShip.CalcWidth();
+					int shipHeight = GVChildBtlResultShip.CalcHeight();
 					// Repair is added to the remaining condition and crew, then clamped. Condition
 					// stays within 0..100 and crew within 0..MAX_CREW.
-					int b = battleResult.SHIP_CONDITION_ARRAY[i] + battleResult.CONDIRION_REPAIR_ARRAY[i];
-					int num7 = (int)battleResult.CREW_NUM_ARRAY[i] + (int)battleResult.CREW_REPAIR_ARRAY[i];
-					b = Mathf.Clamp(b, 0, 100);
-					num7 = Mathf.Clamp(num7, 0, (int)(ushort)shipByUID.MAX_CREW);
-					byte b2 = battleResult.DEFEAT_FLAG[i];
+					int condition = battleResult.SHIP_CONDITION_ARRAY[i] + battleResult.CONDIRION_REPAIR_ARRAY[i];
+					int crew = (int)battleResult.CREW_NUM_ARRAY[i] + (int)battleResult.CREW_REPAIR_ARRAY[i];
+					condition = Mathf.Clamp(condition, 0, 100);
+					crew = Mathf.Clamp(crew, 0, (int)(ushort)shipByUID.MAX_CREW);
+					byte defeatFlag = battleResult.DEFEAT_FLAG[i];
 					int parent_x = 30;
 					int parent_y = 9;
-					InfoWnd infoWnd4 = new InfoWnd(MgrWnd.GetNewWindowID(), parent_x, parent_y, width2, height2, wndBase);
-					infoWnd4.PARAM = new GVCPBtlResultShip(i + 1, s_FIX_SHIP_BASE, (byte)b, (ushort)shipByUID.MAX_DURABILITY, (ushort)num7, (ushort)shipByUID.MAX_CREW, E_BATTLE_SIDE.ALLY, b2);
-					this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(infoWnd4).ID);
+					InfoWnd shipInfo = new InfoWnd(MgrWnd.GetNewWindowID(), parent_x, parent_y, shipWidth, shipHeight, wndBase);
+					shipInfo.PARAM = new GVCPBtlResultShip(i + 1, s_FIX_SHIP_BASE, (byte)condition, (ushort)shipByUID.MAX_DURABILITY, (ushort)crew, (ushort)shipByUID.MAX_CREW, E_BATTLE_SIDE.ALLY, defeatFlag);
+					this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(shipInfo).ID);
 				}
 			}
 		}
 		if (gvwpmatchResultMain.MODE == GVWPMatchResultMain.E_MODE.PLUNDER)
 		{
-			string text3 = string.Empty;
+			string plunderMes = string.Empty;
 			switch (battleResult.RESULT)
 			{
 			case E_BATTLE_RESULT.WIN_COMPLETE:
 			case E_BATTLE_RESULT.WIN_SUPERIORITY:
-				text3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_SUCCESS, new object[]
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_SUCCESS, new object[]
 				{
 					this.m_strTargetName,
 					MgrGVPlayer.EVENT_DIG.GetNameStr(gvwpmatchResultMain.TREASURE_ID, false),
@@ -837,7 +837,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 				});
 				break;
 			case E_BATTLE_RESULT.DRAW:
-				text3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_DRAW, new object[]
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_DRAW, new object[]
 				{
 					MgrGVPlayer.EVENT_DIG.GetNameStr(gvwpmatchResultMain.TREASURE_ID, false),
 					MgrGVPlayer.EVENT_DIG.GetColorStr(gvwpmatchResultMain.TREASURE_ID, true),
@@ -846,15 +846,15 @@ public class GVWndMatchResultMain : GVWndViewBase
 				break;
 			case E_BATTLE_RESULT.LOSE_INFERIORITY:
 			case E_BATTLE_RESULT.LOSE_COMPLETE:
-				text3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_FAIL_DEFEAT);
+				plunderMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_STEAL_FAIL_DEFEAT);
 				break;
 			}
-			int num8 = GVWndMatchResultMain.CalcWidth() / 2;
-			int num9 = 352;
-			if (text3 != string.Empty && gvwpmatchResultMain.IsTreasureActive())
+			int plunderX = GVWndMatchResultMain.CalcWidth() / 2;
+			int plunderY = 352;
+			if (plunderMes != string.Empty && gvwpmatchResultMain.IsTreasureActive())
 			{
-				InfoWndLbl parameter8 = new InfoWndLbl(text3, DefsCol.UI, num8, num9, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-				this.ID_LIST.Add(MgrWnd.CreateLbl(parameter8).ID);
+				InfoWndLbl plunderLabel = new InfoWndLbl(plunderMes, DefsCol.UI, plunderX, plunderY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+				this.ID_LIST.Add(MgrWnd.CreateLbl(plunderLabel).ID);
 			}
 		}
 	}
@@ -865,25 +865,25 @@ public class GVWndMatchResultMain : GVWndViewBase
 	protected void MakeEnemyInfoForEvent()
 	{
 		S_INFO_BATTLE_RESULT battleResult = MgrGVPlayer.BATTLE_RESULT;
-		IWIconSpr parameter = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter).ID);
-		IWIconSpr parameter2 = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(parameter2).ID);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
-		int fS_W = MgrSystem.FS_W26;
-		InfoWndLbl parameter3 = new InfoWndLbl(text, DefsCol.UI, this.TITLE_X, this.WING_Y, fS_W, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter3).ID);
-		string text2 = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
-		InfoWndLbl parameter4 = new InfoWndLbl(text2, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter4).ID);
+		IWIconSpr wingLeft = new IWIconSpr(58, this.WING_L_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingLeft).ID);
+		IWIconSpr wingRight = new IWIconSpr(59, this.WING_R_X, this.WING_Y, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(wingRight).ID);
+		string title = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
+		int titleFontSize = MgrSystem.FS_W26;
+		InfoWndLbl titleLabel = new InfoWndLbl(title, DefsCol.UI, this.TITLE_X, this.WING_Y, titleFontSize, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(titleLabel).ID);
+		string fameText = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_FAME) + " + " + battleResult.FAME;
+		InfoWndLbl fameLabel = new InfoWndLbl(fameText, DefsCol.UI, this.FAME_X, this.FAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(fameLabel).ID);
 		E_SYS_TEXTCG textCG_ID = this.GetTextCG_ID(battleResult.RESULT);
-		int width = (int)MgrGVAtlas.WidthTextCG((int)textCG_ID);
-		int height = (int)MgrGVAtlas.HeightTextCG((int)textCG_ID);
-		int num = 55;
-		float num2 = num / (float)height;
-		float num3 = (float)width * num2;
-		int size = (int)num3;
-		IWTextCGSpr iWTextCGSpr = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - num / 2, size, num, this);
+		int width = MgrGVAtlas.WidthTextCG((int)textCG_ID);
+		int height = MgrGVAtlas.HeightTextCG((int)textCG_ID);
+		int resultHeight = 55;
+		float resultScale = resultHeight / (float)height;
+		float resultWidth = width * resultScale;
+		int size = (int)resultWidth;
+		IWTextCGSpr iWTextCGSpr = new IWTextCGSpr((int)textCG_ID, this.GRADE_X - size / 2, this.GRADE_Y - resultHeight / 2, size, resultHeight, this);
 		iWTextCGSpr.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
 		iWTextCGSpr.Z = this.GetHighestZ() + 3;
 		WndSprite wndSprite = MgrWnd.CreateSpr(iWTextCGSpr);
@@ -896,11 +896,11 @@ public class GVWndMatchResultMain : GVWndViewBase
 			MgrWnd.CreateWindow<GVWnd2DEffect>(infoWnd);
 		}
 		this.ID_LIST.Add(wndSprite.ID);
-		InfoWnd infoWnd2 = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd2).ID);
-		int num4 = 161;
-		bool flag = false;
-		int num5 = 0;
+		InfoWnd line1Info = new InfoWnd(this.LINE1_X, this.LINE1_Y, this.LINE1_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line1Info).ID);
+		int shipStartX = 161;
+		bool useNpcDeck = false;
+		int playerIndex = 0;
 		S_FIX_NPC_DECK npc_DECK = null;
 		// Deck ids below 10000 are NPC decks. An unknown NPC deck stops building the screen here,
 		// after the title and result have been drawn. Types 6 and 7 take their name and ships from
@@ -914,7 +914,7 @@ public class GVWndMatchResultMain : GVWndViewBase
 			}
 			if (npc_DECK.TYPE == 7 || npc_DECK.TYPE == 6)
 			{
-				flag = true;
+				useNpcDeck = true;
 			}
 		}
 		else
@@ -923,37 +923,37 @@ public class GVWndMatchResultMain : GVWndViewBase
 			{
 				if (MgrGVPlayer.MATCH.UT_MATCH.PLAYER_ID[i] == battleResult.NPC_DECK_ID)
 				{
-					num5 = i;
+					playerIndex = i;
 					break;
 				}
 			}
 		}
 		string fleetName = string.Empty;
-		if (flag)
+		if (useNpcDeck)
 		{
 			fleetName = npc_DECK.FLEET_NAME;
 		}
 		else if (MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME.Length > 0)
 		{
-			fleetName = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[num5];
+			fleetName = MgrGVPlayer.MATCH.UT_MATCH.PLAYER_NAME[playerIndex];
 		}
-		InfoWndLbl parameter5 = new InfoWndLbl(fleetName, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter5).ID);
+		InfoWndLbl fleetNameLabel = new InfoWndLbl(fleetName, DefsCol.UI, this.FLEET_NAME_X, this.FLEET_NAME_Y, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(fleetNameLabel).ID);
 		for (int j = 0; j < 5; j++)
 		{
-			int num6 = 0;
+			int shipKind = 0;
 			int maxDurability = 0;
 			int maxCrew = 0;
-			if (flag)
+			if (useNpcDeck)
 			{
 				// NPC slots with no ship data are skipped and leave a gap.
-				int ship = npc_DECK.GetShip(j);
-				S_FIX_NPC_SHIP s_FIX_NPC_SHIP = MgrGVFix.FindDataNPCShip(ship);
+				int npcShipId = npc_DECK.GetShip(j);
+				S_FIX_NPC_SHIP s_FIX_NPC_SHIP = MgrGVFix.FindDataNPCShip(npcShipId);
 				if (s_FIX_NPC_SHIP == null)
 				{
 					continue;
 				}
-				num6 = (int)s_FIX_NPC_SHIP.SHIP_KIND;
+				shipKind = (int)s_FIX_NPC_SHIP.SHIP_KIND;
 				maxDurability = (int)s_FIX_NPC_SHIP.MAX_DURABILITY;
 				maxCrew = (int)s_FIX_NPC_SHIP.MAX_CREW;
 			}
@@ -964,128 +964,128 @@ public class GVWndMatchResultMain : GVWndViewBase
 				case 0:
 					if (MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND.Length > 0)
 					{
-						num6 = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND[num5];
-						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_DURABILITY[num5];
-						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_CREW[num5];
+						shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_KIND[playerIndex];
+						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_DURABILITY[playerIndex];
+						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP1_MAX_CREW[playerIndex];
 					}
 					break;
 				case 1:
 					if (MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND.Length > 0)
 					{
-						num6 = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND[num5];
-						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_DURABILITY[num5];
-						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_CREW[num5];
+						shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_KIND[playerIndex];
+						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_DURABILITY[playerIndex];
+						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP2_MAX_CREW[playerIndex];
 					}
 					break;
 				case 2:
 					if (MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND.Length > 0)
 					{
-						num6 = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND[num5];
-						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_DURABILITY[num5];
-						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_CREW[num5];
+						shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_KIND[playerIndex];
+						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_DURABILITY[playerIndex];
+						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP3_MAX_CREW[playerIndex];
 					}
 					break;
 				case 3:
 					if (MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND.Length > 0)
 					{
-						num6 = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND[num5];
-						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_DURABILITY[num5];
-						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_CREW[num5];
+						shipKind = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_KIND[playerIndex];
+						maxDurability = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_DURABILITY[playerIndex];
+						maxCrew = (int)MgrGVPlayer.MATCH.UT_MATCH.SHIP4_MAX_CREW[playerIndex];
 					}
 					break;
 				}
 			}
-			S_FIX_SHIP_BASE s_FIX_SHIP_BASE = MgrGVFix.FindDataShipBase(num6);
+			S_FIX_SHIP_BASE s_FIX_SHIP_BASE = MgrGVFix.FindDataShipBase(shipKind);
 			if (s_FIX_SHIP_BASE != null)
 			{
-				int width2 = GVChildBtlResultShip.CalcWidth();
-				int height2 = GVChildBtlResultShip.CalcHeight();
-				InfoWnd infoWnd3 = new InfoWnd(MgrWnd.GetNewWindowID(), num4 + j * this.ICON_SHIP_X, this.ICON_SHIP_Y, width2, height2, this);
-				infoWnd3.PARAM = new GVCPBtlResultShip(j + 1, s_FIX_SHIP_BASE, battleResult.ENEMY_CONDITION_ARRAY[j], (ushort)maxDurability, battleResult.ENEMY_CREW_ARRAY[j], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
-				this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(infoWnd3).ID);
+				int shipWidth = GVChildBtlResultShip.CalcWidth();
+				int shipHeight = GVChildBtlResultShip.CalcHeight();
+				InfoWnd shipInfo = new InfoWnd(MgrWnd.GetNewWindowID(), shipStartX + j * this.ICON_SHIP_X, this.ICON_SHIP_Y, shipWidth, shipHeight, this);
+				shipInfo.PARAM = new GVCPBtlResultShip(j + 1, s_FIX_SHIP_BASE, battleResult.ENEMY_CONDITION_ARRAY[j], (ushort)maxDurability, battleResult.ENEMY_CREW_ARRAY[j], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
+				this.ID_LIST.Add(MgrWnd.CreateWindow<GVChildBtlResultShip>(shipInfo).ID);
 			}
 		}
-		InfoWnd infoWnd4 = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd4).ID);
-		IWTextCGSpr iWTextCGSpr2 = new IWTextCGSpr(22, this.GAIN_X, this.GAIN_Y, this.GAIN_W, this.GAIN_H, this);
-		this.ID_LIST.Add(MgrWnd.CreateSpr(iWTextCGSpr2).ID);
-		int num7 = Mathf.CeilToInt((float)this.m_nEventScore);
+		InfoWnd line2Info = new InfoWnd(this.LINE2_X, this.LINE2_Y, this.LINE2_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line2Info).ID);
+		IWTextCGSpr gainSpr = new IWTextCGSpr(22, this.GAIN_X, this.GAIN_Y, this.GAIN_W, this.GAIN_H, this);
+		this.ID_LIST.Add(MgrWnd.CreateSpr(gainSpr).ID);
+		int displayPoint = Mathf.CeilToInt(this.m_nEventScore);
 		// With double chance, the gained event points are shown doubled in the total row. For
 		// example, 120 shows as 240.
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.DOUBLE_CHANCE)
 		{
-			num7 = Mathf.CeilToInt((float)(this.m_nEventScore * 2));
+			displayPoint = Mathf.CeilToInt(this.m_nEventScore * 2);
 		}
-		string text3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_TAIPOINT);
-		string text4 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
-		string text5 = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
-		InfoWndLbl parameter6 = new InfoWndLbl(text3, DefsCol.UI, 211, 330, MgrSystem.FS_W16, this);
-		InfoWndLblR parameter7 = new InfoWndLblR(Util.NumToFormatedString(this.m_nEventScore), DefsCol.UI, 515, 330, MgrSystem.FS_W16, this);
-		InfoWndLblR infoWndLblR = null;
+		string pointText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_TAIPOINT);
+		string totalPointText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
+		string grandTotalText = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
+		InfoWndLbl pointLabel = new InfoWndLbl(pointText, DefsCol.UI, 211, 330, MgrSystem.FS_W16, this);
+		InfoWndLblR pointValue = new InfoWndLblR(Util.NumToFormatedString(this.m_nEventScore), DefsCol.UI, 515, 330, MgrSystem.FS_W16, this);
+		InfoWndLblR doubleMark = null;
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.DOUBLE_CHANCE)
 		{
-			infoWndLblR = new InfoWndLblR("x 2", DefsCol.RATIO_UP, 515, 352, MgrSystem.FS_W16, this);
+			doubleMark = new InfoWndLblR("x 2", DefsCol.RATIO_UP, 515, 352, MgrSystem.FS_W16, this);
 		}
-		InfoWndLbl parameter8 = new InfoWndLbl(text4, DefsCol.UI, 211, 374, MgrSystem.FS_W16, this);
-		InfoWndLblR parameter9 = new InfoWndLblR(Util.NumToFormatedString(num7), DefsCol.UI, 515, 374, MgrSystem.FS_W16, this);
-		InfoWndLbl parameter10 = new InfoWndLbl(text5, DefsCol.UI, 496, 374, MgrSystem.FS_W16, this);
-		InfoWndLbl parameter11 = new InfoWndLbl(Util.NumToFormatedString(this.m_nEventScoreTotal), DefsCol.UI, 661, 374, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter6).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter7).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter8).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter9).ID);
+		InfoWndLbl totalPointLabel = new InfoWndLbl(totalPointText, DefsCol.UI, 211, 374, MgrSystem.FS_W16, this);
+		InfoWndLblR totalPointValue = new InfoWndLblR(Util.NumToFormatedString(displayPoint), DefsCol.UI, 515, 374, MgrSystem.FS_W16, this);
+		InfoWndLbl grandTotalLabel = new InfoWndLbl(grandTotalText, DefsCol.UI, 496, 374, MgrSystem.FS_W16, this);
+		InfoWndLbl grandTotalValue = new InfoWndLbl(Util.NumToFormatedString(this.m_nEventScoreTotal), DefsCol.UI, 661, 374, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(pointLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(pointValue).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(totalPointLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(totalPointValue).ID);
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.DOUBLE_CHANCE)
 		{
-			this.ID_LIST.Add(MgrWnd.CreateLbl(infoWndLblR).ID);
+			this.ID_LIST.Add(MgrWnd.CreateLbl(doubleMark).ID);
 		}
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter10).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter11).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(grandTotalLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(grandTotalValue).ID);
 		int effectValue = MgrGVPlayer.EVENT_ENHANCE.GetEffectValue(E_EVENT_ENHANCE_CATEGORY.POINT_UP);
 		if (effectValue > 0)
 		{
 			int parent_x = 436;
 			int parent_y = 330;
-			string text6 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EXCHANGE_POINTUP_NOW, new object[]
+			string pointUpText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EXCHANGE_POINTUP_NOW, new object[]
 			{
 				effectValue
 			});
-			InfoWndLbl parameter12 = new InfoWndLbl(text6, DefsCol.RATIO_UP, parent_x, parent_y, MgrSystem.FS_W16, this);
-			this.ID_LIST.Add(MgrWnd.CreateLbl(parameter12).ID);
+			InfoWndLbl pointUpLabel = new InfoWndLbl(pointUpText, DefsCol.RATIO_UP, parent_x, parent_y, MgrSystem.FS_W16, this);
+			this.ID_LIST.Add(MgrWnd.CreateLbl(pointUpLabel).ID);
 		}
-		InfoWnd infoWnd5 = new InfoWnd(this.LINE3_X, this.LINE3_Y, this.LINE3_W, 10, this);
-		this.ID_LIST.Add(GVWndHLine.CreateFunc(infoWnd5).ID);
-		num7 = 0;
-		num7 = Mathf.CeilToInt((float)this.m_nEventLotPoint);
+		InfoWnd line3Info = new InfoWnd(this.LINE3_X, this.LINE3_Y, this.LINE3_W, 10, this);
+		this.ID_LIST.Add(GVWndHLine.CreateFunc(line3Info).ID);
+		displayPoint = 0;
+		displayPoint = Mathf.CeilToInt(this.m_nEventLotPoint);
 		// With astral chance, the lottery points are multiplied by 1.5 and truncated. For example,
 		// 7 shows as 10.
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.ASTRAL_CHANCE)
 		{
-			num7 = (int)((float)this.m_nEventLotPoint * 1.5f);
+			displayPoint = (int)(this.m_nEventLotPoint * 1.5f);
 		}
-		text3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EVDSPN_POINT_00);
-		text4 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
-		text5 = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
-		InfoWndLbl parameter13 = new InfoWndLbl(text3, DefsCol.UI, 211, 427, MgrSystem.FS_W16, this);
-		InfoWndLblR parameter14 = new InfoWndLblR(Util.NumToFormatedString(this.m_nEventLotPoint), DefsCol.UI, 515, 427, MgrSystem.FS_W16, this);
-		InfoWndLblR infoWndLblR2 = null;
+		pointText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_EVDSPN_POINT_00);
+		totalPointText = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_TOTALPOINT);
+		grandTotalText = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_INVEST_TOTAL);
+		InfoWndLbl lotPointLabel = new InfoWndLbl(pointText, DefsCol.UI, 211, 427, MgrSystem.FS_W16, this);
+		InfoWndLblR lotPointValue = new InfoWndLblR(Util.NumToFormatedString(this.m_nEventLotPoint), DefsCol.UI, 515, 427, MgrSystem.FS_W16, this);
+		InfoWndLblR astralMark = null;
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.ASTRAL_CHANCE)
 		{
-			infoWndLblR2 = new InfoWndLblR("x 1.5", DefsCol.RATIO_UP, 515, 453, MgrSystem.FS_W16, this);
+			astralMark = new InfoWndLblR("x 1.5", DefsCol.RATIO_UP, 515, 453, MgrSystem.FS_W16, this);
 		}
-		InfoWndLbl parameter15 = new InfoWndLbl(text4, DefsCol.UI, 211, 477, MgrSystem.FS_W16, this);
-		InfoWndLblR parameter16 = new InfoWndLblR(Util.NumToFormatedString(num7), DefsCol.UI, 515, 477, MgrSystem.FS_W16, this);
-		InfoWndLbl parameter17 = new InfoWndLbl(text5, DefsCol.UI, 496, 477, MgrSystem.FS_W16, this);
-		InfoWndLbl parameter18 = new InfoWndLbl(Util.NumToFormatedString(this.m_nEventLotPointTotal), DefsCol.UI, 661, 477, MgrSystem.FS_W16, this);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter13).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter14).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter15).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter16).ID);
+		InfoWndLbl lotTotalLabel = new InfoWndLbl(totalPointText, DefsCol.UI, 211, 477, MgrSystem.FS_W16, this);
+		InfoWndLblR lotTotalValue = new InfoWndLblR(Util.NumToFormatedString(displayPoint), DefsCol.UI, 515, 477, MgrSystem.FS_W16, this);
+		InfoWndLbl lotGrandTotalLabel = new InfoWndLbl(grandTotalText, DefsCol.UI, 496, 477, MgrSystem.FS_W16, this);
+		InfoWndLbl lotGrandTotalValue = new InfoWndLbl(Util.NumToFormatedString(this.m_nEventLotPointTotal), DefsCol.UI, 661, 477, MgrSystem.FS_W16, this);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotPointLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotPointValue).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotTotalLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotTotalValue).ID);
 		if (MgrGVPlayer.STATUS.EVENT_MATCH_FERVER == E_EVENT_MATCH_FEVER.ASTRAL_CHANCE)
 		{
-			this.ID_LIST.Add(MgrWnd.CreateLbl(infoWndLblR2).ID);
+			this.ID_LIST.Add(MgrWnd.CreateLbl(astralMark).ID);
 		}
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter17).ID);
-		this.ID_LIST.Add(MgrWnd.CreateLbl(parameter18).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotGrandTotalLabel).ID);
+		this.ID_LIST.Add(MgrWnd.CreateLbl(lotGrandTotalValue).ID);
 	}
 
 	/// <summary>
@@ -1196,32 +1196,32 @@ public class GVWndMatchResultMain : GVWndViewBase
 		// explanation dialog opens. Both Yes and No on that dialog lead back to DispNextEmit.
 		MgrWnd.FindDestroy(this.ID_PRODUCT_V_CHANCE);
 		MgrWnd.LockDel();
-		string text = string.Empty;
+		string confirmMes = string.Empty;
 		int feverOccur = this.m_nFeverOccur;
 		// The same 1..5 codes as CreateChanceProduct choose the explanation text. Any other code
 		// leaves the text empty and is only logged.
 		switch (feverOccur)
 		{
 		case 1:
-			text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_ECONOMY);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_ECONOMY);
 			break;
 		case 2:
-			text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_STRIKE);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_STRIKE);
 			break;
 		case 3:
-			text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_NP);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_NP);
 			break;
 		case 4:
-			text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_DOUBLE);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_DOUBLE);
 			break;
 		case 5:
-			text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_FAME);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_FAME);
 			break;
 		default:
 			Debug.LogError("undifined_type:" + this.m_nFeverOccur);
 			break;
 		}
-		WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, text, DefsCol.UI, null);
+		WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, confirmMes, DefsCol.UI, null);
 		GVWndYesNo.Create(parameter, new WndYesNo.YesNoCallBack(this.FUNC_CONFIRM_PRODUCT), new WndYesNo.YesNoCallBack(this.FUNC_CONFIRM_PRODUCT), false, true);
 		return true;
 	}
@@ -1239,30 +1239,30 @@ public class GVWndMatchResultMain : GVWndViewBase
 		}
 		MgrWnd.FindDestroy(this.ID_PRODUCT_V_CHANCE);
 		MgrWnd.LockDel();
-		string text = string.Empty;
+		string confirmMes = string.Empty;
 		E_EVENT_MATCH_FEVER matchFever = MgrGVPlayer.STATUS.EVENT_MATCH_FERVER;
 		switch (matchFever)
 		{
 		case E_EVENT_MATCH_FEVER.ECONOMY_CHANCE:
-			text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_EVECONOMY);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_EVECONOMY);
 			break;
 		case E_EVENT_MATCH_FEVER.SKILL_CHANCE:
-			text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_SKILL);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_SKILL);
 			break;
 		case E_EVENT_MATCH_FEVER.ASTRAL_CHANCE:
-			text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_ASTRAL);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_ASTRAL);
 			break;
 		case E_EVENT_MATCH_FEVER.DOUBLE_CHANCE:
-			text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_VSDOUBLE);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_VSDOUBLE);
 			break;
 		case E_EVENT_MATCH_FEVER.GUILD_CHANCE:
-			text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_GUILD);
+			confirmMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_FEVERTIME_GUILD);
 			break;
 		default:
 			Debug.LogError("undifined_type:" + this.m_nFeverOccur);
 			break;
 		}
-		WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, text, DefsCol.UI, null);
+		WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, confirmMes, DefsCol.UI, null);
 		GVWndYesNo.Create(parameter, new WndYesNo.YesNoCallBack(this.FUNC_CONFIRM_PRODUCT), new WndYesNo.YesNoCallBack(this.FUNC_CONFIRM_PRODUCT), false, true);
 		return true;
 	}
@@ -1283,13 +1283,13 @@ public class GVWndMatchResultMain : GVWndViewBase
 	/// </summary>
 	protected void DeleteCall()
 	{
-		int[] array = new int[]
+		int[] destroyIds = new int[]
 		{
 			this.ID_WND_REWARD,
 			this.ID_PRODUCT_V_CHANCE,
 			57
 		};
-		foreach (int lid in array)
+		foreach (int lid in destroyIds)
 		{
 			MgrWnd.FindDestroy(lid);
 		}
@@ -1338,8 +1338,8 @@ public class GVWndMatchResultMain : GVWndViewBase
 				return;
 			case GVWndMatchResultMain.E_FLASH.EVENT_BOSS_APPEAR:
 			{
-				string text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_BOSS_ENTRY);
-				WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, text, DefsCol.UI, null);
+				string bossEntryMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_BOSS_ENTRY);
+				WndParamYesNo parameter = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, bossEntryMes, DefsCol.UI, null);
 				GVWndYesNo.Create(parameter, new WndYesNo.YesNoCallBack(this.FUNC_CONFIRM_PRODUCT), null, true, true);
 				return;
 			}
