@@ -140,15 +140,15 @@ public class GVWndDigView : GVWndViewBase
 		base.Update();
 		// STR_COROUTINE is indexed by E_UPDATE_STATE, so its eleven entries must stay in the same
 		// order as the enum. An empty entry leaves whatever coroutine is running untouched.
-		string text = GVWndDigView.STR_COROUTINE[(int)this.m_eState];
+		string strCoroutine = GVWndDigView.STR_COROUTINE[(int)this.m_eState];
 		// A coroutine starts only when the state maps to a name different from the one already
 		// running, so each effect runs once per state change. ResetState clears m_strCoroutine so
 		// the same effect can run again later.
-		if (text != string.Empty && text != this.m_strCoroutine)
+		if (strCoroutine != string.Empty && strCoroutine != this.m_strCoroutine)
 		{
 			base.StopCoroutine(this.m_strCoroutine);
-			base.StartCoroutine(text);
-			this.m_strCoroutine = text;
+			base.StartCoroutine(strCoroutine);
+			this.m_strCoroutine = strCoroutine;
 		}
 	}
 
@@ -205,12 +205,12 @@ public class GVWndDigView : GVWndViewBase
 				slot.SetEnableDig(false);
 			}
 		}
-		List<string> list = new List<string>();
-		list.Add(MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_START));
-		MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 0, 2001, 0, list);
+		List<string> arMes = new List<string>();
+		arMes.Add(MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_START));
+		MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 0, 2001, 0, arMes);
 		InfoWnd infoWnd = new InfoWnd(this.ID_BTN_DROPOUT, 760, 547, 0, 0, this);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_INTERRUPT);
-		infoWnd.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, text);
+		string strDropOut = MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_INTERRUPT);
+		infoWnd.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, strDropOut);
 		GVWndComBtn.CreateFunc(infoWnd);
 		this.UpdateDropOutButton(false);
 		base.RegCommand(this.ID_BTN_DROPOUT, new WndBase.CmdTable(this.FUNC_DROP_OUT));
@@ -230,9 +230,9 @@ public class GVWndDigView : GVWndViewBase
 		MgrGVProtcol.RegCallBack(E_PROTO.EVENT_CATE_DIG_END, new MgrGVProtcol.CallBackProtocol(this.CB_EVENT_CATE_DIG_END_S), null);
 		if (MgrGVDig.IsEvent())
 		{
-			List<int> list2 = new List<int>();
-			list2.Add(MgrGVDig.START_INDEX);
-			this.SetSlotEnable(list2);
+			List<int> arStartIndex = new List<int>();
+			arStartIndex.Add(MgrGVDig.START_INDEX);
+			this.SetSlotEnable(arStartIndex);
 			// The fever banner holds a lock until FUNC_WND_FEVER closes it. An unknown fever type
 			// logs an error and shows no banner.
 			if (MgrGVPlayer.EVENT_LIST.IsCateEvent() && (int)MgrGVDig.FEVER > 0)
@@ -426,9 +426,9 @@ public class GVWndDigView : GVWndViewBase
 	protected void UpdateDigRewardList()
 	{
 		MgrWnd.FindDestroy(this.ID_WND_REWARD_LIST);
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		MgrGVDig.Inst.GetDigResult(ref list, ref list2);
+		List<int> arKind = new List<int>();
+		List<int> arValue = new List<int>();
+		MgrGVDig.Inst.GetDigResult(ref arKind, ref arValue);
 		int listX = 37;
 		int listY = 179;
 		int textX = 10;
@@ -439,54 +439,54 @@ public class GVWndDigView : GVWndViewBase
 		MgrWnd.CreateLbl(new InfoWndLbl(mes, DefsCol.UI, 0, 0, MgrSystem.FS_W16, parent));
 		if (MgrGVDig.IsEvent())
 		{
-			string mes2 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_DIG_TREASURE_BOX);
-			string mes3 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_DIG_BIG_TREASURE_BOX);
+			string strBox = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_DIG_TREASURE_BOX);
+			string strBigBox = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_DIG_BIG_TREASURE_BOX);
 			// Event maps list only the box and big box counts instead of each reward.
-			string mes4 = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.NORMAL_NUM);
-			string mes5 = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.SPECIAL_NUM);
-			InfoWndLbl info = new InfoWndLbl(mes2, DefsCol.UI, listX, textY, MgrSystem.FS_W16, parent);
-			MgrWnd.CreateLbl(info);
-			InfoWndLbl info2 = new InfoWndLbl(mes4, DefsCol.UI, textX + 150, textY, MgrSystem.FS_W16, parent);
-			MgrWnd.CreateLbl(info2);
-			InfoWndLbl info3 = new InfoWndLbl(mes3, DefsCol.UI, listX, textY + lineHeight, MgrSystem.FS_W16, parent);
-			MgrWnd.CreateLbl(info3);
-			InfoWndLbl info4 = new InfoWndLbl(mes5, DefsCol.UI, textX + 150, textY + lineHeight, MgrSystem.FS_W16, parent);
-			MgrWnd.CreateLbl(info4);
+			string strBoxNum = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.NORMAL_NUM);
+			string strBigBoxNum = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.SPECIAL_NUM);
+			InfoWndLbl infoBox = new InfoWndLbl(strBox, DefsCol.UI, listX, textY, MgrSystem.FS_W16, parent);
+			MgrWnd.CreateLbl(infoBox);
+			InfoWndLbl infoBoxNum = new InfoWndLbl(strBoxNum, DefsCol.UI, textX + 150, textY, MgrSystem.FS_W16, parent);
+			MgrWnd.CreateLbl(infoBoxNum);
+			InfoWndLbl infoBigBox = new InfoWndLbl(strBigBox, DefsCol.UI, listX, textY + lineHeight, MgrSystem.FS_W16, parent);
+			MgrWnd.CreateLbl(infoBigBox);
+			InfoWndLbl infoBigBoxNum = new InfoWndLbl(strBigBoxNum, DefsCol.UI, textX + 150, textY + lineHeight, MgrSystem.FS_W16, parent);
+			MgrWnd.CreateLbl(infoBigBoxNum);
 		}
 		else
 		{
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < arKind.Count; i++)
 			{
-				int kind = list[i];
-				int value = list2[i];
+				int kind = arKind[i];
+				int value = arValue[i];
 				ushort rewardId = 0;
 				ushort rewardNum = 0;
 				DefsReward.ConvLumpToReward(kind, value, ref rewardId, ref rewardNum);
 				string rewardNameWithNum = DefsReward.GetRewardNameWithNum(kind, rewardId, rewardNum, false);
-				string text = string.Empty;
+				string strSkillRate = string.Empty;
 				MgrWnd.CreateLbl(new InfoWndLbl(rewardNameWithNum, DefsCol.UI, textX, textY + i * lineHeight, MgrSystem.FS_W16, parent));
 				// These reward kinds get the skill multiplier shown, but only when it is above 1.
 				if (kind == 1 || kind == 3 || kind == 4 || kind == 7 || kind == 8 || kind == 9 || kind == 12 || kind == 14)
 				{
 					if (MgrGVDig.Inst.ST_SKILL_EFFECT > 1)
 					{
-						text = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.Inst.ST_SKILL_EFFECT);
+						strSkillRate = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, MgrGVDig.Inst.ST_SKILL_EFFECT);
 					}
 				}
 				// Gold rush shows a fixed 3x mark on every kind except 13, with any skill
 				// multiplier appended after it.
-				bool flag = MgrGVDig.Inst.GOLD_RASH_FLAG > 0;
-				if (flag && kind != 13)
+				bool bGoldRush = MgrGVDig.Inst.GOLD_RASH_FLAG > 0;
+				if (bGoldRush && kind != 13)
 				{
 					// The mark is placed at about 20 pixels per character of the reward name, so a
 					// 6-character name puts it 120 pixels to the right.
 					int offsetX = rewardNameWithNum.Length * 20;
-					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, 3.ToString()) + text, DefsCol.Get(E_COL.RATIO_UP), textX + offsetX, textY + i * lineHeight, MgrSystem.FS_W16, parent));
+					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, 3.ToString()) + strSkillRate, DefsCol.Get(E_COL.RATIO_UP), textX + offsetX, textY + i * lineHeight, MgrSystem.FS_W16, parent));
 				}
-				else if (MgrGVDig.Inst.ST_SKILL_EFFECT > 1 && text != string.Empty)
+				else if (MgrGVDig.Inst.ST_SKILL_EFFECT > 1 && strSkillRate != string.Empty)
 				{
-					int offsetX2 = rewardNameWithNum.Length * 20;
-					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), text, DefsCol.Get(E_COL.RATIO_UP), textX + offsetX2, textY + i * lineHeight, MgrSystem.FS_W16, parent));
+					int offsetX = rewardNameWithNum.Length * 20;
+					MgrWnd.CreateLbl(new InfoWndLbl(MgrWnd.GetNewWindowID(), strSkillRate, DefsCol.Get(E_COL.RATIO_UP), textX + offsetX, textY + i * lineHeight, MgrSystem.FS_W16, parent));
 				}
 			}
 		}
@@ -504,9 +504,9 @@ public class GVWndDigView : GVWndViewBase
 		MgrWnd.FindDestroy(this.ID_WND_PRODUCT);
 		if (this.m_eState == GVWndDigView.E_UPDATE_STATE.GOLD_RASH)
 		{
-			List<string> list = new List<string>();
-			list.Add(MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_GOLDRUSH));
-			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 1, 2001, 0, list);
+			List<string> arMes = new List<string>();
+			arMes.Add(MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_GOLDRUSH));
+			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 1, 2001, 0, arMes);
 			return true;
 		}
 		if (this.m_eState == GVWndDigView.E_UPDATE_STATE.SKILL_EMIT)
@@ -532,8 +532,8 @@ public class GVWndDigView : GVWndViewBase
 				}
 				case 35:
 				{
-					List<DigMapInfo> hintArray2 = MgrGVDig.Inst.GetHintArray();
-					this.BlinkWindowAll(MgrGVDig.Inst.GetSlotIndex(hintArray2), GVChildDigSlot.E_HINT.TRAP, GVChildDigSlot.E_HINT.NONE, 4f);
+					List<DigMapInfo> hintArray = MgrGVDig.Inst.GetHintArray();
+					this.BlinkWindowAll(MgrGVDig.Inst.GetSlotIndex(hintArray), GVChildDigSlot.E_HINT.TRAP, GVChildDigSlot.E_HINT.NONE, 4f);
 					break;
 				}
 				case 36:
@@ -544,10 +544,10 @@ public class GVWndDigView : GVWndViewBase
 		}
 		else if (this.m_eState == GVWndDigView.E_UPDATE_STATE.TRAP_EFFECT)
 		{
-			List<string> list2 = new List<string>();
+			List<string> arMes = new List<string>();
 			string mes = MgrGVFix.GetMes(E_SYS_MES.Adventure_MSG_ADV_DIG_AVOID_TRAP_01);
-			list2.Add(mes);
-			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 2, 2001, this.m_nLeftIn, list2);
+			arMes.Add(mes);
+			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 2, 2001, this.m_nLeftIn, arMes);
 			MgrGVDig.Inst.TrapExec(this.m_nMapID);
 		}
 		if (this.m_nBattleStart != 0)
@@ -709,13 +709,13 @@ public class GVWndDigView : GVWndViewBase
 			{
 				E_SYS_PRODCUTCG eID = this.m_arBoxAnim[i];
 				this.m_rSprBox.ChangeSprite(MgrGVAtlas.AtlasProductCG((int)eID), MgrGVAtlas.PathProductCG((int)eID));
-				float nNewW = (float)MgrGVAtlas.WidthProductCG((int)eID);
-				float nNewH = (float)MgrGVAtlas.HeightProductCG((int)eID);
+				float nNewW = MgrGVAtlas.WidthProductCG((int)eID);
+				float nNewH = MgrGVAtlas.HeightProductCG((int)eID);
 				// The scale is relative to the first frame's size, because the sprite was created
 				// at that size. For example, a 120-wide frame after an 80-wide first frame gives a
 				// scale of 1.5.
-				nNewW /= (float)nW;
-				nNewH /= (float)nH;
+				nNewW /= nW;
+				nNewH /= nH;
 				this.m_rSprBox.SetScale(nNewW, nNewH);
 				yield return new WaitForSeconds(this.m_arWaitTime[i]);
 				if (i == 2)
@@ -787,8 +787,8 @@ public class GVWndDigView : GVWndViewBase
 		else
 		{
 			// CreateRewardDialog returns false only when there is no dig info or its type is NONE.
-			bool flag = this.CreateRewardDialog();
-			if (flag)
+			bool bReward = this.CreateRewardDialog();
+			if (bReward)
 			{
 				this.StartResult();
 			}
@@ -890,10 +890,10 @@ public class GVWndDigView : GVWndViewBase
 			{
 				E_SYS_PRODCUTCG eID = this.m_arBoxAnim[i];
 				this.m_rSprBox.ChangeSprite(MgrGVAtlas.AtlasProductCG((int)eID), MgrGVAtlas.PathProductCG((int)eID));
-				float nNewW = (float)MgrGVAtlas.WidthProductCG((int)eID);
-				float nNewH = (float)MgrGVAtlas.HeightProductCG((int)eID);
-				nNewW /= (float)nW;
-				nNewH /= (float)nH;
+				float nNewW = MgrGVAtlas.WidthProductCG((int)eID);
+				float nNewH = MgrGVAtlas.HeightProductCG((int)eID);
+				nNewW /= nW;
+				nNewH /= nH;
 				this.m_rSprBox.SetScale(nNewW, nNewH);
 				yield return new WaitForSeconds(this.m_arWaitTime[i]);
 				if (i == 2)
@@ -929,9 +929,9 @@ public class GVWndDigView : GVWndViewBase
 		{
 			this.m_rEff.Destroy();
 		}
-		bool flag = false;
-		flag = this.CreateRewardDialog();
-		if (flag)
+		bool bReward = false;
+		bReward = this.CreateRewardDialog();
+		if (bReward)
 		{
 			this.StartResult();
 		}
