@@ -136,8 +136,8 @@ public class GVSelItemItem : SelItemBase
 		{
 			if (rParam.ENABLE)
 			{
-				WndBase wndBase = MgrWnd.Find(ID_LAYER_BUTTON);
-				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 354, 28, 97, 56, wndBase)
+				WndBase rButtonLayer = MgrWnd.Find(ID_LAYER_BUTTON);
+				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 354, 28, 97, 56, rButtonLayer)
 				{
 					PARAM = 0,
 					TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ITEM)
@@ -154,12 +154,12 @@ public class GVSelItemItem : SelItemBase
 			// convert command can identify the item.
 			if (rParam.ENABLE && rParam.IS_CONVERT)
 			{
-				WndBase wndBase2 = MgrWnd.Find(ID_LAYER_BUTTON);
-				IWBtnBtn iW = new IWBtnBtn(ID_BTN_CONVERT, 1, 10, 80, 72, 33, wndBase2);
-				iW.PARAM = 0;
-				iW.TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_ITEM_CONVERT_05);
-				WndBase wndBase3 = MgrWnd.CreateWindow<GVWndIconLblBtn>(iW);
-				wndBase3.SetParam(rParam.ID);
+				WndBase rButtonLayer = MgrWnd.Find(ID_LAYER_BUTTON);
+				IWBtnBtn rConvertInfo = new IWBtnBtn(ID_BTN_CONVERT, 1, 10, 80, 72, 33, rButtonLayer);
+				rConvertInfo.PARAM = 0;
+				rConvertInfo.TITLE = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_ITEM_CONVERT_05);
+				WndBase rConvertBtn = MgrWnd.CreateWindow<GVWndIconLblBtn>(rConvertInfo);
+				rConvertBtn.SetParam(rParam.ID);
 				RegCommand(ID_BTN_CONVERT, FUNC_BTN_CONVERT);
 			}
 		}
@@ -170,8 +170,8 @@ public class GVSelItemItem : SelItemBase
 			m_nVipTrialItemID = (int)rParam.ID;
 			if (rParam.ENABLE)
 			{
-				WndBase wndBase4 = MgrWnd.Find(ID_LAYER_BUTTON);
-				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 10, 80, 72, 33, wndBase4)
+				WndBase rButtonLayer = MgrWnd.Find(ID_LAYER_BUTTON);
+				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 10, 80, 72, 33, rButtonLayer)
 				{
 					PARAM = 0,
 					TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ITEM)
@@ -191,8 +191,8 @@ public class GVSelItemItem : SelItemBase
 			m_nSeasonCPItem_ID = (int)rParam.ID;
 			if (rParam.ENABLE)
 			{
-				WndBase wndBase5 = MgrWnd.Find(ID_LAYER_BUTTON);
-				GVWndIconLblBtn gVWndIconLblBtn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 10, 80, 72, 33, wndBase5)
+				WndBase rButtonLayer = MgrWnd.Find(ID_LAYER_BUTTON);
+				GVWndIconLblBtn gVWndIconLblBtn = MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(ID_BTN_USE, 1, 10, 80, 72, 33, rButtonLayer)
 				{
 					PARAM = 0,
 					TITLE = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ITEM)
@@ -214,17 +214,17 @@ public class GVSelItemItem : SelItemBase
 					dateTime = DateTime.Parse(MgrGVPlayer.SEASON_CP.REPAIR_TIME[0]);
 					break;
 				}
-				DateTime dateTime2 = DateTime.Parse("1970-01-01 00:00:00");
+				DateTime dtEpoch = DateTime.Parse("1970-01-01 00:00:00");
 				// A time after the Unix epoch means the item is on cooldown: the button is
 				// disabled and the time is shown as HH:mm:ss, for example 14:05:00.
-				if (dateTime > dateTime2)
+				if (dateTime > dtEpoch)
 				{
 					gVWndIconLblBtn.SetEnable(false, true);
-					string text = dateTime.ToString("HH:mm:ss");
+					string strTime = dateTime.ToString("HH:mm:ss");
 					int left = 225;
 					int top = 85;
-					InfoWndLbl rParent = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_TIME_LIMIT, text), DefsCol.UI, left, top, MgrSystem.FS_W16, this);
-					MgrWnd.CreateLbl(rParent);
+					InfoWndLbl rTimeLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_TIME_LIMIT, strTime), DefsCol.UI, left, top, MgrSystem.FS_W16, this);
+					MgrWnd.CreateLbl(rTimeLbl);
 				}
 				RegCommand(ID_BTN_USE, FUNC_USE_SEASON_CP_ITEM);
 				MgrGVProtcol.RegCallBack(E_PROTO.SEASON_CP_USE_ITEM, CB_SEASON_CP_USE_ITEM_S);
@@ -266,8 +266,8 @@ public class GVSelItemItem : SelItemBase
 		iWItemSpr.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
 		// The count comes from the param, e.g. "Sword(3)", unlike MakeItemItem which reads the
 		// live item list.
-		string s = sFIX_ITEM.NAME + "(" + _rParam.NUM + ")";
-		InfoWndLbl rParent = new InfoWndLbl(s, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strNameNum = sFIX_ITEM.NAME + "(" + _rParam.NUM + ")";
+		InfoWndLbl rNameLbl = new InfoWndLbl(strNameNum, DefsCol.UI, MgrSystem.FS_W16, this);
 		InfoWndLbl infoWndLbl = new InfoWndLbl(sFIX_ITEM.COMMENT, DefsCol.UI, 0, 0, MgrSystem.FS_W16, this);
 		infoWndLbl.PARAM = new GVWPTextArea(14, -20);
 		m_Sizer = new WndSizer();
@@ -276,7 +276,7 @@ public class GVSelItemItem : SelItemBase
 		m_Sizer.InsertFlexHBlank(78);
 		m_Sizer.BeginVertical();
 		m_Sizer.InsertVBlank(2);
-		m_Sizer.Insert(WndLbl.CreateFunc, rParent);
+		m_Sizer.Insert(WndLbl.CreateFunc, rNameLbl);
 		m_Sizer.InsertVBlank(5);
 		m_Sizer.Insert(GVWndTextArea.CreateFunc, infoWndLbl);
 		m_Sizer.EndVertical();
@@ -291,28 +291,28 @@ public class GVSelItemItem : SelItemBase
 		{
 			return;
 		}
-		string text = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
-		string text2 = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
-		int iMAGE_ID = 0;
+		string strName = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
+		string strKind = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
+		int nImageID = 0;
 		if (sFIX_ITEM != null)
 		{
-			text = sFIX_ITEM.NAME;
-			text2 = sFIX_ITEM.GetKindString((E_ITEM_IDLE_ITEM)sFIX_ITEM.SUB_CATEGORY);
-			iMAGE_ID = sFIX_ITEM.IMAGE_ID;
+			strName = sFIX_ITEM.NAME;
+			strKind = sFIX_ITEM.GetKindString((E_ITEM_IDLE_ITEM)sFIX_ITEM.SUB_CATEGORY);
+			nImageID = sFIX_ITEM.IMAGE_ID;
 		}
-		IWItemSpr iWItemSpr = new IWItemSpr(iMAGE_ID, 0, 0, 62, 62, this);
+		IWItemSpr iWItemSpr = new IWItemSpr(nImageID, 0, 0, 62, 62, this);
 		iWItemSpr.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
-		InfoWndLbl rParent = new InfoWndLbl(text, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl rParent2 = new InfoWndLbl($"【{text2}】", DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl rParent3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NUM, _rParam.NUM), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl rNameLbl = new InfoWndLbl(strName, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl rKindLbl = new InfoWndLbl($"【{strKind}】", DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl rNumLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NUM, _rParam.NUM), DefsCol.UI, MgrSystem.FS_W16, this);
 		m_Sizer = new WndSizer();
 		m_Sizer.BeginHorizontal();
 		m_Sizer.Insert(GVWndFStill.CreateFunc, iWItemSpr);
 		m_Sizer.InsertFlexHBlank(78);
 		m_Sizer.BeginVertical();
-		m_Sizer.Insert(WndLbl.CreateFunc, rParent);
-		m_Sizer.Insert(WndLbl.CreateFunc, rParent2);
-		m_Sizer.Insert(WndLbl.CreateFunc, rParent3);
+		m_Sizer.Insert(WndLbl.CreateFunc, rNameLbl);
+		m_Sizer.Insert(WndLbl.CreateFunc, rKindLbl);
+		m_Sizer.Insert(WndLbl.CreateFunc, rNumLbl);
 		m_Sizer.EndVertical();
 		m_Sizer.EndHorizontal();
 		m_Sizer.Create(10, 10);
@@ -326,14 +326,14 @@ public class GVSelItemItem : SelItemBase
 			S_FIX_ITEM sFIX_ITEM = MgrGVFix.FindDataItem((int)_rParam.ID);
 			if (sFIX_ITEM != null)
 			{
-				string text = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
-				string text2 = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
-				int iMAGE_ID = 0;
+				string strName = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
+				string strKind = MgrGVFix.GetMes(E_SYS_MES.Quest_MSG_QUEST_ITEM_NAME);
+				int nImageID = 0;
 				if (sFIX_ITEM != null)
 				{
-					text = sFIX_ITEM.NAME;
-					text2 = sFIX_ITEM.GetKindString((E_ITEM_KIND)sFIX_ITEM.CATEGORY);
-					iMAGE_ID = sFIX_ITEM.IMAGE_ID;
+					strName = sFIX_ITEM.NAME;
+					strKind = sFIX_ITEM.GetKindString((E_ITEM_KIND)sFIX_ITEM.CATEGORY);
+					nImageID = sFIX_ITEM.IMAGE_ID;
 				}
 				InfoWnd iwsp = null;
 				// Category 6 items are drawn as a 68-pixel face with POWER instead of a 62-pixel
@@ -341,22 +341,22 @@ public class GVSelItemItem : SelItemBase
 				if (sFIX_ITEM.CATEGORY == 6)
 				{
 					iwsp = new InfoWnd(0, 0, 68, 68, this);
-					iwsp.PARAM = new GVWPFFace(iMAGE_ID, sFIX_ITEM.POWER);
+					iwsp.PARAM = new GVWPFFace(nImageID, sFIX_ITEM.POWER);
 				}
 				else
 				{
-					iwsp = new IWItemSpr(iMAGE_ID, 0, 0, 62, 62, this);
+					iwsp = new IWItemSpr(nImageID, 0, 0, 62, 62, this);
 					iwsp.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
 				}
-				InfoWndLbl rParent = new InfoWndLbl(text, DefsCol.UI, MgrSystem.FS_W16, this);
-				string text3 = string.Empty;
+				InfoWndLbl rNameLbl = new InfoWndLbl(strName, DefsCol.UI, MgrSystem.FS_W16, this);
+				string strKindBracket = string.Empty;
 				// The kind bracket is omitted when the kind string is empty, so no bare 【】
 				// appears.
-				if (!text2.Equals(string.Empty))
+				if (!strKind.Equals(string.Empty))
 				{
-					text3 = $"【{text2}】";
+					strKindBracket = $"【{strKind}】";
 				}
-				InfoWndLbl rParent2 = new InfoWndLbl(text3, DefsCol.UI, MgrSystem.FS_W16, this);
+				InfoWndLbl rKindLbl = new InfoWndLbl(strKindBracket, DefsCol.UI, MgrSystem.FS_W16, this);
 				InfoWndLbl infoWndLbl = new InfoWndLbl(sFIX_ITEM.COMMENT, DefsCol.UI, MgrSystem.FS_W16, this);
 				// FLAG 5 rows leave room for the wider use button, so the description area uses 13
 				// instead of 15.
@@ -371,7 +371,7 @@ public class GVSelItemItem : SelItemBase
 				// The count shown is the player's current total for this ID, so a Refresh after
 				// use updates it.
 				int itemCount = MgrGVPlayer.ITEM_LIST.GetItemCount((int)_rParam.ID);
-				InfoWndLbl rParent3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NUM, itemCount), DefsCol.UI, MgrSystem.FS_W16, this);
+				InfoWndLbl rNumLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NUM, itemCount), DefsCol.UI, MgrSystem.FS_W16, this);
 				m_Sizer = new WndSizer();
 				m_Sizer.BeginHorizontal();
 				if (sFIX_ITEM.CATEGORY == 6)
@@ -386,13 +386,13 @@ public class GVSelItemItem : SelItemBase
 				m_Sizer.BeginVertical();
 				m_Sizer.InsertVBlank(2);
 				m_Sizer.BeginHorizontal();
-				m_Sizer.Insert(WndLbl.CreateFunc, rParent);
-				m_Sizer.Insert(WndLbl.CreateFunc, rParent2);
+				m_Sizer.Insert(WndLbl.CreateFunc, rNameLbl);
+				m_Sizer.Insert(WndLbl.CreateFunc, rKindLbl);
 				m_Sizer.EndHorizontal();
 				m_Sizer.InsertVBlank(5);
 				m_Sizer.Insert(GVWndTextArea.CreateFunc, infoWndLbl);
 				m_Sizer.InsertFlexVBlank(75);
-				m_Sizer.Insert(WndLbl.CreateFunc, rParent3);
+				m_Sizer.Insert(WndLbl.CreateFunc, rNumLbl);
 				m_Sizer.EndVertical();
 				m_Sizer.EndHorizontal();
 				m_Sizer.Create(10, 10);
@@ -416,14 +416,14 @@ public class GVSelItemItem : SelItemBase
 
 	public override bool Check(object rParam)
 	{
-		GVSPItemItem rParam2 = GetParam<GVSPItemItem>();
+		GVSPItemItem rItemParam = GetParam<GVSPItemItem>();
 		// Throws if the argument's text is not an integer; it is matched against this entry's item
 		// ID.
-		int num = int.Parse(rParam.ToString());
-		if ((int)rParam2.ID == num)
+		int nItemID = int.Parse(rParam.ToString());
+		if ((int)rItemParam.ID == nItemID)
 		{
 			// Toggles selection; returning true tells the caller this entry handled the ID.
-			rParam2.CHECK = !rParam2.CHECK;
+			rItemParam.CHECK = !rItemParam.CHECK;
 			m_bInvalidateCheck = true;
 			return true;
 		}
@@ -468,25 +468,25 @@ public class GVSelItemItem : SelItemBase
 			// A zero count shows a notice rather than sending a request the server would reject.
 			if (MgrGVPlayer.ITEM_LIST.GetItemCount((int)rParam.ID) == 0)
 			{
-				string mes2 = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NO);
-				WndParamYesNo wndParamYesNo2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes2, DefsCol.UI);
-				GVWndYesNo.Create(wndParamYesNo2, FUNC_CONFIRM_CALLBACK);
+				string mes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ITEM_NO);
+				WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI);
+				GVWndYesNo.Create(wndParamYesNo, FUNC_CONFIRM_CALLBACK);
 				return true;
 			}
-			string text = string.Empty;
+			string strConfirm = string.Empty;
 			// Item 37 is described as restoring 6 points and item 39 as 1; each yes handler
 			// hard-codes its own ID, so other IDs on FLAG 5 send for 39.
 			if (rParam.ID == 37)
 			{
-				text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ATRACK_POINT_ITEM_YN, sFIX_ITEM.NAME, 6);
-				WndParamYesNo wndParamYesNo3 = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, text, DefsCol.UI);
-				GVWndYesNo.Create(wndParamYesNo3, FUNC_BTN_USE_YES_FULL);
+				strConfirm = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ATRACK_POINT_ITEM_YN, sFIX_ITEM.NAME, 6);
+				WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strConfirm, DefsCol.UI);
+				GVWndYesNo.Create(wndParamYesNo, FUNC_BTN_USE_YES_FULL);
 			}
 			else
 			{
-				text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ATRACK_POINT_ITEM_YN, sFIX_ITEM.NAME, 1);
-				WndParamYesNo wndParamYesNo4 = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, text, DefsCol.UI);
-				GVWndYesNo.Create(wndParamYesNo4, FUNC_BTN_USE_YES);
+				strConfirm = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_USE_ATRACK_POINT_ITEM_YN, sFIX_ITEM.NAME, 1);
+				WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strConfirm, DefsCol.UI);
+				GVWndYesNo.Create(wndParamYesNo, FUNC_BTN_USE_YES);
 			}
 			return true;
 		}
@@ -510,10 +510,10 @@ public class GVSelItemItem : SelItemBase
 				GVWndYesNo.Create(wndParamYesNo, FUNC_CONFIRM_CALLBACK);
 				return true;
 			}
-			string text = string.Empty;
-			text = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_USE_ITEM_CONFIRM, sFIX_ITEM.NAME);
-			WndParamYesNo wndParamYesNo2 = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, text, DefsCol.UI);
-			GVWndYesNo.Create(wndParamYesNo2, FUNC_BTN_SEASON_CP_ITEM_YES);
+			string strConfirm = string.Empty;
+			strConfirm = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_USE_ITEM_CONFIRM, sFIX_ITEM.NAME);
+			WndParamYesNo wndParamConfirm = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strConfirm, DefsCol.UI);
+			GVWndYesNo.Create(wndParamConfirm, FUNC_BTN_SEASON_CP_ITEM_YES);
 			return true;
 		}
 		return false;
@@ -529,9 +529,9 @@ public class GVSelItemItem : SelItemBase
 			{
 				return true;
 			}
-			string text = string.Empty;
-			text = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_USE_ITEM_CONFIRM, sFIX_ITEM.NAME);
-			WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, text, DefsCol.UI);
+			string strConfirm = string.Empty;
+			strConfirm = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_SEASON_CP_USE_ITEM_CONFIRM, sFIX_ITEM.NAME);
+			WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strConfirm, DefsCol.UI);
 			GVWndYesNo.Create(wndParamYesNo, FUNC_BTN_VIP_TRIAL_ITEM_YES);
 			return true;
 		}
@@ -628,9 +628,9 @@ public class GVSelItemItem : SelItemBase
 		int trial_level = sp.TRIAL_LEVEL;
 		if (sp.PLAYER_VIP_LEVEL >= trial_level)
 		{
-			string mes2 = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_EXPERIENCE_NOTICE_2);
-			WndParamYesNo wndParamYesNo2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes2, DefsCol.UI);
-			GVWndYesNo.Create(wndParamYesNo2, FUNC_CONFIRM_CALLBACK);
+			string mes = MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_EXPERIENCE_NOTICE_2);
+			WndParamYesNo wndParamYesNo = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI);
+			GVWndYesNo.Create(wndParamYesNo, FUNC_CONFIRM_CALLBACK);
 			return true;
 		}
 		MgrGVPlayer.STATUS.Init(sp.GET_PLAYER());
