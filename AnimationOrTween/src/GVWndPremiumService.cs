@@ -71,18 +71,18 @@ public class GVWndPremiumService : WndBase
 			base.OnCreate();
 			return;
 		}
-		IWTextCGSpr nWindowOption = new IWTextCGSpr(48, 192, 17, 386, 39, this);
-		MgrWnd.CreateSpr(nWindowOption);
-		IWIconSpr nWindowOption2 = new IWIconSpr(336, -2, -1, this);
-		MgrWnd.CreateSpr(nWindowOption2);
+		IWTextCGSpr titleSpr = new IWTextCGSpr(48, 192, 17, 386, 39, this);
+		MgrWnd.CreateSpr(titleSpr);
+		IWIconSpr cornerTopLeft = new IWIconSpr(336, -2, -1, this);
+		MgrWnd.CreateSpr(cornerTopLeft);
 		// Corner pieces are placed from the window size, so they move with CalcWidth and
 		// CalcHeight.
-		IWIconSpr nWindowOption3 = new IWIconSpr(335, -2, GVWndPremiumService.CalcHeight() - 49, this);
-		MgrWnd.CreateSpr(nWindowOption3);
-		IWIconSpr nWindowOption4 = new IWIconSpr(338, GVWndPremiumService.CalcWidth() - 53, -1, this);
-		MgrWnd.CreateSpr(nWindowOption4);
-		IWIconSpr nWindowOption5 = new IWIconSpr(337, GVWndPremiumService.CalcWidth() - 53, GVWndPremiumService.CalcHeight() - 48, this);
-		MgrWnd.CreateSpr(nWindowOption5);
+		IWIconSpr cornerBottomLeft = new IWIconSpr(335, -2, GVWndPremiumService.CalcHeight() - 49, this);
+		MgrWnd.CreateSpr(cornerBottomLeft);
+		IWIconSpr cornerTopRight = new IWIconSpr(338, GVWndPremiumService.CalcWidth() - 53, -1, this);
+		MgrWnd.CreateSpr(cornerTopRight);
+		IWIconSpr cornerBottomRight = new IWIconSpr(337, GVWndPremiumService.CalcWidth() - 53, GVWndPremiumService.CalcHeight() - 48, this);
+		MgrWnd.CreateSpr(cornerBottomRight);
 		this.MakeContent(parameter.PREMIUM_SERVICE_ID, parameter.MODE);
 		this.MakeList(parameter);
 		this.MakeButton(parameter.MODE, parameter.SHOP_ITEM_ID);
@@ -103,31 +103,31 @@ public class GVWndPremiumService : WndBase
 	public void MakeList(GVWPPremiumService rParam)
 	{
 		MgrWnd.FindDestroy(this.ID_CHILD_PREMIUM_SERVICE_DETAIL_LIST);
-		int num = 0;
-		System.Collections.Generic.List<GVSPItemPremiumServiceDetail> list = new System.Collections.Generic.List<GVSPItemPremiumServiceDetail>();
-		foreach (object obj in Enum.GetValues(typeof(GVSelItemPremiumServiceDetail.E_MODE)))
+		int rowIndex = 0;
+		System.Collections.Generic.List<GVSPItemPremiumServiceDetail> detailList = new System.Collections.Generic.List<GVSPItemPremiumServiceDetail>();
+		foreach (object modeValue in Enum.GetValues(typeof(GVSelItemPremiumServiceDetail.E_MODE)))
 		{
-			if ((GVSelItemPremiumServiceDetail.E_MODE)obj != GVSelItemPremiumServiceDetail.E_MODE.INVALID)
+			if ((GVSelItemPremiumServiceDetail.E_MODE)modeValue != GVSelItemPremiumServiceDetail.E_MODE.INVALID)
 			{
 				// In LOGIN mode the BUY detail row is left out.
-				if (rParam.MODE != GVWPPremiumService.E_MODE.LOGIN || (GVSelItemPremiumServiceDetail.E_MODE)obj != GVSelItemPremiumServiceDetail.E_MODE.BUY)
+				if (rParam.MODE != GVWPPremiumService.E_MODE.LOGIN || (GVSelItemPremiumServiceDetail.E_MODE)modeValue != GVSelItemPremiumServiceDetail.E_MODE.BUY)
 				{
-					GVSPItemPremiumServiceDetail gVSPItemPremiumServiceDetail = new GVSPItemPremiumServiceDetail(num++, rParam, (GVSelItemPremiumServiceDetail.E_MODE)obj);
-					gVSPItemPremiumServiceDetail.SetEnable(false);
-					list.Add(gVSPItemPremiumServiceDetail);
+					GVSPItemPremiumServiceDetail detail = new GVSPItemPremiumServiceDetail(rowIndex++, rParam, (GVSelItemPremiumServiceDetail.E_MODE)modeValue);
+					detail.SetEnable(false);
+					detailList.Add(detail);
 				}
 			}
 		}
 		// Pads the list with empty rows up to the one row shown; the list is never empty.
-		for (int j = list.Count; j < 1; j++)
+		for (int j = detailList.Count; j < 1; j++)
 		{
-			GVSPItemPremiumServiceDetail gVSPItemPremiumServiceDetail2 = new GVSPItemPremiumServiceDetail(0);
-			gVSPItemPremiumServiceDetail2.SetEnable(false);
-			list.Add(gVSPItemPremiumServiceDetail2);
+			GVSPItemPremiumServiceDetail emptyDetail = new GVSPItemPremiumServiceDetail(0);
+			emptyDetail.SetEnable(false);
+			detailList.Add(emptyDetail);
 		}
 		MgrWnd.CreateWindow<GVChildListPremiumServiceDetail>(new InfoWnd(this.ID_CHILD_PREMIUM_SERVICE_DETAIL_LIST, 61, 156, GVChildListPremiumServiceDetail.CalcWidth(), GVChildListPremiumServiceDetail.CalcHeight(1), this)
 		{
-			PARAM = new GVSPListPremiumServiceDetail(1, list.Count, list)
+			PARAM = new GVSPListPremiumServiceDetail(1, detailList.Count, detailList)
 		});
 	}
 
@@ -150,16 +150,16 @@ public class GVWndPremiumService : WndBase
 		MgrWnd.CreateLbl(new InfoWndLbl(title, DefsCol.UI, 145, 97, MgrSystem.FS_W20, this));
 		if (eMode == GVWPPremiumService.E_MODE.LOGIN)
 		{
-			string title2 = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_LOGINBONUS_EXP);
-			InfoWndLbl nWindowOption = new InfoWndLbl(title2, DefsCol.UI, 62, 376, MgrSystem.FS_W16, this);
-			MgrWnd.CreateLbl(nWindowOption);
+			string loginBonusExp = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_LOGINBONUS_EXP);
+			InfoWndLbl loginBonusExpLabel = new InfoWndLbl(loginBonusExp, DefsCol.UI, 62, 376, MgrSystem.FS_W16, this);
+			MgrWnd.CreateLbl(loginBonusExpLabel);
 		}
-		string text = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_EXPIRATION_DATE) + MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COLON);
+		string expirationText = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_EXPIRATION_DATE) + MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COLON);
 		if (eMode == GVWPPremiumService.E_MODE.SHOP)
 		{
 			// In the shop the length comes from fixed data in days; other modes show the player's
 			// actual end time.
-			text = text + s_FIX_PREMIUM_SERVICE.TIME + MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_DAY);
+			expirationText = expirationText + s_FIX_PREMIUM_SERVICE.TIME + MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_DAY);
 		}
 		else
 		{
@@ -168,7 +168,7 @@ public class GVWndPremiumService : WndBase
 			{
 				// END_TIME is parsed with DateTime.Parse, which throws on text it cannot read.
 				DateTime cashTimeLimit = DateTime.Parse(premiumService.END_TIME);
-				text += MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_COUNT_YMDHM, new object[]
+				expirationText += MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_COUNT_YMDHM, new object[]
 				{
 					cashTimeLimit.Year,
 					cashTimeLimit.Month,
@@ -178,8 +178,8 @@ public class GVWndPremiumService : WndBase
 				});
 			}
 		}
-		InfoWndLbl nWindowOption2 = new InfoWndLbl(text, DefsCol.UI, 313, 97, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(nWindowOption2);
+		InfoWndLbl expirationLabel = new InfoWndLbl(expirationText, DefsCol.UI, 313, 97, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(expirationLabel);
 	}
 
 	protected void MakeButton(GVWPPremiumService.E_MODE eMode, int nShopItemID)
@@ -189,8 +189,8 @@ public class GVWndPremiumService : WndBase
 		if (eMode != GVWPPremiumService.E_MODE.LOGIN)
 		{
 			InfoWnd closeInfo = new InfoWnd(this.ID_BTN_CLOSE, GVWndPremiumService.CalcWidth() - 52, -49, 0, 0, this);
-			GVWPComBtn parameter = new GVWPComBtn(E_SYS_BTN.GENERIC_CIR, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_RETURN_HOME));
-			closeInfo.PARAM = parameter;
+			GVWPComBtn closeParam = new GVWPComBtn(E_SYS_BTN.GENERIC_CIR, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_RETURN_HOME));
+			closeInfo.PARAM = closeParam;
 			GVWndComBtn.CreateFunc(closeInfo);
 		}
 		int btnX = GVWndComBtn.ComX(GVWndPremiumService.CalcWidth(), 7, 0) + 72;
@@ -198,8 +198,8 @@ public class GVWndPremiumService : WndBase
 		if (eMode == GVWPPremiumService.E_MODE.SHOP)
 		{
 			InfoWnd buyInfo = new InfoWnd(this.ID_BTN_BUY, btnX, btnY, 0, 0, this);
-			GVWPComBtn parameter2 = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_PURCHASE));
-			buyInfo.PARAM = parameter2;
+			GVWPComBtn buyParam = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_PURCHASE));
+			buyInfo.PARAM = buyParam;
 			GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(buyInfo);
 			if (gVWndComBtn != null)
 			{
@@ -211,8 +211,8 @@ public class GVWndPremiumService : WndBase
 		else if (eMode == GVWPPremiumService.E_MODE.LOGIN)
 		{
 			InfoWnd confirmInfo = new InfoWnd(this.ID_BTN_CLOSE, btnX, btnY, 0, 0, this);
-			GVWPComBtn parameter3 = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Login_MSG_LOGINBONUS_BTN_CONFIRM));
-			confirmInfo.PARAM = parameter3;
+			GVWPComBtn confirmParam = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Login_MSG_LOGINBONUS_BTN_CONFIRM));
+			confirmInfo.PARAM = confirmParam;
 			GVWndComBtn.CreateFunc(confirmInfo);
 		}
 	}
