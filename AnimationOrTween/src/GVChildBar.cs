@@ -286,8 +286,8 @@ public class GVChildBar : ChildBase
 			mes = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_START_01);
 			list.Add(mes);
 			m_rNPCTop.Hide();
-			string mes2 = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_YN);
-			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.MENU, 18, m_nKeymanID, 0, list, true, mes2);
+			string mesYesNo = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_YN);
+			MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.MENU, 18, m_nKeymanID, 0, list, true, mesYesNo);
 		}
 		else
 		{
@@ -470,11 +470,11 @@ public class GVChildBar : ChildBase
 		{
 			if (MgrGVChat.Inst.SELECT)
 			{
-				int width2 = GVWndDiscoverList.CalcWidth();
-				int height2 = GVWndDiscoverList.CalcHeight();
-				int x2 = 51;
-				int y2 = 114;
-				MgrWnd.CreateWindow<GVWndDiscoverList>(new InfoWnd(ID_WND_IDLE_STORY, x2, y2, width2, height2, this)
+				int listWidth = GVWndDiscoverList.CalcWidth();
+				int listHeight = GVWndDiscoverList.CalcHeight();
+				int listX = 51;
+				int listY = 114;
+				MgrWnd.CreateWindow<GVWndDiscoverList>(new InfoWnd(ID_WND_IDLE_STORY, listX, listY, listWidth, listHeight, this)
 				{
 					ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
 					PARAM = new GVWPDiscoveryList(GVWPDiscoveryList.E_TYPE.BAR),
@@ -531,14 +531,14 @@ public class GVChildBar : ChildBase
 			// clears the type.
 			if (m_nIntType != 0)
 			{
-				string text = MgrGVPlayer.IDLE.GetTalk(E_QUEST_IDLE_TALK_KIND.RANDPRESENT_OK_00);
+				string talk = MgrGVPlayer.IDLE.GetTalk(E_QUEST_IDLE_TALK_KIND.RANDPRESENT_OK_00);
 				if (m_nIntType == 1)
 				{
-					text = MgrGVPlayer.IDLE.GetTalk(E_QUEST_IDLE_TALK_KIND.MAXPRESENT_OK_00);
+					talk = MgrGVPlayer.IDLE.GetTalk(E_QUEST_IDLE_TALK_KIND.MAXPRESENT_OK_00);
 				}
-				List<string> list2 = new List<string>();
-				list2.Add(text);
-				MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 4, m_nBarIdleID, 0, list2);
+				List<string> list = new List<string>();
+				list.Add(talk);
+				MgrGVChat.Inst.SetChatMessage(E_CHAT_TYPE.DIRECT, 4, m_nBarIdleID, 0, list);
 			}
 			else if (m_nChartMission != 0)
 			{
@@ -601,15 +601,15 @@ public class GVChildBar : ChildBase
 			int cgWidth = MgrGVAtlas.WidthTextCG(id);
 			int cgHeight = MgrGVAtlas.HeightTextCG(id);
 			GVWndYesNo yesNo = GVWndYesNo.CreateSpace(param, FUNC_LOYALTY_CALLBACK, null, true);
-			InfoWnd infoWnd = new IWTextCGSpr(57, (int)(yesNo.INIT_SIZE.x / 2f - cgWidth / 2), -cgHeight, yesNo);
-			infoWnd.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			infoWnd.Z = yesNo.GetHighestZ() + 3;
-			WndSprite wndSprite = MgrWnd.CreateSpr(infoWnd);
-			InfoWnd infoWnd2 = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, wndSprite);
-			infoWnd2.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT, 0f, 0f);
-			infoWnd2.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			infoWnd2.Z = wndSprite.GetHighestZ() - 1;
-			MgrWnd.CreateWindow<GVWnd2DEffect>(infoWnd2);
+			InfoWnd cgInfo = new IWTextCGSpr(57, (int)(yesNo.INIT_SIZE.x / 2f - cgWidth / 2), -cgHeight, yesNo);
+			cgInfo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			cgInfo.Z = yesNo.GetHighestZ() + 3;
+			WndSprite wndSprite = MgrWnd.CreateSpr(cgInfo);
+			InfoWnd effectInfo = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, wndSprite);
+			effectInfo.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT, 0f, 0f);
+			effectInfo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			effectInfo.Z = wndSprite.GetHighestZ() - 1;
+			MgrWnd.CreateWindow<GVWnd2DEffect>(effectInfo);
 			MgrGVSE.Play(E_SE.GOOD);
 			return true;
 		}
@@ -1683,25 +1683,25 @@ public class GVChildBar : ChildBase
 		case E_IDLE_COMMAND.STORY:
 		{
 			MgrWnd.LockAdd();
-			string text = string.Empty;
+			string discoveryName = string.Empty;
 			S_FIX_DISCOVERY discovery = MgrGVFix.FindDataDiscovery(_id);
 			if (discovery != null)
 			{
-				text = discovery.NAME;
+				discoveryName = discovery.NAME;
 			}
-			message = string.Format(MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_ADV_CONFIRM, text));
+			message = string.Format(MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_ADV_CONFIRM, discoveryName));
 			break;
 		}
 		case E_IDLE_COMMAND.PRESENT:
 		{
 			MgrWnd.LockAdd();
-			string text = string.Empty;
+			string itemName = string.Empty;
 			S_FIX_ITEM fixItem = MgrGVFix.FindDataItem(_id);
 			if (fixItem != null)
 			{
-				text = fixItem.NAME;
+				itemName = fixItem.NAME;
 			}
-			message = string.Format(MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_PRESENT_CONFIRM, text));
+			message = string.Format(MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_PRESENT_CONFIRM, itemName));
 			break;
 		}
 		}
@@ -2413,12 +2413,12 @@ public class GVChildBar : ChildBase
 		}
 		if (kind == 0)
 		{
-			string item2 = QuotationHintSeaSub(MgrGVPlayer.QUOTATION_LIST.ID, false);
-			if (item2.Equals(string.Empty))
+			string item = QuotationHintSeaSub(MgrGVPlayer.QUOTATION_LIST.ID, false);
+			if (item.Equals(string.Empty))
 			{
 				return NormalTalk();
 			}
-			list.Add(item2);
+			list.Add(item);
 		}
 		return list;
 	}
