@@ -237,38 +237,38 @@ public class GVSelItemLottery : SelItemBase
 			return;
 		}
 		List<S_INFO_CAMPAIGN> activeChargeScoutList = MgrGVPlayer.CAMPAIGN_LIST.GetActiveChargeScoutList();
-		List<int> list = new List<int>();
-		foreach (S_INFO_CAMPAIGN current in activeChargeScoutList)
+		List<int> chargeGroupIDList = new List<int>();
+		foreach (S_INFO_CAMPAIGN rCampaign in activeChargeScoutList)
 		{
 			// Entries of 0 or less are skipped, so a campaign without a target never matches a
 			// group.
-			int num = current.TARGET_ARRAY[0];
-			if (num > 0)
+			int nGroupID = rCampaign.TARGET_ARRAY[0];
+			if (nGroupID > 0)
 			{
-				list.Add(num);
+				chargeGroupIDList.Add(nGroupID);
 			}
 		}
 		S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE = MgrGVFix.FindDataScoutManage(s_FIX_SCOUT_MANAGE_GROUP.SINGLE);
-		bool flag = false;
+		bool bHasGauge = false;
 		if (s_FIX_SCOUT_MANAGE != null)
 		{
 			// The single-draw ID is stored because GetRecommendedCard, the rules window and the
 			// max-rarity text all read it later.
 			this.m_nTargetScoutID = s_FIX_SCOUT_MANAGE.ID;
-			using (List<int>.Enumerator enumerator2 = list.GetEnumerator())
+			using (List<int>.Enumerator groupEnumerator = chargeGroupIDList.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (groupEnumerator.MoveNext())
 				{
-					int current2 = enumerator2.Current;
+					int nChargeGroupID = groupEnumerator.Current;
 					// The gauge is built only when an active charge campaign targets this group.
 					// The first entry of each campaign's target array is compared with the group
 					// ID.
-					if (current2 == param.GROUP_ID)
+					if (nChargeGroupID == param.GROUP_ID)
 					{
-						flag = true;
-						int point = MgrGVPlayer.CHARGE_SCOUT.GetPoint(current2);
-						InfoWndBar pWndInfo = new InfoWndBar(this.ID_FEVER_GAUGE, 582, 10, 220, 52, 0, 0, 1000, this);
-						WndBase wndBase = GVWndBarChargeScout.CreateFunc(pWndInfo);
+						bHasGauge = true;
+						int point = MgrGVPlayer.CHARGE_SCOUT.GetPoint(nChargeGroupID);
+						InfoWndBar gaugeInfo = new InfoWndBar(this.ID_FEVER_GAUGE, 582, 10, 220, 52, 0, 0, 1000, this);
+						WndBase gaugeWnd = GVWndBarChargeScout.CreateFunc(gaugeInfo);
 						GVWndBarChargeScout gVWndBarChargeScout = MgrWnd.Find(this.ID_FEVER_GAUGE) as GVWndBarChargeScout;
 						if (gVWndBarChargeScout != null)
 						{
@@ -281,53 +281,53 @@ public class GVSelItemLottery : SelItemBase
 						if (point >= 1000)
 						{
 							E_SYS_TEXTCG pCGID = E_SYS_TEXTCG.CHARGE_MAX;
-							IWTextCGSpr pWndInfo2 = new IWTextCGSpr(this.ID_SPR_MAX, (int)pCGID, 632, 4, this);
-							WndBase wndBase2 = MgrWnd.CreateSpr(pWndInfo2);
-							if (wndBase2 != null)
+							IWTextCGSpr maxSprInfo = new IWTextCGSpr(this.ID_SPR_MAX, (int)pCGID, 632, 4, this);
+							WndBase maxSprWnd = MgrWnd.CreateSpr(maxSprInfo);
+							if (maxSprWnd != null)
 							{
 								// The max sprite is placed 10 Z units above the gauge so it draws
 								// on top.
-								wndBase2.SetZ(gVWndBarChargeScout.GetZ() + 10);
-								wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.2f, 2f, null, 0f);
+								maxSprWnd.SetZ(gVWndBarChargeScout.GetZ() + 10);
+								maxSprWnd.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.2f, 2f, null, 0f);
 							}
 							int size = MgrSystem.FS_W12;
-							string text = string.Empty;
-							S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE2 = MgrGVFix.FindDataScoutManage(this.m_nTargetScoutID);
-							if (s_FIX_SCOUT_MANAGE2 != null)
+							string noticeMes = string.Empty;
+							S_FIX_SCOUT_MANAGE rTargetManage = MgrGVFix.FindDataScoutManage(this.m_nTargetScoutID);
+							if (rTargetManage != null)
 							{
 								S_FIX_ARRAY_SCOUT_SPECIAL arrayScoutSpecial = MgrGVFix.GetArrayScoutSpecial();
 								if (arrayScoutSpecial != null)
 								{
-									text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CHARGESCOUT_CHARGE_MAX_NOTICE, new object[]
+									noticeMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CHARGESCOUT_CHARGE_MAX_NOTICE, new object[]
 									{
-										arrayScoutSpecial.GetMaxRarityStr(s_FIX_SCOUT_MANAGE2.OPTION_KIND, s_FIX_SCOUT_MANAGE2.OPTION_ID)
+										arrayScoutSpecial.GetMaxRarityStr(rTargetManage.OPTION_KIND, rTargetManage.OPTION_ID)
 									});
 								}
 							}
-							WndLbl.CreateFunc(new InfoWndLblC(this.ID_TXT_MAX, text, DefsCol.UI_BLUE, 0, 30, size, wndBase));
+							WndLbl.CreateFunc(new InfoWndLblC(this.ID_TXT_MAX, noticeMes, DefsCol.UI_BLUE, 0, 30, size, gaugeWnd));
 						}
 						else
 						{
 							// The remaining points are clamped so a negative charge still shows at
 							// most 1000. Example: point 640 shows 360.
-							int num2 = 1000 - point;
-							int size = Mathf.Clamp(num2, 0, 1000);
-							int size2 = MgrSystem.FS_W12;
+							int nRemain = 1000 - point;
+							int size = Mathf.Clamp(nRemain, 0, 1000);
+							int nFontSize = MgrSystem.FS_W12;
 							string mes = string.Empty;
-							S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE3 = MgrGVFix.FindDataScoutManage(this.m_nTargetScoutID);
-							if (s_FIX_SCOUT_MANAGE3 != null)
+							S_FIX_SCOUT_MANAGE rTargetManage = MgrGVFix.FindDataScoutManage(this.m_nTargetScoutID);
+							if (rTargetManage != null)
 							{
-								S_FIX_ARRAY_SCOUT_SPECIAL arrayScoutSpecial2 = MgrGVFix.GetArrayScoutSpecial();
-								if (arrayScoutSpecial2 != null)
+								S_FIX_ARRAY_SCOUT_SPECIAL arrayScoutSpecial = MgrGVFix.GetArrayScoutSpecial();
+								if (arrayScoutSpecial != null)
 								{
 									mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CHARGESCOUT_CHARGE_MAX_SHORT, new object[]
 									{
-										arrayScoutSpecial2.GetMaxRarityStr(s_FIX_SCOUT_MANAGE3.OPTION_KIND, s_FIX_SCOUT_MANAGE3.OPTION_ID),
+										arrayScoutSpecial.GetMaxRarityStr(rTargetManage.OPTION_KIND, rTargetManage.OPTION_ID),
 										size.ToString()
 									});
 								}
 							}
-							WndLbl.CreateFunc(new InfoWndLblC(this.ID_TXT_MAX, mes, DefsCol.UI_BLUE, 0, 30, size2, wndBase));
+							WndLbl.CreateFunc(new InfoWndLblC(this.ID_TXT_MAX, mes, DefsCol.UI_BLUE, 0, 30, nFontSize, gaugeWnd));
 						}
 					}
 				}
@@ -337,85 +337,85 @@ public class GVSelItemLottery : SelItemBase
 			if (!bRefresh)
 			{
 				MgrWnd.FindDestroy(this.ID_BTN_EXEC_SINGLE);
-				InfoWnd infoWnd = new InfoWnd(this.ID_BTN_EXEC_SINGLE, 583, 131, 0, 0, this);
-				GVCPGachaBtn param2 = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_SCOUT_MANAGE.ID);
-				infoWnd.PARAM = param2;
-				GVChildGachaButton gVChildGachaButton = GVChildGachaButton.CreateFunc(infoWnd);
+				InfoWnd singleBtnInfo = new InfoWnd(this.ID_BTN_EXEC_SINGLE, 583, 131, 0, 0, this);
+				GVCPGachaBtn singleBtnParam = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_SCOUT_MANAGE.ID);
+				singleBtnInfo.PARAM = singleBtnParam;
+				GVChildGachaButton singleBtn = GVChildGachaButton.CreateFunc(singleBtnInfo);
 				// During the lottery tutorial an arrow points at the single-draw button.
 				if (TBL_TUTORIAL.IsLotteryTutorial())
 				{
-					TBL_TUTORIAL.SetArrow(gVChildGachaButton, true, 30);
+					TBL_TUTORIAL.SetArrow(singleBtn, true, 30);
 				}
-				bool checkFlag = true;
-				string empty = string.Empty;
-				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE.CATEGORY, s_FIX_SCOUT_MANAGE.ID, ref checkFlag, ref empty, 0);
+				bool bCanDraw = true;
+				string hintMes = string.Empty;
+				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE.CATEGORY, s_FIX_SCOUT_MANAGE.ID, ref bCanDraw, ref hintMes, 0);
 				// The command is registered only when the status check allows the draw. Otherwise
 				// the button is shown disabled and no handler is attached.
-				if (checkFlag)
+				if (bCanDraw)
 				{
 					base.RegCommand(this.ID_BTN_EXEC_SINGLE, new WndBase.CmdTable(this.FUNC_BTN_EXEC_SINGLE));
 				}
 				else
 				{
-					gVChildGachaButton.SetEnable(false, true);
+					singleBtn.SetEnable(false, true);
 				}
 				// The status check may return a hint text, which is shown to the right of the
 				// buttons at y 86.
-				if (empty != string.Empty)
+				if (hintMes != string.Empty)
 				{
-					int num3 = 86;
-					GVWPTextArea param3 = new GVWPTextArea(15, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-					InfoWnd infoWnd2 = new InfoWndLbl(MgrWnd.GetNewWindowID(), empty, DefsCol.UI, 696, num3, this.FS_HINT, this);
-					infoWnd2.PARAM = param3;
-					GVWndTextArea.CreateFunc(infoWnd2);
+					int nHintY = 86;
+					GVWPTextArea hintAreaParam = new GVWPTextArea(15, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+					InfoWnd hintInfo = new InfoWndLbl(MgrWnd.GetNewWindowID(), hintMes, DefsCol.UI, 696, nHintY, this.FS_HINT, this);
+					hintInfo.PARAM = hintAreaParam;
+					GVWndTextArea.CreateFunc(hintInfo);
 				}
 				// Option kind 8 offers get an extra price line 155 pixels below the hint. The line
 				// is shown only when the player has the privilege and the price is positive.
 				if (s_FIX_SCOUT_MANAGE.OPTION_KIND == 8)
 				{
-					int num4 = 0;
+					int nPrivilegePrice = 0;
 					if (MgrGVPlayer.PAYMENT.IsPrivilegeScout(s_FIX_SCOUT_MANAGE.ID))
 					{
-						num4 = MgrGVPlayer.PAYMENT.GetPrivilegeScoutPrice(s_FIX_SCOUT_MANAGE.ID);
+						nPrivilegePrice = MgrGVPlayer.PAYMENT.GetPrivilegeScoutPrice(s_FIX_SCOUT_MANAGE.ID);
 					}
-					if (num4 > 0)
+					if (nPrivilegePrice > 0)
 					{
-						int num5 = 86 + 155;
-						GVWPTextArea param4 = new GVWPTextArea(15, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-						string empty2 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_2, new object[]
+						int nPriceY = 86 + 155;
+						GVWPTextArea priceAreaParam = new GVWPTextArea(15, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+						string priceMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_2, new object[]
 						{
-							num4
+							nPrivilegePrice
 						});
-						InfoWnd infoWnd3 = new InfoWndLbl(MgrWnd.GetNewWindowID(), empty2, DefsCol.UI, 696, num5, this.FS_HINT, this);
-						infoWnd3.PARAM = param4;
-						GVWndTextArea.CreateFunc(infoWnd3);
+						InfoWnd priceInfo = new InfoWndLbl(MgrWnd.GetNewWindowID(), priceMes, DefsCol.UI, 696, nPriceY, this.FS_HINT, this);
+						priceInfo.PARAM = priceAreaParam;
+						GVWndTextArea.CreateFunc(priceInfo);
 					}
 				}
 			}
 		}
-		S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE4 = null;
+		S_FIX_SCOUT_MANAGE rMultiManage = null;
 		if (param.NEED_MULTI)
 		{
-			s_FIX_SCOUT_MANAGE4 = MgrGVFix.FindDataScoutManage(s_FIX_SCOUT_MANAGE_GROUP.MULTI);
+			rMultiManage = MgrGVFix.FindDataScoutManage(s_FIX_SCOUT_MANAGE_GROUP.MULTI);
 		}
-		if (!bRefresh && s_FIX_SCOUT_MANAGE4 != null)
+		if (!bRefresh && rMultiManage != null)
 		{
 			// The multi-draw button is never shown during the lottery tutorial.
 			if (!TBL_TUTORIAL.IsLotteryTutorial())
 			{
-				bool checkFlag2 = true;
-				string empty3 = string.Empty;
-				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_SCOUT_MANAGE4.CATEGORY, s_FIX_SCOUT_MANAGE4.ID, ref checkFlag2, ref empty3, 0);
+				bool bCanDrawMulti = true;
+				string multiHintMes = string.Empty;
+				GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)rMultiManage.CATEGORY, rMultiManage.ID, ref bCanDrawMulti, ref multiHintMes, 0);
 				// The button is shown disabled only when the check fails and the category is not
 				// 3. For category 3, a failed check hides the button entirely.
-				if (checkFlag2 || s_FIX_SCOUT_MANAGE4.CATEGORY != 3)
+				if (bCanDrawMulti || rMultiManage.CATEGORY != 3)
 				{
 					MgrWnd.FindDestroy(this.ID_BTN_EXEC_MULTI);
-					InfoWnd infoWnd4 = new InfoWnd(this.ID_BTN_EXEC_MULTI, 583, 211, 0, 0, this);
-					GVCPGachaBtn param5 = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_SCOUT_MANAGE4.ID);
-					infoWnd4.PARAM = param5;
-					GVChildGachaButton gVChildGachaButton2 = GVChildGachaButton.CreateFunc(infoWnd4);
-					gVChildGachaButton2.SetEnable(checkFlag2, true);
+					InfoWnd multiBtnInfo = new InfoWnd(this.ID_BTN_EXEC_MULTI, 583, 211, 0, 0, this);
+					GVCPGachaBtn multiBtnParam = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, rMultiManage.ID);
+					multiBtnInfo.PARAM = multiBtnParam;
+					GVChildGachaButton multiBtn = GVChildGachaButton.CreateFunc(multiBtnInfo);
+					multiBtn.SetEnable(bCanDrawMulti, true);
 					base.RegCommand(this.ID_BTN_EXEC_MULTI, new WndBase.CmdTable(this.FUNC_BTN_EXEC_MULTI));
 				}
 			}
@@ -424,24 +424,24 @@ public class GVSelItemLottery : SelItemBase
 		{
 			return;
 		}
-		int num6 = s_FIX_SCOUT_MANAGE.GetRandID();
-		bool flag2 = false;
+		int nCardID = s_FIX_SCOUT_MANAGE.GetRandID();
+		bool bPickUp = false;
 		if (MgrGVPlayer.CAMPAIGN_LIST.IsPickUpScout(s_FIX_SCOUT_MANAGE.ID))
 		{
-			// For pick-up offers, each refresh moves to the next recommended officer. flag2 then
+			// For pick-up offers, each refresh moves to the next recommended officer. bPickUp then
 			// makes the card window rebuild and spin below.
-			num6 = this.GetRecommendedCard();
-			this.m_nLastRecommend = num6;
-			flag2 = true;
+			nCardID = this.GetRecommendedCard();
+			this.m_nLastRecommend = nCardID;
+			bPickUp = true;
 		}
 		// Once a card has been shown, it stays on screen for later refreshes of non-pick-up
 		// offers. Only the pick-up branch above replaces it, which keeps the random sample from
 		// changing every 5 seconds.
-		num6 = ((this.m_nLastRecommend == 0) ? num6 : this.m_nLastRecommend);
-		this.m_nLastRecommend = num6;
+		nCardID = ((this.m_nLastRecommend == 0) ? nCardID : this.m_nLastRecommend);
+		this.m_nLastRecommend = nCardID;
 		// If the chosen card or its officer is missing, the method stops here, leaving the rule
 		// buttons unbuilt.
-		S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(num6);
+		S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(nCardID);
 		if (s_FIX_CARD == null)
 		{
 			return;
@@ -453,77 +453,77 @@ public class GVSelItemLottery : SelItemBase
 		}
 		if (!bRefresh)
 		{
-			IWScout pWndInfo3 = new IWScout(s_FIX_SCOUT_MANAGE.BANNER_CGID, 4, 0, this);
-			MgrWnd.CreateSpr(pWndInfo3);
+			IWScout bannerInfo = new IWScout(s_FIX_SCOUT_MANAGE.BANNER_CGID, 4, 0, this);
+			MgrWnd.CreateSpr(bannerInfo);
 			MgrWnd.FindDestroy(this.ID_TXT_SCOUT_EXPLAIN);
-			string text2 = Util.ReplaceMsg(s_FIX_SCOUT_MANAGE.EXP);
+			string explainMes = Util.ReplaceMsg(s_FIX_SCOUT_MANAGE.EXP);
 			// Category 3 paid offers fill the description with price and count. All others fill it
 			// with the end date, so the text's placeholders must match that choice.
 			if (s_FIX_SCOUT_MANAGE.CATEGORY == 3 && !s_FIX_SCOUT_MANAGE.IsFree())
 			{
-				text2 = string.Format(text2, s_FIX_SCOUT_MANAGE.GetPrice(), s_FIX_SCOUT_MANAGE.GetNum(true));
+				explainMes = string.Format(explainMes, s_FIX_SCOUT_MANAGE.GetPrice(), s_FIX_SCOUT_MANAGE.GetNum(true));
 			}
 			else
 			{
-				text2 = string.Format(text2, param.GetEndDate());
+				explainMes = string.Format(explainMes, param.GetEndDate());
 			}
-			GVWPTextArea param6 = new GVWPTextArea(16, MgrWnd.E_INNER_PIVOT.LEFT);
-			GVWndTextArea.CreateFunc(new InfoWndLbl(this.ID_TXT_SCOUT_EXPLAIN, text2, DefsCol.UI, 277, 25, MgrSystem.FS_W14, this)
+			GVWPTextArea explainAreaParam = new GVWPTextArea(16, MgrWnd.E_INNER_PIVOT.LEFT);
+			GVWndTextArea.CreateFunc(new InfoWndLbl(this.ID_TXT_SCOUT_EXPLAIN, explainMes, DefsCol.UI, 277, 25, MgrSystem.FS_W14, this)
 			{
-				PARAM = param6
+				PARAM = explainAreaParam
 			});
 		}
 		MgrWnd.FindDestroy(this.ID_TXT_CARD_NAME);
-		InfoWndLbl pWndInfo4 = new InfoWndLbl(this.ID_TXT_CARD_NAME, s_FIX_OFFICER.NAME_FULL, DefsCol.UI, 4, 106, this.FS_NAME, this);
-		MgrWnd.CreateLbl(pWndInfo4);
+		InfoWndLbl nameInfo = new InfoWndLbl(this.ID_TXT_CARD_NAME, s_FIX_OFFICER.NAME_FULL, DefsCol.UI, 4, 106, this.FS_NAME, this);
+		MgrWnd.CreateLbl(nameInfo);
 		// The sale text first shows a count and sale price. A discount sale replaces it with the
 		// current price only.
 		if (s_FIX_SCOUT_MANAGE.IsSale())
 		{
 			int variousNum = s_FIX_SCOUT_MANAGE.VARIOUS_NUM;
-			int num7 = s_FIX_SCOUT_MANAGE.SALE_PRICE;
-			string empty4 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_1, new object[]
+			int nSalePrice = s_FIX_SCOUT_MANAGE.SALE_PRICE;
+			string saleMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_1, new object[]
 			{
 				variousNum,
-				num7
+				nSalePrice
 			});
 			if (s_FIX_SCOUT_MANAGE.IsDiscountSale())
 			{
-				num7 = s_FIX_SCOUT_MANAGE.GetPrice();
-				empty4 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_2, new object[]
+				nSalePrice = s_FIX_SCOUT_MANAGE.GetPrice();
+				saleMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_2, new object[]
 				{
-					num7
+					nSalePrice
 				});
 			}
 			MgrWnd.FindDestroy(this.ID_TXT_SALE);
-			InfoWndLbl pWndInfo5 = new InfoWndLbl(this.ID_TXT_SALE, empty4, DefsCol.UI_BLUE, 689, 111, this.FS_HINT, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-			MgrWnd.CreateLbl(pWndInfo5);
+			InfoWndLbl saleInfo = new InfoWndLbl(this.ID_TXT_SALE, saleMes, DefsCol.UI_BLUE, 689, 111, this.FS_HINT, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+			MgrWnd.CreateLbl(saleInfo);
 		}
 		// The card window is destroyed only when a refresh changes the pick-up card. Otherwise the
 		// Find below reuses the existing window and the card keeps its state.
-		if (bRefresh && flag2)
+		if (bRefresh && bPickUp)
 		{
 			MgrWnd.FindDestroy(this.ID_WND_CARD);
 		}
-		WndBase wndBase3 = MgrWnd.Find<GVWndOfficer>(this.ID_WND_CARD);
-		if (wndBase3 == null)
+		WndBase cardWnd = MgrWnd.Find<GVWndOfficer>(this.ID_WND_CARD);
+		if (cardWnd == null)
 		{
-			InfoWnd pWndInfo6 = new InfoWnd(this.ID_WND_CARD, 4, 134, 260, 345, this);
+			InfoWnd cardInfo = new InfoWnd(this.ID_WND_CARD, 4, 134, 260, 345, this);
 			GVWPOfficer gVWPOfficer = new GVWPOfficer(GVWPOfficer.E_FRAME.ON, GVWPOfficer.E_EFFECT.ON);
 			gVWPOfficer.SetScoutInfo(s_FIX_CARD.ID);
 			if (MgrGVPlayer.EVENT_LIST.IsDesignatedKillerOfficer(s_FIX_CARD.ID))
 			{
 				gVWPOfficer.SetEventSPFlag(true);
 			}
-			pWndInfo6.PARAM = gVWPOfficer;
-			wndBase3 = MgrWnd.CreateWindow<GVWndOfficer>(pWndInfo6);
+			cardInfo.PARAM = gVWPOfficer;
+			cardWnd = MgrWnd.CreateWindow<GVWndOfficer>(cardInfo);
 		}
 		// The spin and pulse tweens run only on a refresh that switched cards, so the first build
 		// appears without motion.
-		if (bRefresh && flag2)
+		if (bRefresh && bPickUp)
 		{
-			wndBase3.SetTweenRot(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector3(0f, 360f, 0f), 0.3f, null, 0f);
-			wndBase3.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN, new Vector2(1.2f, 1.2f), 0.5f, null, 0f);
+			cardWnd.SetTweenRot(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector3(0f, 360f, 0f), 0.3f, null, 0f);
+			cardWnd.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN, new Vector2(1.2f, 1.2f), 0.5f, null, 0f);
 			// The pick-up sprite is destroyed here and rebuilt below so its Z is set above the
 			// newly created card window.
 			MgrWnd.FindDestroy(this.ID_SPR_PICKUP);
@@ -533,25 +533,25 @@ public class GVSelItemLottery : SelItemBase
 		E_FLAG_PARAM_OD type = E_FLAG_PARAM_OD.SCOUT;
 		int pWidth = GVChildOfficerStats.CalcWidth(type);
 		int pHeight = GVChildOfficerStats.CalcHeight(type);
-		InfoWnd infoWnd5 = new InfoWnd(this.ID_WND_CARD_STATUS, 277, 134, pWidth, pHeight, this);
+		InfoWnd statusInfo = new InfoWnd(this.ID_WND_CARD_STATUS, 277, 134, pWidth, pHeight, this);
 		GVCPOfficerDetail gVCPOfficerDetail = new GVCPOfficerDetail((int)type);
 		gVCPOfficerDetail.SetScoutData(s_FIX_CARD.ID);
-		infoWnd5.PARAM = gVCPOfficerDetail;
-		MgrWnd.CreateWindow<GVChildOfficerStats>(infoWnd5);
-		WndBase wndBase4 = MgrWnd.Find(this.ID_SPR_PICKUP);
-		if (wndBase4 == null)
+		statusInfo.PARAM = gVCPOfficerDetail;
+		MgrWnd.CreateWindow<GVChildOfficerStats>(statusInfo);
+		WndBase pickUpWnd = MgrWnd.Find(this.ID_SPR_PICKUP);
+		if (pickUpWnd == null)
 		{
 			// The pick-up sprite is made only once and persists across refreshes unless a card
 			// switch destroyed it. It pulses only when the offer is a pick-up offer.
-			IWIconSpr pWndInfo7 = new IWIconSpr(this.ID_SPR_PICKUP, 76, 53, 300, this);
-			wndBase4 = MgrWnd.CreateSpr(pWndInfo7);
-			if (wndBase3 != null)
+			IWIconSpr pickUpSprInfo = new IWIconSpr(this.ID_SPR_PICKUP, 76, 53, 300, this);
+			pickUpWnd = MgrWnd.CreateSpr(pickUpSprInfo);
+			if (cardWnd != null)
 			{
-				wndBase4.SetZ(wndBase3.GetZ() + 10);
+				pickUpWnd.SetZ(cardWnd.GetZ() + 10);
 			}
-			if (flag2 && wndBase4 != null)
+			if (bPickUp && pickUpWnd != null)
 			{
-				wndBase4.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.25f, 1.25f), 0.5f, null, 0f);
+				pickUpWnd.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.25f, 1.25f), 0.5f, null, 0f);
 			}
 		}
 		// Rule buttons are cleared before the category branch so switching category leaves none
@@ -563,7 +563,7 @@ public class GVSelItemLottery : SelItemBase
 		{
 		case E_LOTTERY_CATEGORY.OFFICER_SP:
 		{
-			int nLotIDMulti = (s_FIX_SCOUT_MANAGE4 != null) ? s_FIX_SCOUT_MANAGE4.ID : 0;
+			int nLotIDMulti = (rMultiManage != null) ? rMultiManage.ID : 0;
 			// In the tutorial, special offers show no rule buttons.
 			if (!TBL_TUTORIAL.IsLotteryTutorial())
 			{
@@ -572,7 +572,7 @@ public class GVSelItemLottery : SelItemBase
 			break;
 		}
 		case E_LOTTERY_CATEGORY.OFFICER_CKT:
-			this.MakeRuleButtonScoutTicket(s_FIX_SCOUT_MANAGE, s_FIX_SCOUT_MANAGE4);
+			this.MakeRuleButtonScoutTicket(s_FIX_SCOUT_MANAGE, rMultiManage);
 			break;
 		case E_LOTTERY_CATEGORY.OFFICER:
 			this.MakeRuleButtonScout();
@@ -624,17 +624,17 @@ public class GVSelItemLottery : SelItemBase
 		}
 		S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE = MgrGVFix.FindDataScoutManage(nLotIDSingle);
 		MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_TABLE_S);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_COMNAME_01);
+		string singleTableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_COMNAME_01);
 		if (s_FIX_SCOUT_MANAGE != null && s_FIX_SCOUT_MANAGE.OPTION_KIND == 8)
 		{
-			text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_3);
+			singleTableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_3);
 		}
-		InfoWnd infoWnd = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S, 532, 324, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text);
-		gVWPComBtn.SetSize(299, 41);
-		infoWnd.PARAM = gVWPComBtn;
-		GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(infoWnd);
-		gVWndComBtn.SetParam(nLotIDSingle);
+		InfoWnd singleTableInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S, 532, 324, 0, 0, wndBase);
+		GVWPComBtn singleTableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, singleTableLabel);
+		singleTableParam.SetSize(299, 41);
+		singleTableInfo.PARAM = singleTableParam;
+		GVWndComBtn singleTableBtn = GVWndComBtn.CreateFunc(singleTableInfo);
+		singleTableBtn.SetParam(nLotIDSingle);
 		// The probability-table reply is handled by CB_SCOUT_PROB_S and CB_SCOUT_PROB_F. They must
 		// be registered before the table buttons can send a request.
 		MgrGVProtcol.RegCallBack(E_PROTO.SCOUT_PROB, new MgrGVProtcol.CallBackProtocol(this.CB_SCOUT_PROB_S), new MgrGVProtcol.CallBackProtocol(this.CB_SCOUT_PROB_F));
@@ -643,52 +643,52 @@ public class GVSelItemLottery : SelItemBase
 		if (nLotIDMulti != 0)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_TABLE_M);
-			string text2 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_COMNAME_03);
-			InfoWnd infoWnd2 = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_M, 532, 372, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn2 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text2);
-			gVWPComBtn2.SetSize(299, 41);
-			infoWnd2.PARAM = gVWPComBtn2;
-			GVWndComBtn gVWndComBtn2 = GVWndComBtn.CreateFunc(infoWnd2);
-			gVWndComBtn2.SetParam(nLotIDMulti);
+			string multiTableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_COMNAME_03);
+			InfoWnd multiTableInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_M, 532, 372, 0, 0, wndBase);
+			GVWPComBtn multiTableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, multiTableLabel);
+			multiTableParam.SetSize(299, 41);
+			multiTableInfo.PARAM = multiTableParam;
+			GVWndComBtn multiTableBtn = GVWndComBtn.CreateFunc(multiTableInfo);
+			multiTableBtn.SetParam(nLotIDMulti);
 		}
 		else if (s_FIX_SCOUT_MANAGE != null && s_FIX_SCOUT_MANAGE.OPTION_KIND == 8)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_TABLE_S_PRIVILEGE);
-			string text3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_4);
-			InfoWnd infoWnd3 = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S_PRIVILEGE, 532, 372, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn3 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text3);
-			gVWPComBtn3.SetSize(299, 41);
-			infoWnd3.PARAM = gVWPComBtn3;
-			GVWndComBtn gVWndComBtn3 = GVWndComBtn.CreateFunc(infoWnd3);
-			gVWndComBtn3.SetParam(nLotIDSingle);
+			string privilegeTableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URBOXSCOUT_4);
+			InfoWnd privilegeTableInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S_PRIVILEGE, 532, 372, 0, 0, wndBase);
+			GVWPComBtn privilegeTableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, privilegeTableLabel);
+			privilegeTableParam.SetSize(299, 41);
+			privilegeTableInfo.PARAM = privilegeTableParam;
+			GVWndComBtn privilegeTableBtn = GVWndComBtn.CreateFunc(privilegeTableInfo);
+			privilegeTableBtn.SetParam(nLotIDSingle);
 			// The privilege table button stays visible but is disabled for players without the
 			// privilege.
 			if (!MgrGVPlayer.PAYMENT.IsPrivilegeScout(s_FIX_SCOUT_MANAGE.ID))
 			{
-				gVWndComBtn3.SetEnable(false, true);
+				privilegeTableBtn.SetEnable(false, true);
 			}
 		}
 		MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_RULE);
-		string text4 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_LINK_002);
-		InfoWnd infoWnd4 = new InfoWnd(this.ID_BTN_SCOUT_SP_RULE, 532, 420, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn4 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text4);
-		gVWPComBtn4.SetSize(299, 41);
-		bool flag = MgrGVPlayer.CAMPAIGN_LIST.IsChargeScout(nLotIDSingle);
-		infoWnd4.PARAM = gVWPComBtn4;
-		GVWndComBtn gVWndComBtn4 = GVWndComBtn.CreateFunc(infoWnd4);
+		string ruleLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_LINK_002);
+		InfoWnd ruleInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_RULE, 532, 420, 0, 0, wndBase);
+		GVWPComBtn ruleParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, ruleLabel);
+		ruleParam.SetSize(299, 41);
+		bool bChargeScout = MgrGVPlayer.CAMPAIGN_LIST.IsChargeScout(nLotIDSingle);
+		ruleInfo.PARAM = ruleParam;
+		GVWndComBtn ruleBtn = GVWndComBtn.CreateFunc(ruleInfo);
 		// The rules window kind depends on the offer. A charge campaign comes first, then option
 		// kind 8, and every other offer falls back to the jewel rules.
-		if (flag)
+		if (bChargeScout)
 		{
-			gVWndComBtn4.SetParam(GVWndLotAbout.E_KIND.CHARGE_SCOUT);
+			ruleBtn.SetParam(GVWndLotAbout.E_KIND.CHARGE_SCOUT);
 		}
 		else if (s_FIX_SCOUT_MANAGE != null && s_FIX_SCOUT_MANAGE.OPTION_KIND == 8)
 		{
-			gVWndComBtn4.SetParam(GVWndLotAbout.E_KIND.PRIVILEGE_SCOUT);
+			ruleBtn.SetParam(GVWndLotAbout.E_KIND.PRIVILEGE_SCOUT);
 		}
 		else
 		{
-			gVWndComBtn4.SetParam(GVWndLotAbout.E_KIND.JEWEL_SCOUT);
+			ruleBtn.SetParam(GVWndLotAbout.E_KIND.JEWEL_SCOUT);
 		}
 		GVSPItemLottery param = base.GetParam<GVSPItemLottery>();
 		// The event button appears only when some event has not ended and the parameter requests
@@ -696,12 +696,12 @@ public class GVSelItemLottery : SelItemBase
 		if (MgrGVPlayer.EVENT_LIST.GetEventListBeforeEnd().Count > 0 && param.KILLER_BTN)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_EVENT_SP);
-			string text5 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_EVBUTTON_001);
-			InfoWnd infoWnd5 = new InfoWnd(this.ID_BTN_SCOUT_EVENT_SP, 532, 516, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn5 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text5);
-			gVWPComBtn5.SetSize(299, 41);
-			infoWnd5.PARAM = gVWPComBtn5;
-			GVWndComBtn gVWndComBtn5 = GVWndComBtn.CreateFunc(infoWnd5);
+			string eventLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_EVBUTTON_001);
+			InfoWnd eventInfo = new InfoWnd(this.ID_BTN_SCOUT_EVENT_SP, 532, 516, 0, 0, wndBase);
+			GVWPComBtn eventParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, eventLabel);
+			eventParam.SetSize(299, 41);
+			eventInfo.PARAM = eventParam;
+			GVWndComBtn eventBtn = GVWndComBtn.CreateFunc(eventInfo);
 		}
 	}
 
@@ -719,49 +719,49 @@ public class GVSelItemLottery : SelItemBase
 		if (rFixScoutSingle != null && rFixScoutSingle.LIST_BTN_FLAG)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_TABLE_S);
-			string nName = rFixScoutSingle.NAME;
-			InfoWnd infoWnd = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S, 532, 324, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, nName);
-			gVWPComBtn.SetSize(299, 41);
-			infoWnd.PARAM = gVWPComBtn;
-			GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(infoWnd);
-			gVWndComBtn.SetParam(rFixScoutSingle.ID);
+			string singleTableLabel = rFixScoutSingle.NAME;
+			InfoWnd singleTableInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_S, 532, 324, 0, 0, wndBase);
+			GVWPComBtn singleTableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, singleTableLabel);
+			singleTableParam.SetSize(299, 41);
+			singleTableInfo.PARAM = singleTableParam;
+			GVWndComBtn singleTableBtn = GVWndComBtn.CreateFunc(singleTableInfo);
+			singleTableBtn.SetParam(rFixScoutSingle.ID);
 			MgrGVProtcol.RegCallBack(E_PROTO.SCOUT_PROB, new MgrGVProtcol.CallBackProtocol(this.CB_SCOUT_PROB_S), new MgrGVProtcol.CallBackProtocol(this.CB_SCOUT_PROB_F));
 		}
 		if (rFixScoutMulti != null && rFixScoutMulti.LIST_BTN_FLAG)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_SP_TABLE_M);
-			string nName2 = rFixScoutMulti.NAME;
-			InfoWnd infoWnd2 = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_M, 532, 372, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn2 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, nName2);
-			gVWPComBtn2.SetSize(299, 41);
-			infoWnd2.PARAM = gVWPComBtn2;
-			GVWndComBtn gVWndComBtn2 = GVWndComBtn.CreateFunc(infoWnd2);
-			gVWndComBtn2.SetParam(rFixScoutMulti.ID);
+			string multiTableLabel = rFixScoutMulti.NAME;
+			InfoWnd multiTableInfo = new InfoWnd(this.ID_BTN_SCOUT_SP_TABLE_M, 532, 372, 0, 0, wndBase);
+			GVWPComBtn multiTableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, multiTableLabel);
+			multiTableParam.SetSize(299, 41);
+			multiTableInfo.PARAM = multiTableParam;
+			GVWndComBtn multiTableBtn = GVWndComBtn.CreateFunc(multiTableInfo);
+			multiTableBtn.SetParam(rFixScoutMulti.ID);
 		}
 		MgrWnd.FindDestroy(this.ID_BTN_SCOUT_TICKET_RULE);
-		string nName3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_LINK_004);
-		InfoWnd infoWnd3 = new InfoWnd(this.ID_BTN_SCOUT_TICKET_RULE, 532, 420, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn3 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, nName3);
-		gVWPComBtn3.SetSize(299, 41);
-		infoWnd3.PARAM = gVWPComBtn3;
-		GVWndComBtn gVWndComBtn3 = GVWndComBtn.CreateFunc(infoWnd3);
-		GVWndLotAbout.E_KIND param = GVWndLotAbout.E_KIND.TICKET_SCOUT;
+		string ruleLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_LINK_004);
+		InfoWnd ruleInfo = new InfoWnd(this.ID_BTN_SCOUT_TICKET_RULE, 532, 420, 0, 0, wndBase);
+		GVWPComBtn ruleParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, ruleLabel);
+		ruleParam.SetSize(299, 41);
+		ruleInfo.PARAM = ruleParam;
+		GVWndComBtn ruleBtn = GVWndComBtn.CreateFunc(ruleInfo);
+		GVWndLotAbout.E_KIND eRuleKind = GVWndLotAbout.E_KIND.TICKET_SCOUT;
 		if (rFixScoutSingle.ITEM_ID == 23)
 		{
-			param = GVWndLotAbout.E_KIND.TICKET_SCOUT_SILVER;
+			eRuleKind = GVWndLotAbout.E_KIND.TICKET_SCOUT_SILVER;
 		}
-		gVWndComBtn3.SetParam(param);
-		GVSPItemLottery param2 = base.GetParam<GVSPItemLottery>();
-		if (MgrGVPlayer.EVENT_LIST.GetEventListBeforeEnd().Count > 0 && param2.KILLER_BTN)
+		ruleBtn.SetParam(eRuleKind);
+		GVSPItemLottery param = base.GetParam<GVSPItemLottery>();
+		if (MgrGVPlayer.EVENT_LIST.GetEventListBeforeEnd().Count > 0 && param.KILLER_BTN)
 		{
 			MgrWnd.FindDestroy(this.ID_BTN_SCOUT_EVENT_SP);
-			string nName4 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_EVBUTTON_001);
-			InfoWnd infoWnd4 = new InfoWnd(this.ID_BTN_SCOUT_EVENT_SP, 532, 516, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn4 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, nName4);
-			gVWPComBtn4.SetSize(299, 41);
-			infoWnd4.PARAM = gVWPComBtn4;
-			GVWndComBtn gVWndComBtn4 = GVWndComBtn.CreateFunc(infoWnd4);
+			string eventLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_EVBUTTON_001);
+			InfoWnd eventInfo = new InfoWnd(this.ID_BTN_SCOUT_EVENT_SP, 532, 516, 0, 0, wndBase);
+			GVWPComBtn eventParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, eventLabel);
+			eventParam.SetSize(299, 41);
+			eventInfo.PARAM = eventParam;
+			GVWndComBtn eventBtn = GVWndComBtn.CreateFunc(eventInfo);
 		}
 	}
 
@@ -812,78 +812,78 @@ public class GVSelItemLottery : SelItemBase
 			{
 				return;
 			}
-			InfoWnd infoWnd = new InfoWnd(this.ID_BTN_EXEC_SINGLE, 583, 131, 0, 0, wndBase);
-			GVCPGachaBtn param2 = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_LOT_MANAGE.ID);
-			infoWnd.PARAM = param2;
-			GVChildGachaButton gVChildGachaButton = GVChildGachaButton.CreateFunc(infoWnd);
-			bool checkFlag = true;
-			string empty = string.Empty;
-			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE.CATEGORY, s_FIX_LOT_MANAGE.ID, ref checkFlag, ref empty, 0);
-			if (checkFlag)
+			InfoWnd singleBtnInfo = new InfoWnd(this.ID_BTN_EXEC_SINGLE, 583, 131, 0, 0, wndBase);
+			GVCPGachaBtn singleBtnParam = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_LOT_MANAGE.ID);
+			singleBtnInfo.PARAM = singleBtnParam;
+			GVChildGachaButton singleBtn = GVChildGachaButton.CreateFunc(singleBtnInfo);
+			bool bCanDraw = true;
+			string hintMes = string.Empty;
+			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE.CATEGORY, s_FIX_LOT_MANAGE.ID, ref bCanDraw, ref hintMes, 0);
+			if (bCanDraw)
 			{
 				base.RegCommand(this.ID_BTN_EXEC_SINGLE, new WndBase.CmdTable(this.FUNC_BTN_EXEC_SINGLE));
 			}
 			else
 			{
-				gVChildGachaButton.SetEnable(false, true);
+				singleBtn.SetEnable(false, true);
 			}
-			if (empty != string.Empty)
+			if (hintMes != string.Empty)
 			{
-				InfoWnd infoWnd2 = new InfoWndLbl(MgrWnd.GetNewWindowID(), empty, DefsCol.UI, 696, 232, this.FS_HINT, this);
-				infoWnd2.PARAM = new GVWPTextArea(14, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-				GVWndTextArea.CreateFunc(infoWnd2);
+				InfoWnd hintInfo = new InfoWndLbl(MgrWnd.GetNewWindowID(), hintMes, DefsCol.UI, 696, 232, this.FS_HINT, this);
+				hintInfo.PARAM = new GVWPTextArea(14, 0, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+				GVWndTextArea.CreateFunc(hintInfo);
 			}
 		}
 		else
 		{
 			return;
 		}
-		S_FIX_LOT_MANAGE s_FIX_LOT_MANAGE2 = MgrGVFix.FindDataLotManage(s_FIX_LOT_MANAGE_GROUP.MULTI);
-		if (s_FIX_LOT_MANAGE2 != null)
+		S_FIX_LOT_MANAGE rMultiManage = MgrGVFix.FindDataLotManage(s_FIX_LOT_MANAGE_GROUP.MULTI);
+		if (rMultiManage != null)
 		{
-			InfoWnd infoWnd3 = new InfoWnd(this.ID_BTN_EXEC_MULTI, 583, 211, 0, 0, wndBase);
-			GVCPGachaBtn param3 = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, s_FIX_LOT_MANAGE2.ID);
-			infoWnd3.PARAM = param3;
-			GVChildGachaButton gVChildGachaButton2 = GVChildGachaButton.CreateFunc(infoWnd3);
-			bool checkFlag2 = true;
-			string empty2 = string.Empty;
-			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)s_FIX_LOT_MANAGE2.CATEGORY, s_FIX_LOT_MANAGE2.ID, ref checkFlag2, ref empty2, 0);
-			if (checkFlag2)
+			InfoWnd multiBtnInfo = new InfoWnd(this.ID_BTN_EXEC_MULTI, 583, 211, 0, 0, wndBase);
+			GVCPGachaBtn multiBtnParam = new GVCPGachaBtn((GVCPChildLot.E_TYPE)param.TYPE, rMultiManage.ID);
+			multiBtnInfo.PARAM = multiBtnParam;
+			GVChildGachaButton multiBtn = GVChildGachaButton.CreateFunc(multiBtnInfo);
+			bool bCanDrawMulti = true;
+			string multiHintMes = string.Empty;
+			GVWndLot.CheckGachaButtonStatus((E_LOTTERY_CATEGORY)rMultiManage.CATEGORY, rMultiManage.ID, ref bCanDrawMulti, ref multiHintMes, 0);
+			if (bCanDrawMulti)
 			{
 				base.RegCommand(this.ID_BTN_EXEC_MULTI, new WndBase.CmdTable(this.FUNC_BTN_EXEC_MULTI));
 			}
 			else
 			{
-				gVChildGachaButton2.SetEnable(false, true);
+				multiBtn.SetEnable(false, true);
 			}
 		}
-		IWScout pWndInfo = new IWScout(s_FIX_LOT_MANAGE.BANNER_CGID, 4, 0, this);
-		MgrWnd.CreateSpr(pWndInfo);
-		string text = string.Format(s_FIX_LOT_MANAGE.EXP, param.GetEndDate());
-		GVWPTextArea param4 = new GVWPTextArea(30, MgrWnd.E_INNER_PIVOT.LEFT);
-		GVWndTextArea.CreateFunc(new InfoWndLbl(text, DefsCol.UI, 277, 25, MgrSystem.FS_W14, this)
+		IWScout bannerInfo = new IWScout(s_FIX_LOT_MANAGE.BANNER_CGID, 4, 0, this);
+		MgrWnd.CreateSpr(bannerInfo);
+		string explainMes = string.Format(s_FIX_LOT_MANAGE.EXP, param.GetEndDate());
+		GVWPTextArea explainAreaParam = new GVWPTextArea(30, MgrWnd.E_INNER_PIVOT.LEFT);
+		GVWndTextArea.CreateFunc(new InfoWndLbl(explainMes, DefsCol.UI, 277, 25, MgrSystem.FS_W14, this)
 		{
-			PARAM = param4
+			PARAM = explainAreaParam
 		});
 		if (s_FIX_LOT_MANAGE.IsSale())
 		{
 			int variousNum = s_FIX_LOT_MANAGE.VARIOUS_NUM;
-			int num = s_FIX_LOT_MANAGE.SALE_PRICE;
-			string empty3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_1, new object[]
+			int nSalePrice = s_FIX_LOT_MANAGE.SALE_PRICE;
+			string saleMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_1, new object[]
 			{
 				variousNum,
-				num
+				nSalePrice
 			});
 			if (s_FIX_LOT_MANAGE.IsDiscountSale())
 			{
-				num = s_FIX_LOT_MANAGE.GetPrice();
-				empty3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_2, new object[]
+				nSalePrice = s_FIX_LOT_MANAGE.GetPrice();
+				saleMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DISPENCER_DISCOUNTMSG_2, new object[]
 				{
-					num
+					nSalePrice
 				});
 			}
-			InfoWndLbl pWndInfo2 = new InfoWndLbl(empty3, DefsCol.UI_BLUE, 689, 111, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-			MgrWnd.CreateLbl(pWndInfo2);
+			InfoWndLbl saleInfo = new InfoWndLbl(saleMes, DefsCol.UI_BLUE, 689, 111, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+			MgrWnd.CreateLbl(saleInfo);
 		}
 		int id = 0;
 		S_FIX_BLUE_PRINT s_FIX_BLUE_PRINT = null;
@@ -902,11 +902,11 @@ public class GVSelItemLottery : SelItemBase
 		}
 		else
 		{
-			int num3 = 0;
-			for (; num3 < MgrGVFix.GetArrayBluePrint().NUM; num3++)
+			int nTry = 0;
+			for (; nTry < MgrGVFix.GetArrayBluePrint().NUM; nTry++)
 			{
-				int num2 = UnityEngine.Random.Range(0, MgrGVFix.GetArrayBluePrint().NUM - 1);
-				s_FIX_BLUE_PRINT = MgrGVFix.GetArrayBluePrint().FindByIndex(num2);
+				int nRandIndex = UnityEngine.Random.Range(0, MgrGVFix.GetArrayBluePrint().NUM - 1);
+				s_FIX_BLUE_PRINT = MgrGVFix.GetArrayBluePrint().FindByIndex(nRandIndex);
 				if (s_FIX_BLUE_PRINT != null && s_FIX_LOT_RARITY.IsActiveRarity(s_FIX_BLUE_PRINT.RARITY))
 				{
 					// Categories 5 and 6 need a nonzero free rate and category 4 needs a nonzero
@@ -929,27 +929,27 @@ public class GVSelItemLottery : SelItemBase
 					}
 				}
 			}
-			if (num3 >= MgrGVFix.GetArrayBluePrint().NUM)
+			if (nTry >= MgrGVFix.GetArrayBluePrint().NUM)
 			{
 				s_FIX_BLUE_PRINT = null;
 			}
 		}
-		int sHIP_ID;
+		int nShipID;
 		if (s_FIX_BLUE_PRINT != null)
 		{
-			sHIP_ID = s_FIX_BLUE_PRINT.SHIP_ID;
+			nShipID = s_FIX_BLUE_PRINT.SHIP_ID;
 		}
 		else
 		{
-			sHIP_ID = 0;
+			nShipID = 0;
 		}
 		// A missing blueprint shows ship 0 in the detail window.
-		int iD = sHIP_ID;
-		InfoWnd infoWnd4 = new InfoWnd(this.ID_WND_SHIP_DETAIL, 4, 108, GVChildShipDetail.CalcWidth(), GVChildShipDetail.CalcHeight(), this);
-		infoWnd4.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
-		GVCPShipInfo param5 = new GVCPShipInfo(GVCPShipInfo.E_MODE.PARTS_LOT, iD);
-		infoWnd4.PARAM = param5;
-		MgrWnd.CreateWindow<GVChildShipDetail>(infoWnd4);
+		int nDetailShipID = nShipID;
+		InfoWnd detailInfo = new InfoWnd(this.ID_WND_SHIP_DETAIL, 4, 108, GVChildShipDetail.CalcWidth(), GVChildShipDetail.CalcHeight(), this);
+		detailInfo.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+		GVCPShipInfo detailParam = new GVCPShipInfo(GVCPShipInfo.E_MODE.PARTS_LOT, nDetailShipID);
+		detailInfo.PARAM = detailParam;
+		MgrWnd.CreateWindow<GVChildShipDetail>(detailInfo);
 		S_FIX_LOT_PROBABILITY s_FIX_LOT_PROBABILITY = MgrGVFix.FindDataLotProbability(s_FIX_LOT_MANAGE.PROBABILITY_ID);
 		// Offers whose probability data has no parts show sample blueprints instead of parts.
 		if (!s_FIX_LOT_PROBABILITY.IsExistParts())
@@ -981,14 +981,14 @@ public class GVSelItemLottery : SelItemBase
 	{
 		List<GVSPItemShipPart> list = this.MakeSamplePartsList(rLotManage);
 		int width = 48;
-		int num = 62;
+		int nPitch = 62;
 		for (int i = 0; i < 9; i++)
 		{
 			MgrWnd.FindDestroy(this.ID_SLOT_DISP[i]);
 			// Slots fill a 3 by 3 grid column by column, 62 pixels apart. Example: i = 5 goes to
 			// column 1, row 2, which is (452, 255).
-			int pos_x = 390 + num * (i / 3);
-			int pos_y = 131 + num * (i % 3);
+			int pos_x = 390 + nPitch * (i / 3);
+			int pos_y = 131 + nPitch * (i % 3);
 			S_FIX_SHIP_PARTS s_FIX_SHIP_PARTS = MgrGVFix.FindDataShipParts(list[i].FIX_ID);
 			if (s_FIX_SHIP_PARTS != null)
 			{
@@ -1018,23 +1018,23 @@ public class GVSelItemLottery : SelItemBase
 			}
 			return list;
 		}
-		int num = 0;
-		int num2 = 0;
-		int num3 = MgrGVFix.GetArrayShipParts().NUM;
+		int nFound = 0;
+		int nTry = 0;
+		int nPartsNum = MgrGVFix.GetArrayShipParts().NUM;
 		// The number of tries is capped at the table size, so the loop ends even when fewer than 9
 		// parts qualify.
 		do
 		{
-			num2++;
-			if (num2 >= num3)
+			nTry++;
+			if (nTry >= nPartsNum)
 			{
 				break;
 			}
-			int num4 = UnityEngine.Random.Range(0, num3 - 1);
-			S_FIX_SHIP_PARTS rParts = MgrGVFix.GetArrayShipParts().FindByIndex(num4);
+			int nRandIndex = UnityEngine.Random.Range(0, nPartsNum - 1);
+			S_FIX_SHIP_PARTS rParts = MgrGVFix.GetArrayShipParts().FindByIndex(nRandIndex);
 			if (rParts != null)
 			{
-				int iD = rParts.ID;
+				int nPartsID = rParts.ID;
 				if (rParts.RARITY <= 3)
 				{
 					continue;
@@ -1064,12 +1064,12 @@ public class GVSelItemLottery : SelItemBase
 					{
 						continue;
 					}
-					list.Add(new GVSPItemShipPart(0uL, iD, 0, 0, 0));
-					num++;
+					list.Add(new GVSPItemShipPart(0uL, nPartsID, 0, 0, 0));
+					nFound++;
 				}
 			}
 		}
-		while (num < 9);
+		while (nFound < 9);
 		for (int j = list.Count; j < 9; j++)
 		{
 			list.Add(new GVSPItemShipPart(0uL, 1, 0, 0, 0));
@@ -1081,15 +1081,15 @@ public class GVSelItemLottery : SelItemBase
 	{
 		List<GVSPItemShip> list = this.MakeSampleBluePrintList(rLotManage);
 		int width = 128;
-		int num = 62;
-		int width2 = GVSelItemShip.CalcWidth(width);
-		int num2 = GVSelItemShip.CalcHeight(width);
+		int nPitch = 62;
+		int nItemWidth = GVSelItemShip.CalcWidth(width);
+		int nItemHeight = GVSelItemShip.CalcHeight(width);
 		for (int i = 0; i < 9; i++)
 		{
 			MgrWnd.FindDestroy(this.ID_SLOT_DISP[i]);
-			int pos_x = 390 + num * (i / 3);
-			int num3 = 131 + num * (i % 3);
-			InfoWnd pWndInfo = new InfoWnd(pos_x, num3, width2, num2, this);
+			int pos_x = 390 + nPitch * (i / 3);
+			int pos_y = 131 + nPitch * (i % 3);
+			InfoWnd pWndInfo = new InfoWnd(pos_x, pos_y, nItemWidth, nItemHeight, this);
 			pWndInfo.PARAM = list[i];
 			MgrWnd.CreateWindow<GVSelItemShip>(pWndInfo);
 		}
@@ -1114,19 +1114,19 @@ public class GVSelItemLottery : SelItemBase
 			}
 			return list;
 		}
-		int num = 0;
-		int num2 = 0;
-		int num3 = MgrGVFix.GetArrayBluePrint().NUM;
+		int nFound = 0;
+		int nTry = 0;
+		int nBluePrintNum = MgrGVFix.GetArrayBluePrint().NUM;
 		do
 		{
-			num2++;
-			if (num2 >= num3)
+			nTry++;
+			if (nTry >= nBluePrintNum)
 			{
 				break;
 			}
 			int rand_max = MgrGVFix.GetArrayBluePrint().NUM - 1;
-			int num4 = UnityEngine.Random.Range(0, rand_max);
-			S_FIX_BLUE_PRINT rBlueprint = MgrGVFix.GetArrayBluePrint().FindByIndex(num4);
+			int nRandIndex = UnityEngine.Random.Range(0, rand_max);
+			S_FIX_BLUE_PRINT rBlueprint = MgrGVFix.GetArrayBluePrint().FindByIndex(nRandIndex);
 			if (rBlueprint != null)
 			{
 				if (rBlueprint.RARITY <= 3)
@@ -1152,11 +1152,11 @@ public class GVSelItemLottery : SelItemBase
 					}
 					GVSPItemShip item = new GVSPItemShip(rBlueprint.SHIP_ID, new S_INFO_UID(0), scale, 0, 0, 0);
 					list.Add(item);
-					num++;
+					nFound++;
 				}
 			}
 		}
-		while (num < 9);
+		while (nFound < 9);
 		if (list.Count < 9)
 		{
 			for (int j = list.Count; j < 9; j++)
@@ -1177,36 +1177,36 @@ public class GVSelItemLottery : SelItemBase
 		// Each button pushes the next one down one slot. When the blueprint button is shown, the
 		// rules button moves from y 372 to y 420.
 		int pos_y = 324;
-		string text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_001);
-		InfoWnd infoWnd = new InfoWnd(this.ID_BTN_PARTS_1, 532, pos_y, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text);
-		gVWPComBtn.SetSize(299, 41);
-		infoWnd.PARAM = gVWPComBtn;
-		GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(infoWnd);
-		gVWndComBtn.SetParam(nLotIDSingle);
+		string tableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_001);
+		InfoWnd tableInfo = new InfoWnd(this.ID_BTN_PARTS_1, 532, pos_y, 0, 0, wndBase);
+		GVWPComBtn tableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, tableLabel);
+		tableParam.SetSize(299, 41);
+		tableInfo.PARAM = tableParam;
+		GVWndComBtn tableBtn = GVWndComBtn.CreateFunc(tableInfo);
+		tableBtn.SetParam(nLotIDSingle);
 		// The probability reply goes to CB_LOT_PROB_S and CB_LOT_PROB_F, which open the item table
 		// using the mode set by the button pressed.
 		MgrGVProtcol.RegCallBack(E_PROTO.LOT_PROB, new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_S), new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_F));
 		pos_y = 372;
 		if (MgrGVPlayer.CAMPAIGN_LIST.IsBlueprintLot(nLotIDSingle))
 		{
-			string text2 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_005);
-			InfoWnd infoWnd2 = new InfoWnd(this.ID_BTN_PARTS_SP, 532, pos_y, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn2 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text2);
-			gVWPComBtn2.SetSize(299, 41);
-			infoWnd2.PARAM = gVWPComBtn2;
-			GVWndComBtn gVWndComBtn2 = GVWndComBtn.CreateFunc(infoWnd2);
-			gVWndComBtn2.SetParam(nLotIDSingle);
+			string blueprintLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_005);
+			InfoWnd blueprintInfo = new InfoWnd(this.ID_BTN_PARTS_SP, 532, pos_y, 0, 0, wndBase);
+			GVWPComBtn blueprintParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, blueprintLabel);
+			blueprintParam.SetSize(299, 41);
+			blueprintInfo.PARAM = blueprintParam;
+			GVWndComBtn blueprintBtn = GVWndComBtn.CreateFunc(blueprintInfo);
+			blueprintBtn.SetParam(nLotIDSingle);
 			MgrGVProtcol.RegCallBack(E_PROTO.LOT_PROB, new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_S), new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_F));
 			pos_y = 420;
 		}
-		string text3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_002);
-		InfoWnd infoWnd3 = new InfoWnd(this.ID_BTN_PARTS_SP_RULE, 532, pos_y, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn3 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text3);
-		gVWPComBtn3.SetSize(299, 41);
-		infoWnd3.PARAM = gVWPComBtn3;
-		GVWndComBtn gVWndComBtn3 = GVWndComBtn.CreateFunc(infoWnd3);
-		gVWndComBtn3.SetParam(GVWndLotAbout.E_KIND.JEWEL_PARTS);
+		string ruleLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_002);
+		InfoWnd ruleInfo = new InfoWnd(this.ID_BTN_PARTS_SP_RULE, 532, pos_y, 0, 0, wndBase);
+		GVWPComBtn ruleParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, ruleLabel);
+		ruleParam.SetSize(299, 41);
+		ruleInfo.PARAM = ruleParam;
+		GVWndComBtn ruleBtn = GVWndComBtn.CreateFunc(ruleInfo);
+		ruleBtn.SetParam(GVWndLotAbout.E_KIND.JEWEL_PARTS);
 		pos_y += 36;
 	}
 
@@ -1218,33 +1218,33 @@ public class GVSelItemLottery : SelItemBase
 			return;
 		}
 		S_FIX_LOT_MANAGE s_FIX_LOT_MANAGE = MgrGVFix.FindDataLotManage(nLotIDSingle);
-		int num = 324;
+		int pos_y = 324;
 		// The table button appears only when the offer allows its rates to be shown. Otherwise the
 		// rules button takes the first slot.
 		if (s_FIX_LOT_MANAGE != null && s_FIX_LOT_MANAGE.FLAG_DISP_PROB)
 		{
-			string text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_001);
-			InfoWnd infoWnd = new InfoWnd(this.ID_BTN_PARTS_1, 532, num, 0, 0, wndBase);
-			GVWPComBtn gVWPComBtn = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text);
-			gVWPComBtn.SetSize(299, 41);
-			infoWnd.PARAM = gVWPComBtn;
-			GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(infoWnd);
-			gVWndComBtn.SetParam(nLotIDSingle);
+			string tableLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_001);
+			InfoWnd tableInfo = new InfoWnd(this.ID_BTN_PARTS_1, 532, pos_y, 0, 0, wndBase);
+			GVWPComBtn tableParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, tableLabel);
+			tableParam.SetSize(299, 41);
+			tableInfo.PARAM = tableParam;
+			GVWndComBtn tableBtn = GVWndComBtn.CreateFunc(tableInfo);
+			tableBtn.SetParam(nLotIDSingle);
 			MgrGVProtcol.RegCallBack(E_PROTO.LOT_PROB, new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_S), new MgrGVProtcol.CallBackProtocol(this.CB_LOT_PROB_F));
-			num = 372;
+			pos_y = 372;
 		}
-		string text2 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_003);
-		InfoWnd infoWnd2 = new InfoWnd(this.ID_BTN_PARTS_TICKET_RULE, 532, num, 0, 0, wndBase);
-		GVWPComBtn gVWPComBtn2 = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, text2);
-		gVWPComBtn2.SetSize(299, 41);
-		infoWnd2.PARAM = gVWPComBtn2;
-		GVWndComBtn gVWndComBtn2 = GVWndComBtn.CreateFunc(infoWnd2);
-		GVWndLotAbout.E_KIND param = GVWndLotAbout.E_KIND.TICKET_PARTS;
+		string ruleLabel = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_WPONDSPN_LINK_003);
+		InfoWnd ruleInfo = new InfoWnd(this.ID_BTN_PARTS_TICKET_RULE, 532, pos_y, 0, 0, wndBase);
+		GVWPComBtn ruleParam = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, ruleLabel);
+		ruleParam.SetSize(299, 41);
+		ruleInfo.PARAM = ruleParam;
+		GVWndComBtn ruleBtn = GVWndComBtn.CreateFunc(ruleInfo);
+		GVWndLotAbout.E_KIND eRuleKind = GVWndLotAbout.E_KIND.TICKET_PARTS;
 		if (s_FIX_LOT_MANAGE.ITEM_ID == 26)
 		{
-			param = GVWndLotAbout.E_KIND.TICKET_PARTS_SILVER;
+			eRuleKind = GVWndLotAbout.E_KIND.TICKET_PARTS_SILVER;
 		}
-		gVWndComBtn2.SetParam(param);
+		ruleBtn.SetParam(eRuleKind);
 	}
 
 	protected void MakeRuleButtonLot()
@@ -1334,13 +1334,13 @@ public class GVSelItemLottery : SelItemBase
 	{
 		if (bPickUpScout)
 		{
-			int num = 0;
-			num = MgrGVPlayer.CAMPAIGN_LIST.GetPickUpOfficerProb(rFixManage.ID, nCardID);
-			if (num > 0)
+			int nPickUpProb = 0;
+			nPickUpProb = MgrGVPlayer.CAMPAIGN_LIST.GetPickUpOfficerProb(rFixManage.ID, nCardID);
+			if (nPickUpProb > 0)
 			{
 				// A pick-up rate of 0 or less falls through to the normal calculation below
 				// instead of returning 0.
-				float result = (float)num / 10000f;
+				float result = nPickUpProb / 10000f;
 				return result;
 			}
 		}
@@ -1351,14 +1351,14 @@ public class GVSelItemLottery : SelItemBase
 		S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(nCardID);
 		int rank = s_FIX_CARD.RANK;
 		S_FIX_SCOUT_PROBABILITY s_FIX_SCOUT_PROBABILITY = MgrGVFix.FindDataScoutProbability(nProbID);
-		int num2 = s_FIX_SCOUT_PROBABILITY.GetProb(rank);
+		int nRankProb = s_FIX_SCOUT_PROBABILITY.GetProb(rank);
 		S_FIX_ARRAY_CARD arrayCard = MgrGVFix.GetArrayCard();
-		int sPScoutCount = arrayCard.GetSPScoutCount(rFixManage, rank);
+		int nRankCardCount = arrayCard.GetSPScoutCount(rFixManage, rank);
 		// The probabilities appear to be stored in units of 1/10000. The rank's share is split
 		// evenly across the cards of that rank in this offer. Example: 300 shared by 3 cards gives
 		// 300 / 3 / 10000 = 0.01 per card.
-		float result2 = (float)num2 / (float)sPScoutCount / 10000f;
-		return result2;
+		float fDropRate = (float)nRankProb / nRankCardCount / 10000f;
+		return fDropRate;
 	}
 
 	protected bool FUNC_WND_CARD(int _type, object _param)
@@ -1379,10 +1379,10 @@ public class GVSelItemLottery : SelItemBase
 		}
 		case 24:
 		{
-			WndBase pickup2 = MgrWnd.Find(this.ID_SPR_PICKUP);
-			if (pickup2 != null)
+			WndBase pickup = MgrWnd.Find(this.ID_SPR_PICKUP);
+			if (pickup != null)
 			{
-				pickup2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN, 0f, 0.3f, null, 0f);
+				pickup.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN, 0f, 0.3f, null, 0f);
 			}
 			this.m_bRotate = true;
 			break;
@@ -1498,7 +1498,7 @@ public class GVSelItemLottery : SelItemBase
 		GVWndLotAbout.E_KIND param = (GVWndLotAbout.E_KIND)_param;
 		int width = GVWndLotAbout.CalcWidth();
 		int height = GVWndLotAbout.CalcHeight(param);
-		string empty = string.Empty;
+		string maxRarityStr = string.Empty;
 		// Only the charge rules window gets the max-rarity text, and it opens 50 pixels higher
 		// than the others.
 		if (param == GVWndLotAbout.E_KIND.CHARGE_SCOUT)
@@ -1509,7 +1509,7 @@ public class GVSelItemLottery : SelItemBase
 				S_FIX_ARRAY_SCOUT_SPECIAL arrayScoutSpecial = MgrGVFix.GetArrayScoutSpecial();
 				if (arrayScoutSpecial != null)
 				{
-					empty = arrayScoutSpecial.GetMaxRarityStr(s_FIX_SCOUT_MANAGE.OPTION_KIND, s_FIX_SCOUT_MANAGE.OPTION_ID);
+					maxRarityStr = arrayScoutSpecial.GetMaxRarityStr(s_FIX_SCOUT_MANAGE.OPTION_KIND, s_FIX_SCOUT_MANAGE.OPTION_ID);
 				}
 			}
 		}
@@ -1523,11 +1523,11 @@ public class GVSelItemLottery : SelItemBase
 		// campaign. Otherwise 0 is passed.
 		if (MgrGVPlayer.CAMPAIGN_LIST.IsBlueprintLot(this.m_nTargetLotID))
 		{
-			infoWnd.PARAM = new GVWPLotAbout(param, empty, this.m_nTargetLotID);
+			infoWnd.PARAM = new GVWPLotAbout(param, maxRarityStr, this.m_nTargetLotID);
 		}
 		else
 		{
-			infoWnd.PARAM = new GVWPLotAbout(param, empty, 0);
+			infoWnd.PARAM = new GVWPLotAbout(param, maxRarityStr, 0);
 		}
 		infoWnd.PARAM_SUBUI = new WndParamSubUI(0, 0, 960, 600, null, true);
 		MgrWnd.CreateModal<GVWndLotAbout>(infoWnd, null, false);
@@ -1748,13 +1748,13 @@ public class GVSelItemLottery : SelItemBase
 		// gacha menu. Other failures show nothing here.
 		if (s_RECV_SCOUT_PROB_DATA.PROTO_RESULT == 1)
 		{
-			int lOT_ID = s_RECV_SCOUT_PROB_DATA.LOT_ID;
-			S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE = MgrGVFix.FindDataScoutManage(lOT_ID);
-			string empty = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DSPN_WARNING_TIMEUP, new object[]
+			int nLotID = s_RECV_SCOUT_PROB_DATA.LOT_ID;
+			S_FIX_SCOUT_MANAGE s_FIX_SCOUT_MANAGE = MgrGVFix.FindDataScoutManage(nLotID);
+			string timeUpMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DSPN_WARNING_TIMEUP, new object[]
 			{
 				s_FIX_SCOUT_MANAGE.NAME
 			});
-			WndParamYesNo pYesNoParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, empty, DefsCol.UI);
+			WndParamYesNo pYesNoParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, timeUpMes, DefsCol.UI);
 			GVWndYesNo.Create(pYesNoParam, new WndYesNo.YesNoCallBack(this.CB_LOT_ERR_MESSAGE), null, true, true);
 		}
 		return false;
@@ -1780,13 +1780,13 @@ public class GVSelItemLottery : SelItemBase
 		S_RECV_LOT_PROB_DATA s_RECV_LOT_PROB_DATA = _param as S_RECV_LOT_PROB_DATA;
 		if (s_RECV_LOT_PROB_DATA.PROTO_RESULT == 1)
 		{
-			int lOT_ID = s_RECV_LOT_PROB_DATA.LOT_ID;
-			S_FIX_LOT_MANAGE s_FIX_LOT_MANAGE = MgrGVFix.FindDataLotManage(lOT_ID);
-			string empty = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DSPN_WARNING_TIMEUP, new object[]
+			int nLotID = s_RECV_LOT_PROB_DATA.LOT_ID;
+			S_FIX_LOT_MANAGE s_FIX_LOT_MANAGE = MgrGVFix.FindDataLotManage(nLotID);
+			string timeUpMes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_DSPN_WARNING_TIMEUP, new object[]
 			{
 				s_FIX_LOT_MANAGE.NAME
 			});
-			WndParamYesNo pYesNoParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, empty, DefsCol.UI);
+			WndParamYesNo pYesNoParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, timeUpMes, DefsCol.UI);
 			GVWndYesNo.Create(pYesNoParam, new WndYesNo.YesNoCallBack(this.CB_LOT_ERR_MESSAGE), null, true, true);
 		}
 		return false;
