@@ -45,29 +45,29 @@ public class S_FIX_SHIP_ENHANCE_COST : S_FIX_BASE
     {
         if (_line != null)
         {
-            // The columns are read in sequence with num++, so declaration order here is the column
+            // The columns are read in sequence with nCol++, so declaration order here is the column
             // order. Inserting a field shifts every column after it.
-            int num = 0;
+            int nCol = 0;
             string[] _spr = _line.Split(',');
-            this.m_nID = base.ParseINT(_spr, num++);
-            this.m_nKindID = base.ParseBYTE(_spr, num++);
-            this.m_nNeedJewel = base.ParseUSHORT(_spr, num++);
-            this.m_nNeedSilver = base.ParseINT(_spr, num++);
-            this.m_nFlagGC = base.ParseBYTE(_spr, num++);
-            this.m_nFlagNICO = base.ParseBYTE(_spr, num++);
-            this.m_nFlagMOBA = base.ParseBYTE(_spr, num++);
-            this.m_nFlagANDROID = base.ParseBYTE(_spr, num++);
-            this.m_nFlagIOS = base.ParseBYTE(_spr, num++);
-            this.m_nFlagHAN = base.ParseBYTE(_spr, num++);
-            this.m_nFlagSC_WEB = base.ParseBYTE(_spr, num++);
-            this.m_nFlagSC_ANDROID = base.ParseBYTE(_spr, num++);
-            this.m_nFlagSC_IOS = base.ParseBYTE(_spr, num++);
-            this.m_nFlagTC_WEB = base.ParseBYTE(_spr, num++);
-            this.m_nFlagTC_ANDROID = base.ParseBYTE(_spr, num++);
-            this.m_nFlagTC_IOS = base.ParseBYTE(_spr, num++);
-            this.m_nFlagKR_WEB = base.ParseBYTE(_spr, num++);
-            this.m_nFlagKR_ANDROID = base.ParseBYTE(_spr, num++);
-            this.m_nFlagKR_IOS = base.ParseBYTE(_spr, num++);
+            this.m_nID = base.ParseINT(_spr, nCol++);
+            this.m_nKindID = base.ParseBYTE(_spr, nCol++);
+            this.m_nNeedJewel = base.ParseUSHORT(_spr, nCol++);
+            this.m_nNeedSilver = base.ParseINT(_spr, nCol++);
+            this.m_nFlagGC = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagNICO = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagMOBA = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagANDROID = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagIOS = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagHAN = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagSC_WEB = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagSC_ANDROID = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagSC_IOS = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagTC_WEB = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagTC_ANDROID = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagTC_IOS = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagKR_WEB = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagKR_ANDROID = base.ParseBYTE(_spr, nCol++);
+            this.m_nFlagKR_IOS = base.ParseBYTE(_spr, nCol++);
         }
     }
 
