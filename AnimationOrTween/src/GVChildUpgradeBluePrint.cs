@@ -101,9 +101,9 @@ public class GVChildUpgradeBluePrint : WndBase
 
 	public override void OnCreate()
 	{
-		int num = MgrGVPlayer.SHIP_BLUEPRINT_LIST.GetNum();
+		int nBlueprintNum = MgrGVPlayer.SHIP_BLUEPRINT_LIST.GetNum();
 		// The first row is shown in the detail pane at open only when the stock is not empty.
-		if (num != 0)
+		if (nBlueprintNum != 0)
 		{
 			this.m_nSelectedIndex = 0;
 		}
@@ -111,8 +111,8 @@ public class GVChildUpgradeBluePrint : WndBase
 		this.MakeChild();
 		this.MakeParts();
 		// Shows stock as "owned/max", e.g. 3 of a 20 stock limit reads "3/20".
-		string text = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_PLAYER_BLUEPRINT) + "\t " + num + "/" + MgrGVPlayer.STATUS.GetMaxBlueprintStock();
-		InfoWndLbl infoWndLbl = new InfoWndLbl(text, DefsCol.UI, 484, 394, MgrSystem.FS_W16, this);
+		string stockText = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_PLAYER_BLUEPRINT) + "\t " + nBlueprintNum + "/" + MgrGVPlayer.STATUS.GetMaxBlueprintStock();
+		InfoWndLbl infoWndLbl = new InfoWndLbl(stockText, DefsCol.UI, 484, 394, MgrSystem.FS_W16, this);
 		WndLbl.CreateFunc(infoWndLbl);
 		InfoWnd infoWndFrame = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, "WND_FRAME_CHILD_BASE", 484, 328, 360, 65, this, null, null);
 		infoWndFrame.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
@@ -120,9 +120,9 @@ public class GVChildUpgradeBluePrint : WndBase
 		InfoWnd infoWndBack = new InfoWnd(this.ID_BTN_BACK, 530, 424, 0, 0, this);
 		infoWndBack.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN));
 		GVWndComBtn.CreateFunc(infoWndBack);
-		GVWPComBtn pARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DICISION));
+		GVWPComBtn decideBtnParam = new GVWPComBtn(E_SYS_BTN.GENERIC_DECO, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DICISION));
 		InfoWnd infoWnd = new InfoWnd(this.ID_BTN_DECIDE, 718, 424, 0, 0, this);
-		infoWnd.PARAM = pARAM;
+		infoWnd.PARAM = decideBtnParam;
 		GVWndComBtn gVWndComBtn = GVWndComBtn.CreateFunc(infoWnd);
 		// Decide starts disabled; UpdateButton only enables it in the CONFIRM step.
 		gVWndComBtn.SetEnable(false, true);
@@ -165,16 +165,16 @@ public class GVChildUpgradeBluePrint : WndBase
 		}
 		InfoWnd infoWnd = new InfoWnd(this.ID_CHILD_LIST, 33, 27, GVChildListBuildShip.CalcWidth(), GVChildListBuildShip.CalcHeight(5), this);
 		List<GVSPItemBuildShip> list = new List<GVSPItemBuildShip>();
-		int num = 0;
-		foreach (S_INFO_SHIP_BLUEPRINT current in MgrGVPlayer.SHIP_BLUEPRINT_LIST.SHIP_BLUEPRINTS_ARRAY)
+		int nRow = 0;
+		foreach (S_INFO_SHIP_BLUEPRINT rBlueprint in MgrGVPlayer.SHIP_BLUEPRINT_LIST.SHIP_BLUEPRINTS_ARRAY)
 		{
-			if (current != null)
+			if (rBlueprint != null)
 			{
-				int fIX_ID = current.FIX_ID;
+				int nFixID = rBlueprint.FIX_ID;
 				// The running counter, not the array slot, becomes the row index, so null entries
 				// in the stock array leave no gaps. The base and source indices refer to this
 				// list.
-				GVSPItemBuildShip item = new GVSPItemBuildShip(current, fIX_ID, num++, 4, 0);
+				GVSPItemBuildShip item = new GVSPItemBuildShip(rBlueprint, nFixID, nRow++, 4, 0);
 				list.Add(item);
 			}
 		}
@@ -194,11 +194,11 @@ public class GVChildUpgradeBluePrint : WndBase
 	protected void MakeParts()
 	{
 		MgrWnd.FindDestroy(this.ID_LBL_MATERIAL);
-		string text = string.Format("{0} {1}", MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_MATERIALS_OWN), Util.NumToFormatedString(MgrGVPlayer.STATUS.MATERIAL_SHIP));
-		InfoWndLbl infoWnd = new InfoWndLbl(this.ID_LBL_MATERIAL, text, DefsCol.UI, 689, 394, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(infoWnd);
+		string materialText = string.Format("{0} {1}", MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_MATERIALS_OWN), Util.NumToFormatedString(MgrGVPlayer.STATUS.MATERIAL_SHIP));
+		InfoWndLbl infoWndMaterial = new InfoWndLbl(this.ID_LBL_MATERIAL, materialText, DefsCol.UI, 689, 394, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(infoWndMaterial);
 		S_FIX_BLUE_PRINT s_FIX_BLUE_PRINT = null;
-		string text2 = string.Empty;
+		string shipName = string.Empty;
 		if (this.m_nBaseIndex != -1)
 		{
 			if (this.m_arItemList != null)
@@ -209,14 +209,14 @@ public class GVChildUpgradeBluePrint : WndBase
 			// only what was found for this pick.
 			if (s_FIX_BLUE_PRINT != null)
 			{
-				text2 = s_FIX_BLUE_PRINT.GetShipName() + s_FIX_BLUE_PRINT.RANK_NAME;
+				shipName = s_FIX_BLUE_PRINT.GetShipName() + s_FIX_BLUE_PRINT.RANK_NAME;
 			}
 		}
 		MgrWnd.FindDestroy(this.ID_LBL_BASE);
-		string text3 = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_CHOICE_MAIN) + text2;
-		InfoWndLbl infoWnd2 = new InfoWndLbl(this.ID_LBL_BASE, text3, DefsCol.UI, 504, 336, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(infoWnd2);
-		text2 = string.Empty;
+		string baseText = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_CHOICE_MAIN) + shipName;
+		InfoWndLbl infoWndBase = new InfoWndLbl(this.ID_LBL_BASE, baseText, DefsCol.UI, 504, 336, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(infoWndBase);
+		shipName = string.Empty;
 		if (this.m_nSrcIndex != -1)
 		{
 			if (this.m_arItemList != null)
@@ -225,13 +225,13 @@ public class GVChildUpgradeBluePrint : WndBase
 			}
 			if (s_FIX_BLUE_PRINT != null)
 			{
-				text2 = s_FIX_BLUE_PRINT.GetShipName() + s_FIX_BLUE_PRINT.RANK_NAME;
+				shipName = s_FIX_BLUE_PRINT.GetShipName() + s_FIX_BLUE_PRINT.RANK_NAME;
 			}
 		}
 		MgrWnd.FindDestroy(this.ID_LBL_SRC);
-		string text4 = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_CHOICE_SUB) + text2;
-		InfoWndLbl infoWnd3 = new InfoWndLbl(this.ID_LBL_SRC, text4, DefsCol.UI, 504, 361, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(infoWnd3);
+		string srcText = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_CHOICE_SUB) + shipName;
+		InfoWndLbl infoWndSrc = new InfoWndLbl(this.ID_LBL_SRC, srcText, DefsCol.UI, 504, 361, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(infoWndSrc);
 	}
 
 	protected void MakeChild()
@@ -358,9 +358,9 @@ public class GVChildUpgradeBluePrint : WndBase
 				// else changes.
 				if (s_INFO_SHIP_BLUEPRINT != null && s_INFO_SHIP_BLUEPRINT.IsLock())
 				{
-					string mes_2 = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_SELECT_LOCK);
-					WndParamYesNo wndParam2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes_2, DefsCol.UI);
-					GVWndYesNo.Create(wndParam2, new WndYesNo.YesNoCallBack(this.FUNC_BTN_CONFRIM), null, false, true);
+					string mes_ = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_VINCI_CHANCE_SELECT_LOCK);
+					WndParamYesNo wndParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes_, DefsCol.UI);
+					GVWndYesNo.Create(wndParam, new WndYesNo.YesNoCallBack(this.FUNC_BTN_CONFRIM), null, false, true);
 					return true;
 				}
 			}
