@@ -129,14 +129,14 @@ public class GVWndPortInfo : WndBase
 		{
 			return;
 		}
-		string text = s_FIX_SEA.NAME;
+		string seaName = s_FIX_SEA.NAME;
 		// An identify of 101 shows the bare sea name; any other value is appended after a middle
 		// dot, e.g. "Name·102".
 		if (nIdentify != 101)
 		{
-			text = text + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MIDDLE_DOT) + nIdentify;
+			seaName = seaName + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MIDDLE_DOT) + nIdentify;
 		}
-		InfoWndLbl infoWndLbl = new InfoWndLbl(this.ID_LBL_NAME, text, DefsCol.SYS, 54, 4, MgrSystem.FS_W22, this);
+		InfoWndLbl infoWndLbl = new InfoWndLbl(this.ID_LBL_NAME, seaName, DefsCol.SYS, 54, 4, MgrSystem.FS_W22, this);
 		MgrWnd.CreateLbl(infoWndLbl);
 		int chartID = MgrGVFix.GetArrayChart().FindChartIDByID(nSeaMapID, nIdentify);
 		// The danger text starts right after the name label, whose width is known once the label
@@ -171,7 +171,7 @@ public class GVWndPortInfo : WndBase
 		{
 			// The pier strip is a fixed 248*2-30 = 466 wide, since its title length is not
 			// measured beforehand.
-			base.Resize(new Vector2((float)(GVWndPortInfo.CalcWidth() * 2 - 30), (float)GVWndPortInfo.CalcHeight()), E_RESIZE_MODE.TOPLEFT);
+			base.Resize(new Vector2(GVWndPortInfo.CalcWidth() * 2 - 30, GVWndPortInfo.CalcHeight()), E_RESIZE_MODE.TOPLEFT);
 			MgrWnd.FindDestroy(this.ID_LBL_NAME);
 			InfoWndLbl infoWndLbl = new InfoWndLbl(this.ID_LBL_NAME, this.GetPierTitle(), DefsCol.SYS, 54, 4, MgrSystem.FS_W22, this);
 			MgrWnd.CreateLbl(infoWndLbl);
@@ -180,21 +180,21 @@ public class GVWndPortInfo : WndBase
 		else
 		{
 			int icon = this.GetIcon();
-			string text = this.GetName();
+			string strName = this.GetName();
 			// Width is measured with the same font used for the label so the resize matches the
 			// text.
-			int textWidth = (int)MgrWnd.CalcTextSize(text, MgrSystem.FS_W20).x;
+			int textWidth = (int)MgrWnd.CalcTextSize(strName, MgrSystem.FS_W20).x;
 			if (this.GetIcon() != 0)
 			{
 				// Width is 90 for icon and margin, plus the text, plus 78 of trailing space; a
 				// 100-wide name gives 268.
 				int nWidth = 90 + textWidth + 78;
 				int nHeight = GVWndPortInfo.CalcHeight();
-				base.Resize(new Vector2((float)nWidth, (float)nHeight), E_RESIZE_MODE.TOPLEFT);
-				IWIconSpr nWindowOption = new IWIconSpr(this.ID_SPR_ICON, icon, 54, 1, this);
-				MgrWnd.CreateSpr(nWindowOption);
-				InfoWndLbl nWindowOption2 = new InfoWndLbl(this.ID_LBL_NAME, text, DefsCol.SYS, 90, 6, MgrSystem.FS_W20, this);
-				MgrWnd.CreateLbl(nWindowOption2);
+				base.Resize(new Vector2(nWidth, nHeight), E_RESIZE_MODE.TOPLEFT);
+				IWIconSpr iconSprInfo = new IWIconSpr(this.ID_SPR_ICON, icon, 54, 1, this);
+				MgrWnd.CreateSpr(iconSprInfo);
+				InfoWndLbl nameLblInfo = new InfoWndLbl(this.ID_LBL_NAME, strName, DefsCol.SYS, 90, 6, MgrSystem.FS_W20, this);
+				MgrWnd.CreateLbl(nameLblInfo);
 				// The tap button is only made on the icon path; MakeBtn then narrows it further to
 				// real ports.
 				this.MakeBtn();
@@ -202,11 +202,11 @@ public class GVWndPortInfo : WndBase
 			else
 			{
 				// Without an icon the name moves left to 54, so the width uses 54+4 instead of 90.
-				int nWidth2 = 54 + 4 + textWidth + 78;
-				int nHeight2 = GVWndPortInfo.CalcHeight();
-				base.Resize(new Vector2((float)nWidth2, (float)nHeight2), E_RESIZE_MODE.TOPLEFT);
-				InfoWndLbl nWindowOption3 = new InfoWndLbl(this.ID_LBL_NAME, text, DefsCol.SYS, 54, 6, MgrSystem.FS_W20, this);
-				MgrWnd.CreateLbl(nWindowOption3);
+				int nWidth = 54 + 4 + textWidth + 78;
+				int nHeight = GVWndPortInfo.CalcHeight();
+				base.Resize(new Vector2(nWidth, nHeight), E_RESIZE_MODE.TOPLEFT);
+				InfoWndLbl nameLblInfo = new InfoWndLbl(this.ID_LBL_NAME, strName, DefsCol.SYS, 54, 6, MgrSystem.FS_W20, this);
+				MgrWnd.CreateLbl(nameLblInfo);
 			}
 		}
 		if (this.m_eType == GVWndPortInfo.E_INFO_TYPE.PORT)
@@ -218,20 +218,20 @@ public class GVWndPortInfo : WndBase
 				string masterName = this.GetMasterName();
 				if (masterName != null)
 				{
-					WndBase wndBase = MgrWnd.Find(this.ID_SPR_ICON);
-					WndBase wndBase2 = MgrWnd.Find(this.ID_LBL_NAME);
+					WndBase iconWnd = MgrWnd.Find(this.ID_SPR_ICON);
+					WndBase nameWnd = MgrWnd.Find(this.ID_LBL_NAME);
 					// The ribbon is placed from the icon's position and the name's width, so it is
 					// skipped when the icon path was not taken.
-					if (wndBase != null && wndBase2 != null)
+					if (iconWnd != null && nameWnd != null)
 					{
-						IWIconSpr nWindowOption4 = new IWIconSpr(this.ID_SPR_RIBBON, 361, wndBase.INIT_X + wndBase2.INIT_INFO.WIDTH + 10, -5, this);
-						WndBase wndBase3 = MgrWnd.CreateSpr(nWindowOption4);
-						wndBase3.SetScale(0.8f, 1f);
-						wndBase3.SetAlpha(0.95f);
+						IWIconSpr ribbonSprInfo = new IWIconSpr(this.ID_SPR_RIBBON, 361, iconWnd.INIT_X + nameWnd.INIT_INFO.WIDTH + 10, -5, this);
+						WndBase ribbonWnd = MgrWnd.CreateSpr(ribbonSprInfo);
+						ribbonWnd.SetScale(0.8f, 1f);
+						ribbonWnd.SetAlpha(0.95f);
 						// The guild name reuses the danger-left label ID, parented to the ribbon;
 						// this is possible because PORT mode never draws the danger text.
-						InfoWndLblC nWindowOption5 = new InfoWndLblC(this.ID_LBL_DANGER_LEFT, masterName, DefsCol.UI, 0, -5, MgrSystem.FS_W18, wndBase3);
-						MgrWnd.CreateLbl(nWindowOption5);
+						InfoWndLblC masterLblInfo = new InfoWndLblC(this.ID_LBL_DANGER_LEFT, masterName, DefsCol.UI, 0, -5, MgrSystem.FS_W18, ribbonWnd);
+						MgrWnd.CreateLbl(masterLblInfo);
 					}
 				}
 			}
@@ -309,13 +309,13 @@ public class GVWndPortInfo : WndBase
 		{
 			return string.Empty;
 		}
-		string text = s_FIX_SEA.NAME;
+		string seaName = s_FIX_SEA.NAME;
 		// The identify suffix is left off during cate events as well as for the value 101.
 		if (identify != 101 && !MgrGVPlayer.EVENT_LIST.IsCateEvent())
 		{
-			text = text + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MIDDLE_DOT) + identify.ToString();
+			seaName = seaName + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MIDDLE_DOT) + identify.ToString();
 		}
-		return text;
+		return seaName;
 	}
 
 	/// <summary>
@@ -344,9 +344,9 @@ public class GVWndPortInfo : WndBase
 		}
 		else
 		{
-			int seaMapID2 = s_FIX_POINT.SEAMAP_ID;
-			int identify2 = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(seaMapID2)];
-			chartID = MgrGVFix.GetArrayChart().FindChartIDByID(seaMapID2, identify2);
+			int seaMapID = s_FIX_POINT.SEAMAP_ID;
+			int identify = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(seaMapID)];
+			chartID = MgrGVFix.GetArrayChart().FindChartIDByID(seaMapID, identify);
 		}
 		S_FIX_CHART s_FIX_CHART = MgrGVFix.FindDataChart(chartID);
 		if (s_FIX_CHART == null)
@@ -356,10 +356,10 @@ public class GVWndPortInfo : WndBase
 		}
 		int posX = _posX + WndBase.MHX;
 		int posY = 10;
-		string text = "( " + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_DEGREE_OF_RISK);
-		InfoWndLbl nWindowOption = new InfoWndLbl(this.ID_LBL_DANGER_LEFT, text, DefsCol.SYS, posX, posY, MgrSystem.FS_W18, this);
-		MgrWnd.CreateLbl(nWindowOption);
-		posX += nWindowOption.WIDTH + WndBase.MHY / 2;
+		string leftText = "( " + MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_DEGREE_OF_RISK);
+		InfoWndLbl leftLblInfo = new InfoWndLbl(this.ID_LBL_DANGER_LEFT, leftText, DefsCol.SYS, posX, posY, MgrSystem.FS_W18, this);
+		MgrWnd.CreateLbl(leftLblInfo);
+		posX += leftLblInfo.WIDTH + WndBase.MHY / 2;
 		int danger = 0;
 		// While an event is active the fixed chart danger is shown instead of the player's own
 		// value.
@@ -377,13 +377,13 @@ public class GVWndPortInfo : WndBase
 		{
 			col = DefsCol.BTL_ENEMY;
 		}
-		string text2 = danger.ToString() + "%";
-		InfoWndLbl nWindowOption2 = new InfoWndLbl(this.ID_LBL_DANGER_NUM, text2, col, posX, posY, MgrSystem.FS_W18, this);
-		MgrWnd.CreateLbl(nWindowOption2);
-		posX += nWindowOption2.WIDTH;
-		string text3 = " )";
-		InfoWndLbl nWindowOption3 = new InfoWndLbl(this.ID_LBL_DANGER_RIGHT, text3, DefsCol.SYS, posX, posY, MgrSystem.FS_W18, this);
-		MgrWnd.CreateLbl(nWindowOption3);
+		string dangerText = danger.ToString() + "%";
+		InfoWndLbl dangerLblInfo = new InfoWndLbl(this.ID_LBL_DANGER_NUM, dangerText, col, posX, posY, MgrSystem.FS_W18, this);
+		MgrWnd.CreateLbl(dangerLblInfo);
+		posX += dangerLblInfo.WIDTH;
+		string rightText = " )";
+		InfoWndLbl rightLblInfo = new InfoWndLbl(this.ID_LBL_DANGER_RIGHT, rightText, DefsCol.SYS, posX, posY, MgrSystem.FS_W18, this);
+		MgrWnd.CreateLbl(rightLblInfo);
 	}
 
 	protected string GetName()
