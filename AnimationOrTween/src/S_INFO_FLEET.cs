@@ -225,7 +225,7 @@ public class S_INFO_FLEET
 	/// </summary>
 	public int GetTotalPower(E_OFFICER_POW_KIND eKind, bool bIsBonus = true)
 	{
-		int num = 0;
+		int nTotal = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			S_INFO_UID captainUID = this.GetCaptainUID(eKind, i);
@@ -234,7 +234,7 @@ public class S_INFO_FLEET
 				S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(captainUID);
 				if (s_INFO_CARD != null)
 				{
-					int num2 = s_INFO_CARD.GetPower(eKind);
+					int nPower = s_INFO_CARD.GetPower(eKind);
 					if (eKind == E_OFFICER_POW_KIND.BP)
 					{
 						if (MgrGVPlayer.EVENT_LIST.IsBattleEventEffect())
@@ -246,7 +246,7 @@ public class S_INFO_FLEET
 							{
 								// The ratio is a percentage and integer division truncates, so 155
 								// power at 120 gives 186, and 7 power at 50 gives 3.
-								num2 = num2 * killerCardRatio / 100;
+								nPower = nPower * killerCardRatio / 100;
 							}
 						}
 					}
@@ -257,27 +257,27 @@ public class S_INFO_FLEET
 							if (MgrGVPlayer.EVENT_LIST.IsCateEventEffect())
 							{
 								S_FIX_ARRAY_EVENT_KILLERCARD s_FIX_ARRAY_EVENT_KILLERCARD = MgrGVFix.GetArrayEventKillerCard();
-								S_FIX_EVENT_KILLERCARD s_FIX_EVENT_KILLERCARD2 =
+								S_FIX_EVENT_KILLERCARD s_FIX_EVENT_KILLERCARD =
 									s_FIX_ARRAY_EVENT_KILLERCARD.FindByEventID(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
-								int killerCardRatio2 =
-									s_FIX_EVENT_KILLERCARD2.GetKillerCardRatio(
+								int killerCardRatio =
+									s_FIX_EVENT_KILLERCARD.GetKillerCardRatio(
 										(ushort) MgrGVPlayer.EVENT_LIST.CURRENT_ID, s_INFO_CARD.ID);
-								if (killerCardRatio2 != 100)
+								if (killerCardRatio != 100)
 								{
-									num2 = num2 * killerCardRatio2 / 100;
+									nPower = nPower * killerCardRatio / 100;
 								}
 							}
 						}
 					}
 
-					num += num2;
+					nTotal += nPower;
 				}
 			}
 		}
 
 		// The rental power is added whether or not the rental is active, unlike GetAveragePower,
 		// which adds it only when IsACTIVE is set.
-		num += MgrGVPlayer.RENTAL.GetPower(eKind);
+		nTotal += MgrGVPlayer.RENTAL.GetPower(eKind);
 		if (bIsBonus)
 		{
 			// Millionaire and PVP views, and any active match event, use the PVP variant of the
@@ -295,8 +295,8 @@ public class S_INFO_FLEET
 				}
 			}
 
-			bool flag = MgrGVPlayer.EVENT_LIST.IsActive();
-			if (flag && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
+			bool bEventActive = MgrGVPlayer.EVENT_LIST.IsActive();
+			if (bEventActive && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 			{
 				isPVP = true;
 			}
@@ -315,30 +315,30 @@ public class S_INFO_FLEET
 					break;
 			}
 
-			num += MgrGVPlayer.KEYMAP_BONUS.GetBonusValueForTotalPower(eKind, key_KIND, MgrGVPlayer.RENTAL.IsACTIVE,
-				null, flag, isPVP);
+			nTotal += MgrGVPlayer.KEYMAP_BONUS.GetBonusValueForTotalPower(eKind, key_KIND, MgrGVPlayer.RENTAL.IsACTIVE,
+				null, bEventActive, isPVP);
 
             // カードスキルでの、フリート総合戦力値ボーナスを適用する
             int[] powerBonusByCollectionSkill = MgrGVPlayer.FLEET.FLEET_COLLECTION.getPowerBonusByCollectionSkill(null, E_OFFICER_POW_KIND.INVALID);
 
             switch (eKind) {
             case E_OFFICER_POW_KIND.AP:
-                num += powerBonusByCollectionSkill[0];
+                nTotal += powerBonusByCollectionSkill[0];
                 break;
             case E_OFFICER_POW_KIND.BP:
-                num += powerBonusByCollectionSkill[1];
+                nTotal += powerBonusByCollectionSkill[1];
                 break;
             case E_OFFICER_POW_KIND.CP:
-                num += powerBonusByCollectionSkill[2];
+                nTotal += powerBonusByCollectionSkill[2];
                 break;
             default:
                 break;
             }
 		}
 
-        Debug.Log("GetTotalPower : [POW]=" + eKind + ", [VAL]=" + num + ", [IsBonus]=" + bIsBonus);
+        Debug.Log("GetTotalPower : [POW]=" + eKind + ", [VAL]=" + nTotal + ", [IsBonus]=" + bIsBonus);
 
-		return num;
+		return nTotal;
 	}
 
 	/// <summary>
@@ -348,8 +348,8 @@ public class S_INFO_FLEET
 	/// </summary>
 	public int GetAveragePower(E_OFFICER_POW_KIND eKind, bool bIncludeRental = false, bool bIsBonus = true)
 	{
-		int num = 0;
-		int num2 = 0;
+		int nTotal = 0;
+		int nCount = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			S_INFO_UID captainUID = this.GetCaptainUID(eKind, i);
@@ -358,18 +358,18 @@ public class S_INFO_FLEET
 				S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(captainUID);
 				if (s_INFO_CARD != null)
 				{
-					num += s_INFO_CARD.GetPower(eKind);
-					num2++;
+					nTotal += s_INFO_CARD.GetPower(eKind);
+					nCount++;
 				}
 			}
 		}
 
-		bool flag = false;
+		bool bRental = false;
 		if (bIncludeRental && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			num += MgrGVPlayer.RENTAL.GetPower(eKind);
-			num2++;
-			flag = true;
+			nTotal += MgrGVPlayer.RENTAL.GetPower(eKind);
+			nCount++;
+			bRental = true;
 		}
 
 		if (bIsBonus)
@@ -387,8 +387,8 @@ public class S_INFO_FLEET
 				}
 			}
 
-			bool flag2 = MgrGVPlayer.EVENT_LIST.IsActive();
-			if (flag2 && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
+			bool bEventActive = MgrGVPlayer.EVENT_LIST.IsActive();
+			if (bEventActive && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 			{
 				isPVP = true;
 			}
@@ -407,8 +407,8 @@ public class S_INFO_FLEET
 					break;
 			}
 
-			num += MgrGVPlayer.KEYMAP_BONUS.GetBonusValueForTotalPower(eKind, key_KIND, flag, null, flag2, isPVP);
-            Debug.Log("GetAveragePower : [POW]=" + eKind + ", [VAL]=" + num + ", [IsRental]=" + flag + ", [IsBonus]="+bIsBonus+", [IsEvent]="+flag2+", [IsPVP]="+isPVP);
+			nTotal += MgrGVPlayer.KEYMAP_BONUS.GetBonusValueForTotalPower(eKind, key_KIND, bRental, null, bEventActive, isPVP);
+            Debug.Log("GetAveragePower : [POW]=" + eKind + ", [VAL]=" + nTotal + ", [IsRental]=" + bRental + ", [IsBonus]="+bIsBonus+", [IsEvent]="+bEventActive+", [IsPVP]="+isPVP);
 		}
 
         // カードスキルでの、フリート総合戦力値ボーナスを適用する
@@ -416,13 +416,13 @@ public class S_INFO_FLEET
 
         switch (eKind) {
         case E_OFFICER_POW_KIND.AP:
-            num += powerBonusByCollectionSkill[0];
+            nTotal += powerBonusByCollectionSkill[0];
             break;
         case E_OFFICER_POW_KIND.BP:
-            num += powerBonusByCollectionSkill[1];
+            nTotal += powerBonusByCollectionSkill[1];
             break;
         case E_OFFICER_POW_KIND.CP:
-            num += powerBonusByCollectionSkill[2];
+            nTotal += powerBonusByCollectionSkill[2];
             break;
         default:
             break;
@@ -430,12 +430,12 @@ public class S_INFO_FLEET
 
 		// A zero sum or zero count gives 0 rather than dividing by zero. For example, two cards
 		// with 80 and 90 power and a bonus of 10 average (80 + 90 + 10) / 2 = 90.
-		if (num == 0 || num2 == 0)
+		if (nTotal == 0 || nCount == 0)
 		{
 			return 0;
 		}
 
-		return num / num2;
+		return nTotal / nCount;
 	}
 
 	/// <summary>
@@ -444,8 +444,8 @@ public class S_INFO_FLEET
 	/// </summary>
 	public int GetAverageFoodFactor()
 	{
-		int num = 0;
-		int num2 = 0;
+		int nTotal = 0;
+		int nCount = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			E_OFFICER_POW_KIND eOFFICER_POW_KIND = (E_OFFICER_POW_KIND)(1 + i);
@@ -460,20 +460,20 @@ public class S_INFO_FLEET
 						S_FIX_PEERAGE s_FIX_PEERAGE = MgrGVFix.FindDataPeerage(s_INFO_CARD.PEERAGE);
 						if (s_FIX_PEERAGE != null)
 						{
-							num += s_FIX_PEERAGE.FOOD;
-							num2++;
+							nTotal += s_FIX_PEERAGE.FOOD;
+							nCount++;
 						}
 					}
 				}
 			}
 		}
 
-		if (num == 0 || num2 == 0)
+		if (nTotal == 0 || nCount == 0)
 		{
 			return 0;
 		}
 
-		return num / num2;
+		return nTotal / nCount;
 	}
 
 	public bool IsCaptainKind(E_OFFICER_POW_KIND eKind, S_INFO_UID rUID)
@@ -566,30 +566,30 @@ public class S_INFO_FLEET
 		// zero.
 		if (nOrder <= 4)
 		{
-			int num = nOrder - 1;
+			int nIndex = nOrder - 1;
 			switch (eKind)
 			{
 				case E_OFFICER_POW_KIND.AP:
-					if (num >= this.m_arApCapUID.Count)
+					if (nIndex >= this.m_arApCapUID.Count)
 					{
 						return new S_INFO_UID(0UL);
 					}
 
-					return this.m_arApCapUID[num];
+					return this.m_arApCapUID[nIndex];
 				case E_OFFICER_POW_KIND.CP:
-					if (num >= this.m_arCpCapUID.Count)
+					if (nIndex >= this.m_arCpCapUID.Count)
 					{
 						return new S_INFO_UID(0UL);
 					}
 
-					return this.m_arCpCapUID[num];
+					return this.m_arCpCapUID[nIndex];
 				case E_OFFICER_POW_KIND.BP:
-					if (num >= this.m_arBpCapUID.Count)
+					if (nIndex >= this.m_arBpCapUID.Count)
 					{
 						return new S_INFO_UID(0UL);
 					}
 
-					return this.m_arBpCapUID[num];
+					return this.m_arBpCapUID[nIndex];
 			}
 		}
 
@@ -675,19 +675,19 @@ public class S_INFO_FLEET
 			}
 		}
 
-		foreach (S_INFO_UID current2 in this.m_arCpCapUID)
+		foreach (S_INFO_UID current in this.m_arCpCapUID)
 		{
-			if (!(current2 == 0UL))
+			if (!(current == 0UL))
 			{
-				list.Add(current2);
+				list.Add(current);
 			}
 		}
 
-		foreach (S_INFO_UID current3 in this.m_arBpCapUID)
+		foreach (S_INFO_UID current in this.m_arBpCapUID)
 		{
-			if (!(current3 == 0UL))
+			if (!(current == 0UL))
 			{
-				list.Add(current3);
+				list.Add(current);
 			}
 		}
 
@@ -724,28 +724,28 @@ public class S_INFO_FLEET
 			{
 				if (this.m_arApCapUID.Count >= i)
 				{
-					S_INFO_UID item = this.m_arApCapUID[i - 1];
-					if (!item.IsZero())
+					S_INFO_UID rCapUID = this.m_arApCapUID[i - 1];
+					if (!rCapUID.IsZero())
 					{
-						list.Add(item);
+						list.Add(rCapUID);
 					}
 				}
 
 				if (this.m_arCpCapUID.Count >= i)
 				{
-					S_INFO_UID item2 = this.m_arCpCapUID[i - 1];
-					if (!item2.IsZero())
+					S_INFO_UID rCapUID = this.m_arCpCapUID[i - 1];
+					if (!rCapUID.IsZero())
 					{
-						list.Add(item2);
+						list.Add(rCapUID);
 					}
 				}
 
 				if (this.m_arBpCapUID.Count >= i)
 				{
-					S_INFO_UID item3 = this.m_arBpCapUID[i - 1];
-					if (!item3.IsZero())
+					S_INFO_UID rCapUID = this.m_arBpCapUID[i - 1];
+					if (!rCapUID.IsZero())
 					{
-						list.Add(item3);
+						list.Add(rCapUID);
 					}
 				}
 			}
@@ -950,16 +950,16 @@ public class S_INFO_FLEET
 
 	public int GetValidShipNum()
 	{
-		int num = 0;
+		int nCount = 0;
 		foreach (S_INFO_UID current in this.m_arShipUID)
 		{
 			if (current.ID != 0UL)
 			{
-				num++;
+				nCount++;
 			}
 		}
 
-		return num;
+		return nCount;
 	}
 
 	public bool IsCaptain(S_INFO_UID rUID)
@@ -1208,7 +1208,7 @@ public class S_INFO_FLEET
 	/// </summary>
 	public void SetCrewNumFromShip()
 	{
-		ushort num = 0;
+		ushort nCrew = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i < this.m_arShipUID.Count)
@@ -1218,18 +1218,18 @@ public class S_INFO_FLEET
 					S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(this.m_arShipUID[i]);
 					if (shipByUID != null)
 					{
-						num += shipByUID.CREW;
+						nCrew += shipByUID.CREW;
 					}
 				}
 			}
 		}
 
-		this.SetCrewNum(num);
+		this.SetCrewNum(nCrew);
 	}
 
 	public int GetTotalCrewMax()
 	{
-		int num = 0;
+		int nCrewMax = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i < this.m_arShipUID.Count)
@@ -1239,18 +1239,18 @@ public class S_INFO_FLEET
 					S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(this.m_arShipUID[i]);
 					if (shipByUID != null)
 					{
-						num += shipByUID.MAX_CREW;
+						nCrewMax += shipByUID.MAX_CREW;
 					}
 				}
 			}
 		}
 
-		return num;
+		return nCrewMax;
 	}
 
 	public int GetActiveShipNum()
 	{
-		int num = 0;
+		int nCount = 0;
 		for (int i = 1; i <= 4; i++)
 		{
 			S_INFO_UID shipUIDbyOrder = this.GetShipUIDbyOrder(i);
@@ -1259,12 +1259,12 @@ public class S_INFO_FLEET
 				S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(shipUIDbyOrder);
 				if (shipByUID != null)
 				{
-					num++;
+					nCount++;
 				}
 			}
 		}
 
-		return num;
+		return nCount;
 	}
 
 	public int GetTotalBattlePower(bool bRental = true)
@@ -1282,8 +1282,8 @@ public class S_INFO_FLEET
 			}
 		}
 
-		bool flag = MgrGVPlayer.EVENT_LIST.IsActive();
-		if (flag && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
+		bool bEventActive = MgrGVPlayer.EVENT_LIST.IsActive();
+		if (bEventActive && MgrGVPlayer.EVENT_LIST.IsMatchEvent())
 		{
 			isPVP = true;
 		}
@@ -1291,7 +1291,7 @@ public class S_INFO_FLEET
 		// The keymap bonus is taken per ship slot here, whereas GetTotalPower adds a single
 		// fleet-wide value.
 		int[,] bonusValue =
-			MgrGVPlayer.KEYMAP_BONUS.GetBonusValue(E_KEYMAP_BONUS_KIND.POWER_BP, MgrGVPlayer.RENTAL.IsACTIVE, null, flag,
+			MgrGVPlayer.KEYMAP_BONUS.GetBonusValue(E_KEYMAP_BONUS_KIND.POWER_BP, MgrGVPlayer.RENTAL.IsACTIVE, null, bEventActive,
 				isPVP);
 
 		// カードスキルでの、フリート総合戦力値ボーナスを適用する
@@ -1320,7 +1320,7 @@ public class S_INFO_FLEET
 		int ave = activeShipNum > 0 ? powerBonusByCollectionSkill[1] / activeShipNum : 0;
 
 		// BPボーナスを対象船に適用し、スキル及びカードによる補正を適用した戦力値を算出
-		int num = 0;
+		int nTotal = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i < this.m_arShipUID.Count)
@@ -1341,7 +1341,7 @@ public class S_INFO_FLEET
 						int attack = shipByUID.GetAttack(MgrGVPlayer.CARD_LIST.Find(battleCapUID), true, summaryBonusValue);
 						int defense =
 							shipByUID.GetDefense(MgrGVPlayer.CARD_LIST.Find(battleCapUID), true, summaryBonusValue);
-						num += attack + defense;
+						nTotal += attack + defense;
 					}
 				}
 			}
@@ -1351,19 +1351,19 @@ public class S_INFO_FLEET
 		// it is not counted in activeShipNum.
 		if (bRental && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			int summaryBonusValue2 = bonusValue[4, Util.IDtoIDX(2)];
-			int attack2 = MgrGVPlayer.RENTAL.SHIP.GetAttack(MgrGVPlayer.RENTAL.GetBtlCap(), true, summaryBonusValue2);
-			int defense2 =
-				MgrGVPlayer.RENTAL.SHIP.GetDefense(MgrGVPlayer.RENTAL.GetBtlCap(), true, summaryBonusValue2);
-			num += attack2 + defense2;
+			int rentalBonusValue = bonusValue[4, Util.IDtoIDX(2)];
+			int rentalAttack = MgrGVPlayer.RENTAL.SHIP.GetAttack(MgrGVPlayer.RENTAL.GetBtlCap(), true, rentalBonusValue);
+			int rentalDefense =
+				MgrGVPlayer.RENTAL.SHIP.GetDefense(MgrGVPlayer.RENTAL.GetBtlCap(), true, rentalBonusValue);
+			nTotal += rentalAttack + rentalDefense;
 		}
 
-		return num;
+		return nTotal;
 	}
 
 	public int GetTotalCruseRange(bool bRental = true)
 	{
-		int num = 0;
+		int nTotal = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i < this.m_arShipUID.Count)
@@ -1373,7 +1373,7 @@ public class S_INFO_FLEET
 					S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(this.m_arShipUID[i]);
 					if (shipByUID != null)
 					{
-						num += (int) shipByUID.CRUSE_RANGE;
+						nTotal += shipByUID.CRUSE_RANGE;
 					}
 				}
 			}
@@ -1381,15 +1381,15 @@ public class S_INFO_FLEET
 
 		if (bRental && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			num += (int) MgrGVPlayer.RENTAL.SHIP.CRUSE_RANGE;
+			nTotal += MgrGVPlayer.RENTAL.SHIP.CRUSE_RANGE;
 		}
 
-		return num;
+		return nTotal;
 	}
 
 	public int GetTotalCargoMax(bool bRental = true)
 	{
-		int num = 0;
+		int nTotal = 0;
 		for (int i = 0; i < 4; i++)
 		{
 			if (i < this.m_arShipUID.Count)
@@ -1399,7 +1399,7 @@ public class S_INFO_FLEET
 					S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(this.m_arShipUID[i]);
 					if (shipByUID != null)
 					{
-						num += (int) shipByUID.MAX_CARGO;
+						nTotal += shipByUID.MAX_CARGO;
 					}
 				}
 			}
@@ -1407,10 +1407,10 @@ public class S_INFO_FLEET
 
 		if (bRental && MgrGVPlayer.RENTAL.IsACTIVE)
 		{
-			num += (int) MgrGVPlayer.RENTAL.SHIP.MAX_CARGO;
+			nTotal += MgrGVPlayer.RENTAL.SHIP.MAX_CARGO;
 		}
 
-		return num;
+		return nTotal;
 	}
 
 	public List<S_INFO_CARD> GetCaptainCardList(E_OFFICER_POW_KIND eKind, bool bIncludeRental)
@@ -1446,66 +1446,66 @@ public class S_INFO_FLEET
 	/// </summary>
 	public int GetShipSkillPoint(int nOrder)
 	{
-		int num = 0;
+		int nSkillPoint = 0;
 		if (nOrder > 4)
 		{
-			return num;
+			return nSkillPoint;
 		}
 
-		S_INFO_UID captainUIDByOrder = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.AP, nOrder);
-		S_INFO_UID captainUIDByOrder2 = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.BP, nOrder);
-		S_INFO_UID captainUIDByOrder3 = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.CP, nOrder);
-		S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(captainUIDByOrder);
-		if (s_INFO_CARD != null)
+		S_INFO_UID apCapUID = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.AP, nOrder);
+		S_INFO_UID bpCapUID = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.BP, nOrder);
+		S_INFO_UID cpCapUID = this.GetCaptainUIDByOrder(E_OFFICER_POW_KIND.CP, nOrder);
+		S_INFO_CARD rApCard = MgrGVPlayer.CARD_LIST.Find(apCapUID);
+		if (rApCard != null)
 		{
-			num += s_INFO_CARD.SKILL_POINT;
+			nSkillPoint += rApCard.SKILL_POINT;
 		}
 
-		S_INFO_CARD s_INFO_CARD2 = MgrGVPlayer.CARD_LIST.Find(captainUIDByOrder2);
-		if (s_INFO_CARD2 != null)
+		S_INFO_CARD rBpCard = MgrGVPlayer.CARD_LIST.Find(bpCapUID);
+		if (rBpCard != null)
 		{
-			num += s_INFO_CARD2.SKILL_POINT;
+			nSkillPoint += rBpCard.SKILL_POINT;
 		}
 
-		S_INFO_CARD s_INFO_CARD3 = MgrGVPlayer.CARD_LIST.Find(captainUIDByOrder3);
-		if (s_INFO_CARD3 != null)
+		S_INFO_CARD rCpCard = MgrGVPlayer.CARD_LIST.Find(cpCapUID);
+		if (rCpCard != null)
 		{
-			num += s_INFO_CARD3.SKILL_POINT;
+			nSkillPoint += rCpCard.SKILL_POINT;
 		}
 
-		return num;
+		return nSkillPoint;
 	}
 
 	public int GetShipSkillPoint(S_INFO_UID rShipUID)
 	{
-		int num = 0;
+		int nSkillPoint = 0;
 		if (rShipUID.IsZero())
 		{
-			return num;
+			return nSkillPoint;
 		}
 
 		S_INFO_UID advCapUID = this.GetAdvCapUID(rShipUID);
 		S_INFO_UID battleCapUID = this.GetBattleCapUID(rShipUID);
 		S_INFO_UID traCapUID = this.GetTraCapUID(rShipUID);
-		S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(advCapUID);
-		if (s_INFO_CARD != null)
+		S_INFO_CARD rAdvCard = MgrGVPlayer.CARD_LIST.Find(advCapUID);
+		if (rAdvCard != null)
 		{
-			num += s_INFO_CARD.SKILL_POINT;
+			nSkillPoint += rAdvCard.SKILL_POINT;
 		}
 
-		S_INFO_CARD s_INFO_CARD2 = MgrGVPlayer.CARD_LIST.Find(battleCapUID);
-		if (s_INFO_CARD2 != null)
+		S_INFO_CARD rBattleCard = MgrGVPlayer.CARD_LIST.Find(battleCapUID);
+		if (rBattleCard != null)
 		{
-			num += s_INFO_CARD2.SKILL_POINT;
+			nSkillPoint += rBattleCard.SKILL_POINT;
 		}
 
-		S_INFO_CARD s_INFO_CARD3 = MgrGVPlayer.CARD_LIST.Find(traCapUID);
-		if (s_INFO_CARD3 != null)
+		S_INFO_CARD rTraCard = MgrGVPlayer.CARD_LIST.Find(traCapUID);
+		if (rTraCard != null)
 		{
-			num += s_INFO_CARD3.SKILL_POINT;
+			nSkillPoint += rTraCard.SKILL_POINT;
 		}
 
-		return num;
+		return nSkillPoint;
 	}
 
 	public GVChildMarketPosess.E_SHIP_SKILL_FLAG GetTradeShipSkillFlag(int nOrder, int nGoodsID)
@@ -1518,11 +1518,11 @@ public class S_INFO_FLEET
 		}
 
 		S_INFO_SHIP s_INFO_SHIP = null;
-		int num = 0;
+		int nSkillPoint = 0;
 		if (nOrder == 4)
 		{
 			s_INFO_SHIP = MgrGVPlayer.RENTAL.SHIP;
-			num = MgrGVPlayer.RENTAL.GetTotalShipSkillPoint();
+			nSkillPoint = MgrGVPlayer.RENTAL.GetTotalShipSkillPoint();
 		}
 		else
 		{
@@ -1530,7 +1530,7 @@ public class S_INFO_FLEET
 			// skill points looked up by order nOrder + 1, so order 0 is the flagship and 4 is the
 			// rental. Order 5 passes the guard above but needs a fifth ship entry in the list.
 			s_INFO_SHIP = MgrGVPlayer.SHIP_LIST.GetShipByUID(this.m_arShipUID[nOrder]);
-			num = this.GetShipSkillPoint(nOrder + 1);
+			nSkillPoint = this.GetShipSkillPoint(nOrder + 1);
 		}
 
 		if (s_INFO_SHIP == null)
@@ -1577,10 +1577,10 @@ public class S_INFO_FLEET
 		for (int i = 0; i < categoryNum; i++)
 		{
 			int category = s_FIX_TRADE_GOODS.GetCategory(i);
-			int num2 = 0;
-			foreach (int num3 in s_INFO_SHIP.SHIP_SKILL_ID)
+			int nNeedPoint = 0;
+			foreach (int nSkillID in s_INFO_SHIP.SHIP_SKILL_ID)
 			{
-				S_FIX_SHIP_SKILL s_FIX_SHIP_SKILL = MgrGVFix.FindDataShipSkill(num3);
+				S_FIX_SHIP_SKILL s_FIX_SHIP_SKILL = MgrGVFix.FindDataShipSkill(nSkillID);
 				if (s_FIX_SHIP_SKILL != null)
 				{
 					int eFFECT_KIND = s_FIX_SHIP_SKILL.EFFECT_KIND;
@@ -1588,7 +1588,7 @@ public class S_INFO_FLEET
 					// only be enabled once the officers' points cover it and every skill listed
 					// before it. For example, with 30 points and skills costing 10 then 25, the
 					// second skill needs 35 and gives TARGET_ONLY.
-					num2 += s_FIX_SHIP_SKILL.NEED_SKILL_POINT;
+					nNeedPoint += s_FIX_SHIP_SKILL.NEED_SKILL_POINT;
 					if (this.m_htSkillEff.ContainsKey((E_TRADEGOODS_CLASS) category))
 					{
 						if (eFFECT_KIND == (int) this.m_htSkillEff[(E_TRADEGOODS_CLASS) category])
@@ -1596,7 +1596,7 @@ public class S_INFO_FLEET
 							// The first matching skill that the points cover returns ENABLE at
 							// once. A match that is not covered only records TARGET_ONLY, and the
 							// search goes on in case a later category matches.
-							if (num >= num2)
+							if (nSkillPoint >= nNeedPoint)
 							{
 								return GVChildMarketPosess.E_SHIP_SKILL_FLAG.ENABLE;
 							}
@@ -1618,8 +1618,8 @@ public class S_INFO_FLEET
 	/// </summary>
 	public int GetFoodBonus(List<S_INFO_UID> arUID)
 	{
-		int num = 2;
-		int num2 = 0;
+		int nBonusPerShip = 2;
+		int nCount = 0;
 		for (int i = 0; i < arUID.Count; i++)
 		{
 			S_INFO_SHIP shipByUID = MgrGVPlayer.SHIP_LIST.GetShipByUID(arUID[i]);
@@ -1629,13 +1629,13 @@ public class S_INFO_FLEET
 				{
 					if (this.IsAPShipWithSize05(shipByUID.KIND_ID))
 					{
-						num2++;
+						nCount++;
 					}
 				}
 			}
 		}
 
-		return num * num2;
+		return nBonusPerShip * nCount;
 	}
 
 	public bool IsAPShipWithSize05(int nShipID)
