@@ -55,23 +55,23 @@ public class GVWndBtlAlgoForeCast : WndBase
 				}
 			}
 		}
-		int num = 0;
+		int nSkillBonus = 0;
 		if (e_SKILL_EFF_CONTENTS == E_SKILL_EFF_CONTENTS.FORECAST_TACTICS_UP)
 		{
 			// A FORECAST_TACTICS_UP skill adds three points per skill level to the chance, so
 			// level 4 gives +12.
-			num = (int)(param.SKILL.SKILL_LV * 3);
+			nSkillBonus = param.SKILL.SKILL_LV * 3;
 		}
 		else if (e_SKILL_EFF_CONTENTS == E_SKILL_EFF_CONTENTS.FORECAST_TACTICS_DOWN)
 		{
 			// FORECAST_TACTICS_DOWN subtracts the same three points per level.
-			num = 0 - (int)(param.SKILL.SKILL_LV * 3);
+			nSkillBonus = 0 - param.SKILL.SKILL_LV * 3;
 		}
 		S_INFO_UID uid = param.ALLY.ADV_OFFICER.UID;
 		S_INFO_CARD s_INFO_CARD = null;
 		// This face image is used when no card is found for the officer, so the cut-in still has a
 		// portrait.
-		int num2 = 2014;
+		int nImageID = 2014;
 		if (param.ALLY.IsRENTAL)
 		{
 			s_INFO_CARD = MgrGVPlayer.RENTAL.AP;
@@ -82,12 +82,12 @@ public class GVWndBtlAlgoForeCast : WndBase
 		}
 		if (s_INFO_CARD != null)
 		{
-			num2 = s_INFO_CARD.GetImageID();
+			nImageID = s_INFO_CARD.GetImageID();
 		}
 		// The rarity bonus stays 0 when no card is found or the rank is not listed below.
-		int num3 = 0;
-		int num4 = 5;
-		int num5 = 15;
+		int nRarityBonus = 0;
+		int nRareBase = 5;
+		int nSuperRareBase = 15;
 		if (s_INFO_CARD != null)
 		{
 			int rarity = s_INFO_CARD.GetRarity();
@@ -96,14 +96,14 @@ public class GVWndBtlAlgoForeCast : WndBase
 			case E_OFFICER_RANK.NORMAL:
 			case E_OFFICER_RANK.NORMAL_PLUS:
 			case E_OFFICER_RANK.HIGHNORMAL:
-				num3 = rarity;
+				nRarityBonus = rarity;
 				break;
 			case E_OFFICER_RANK.RARE:
 			case E_OFFICER_RANK.RARE_PLUS:
 			case E_OFFICER_RANK.HIGHRARE:
 				// The rare tier starts at 5 and adds 2 per step above rank value 4, so rank value
 				// 5 gives 7.
-				num3 = num4 + (rarity - 4) * 2;
+				nRarityBonus = nRareBase + (rarity - 4) * 2;
 				break;
 			case E_OFFICER_RANK.SUPERRARE:
 			case E_OFFICER_RANK.SUPERRARE_PLUS:
@@ -113,70 +113,70 @@ public class GVWndBtlAlgoForeCast : WndBase
 			case E_OFFICER_RANK.S_ULTRARARE:
 				// The super rare tier starts at 15 and adds 5 per step above rank value 7, so rank
 				// value 9 gives 25.
-				num3 = num5 + (rarity - 7) * 5;
+				nRarityBonus = nSuperRareBase + (rarity - 7) * 5;
 				break;
 			}
 		}
 		int ap = param.ALLY.AP;
 		// The base chance is 33 plus the skill bonus, one point per 420 AP, and the rarity bonus,
 		// capped at 90. For example, 33 + 6 + 8400/420 (20) + 7 gives 66.
-		int num6 = Mathf.Min(33 + num + ap / 420 + num3, 90);
+		int nChance = Mathf.Min(33 + nSkillBonus + ap / 420 + nRarityBonus, 90);
 		// RATIO_FORECAST is read as a percentage around 100, so 110 adds 10 points and 90
 		// subtracts 10.
-		num6 += param.ALLY.RATIO_FORECAST - 100;
+		nChance += param.ALLY.RATIO_FORECAST - 100;
 		// The clamp keeps the result in 33..90 even after a negative ratio offset or a negative
 		// skill bonus.
-		num6 = Mathf.Clamp(num6, 33, 90);
+		nChance = Mathf.Clamp(nChance, 33, 90);
 		// GET_TACTICS forces a certain forecast, and PROTECT_TACTICS forces the lowest chance,
 		// whatever was computed above.
 		if (e_SKILL_EFF_CONTENTS == E_SKILL_EFF_CONTENTS.GET_TACTICS)
 		{
-			num6 = 100;
+			nChance = 100;
 		}
 		else if (e_SKILL_EFF_CONTENTS == E_SKILL_EFF_CONTENTS.PROTECT_TACTICS)
 		{
-			num6 = 33;
+			nChance = 33;
 		}
-		int num7 = 128;
-		int num8 = 128;
-		IWOfficerFaceSpr iparam = new IWOfficerFaceSpr(MgrWnd.GetNewWindowID(), num2, -num7, 0, num7, num8, this);
-		WndBase wndBase = MgrWnd.CreateSpr(iparam);
-		wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2((float)num7, 0f), GVWndViewBase.CUTIN_TIME, null, 0f);
-		InfoWnd iparam2 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, -80, 3, 235, 123, this, (UIAtlas)null, (string)null);
-		WndBase wndBase2 = MgrWnd.CreateWindow<WndBase>(iparam2);
-		wndBase2.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(235f, 0f), GVWndViewBase.CUTIN_TIME, null, 0f);
-		IWIconSpr iparam3 = new IWIconSpr(MgrWnd.GetNewWindowID(), 141, -26, 55, wndBase2)
+		int nFaceW = 128;
+		int nFaceH = 128;
+		IWOfficerFaceSpr faceParam = new IWOfficerFaceSpr(MgrWnd.GetNewWindowID(), nImageID, -nFaceW, 0, nFaceW, nFaceH, this);
+		WndBase faceWnd = MgrWnd.CreateSpr(faceParam);
+		faceWnd.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(nFaceW, 0f), GVWndViewBase.CUTIN_TIME, null, 0f);
+		InfoWnd msgParam = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, -80, 3, 235, 123, this, (UIAtlas)null, (string)null);
+		WndBase msgWnd = MgrWnd.CreateWindow<WndBase>(msgParam);
+		msgWnd.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(235f, 0f), GVWndViewBase.CUTIN_TIME, null, 0f);
+		IWIconSpr iconParam = new IWIconSpr(MgrWnd.GetNewWindowID(), 141, -26, 55, msgWnd)
 		{
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE
 		};
-		MgrWnd.CreateSpr(iparam3);
-		int x = 22;
-		int x2 = 130;
-		int y = 16;
-		MgrWnd.CreateLbl(new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Battle_MSG_BATTLE_SEA_PREDICTION_01), DefsCol.UI, x, y, MgrSystem.FS_W18, wndBase2));
-		MgrWnd.CreateLbl(new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Battle_MSG_BATTLE_SEA_PREDICTION_02), DefsCol.UI, x2, y, MgrSystem.FS_W18, wndBase2));
-		int x3 = 148;
-		int y2 = 59;
+		MgrWnd.CreateSpr(iconParam);
+		int xTitle1 = 22;
+		int xTitle2 = 130;
+		int yTitle = 16;
+		MgrWnd.CreateLbl(new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Battle_MSG_BATTLE_SEA_PREDICTION_01), DefsCol.UI, xTitle1, yTitle, MgrSystem.FS_W18, msgWnd));
+		MgrWnd.CreateLbl(new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Battle_MSG_BATTLE_SEA_PREDICTION_02), DefsCol.UI, xTitle2, yTitle, MgrSystem.FS_W18, msgWnd));
+		int xPercent = 148;
+		int yPercent = 59;
 		int b_font_size = MgrSystem.FS_W14;
 		Color color = DefsCol.UI_RED;
 		// Higher chances are drawn in larger, differently coloured text. The offsets shift the
 		// label so it stays placed as the font size grows.
-		if (num6 >= 70)
+		if (nChance >= 70)
 		{
-			x3 = 130;
-			y2 = 53;
+			xPercent = 130;
+			yPercent = 53;
 			b_font_size = MgrSystem.FS_W22;
 			color = DefsCol.UI_BLUE;
 		}
-		else if (num6 >= 40)
+		else if (nChance >= 40)
 		{
-			x3 = 138;
-			y2 = 51;
+			xPercent = 138;
+			yPercent = 51;
 			b_font_size = MgrSystem.FS_W20;
 			color = DefsCol.UI;
 		}
-		string text = num6.ToString() + MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PERCENT);
-		MgrWnd.CreateLbl(new InfoWndLbl(text, color, x3, y2, b_font_size, wndBase2));
+		string strPercent = nChance.ToString() + MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PERCENT);
+		MgrWnd.CreateLbl(new InfoWndLbl(strPercent, color, xPercent, yPercent, b_font_size, msgWnd));
 		E_SYS_ICON e_SYS_ICON = E_SYS_ICON.INVALID;
 		switch (param.ALGO_ENEMY)
 		{
@@ -192,22 +192,22 @@ public class GVWndBtlAlgoForeCast : WndBase
 		}
 		// The chance of a wrong forecast is 100 minus the hit chance, so a 66% chance shows a
 		// wrong tactic when the roll is 0..33.
-		int num9 = UnityEngine.Random.Range(0, 100);
-		int num10 = 0;
+		int nRoll = UnityEngine.Random.Range(0, 100);
+		int nMissChance = 0;
 		// At 100 the miss chance stays 0 and the true enemy tactic is always shown.
-		if (num6 != 100)
+		if (nChance != 100)
 		{
-			num10 = 100 - num6;
+			nMissChance = 100 - nChance;
 		}
-		if (num9 < num10)
+		if (nRoll < nMissChance)
 		{
 			// On a miss, one of the two other tactics is picked with equal odds, so the shown icon
 			// is never the true one.
-			int num11 = UnityEngine.Random.Range(0, 2);
+			int nPick = UnityEngine.Random.Range(0, 2);
 			switch (param.ALGO_ENEMY)
 			{
 			case E_BATTLE_ATTR.LONG:
-				if (num11 == 0)
+				if (nPick == 0)
 				{
 					e_SYS_ICON = E_SYS_ICON.BTL_ATTR_MIDDLE_E;
 				}
@@ -217,7 +217,7 @@ public class GVWndBtlAlgoForeCast : WndBase
 				}
 				break;
 			case E_BATTLE_ATTR.MIDDLE:
-				if (num11 == 0)
+				if (nPick == 0)
 				{
 					e_SYS_ICON = E_SYS_ICON.BTL_ATTR_LONG_E;
 				}
@@ -227,7 +227,7 @@ public class GVWndBtlAlgoForeCast : WndBase
 				}
 				break;
 			case E_BATTLE_ATTR.SHORT:
-				if (num11 == 0)
+				if (nPick == 0)
 				{
 					e_SYS_ICON = E_SYS_ICON.BTL_ATTR_MIDDLE_E;
 				}
@@ -238,11 +238,11 @@ public class GVWndBtlAlgoForeCast : WndBase
 				break;
 			}
 		}
-		int x4 = 20;
-		int y3 = 40;
+		int xIcon = 20;
+		int yIcon = 40;
 		int w = 85;
 		int h = 70;
-		IWIconSpr sparam = new IWIconSpr(MgrWnd.GetNewWindowID(), (int)e_SYS_ICON, x4, y3, w, h, wndBase2);
+		IWIconSpr sparam = new IWIconSpr(MgrWnd.GetNewWindowID(), (int)e_SYS_ICON, xIcon, yIcon, w, h, msgWnd);
 		WndSprite.CreateFunc(sparam);
 	}
 }
