@@ -115,19 +115,19 @@ public class GVWndCompetitionPVPResult : WndBase
 	protected void MakeEnemyInfo()
 	{
 		S_INFO_BATTLE_RESULT bATTLE_RESULT = MgrGVPlayer.BATTLE_RESULT;
-		IWIconSpr iWSprite = new IWIconSpr(0x3a, 278, 19, this);
-		MgrWnd.CreateSpr(iWSprite);
-		IWIconSpr iWSprite2 = new IWIconSpr(0x3b, 542, 19, this);
-		MgrWnd.CreateSpr(iWSprite2);
+		IWIconSpr wingLSpr = new IWIconSpr(0x3a, WING_L_X, WING_Y, this);
+		MgrWnd.CreateSpr(wingLSpr);
+		IWIconSpr wingRSpr = new IWIconSpr(0x3b, WING_R_X, WING_Y, this);
+		MgrWnd.CreateSpr(wingRSpr);
 		string mes = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_BATTLE_RESULT);
-		InfoWndLbl ifWnd = new InfoWndLbl(mes, DefsCol.UI, 414, 19, this.FS_TITLE, this);
-		MgrWnd.CreateLbl(ifWnd);
+		InfoWndLbl titleLbl = new InfoWndLbl(mes, DefsCol.UI, TITLE_X, 19, this.FS_TITLE, this);
+		MgrWnd.CreateLbl(titleLbl);
 
 		E_SYS_TEXTCG textCG_ID = GetTextCG_ID(bATTLE_RESULT.RESULT);
 		// Scales the grade graphic to a fixed 55 px height, keeping its aspect ratio. For example,
 		// a 110x40 source gives 55/40 = 1.375, so it is drawn 151 px wide.
-		float num = 55f / (float)(MgrGVAtlas.HeightTextCG((int)textCG_ID));
-		int val = (int)((float)(MgrGVAtlas.WidthTextCG((int)textCG_ID)) * num);
+		float fScale = 55f / MgrGVAtlas.HeightTextCG((int)textCG_ID);
+		int val = (int)(MgrGVAtlas.WidthTextCG((int)textCG_ID) * fScale);
 		// Centred on x = 480, so a 151 px graphic starts at 480 - 75 = 405.
 		IWTextCGSpr iWTextCGSpr = new IWTextCGSpr((int)textCG_ID,
 			480 - val / 2, 61, val, 55, this);
@@ -139,15 +139,15 @@ public class GVWndCompetitionPVPResult : WndBase
 		if (textCG_ID == E_SYS_TEXTCG.WIN || textCG_ID == E_SYS_TEXTCG.PERFECT)
 		{
 			// Only PERFECT and WIN grades get the font effect; LOSE and DRAW are shown without it.
-			InfoWnd infoWnd3 = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, wndSprite);
-			infoWnd3.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT, 0f, 0f);
-			infoWnd3.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			infoWnd3.Z = wndSprite.GetHighestZ() - 1;
+			InfoWnd effectWnd = new InfoWndC(MgrWnd.GetNewWindowID(), 0, 0, 0, 0, wndSprite);
+			effectWnd.PARAM = new GVWP2DEffect(GVWP2DEffect.E_KIND.EVENT, E_EFFECT.FONT, 0f, 0f);
+			effectWnd.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			effectWnd.Z = wndSprite.GetHighestZ() - 1;
 			// 文言のサイズによる位置補正のため、テキストSpriteを親としてを-1
-			MgrWnd.CreateWindow<GVWnd2DEffect>(infoWnd3);
+			MgrWnd.CreateWindow<GVWnd2DEffect>(effectWnd);
 		}
-		InfoWnd anchor = new InfoWnd(84, 116, 780, 10, this);
-		GVWndHLine.CreateFunc(anchor);
+		InfoWnd line1Anchor = new InfoWnd(LINE1_X, LINE1_Y, LINE1_W, 10, this);
+		GVWndHLine.CreateFunc(line1Anchor);
 		S_UT_MATCH_TARGET sUT_PVP = MgrGVPlayer.PVP.UT_PVP;
 		// Without an opponent record, the fleet, the lower rule and the points header sprite are
 		// not drawn; only the title, grade and first rule appear.
@@ -156,21 +156,21 @@ public class GVWndCompetitionPVPResult : WndBase
 			return;
 		}
 		// 参加者は一人
-		int num2 = 0;
-		string text2 = string.Empty;
+		int nPlayerIdx = 0;
+		string strFleetName = string.Empty;
 		// An empty name list leaves the fleet name blank instead of indexing out of range.
 		if (sUT_PVP.PLAYER_NAME.Length > 0)
 		{
-			text2 = sUT_PVP.PLAYER_NAME[num2];
+			strFleetName = sUT_PVP.PLAYER_NAME[nPlayerIdx];
 		}
 		// 艦隊名前ラベル
-		InfoWndLbl ifWnd2 = new InfoWndLbl(text2, DefsCol.UI, 196, 134, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(ifWnd2);
+		InfoWndLbl fleetNameLbl = new InfoWndLbl(strFleetName, DefsCol.UI, FLEET_NAME_X, FLEET_NAME_Y, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(fleetNameLbl);
 		// There are always four slots. Each slot's KIND, MAX_DURABILITY and MAX_CREW arrays are
 		// read at the same index, so they must have matching lengths.
 		for (int i = 0; i < 4; i++)
 		{
-			int num3 = 0;
+			int nShipKind = 0;
 			int durability = 0;
 			int maxCrew = 0;
 			switch (i)
@@ -178,38 +178,38 @@ public class GVWndCompetitionPVPResult : WndBase
 			case 0:
 				if (sUT_PVP.SHIP1_KIND.Length > 0)
 				{
-					num3 = sUT_PVP.SHIP1_KIND[num2];
-					durability = sUT_PVP.SHIP1_MAX_DURABILITY[num2];
-					maxCrew = sUT_PVP.SHIP1_MAX_CREW[num2];
+					nShipKind = sUT_PVP.SHIP1_KIND[nPlayerIdx];
+					durability = sUT_PVP.SHIP1_MAX_DURABILITY[nPlayerIdx];
+					maxCrew = sUT_PVP.SHIP1_MAX_CREW[nPlayerIdx];
 				}
 				break;
 			case 1:
 				if (sUT_PVP.SHIP2_KIND.Length > 0)
 				{
-					num3 = sUT_PVP.SHIP2_KIND[num2];
-					durability = sUT_PVP.SHIP2_MAX_DURABILITY[num2];
-					maxCrew = sUT_PVP.SHIP2_MAX_CREW[num2];
+					nShipKind = sUT_PVP.SHIP2_KIND[nPlayerIdx];
+					durability = sUT_PVP.SHIP2_MAX_DURABILITY[nPlayerIdx];
+					maxCrew = sUT_PVP.SHIP2_MAX_CREW[nPlayerIdx];
 				}
 				break;
 			case 2:
 				if (sUT_PVP.SHIP3_KIND.Length > 0)
 				{
-					num3 = sUT_PVP.SHIP3_KIND[num2];
-					durability = sUT_PVP.SHIP3_MAX_DURABILITY[num2];
-					maxCrew = sUT_PVP.SHIP3_MAX_CREW[num2];
+					nShipKind = sUT_PVP.SHIP3_KIND[nPlayerIdx];
+					durability = sUT_PVP.SHIP3_MAX_DURABILITY[nPlayerIdx];
+					maxCrew = sUT_PVP.SHIP3_MAX_CREW[nPlayerIdx];
 				}
 				break;
 			case 3:
 				if (sUT_PVP.SHIP4_KIND.Length > 0)
 				{
-					num3 = sUT_PVP.SHIP4_KIND[num2];
-					durability = sUT_PVP.SHIP4_MAX_DURABILITY[num2];
-					maxCrew = sUT_PVP.SHIP4_MAX_CREW[num2];
+					nShipKind = sUT_PVP.SHIP4_KIND[nPlayerIdx];
+					durability = sUT_PVP.SHIP4_MAX_DURABILITY[nPlayerIdx];
+					maxCrew = sUT_PVP.SHIP4_MAX_CREW[nPlayerIdx];
 				}
 				break;
 			}
 			// 艦船系
-			S_FIX_SHIP_BASE sFIX_SHIP_BASE = MgrGVFix.FindDataShipBase(num3);
+			S_FIX_SHIP_BASE sFIX_SHIP_BASE = MgrGVFix.FindDataShipBase(nShipKind);
 			// A zero or unknown ship kind skips the slot and leaves a gap, because x depends on i
 			// and not on how many ships are drawn.
 			if (sFIX_SHIP_BASE == null)
@@ -218,17 +218,17 @@ public class GVWndCompetitionPVPResult : WndBase
 			}
 			int w = GVChildBtlResultShip.CalcWidth();
 			int h = GVChildBtlResultShip.CalcHeight();
-			InfoWnd infoWnd4 = new InfoWnd(MgrWnd.GetNewWindowID(), 161 + i * 140, 162, w, h, this);
+			InfoWnd shipWnd = new InfoWnd(MgrWnd.GetNewWindowID(), 161 + i * 140, 162, w, h, this);
 			// ENEMY_CONDITION_ARRAY and ENEMY_CREW_ARRAY are indexed by slot (0 to 3), so they
 			// need at least four entries. Durability and crew are cast to ushort, so values above
 			// 65535 wrap.
-			infoWnd4.PARAM = new GVCPBtlResultShip(i + 1, sFIX_SHIP_BASE, bATTLE_RESULT.ENEMY_CONDITION_ARRAY[i], (ushort)durability, bATTLE_RESULT.ENEMY_CREW_ARRAY[i], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
-			MgrWnd.CreateWindow<GVChildBtlResultShip>(infoWnd4);
+			shipWnd.PARAM = new GVCPBtlResultShip(i + 1, sFIX_SHIP_BASE, bATTLE_RESULT.ENEMY_CONDITION_ARRAY[i], (ushort)durability, bATTLE_RESULT.ENEMY_CREW_ARRAY[i], (ushort)maxCrew, E_BATTLE_SIDE.ENEMY, 0);
+			MgrWnd.CreateWindow<GVChildBtlResultShip>(shipWnd);
 		}
-		InfoWnd anchor2 = new InfoWnd(82, 314, 780, 10, this);
-		GVWndHLine.CreateFunc(anchor2);
-		IWTextCGSpr iWSprite3 = new IWTextCGSpr(22, 3, 327, 101, 45, this);
-		MgrWnd.CreateSpr(iWSprite3);
+		InfoWnd line2Anchor = new InfoWnd(LINE2_X, LINE2_Y, LINE2_W, 10, this);
+		GVWndHLine.CreateFunc(line2Anchor);
+		IWTextCGSpr gainSpr = new IWTextCGSpr(22, GAIN_X, GAIN_Y, GAIN_W, GAIN_H, this);
+		MgrWnd.CreateSpr(gainSpr);
 	}
 
 	protected void MakePointLabel(S_RECV_COMPETITION_PVP_END_DATA rRecv)
@@ -236,50 +236,50 @@ public class GVWndCompetitionPVPResult : WndBase
 		int font_SIZE = MgrSystem.FS_W16;
 		Color color = DefsCol.UI;
 		// ラベル
-		InfoWndLbl lbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET), color, font_SIZE, this);
-		InfoWndLbl lbl2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS), color, font_SIZE, this);
-		InfoWndLbl lbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET_TOTAL), color, font_SIZE, this);
-		InfoWndLbl lbl4 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_TOTAL), color, font_SIZE, this);
+		InfoWndLbl lblPointTitle = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET), color, font_SIZE, this);
+		InfoWndLbl lblBonusTitle = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS), color, font_SIZE, this);
+		InfoWndLbl lblGetTitle = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET_TOTAL), color, font_SIZE, this);
+		InfoWndLbl lblTotalTitle = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_TOTAL), color, font_SIZE, this);
 		// 値
-		Color color2 = DefsCol.UI;
+		Color colorBonus = DefsCol.UI;
 		string point_BONUS_STRING = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NOTHING);
 		// BONUS is a percentage times 100 where 100 means no bonus. Only values above 100 show a
 		// multiplier, for example 150 shows 1.5 formatted with "f1"; values of 100 or below show
 		// "nothing".
 		if (rRecv.COMPETITION_POINT_BONUS > 100)
 		{
-			float num = (float)rRecv.COMPETITION_POINT_BONUS / 100f;
-			point_BONUS_STRING = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, string.Format("{0:f1}", num));
-			color2 = DefsCol.UI_BLUE;
+			float fBonus = rRecv.COMPETITION_POINT_BONUS / 100f;
+			point_BONUS_STRING = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, string.Format("{0:f1}", fBonus));
+			colorBonus = DefsCol.UI_BLUE;
 		}
-		InfoWndLbl lbl5 = new InfoWndLbl(rRecv.COMPETITION_POINT_BASE.ToString(), color, font_SIZE, this);
-		InfoWndLbl lbl6 = new InfoWndLbl(point_BONUS_STRING, color2, font_SIZE, this);
-		InfoWndLbl lbl7 = new InfoWndLbl(rRecv.COMPETITION_POINT_GET.ToString(), color, font_SIZE, this);
-		InfoWndLbl lbl8 = new InfoWndLbl(rRecv.COMPETITION_POINT_TOTAL.ToString(), color, font_SIZE, this);
+		InfoWndLbl lblPointVal = new InfoWndLbl(rRecv.COMPETITION_POINT_BASE.ToString(), color, font_SIZE, this);
+		InfoWndLbl lblBonusVal = new InfoWndLbl(point_BONUS_STRING, colorBonus, font_SIZE, this);
+		InfoWndLbl lblGetVal = new InfoWndLbl(rRecv.COMPETITION_POINT_GET.ToString(), color, font_SIZE, this);
+		InfoWndLbl lblTotalVal = new InfoWndLbl(rRecv.COMPETITION_POINT_TOTAL.ToString(), color, font_SIZE, this);
 		// ラベルを表示する
 		this.m_Sizer = new WndSizer();
 		this.m_Sizer.BeginVertical();
-		this.m_Sizer.InsertVBlank(306);
+		this.m_Sizer.InsertVBlank(LBL_Y);
 		this.m_Sizer.BeginHorizontal();
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl, 320);
-		this.m_Sizer.InsertFlexHBlank(400);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl5);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblPointTitle, LBL_X_1);
+		this.m_Sizer.InsertFlexHBlank(LBL_X_2);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblPointVal);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(6);
 		this.m_Sizer.BeginHorizontal();
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl2, 320);
-		this.m_Sizer.InsertFlexHBlank(400);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl6);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBonusTitle, LBL_X_1);
+		this.m_Sizer.InsertFlexHBlank(LBL_X_2);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblBonusVal);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(6);
 		this.m_Sizer.BeginHorizontal();
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl3, 320);
-		this.m_Sizer.InsertFlexHBlank(400);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl7);
-		this.m_Sizer.InsertFlexHBlank(510);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl4);
-		this.m_Sizer.InsertFlexHBlank(600);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl8);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblGetTitle, LBL_X_1);
+		this.m_Sizer.InsertFlexHBlank(LBL_X_2);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblGetVal);
+		this.m_Sizer.InsertFlexHBlank(LBL_X_3);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblTotalTitle);
+		this.m_Sizer.InsertFlexHBlank(LBL_X_4);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblTotalVal);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.EndVertical();
 		this.m_Sizer.Create(21, 27);
