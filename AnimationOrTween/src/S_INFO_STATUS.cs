@@ -576,37 +576,37 @@ public class S_INFO_STATUS
         // level 35 gives 4, and the cap of 12 is reached at level 110.
         if( nLevel < 10 ) { return 1; }
 
-        int num = nLevel/10 + 1;
-        return Mathf.Clamp( num, 1, 12 );
+        int nMaxShip = nLevel/10 + 1;
+        return Mathf.Clamp( nMaxShip, 1, 12 );
     }
     public int GetMaxCardStock()
     {
-        int num = 20;      // 所持できるカードは 20枚が基本
+        int nMax = 20;      // 所持できるカードは 20枚が基本
         // For example, 3 expansions give 20 + 15 = 35. The count is a byte, so at most 255
         // expansions are counted.
-        num += 5 * m_nCardStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
-        return num;
+        nMax += 5 * m_nCardStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
+        return nMax;
     }
 
     public int GetMaxShipStock()
     {
-        int num = 1;       // 船を持てるのは 1隻分が基本
-        num += 1 * m_nShipStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
-        return num;
+        int nMax = 1;       // 船を持てるのは 1隻分が基本
+        nMax += 1 * m_nShipStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
+        return nMax;
     }
 
     public int GetMaxShipPartStock()
     {
-        int num = 100;      // 所持できる船パーツは 100個が基本
-        num += 5 * m_nShipPartStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
-        return num;
+        int nMax = 100;      // 所持できる船パーツは 100個が基本
+        nMax += 5 * m_nShipPartStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
+        return nMax;
     }
 
     public int GetMaxBlueprintStock()
     {
-        int num = 20;      // 所持できる設計図は 20個が基本
-        num += 1 * m_nBlueprintStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
-        return num;
+        int nMax = 20;      // 所持できる設計図は 20個が基本
+        nMax += 1 * m_nBlueprintStockMaxNum; // 以降、容量拡張アイテムで増やせる数（いわゆる +PT）
+        return nMax;
     }
 
     /// <summary>
@@ -649,17 +649,17 @@ public class S_INFO_STATUS
     {
         if(nLevel == 0){nLevel = m_nLevel;}
 
-        int num = 0;
-        if     ( nLevel < 10 ) { num = 5;  }
-        else if( nLevel < 15 ) { num = 6;  }
-        else if( nLevel < 20 ) { num = 7;  }
-        else if( nLevel < 25 ) { num = 8;  }
-        else if( nLevel < 30 ) { num = 9;  }
-        else                   { num = 10; }
+        int nTier = 0;
+        if     ( nLevel < 10 ) { nTier = 5;  }
+        else if( nLevel < 15 ) { nTier = 6;  }
+        else if( nLevel < 20 ) { nTier = 7;  }
+        else if( nLevel < 25 ) { nTier = 8;  }
+        else if( nLevel < 30 ) { nTier = 9;  }
+        else                   { nTier = 10; }
 
         // Each tier is multiplied by 18. Below level 10 this gives 90, level 22 gives 8 * 18 =
         // 144, and level 30 and above gives 180.
-        return num * 18;
+        return nTier * 18;
     }
 
     /// <summary>
