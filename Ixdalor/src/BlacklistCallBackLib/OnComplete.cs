@@ -42,14 +42,14 @@ namespace BlacklistCallBackLib
 
                 // The user ids come before a "{start::" marker; IndexOf gives -1 when it is
                 // absent.
-                int num = defstr.IndexOf("{start::");
+                int pos = defstr.IndexOf("{start::");
                 List<String> userIds = new List<string>();
-                // With num of 3 or less there is no room for ids, so the list stays empty.
-                if (num > 3)//Blank String Field
+                // With pos of 3 or less there is no room for ids, so the list stays empty.
+                if (pos > 3)//Blank String Field
                 {
                     // Skips two leading characters and drops two before the marker; for example
                     // "{{a,b}}{start::" has the marker at 7, giving Substring(2, 3) = "a,b".
-                    String userStr = defstr.Substring(2, num - 4);
+                    String userStr = defstr.Substring(2, pos - 4);
                     String[] jsonStrAry = userStr.Split(',');
                     foreach (String userId in jsonStrAry)
                     {
@@ -57,55 +57,55 @@ namespace BlacklistCallBackLib
                     }
                 }
                 IxdalorResult output = new IxdalorResult();
-                // Eight is the length of "{start::", so num now points at the first digit.
-                num = num + 8;
-                for (int index = num; index < defstr.Length; index++)
+                // Eight is the length of "{start::", so pos now points at the first digit.
+                pos = pos + 8;
+                for (int index = pos; index < defstr.Length; index++)
                 {
                     if (defstr[index] == '}')
                     {
                         // An empty value between the marker and the closing brace is read as zero.
-                        if (index == num)
+                        if (index == pos)
                         {
                             output.setStart(0);
                         }
                         else
                         {
-                            output.setStart(int.Parse(defstr.Substring(num, index - num)));
+                            output.setStart(int.Parse(defstr.Substring(pos, index - pos)));
                         }
                         break;
                     }
                 }
                 // The count and total fields use the same eight-character marker layout as start.
-                num = defstr.IndexOf("{count::");
-                num = num + 8;
-                for (int index = num; index < defstr.Length; index++)
+                pos = defstr.IndexOf("{count::");
+                pos = pos + 8;
+                for (int index = pos; index < defstr.Length; index++)
                 {
                     if (defstr[index] == '}')
                     {
-                        if (index == num)
+                        if (index == pos)
                         {
                             output.setCount(0);
                         }
                         else
                         {
-                            output.setCount(int.Parse(defstr.Substring(num, index - num)));
+                            output.setCount(int.Parse(defstr.Substring(pos, index - pos)));
                         }
                         break;
                     }
                 }
-                num = defstr.IndexOf("{total::");
-                num = num + 8;
-                for (int index = num; index < defstr.Length; index++)
+                pos = defstr.IndexOf("{total::");
+                pos = pos + 8;
+                for (int index = pos; index < defstr.Length; index++)
                 {
                     if (defstr[index] == '}')
                     {
-                        if (index == num)
+                        if (index == pos)
                         {
                             output.setTotal(0);
                         }
                         else
                         {
-                            output.setTotal(int.Parse(defstr.Substring(num, index - num)));
+                            output.setTotal(int.Parse(defstr.Substring(pos, index - pos)));
                         }
                         break;
                     }
