@@ -857,37 +857,37 @@ public class GVWndCateStorage : WndBase
 			// moved out of this slot. A goods row comes back only up to that amount, and never
 			// more than the storage reserve holds for the selected slot. For example, if -7 is
 			// pending on the ship and +5 in storage, then 5 units return.
-			int num	= Mathf.Clamp((0 - rInfSlot.NUM), 0, m_arReserveStorage[good].NUM);	// 0-rInfSlot.NUM < 持ち込み量分
-			if (num > 0)
+			int iReturnNum	= Mathf.Clamp((0 - rInfSlot.NUM), 0, m_arReserveStorage[good].NUM);	// 0-rInfSlot.NUM < 持ち込み量分
+			if (iReturnNum > 0)
 			{
 				// すべての値は先にフィールドの倉庫から持ってくるようになっているから掛け算で出して違いはない
-				int iTotalCost		= rStorageInfo.COST * num;
-				int iTotalSell		= rStorageInfo.SALE * num;
+				int iTotalCost		= rStorageInfo.COST * iReturnNum;
+				int iTotalSell		= rStorageInfo.SALE * iReturnNum;
 				int iAverageCost	= 0;
 				int iAverageSale	= 0;
 				// The guard keeps the running average from dividing by zero. For example, a slot
 				// at -5 receiving 5 back has a denominator of 0, so the average stays at 0.
-				if (m_arReservePlayer[i].NUM + num > 0)
+				if (m_arReservePlayer[i].NUM + iReturnNum > 0)
 				{
-					iAverageCost	= (m_arReservePlayer[i].COST * m_arReservePlayer[i].NUM + iTotalCost) / (m_arReservePlayer[i].NUM + num);
-					iAverageSale	= (m_arReservePlayer[i].SALE * m_arReservePlayer[i].NUM + iTotalSell) / (m_arReservePlayer[i].NUM + num);
+					iAverageCost	= (m_arReservePlayer[i].COST * m_arReservePlayer[i].NUM + iTotalCost) / (m_arReservePlayer[i].NUM + iReturnNum);
+					iAverageSale	= (m_arReservePlayer[i].SALE * m_arReservePlayer[i].NUM + iTotalSell) / (m_arReservePlayer[i].NUM + iReturnNum);
 				}
 				
 				//和
-				m_arReservePlayer[i].Init(S_INFO_TRADE_HAVE.GetNewUID(), rInfSlot.INDEX, rStorageInfo.TRADE_GOODS_ID, m_arReservePlayer[i].NUM + num, iAverageSale, iAverageCost);
+				m_arReservePlayer[i].Init(S_INFO_TRADE_HAVE.GetNewUID(), rInfSlot.INDEX, rStorageInfo.TRADE_GOODS_ID, m_arReservePlayer[i].NUM + iReturnNum, iAverageSale, iAverageCost);
 
 				// 倉庫情報更新
-				if (m_arReserveStorage[good].NUM == num)
+				if (m_arReserveStorage[good].NUM == iReturnNum)
 				{
 					m_arReserveStorage[good].Init(S_INFO_TRADE_HAVE.GetNewUID(), rStorageInfo.INDEX, 0, 0, 0, 0);
 				}
 				else
 				{
-					m_arReserveStorage[good].Init(S_INFO_TRADE_HAVE.GetNewUID(), rStorageInfo.INDEX, rStorageInfo.TRADE_GOODS_ID, m_arReserveStorage[good].NUM - num, 
+					m_arReserveStorage[good].Init(S_INFO_TRADE_HAVE.GetNewUID(), rStorageInfo.INDEX, rStorageInfo.TRADE_GOODS_ID, m_arReserveStorage[good].NUM - iReturnNum, 
 													m_arReserveStorage[good].SALE, m_arReserveStorage[good].COST);
 				}
 
-				remainCost	-= num;
+				remainCost	-= iReturnNum;
 			}
 		}
 		RefleshChild();
