@@ -88,7 +88,7 @@ public class GVWndCompetitionRanking : WndBase
 		// 自身の順位ポイントを計算
 		uint self_RANKING = MgrGVPlayer.COMPETITION_RANKING.SELF_RANKING;
 		ulong point = MgrGVPlayer.COMPETITION_PLAYER.POINT;
-		string text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANK_3);
+		string strSelfTitle = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANK_3);
 		string rank_STRING = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANK, self_RANKING);
 		// A SELF_RANKING of 0 is treated as unranked and shows "-" instead of a number.
 		if (self_RANKING == 0u)
@@ -107,35 +107,35 @@ public class GVWndCompetitionRanking : WndBase
 		str = MgrGVPlayer.COMPETITION_RANKING.SERVER_TIME.ToString("HH:mm:ss");
 		string str_CALC_DATE_TOP_POINT = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_RANK_2, str);
 		// The own-rank row sits 42 px above Y_TOP_INFO, and its frame starts 9 px above the text.
-		InfoWndLbl il = new InfoWndLbl(text, DefsCol.UI, this.X_TOP_LBL, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
-		InfoWndLbl il2 = new InfoWndLbl(rank_STRING, DefsCol.UI, this.X_TOP_NAME, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		InfoWndLbl il3 = new InfoWndLbl(str_CALC_DATE, DefsCol.UI, 237, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
-		InfoWndLbl il4 = new InfoWndLbl(point_STRING, DefsCol.UI, this.XR_TOP_POINT, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		InfoWndLbl il5 = new InfoWndLbl(str_CALC_DATE_POINT, DefsCol.UI, this.XR_CALC_DATE_TOP_POINT, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
-		MgrWnd.CreateLbl(il);
-		MgrWnd.CreateLbl(il2);
-		MgrWnd.CreateLbl(il3);
-		MgrWnd.CreateLbl(il4);
-		MgrWnd.CreateLbl(il5);
+		InfoWndLbl lblSelfTitle = new InfoWndLbl(strSelfTitle, DefsCol.UI, this.X_TOP_LBL, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
+		InfoWndLbl lblSelfRank = new InfoWndLbl(rank_STRING, DefsCol.UI, this.X_TOP_NAME, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		InfoWndLbl lblSelfRankDate = new InfoWndLbl(str_CALC_DATE, DefsCol.UI, 237, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
+		InfoWndLbl lblSelfPoint = new InfoWndLbl(point_STRING, DefsCol.UI, this.XR_TOP_POINT, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		InfoWndLbl lblSelfPointDate = new InfoWndLbl(str_CALC_DATE_POINT, DefsCol.UI, this.XR_CALC_DATE_TOP_POINT, this.Y_TOP_INFO - 42, MgrSystem.FS_W14, this);
+		MgrWnd.CreateLbl(lblSelfTitle);
+		MgrWnd.CreateLbl(lblSelfRank);
+		MgrWnd.CreateLbl(lblSelfRankDate);
+		MgrWnd.CreateLbl(lblSelfPoint);
+		MgrWnd.CreateLbl(lblSelfPointDate);
 		// 枠（x:27 w:739 h:38）
-		InfoWnd anchor = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 27, this.Y_TOP_INFO - 9 - 42, 739, 38, this, null, null);
-		MgrWnd.CreateWindow<WndColNull>(anchor);
+		InfoWnd selfFrame = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 27, this.Y_TOP_INFO - 9 - 42, 739, 38, this, null, null);
+		MgrWnd.CreateWindow<WndColNull>(selfFrame);
 		ulong top_SCORE = MgrGVPlayer.COMPETITION_RANKING.TOP_SCORE;
 		// A TOP_SCORE of 0 is treated as having no leader, so that row and its frame are omitted.
 		if (top_SCORE > 0UL)
 		{
-			string mes2 = MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_RANKING_TOTALTOP);
-			InfoWndLbl il6 = new InfoWndLbl(mes2, DefsCol.UI, this.X_TOP_LBL, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
-			InfoWndLbl il7 = new InfoWndLbl(MgrGVPlayer.COMPETITION_RANKING.TOP_NAME, DefsCol.UI, this.X_TOP_NAME, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
-			InfoWndLbl il8 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_POINT, Util.NumToFormatedString(top_SCORE)), DefsCol.UI, this.XR_TOP_POINT, this.Y_TOP_INFO, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-			InfoWndLbl il9 = new InfoWndLbl(str_CALC_DATE_TOP_POINT, DefsCol.UI, this.XR_CALC_DATE_TOP_POINT, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
-			MgrWnd.CreateLbl(il6);
-			MgrWnd.CreateLbl(il7);
-			MgrWnd.CreateLbl(il8);
-			MgrWnd.CreateLbl(il9);
+			string mesTop = MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_RANKING_TOTALTOP);
+			InfoWndLbl lblTopTitle = new InfoWndLbl(mesTop, DefsCol.UI, this.X_TOP_LBL, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
+			InfoWndLbl lblTopName = new InfoWndLbl(MgrGVPlayer.COMPETITION_RANKING.TOP_NAME, DefsCol.UI, this.X_TOP_NAME, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
+			InfoWndLbl lblTopPoint = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_POINT, Util.NumToFormatedString(top_SCORE)), DefsCol.UI, this.XR_TOP_POINT, this.Y_TOP_INFO, MgrSystem.FS_W14, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+			InfoWndLbl lblTopPointDate = new InfoWndLbl(str_CALC_DATE_TOP_POINT, DefsCol.UI, this.XR_CALC_DATE_TOP_POINT, this.Y_TOP_INFO, MgrSystem.FS_W14, this);
+			MgrWnd.CreateLbl(lblTopTitle);
+			MgrWnd.CreateLbl(lblTopName);
+			MgrWnd.CreateLbl(lblTopPoint);
+			MgrWnd.CreateLbl(lblTopPointDate);
 			// 枠（x:27 w:739 h:38）
-			InfoWnd anchor2 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 27, this.Y_TOP_INFO - 9, 739, 38, this, null, null);
-			MgrWnd.CreateWindow<WndColNull>(anchor2);
+			InfoWnd topFrame = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 27, this.Y_TOP_INFO - 9, 739, 38, this, null, null);
+			MgrWnd.CreateWindow<WndColNull>(topFrame);
 		}
 		this.MakeForceRankingList();
 	}
@@ -146,21 +146,21 @@ public class GVWndCompetitionRanking : WndBase
 
 		// ラベル
 		string mes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_ORDER);
-		InfoWndLbl ifWnd = new InfoWndLbl(mes, DefsCol.UI, this.X_FORCE_RANK_RANK, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(ifWnd);
-		InfoWndLbl ifWnd2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PRIFILE_05), DefsCol.UI, this.X_FORCE_RANK_NAME, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(ifWnd2);
-		InfoWndLbl ifWnd3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_POINT, string.Empty), DefsCol.UI, this.X_FORCE_RANK_POINT, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(ifWnd3);
-		InfoWndLbl ifWnd4 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD), DefsCol.UI, this.X_FORCE_RANK_REWARD, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(ifWnd4);
+		InfoWndLbl lblHeadRank = new InfoWndLbl(mes, DefsCol.UI, this.X_FORCE_RANK_RANK, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(lblHeadRank);
+		InfoWndLbl lblHeadName = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_PRIFILE_05), DefsCol.UI, this.X_FORCE_RANK_NAME, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(lblHeadName);
+		InfoWndLbl lblHeadPoint = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_POINT, string.Empty), DefsCol.UI, this.X_FORCE_RANK_POINT, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(lblHeadPoint);
+		InfoWndLbl lblHeadReward = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Event_MSG_EVENT_GENERAL_REWARD), DefsCol.UI, this.X_FORCE_RANK_REWARD, this.Y_FORCE_RANK, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(lblHeadReward);
 		// The list always has three rows, matching SHOW_MAX; when fewer players are returned, the
 		// rest are filled with empty placeholder rows.
-		int num2 = 3;
+		int nRowNum = SHOW_MAX;
 		int pos_X = 1;
 		// リスト生成用
 		int w = GVChildListCompetitionRanking.CalcWidth(pos_X);
-		int h = GVChildListCompetitionRanking.CalcHeight(pos_X, num2);
+		int h = GVChildListCompetitionRanking.CalcHeight(pos_X, nRowNum);
 		InfoWnd infoWnd = new InfoWnd(this.ID_CHILD_LIST, this.X_FORCE_RANK_LIST, this.Y_FORCE_RANK_LIST, w, h, this);
 		// 値
 		List<string> player_NAME = MgrGVPlayer.COMPETITION_RANKING.PLAYER_NAME;
@@ -171,21 +171,21 @@ public class GVWndCompetitionRanking : WndBase
 		// beyond the three visible rows.
 		for (int i = 0; i < player_NAME.Count; i++)
 		{
-			int num3 = i + 1;
-			GVSPItemCompetitionRanking gVSPItemCompetitionRanking = new GVSPItemCompetitionRanking(i + 1, num3, pos_X);
+			int nRank = i + 1;
+			GVSPItemCompetitionRanking rItem = new GVSPItemCompetitionRanking(i + 1, nRank, pos_X);
 			// A row is highlighted as the player's own only when its 1-based position equals
 			// SELF_RANKING, so an unranked value of 0 never matches.
-			gVSPItemCompetitionRanking.SetName(player_NAME[i], (ulong)point[i], (long)self_RANKING == num3);
-			gVSPItemCompetitionRanking.SetEnable(false);
-			list.Add(gVSPItemCompetitionRanking);
+			rItem.SetName(player_NAME[i], (ulong)point[i], (long)self_RANKING == nRank);
+			rItem.SetEnable(false);
+			list.Add(rItem);
 		}
-		for (int j = list.Count; j < num2; j++)
+		for (int j = list.Count; j < nRowNum; j++)
 		{
-			GVSPItemCompetitionRanking gVSPItemCompetitionRanking2 = new GVSPItemCompetitionRanking(0, pos_X);
-			gVSPItemCompetitionRanking2.SetEnable(false);
-			list.Add(gVSPItemCompetitionRanking2);
+			GVSPItemCompetitionRanking rEmptyItem = new GVSPItemCompetitionRanking(0, pos_X);
+			rEmptyItem.SetEnable(false);
+			list.Add(rEmptyItem);
 		}
-		infoWnd.PARAM = new GVSPListCompetitionRanking(num2, list.Count, list, pos_X);
+		infoWnd.PARAM = new GVSPListCompetitionRanking(nRowNum, list.Count, list, pos_X);
 		MgrWnd.CreateWindow<GVChildListCompetitionRanking>(infoWnd);
 	}
 
