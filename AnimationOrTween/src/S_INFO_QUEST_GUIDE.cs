@@ -231,9 +231,9 @@ public class S_INFO_QUEST_GUIDE {
 		// reaches END_ID.
 		int numHop = 0;	// Num of searched Quest 
 		int count = 0;	// Test for Dead loop
-	 	int num = m_nQuestStartID;
+	 	int nQuestID = m_nQuestStartID;
 		for( ; ; ){
-			S_FIX_QUEST fixQuest = MgrGVFix.FindDataQuest( num );
+			S_FIX_QUEST fixQuest = MgrGVFix.FindDataQuest( nQuestID );
 			// If a link in the chain is missing, this returns with m_bList still false and
 			// m_nTotal unchanged, so the next call rebuilds the list from scratch.
 			if( fixQuest == null ){
@@ -241,21 +241,21 @@ public class S_INFO_QUEST_GUIDE {
 				return;
 			}
 			
-			m_arQuestID.Add( num );
+			m_arQuestID.Add( nQuestID );
 			numHop++;
 			// END_ID is added before the loop breaks, so the list covers both ends; a guide whose
 			// start equals its end has a total of 1.
-			if( num == m_nQuestEndID ){
+			if( nQuestID == m_nQuestEndID ){
 				break;
 			}
 
-			num = fixQuest.NEXT;
+			nQuestID = fixQuest.NEXT;
 			// When a special branch is set and the next quest has no successor, the walk jumps to
 			// SPECIAL_ID instead of following that dead end. For a NEXT of 0, FindDataQuest must
 			// still return a record, or this dereference throws.
 			if( m_nQuestSpecialID != 0 ){
-				if( MgrGVFix.FindDataQuest( num ).NEXT == 0 ){
-					num = m_nQuestSpecialID;
+				if( MgrGVFix.FindDataQuest( nQuestID ).NEXT == 0 ){
+					nQuestID = m_nQuestSpecialID;
 				}
 			}
 
