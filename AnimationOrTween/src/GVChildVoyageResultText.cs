@@ -492,7 +492,7 @@ public class GVChildVoyageResultText : ChildBase
 		param.Z = frontLayer + 1;
 		param.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
 		GVChildVoyageResultText gVChildVoyageResultText = MgrWnd.CreateWindow<GVChildVoyageResultText>(param);
-		gVChildVoyageResultText.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2((float)(-slideX), 0f), 0.5f, null, 0f);
+		gVChildVoyageResultText.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-slideX, 0f), 0.5f, null, 0f);
 		float scedule = 3f;
 		if (rFunc == null)
 		{
@@ -535,11 +535,11 @@ public class GVChildVoyageResultText : ChildBase
 		int x = 0;
 		int y = 31;
 		int textWidth = MgrGVAtlas.WidthTextCG((int)_eTextCG);
-		IWTextCGSprRB param = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
-		WndSprite wndSprite = MgrWnd.CreateSpr(param);
+		IWTextCGSprRB textParam = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
+		WndSprite wndSprite = MgrWnd.CreateSpr(textParam);
 		wndSprite.SetScale(fScale);
-		InfoWnd param2 = new InfoWndRB(x, y, width, height, this);
-		return MgrWnd.CreateWindow<WndBase>(param2);
+		InfoWnd boxParam = new InfoWndRB(x, y, width, height, this);
+		return MgrWnd.CreateWindow<WndBase>(boxParam);
 	}
 
 	private WndBase MakeMultiBox(E_SYS_TEXTCG _eTextCG, float fScale = 1f)
@@ -549,11 +549,11 @@ public class GVChildVoyageResultText : ChildBase
 		int x = 0;
 		int y = 31;
 		int textWidth = MgrGVAtlas.WidthTextCG((int)_eTextCG);
-		IWTextCGSprRB param = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
-		WndSprite wndSprite = MgrWnd.CreateSpr(param);
+		IWTextCGSprRB textParam = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
+		WndSprite wndSprite = MgrWnd.CreateSpr(textParam);
 		wndSprite.SetScale(fScale);
-		InfoWnd param2 = new InfoWndRB(x, y, width, height, this);
-		return MgrWnd.CreateWindow<WndBase>(param2);
+		InfoWnd boxParam = new InfoWndRB(x, y, width, height, this);
+		return MgrWnd.CreateWindow<WndBase>(boxParam);
 	}
 
 	private WndBase MakeFleetBox(E_SYS_TEXTCG _eTextCG)
@@ -563,10 +563,10 @@ public class GVChildVoyageResultText : ChildBase
 		int x = 0;
 		int y = 31;
 		int textWidth = MgrGVAtlas.WidthTextCG((int)_eTextCG);
-		IWTextCGSprRB param = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
-		MgrWnd.CreateSpr(param);
-		InfoWnd param2 = new InfoWndRB(x, y, width, height, this);
-		return MgrWnd.CreateWindow<WndBase>(param2);
+		IWTextCGSprRB textParam = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
+		MgrWnd.CreateSpr(textParam);
+		InfoWnd boxParam = new InfoWndRB(x, y, width, height, this);
+		return MgrWnd.CreateWindow<WndBase>(boxParam);
 	}
 
 	private WndBase MakeFleetMultiBox(E_SYS_TEXTCG _eTextCG)
@@ -576,10 +576,10 @@ public class GVChildVoyageResultText : ChildBase
 		int x = 0;
 		int y = 31;
 		int textWidth = MgrGVAtlas.WidthTextCG((int)_eTextCG);
-		IWTextCGSprRB param = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
-		MgrWnd.CreateSpr(param);
-		InfoWnd param2 = new InfoWndRB(x, y, width, height, this);
-		return MgrWnd.CreateWindow<WndBase>(param2);
+		IWTextCGSprRB textParam = new IWTextCGSprRB((int)_eTextCG, width / 2 - textWidth / 2, height + y, this);
+		MgrWnd.CreateSpr(textParam);
+		InfoWnd boxParam = new InfoWndRB(x, y, width, height, this);
+		return MgrWnd.CreateWindow<WndBase>(boxParam);
 	}
 
 	/// <summary>
@@ -596,17 +596,17 @@ public class GVChildVoyageResultText : ChildBase
 			x = 258;
 			y = 156;
 		}
-		InfoWndLbl infoWndLbl = new InfoWndLbl(_strName, DefsCol.UI, MgrSystem.FS_W16, _parent);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(_strInfo, DefsCol.UI, MgrSystem.FS_W16, _parent);
+		InfoWndLbl nameLbl = new InfoWndLbl(_strName, DefsCol.UI, MgrSystem.FS_W16, _parent);
+		InfoWndLbl infoLbl = new InfoWndLbl(_strInfo, DefsCol.UI, MgrSystem.FS_W16, _parent);
 		this.m_Sizer = new WndSizer();
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.Insert(GVWndFStill.CreateFunc, _infoStill);
 		this.m_Sizer.InsertFlexHBlank(88);
 		this.m_Sizer.BeginVertical();
-		this.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, nameLbl);
 		if (_strInfo != string.Empty)
 		{
-			this.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+			this.m_Sizer.Insert(WndLbl.CreateFunc, infoLbl);
 		}
 		this.m_Sizer.EndVertical();
 		this.m_Sizer.EndHorizontal();
@@ -624,16 +624,16 @@ public class GVChildVoyageResultText : ChildBase
 			return;
 		}
 		string pATH_SKILL_F_SP = MgrWnd.PATH_SKILL_F_SP;
-		int fS_W = MgrSystem.FS_W12;
-		int fS_W2 = MgrSystem.FS_W14;
-		InfoWnd param = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 20, 19, 398, 88, _parent, null, null);
-		WndBase wndBase = MgrWnd.CreateWindow<WndBase>(param);
-		InfoWnd param2 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, pATH_SKILL_F_SP, 66, 15, 267, 25, wndBase, null, null);
-		WndBase wndBase2 = MgrWnd.CreateWindow<WndBase>(param2);
-		wndBase2.SetColor(DefsCol.SKILL_BTL, true);
-		int x = 3;
-		string text = string.Empty;
-		string text2 = string.Empty;
+		int nNameFontSize = MgrSystem.FS_W12;
+		int nExpFontSize = MgrSystem.FS_W14;
+		InfoWnd frameParam = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 20, 19, 398, 88, _parent, null, null);
+		WndBase frameWnd = MgrWnd.CreateWindow<WndBase>(frameParam);
+		InfoWnd nameFrameParam = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, pATH_SKILL_F_SP, 66, 15, 267, 25, frameWnd, null, null);
+		WndBase nameFrameWnd = MgrWnd.CreateWindow<WndBase>(nameFrameParam);
+		nameFrameWnd.SetColor(DefsCol.SKILL_BTL, true);
+		int yName = 3;
+		string strName = string.Empty;
+		string strExplain = string.Empty;
 		E_SKILL_SHIP_SKILL_EFFECT shipSkillEffect = this.GetShipSkillEffect(rParam.LOG.TYPE);
 		List<S_FIX_SHIP_SKILL> list = new List<S_FIX_SHIP_SKILL>();
 		for (int i = 0; i < MgrGVPlayer.FLEET.SHIP_ARRAY.Count; i++)
@@ -662,13 +662,13 @@ public class GVChildVoyageResultText : ChildBase
 		}
 		if (shipSkill != null)
 		{
-			text = shipSkill.SKILL_NAME;
-			text2 = shipSkill.SKILL_EXPALIN;
+			strName = shipSkill.SKILL_NAME;
+			strExplain = shipSkill.SKILL_EXPALIN;
 		}
-		InfoWndLblC param3 = new InfoWndLblC(text, DefsCol.SYS, 0, x, fS_W, wndBase2);
-		MgrWnd.CreateLbl(param3);
-		InfoWndLblC param4 = new InfoWndLblC(text2, DefsCol.UI, 0, 22, fS_W2, wndBase);
-		MgrWnd.CreateLbl(param4);
+		InfoWndLblC nameLblParam = new InfoWndLblC(strName, DefsCol.SYS, 0, yName, nNameFontSize, nameFrameWnd);
+		MgrWnd.CreateLbl(nameLblParam);
+		InfoWndLblC expLblParam = new InfoWndLblC(strExplain, DefsCol.UI, 0, 22, nExpFontSize, frameWnd);
+		MgrWnd.CreateLbl(expLblParam);
 	}
 
 	private E_SKILL_SHIP_SKILL_EFFECT GetShipSkillEffect(E_LOGBOOK_KIND eLogbookKind)
@@ -736,7 +736,7 @@ public class GVChildVoyageResultText : ChildBase
 				}
 				if (rentalCard != null)
 				{
-					skillLv = (int)rentalCard.SKILL_LV;
+					skillLv = rentalCard.SKILL_LV;
 				}
 			}
 			else
@@ -749,7 +749,7 @@ public class GVChildVoyageResultText : ChildBase
 				S_INFO_CARD card = MgrGVPlayer.CARD_LIST.Find(cardUID);
 				if (card != null && !skill.IsExSkill())
 				{
-					skillLv = (int)card.SKILL_LV;
+					skillLv = card.SKILL_LV;
 				}
 			}
 		}
@@ -758,33 +758,33 @@ public class GVChildVoyageResultText : ChildBase
 			Debug.Log("officer_not_found:" + skill_ORDER);
 		}
 		string pATH_SKILL_F_SP = MgrWnd.PATH_SKILL_F_SP;
-		int fS_W = MgrSystem.FS_W12;
-		int fS_W2 = MgrSystem.FS_W14;
-		InfoWnd param = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 20, 19, 398, 88, _parent, null, null);
-		WndBase wndBase = MgrWnd.CreateWindow<WndBase>(param);
-		InfoWnd param2 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, pATH_SKILL_F_SP, 66, 15, 267, 25, wndBase, null, null);
-		WndBase wndBase2 = MgrWnd.CreateWindow<WndBase>(param2);
-		wndBase2.SetColor(skill.GetUIColor(), true);
-		int x = -1;
-		string text = skill.NAME;
+		int nNameFontSize = MgrSystem.FS_W12;
+		int nExpFontSize = MgrSystem.FS_W14;
+		InfoWnd frameParam = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_CHILD, 20, 19, 398, 88, _parent, null, null);
+		WndBase frameWnd = MgrWnd.CreateWindow<WndBase>(frameParam);
+		InfoWnd nameFrameParam = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, pATH_SKILL_F_SP, 66, 15, 267, 25, frameWnd, null, null);
+		WndBase nameFrameWnd = MgrWnd.CreateWindow<WndBase>(nameFrameParam);
+		nameFrameWnd.SetColor(skill.GetUIColor(), true);
+		int yName = -1;
+		string strName = skill.NAME;
 		if (!skill.IsExSkill())
 		{
-			text = text + " " + MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, new object[]
+			strName = strName + " " + MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, new object[]
 			{
 				skillLv
 			});
 		}
-		InfoWndLblC param3 = new InfoWndLblC(text, DefsCol.SYS, 0, x, fS_W, wndBase2);
-		MgrWnd.CreateLbl(param3);
-		string text2 = skill.EFFECT_EXP;
+		InfoWndLblC nameLblParam = new InfoWndLblC(strName, DefsCol.SYS, 0, yName, nNameFontSize, nameFrameWnd);
+		MgrWnd.CreateLbl(nameLblParam);
+		string strExplain = skill.EFFECT_EXP;
 		// Only effect kind 54 fills the level's parameter into the explanation text. The level
 		// index is skillLv - 1, so it must be at least 1.
 		if (skillEffect.EFFECT_KIND == 54)
 		{
-			text2 = string.Format(text2, skillEffect.GetEffectParam(skillLv - 1));
+			strExplain = string.Format(strExplain, skillEffect.GetEffectParam(skillLv - 1));
 		}
-		InfoWndLblC param4 = new InfoWndLblC(text2, DefsCol.UI, 0, 22, fS_W2, wndBase);
-		MgrWnd.CreateLbl(param4);
+		InfoWndLblC expLblParam = new InfoWndLblC(strExplain, DefsCol.UI, 0, 22, nExpFontSize, frameWnd);
+		MgrWnd.CreateLbl(expLblParam);
 	}
 
 	/// <summary>
@@ -859,20 +859,20 @@ public class GVChildVoyageResultText : ChildBase
 		{
 			stillY = 29 + ((nIndex <= 2) ? 0 : 126);
 		}
-		int x = 126;
-		int y = 28;
-		IWShipSpr param = new IWShipSpr((int)shipInfoByOrder.STILL_ID, stillX, stillY, 64, 64, _parent);
-		param.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.SHIP_ALLY, true, 0);
-		WndBase stillWnd = GVWndFStill.CreateFunc(param);
-		int x2 = -15;
-		int y2 = -9;
+		int xName = 126;
+		int yName = 28;
+		IWShipSpr stillParam = new IWShipSpr((int)shipInfoByOrder.STILL_ID, stillX, stillY, 64, 64, _parent);
+		stillParam.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.SHIP_ALLY, true, 0);
+		WndBase stillWnd = GVWndFStill.CreateFunc(stillParam);
+		int xOrderIcon = -15;
+		int yOrderIcon = -9;
 		int w_ORDER_ICON = 38;
 		int h_ORDER_ICON = 38;
-		IWBtnSpr param2 = new IWBtnSpr(85, x2, y2, w_ORDER_ICON, h_ORDER_ICON, stillWnd);
-		param2.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
-		WndBase parent = MgrWnd.CreateSpr(param2);
-		int x3 = 8;
-		int y3 = 8;
+		IWBtnSpr orderIconParam = new IWBtnSpr(85, xOrderIcon, yOrderIcon, w_ORDER_ICON, h_ORDER_ICON, stillWnd);
+		orderIconParam.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+		WndBase parent = MgrWnd.CreateSpr(orderIconParam);
+		int xOrderNum = 8;
+		int yOrderNum = 8;
 		int w_ORDER_NUM = 19;
 		int h_ORDER_NUM = 19;
 		int orderIconId = 30;
@@ -880,21 +880,21 @@ public class GVChildVoyageResultText : ChildBase
 		{
 			orderIconId += nIndex - 1;
 		}
-		IWIconSpr param3 = new IWIconSpr(orderIconId, x3, y3, w_ORDER_NUM, h_ORDER_NUM, parent);
-		param3.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
-		MgrWnd.CreateSpr(param3);
+		IWIconSpr orderNumParam = new IWIconSpr(orderIconId, xOrderNum, yOrderNum, w_ORDER_NUM, h_ORDER_NUM, parent);
+		orderNumParam.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE;
+		MgrWnd.CreateSpr(orderNumParam);
 		if (nIndex != 0)
 		{
 			string transShipHPMsg = this.GetTransShipHPMsg(nLOG_ID, -nDamage);
-			InfoWndLbl param4 = new InfoWndLbl(transShipHPMsg, DefsCol.UI, 33, 86, MgrSystem.FS_W14, stillWnd, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
-			MgrWnd.CreateLbl(param4);
+			InfoWndLbl hpLblParam = new InfoWndLbl(transShipHPMsg, DefsCol.UI, 33, 86, MgrSystem.FS_W14, stillWnd, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+			MgrWnd.CreateLbl(hpLblParam);
 		}
 		else
 		{
 			string name = shipInfoByOrder.NAME;
-			MgrWnd.CreateLbl(new InfoWndLbl(name, DefsCol.UI, x, y, MgrSystem.FS_W16, _parent));
-			string transShipHPMsg2 = this.GetTransShipHPMsg(nLOG_ID, -nDamage);
-			MgrWnd.CreateLbl(new InfoWndLbl(transShipHPMsg2, DefsCol.UI, x, 52, MgrSystem.FS_W16, _parent));
+			MgrWnd.CreateLbl(new InfoWndLbl(name, DefsCol.UI, xName, yName, MgrSystem.FS_W16, _parent));
+			string transShipHPMsg = this.GetTransShipHPMsg(nLOG_ID, -nDamage);
+			MgrWnd.CreateLbl(new InfoWndLbl(transShipHPMsg, DefsCol.UI, xName, 52, MgrSystem.FS_W16, _parent));
 		}
 	}
 
@@ -941,9 +941,9 @@ public class GVChildVoyageResultText : ChildBase
 		{
 			IWIconSpr iWIconSpr = new IWIconSpr(216, 0, 0, 64, 64, wndBase);
 			iWIconSpr.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true, 0);
-			string mes2 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_FOOD);
+			string mesFood = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_FOOD);
 			string transFoodMsg = this.GetTransFoodMsg(nFood, -nLostNum);
-			this.SetBoxInfo(wndBase, 1, iWIconSpr, mes2, transFoodMsg, false);
+			this.SetBoxInfo(wndBase, 1, iWIconSpr, mesFood, transFoodMsg, false);
 		}
 	}
 
@@ -956,8 +956,8 @@ public class GVChildVoyageResultText : ChildBase
 	/// </summary>
 	private string GetTransFoodMsg(byte nFood, int nNum)
 	{
-		int prevFood = (int)nFood - nNum;
-		int nextFood = (int)nFood;
+		int prevFood = nFood - nNum;
+		int nextFood = nFood;
 		if (prevFood > MgrGVPlayer.STATUS.FOOD_MAX)
 		{
 			prevFood = MgrGVPlayer.STATUS.FOOD_MAX;
@@ -1103,8 +1103,8 @@ public class GVChildVoyageResultText : ChildBase
 	/// </summary>
 	private string GetTransCrewQualityMsg(int nNum)
 	{
-		int cREW_QUALITY = (int)MgrGVPlayer.FLEET.CREW_QUALITY;
-		int next = (int)MgrGVPlayer.FLEET.CREW_QUALITY + nNum;
+		int cREW_QUALITY = MgrGVPlayer.FLEET.CREW_QUALITY;
+		int next = MgrGVPlayer.FLEET.CREW_QUALITY + nNum;
 		if (next < 0)
 		{
 			next = 0;
@@ -1126,15 +1126,15 @@ public class GVChildVoyageResultText : ChildBase
 	/// </summary>
 	private string GetTransCrewMsg(int nNum)
 	{
-		int cREW_NUM = (int)MgrGVPlayer.FLEET.CREW_NUM;
-		int next = (int)MgrGVPlayer.FLEET.CREW_NUM + nNum;
+		int cREW_NUM = MgrGVPlayer.FLEET.CREW_NUM;
+		int next = MgrGVPlayer.FLEET.CREW_NUM + nNum;
 		if (next < 1)
 		{
 			next = 1;
 		}
-		if (next > (int)MgrGVPlayer.FLEET.GetTotalCrewMax())
+		if (next > MgrGVPlayer.FLEET.GetTotalCrewMax())
 		{
-			next = (int)MgrGVPlayer.FLEET.GetTotalCrewMax();
+			next = MgrGVPlayer.FLEET.GetTotalCrewMax();
 		}
 		MgrGVPlayer.FLEET.SetCrewNum((ushort)next);
 		return MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_TRANS_VALUE_FORM, new object[]
@@ -1176,8 +1176,8 @@ public class GVChildVoyageResultText : ChildBase
 		{
 			return string.Empty;
 		}
-		int cONDITION = (int)shipInfoByOrder.CONDITION;
-		int next = (int)shipInfoByOrder.CONDITION + nNum;
+		int cONDITION = shipInfoByOrder.CONDITION;
+		int next = shipInfoByOrder.CONDITION + nNum;
 		if (next < 10)
 		{
 			next = 10;
