@@ -114,7 +114,7 @@ public class GVChildMatchRankingList : ChildBase
 		// グリッド引数
 		int row = 0;
 		int col = 0;
-		int num = 0;
+		int itemNum = 0;
 		int viewNum = 0;
 		int offsetX = 0;
 		int offsetY = 0;
@@ -123,7 +123,7 @@ public class GVChildMatchRankingList : ChildBase
 		case GVCPMatchRankingList.E_MODE.RANKING_CLOSE:
 			row = 1;
 			col = 1;
-			num = 11;
+			itemNum = 11;
 			viewNum = 11;
 			offsetX = -5;
 			offsetY = 18;
@@ -144,7 +144,7 @@ public class GVChildMatchRankingList : ChildBase
 		case GVCPMatchRankingList.E_MODE.RANKING_HIGH:
 			row = 1;
 			col = 1;
-			num = 10;
+			itemNum = 10;
 			viewNum = 4;
 			offsetX = 0;
 			offsetY = 24;
@@ -184,14 +184,14 @@ public class GVChildMatchRankingList : ChildBase
 		}
 		// The count is reset to the real list size after padding, because the per-mode value above
 		// is only a default.
-		num = list.Count;
+		itemNum = list.Count;
 
 		// 大きさを推定
-		int width = GVChildGridMatchRanking.CalcWidth(col, viewNum, num, m_eMode);
+		int width = GVChildGridMatchRanking.CalcWidth(col, viewNum, itemNum, m_eMode);
 		int height = GVChildGridMatchRanking.CalcHeight(viewNum, col, row, m_eMode);
 
 		InfoWnd iw_grid = new InfoWnd(ID_CHILD_GRID, offsetX, offsetY, width, height, this);
-		iw_grid.PARAM = new GVSPGridMatchRanking(col, row, viewNum, num, list, m_eMode);
+		iw_grid.PARAM = new GVSPGridMatchRanking(col, row, viewNum, itemNum, list, m_eMode);
 		MgrWnd.CreateWindow<GVChildGridMatchRanking>(iw_grid);
 		
 		// The grid's commands are re-registered each time because the grid window is rebuilt under
