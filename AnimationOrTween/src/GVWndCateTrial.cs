@@ -100,35 +100,35 @@ public class GVWndCateTrial : WndBase
 							= MgrGVFix.FindDataEventCateTrialCategory( fix.CATEGORY_ID );
 
 			    // アイテム数記述
-			string text0 = string.Empty;
+			string strInfo = string.Empty;
 
 			// Categories with no matching case keep an empty description.
 			switch( rFixCate.ID ){
 				// #####合成したアイテムの「#####」を##回までアイテムを合成する。
 				case (int)E_EVENT_CATE_TRIAL.COOKING_COMPLETE:
 				case (int)E_EVENT_CATE_TRIAL.SAUCE_EFFECT:
-					text0 = string.Format( rFixCate.INFO, 
+					strInfo = string.Format( rFixCate.INFO, 
 						MgrGVFix.FindDataEventCateRecipe( fix.CONDITION_1 ).NAME,
 						fix.REQUIRE_NUM );
 					break;
 
 				// 合成したアイテムの名称「#####」を##回までアイテムを合成する。
 				case (int)E_EVENT_CATE_TRIAL.SPEED_UP:
-					text0 = string.Format( rFixCate.INFO, fix.REQUIRE_NUM );
+					strInfo = string.Format( rFixCate.INFO, fix.REQUIRE_NUM );
 					break;
 
 				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_C:
 				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_B:
 				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_A:
 				case (int)E_EVENT_CATE_TRIAL.EVOLUTION_RANK_S:
-					text0 = string.Format( rFixCate.INFO,
+					strInfo = string.Format( rFixCate.INFO,
 						MgrGVFix.FindDataEventCateRecipe( fix.CONDITION_1 ).NAME );
 					break;
 			}	
 
 			//サーバーから送られた報酬獲得情報と達成状況。
 			int progress = 0;
-			int flag = 0;
+			int rewardFlag = 0;
 			// If the server sent no trial data, every row shows progress 0 and flag 0.
 			if( rParam.TRIAL_ID != null && rParam.TRIAL_PROGRESS != null ) {
 				for( int i = 0; i < rParam.TRIAL_ID.Length; ++i ) {
@@ -139,23 +139,23 @@ public class GVWndCateTrial : WndBase
 						// A reward claimed while this window is open overrides the server flag, so
 						// the row cannot be claimed twice before the server data is refreshed.
 						if( m_rRewardList.Contains( rParam.TRIAL_ID[i] ) ){
-							flag = 1;
+							rewardFlag = 1;
 						}
 						else{
 							// TRIAL_REWARD_FLAG is read with an index from TRIAL_ID. It is
 							// expected to be at least as long as TRIAL_ID, although only the other
 							// two arrays are null-checked.
-							flag = rParam.TRIAL_REWARD_FLAG[i];
+							rewardFlag = rParam.TRIAL_REWARD_FLAG[i];
 						}
 						break;
 					}
 				}
 			}
 			rParamItem.SetEventCateTrial( cnt,				// 可変項目説明
-										 text0,				// 見出し
+										 strInfo,				// 見出し
 										 progress,			// サーバから獲得情報
 										 fix.REQUIRE_NUM,   // 上限まで何回機器投入をするか
-										 flag				// サーバから獲得情報
+										 rewardFlag				// サーバから獲得情報
 										 );
 			// 実績は選択できないようにする
 			rParamItem.SetEnable( false );
