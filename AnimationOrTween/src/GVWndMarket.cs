@@ -1874,17 +1874,17 @@ public class GVWndMarket : WndBase {
                         GVWndYesNo.Create(rInfo, FUNC_CONFIRM_CALLBACK, null, false, true );
                         return true;
                     }
-                    int num = MgrGVPlayer.ITEM_LIST.GetItemCount( 217 );
+                    int nItemCount = MgrGVPlayer.ITEM_LIST.GetItemCount( 217 );
                     // If none of the item is held, the player is offered a trip to the shop.
                     // SHOP_READY is sent, and its reply changes scene.
-                    if( num == 0 )
+                    if( nItemCount == 0 )
                     {
                         string s_event = MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_TRADEGOOD_RENEW_FAIL );
                         GVWndYesNo.Create(
                             new WndParamYesNo( WndParamYesNo.E_TYPE.CUSTOM, s_event, MgrGVFix.GetMes( E_SYS_MES.General_MSG_GENERAL_COMMAND_TO_SHOP ), MgrGVFix.GetMes( E_SYS_MES.Dispenser_MSG_CRUEDSPN_BTN_002 ), DefsCol.UI ), CB_SHOP_CONFIRM_YES, null, false, true );
                         return true;
                     }
-                    string s = MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_TRADEGOOD_RENEW_CONFIRM, num );
+                    string s = MgrGVFix.GetMes( E_SYS_MES.Sc_Msg_MSG_EVENT_CATE_TRADEGOOD_RENEW_CONFIRM, nItemCount );
                     GVWndYesNo.Create(new WndParamYesNo( WndParamYesNo.E_TYPE.YN_MES, s, DefsCol.UI ), CB_BTN_RECOVER_YES, null, false, true );
                     return true;
                 }

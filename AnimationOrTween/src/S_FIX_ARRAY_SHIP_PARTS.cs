@@ -35,13 +35,13 @@ public class S_FIX_ARRAY_SHIP_PARTS : S_FIX_ARRAY_BASE
 	/// </summary>
 	public int GetSymbolNum()
 	{
-		int num = 0;
+		int nCount = 0;
 		foreach(KeyValuePair<int, S_FIX_BASE> pair in m_htData)
 		{
 			S_FIX_SHIP_PARTS data = pair.Value as S_FIX_SHIP_PARTS;
-			if(data.KIND == 2) num++;
+			if(data.KIND == 2) nCount++;
 		}
-		return num + 5;
+		return nCount + 5;
 	}
 
 	/// <summary>
