@@ -52,9 +52,9 @@ public class GVChildURScoutBringPoint : ChildBase
 		//==================================================================
 
 		// 残りPT数
-		string text	=
+		string strPoint	=
 			MgrGVFix.GetMes(E_SYS_MES.General_MSG_FRACTION, cp.POINT, cp.POINT_MAX);
-		InfoWndLbl lblPoint	= new InfoWndLbl( text,
+		InfoWndLbl lblPoint	= new InfoWndLbl( strPoint,
 				(cp.POINT < cp.POINT_MAX) ? DefsCol.UI : DefsCol.UI_RED,
 				FONT_SIZE,
 				this);
@@ -69,8 +69,8 @@ public class GVChildURScoutBringPoint : ChildBase
 
 
 		// バー下のレアリティボーナス%数値
-		string text2	= MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, cp.GetPointPercent().ToString());
-		InfoWndLbl lblPoint2	= new InfoWndLbl( text2,
+		string strRarityBonus	= MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, cp.GetPointPercent().ToString());
+		InfoWndLbl lblRarityBonus	= new InfoWndLbl( strRarityBonus,
 				DefsCol.UI,
 				FONT_SIZE_S,
 				this);
@@ -92,7 +92,7 @@ public class GVChildURScoutBringPoint : ChildBase
 				m_Sizer.BeginVertical();
 					// The -2 blank nudges the percentage label up so it lines up with the bar.
 					m_Sizer.InsertVBlank(-2);
-					m_Sizer.Insert(WndLbl.CreateFunc, lblPoint2);
+					m_Sizer.Insert(WndLbl.CreateFunc, lblRarityBonus);
 				m_Sizer.EndVertical();
 
 			m_Sizer.EndHorizontal();

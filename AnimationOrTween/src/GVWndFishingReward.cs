@@ -121,7 +121,7 @@ public class GVWndFishingReward : WndBase
         // Only the first reward slot is shown, even if the table lists more.
         int rewardType = treasure.REWARD_TYPE[0];
         int ID = treasure.REWARD_ID[0];
-        int num = treasure.REWARD_NUM[0];
+        int rewardNum = treasure.REWARD_NUM[0];
         Debug.Log("nRewardType:" + rewardType);
         Debug.Log("nID:" + ID);
         string nRewardName = DefsReward.GetRewardName(rewardType, ID);
@@ -129,7 +129,7 @@ public class GVWndFishingReward : WndBase
         //ヘッダー部分作る
         CreateHeader(this);
         //受領報酬を表示する
-        string MES_REWARD_NAME = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_FISHING_PRESENT, nRewardName, num);
+        string MES_REWARD_NAME = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_FISHING_PRESENT, nRewardName, rewardNum);
         InfoWndLbl MES_FISH_RESULT_INFO = new InfoWndLbl(MES_REWARD_NAME, DefsCol.UI,
                                               FISH_RESULT_LABEL_X, FISH_RESULT_LABEL_Y, MgrSystem.FS_W16, this);
         MES_FISH_RESULT_INFO.PARAM = new GVWPTextArea(20, -20);                                           
