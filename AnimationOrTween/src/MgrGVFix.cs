@@ -579,7 +579,7 @@ public class MgrGVFix : MonoBehaviour
 
 		// The result is a percentage from 0 to 100, not a 0 to 1 fraction. For example, 50 of 200
 		// tables built gives 25.
-		float fRatio = (100 * ((float)nFinish / (float)nTotal));
+		float fRatio = (100 * ((float)nFinish / nTotal));
 		return fRatio;
 	}
 

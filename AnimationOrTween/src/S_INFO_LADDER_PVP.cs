@@ -262,7 +262,7 @@ public class S_INFO_LADDER_PVP
 			// The remaining time never drops below zero, so the count reaches 6 and stays there.
 			m_nPointToRecover = Math.Max( 0, m_nPointToRecover - (int)tSpan.TotalSeconds );
 		
-			int nRemain = Mathf.CeilToInt( (float)m_nPointToRecover / 1800.0f );
+			int nRemain = Mathf.CeilToInt( m_nPointToRecover / 1800.0f );
 			m_nPoint = (byte)Mathf.Clamp( 6 - nRemain, 0, 6 );
 			
 			m_dtBPUpdate = DateTime.Now;
