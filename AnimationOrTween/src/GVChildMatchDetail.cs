@@ -61,32 +61,32 @@ public class GVChildMatchDetail : ChildBase
 
 		// An officer whose card is not found keeps power 0, so its label still shows PowVal(0)
 		// under the blank slot.
-		int n1 = 0;
+		int nApPow = 0;
 		if (fixCard1 != null) {
 			int n = fixCard1.GetParam(E_OFFICER_POW_KIND.AP, param.UT_MATCH.SHIP1_AP_LV[param.INDEX], param.UT_MATCH.SHIP1_AP_BREAK_COUNT[param.INDEX]);
 			// The power is the base value scaled by a percent bonus and clamped to 0..65535 so the
 			// ushort cast cannot wrap. For example, base 1200 with bonus 25 gives 1200 * 1.25 =
 			// 1500, and a bonus of -100 or lower gives 0.
-			n1 = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_AP_BONUS[param.INDEX]/100.0f)), 0, 65535);
+			nApPow = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_AP_BONUS[param.INDEX]/100.0f)), 0, 65535);
 		}
-		int n2 = 0;
+		int nBpPow = 0;
 		if (fixCard2 != null) {
 			int n = fixCard2.GetParam(E_OFFICER_POW_KIND.BP, param.UT_MATCH.SHIP1_BP_LV[param.INDEX], param.UT_MATCH.SHIP1_BP_BREAK_COUNT[param.INDEX]);
-			n2 = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_BP_BONUS[param.INDEX] / 100.0f)), 0, 65535);
+			nBpPow = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_BP_BONUS[param.INDEX] / 100.0f)), 0, 65535);
 		}
-		int n3 = 0;
+		int nCpPow = 0;
 		if (fixCard3 != null) {
 			int n = fixCard3.GetParam(E_OFFICER_POW_KIND.CP, param.UT_MATCH.SHIP1_CP_LV[param.INDEX], param.UT_MATCH.SHIP1_CP_BREAK_COUNT[param.INDEX]);
-			n3 = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_CP_BONUS[param.INDEX] / 100.0f)), 0, 65535);
+			nCpPow = (ushort)Mathf.Clamp(n * (1.0f + (param.UT_MATCH.SHIP1_CP_BONUS[param.INDEX] / 100.0f)), 0, 65535);
 		}
 
 		IWIconSpr iwAtkIcon = new IWIconSpr(53, 0, 0, SIZE_ICON, SIZE_ICON, this);
 		IWIconSpr iwStrIcon = new IWIconSpr(55, 0, 0, SIZE_ICON, SIZE_ICON, this);
 		IWIconSpr iwDefIcon = new IWIconSpr(54, 0, 0, SIZE_ICON, SIZE_ICON, this);
 
-		InfoWndLbl iwPow1 = new InfoWndLbl(Util.PowVal(n1), DefsCol.UI, MgrSystem.FS_W12, this);
-		InfoWndLbl iwPow2 = new InfoWndLbl(Util.PowVal(n2), DefsCol.UI, MgrSystem.FS_W12, this);
-		InfoWndLbl iwPow3 = new InfoWndLbl(Util.PowVal(n3), DefsCol.UI, MgrSystem.FS_W12, this);
+		InfoWndLbl iwPow1 = new InfoWndLbl(Util.PowVal(nApPow), DefsCol.UI, MgrSystem.FS_W12, this);
+		InfoWndLbl iwPow2 = new InfoWndLbl(Util.PowVal(nBpPow), DefsCol.UI, MgrSystem.FS_W12, this);
+		InfoWndLbl iwPow3 = new InfoWndLbl(Util.PowVal(nCpPow), DefsCol.UI, MgrSystem.FS_W12, this);
 
 		// --------------------
 		S_FIX_SHIP_BASE fixShip = MgrGVFix.FindDataShipBase(param.UT_MATCH.SHIP1_KIND[param.INDEX]);
@@ -96,21 +96,21 @@ public class GVChildMatchDetail : ChildBase
 
 		var attrIcon = S_FIX_SHIP_BASE.GetAttrIcon((int)param.UT_MATCH.SHIP1_ATTR[param.INDEX]);
 		IWIconSpr iwIcon = new IWIconSpr(attrIcon, 0, 0, 40, 32, this);
-		int n4 = param.UT_MATCH.SHIP1_MAX_DURABILITY[param.INDEX];
+		int nDurability = param.UT_MATCH.SHIP1_MAX_DURABILITY[param.INDEX];
 		InfoWndLbl iwXxx1 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_LIFE), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl iwYyy1 = new InfoWndLbl(n4.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl iwYyy1 = new InfoWndLbl(nDurability.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
 
-		int n5 = param.UT_MATCH.SHIP1_MAX_CREW[param.INDEX];
+		int nCrew = param.UT_MATCH.SHIP1_MAX_CREW[param.INDEX];
 		InfoWndLbl iwXxx2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_SAILOR_NUM), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl iwYyy2 = new InfoWndLbl(n5.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl iwYyy2 = new InfoWndLbl(nCrew.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
 
-		int n6 = param.UT_MATCH.SHIP1_ATTACK[param.INDEX];
+		int nAttack = param.UT_MATCH.SHIP1_ATTACK[param.INDEX];
 		InfoWndLbl iwXxx3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_ATTACK), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl iwYyy3 = new InfoWndLbl(n6.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl iwYyy3 = new InfoWndLbl(nAttack.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
 
-		int n7 = param.UT_MATCH.SHIP1_DEFENSE[param.INDEX];
+		int nDefense = param.UT_MATCH.SHIP1_DEFENSE[param.INDEX];
 		InfoWndLbl iwXxx4 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_ARMOR), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl iwYyy4 = new InfoWndLbl(n7.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl iwYyy4 = new InfoWndLbl(nDefense.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
 
 
 		// Eight slots match SHIP1_PARTS1..8 in order. A 0 entry means an empty slot.
