@@ -237,24 +237,24 @@ public class GVChildOfficerStats : WndBase
 			return;
 		}
 		int fS_W = MgrSystem.FS_W16;
-		string str = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, s_INFO_CARD.LV + "/");
-		InfoWndLbl infoWndLbl = new InfoWndLbl(str, DefsCol.UI, fS_W, this);
-		string s_mes = s_INFO_CARD.GetMaxLevel().ToString();
+		string strLv = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, s_INFO_CARD.LV + "/");
+		InfoWndLbl lblLv = new InfoWndLbl(strLv, DefsCol.UI, fS_W, this);
+		string strLvMax = s_INFO_CARD.GetMaxLevel().ToString();
 		// The level cap turns blue once at least one limit break has been applied.
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(s_mes, (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI, fS_W, this);
-		string s_mes2 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + s_INFO_CARD.DEEDS;
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(s_mes2, DefsCol.UI, fS_W, this);
-		string s_mes3 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + s_INFO_CARD.GetPeerageName();
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(s_mes3, DefsCol.UI, fS_W, this);
-		int power = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(Util.PowVal(power), DefsCol.UI, fS_W, this);
-		int power2 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(Util.PowVal(power2), DefsCol.UI, fS_W, this);
-		int power3 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
-		InfoWndLbl infoWndLbl7 = new InfoWndLbl(Util.PowVal(power3), DefsCol.UI, fS_W, this);
-		IWIconSpr_SP curIWIcon = new IWIconSpr_SP(53, this);
-		IWIconSpr_SP curIWIcon2 = new IWIconSpr_SP(55, this);
-		IWIconSpr_SP curIWIcon3 = new IWIconSpr_SP(54, this);
+		InfoWndLbl lblLvMax = new InfoWndLbl(strLvMax, (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI, fS_W, this);
+		string strDeeds = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + s_INFO_CARD.DEEDS;
+		InfoWndLbl lblDeeds = new InfoWndLbl(strDeeds, DefsCol.UI, fS_W, this);
+		string strPeerage = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + s_INFO_CARD.GetPeerageName();
+		InfoWndLbl lblPeerage = new InfoWndLbl(strPeerage, DefsCol.UI, fS_W, this);
+		int nAP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.PowVal(nAP), DefsCol.UI, fS_W, this);
+		int nBP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.PowVal(nBP), DefsCol.UI, fS_W, this);
+		int nCP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.PowVal(nCP), DefsCol.UI, fS_W, this);
+		IWIconSpr_SP iconAP = new IWIconSpr_SP(53, this);
+		IWIconSpr_SP iconBP = new IWIconSpr_SP(55, this);
+		IWIconSpr_SP iconCP = new IWIconSpr_SP(54, this);
 		GVCPOfficerSkill.E_MODE mode = GVCPOfficerSkill.E_MODE.LARGE_COMMISSION;
 		// HIDE_HIDDEN_SKILL takes precedence over HOMEBASE_ADJUTANT when both flags are set.
 		if (param.IsFlagOn(E_FLAG_PARAM_OD.HIDE_HIDDEN_SKILL))
@@ -273,61 +273,61 @@ public class GVChildOfficerStats : WndBase
 		// does not move with the sizer rows.
 		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, 273, 340, 68, this, null);
 		WndBase wnd = MgrWnd.CreateWindow<WndBase>(infoWnd);
-		int x2 = 8;
+		int nTextX = 8;
 		int textWidth = this.m_nTextWidth;
-		InfoWndLbl textarea = new InfoWndLbl(s_FIX_CARD_GROUP.OFFICER_COMMENT, DefsCol.UI, x2, textWidth, fS_W, wnd);
+		InfoWndLbl textarea = new InfoWndLbl(s_FIX_CARD_GROUP.OFFICER_COMMENT, DefsCol.UI, nTextX, textWidth, fS_W, wnd);
 		GVWPTextArea gVWPTextArea = new GVWPTextArea(this.m_nTextWidth, -20);
 		textarea.PARAM = gVWPTextArea;
 		GVWndTextArea.CreateFunc(textarea);
-		string s_mes4 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_013, s_INFO_CARD.SKILL_POINT.ToString());
-		InfoWndLbl infoWndLbl8 = new InfoWndLbl(s_mes4, DefsCol.UI, fS_W, this);
-		IWIconSpr curIWIcon4 = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
-		string s_mes5 = s_INFO_CARD.SKILL_POINT.ToString();
-		InfoWndLbl infoWndLbl9 = new InfoWndLbl(s_mes5, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes6 = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_BREAKT_NUM01, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
+		string strSkillPointHead = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_013, s_INFO_CARD.SKILL_POINT.ToString());
+		InfoWndLbl lblSkillPointHead = new InfoWndLbl(strSkillPointHead, DefsCol.UI, fS_W, this);
+		IWIconSpr iconSkillPoint = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
+		string strSkillPoint = s_INFO_CARD.SKILL_POINT.ToString();
+		InfoWndLbl lblSkillPoint = new InfoWndLbl(strSkillPoint, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strBreak = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_BREAKT_NUM01, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
 		// The limit-break icon and its count are parented to the outer window at fixed
 		// coordinates, not to this panel. The count label starts 8 px to the right of the icon's
 		// width.
-		IWIconSpr curIWIcon5 = new IWIconSprFlex(E_SYS_ICON.LEVEL_BREAK, 50, 409, base.PARENT);
+		IWIconSpr iconBreak = new IWIconSprFlex(E_SYS_ICON.LEVEL_BREAK, 50, 409, base.PARENT);
 		// The character list shows the break count as a plain fraction instead of the training
 		// message.
 		if (param.IsFlagOn(E_FLAG_PARAM_OD.CHARA_LIST))
 		{
-			s_mes6 = MgrGVFix.GetMes(E_SYS_MES.General_MSG_FRACTION, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
+			strBreak = MgrGVFix.GetMes(E_SYS_MES.General_MSG_FRACTION, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
 		}
-		InfoWndLbl infoWndLbl10 = new InfoWndLbl(s_mes6, DefsCol.UI, 50 + curIWIcon5.WIDTH + 8, 409, fS_W, base.PARENT);
-		WndSprite.CreateFunc(curIWIcon5);
-		WndLbl.CreateFunc(infoWndLbl10);
+		InfoWndLbl lblBreak = new InfoWndLbl(strBreak, DefsCol.UI, 50 + iconBreak.WIDTH + 8, 409, fS_W, base.PARENT);
+		WndSprite.CreateFunc(iconBreak);
+		WndLbl.CreateFunc(lblBreak);
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLvMax);
 		base.m_Sizer.InsertFlexHBlank(161);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblDeeds);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(24);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl5, 96, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblAP, 96, 1);
 		base.m_Sizer.InsertFlexHBlank(161);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl4);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblPeerage);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(48);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon2);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl6, 96, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblBP, 96, 1);
 		base.m_Sizer.InsertFlexHBlank(161);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl8);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblSkillPointHead);
 		base.m_Sizer.InsertHBlank(8);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon4);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconSkillPoint);
 		base.m_Sizer.InsertHBlank(2);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl9);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblSkillPoint);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(72);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl7, 96, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblCP, 96, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(102);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -366,15 +366,15 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		IWIconSpr_SP curIWIcon = new IWIconSpr_SP(53, this);
-		IWIconSpr_SP curIWIcon2 = new IWIconSpr_SP(55, this);
-		IWIconSpr_SP curIWIcon3 = new IWIconSpr_SP(54, this);
-		int power = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, 1, 0);
-		InfoWndLbl infoWndLbl = new InfoWndLbl(Util.PowVal(power), DefsCol.UI, MgrSystem.FS_W16, this);
-		int power2 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, 1, 0);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(Util.PowVal(power2), DefsCol.UI, MgrSystem.FS_W16, this);
-		int power3 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, 1, 0);
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(Util.PowVal(power3), DefsCol.UI, MgrSystem.FS_W16, this);
+		IWIconSpr_SP iconAP = new IWIconSpr_SP(53, this);
+		IWIconSpr_SP iconBP = new IWIconSpr_SP(55, this);
+		IWIconSpr_SP iconCP = new IWIconSpr_SP(54, this);
+		int nAP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, 1, 0);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.PowVal(nAP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nBP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, 1, 0);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.PowVal(nBP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, 1, 0);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.PowVal(nCP), DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_RESERVE);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_RESERVE);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
@@ -390,16 +390,16 @@ public class GVChildOfficerStats : WndBase
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl, 86, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblAP, 86, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon2);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl2, 86, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblBP, 86, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl3, 86, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblCP, 86, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(82);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -429,112 +429,112 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		int num = s_FIX_CARD.GetMaxLevelIgnoreBreak();
-		int rANK = s_FIX_CARD.RANK;
+		int nLv = s_FIX_CARD.GetMaxLevelIgnoreBreak();
+		int nRank = s_FIX_CARD.RANK;
 		// Bonus percent by rank. It applies only from rank 5 up, cycling every three ranks: rank 5
 		// gives 17, rank 6 gives 22, rank 7 gives none, rank 8 gives 17 again. Ranks 1 to 4 never
 		// get a bonus.
-		int num2 = (rANK - 1) % 3;
-		int num3 = 0;
-		if (rANK >= 5)
+		int nRankStep = (nRank - 1) % 3;
+		int nBonusRate = 0;
+		if (nRank >= 5)
 		{
-			switch (num2)
+			switch (nRankStep)
 			{
 			case 1:
-				num3 = 17;
+				nBonusRate = 17;
 				break;
 			case 2:
-				num3 = 22;
+				nBonusRate = 22;
 				break;
 			}
 		}
-		string s_mes = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_PRM_BONUS001, num3.ToString());
-		InfoWndLbl infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, num.ToString()), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_MSG_ALERT_OFFICER_SCOUT), DefsCol.UI_RED, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl9 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num4 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, num, 0);
-		if (num3 > 0)
+		string strBonus = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_PRM_BONUS001, nBonusRate.ToString());
+		InfoWndLbl lblHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblLv = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, nLv.ToString()), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblAlert = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Info_MSG_ALERT_OFFICER_SCOUT), DefsCol.UI_RED, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadAP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nAP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, nLv, 0);
+		if (nBonusRate > 0)
 		{
 			// The result is truncated toward zero. For example, 250 with a 22 bonus becomes 305.
-			num4 = (int)((double)num4 * (1.0 + (double)num3 / 100.0));
+			nAP = (int)(nAP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon = new IWIconSpr(53, this);
-		curIWIcon.SetRect(0, 0, 22, 22);
-		string s_mes2 = Util.PowVal(num4);
+		IWIconSpr iconAP = new IWIconSpr(53, this);
+		iconAP.SetRect(0, 0, 22, 22);
+		string strAP = Util.PowVal(nAP);
 		// The bonus text is appended only when a bonus was applied, so a rank with no bonus shows
 		// the bare value.
-		if (num3 > 0)
+		if (nBonusRate > 0)
 		{
-			s_mes2 += s_mes;
+			strAP += strBonus;
 		}
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(s_mes2, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num5 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, num, 0);
-		if (num3 > 0)
+		InfoWndLbl lblAP = new InfoWndLbl(strAP, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadBP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nBP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			num5 = (int)((double)num5 * (1.0 + (double)num3 / 100.0));
+			nBP = (int)(nBP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon2 = new IWIconSpr(55, this);
-		curIWIcon2.SetRect(0, 0, 22, 22);
-		string s_mes3 = Util.PowVal(num5);
-		if (num3 > 0)
+		IWIconSpr iconBP = new IWIconSpr(55, this);
+		iconBP.SetRect(0, 0, 22, 22);
+		string strBP = Util.PowVal(nBP);
+		if (nBonusRate > 0)
 		{
-			s_mes3 += s_mes;
+			strBP += strBonus;
 		}
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(s_mes3, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl7 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num6 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, num, 0);
-		if (num3 > 0)
+		InfoWndLbl lblBP = new InfoWndLbl(strBP, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadCP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			num6 = (int)((double)num6 * (1.0 + (double)num3 / 100.0));
+			nCP = (int)(nCP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon3 = new IWIconSpr(54, this);
-		curIWIcon3.SetRect(0, 0, 22, 22);
-		string s_mes4 = Util.PowVal(num6);
-		if (num3 > 0)
+		IWIconSpr iconCP = new IWIconSpr(54, this);
+		iconCP.SetRect(0, 0, 22, 22);
+		string strCP = Util.PowVal(nCP);
+		if (nBonusRate > 0)
 		{
-			s_mes4 += s_mes;
+			strCP += strBonus;
 		}
-		InfoWndLbl infoWndLbl8 = new InfoWndLbl(s_mes4, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblCP = new InfoWndLbl(strCP, DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
 		GVCPOfficerSkill gVCPOfficerSkill = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN, s_FIX_CARD.ID);
 		gVCPOfficerSkill.SetSkillLv(10);
 		childInfo.PARAM = gVCPOfficerSkill;
-		int x2 = 49;
-		int x3 = 161;
-		int y2 = 129;
+		int nGapW = 49;
+		int nPowW = 161;
+		int nAlertGapW = 129;
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
-		base.m_Sizer.InsertFlexHBlank(y2);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHead);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
+		base.m_Sizer.InsertFlexHBlank(nAlertGapW);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblAlert);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(26);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl9);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl4, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadAP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconAP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblAP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(48);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl5);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon2, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl6, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadBP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconBP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(70);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl7);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon3, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl8, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadCP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconCP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblCP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(102);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -564,59 +564,59 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		int num = 1;
-		int rANK = s_FIX_CARD.RANK;
-		int num2 = (rANK - 1) % 3;
-		int num3 = 0;
-		if (rANK >= 5)
+		int nLv = 1;
+		int nRank = s_FIX_CARD.RANK;
+		int nRankStep = (nRank - 1) % 3;
+		int nBonusRate = 0;
+		if (nRank >= 5)
 		{
-			switch (num2)
+			switch (nRankStep)
 			{
 			case 1:
-				num3 = 17;
+				nBonusRate = 17;
 				break;
 			case 2:
-				num3 = 22;
+				nBonusRate = 22;
 				break;
 			}
 		}
-		string s_mes = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_001, num.ToString(), s_FIX_CARD.GetMaxLevelIgnoreBreak().ToString());
-		InfoWndLbl infoWndLbl = new InfoWndLbl(s_mes, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes2 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + 0;
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(s_mes2, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes3 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + MgrGVFix.FindDataPeerage(1).NAME;
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(s_mes3, DefsCol.UI, MgrSystem.FS_W16, this);
-		int power = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, num, 0);
-		if (num3 > 0)
+		string strLv = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_001, nLv.ToString(), s_FIX_CARD.GetMaxLevelIgnoreBreak().ToString());
+		InfoWndLbl lblLv = new InfoWndLbl(strLv, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strDeeds = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + 0;
+		InfoWndLbl lblDeeds = new InfoWndLbl(strDeeds, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strPeerage = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + MgrGVFix.FindDataPeerage(1).NAME;
+		InfoWndLbl lblPeerage = new InfoWndLbl(strPeerage, DefsCol.UI, MgrSystem.FS_W16, this);
+		int nAP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			power = (int)((double)power * (1.0 + (double)num3 / 100.0));
+			nAP = (int)(nAP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon = new IWIconSpr(53, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(Util.PowVal(power), DefsCol.UI, MgrSystem.FS_W16, this);
-		int power2 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, num, 0);
-		if (num3 > 0)
+		IWIconSpr iconAP = new IWIconSpr(53, 0, 0, 22, 22, this);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.PowVal(nAP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nBP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			power2 = (int)((double)power2 * (1.0 + (double)num3 / 100.0));
+			nBP = (int)(nBP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon2 = new IWIconSpr(55, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(Util.PowVal(power2), DefsCol.UI, MgrSystem.FS_W16, this);
-		int power3 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, num, 0);
-		if (num3 > 0)
+		IWIconSpr iconBP = new IWIconSpr(55, 0, 0, 22, 22, this);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.PowVal(nBP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			power3 = (int)((double)power3 * (1.0 + (double)num3 / 100.0));
+			nCP = (int)(nCP * (1.0 + nBonusRate / 100.0));
 		}
-		IWIconSpr curIWIcon3 = new IWIconSpr(54, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(Util.PowVal(power3), DefsCol.UI, MgrSystem.FS_W16, this);
+		IWIconSpr iconCP = new IWIconSpr(54, 0, 0, 22, 22, this);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.PowVal(nCP), DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
 		GVCPOfficerSkill gVCPOfficerSkill = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN, s_FIX_CARD.ID);
 		gVCPOfficerSkill.SetSkillLv(1);
 		childInfo.PARAM = gVCPOfficerSkill;
-		int y2 = 203;
+		int nCommentY = 203;
 		// The comment frame sits higher here (y 203) than in the other layouts (273), to fit the
 		// shorter lottery panel.
-		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, y2, 340, 68, this, null);
+		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, nCommentY, 340, 68, this, null);
 		WndBase wnd = MgrWnd.CreateWindow<WndBase>(infoWnd);
 		InfoWndLbl textarea = new InfoWndLbl(s_FIX_CARD_GROUP.OFFICER_COMMENT, DefsCol.UI, 6, 17, MgrSystem.FS_W16, wnd);
 		GVWPTextArea gVWPTextArea = new GVWPTextArea(this.m_nTextWidth, -20);
@@ -625,29 +625,29 @@ public class GVChildOfficerStats : WndBase
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
 		base.m_Sizer.InsertFlexHBlank(179);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblDeeds);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl4, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblAP, 96, 1);
 		base.m_Sizer.InsertFlexHBlank(179);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblPeerage);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon2);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl5, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblBP, 96, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl6, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblCP, 96, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(108);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -689,8 +689,8 @@ public class GVChildOfficerStats : WndBase
 		// The skill-up badge appears only when the card has a first skill (ID not 0).
 		if (param.SKILL_UP && s_FIX_CARD.GetSkillID(0) != 0)
 		{
-			IWIconSpr curIWIcon = new IWIconSpr(this.ID_ICON_SKILLUP, 61, 281, 160, 115, 32, this);
-			WndBase wndBase = MgrWnd.CreateSpr(curIWIcon);
+			IWIconSpr iconSkillUp = new IWIconSpr(this.ID_ICON_SKILLUP, 61, 281, 160, 115, 32, this);
+			WndBase wndBase = MgrWnd.CreateSpr(iconSkillUp);
 			wndBase.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f));
 		}
 		if (param.RESULT == GVCPOfficerDetail.E_RESULT.SUCCESS)
@@ -698,19 +698,19 @@ public class GVChildOfficerStats : WndBase
 			IWTextCGSpr curIWText = new IWTextCGSpr(60, 237, 57, 169, 98, this);
 			MgrWnd.CreateSpr(curIWText);
 		}
-		string s_mes = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/");
-		InfoWndLbl infoWndLbl = new InfoWndLbl(this.ID_LBL_LV, s_mes, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes2 = s_INFO_CARD.GetMaxLevel().ToString();
-		Color s_col = (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI;
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(this.ID_LBL_LV_MAX, s_mes2, s_col, MgrSystem.FS_W16, this);
-		IWIconSpr curIWIcon2 = new IWIconSprFlex(E_SYS_ICON.LEVEL_BREAK, 50, 413, base.PARENT);
-		WndSprite.CreateFunc(curIWIcon2);
-		string s_mes3 = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_BREAKT_NUM01, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(s_mes3, DefsCol.UI, 50 + curIWIcon2.WIDTH + 8, 413, MgrSystem.FS_W16, base.PARENT);
-		WndLbl.CreateFunc(infoWndLbl3);
-		IWIconSpr curIWIcon3 = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
-		string s_mes4 = s_INFO_CARD.SKILL_POINT.ToString();
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(s_mes4, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strLv = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/");
+		InfoWndLbl lblLv = new InfoWndLbl(this.ID_LBL_LV, strLv, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strLvMax = s_INFO_CARD.GetMaxLevel().ToString();
+		Color colLvMax = (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI;
+		InfoWndLbl lblLvMax = new InfoWndLbl(this.ID_LBL_LV_MAX, strLvMax, colLvMax, MgrSystem.FS_W16, this);
+		IWIconSpr iconBreak = new IWIconSprFlex(E_SYS_ICON.LEVEL_BREAK, 50, 413, base.PARENT);
+		WndSprite.CreateFunc(iconBreak);
+		string strBreak = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_BREAKT_NUM01, s_INFO_CARD.BREAK_COUNT, s_INFO_CARD.GetMaxBreakCount());
+		InfoWndLbl lblBreak = new InfoWndLbl(strBreak, DefsCol.UI, 50 + iconBreak.WIDTH + 8, 413, MgrSystem.FS_W16, base.PARENT);
+		WndLbl.CreateFunc(lblBreak);
+		IWIconSpr iconSkillPoint = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
+		string strSkillPoint = s_INFO_CARD.SKILL_POINT.ToString();
+		InfoWndLbl lblSkillPoint = new InfoWndLbl(strSkillPoint, DefsCol.UI, MgrSystem.FS_W16, this);
 		this.m_nNowEXP = param.BEFORE_EXP;
 		// EXP values are absolute totals. The table gives the total range [min, max) for one
 		// level, and the bar shows progress inside that range.
@@ -725,89 +725,89 @@ public class GVChildOfficerStats : WndBase
 		}
 		// Integer percent within the current level. For example, min 100, max 300 and now 150 give
 		// 100*50/200 = 25.
-		int num = 100 * (this.m_nNowEXP - this.m_nMinEXP) / (this.m_nMaxEXP - this.m_nMinEXP);
+		int nExpRate = 100 * (this.m_nNowEXP - this.m_nMinEXP) / (this.m_nMaxEXP - this.m_nMinEXP);
 		int x = 165;
 		int height = 19;
 		InfoWndBar curIBar = new InfoWndBar(this.ID_WND_BAR, x, height, this.m_nMinEXP, this.m_nNowEXP, this.m_nMaxEXP, this);
-		string s_mes5 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, num.ToString());
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(this.ID_LBL_EXP, s_mes5, DefsCol.UI, MgrSystem.FS_W14, this);
-		string s_mes6 = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_R_ARROW);
-		int powerByLevel = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.AP, this.m_nNowLV);
+		string strExpRate = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, nExpRate.ToString());
+		InfoWndLbl lblExp = new InfoWndLbl(this.ID_LBL_EXP, strExpRate, DefsCol.UI, MgrSystem.FS_W14, this);
+		string strArrow = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_R_ARROW);
+		int nAP = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.AP, this.m_nNowLV);
 		// Powers are clamped to 0..65535 before the ushort cast, so the cast never wraps. A value
 		// of 70000 displays as 65535.
-		powerByLevel = (int)((ushort)Mathf.Clamp(powerByLevel, 0, 65535));
-		string s_mes7 = Util.PowVal(powerByLevel);
-		string text = s_mes7;
-		IWIconSpr curIWIcon4 = new IWIconSpr(53, this);
-		curIWIcon4.SetRect(0, 0, 23, 22);
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(s_mes7, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl7 = new InfoWndLbl(s_mes6, DefsCol.UI, MgrSystem.FS_W16, this);
+		nAP = (ushort)Mathf.Clamp(nAP, 0, 65535);
+		string strAP = Util.PowVal(nAP);
+		string strUpAP = strAP;
+		IWIconSpr iconAP = new IWIconSpr(53, this);
+		iconAP.SetRect(0, 0, 23, 22);
+		InfoWndLbl lblAP = new InfoWndLbl(strAP, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblArrowAP = new InfoWndLbl(strArrow, DefsCol.UI, MgrSystem.FS_W16, this);
 		// The right-hand labels start with the same value as the left ones. UpdateBring rewrites
 		// them with the new powers as levels are gained.
-		InfoWndLbl infoWndLbl8 = new InfoWndLbl(this.ID_LBL_UPAP, text, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		int powerByLevel2 = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.BP, this.m_nNowLV);
-		powerByLevel2 = (int)((ushort)Mathf.Clamp(powerByLevel2, 0, 65535));
-		string s_mes8 = Util.PowVal(powerByLevel2);
-		string text2 = s_mes8;
-		IWIconSpr curIWIcon5 = new IWIconSpr(55, this);
-		curIWIcon5.SetRect(0, 0, 23, 22);
-		InfoWndLbl infoWndLbl9 = new InfoWndLbl(s_mes8, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl10 = new InfoWndLbl(s_mes6, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl11 = new InfoWndLbl(this.ID_LBL_UPBP, text2, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		int powerByLevel3 = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.CP, this.m_nNowLV);
-		powerByLevel3 = (int)((ushort)Mathf.Clamp(powerByLevel3, 0, 65535));
-		string s_mes9 = Util.PowVal(powerByLevel3);
-		string text3 = s_mes9;
-		IWIconSpr curIWIcon6 = new IWIconSpr(54, this);
-		curIWIcon6.SetRect(0, 0, 23, 22);
-		InfoWndLbl infoWndLbl12 = new InfoWndLbl(s_mes9, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl13 = new InfoWndLbl(s_mes6, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl14 = new InfoWndLbl(this.ID_LBL_UPCP, text3, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		int x2 = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION_MAIN);
-		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION_MAIN);
-		InfoWnd childInfo = new InfoWnd(0, 0, x2, y, this);
+		InfoWndLbl lblUpAP = new InfoWndLbl(this.ID_LBL_UPAP, strUpAP, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		int nBP = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.BP, this.m_nNowLV);
+		nBP = (ushort)Mathf.Clamp(nBP, 0, 65535);
+		string strBP = Util.PowVal(nBP);
+		string strUpBP = strBP;
+		IWIconSpr iconBP = new IWIconSpr(55, this);
+		iconBP.SetRect(0, 0, 23, 22);
+		InfoWndLbl lblBP = new InfoWndLbl(strBP, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblArrowBP = new InfoWndLbl(strArrow, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblUpBP = new InfoWndLbl(this.ID_LBL_UPBP, strUpBP, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		int nCP = s_INFO_CARD.GetPowerByLevel(E_OFFICER_POW_KIND.CP, this.m_nNowLV);
+		nCP = (ushort)Mathf.Clamp(nCP, 0, 65535);
+		string strCP = Util.PowVal(nCP);
+		string strUpCP = strCP;
+		IWIconSpr iconCP = new IWIconSpr(54, this);
+		iconCP.SetRect(0, 0, 23, 22);
+		InfoWndLbl lblCP = new InfoWndLbl(strCP, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblArrowCP = new InfoWndLbl(strArrow, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblUpCP = new InfoWndLbl(this.ID_LBL_UPCP, strUpCP, DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		int nSkillW = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION_MAIN);
+		int nSkillH = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION_MAIN);
+		InfoWnd childInfo = new InfoWnd(0, 0, nSkillW, nSkillH, this);
 		childInfo.PARAM = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION_MAIN, s_INFO_CARD.UID);
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLvMax);
 		base.m_Sizer.InsertHBlank(this.m_nTextWidth);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconSkillPoint);
 		base.m_Sizer.InsertHBlank(2);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl4);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblSkillPoint);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(-4);
 		base.m_Sizer.Insert(GVWndBarLarge.CreateFunc, curIBar);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl5);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblExp);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(54);
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(6);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon4);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl6, 114, 1);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl7, 138, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblAP, 114, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblArrowAP, 138, 1);
 		base.m_Sizer.InsertFlexHBlank(221);
-		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, infoWndLbl8, 1);
+		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, lblUpAP, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(82);
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(6);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon5);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl9, 114, 1);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl10, 138, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblBP, 114, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblArrowBP, 138, 1);
 		base.m_Sizer.InsertFlexHBlank(221);
-		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, infoWndLbl11, 1);
+		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, lblUpBP, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(110);
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(6);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon6);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl12, 114, 1);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl13, 138, 1);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblCP, 114, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblArrowCP, 138, 1);
 		base.m_Sizer.InsertFlexHBlank(221);
-		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, infoWndLbl14, 1);
+		base.m_Sizer.InsertVBlock(WndLbl.CreateFunc, lblUpCP, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(151);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -845,15 +845,15 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		InfoWndLbl infoWndLbl = new InfoWndLbl(s_FIX_OFFICER.NAME, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblName = new InfoWndLbl(s_FIX_OFFICER.NAME, DefsCol.UI, MgrSystem.FS_W16, this);
 		InfoWnd faceInfo = new InfoWnd(88, 88, this);
 		GVWPFFace gVWPFFace = new GVWPFFace(s_FIX_CARD.IMAGE_ID, s_FIX_CARD.GetRareRank(), s_INFO_CARD.LV, 0, true, false);
 		gVWPFFace.SetLock(s_INFO_CARD.IS_LOCK);
 		gVWPFFace.SetShipSkillPoint(s_INFO_CARD.SKILL_POINT);
 		gVWPFFace.SetBreakCount(s_INFO_CARD.BREAK_COUNT);
 		faceInfo.PARAM = gVWPFFace;
-		int power = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
-		Color col = DefsCol.UI;
+		int nAP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
+		Color colAP = DefsCol.UI;
 		// During an event with a matching effect, the power is scaled by the card's event ratio in
 		// percent, with integer math. For example, 800 at 120 gives 960, shown in the "up" colour.
 		// Below 100 the "down" colour is used, and exactly 100 leaves the value and colour
@@ -861,63 +861,63 @@ public class GVChildOfficerStats : WndBase
 		if (MgrGVPlayer.EVENT_LIST.IsCateEventEffect())
 		{
 			S_FIX_ARRAY_EVENT_KILLERCARD arrayEventKillerCard = MgrGVFix.GetArrayEventKillerCard();
-			S_FIX_EVENT_KILLERCARD s_FIX_EVENT_KILLERCARD = arrayEventKillerCard.FindByEventID(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
+			S_FIX_EVENT_KILLERCARD rAdvKillerCard = arrayEventKillerCard.FindByEventID(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
 			// The event ID is narrowed to ushort for this lookup.
-			int killerCardRatio = s_FIX_EVENT_KILLERCARD.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID, s_INFO_CARD.ID);
-			if (killerCardRatio != 100)
+			int nAdvRatio = rAdvKillerCard.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID, s_INFO_CARD.ID);
+			if (nAdvRatio != 100)
 			{
-				power = power * killerCardRatio / 100;
-				if (killerCardRatio > 100)
+				nAP = nAP * nAdvRatio / 100;
+				if (nAdvRatio > 100)
 				{
-					col = DefsCol.RATIO_UP;
+					colAP = DefsCol.RATIO_UP;
 				}
 				else
 				{
-					col = DefsCol.RATIO_DOWN;
+					colAP = DefsCol.RATIO_DOWN;
 				}
 			}
 		}
-		IWIconSprFlex curIWIcon = new IWIconSprFlex(E_SYS_ICON.GEN_ADV, this);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(Util.NumToFormatedString(power), col, MgrSystem.FS_W16, this);
-		int power2 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
-		Color col2 = DefsCol.UI;
+		IWIconSprFlex iconAP = new IWIconSprFlex(E_SYS_ICON.GEN_ADV, this);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.NumToFormatedString(nAP), colAP, MgrSystem.FS_W16, this);
+		int nBP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
+		Color colBP = DefsCol.UI;
 		// Battle power uses the same ratio rule, but the record is found through a different
 		// lookup than the one used for advance power.
 		if (MgrGVPlayer.EVENT_LIST.IsBattleEventEffect())
 		{
-			S_FIX_EVENT_KILLERCARD s_FIX_EVENT_KILLERCARD2 = MgrGVFix.FindDataEventKillerCard(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
-			int killerCardRatio2 = s_FIX_EVENT_KILLERCARD2.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID, s_INFO_CARD.ID);
-			if (killerCardRatio2 != 100)
+			S_FIX_EVENT_KILLERCARD rBtlKillerCard = MgrGVFix.FindDataEventKillerCard(MgrGVPlayer.EVENT_LIST.CURRENT_ID);
+			int nBtlRatio = rBtlKillerCard.GetKillerCardRatio((ushort)MgrGVPlayer.EVENT_LIST.CURRENT_ID, s_INFO_CARD.ID);
+			if (nBtlRatio != 100)
 			{
-				power2 = power2 * killerCardRatio2 / 100;
-				if (killerCardRatio2 > 100)
+				nBP = nBP * nBtlRatio / 100;
+				if (nBtlRatio > 100)
 				{
-					col2 = DefsCol.RATIO_UP;
+					colBP = DefsCol.RATIO_UP;
 				}
 				else
 				{
-					col2 = DefsCol.RATIO_DOWN;
+					colBP = DefsCol.RATIO_DOWN;
 				}
 			}
 		}
-		IWIconSprFlex curIWIcon2 = new IWIconSprFlex(E_SYS_ICON.GEN_BTL, this);
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(Util.NumToFormatedString(power2), col2, MgrSystem.FS_W16, this);
-		int power3 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
-		IWIconSprFlex curIWIcon3 = new IWIconSprFlex(E_SYS_ICON.GEN_TRD, this);
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(Util.NumToFormatedString(power3), DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, s_INFO_CARD.LV + "/");
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(s_mes, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes2 = s_INFO_CARD.GetMaxLevel().ToString();
-		Color s_col = (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI;
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(s_mes2, s_col, MgrSystem.FS_W16, this);
-		string s_mes3 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007);
-		InfoWndLbl infoWndLbl7 = new InfoWndLbl(s_mes3, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes4 = s_INFO_CARD.DEEDS.ToString();
-		InfoWndLbl infoWndLbl8 = new InfoWndLbl(s_mes4, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes5 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008);
-		InfoWndLbl infoWndLbl9 = new InfoWndLbl(s_mes5, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes6 = s_INFO_CARD.GetPeerageName();
-		InfoWndLbl infoWndLbl10 = new InfoWndLbl(s_mes6, DefsCol.UI, MgrSystem.FS_W16, this);
+		IWIconSprFlex iconBP = new IWIconSprFlex(E_SYS_ICON.GEN_BTL, this);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.NumToFormatedString(nBP), colBP, MgrSystem.FS_W16, this);
+		int nCP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
+		IWIconSprFlex iconCP = new IWIconSprFlex(E_SYS_ICON.GEN_TRD, this);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.NumToFormatedString(nCP), DefsCol.UI, MgrSystem.FS_W16, this);
+		string strLv = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, s_INFO_CARD.LV + "/");
+		InfoWndLbl lblLv = new InfoWndLbl(strLv, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strLvMax = s_INFO_CARD.GetMaxLevel().ToString();
+		Color colLvMax = (s_INFO_CARD.BREAK_COUNT != 0) ? DefsCol.UI_BLUE : DefsCol.UI;
+		InfoWndLbl lblLvMax = new InfoWndLbl(strLvMax, colLvMax, MgrSystem.FS_W16, this);
+		string strDeedsHead = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007);
+		InfoWndLbl lblDeedsHead = new InfoWndLbl(strDeedsHead, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strDeeds = s_INFO_CARD.DEEDS.ToString();
+		InfoWndLbl lblDeeds = new InfoWndLbl(strDeeds, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strPeerageHead = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008);
+		InfoWndLbl lblPeerageHead = new InfoWndLbl(strPeerageHead, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strPeerage = s_INFO_CARD.GetPeerageName();
+		InfoWndLbl lblPeerage = new InfoWndLbl(strPeerage, DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.SMALL_COMMISSION);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.SMALL_COMMISSION);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
@@ -931,45 +931,45 @@ public class GVChildOfficerStats : WndBase
 		{
 			childInfo.PARAM = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_COMMISSION, s_INFO_CARD.UID);
 		}
-		IWIconSpr curIWIcon4 = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
-		string s_mes7 = s_INFO_CARD.SKILL_POINT.ToString();
-		InfoWndLbl infoWndLbl11 = new InfoWndLbl(s_mes7, DefsCol.UI, MgrSystem.FS_W16, this);
+		IWIconSpr iconSkillPoint = new IWIconSprFlex(E_SYS_ICON.SHIP_SKILL, 0, 0, this);
+		string strSkillPoint = s_INFO_CARD.SKILL_POINT.ToString();
+		InfoWndLbl lblSkillPoint = new InfoWndLbl(strSkillPoint, DefsCol.UI, MgrSystem.FS_W16, this);
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
-		base.m_Sizer.InsertFlexR(WndSprite.CreateFunc, curIWIcon4, 258);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblName);
+		base.m_Sizer.InsertFlexR(WndSprite.CreateFunc, iconSkillPoint, 258);
 		base.m_Sizer.InsertHBlank(2);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl11, 268);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblSkillPoint, 268);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.Insert(GVWndFFace.CreateFunc, faceInfo);
 		base.m_Sizer.InsertHBlank(4);
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl2, 196);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblAP, 196);
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl5);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl6);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLvMax);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertVBlank(5);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon2);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl3, 196);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBP, 196);
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl7);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblDeedsHead);
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl8);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblDeeds);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertVBlank(5);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl4, 196);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblCP, 196);
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl9);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblPeerageHead);
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl10);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblPeerage);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.EndVertical();
 		base.m_Sizer.EndHorizontal();
@@ -1001,66 +1001,66 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		int num = s_FIX_CARD.GetMaxLevelIgnoreBreak();
-		InfoWndLbl infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, num.ToString()), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num2 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, num, 0);
-		IWIconSpr curIWIcon = new IWIconSpr(53, this);
-		curIWIcon.SetRect(0, 0, 22, 22);
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(Util.PowVal(num2), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num3 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, num, 0);
-		IWIconSpr curIWIcon2 = new IWIconSpr(55, this);
-		curIWIcon2.SetRect(0, 0, 22, 22);
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(Util.PowVal(num3), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl7 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num4 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, num, 0);
-		IWIconSpr curIWIcon3 = new IWIconSpr(54, this);
-		curIWIcon3.SetRect(0, 0, 22, 22);
-		InfoWndLbl infoWndLbl8 = new InfoWndLbl(Util.PowVal(num4), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nLv = s_FIX_CARD.GetMaxLevelIgnoreBreak();
+		InfoWndLbl lblHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblLv = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, nLv.ToString()), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadAP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nAP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, nLv, 0);
+		IWIconSpr iconAP = new IWIconSpr(53, this);
+		iconAP.SetRect(0, 0, 22, 22);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.PowVal(nAP), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadBP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nBP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, nLv, 0);
+		IWIconSpr iconBP = new IWIconSpr(55, this);
+		iconBP.SetRect(0, 0, 22, 22);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.PowVal(nBP), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblHeadCP = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_HEAD_002), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, nLv, 0);
+		IWIconSpr iconCP = new IWIconSpr(54, this);
+		iconCP.SetRect(0, 0, 22, 22);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.PowVal(nCP), DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
 		GVCPOfficerSkill gVCPOfficerSkill = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN, s_FIX_CARD.ID);
 		gVCPOfficerSkill.SetSkillLv(10);
 		childInfo.PARAM = gVCPOfficerSkill;
-		int y2 = 273;
-		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, y2, 340, 68, this, null);
+		int nCommentY = 273;
+		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, nCommentY, 340, 68, this, null);
 		WndBase wnd = MgrWnd.CreateWindow<WndBase>(infoWnd);
 		InfoWndLbl textarea = new InfoWndLbl(s_FIX_CARD_GROUP.OFFICER_COMMENT, DefsCol.UI, 6, 17, MgrSystem.FS_W16, wnd);
 		GVWPTextArea gVWPTextArea = new GVWPTextArea(this.m_nTextWidth, -20);
 		textarea.PARAM = gVWPTextArea;
 		GVWndTextArea.CreateFunc(textarea);
-		int x2 = 49;
-		int x3 = 161;
+		int nGapW = 49;
+		int nPowW = 161;
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHead);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(26);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl3);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl4, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadAP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconAP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblAP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(48);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl5);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon2, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl6, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadBP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconBP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(70);
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl7);
-		base.m_Sizer.InsertFlexHBlank(x2);
-		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, curIWIcon3, -1);
-		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, infoWndLbl8, x3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblHeadCP);
+		base.m_Sizer.InsertFlexHBlank(nGapW);
+		base.m_Sizer.InsertVBlock(WndSprite.CreateFunc, iconCP, -1);
+		base.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblCP, nPowW);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(102);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -1089,43 +1089,43 @@ public class GVChildOfficerStats : WndBase
 		{
 			return;
 		}
-		int num = 1;
-		int num2 = 0;
-		string s_mes = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_001, num.ToString(), s_FIX_CARD.GetMaxLevelIgnoreBreak().ToString());
-		InfoWndLbl infoWndLbl = new InfoWndLbl(s_mes, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes2 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + 0;
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(s_mes2, DefsCol.UI, MgrSystem.FS_W16, this);
-		string s_mes3 = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + MgrGVFix.FindDataPeerage(1).NAME;
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(s_mes3, DefsCol.UI, MgrSystem.FS_W16, this);
-		int num3 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, num, 0);
-		if (num2 > 0)
+		int nLv = 1;
+		int nBonusRate = 0;
+		string strLv = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_001, nLv.ToString(), s_FIX_CARD.GetMaxLevelIgnoreBreak().ToString());
+		InfoWndLbl lblLv = new InfoWndLbl(strLv, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strDeeds = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_007) + " " + 0;
+		InfoWndLbl lblDeeds = new InfoWndLbl(strDeeds, DefsCol.UI, MgrSystem.FS_W16, this);
+		string strPeerage = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_OFRINFO_HEAD_008) + " " + MgrGVFix.FindDataPeerage(1).NAME;
+		InfoWndLbl lblPeerage = new InfoWndLbl(strPeerage, DefsCol.UI, MgrSystem.FS_W16, this);
+		int nAP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.AP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			num3 = (int)((float)num3 * (1f + (float)num2 / 100f));
+			nAP = (int)(nAP * (1f + nBonusRate / 100f));
 		}
-		IWIconSpr curIWIcon = new IWIconSpr(53, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl4 = new InfoWndLbl(Util.PowVal(num3), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num4 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, num, 0);
-		if (num2 > 0)
+		IWIconSpr iconAP = new IWIconSpr(53, 0, 0, 22, 22, this);
+		InfoWndLbl lblAP = new InfoWndLbl(Util.PowVal(nAP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nBP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.BP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			num4 = (int)((float)num4 * (1f + (float)num2 / 100f));
+			nBP = (int)(nBP * (1f + nBonusRate / 100f));
 		}
-		IWIconSpr curIWIcon2 = new IWIconSpr(55, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl5 = new InfoWndLbl(Util.PowVal(num4), DefsCol.UI, MgrSystem.FS_W16, this);
-		int num5 = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, num, 0);
-		if (num2 > 0)
+		IWIconSpr iconBP = new IWIconSpr(55, 0, 0, 22, 22, this);
+		InfoWndLbl lblBP = new InfoWndLbl(Util.PowVal(nBP), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCP = s_FIX_CARD.GetParam(E_OFFICER_POW_KIND.CP, nLv, 0);
+		if (nBonusRate > 0)
 		{
-			num5 = (int)((float)num5 * (1f + (float)num2 / 100f));
+			nCP = (int)(nCP * (1f + nBonusRate / 100f));
 		}
-		IWIconSpr curIWIcon3 = new IWIconSpr(54, 0, 0, 22, 22, this);
-		InfoWndLbl infoWndLbl6 = new InfoWndLbl(Util.PowVal(num5), DefsCol.UI, MgrSystem.FS_W16, this);
+		IWIconSpr iconCP = new IWIconSpr(54, 0, 0, 22, 22, this);
+		InfoWndLbl lblCP = new InfoWndLbl(Util.PowVal(nCP), DefsCol.UI, MgrSystem.FS_W16, this);
 		int x = GVChildOfficerSkill.CalcWidth(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		int y = GVChildOfficerSkill.CalcHeight(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN);
 		InfoWnd childInfo = new InfoWnd(0, 0, x, y, this);
 		GVCPOfficerSkill gVCPOfficerSkill = new GVCPOfficerSkill(GVCPOfficerSkill.E_MODE.LARGE_RESERVE_MAIN, s_FIX_CARD.ID);
 		gVCPOfficerSkill.SetSkillLv(1);
 		childInfo.PARAM = gVCPOfficerSkill;
-		int y2 = 273;
-		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, y2, 340, 68, this, null);
+		int nCommentY = 273;
+		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.Inst.PATH_FRAME_MSG, 0, nCommentY, 340, 68, this, null);
 		WndBase wnd = MgrWnd.CreateWindow<WndBase>(infoWnd);
 		InfoWndLbl textarea = new InfoWndLbl(s_FIX_CARD_GROUP.OFFICER_COMMENT, DefsCol.UI, 6, 17, MgrSystem.FS_W16, wnd);
 		GVWPTextArea gVWPTextArea = new GVWPTextArea(this.m_nTextWidth, -20);
@@ -1134,29 +1134,29 @@ public class GVChildOfficerStats : WndBase
 		base.m_Sizer = new WndSizer();
 		base.m_Sizer.BeginVertical();
 		base.m_Sizer.BeginHorizontal();
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblLv);
 		base.m_Sizer.InsertFlexHBlank(179);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl2);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblDeeds);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconAP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl4, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblAP, 96, 1);
 		base.m_Sizer.InsertFlexHBlank(179);
-		base.m_Sizer.Insert(WndLbl.CreateFunc, infoWndLbl3);
+		base.m_Sizer.Insert(WndLbl.CreateFunc, lblPeerage);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon2);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconBP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl5, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblBP, 96, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.BeginHorizontal();
 		base.m_Sizer.InsertHBlank(10);
-		base.m_Sizer.Insert(WndSprite.CreateFunc, curIWIcon3);
+		base.m_Sizer.Insert(WndSprite.CreateFunc, iconCP);
 		base.m_Sizer.InsertFlexHBlank(32);
-		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, infoWndLbl6, 96, 1);
+		base.m_Sizer.InsertFlexRVBlock(WndLbl.CreateFunc, lblCP, 96, 1);
 		base.m_Sizer.EndHorizontal();
 		base.m_Sizer.InsertFlexVBlank(108);
 		base.m_Sizer.Insert(GVChildOfficerSkill.CreateFunc, childInfo);
@@ -1201,17 +1201,17 @@ public class GVChildOfficerStats : WndBase
 			return;
 		}
 		GVWndBarLarge gVWndBarLarge = MgrWnd.Find(this.ID_WND_BAR) as GVWndBarLarge;
-		WndLbl wndLbl = MgrWnd.Find(this.ID_LBL_EXP) as WndLbl;
-		WndLbl wndLbl2 = MgrWnd.Find(this.ID_LBL_LV) as WndLbl;
-		WndLbl wndLbl3 = MgrWnd.Find(this.ID_LBL_LV_MAX) as WndLbl;
-		if (gVWndBarLarge == null || wndLbl == null || wndLbl2 == null || wndLbl3 == null)
+		WndLbl lblExp = MgrWnd.Find(this.ID_LBL_EXP) as WndLbl;
+		WndLbl lblLv = MgrWnd.Find(this.ID_LBL_LV) as WndLbl;
+		WndLbl lblLvMax = MgrWnd.Find(this.ID_LBL_LV_MAX) as WndLbl;
+		if (gVWndBarLarge == null || lblExp == null || lblLv == null || lblLvMax == null)
 		{
 			return;
 		}
-		WndLbl wndLbl4 = MgrWnd.Find(this.ID_LBL_UPAP) as WndLbl;
-		WndLbl wndLbl5 = MgrWnd.Find(this.ID_LBL_UPBP) as WndLbl;
-		WndLbl wndLbl6 = MgrWnd.Find(this.ID_LBL_UPCP) as WndLbl;
-		if (wndLbl4 == null || wndLbl5 == null || wndLbl6 == null)
+		WndLbl lblUpAP = MgrWnd.Find(this.ID_LBL_UPAP) as WndLbl;
+		WndLbl lblUpBP = MgrWnd.Find(this.ID_LBL_UPBP) as WndLbl;
+		WndLbl lblUpCP = MgrWnd.Find(this.ID_LBL_UPCP) as WndLbl;
+		if (lblUpAP == null || lblUpBP == null || lblUpCP == null)
 		{
 			return;
 		}
@@ -1233,12 +1233,12 @@ public class GVChildOfficerStats : WndBase
 		// a span of 200 adds 10 per frame, so about 20 frames fill one level.
 		this.m_nNowEXP += Mathf.Max(1, (this.m_nMaxEXP - this.m_nMinEXP) / 20);
 		this.m_nNowEXP = Mathf.Min(this.m_nNowEXP, param.AFTER_EXP);
-		int num = 100 * (this.m_nNowEXP - this.m_nMinEXP) / (this.m_nMaxEXP - this.m_nMinEXP);
+		int nExpRate = 100 * (this.m_nNowEXP - this.m_nMinEXP) / (this.m_nMaxEXP - this.m_nMinEXP);
 		// The clamp keeps the label within 0..100 even when the EXP sits exactly on or past the
 		// bar's maximum.
-		num = Mathf.Clamp(num, 0, 100);
-		string text = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, num.ToString());
-		wndLbl.SetText(text);
+		nExpRate = Mathf.Clamp(nExpRate, 0, 100);
+		string strExpRate = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_CRUEDSPN_RARITYBASE, nExpRate.ToString());
+		lblExp.SetText(strExpRate);
 		// Reaching the bar maximum counts as a level-up. The EXP is not reset, because the next
 		// level's range starts at this total.
 		if (this.m_nNowEXP >= gVWndBarLarge.MAX)
@@ -1251,40 +1251,40 @@ public class GVChildOfficerStats : WndBase
 				int y = 6;
 				int width = 115;
 				int height = 32;
-				IWIconSpr curIWIcon = new IWIconSpr(this.ID_ICON_LEVELUP, 61, x, y, width, height, this);
-				WndBase wndBase = MgrWnd.CreateSpr(curIWIcon);
+				IWIconSpr iconLevelUp = new IWIconSpr(this.ID_ICON_LEVELUP, 61, x, y, width, height, this);
+				WndBase wndBase = MgrWnd.CreateSpr(iconLevelUp);
 				wndBase.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f));
 			}
 			// The label width is captured before SetText so the cap label can shift by the width
 			// change. For example, "9/" becoming "10/" moves it right by the extra digit.
-			int width2 = wndLbl2.INIT_INFO.WIDTH;
-			Vector3 topLeftLocal = wndLbl3.GetTopLeftLocal();
+			int nOldLvWidth = lblLv.INIT_INFO.WIDTH;
+			Vector3 topLeftLocal = lblLvMax.GetTopLeftLocal();
 			// Reaching the cap including limit breaks ends the animation with a full bar, even if
 			// the target EXP has not been reached yet.
 			if (this.m_nNowLV >= s_INFO_CARD.GetMaxLevel())
 			{
 				this.m_eState = GVChildOfficerStats.E_STATE.BRING_STOP;
-				wndLbl2.SetText(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/"));
-				wndLbl3.SetPos(new Vector2(topLeftLocal.x - (float)width2 + (float)wndLbl2.INIT_INFO.WIDTH, topLeftLocal.y));
+				lblLv.SetText(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/"));
+				lblLvMax.SetPos(new Vector2(topLeftLocal.x - nOldLvWidth + lblLv.INIT_INFO.WIDTH, topLeftLocal.y));
 				gVWndBarLarge.SetValue(gVWndBarLarge.MAX);
 				// The final values are read from the card's current power and not from a per-level
 				// calculation, clamped to 0..65535 as in the initial labels.
-				int power = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
-				power = (int)((ushort)Mathf.Clamp(power, 0, 65535));
-				int power2 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
-				power2 = (int)((ushort)Mathf.Clamp(power2, 0, 65535));
-				int power3 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
-				power3 = (int)((ushort)Mathf.Clamp(power3, 0, 65535));
-				string text2 = Util.PowVal(power);
-				string text3 = Util.PowVal(power2);
-				string text4 = Util.PowVal(power3);
-				wndLbl4.SetText(text2);
-				wndLbl5.SetText(text3);
-				wndLbl6.SetText(text4);
+				int nLastAP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
+				nLastAP = (ushort)Mathf.Clamp(nLastAP, 0, 65535);
+				int nLastBP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
+				nLastBP = (ushort)Mathf.Clamp(nLastBP, 0, 65535);
+				int nLastCP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
+				nLastCP = (ushort)Mathf.Clamp(nLastCP, 0, 65535);
+				string strLastAP = Util.PowVal(nLastAP);
+				string strLastBP = Util.PowVal(nLastBP);
+				string strLastCP = Util.PowVal(nLastCP);
+				lblUpAP.SetText(strLastAP);
+				lblUpBP.SetText(strLastBP);
+				lblUpCP.SetText(strLastCP);
 				return;
 			}
-			wndLbl2.SetText(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/"));
-			wndLbl3.SetPos(new Vector2(topLeftLocal.x - (float)width2 + (float)wndLbl2.INIT_INFO.WIDTH, topLeftLocal.y));
+			lblLv.SetText(MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_RES_HEAD_006, this.m_nNowLV + "/"));
+			lblLvMax.SetPos(new Vector2(topLeftLocal.x - nOldLvWidth + lblLv.INIT_INFO.WIDTH, topLeftLocal.y));
 			// The bar and the cached range move to the new level's EXP range, so the next percent
 			// is measured within that level.
 			Vector2 minMaxEXP = MgrGVFix.GetArrayLvUpTable().GetMinMaxEXP(this.m_nNowLV);
@@ -1293,18 +1293,18 @@ public class GVChildOfficerStats : WndBase
 			this.m_nMaxEXP = (int)minMaxEXP.y;
 			// Intermediate levels also show the card's current power, so every level-up displays
 			// the final values.
-			int power4 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
-			power4 = (int)((ushort)Mathf.Clamp(power4, 0, 65535));
-			int power5 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
-			power5 = (int)((ushort)Mathf.Clamp(power5, 0, 65535));
-			int power6 = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
-			power6 = (int)((ushort)Mathf.Clamp(power6, 0, 65535));
-			string s_mes = Util.PowVal(power4);
-			string s_mes2 = Util.PowVal(power5);
-			string s_mes3 = Util.PowVal(power6);
-			wndLbl4.SetText(s_mes);
-			wndLbl5.SetText(s_mes2);
-			wndLbl6.SetText(s_mes3);
+			int nAP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.AP);
+			nAP = (ushort)Mathf.Clamp(nAP, 0, 65535);
+			int nBP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.BP);
+			nBP = (ushort)Mathf.Clamp(nBP, 0, 65535);
+			int nCP = s_INFO_CARD.GetPower(E_OFFICER_POW_KIND.CP);
+			nCP = (ushort)Mathf.Clamp(nCP, 0, 65535);
+			string strAP = Util.PowVal(nAP);
+			string strBP = Util.PowVal(nBP);
+			string strCP = Util.PowVal(nCP);
+			lblUpAP.SetText(strAP);
+			lblUpBP.SetText(strBP);
+			lblUpCP.SetText(strCP);
 		}
 		// The bar is updated on every step, including steps that caused a level-up.
 		gVWndBarLarge.SetValue(this.m_nNowEXP);
