@@ -76,15 +76,15 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 			// The investigate cost is 5 water, reduced by the current collection effect and
 			// floored at 0. For example, an effect of 2 gives a cost of 3, and an effect of 7
 			// gives 0.
-			int num = Mathf.Abs(5);
+			int nCost = Mathf.Abs(5);
 			if (MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL > 0)
 			{
-				num = Mathf.Max(0, num - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
+				nCost = Mathf.Max(0, nCost - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
 			}
-			bool flag = MgrGVPlayer.STATUS.WATER >= num;
-			if (wndBase.isEnabled != flag)
+			bool bEnough = MgrGVPlayer.STATUS.WATER >= nCost;
+			if (wndBase.isEnabled != bEnough)
 			{
-				wndBase.SetEnable(flag, true);
+				wndBase.SetEnable(bEnough, true);
 			}
 		}
 	}
@@ -111,54 +111,54 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 		// Button positions run left to right. Each optional button is placed at the current x
 		// position and then moves it on by its own width, so a hidden button leaves no gap.
 		int nSY = 64 + MgrGVAtlas.HeightBtn(57);
-		int num = 5;
+		int nX = 5;
 		if (TBL_TUTORIAL.IsOpen(TBL_TUTORIAL.E_COM_TBL.DEPT))
 		{
-			int num2 = MgrGVAtlas.WidthBtn(59);
-			int num3 = MgrGVAtlas.HeightBtn(59);
-			WndBase wndBase2 = MgrWnd.CreateCircleBtn(new IWBtnBtnR(ID_BTN_DEPT, 59, num, -num3, wndBase));
+			int nDeptW = MgrGVAtlas.WidthBtn(59);
+			int nDeptH = MgrGVAtlas.HeightBtn(59);
+			WndBase pDeptBtn = MgrWnd.CreateCircleBtn(new IWBtnBtnR(ID_BTN_DEPT, 59, nX, -nDeptH, wndBase));
 			if (TBL_TUTORIAL.IsMarker(TBL_TUTORIAL.E_COM_TBL.DEPT))
 			{
-				TBL_TUTORIAL.SetArrow(wndBase2, true, 0);
+				TBL_TUTORIAL.SetArrow(pDeptBtn, true, 0);
 			}
-			num += num2;
+			nX += nDeptW;
 		}
 		if (this.IsOpenInvestigate())
 		{
-			int num4 = MgrGVAtlas.WidthBtn(61);
-			int num5 = MgrGVAtlas.HeightBtn(61);
-			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_INVESTIGATE, 61, num, -num5, wndBase));
-			num += num4;
+			int nInvestigateW = MgrGVAtlas.WidthBtn(61);
+			int nInvestigateH = MgrGVAtlas.HeightBtn(61);
+			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_INVESTIGATE, 61, nX, -nInvestigateH, wndBase));
+			nX += nInvestigateW;
 		}
-		int num6 = MgrGVAtlas.WidthBtn(63);
-		int num7 = MgrGVAtlas.HeightBtn(63);
-		MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_EXPLORE, 63, num, -num7, wndBase));
+		int nExploreW = MgrGVAtlas.WidthBtn(63);
+		int nExploreH = MgrGVAtlas.HeightBtn(63);
+		MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_EXPLORE, 63, nX, -nExploreH, wndBase));
 		this.UpdateDigButtonStatus();
-		num += num6;
+		nX += nExploreW;
 		if (this.IsOpenObtain())
 		{
-			int num8 = MgrGVAtlas.WidthBtn(67);
-			int num9 = MgrGVAtlas.HeightBtn(67);
-			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_SUPPLY, 67, num, -num9, wndBase));
-			num += num8;
+			int nSupplyW = MgrGVAtlas.WidthBtn(67);
+			int nSupplyH = MgrGVAtlas.HeightBtn(67);
+			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_SUPPLY, 67, nX, -nSupplyH, wndBase));
+			nX += nSupplyW;
 		}
 		if (this.IsOpenInfo())
 		{
-			int num10 = MgrGVAtlas.WidthBtn(65);
-			int num11 = MgrGVAtlas.HeightBtn(65);
-			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_INFO, 65, num, -num11, wndBase));
-			num += num10;
+			int nInfoW = MgrGVAtlas.WidthBtn(65);
+			int nInfoH = MgrGVAtlas.HeightBtn(65);
+			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_INFO, 65, nX, -nInfoH, wndBase));
+			nX += nInfoW;
 		}
 		if (this.IsOpenMillionaire())
 		{
-			int num12 = MgrGVAtlas.WidthBtn(121);
-			int num13 = MgrGVAtlas.HeightBtn(121);
+			int nMillionaireW = MgrGVAtlas.WidthBtn(121);
+			int nMillionaireH = MgrGVAtlas.HeightBtn(121);
 			// The button ID is 157 while its size is measured from 121, so the icon drawn and the
 			// width used for layout come from different IDs.
-			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_MILLIONAIRE, 157, num, -num13, wndBase));
-			num += num12;
+			MgrWnd.CreateCircleBtn(new IWBtnBtnR(this.ID_BTN_MILLIONAIRE, 157, nX, -nMillionaireH, wndBase));
+			nX += nMillionaireW;
 		}
-		wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(0f, (float)nSY), GVWndViewBase.CUTIN_TIME, null, 0f);
+		wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(0f, nSY), GVWndViewBase.CUTIN_TIME, null, 0f);
 		this.CreateInfo(false);
 		this.RegCommand(this.ID_BTN_INVESTIGATE, new WndBase.CmdTable(this.FUNC_BTN_INVESTIGATE));
 		this.RegCommand(this.ID_BTN_EXPLORE, new WndBase.CmdTable(this.FUNC_BTN_EXPLORE));
@@ -206,12 +206,12 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 			// This uses the same cost rule as RefreshByVitalCharge (5 minus the collection effect,
 			// never below 0); the reduced amount appears in the message only when an effect is
 			// active.
-			int num = 5;
+			int nCost = 5;
 			string text;
 			if (MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL > 0)
 			{
-				num = Mathf.Max(0, num - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
-				text = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_ADV_BASE_INVEST_YESNO_CE, num);
+				nCost = Mathf.Max(0, nCost - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
+				text = MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_ADV_BASE_INVEST_YESNO_CE, nCost);
 			}
 			else
 			{
@@ -284,14 +284,14 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 		// to the recharge window instead of the start prompt.
 		if (MgrGVPlayer.STATUS.WATER >= MgrGVPlayer.EVENT_DIG.REQUIRE_VITAL)
 		{
-			string text = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_EXCAVATE_START_YN, MgrGVPlayer.EVENT_DIG.REQUIRE_VITAL);
-			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, text, DefsCol.UI);
+			string strStartMes = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_ADVEVENT_EXCAVATE_START_YN, MgrGVPlayer.EVENT_DIG.REQUIRE_VITAL);
+			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.YN_MES, strStartMes, DefsCol.UI);
 			GVWndYesNo.Create(param, new WndYesNo.YesNoCallBack(this.FUNC_EVENT_DIG_START_Y), null, false, true);
 		}
 		else
 		{
-			string text2 = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
-			GVChargeVital.Create(null, null, this, text2);
+			string strShortMes = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
+			GVChargeVital.Create(null, null, this, strShortMes);
 		}
 		return true;
 	}
@@ -346,12 +346,12 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 	{
 		// The check here uses the same cost that was shown in the prompt: 5 minus the collection
 		// effect, never below 0.
-		int num = 5;
+		int nCost = 5;
 		if (MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL > 0)
 		{
-			num = Mathf.Max(0, num - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
+			nCost = Mathf.Max(0, nCost - MgrGVPlayer.FLEET.FLEET_COLLECTION.CURRENT_COLLECTION.EFFECT_VAL);
 		}
-		if (GVWndPlayerStatus.GetPlayerStatusCurVital() < num)
+		if (GVWndPlayerStatus.GetPlayerStatusCurVital() < nCost)
 		{
 			string text = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
 			GVChargeVital.Create(null, null, this, text);
@@ -422,13 +422,13 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 		// ID is destroyed first, so only one result window is ever shown.
 		MgrWnd.LockAdd();
 		MgrWnd.FindDestroy(this.ID_WND_RESULT);
-		InfoWnd obj = new InfoWnd(this.ID_WND_RESULT, 0, 0, GVWndRuinInvestigate.CalcWidth(), GVWndRuinInvestigate.CalcHeight(), this)
+		InfoWnd resultInfo = new InfoWnd(this.ID_WND_RESULT, 0, 0, GVWndRuinInvestigate.CalcWidth(), GVWndRuinInvestigate.CalcHeight(), this)
 		{
 			PARAM = this.m_rRecv,
 			CHILD_TYPE = InfoWnd.E_CHILD_TYPE.SLAVE,
 			PARAM_SUBUI = new WndParamSubUIC(0, 0, GVWndRuinInvestigate.CalcWidth(), GVWndRuinInvestigate.CalcHeight())
 		};
-		MgrWnd.CreateSubUI<GVWndRuinInvestigate>(obj, 2);
+		MgrWnd.CreateSubUI<GVWndRuinInvestigate>(resultInfo, 2);
 		// Ruin data is reloaded before the dig button is refreshed, because UpdateDigButtonStatus
 		// reads RUIN_LIST to decide whether digging is possible.
 		MgrGVPlayer.RUIN_LIST.Init(this.m_rRecv.GET_RUIN());
@@ -473,14 +473,14 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 	{
 		if (MgrGVPlayer.STATUS.FOOD_MAX == MgrGVPlayer.STATUS.FOOD)
 		{
-			string text = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_RECOVER_ENOUGH);
-			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, text, DefsCol.UI);
+			string strEnoughMes = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_RECOVER_ENOUGH);
+			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, strEnoughMes, DefsCol.UI);
 			GVWndYesNo.Create(param, new WndYesNo.YesNoCallBack(GVWndRuinView.FUNC_CONFIRM_CALLBACK), null, false, true);
 		}
 		else if (GVWndPlayerStatus.GetPlayerStatusCurVital() < 10)
 		{
-			string text2 = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
-			GVChargeVital.Create(null, null, this, text2);
+			string strShortMes = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_FOOD_SHORT);
+			GVChargeVital.Create(null, null, this, strShortMes);
 		}
 		else
 		{
@@ -609,8 +609,8 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 		// The gold-rush state changes the panel height, so it is read before the window size is
 		// worked out.
 		bool bDirty = MgrGVPlayer.STATUS.IsGoldRash(true);
-		InfoWnd obj = new InfoWnd(this.ID_WND_INFOMATION, this.WIN_POS_X, this.WIN_POS_Y, GVWndRuinInfo.CalcWidth(), GVWndRuinInfo.CalcHeight(bDirty), this);
-		WndBase wndBase = MgrWnd.CreateWindow<GVWndRuinInfo>(obj);
+		InfoWnd infoPanel = new InfoWnd(this.ID_WND_INFOMATION, this.WIN_POS_X, this.WIN_POS_Y, GVWndRuinInfo.CalcWidth(), GVWndRuinInfo.CalcHeight(bDirty), this);
+		WndBase wndBase = MgrWnd.CreateWindow<GVWndRuinInfo>(infoPanel);
 		if (bFade)
 		{
 			wndBase.SetAlpha(0f);
@@ -633,12 +633,12 @@ public class GVWndRuinView : GVWndPortViewTowGoal
 	protected void CreateRuinList(E_LIST_RTS _eType, int _nRuinID, byte[] _aOpenLevel = null, byte[] _aNewFlag = null)
 	{
 		MgrWnd.FindDestroy(this.ID_WND_RUIN_LIST);
-		int num = GVWndRuinList.CalcWidth(_eType);
-		int num2 = GVWndRuinList.CalcHeight(_eType);
-		InfoWnd infoWnd = new InfoWnd(this.ID_WND_RUIN_LIST, 0, 0, num, num2, this);
+		int nWidth = GVWndRuinList.CalcWidth(_eType);
+		int nHeight = GVWndRuinList.CalcHeight(_eType);
+		InfoWnd infoWnd = new InfoWnd(this.ID_WND_RUIN_LIST, 0, 0, nWidth, nHeight, this);
 		GVWPRuinList param = new GVWPRuinList(_eType, _nRuinID, E_LIST_RCS.DIG, 0, _aOpenLevel, _aNewFlag);
 		infoWnd.PARAM = param;
-		infoWnd.PARAM_SUBUI = new WndParamSubUI(this.WIN_SELECT_X, this.WIN_SELECT_Y, num, num2 + GVWndRuinList.CalcBtnMargin(), null, false);
+		infoWnd.PARAM_SUBUI = new WndParamSubUI(this.WIN_SELECT_X, this.WIN_SELECT_Y, nWidth, nHeight + GVWndRuinList.CalcBtnMargin(), null, false);
 		infoWnd.ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND;
 		MgrWnd.CreateSubUI<GVWndRuinList>(infoWnd, 2);
 	}
