@@ -88,34 +88,33 @@ public class GVWndSalvageResultList : WndBase
 	
 	public static int CalcBtnMargin()
 	{
-		int num = MgrGVAtlas.HeightBtn(7);
-		return num - 4;
+		return MgrGVAtlas.HeightBtn(7) - 4;
 	}
 	
 	protected void CreateSalvageResult(GVWPTreasureMapMinimalData _rParam)
 	{
-		int num = 5;
-		int num2 = 19 + 32 + 20;
+		int nLabelY = 5;
+		int nRewardY = 19 + 32 + 20;
 		// Tier used to look up the unlock data and the reward preview. A kind not listed leaves it
 		// at 0.
-		int num3 = 0;
+		int nTier = 0;
 		switch ((E_SEA_SEARCH_TREASURE_KIND)_rParam.TREASURE_KIND)
 		{
 			case E_SEA_SEARCH_TREASURE_KIND.SMALL_TREASURE_BOX:
 			case E_SEA_SEARCH_TREASURE_KIND.SMALL_SHIP:
-				num3 = 1;
+				nTier = 1;
 				break;
 			case E_SEA_SEARCH_TREASURE_KIND.MIDDLE_TREASURE_BOX:
 			case E_SEA_SEARCH_TREASURE_KIND.MIDDLE_SHIP:
-				num3 = 2;
+				nTier = 2;
 				break;
 			case E_SEA_SEARCH_TREASURE_KIND.LARGE_TREASURE_BOX:
 			case E_SEA_SEARCH_TREASURE_KIND.LARGE_SHIP:
 			case E_SEA_SEARCH_TREASURE_KIND.FAMOUS_SHIP:
-				num3 = 3;
+				nTier = 3;
 				break;
 		}
-		S_FIX_TREASURE_UNLOCK sFixTreasureUnlock = MgrGVFix.FindDataTreasureUnlock(num3);
+		S_FIX_TREASURE_UNLOCK sFixTreasureUnlock = MgrGVFix.FindDataTreasureUnlock(nTier);
 		// With no unlock data the window is left with no labels, reward row or buttons, so it can
 		// only be dismissed by other means.
 		if (sFixTreasureUnlock == null)
@@ -123,60 +122,60 @@ public class GVWndSalvageResultList : WndBase
 			return;
 		}
 		Debug.Log("rFixTreasureUnlock.DURABILITY" + sFixTreasureUnlock.DURABILITY);
-		int dURABILITY = sFixTreasureUnlock.DURABILITY;
-		string text = null;
+		int nDurability = sFixTreasureUnlock.DURABILITY;
+		string strKeyName = null;
 		List<S_FIX_ITEM> itemArrayFromCategory = MgrGVFix.GetArrayItem().GetItemArrayFromCategory(9);
 		// The key item is the first TREASURE_UNLOCK item whose POWER equals the tier's DURABILITY.
-		// If none matches, text stays null and is passed to the warning message as is.
+		// If none matches, strKeyName stays null and is passed to the warning message as is.
 		foreach (S_FIX_ITEM item in itemArrayFromCategory)
 		{
 			if (item != null)
 			{
-				if (item.POWER == dURABILITY)
+				if (item.POWER == nDurability)
 				{
-					text = item.NAME;
+					strKeyName = item.NAME;
 					break;
 				}
 			}
 		}
 		CreateHeader(this);
-		int pOINT_ID = MgrGVPlayer.FLEET.POINT_ID;
-		int tREASURE_KIND = _rParam.TREASURE_KIND;
-		int num4 = 1;
-		string labelString = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_YESNO);
-		string labelString2 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_WARNINIG_1, new object[2]
+		int nPointID = MgrGVPlayer.FLEET.POINT_ID;
+		int nTreasureKind = _rParam.TREASURE_KIND;
+		int nKeyCount = 1;
+		string strQuestion = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_YESNO);
+		string strWarning1 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_WARNINIG_1, new object[2]
 		{
-			text,
-			num4.ToString()
+			strKeyName,
+			nKeyCount.ToString()
 		});
-		string labelString3 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_WARNINIG_2);
-		string labelString4 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_PLACE);
+		string strWarning2 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_WARNINIG_2);
+		string strPlace = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_PLACE);
 		int fS_W = MgrSystem.FS_W16;
-		// Labels stack from num: y = 5, 30, 50 and 70. The reward row starts just below, at num2 =
+		// Labels stack from nLabelY: y = 5, 30, 50 and 70. The reward row starts just below, at nRewardY =
 		// 71.
-		InfoWndLblC infoWndLblC = new InfoWndLblC(labelString, DefsCol.UI, 0, num, fS_W, this);
-		MgrWnd.CreateLbl(infoWndLblC);
+		InfoWndLblC lblQuestion = new InfoWndLblC(strQuestion, DefsCol.UI, 0, nLabelY, fS_W, this);
+		MgrWnd.CreateLbl(lblQuestion);
 
-		InfoWndLblC infoWndLblC2 = new InfoWndLblC(labelString2, DefsCol.UI_RED, 0, num + 25, fS_W, this);
-		MgrWnd.CreateLbl(infoWndLblC2);
+		InfoWndLblC lblWarning1 = new InfoWndLblC(strWarning1, DefsCol.UI_RED, 0, nLabelY + 25, fS_W, this);
+		MgrWnd.CreateLbl(lblWarning1);
 
-		InfoWndLblC infoWndLblC3 = new InfoWndLblC(labelString3, DefsCol.UI_RED, 0, num + 25 + 20, fS_W, this);
-		MgrWnd.CreateLbl(infoWndLblC3);
+		InfoWndLblC lblWarning2 = new InfoWndLblC(strWarning2, DefsCol.UI_RED, 0, nLabelY + 25 + 20, fS_W, this);
+		MgrWnd.CreateLbl(lblWarning2);
 
-		InfoWndLblC infoWndLblC4 = new InfoWndLblC(labelString4, DefsCol.UI_RED, 0, num + 25 + 20 + 20, fS_W, this);
-		MgrWnd.CreateLbl(infoWndLblC4);
+		InfoWndLblC lblPlace = new InfoWndLblC(strPlace, DefsCol.UI_RED, 0, nLabelY + 25 + 20 + 20, fS_W, this);
+		MgrWnd.CreateLbl(lblPlace);
 
-		int num5 = CalcWidth() / 2;
-		int num6 = GVSelItemReward.CalcHeight();
+		int nRowW = CalcWidth() / 2;
+		int nRowH = GVSelItemReward.CalcHeight();
 		// Runs once, so only the i == 0 branch is used. The row is half the window wide and
 		// centred: width 280, x = (560 - 280) / 2 = 140.
 		for (int i = 0; i < 1; i++)
 		{
-			InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), (CalcWidth() - num5) / 2, num2 + num6 * i, num5, num6, this);
+			InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), (CalcWidth() - nRowW) / 2, nRewardY + nRowH * i, nRowW, nRowH, this);
 			GVSPItemReward gVSPItemReward = null;
 			if (i == 0)
 			{
-				gVSPItemReward = new GVSPItemReward(32, num3);
+				gVSPItemReward = new GVSPItemReward(32, nTier);
 			}
 			else
 			{
@@ -196,33 +195,33 @@ public class GVWndSalvageResultList : WndBase
 		string mes = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK);
 		// Rough half-width of the title, at 30 px per character. For 10 characters: 150, so the
 		// label starts at 280 - 150 = 130 and both end sprites sit at 430.
-		int num = mes.Length * 30 / 2;
-		int num2 = CalcWidth() / 2;
+		int nHalfTitleW = mes.Length * 30 / 2;
+		int nCenterX = CalcWidth() / 2;
 		int fS_W = MgrSystem.FS_W30;
 		fS_W = MgrSystem.FS_W26;
-		MgrWnd.CreateSpr(new IWIconSprR(MgrWnd.GetNewWindowID(), 58, num2 + num, 20, rParent));
-		MgrWnd.CreateLbl(new InfoWndLbl(mes, DefsCol.UI, num2 - num, 14, fS_W, rParent));
-		MgrWnd.CreateSpr(new IWIconSpr(MgrWnd.GetNewWindowID(), 59, num2 + num, 20, rParent));
+		MgrWnd.CreateSpr(new IWIconSprR(MgrWnd.GetNewWindowID(), 58, nCenterX + nHalfTitleW, 20, rParent));
+		MgrWnd.CreateLbl(new InfoWndLbl(mes, DefsCol.UI, nCenterX - nHalfTitleW, 14, fS_W, rParent));
+		MgrWnd.CreateSpr(new IWIconSpr(MgrWnd.GetNewWindowID(), 59, nCenterX + nHalfTitleW, 20, rParent));
 	}
 	
 	protected void MakeButtons()
 	{
 		GVWPTreasureMapMinimalData param = GetParam<GVWPTreasureMapMinimalData>();
-		int num = 31;
-		int num2 = 203;
-		int num3 = 373;
+		int nDestroyX = 31;
+		int nUnlockX = 203;
+		int nCloseX = 373;
 		// All three buttons share one row, 60 px above the bottom of the 360-high window.
 		int argPosY = GVWndComBtn.ComY(CalcHeight() - 60);
-		InfoWnd infoWnd = new InfoWnd(ID_BTN_DESTROY, num, argPosY, 0, 0, this);
-		string mes = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_FORCE);
-		infoWnd.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, mes);
-		GVWndComBtn.CreateFunc(infoWnd);
-		InfoWnd infoWnd2 = new InfoWnd(ID_BTN_OPEN_TREASURE_BOX, num2, argPosY, 0, 0, this);
-		string mes2 = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_KEY);
-		infoWnd2.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, mes2);
-		GVWndComBtn.CreateFunc(infoWnd2);
+		InfoWnd destroyBtnInfo = new InfoWnd(ID_BTN_DESTROY, nDestroyX, argPosY, 0, 0, this);
+		string strDestroy = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_FORCE);
+		destroyBtnInfo.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, strDestroy);
+		GVWndComBtn.CreateFunc(destroyBtnInfo);
+		InfoWnd unlockBtnInfo = new InfoWnd(ID_BTN_OPEN_TREASURE_BOX, nUnlockX, argPosY, 0, 0, this);
+		string strUnlock = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_KEY);
+		unlockBtnInfo.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, strUnlock);
+		GVWndComBtn.CreateFunc(unlockBtnInfo);
 		
-			GVWndComBtn.CreateFunc(new InfoWnd(ID_BTN_CLOSE, num3, argPosY, 0, 0, this)
+			GVWndComBtn.CreateFunc(new InfoWnd(ID_BTN_CLOSE, nCloseX, argPosY, 0, 0, this)
 			{
 				PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DB_CLOSE))
 			});
