@@ -101,14 +101,14 @@ public class GVWndBtlArmySelect : WndBase
 		base.Update();
 		this.m_fLeftTime -= MgrSystem.DeltaTime();
 		// The remaining time is rounded up, so 0.2 s left still shows 1, and it stops at 0.
-		int num = (int)Mathf.Ceil(this.m_fLeftTime);
-		if (num < 0)
+		int nLeftTime = (int)Mathf.Ceil(this.m_fLeftTime);
+		if (nLeftTime < 0)
 		{
-			num = 0;
+			nLeftTime = 0;
 		}
-		if (this.m_nLeftTime != num && (float)num <= GVWndBtlArmySelect.ARMY_SELECT_TIME)
+		if (this.m_nLeftTime != nLeftTime && nLeftTime <= GVWndBtlArmySelect.ARMY_SELECT_TIME)
 		{
-			this.m_nLeftTime = num;
+			this.m_nLeftTime = nLeftTime;
 			this.m_bInvalidateTime = true;
 		}
 		if (this.m_bInvalidateTime)
@@ -227,19 +227,19 @@ public class GVWndBtlArmySelect : WndBase
 		{
 			// The ones digit sits at x 24, 40 or 56 for 1, 2 or 3 digits. Each higher digit is
 			// placed 32 further left.
-			int num = 56;
+			int nOnesX = 56;
 			if (this.m_nLeftTime < 10)
 			{
-				num = 24;
+				nOnesX = 24;
 			}
 			else if (this.m_nLeftTime < 100)
 			{
-				num = 40;
+				nOnesX = 40;
 			}
 			// This relies on digits being created in index order 0, 1, 2, so that the new ID lands
 			// at nIndex.
 			this.ID_WIN_SELECT_TIME.Add(MgrWnd.GetNewWindowID());
-			IWIconSprC iparam = new IWIconSprC(this.ID_WIN_SELECT_TIME[nIndex], sprite_id, num - 32 * nIndex, 160, this);
+			IWIconSprC iparam = new IWIconSprC(this.ID_WIN_SELECT_TIME[nIndex], sprite_id, nOnesX - 32 * nIndex, 160, this);
 			MgrWnd.CreateSpr(iparam);
 		}
 		else
@@ -250,7 +250,7 @@ public class GVWndBtlArmySelect : WndBase
 
 	protected void MakeSelectArrow()
 	{
-		int num = 0;
+		int nAllySlot = 0;
 		int nSpr = 327;
 		if (this.ID_SPR_ARROW != null)
 		{
@@ -266,40 +266,40 @@ public class GVWndBtlArmySelect : WndBase
 			// positions stay tied to the slot.
 			if (s_BTL_SHIP == null || s_BTL_SHIP.TARGET_MANAGE_ID == 0)
 			{
-				num++;
+				nAllySlot++;
 			}
 			else
 			{
-				int num2 = 0;
-				Color color = (Color)this.LINE_COLOR[num];
-				Vector2 vector = (Vector2)this.ALLY_POS[num++];
-				using (List<S_BTL_SHIP>.Enumerator enumerator3 = MgrGVBattle2.LIST_ENEMY.GetEnumerator())
+				int nEnemySlot = 0;
+				Color color = (Color)this.LINE_COLOR[nAllySlot];
+				Vector2 vAllyPos = (Vector2)this.ALLY_POS[nAllySlot++];
+				using (List<S_BTL_SHIP>.Enumerator enumerator = MgrGVBattle2.LIST_ENEMY.GetEnumerator())
 				{
-					while (enumerator3.MoveNext())
+					while (enumerator.MoveNext())
 					{
-						if (enumerator3.Current.MANAGE_ID == s_BTL_SHIP.TARGET_MANAGE_ID)
+						if (enumerator.Current.MANAGE_ID == s_BTL_SHIP.TARGET_MANAGE_ID)
 						{
 							break;
 						}
-						// If the target's MANAGE_ID is not found, num2 ends at the enemy count and
+						// If the target's MANAGE_ID is not found, nEnemySlot ends at the enemy count and
 						// is used as the slot index.
-						num2++;
+						nEnemySlot++;
 					}
 				}
-				Vector2 vector2 = (Vector2)this.ENEMY_POS[num2];
-				int num3 = MgrWnd.GetNewWindowID();
+				Vector2 vEnemyPos = (Vector2)this.ENEMY_POS[nEnemySlot];
+				int nArrowID = MgrWnd.GetNewWindowID();
 				// The arrow is stretched to the distance between the two slots and centred at
 				// their midpoint. For example, slot 0 to slot 1 is about 592 long.
-				int num4 = (int)Mathf.Sqrt((vector.x - vector2.x) * (vector.x - vector2.x) + (vector.y - vector2.y) * (vector.y - vector2.y));
+				int nLength = (int)Mathf.Sqrt((vAllyPos.x - vEnemyPos.x) * (vAllyPos.x - vEnemyPos.x) + (vAllyPos.y - vEnemyPos.y) * (vAllyPos.y - vEnemyPos.y));
 				int y = 5;
-				this.ID_SPR_ARROW.Add(num3);
-				IWIconSpr iparam = new IWIconSpr(num3, nSpr, (int)(vector2.x + vector.x) / 2, (int)(vector2.y + vector.y) / 2, this);
+				this.ID_SPR_ARROW.Add(nArrowID);
+				IWIconSpr iparam = new IWIconSpr(nArrowID, nSpr, (int)(vEnemyPos.x + vAllyPos.x) / 2, (int)(vEnemyPos.y + vAllyPos.y) / 2, this);
 				WndSprite wndSprite = MgrWnd.CreateSpr(iparam);
 				wndSprite.SetColor(color, true);
 				// The asin of dy over length gives the tilt in degrees. The enemy x is always
 				// greater than the ally x, so the angle stays within -90..90.
-				wndSprite.SetRotLocal(0f, 0f, Mathf.Asin((vector.y - vector2.y) / (float)num4) * 180f / 3.1415927f);
-				wndSprite.Resize(new Vector2((float)num4, (float)y), E_RESIZE_MODE.CENTER);
+				wndSprite.SetRotLocal(0f, 0f, Mathf.Asin((vAllyPos.y - vEnemyPos.y) / nLength) * 180f / 3.1415927f);
+				wndSprite.Resize(new Vector2(nLength, y), E_RESIZE_MODE.CENTER);
 			}
 		}
 	}
