@@ -428,10 +428,10 @@ public class MgrGVOcean : MonoBehaviour
 		float currentTime = MgrSystem.Inst.ACTIVE_TIME;
 		// This is 2π, so the height repeats every 5 units of distance from the origin.
 		float seikatu = 6.2831855f;
-		float num = Vector2.Distance( new Vector2(_x, _y) , Vector2.zero );
+		float fDistance = Vector2.Distance( new Vector2(_x, _y) , Vector2.zero );
 		// Height follows rings around the world origin with amplitude 0.25. For example, at
 		// distance 2.5 and time 0 this gives 0.25·cos(π) = -0.25.
-		float currentPositionXZ = 0.25f * Mathf.Cos(currentTime + (seikatu * num / 5f));
+		float currentPositionXZ = 0.25f * Mathf.Cos(currentTime + (seikatu * fDistance / 5f));
 		return currentPositionXZ;
 	}
 	
@@ -445,10 +445,10 @@ public class MgrGVOcean : MonoBehaviour
 	{
 		float currentTime = MgrSystem.Inst.ACTIVE_TIME;
 		float seikatu = 6.2831855f;
-		float num = Vector2.Distance(new Vector2(_x, _y), Vector2.zero);
+		float fDistance = Vector2.Distance(new Vector2(_x, _y), Vector2.zero);
 		// x and z use the same sine, so the normal always tilts along the diagonal.
-		float x = Mathf.Sin(currentTime + (seikatu * num / 5f));
-		float z = Mathf.Sin(currentTime + (seikatu * num / 5f));
+		float x = Mathf.Sin(currentTime + (seikatu * fDistance / 5f));
+		float z = Mathf.Sin(currentTime + (seikatu * fDistance / 5f));
 		float y = 1f;
 		Vector3 vNormal = new Vector3( x, y, z );
 		vNormal.Normalize();
