@@ -22,114 +22,114 @@ public class GVChargeVital : GVChargeBase
 	public override void OnCreate()
 	{
 		string mes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_R_ARROW);
-		bool flag = false;
-		int num = 0;
-		string text = string.Empty;
-		// A caller message adds one text row; num holds the extra height, two 16-pixel font rows,
+		bool bMsg = false;
+		int nMsgH = 0;
+		string strMsg = string.Empty;
+		// A caller message adds one text row; nMsgH holds the extra height, two 16-pixel font rows,
 		// which later pushes the buttons down.
 		if (this.INIT_INFO.MSG != null)
 		{
-			text = this.INIT_INFO.MSG + "\n";
-			num = MgrSystem.FS_W16 * 2;
-			flag = true;
+			strMsg = this.INIT_INFO.MSG + "\n";
+			nMsgH = MgrSystem.FS_W16 * 2;
+			bMsg = true;
 		}
-		InfoWndLbl initInfo = new InfoWndLbl(text.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_NUMBER), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblMsg = new InfoWndLbl(strMsg.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblCountHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_NUMBER), DefsCol.UI, MgrSystem.FS_W16, this);
 		// The beginner check follows the VIP check, so when both apply the beginner text wins; the
 		// count and confirm text below keep the same order.
 		if (MgrGVPlayer.STATUS.VIP_LEVEL > 0 && !MgrGVPlayer.STATUS.IsFreeVitalRecv())
 		{
-			infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL), DefsCol.UI, MgrSystem.FS_W16, this);
+			lblCountHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL), DefsCol.UI, MgrSystem.FS_W16, this);
 		}
 		if (MgrGVPlayer.STATUS.CanUsedFreeVitalRecoverByBeginner())
 		{
-			infoWndLbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL), DefsCol.UI, MgrSystem.FS_W16, this);
+			lblCountHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL), DefsCol.UI, MgrSystem.FS_W16, this);
 		}
-		int num2 = (int)MgrGVPlayer.ITEM_LIST.GetItemCount(20);
+		int nCount = (int)MgrGVPlayer.ITEM_LIST.GetItemCount(20);
 		if (MgrGVPlayer.STATUS.VIP_LEVEL > 0 && !MgrGVPlayer.STATUS.IsFreeVitalRecv())
 		{
-			num2 = MgrGVPlayer.STATUS.FREE_VITAL_NUM;
+			nCount = MgrGVPlayer.STATUS.FREE_VITAL_NUM;
 		}
 		if (MgrGVPlayer.STATUS.CanUsedFreeVitalRecoverByBeginner())
 		{
-			num2 = MgrGVPlayer.STATUS.FREE_VITAL_RECOVER_NUM_BY_BEGINNER;
+			nCount = MgrGVPlayer.STATUS.FREE_VITAL_RECOVER_NUM_BY_BEGINNER;
 		}
-		InfoWndLbl initInfo2 = new InfoWndLbl(num2.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl initInfo3 = new InfoWndLbl(mes, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblCount = new InfoWndLbl(nCount.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblCountArrow = new InfoWndLbl(mes, DefsCol.UI, MgrSystem.FS_W16, this);
 		// The after-use count is the current count minus one, e.g. 3 items shows "3 → 2".
-		InfoWndLbl initInfo4 = new InfoWndLbl((num2 - 1).ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_STAMINA), DefsCol.UI, MgrSystem.FS_W16, this);
-		int playerStatusCurVital = GVWndPlayerStatus.GetPlayerStatusCurVital();
+		InfoWndLbl lblCountAfter = new InfoWndLbl((nCount - 1).ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblVitalHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_STAMINA), DefsCol.UI, MgrSystem.FS_W16, this);
+		int nCurVital = GVWndPlayerStatus.GetPlayerStatusCurVital();
 		// The preview adds half the maximum and caps at the maximum, e.g. current 30 with maximum
 		// 100 shows 80, and current 70 shows 100.
-		int playerStatusCurVital2 = playerStatusCurVital + MgrGVPlayer.STATUS.WATER_MAX / 2;
-		int num3 = Mathf.Min(MgrGVPlayer.STATUS.WATER_MAX, playerStatusCurVital2);
-		InfoWndLbl initInfo5 = new InfoWndLbl(playerStatusCurVital.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl initInfo6 = new InfoWndLbl(mes, DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl initInfo7 = new InfoWndLbl(num3.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_YN, new object[]
+		int nVitalAdded = nCurVital + MgrGVPlayer.STATUS.WATER_MAX / 2;
+		int nVitalAfter = Mathf.Min(MgrGVPlayer.STATUS.WATER_MAX, nVitalAdded);
+		InfoWndLbl lblVital = new InfoWndLbl(nCurVital.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblVitalArrow = new InfoWndLbl(mes, DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblVitalAfter = new InfoWndLbl(nVitalAfter.ToString(), DefsCol.UI, MgrSystem.FS_W16, this);
+		InfoWndLbl lblConfirm = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.General_MSG_RECOVER_ITEM_YN, new object[]
 		{
 			GVWndPlayerStatus.GetPlayerStatusVitalRecoveryTime()
 		}), DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
 		if (MgrGVPlayer.STATUS.VIP_LEVEL > 0 && !MgrGVPlayer.STATUS.IsFreeVitalRecv())
 		{
-			infoWndLbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_DAILY_SERVERS_CONFIRM), DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+			lblConfirm = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Tc_Msg_MSG_VIP_DAILY_SERVERS_CONFIRM), DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
 		}
 		if (MgrGVPlayer.STATUS.CanUsedFreeVitalRecoverByBeginner())
 		{
-			infoWndLbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL_CONFIRM), DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
+			lblConfirm = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Sc_Msg_MSG_TUTORIAL_BEGINNER_FREE_VITAL_CONFIRM), DefsCol.UI, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.CENTER_LR_LBL);
 		}
 		this.m_Sizer = new WndSizer();
 		this.m_Sizer.BeginVertical();
-		if (flag)
+		if (bMsg)
 		{
 			this.m_Sizer.BeginHorizontal();
 			this.m_Sizer.InsertHBlank(93);
-			this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo);
+			this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblMsg);
 			this.m_Sizer.EndHorizontal();
 		}
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(108);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), infoWndLbl);
-		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo2, 231);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo3);
-		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo4, 293);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblCountHead);
+		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblCount, 231);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblCountArrow);
+		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblCountAfter, 293);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(108);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), infoWndLbl2);
-		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo5, 231);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo6);
-		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), initInfo7, 293);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblVitalHead);
+		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblVital, 231);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblVitalArrow);
+		this.m_Sizer.InsertFlexR(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblVitalAfter, 293);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(5);
-		InfoWnd initInfo8 = new InfoWnd(340, 10, this);
+		InfoWnd lineInfo = new InfoWnd(340, 10, this);
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(31);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(GVWndHLine.CreateFunc), initInfo8);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(GVWndHLine.CreateFunc), lineInfo);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(11);
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(201);
-		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), infoWndLbl3);
+		this.m_Sizer.Insert(new MgrWnd.CreateFunc(WndLbl.CreateFunc), lblConfirm);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.EndVertical();
 		this.m_Sizer.Create(0, 24);
-		int leftX = 36;
+		int nChargeX = 36;
 		// Buttons sit at Y 165 plus the optional message height, so they stay below the extra row.
-		int num4 = 165 + num;
-		int leftX2 = 202;
-		int y = num4;
-		InfoWnd infoWnd = new InfoWnd(ID_BTN_CHARGE, leftX, num4, 0, 0, this);
-		GVWPComBtn param = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_YES), GVWPComBtnFlex.E_SIZE.SP);
-		infoWnd.PARAM = param;
-		GVWndComBtn btn = GVWndComBtn.CreateFunc(infoWnd);
-		this.BtnCommonSetting(btn);
-		InfoWnd infoWnd2 = new InfoWnd(ID_BTN_CANCEL, leftX2, y, 0, 0, this);
-		GVWPComBtn param2 = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NO), GVWPComBtnFlex.E_SIZE.SP);
-		infoWnd2.PARAM = param2;
-		GVWndComBtn btn2 = GVWndComBtn.CreateFunc(infoWnd2);
-		this.BtnCommonSetting(btn2);
+		int nBtnY = 165 + nMsgH;
+		int nCancelX = 202;
+		int nCancelY = nBtnY;
+		InfoWnd chargeInfo = new InfoWnd(ID_BTN_CHARGE, nChargeX, nBtnY, 0, 0, this);
+		GVWPComBtn chargeParam = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_YES), GVWPComBtnFlex.E_SIZE.SP);
+		chargeInfo.PARAM = chargeParam;
+		GVWndComBtn btnCharge = GVWndComBtn.CreateFunc(chargeInfo);
+		this.BtnCommonSetting(btnCharge);
+		InfoWnd cancelInfo = new InfoWnd(ID_BTN_CANCEL, nCancelX, nCancelY, 0, 0, this);
+		GVWPComBtn cancelParam = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_SQU, MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NO), GVWPComBtnFlex.E_SIZE.SP);
+		cancelInfo.PARAM = cancelParam;
+		GVWndComBtn btnCancel = GVWndComBtn.CreateFunc(cancelInfo);
+		this.BtnCommonSetting(btnCancel);
 		base.RegCommand(ID_BTN_CHARGE, new WndBase.CmdTable(this.FUNC_BTN_CHARGE));
 		base.RegCommand(ID_BTN_CANCEL, new WndBase.CmdTable(this.FUNC_BTN_CANCEL));
 		// Item use and free recovery each get their own handler pair; both close the dialog on
@@ -161,7 +161,7 @@ public class GVChargeVital : GVChargeBase
 	public static GVChargeVital Create(GVChargeBase.ChargeCallBack _charge, GVChargeBase.ChargeCallBack _cancel, WndBase _parent, string strMsg)
 	{
 		// Full stamina ends here with a notice; the charge and cancel callbacks are never called.
-		if ((int)GVWndPlayerStatus.GetPlayerStatusCurVital() == MgrGVPlayer.STATUS.WATER_MAX)
+		if (GVWndPlayerStatus.GetPlayerStatusCurVital() == MgrGVPlayer.STATUS.WATER_MAX)
 		{
 			string mes = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_WATER_RECOVER_ENOUGH);
 			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, mes, DefsCol.UI);
@@ -185,20 +185,20 @@ public class GVChargeVital : GVChargeBase
 					playerStatusVitalRecoveryTime
 				}));
 				string mes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_TO_SHOP);
-				string mes2 = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN);
-				WndParamYesNo param2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, message, mes, mes2, DefsCol.UI);
+				string mesReturn = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN);
+				WndParamYesNo param2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, message, mes, mesReturn, DefsCol.UI);
 				GVWndYesNo.Create(param2, new WndYesNo.YesNoCallBack(GVChargeBase.FUNC_GOTO_SHOP_CALLBACK), new WndYesNo.YesNoCallBack(GVChargeVital.FUNC_ENOUGH_CHARGE_CALLBACK), false, true);
 				return null;
 			}
 		}
 		// Window height grows by two font rows when a message is passed, matching the offset used
 		// in OnCreate.
-		int num = (strMsg == null) ? 0 : (MgrSystem.FS_W16 * 2);
-		InfoWnd initInfo = new InfoWnd(66, 0, 0, GVChargeVital.CalcWidth(), GVChargeVital.CalcHeight() + num, null)
+		int nMsgH = (strMsg == null) ? 0 : (MgrSystem.FS_W16 * 2);
+		InfoWnd initInfo = new InfoWnd(66, 0, 0, GVChargeVital.CalcWidth(), GVChargeVital.CalcHeight() + nMsgH, null)
 		{
 			ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND,
 			MSG = strMsg,
-			PARAM_SUBUI = new WndParamSubUIC(0, 9, GVChargeVital.CalcWidth(), GVChargeVital.CalcHeight() + num, null)
+			PARAM_SUBUI = new WndParamSubUIC(0, 9, GVChargeVital.CalcWidth(), GVChargeVital.CalcHeight() + nMsgH, null)
 		};
 		GVChargeVital gVChargeVital = MgrWnd.CreateModal<GVChargeVital>(initInfo, null, false);
 		gVChargeVital.SetOnCharge(_charge);
