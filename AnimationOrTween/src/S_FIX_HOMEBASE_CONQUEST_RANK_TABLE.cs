@@ -39,26 +39,26 @@ public class S_FIX_HOMEBASE_CONQUEST_RANK_TABLE : S_FIX_BASE
 
             // Column 0 holds the ID, so the rates take columns 1 to 11 (RATE_NUM = 11). Changing
             // RATE_NUM shifts every rate assignment below.
-            ushort[] array = new ushort[RATE_NUM];
+            ushort[] aRate = new ushort[RATE_NUM];
             for (int ii = 0; ii < RATE_NUM; ii++)
             {
-                array[ii] = ParseUSHORT(allData, ii + 1);
+                aRate[ii] = ParseUSHORT(allData, ii + 1);
             }
 
             // The order of these assignments has to match the column order. Adding a rank means
             // raising RATE_NUM and adding a line here.
             int idx = 0;
-            m_nRateFailed = array[idx++];
-            m_nRateSpecial = array[idx++];
-            m_nRateRank1 = array[idx++];
-            m_nRateRank2 = array[idx++];
-            m_nRateRank3 = array[idx++];
-            m_nRateRank4 = array[idx++];
-            m_nRateRank5 = array[idx++];
-            m_nRateRank6 = array[idx++];
-            m_nRateRank7 = array[idx++];
-            m_nRateRank8 = array[idx++];
-            m_nRateRank9 = array[idx++];
+            m_nRateFailed = aRate[idx++];
+            m_nRateSpecial = aRate[idx++];
+            m_nRateRank1 = aRate[idx++];
+            m_nRateRank2 = aRate[idx++];
+            m_nRateRank3 = aRate[idx++];
+            m_nRateRank4 = aRate[idx++];
+            m_nRateRank5 = aRate[idx++];
+            m_nRateRank6 = aRate[idx++];
+            m_nRateRank7 = aRate[idx++];
+            m_nRateRank8 = aRate[idx++];
+            m_nRateRank9 = aRate[idx++];
         }
     }
 
