@@ -42,8 +42,8 @@ public class GVWndPremiumServiceList : WndBase
 
 	public override void OnCreate()
 	{
-		string text = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_TITLE);
-		InfoWndLbl info_lbl = new InfoWndLbl(text, DefsCol.UI, 65, 48, MgrSystem.FS_W20, this);
+		string strTitle = MgrGVFix.GetMes(E_SYS_MES.Shop_MSG_PREMIUMSERVICE_TITLE);
+		InfoWndLbl info_lbl = new InfoWndLbl(strTitle, DefsCol.UI, 65, 48, MgrSystem.FS_W20, this);
 		WndLbl.CreateFunc(info_lbl);
 		MakeList();
 		InfoWnd info_wnd = new InfoWnd(ID_BTN_CLOSE, CalcWidth() - 71, -49, 0, 0, this);
@@ -78,26 +78,26 @@ public class GVWndPremiumServiceList : WndBase
 		// Rebuild calls this again, so the old list child is destroyed first to keep one list
 		// under this ID.
 		MgrWnd.FindDestroy(ID_CHILD_PREMIUM_SERVICE_LIST);
-		int num = 0;
+		int nRow = 0;
 		List<GVSPItemPremiumService> list = new List<GVSPItemPremiumService>();
-		foreach (KeyValuePair<int, S_INFO_PREMIUM_SERVICE> pREMIUM_SERVICE_LIST in MgrGVPlayer.PREMIUM_SERVICE.PREMIUM_SERVICE_LIST)
+		foreach (KeyValuePair<int, S_INFO_PREMIUM_SERVICE> kvService in MgrGVPlayer.PREMIUM_SERVICE.PREMIUM_SERVICE_LIST)
 		{
-			S_INFO_PREMIUM_SERVICE value = pREMIUM_SERVICE_LIST.Value;
+			S_INFO_PREMIUM_SERVICE value = kvService.Value;
 			if (value != null && MgrGVPlayer.PREMIUM_SERVICE.IsValidPremiumService(value.PREMIUM_SERVICE_ID))
 			{
 				// Only valid services get a row, numbered from 0 in enumeration order.
-				GVSPItemPremiumService gVSPItemPremiumService = new GVSPItemPremiumService(num++, value);
-				gVSPItemPremiumService.SetEnable(false);
-				list.Add(gVSPItemPremiumService);
+				GVSPItemPremiumService serviceItem = new GVSPItemPremiumService(nRow++, value);
+				serviceItem.SetEnable(false);
+				list.Add(serviceItem);
 			}
 		}
 		// Pads with blank rows so the list always shows at least three; with no services all three
 		// are blank.
-		for (int num2 = list.Count; num2 < 3; num2++)
+		for (int nPad = list.Count; nPad < 3; nPad++)
 		{
-			GVSPItemPremiumService gVSPItemPremiumService2 = new GVSPItemPremiumService(0);
-			gVSPItemPremiumService2.SetEnable(false);
-			list.Add(gVSPItemPremiumService2);
+			GVSPItemPremiumService blankItem = new GVSPItemPremiumService(0);
+			blankItem.SetEnable(false);
+			list.Add(blankItem);
 		}
 		MgrWnd.CreateWindow<GVChildListPremiumService>(new InfoWnd(ID_CHILD_PREMIUM_SERVICE_LIST, 61, 80, GVChildListPremiumService.CalcWidth(), GVChildListPremiumService.CalcHeight(3), this)
 		{
@@ -125,7 +125,7 @@ public class GVWndPremiumServiceList : WndBase
 			MgrWnd.LockAdd();
 			MgrWnd.FindDestroy(ID_WND_PREMIUM_SERVICE);
 			// The child list passes the picked row as a boxed int; any other payload throws here.
-			int num = (int)_param;
+			int nRow = (int)_param;
 			int width = GVWndPremiumService.CalcWidth();
 			int height = GVWndPremiumService.CalcHeight();
 			// Centres on a 960x600 screen, shifted 26 down; a 400-wide window gets x = 480 - 200 =
@@ -134,7 +134,7 @@ public class GVWndPremiumServiceList : WndBase
 			int y = 300 - height / 2 + 26;
 			MgrWnd.CreateSubUI<GVWndPremiumService>(new InfoWnd(ID_WND_PREMIUM_SERVICE, x, y, width, height, this)
 			{
-				PARAM = new GVWPPremiumService(GVWPPremiumService.E_MODE.PROFILE, num, 0),
+				PARAM = new GVWPPremiumService(GVWPPremiumService.E_MODE.PROFILE, nRow, 0),
 				PARAM_SUBUI = new WndParamSubUIC(0, 0, 960, 600),
 				ANIME_TYPE = InfoWnd.E_OPEN_ANIME.EXPAND
 			}, 2);

@@ -19,16 +19,16 @@ public class S_FIX_GUILD_BOSS_LOGIN_BONUS : S_FIX_BASE
 	public S_FIX_GUILD_BOSS_LOGIN_BONUS(string _line, string _line_local)
 	{
 		if (_line != null) {
-			int num = 0;
+			int nCol = 0;
 			// Column layout is ID, event ID, then type, ID and count repeated per slot; the
 			// running index keeps the slots contiguous.
 			string[] str = _line.Split(new char[] { ',' });
-			this.m_nID		 = ParseINT(str, num++);
-			this.m_nEventID	 = ParseINT(str, num++);
+			this.m_nID		 = ParseINT(str, nCol++);
+			this.m_nEventID	 = ParseINT(str, nCol++);
 			for(int i = 0; i < REWARD_NUM; i++) {
-				this.m_nItemType[i] = ParseINT(str, num++);
-				this.m_nItemID[i] = ParseINT(str, num++);
-				this.m_nItemNum[i] = ParseINT(str, num++);
+				this.m_nItemType[i] = ParseINT(str, nCol++);
+				this.m_nItemID[i] = ParseINT(str, nCol++);
+				this.m_nItemNum[i] = ParseINT(str, nCol++);
 			}
 		}
 	}
