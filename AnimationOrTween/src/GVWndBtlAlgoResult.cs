@@ -29,14 +29,14 @@ public class GVWndBtlAlgoResult : WndBase
 	{
 		GVWPBtlAlgoResult param = base.GetParam<GVWPBtlAlgoResult>();
 		// Both icons start 960 off-screen on opposite sides and slide 768 toward the centre.
-		IWIconSprC iparam = new IWIconSprC(this.ID_SPR_ALLY_ALGO, this.GetIconID(param.ALLY, E_BATTLE_SIDE.ALLY), -960, 0, this);
-		WndBase wndBase = MgrWnd.CreateSpr(iparam);
-		IWIconSprC iparam2 = new IWIconSprC(this.ID_SPR_ENEMY_ALGO, this.GetIconID(param.ENEMY, E_BATTLE_SIDE.ENEMY), 960, 0, this);
-		WndBase wndBase2 = MgrWnd.CreateSpr(iparam2);
+		IWIconSprC allyInfo = new IWIconSprC(this.ID_SPR_ALLY_ALGO, this.GetIconID(param.ALLY, E_BATTLE_SIDE.ALLY), -960, 0, this);
+		WndBase pAlly = MgrWnd.CreateSpr(allyInfo);
+		IWIconSprC enemyInfo = new IWIconSprC(this.ID_SPR_ENEMY_ALGO, this.GetIconID(param.ENEMY, E_BATTLE_SIDE.ENEMY), 960, 0, this);
+		WndBase pEnemy = MgrWnd.CreateSpr(enemyInfo);
 		// Both tweens call OnEndFadeIn, so DrawResult runs once per icon. It destroys the existing
 		// result sprites before recreating them, so only one copy stays on screen.
-		wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(768f, 0f), 0.5f, new S_INFO_TWEEN_BASE.END_FUNCTON(this.OnEndFadeIn), 0f);
-		wndBase2.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-768f, 0f), 0.5f, new S_INFO_TWEEN_BASE.END_FUNCTON(this.OnEndFadeIn), 0f);
+		pAlly.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(768f, 0f), 0.5f, new S_INFO_TWEEN_BASE.END_FUNCTON(this.OnEndFadeIn), 0f);
+		pEnemy.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-768f, 0f), 0.5f, new S_INFO_TWEEN_BASE.END_FUNCTON(this.OnEndFadeIn), 0f);
 		base.OnCreate();
 	}
 
@@ -48,15 +48,15 @@ public class GVWndBtlAlgoResult : WndBase
 	{
 		MgrWnd.FindDestroy(this.ID_SPR_RESULT);
 		MgrWnd.FindDestroy(this.ID_SPR_RESULT_STILL);
-		WndBase wndBase = MgrWnd.Find(this.ID_SPR_ALLY_ALGO);
-		if (wndBase != null)
+		WndBase pAlly = MgrWnd.Find(this.ID_SPR_ALLY_ALGO);
+		if (pAlly != null)
 		{
-			wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-960f, 0f), 0.5f, null, 0f);
+			pAlly.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(-960f, 0f), 0.5f, null, 0f);
 		}
-		WndBase wndBase2 = MgrWnd.Find(this.ID_SPR_ENEMY_ALGO);
-		if (wndBase2 != null)
+		WndBase pEnemy = MgrWnd.Find(this.ID_SPR_ENEMY_ALGO);
+		if (pEnemy != null)
 		{
-			wndBase2.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(960f, 0f), 0.5f, null, 0f);
+			pEnemy.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, new Vector2(960f, 0f), 0.5f, null, 0f);
 		}
 	}
 
@@ -104,48 +104,48 @@ public class GVWndBtlAlgoResult : WndBase
 	protected void DrawResult()
 	{
 		GVWPBtlAlgoResult param = base.GetParam<GVWPBtlAlgoResult>();
-		BtlAlgoFunc.E_ALGO_RESULT e_ALGO_RESULT = BtlAlgoFunc.Judge(param.ALLY, param.ENEMY);
+		BtlAlgoFunc.E_ALGO_RESULT eResult = BtlAlgoFunc.Judge(param.ALLY, param.ENEMY);
 		// If Judge returns none of the three results, the sprite ID stays 0.
-		int num = 0;
-		switch (e_ALGO_RESULT)
+		int nResultSpr = 0;
+		switch (eResult)
 		{
 		case BtlAlgoFunc.E_ALGO_RESULT.WIN:
-			num = 31;
+			nResultSpr = 31;
 			break;
 		case BtlAlgoFunc.E_ALGO_RESULT.DRAW:
-			num = 30;
+			nResultSpr = 30;
 			break;
 		case BtlAlgoFunc.E_ALGO_RESULT.LOSE:
-			num = 32;
+			nResultSpr = 32;
 			break;
 		}
 		MgrWnd.FindDestroy(this.ID_SPR_RESULT);
-		InfoWnd iparam = new IWTextCGSprC(this.ID_SPR_RESULT, num, 0, 80, this);
-		MgrWnd.CreateSpr(iparam);
+		InfoWnd resultInfo = new IWTextCGSprC(this.ID_SPR_RESULT, nResultSpr, 0, 80, this);
+		MgrWnd.CreateSpr(resultInfo);
 		MgrWnd.FindDestroy(this.ID_SPR_RESULT_STILL);
-		switch (e_ALGO_RESULT)
+		switch (eResult)
 		{
 		case BtlAlgoFunc.E_ALGO_RESULT.WIN:
 		{
-			IWIconSprC iparam2 = new IWIconSprC(this.ID_SPR_RESULT_STILL, 257, 0, 0, this);
-			WndBase wndBase = MgrWnd.CreateSpr(iparam2);
+			IWIconSprC winInfo = new IWIconSprC(this.ID_SPR_RESULT_STILL, 257, 0, 0, this);
+			WndBase pWin = MgrWnd.CreateSpr(winInfo);
 			// The still image swings right on a win and left on a loss, and it pulses in scale on
 			// a draw.
-			wndBase.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(20f, 0f), 0.5f, null, 0f);
+			pWin.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(20f, 0f), 0.5f, null, 0f);
 			break;
 		}
 		case BtlAlgoFunc.E_ALGO_RESULT.DRAW:
 		{
-			IWIconSprC iparam3 = new IWIconSprC(this.ID_SPR_RESULT_STILL, 256, 0, 0, this);
-			WndBase wndBase2 = MgrWnd.CreateSpr(iparam3);
-			wndBase2.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 0.5f, null, 0f);
+			IWIconSprC drawInfo = new IWIconSprC(this.ID_SPR_RESULT_STILL, 256, 0, 0, this);
+			WndBase pDraw = MgrWnd.CreateSpr(drawInfo);
+			pDraw.SetTweenScale(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(1.2f, 1.2f), 0.5f, null, 0f);
 			break;
 		}
 		case BtlAlgoFunc.E_ALGO_RESULT.LOSE:
 		{
-			IWIconSprC iparam4 = new IWIconSprC(this.ID_SPR_RESULT_STILL, 258, 0, 0, this);
-			WndBase wndBase3 = MgrWnd.CreateSpr(iparam4);
-			wndBase3.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(-20f, 0f), 0.5f, null, 0f);
+			IWIconSprC loseInfo = new IWIconSprC(this.ID_SPR_RESULT_STILL, 258, 0, 0, this);
+			WndBase pLose = MgrWnd.CreateSpr(loseInfo);
+			pLose.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, new Vector2(-20f, 0f), 0.5f, null, 0f);
 			break;
 		}
 		}
