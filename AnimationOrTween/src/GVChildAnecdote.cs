@@ -220,7 +220,7 @@ public class GVChildAnecdote : ChildBase
 	//注視する
 	protected bool FUNC_CHILD_LIST(int _type, object _param)
 	{
-		if((int)_type == (int)E_COMMAND_TYPE.LIST_SELECT)
+		if(_type == (int)E_COMMAND_TYPE.LIST_SELECT)
 		{
 			// The list stays hidden while the detail is open. It is shown again on CLOSE or
 			// PARENT_REBUILD.

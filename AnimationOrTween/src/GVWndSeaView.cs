@@ -845,7 +845,7 @@ public class GVWndSeaView : GVWndPortViewBase
             return;
         }
 
-        List<S_INFO_REWARD> array = new List<S_INFO_REWARD>();
+        List<S_INFO_REWARD> listReward = new List<S_INFO_REWARD>();
         // TYPE, ID and NUM are read as parallel arrays by index, so ID and NUM must be at least as
         // long as TYPE. Entries with type 0 are empty slots and are skipped.
         for (int i = 0; i < rReward.TYPE.Length; i++)
@@ -858,7 +858,7 @@ public class GVWndSeaView : GVWndPortViewBase
 
                 // The type is narrowed to byte and the ID to ushort to fit S_INFO_REWARD.
                 S_INFO_REWARD rInfo = new S_INFO_REWARD((byte)rReward.TYPE[i], (ushort)rReward.ID[i], rReward.NUM[i], 0);
-                array.Add(rInfo);
+                listReward.Add(rInfo);
         }
 
         int x = 26;
@@ -867,7 +867,7 @@ public class GVWndSeaView : GVWndPortViewBase
         int w = GVChildTreasureResult.CalcWidth();
         int h = GVChildTreasureResult.CalcHeight();
 
-        GVCPTreasureResult rParam = new GVCPTreasureResult(array, rData.NOTIFY_BONUS_ID, (E_SEA_SEARCH_UNLOCK_RESULT_STATUS)rData.RESULT_STATUS);
+        GVCPTreasureResult rParam = new GVCPTreasureResult(listReward, rData.NOTIFY_BONUS_ID, (E_SEA_SEARCH_UNLOCK_RESULT_STATUS)rData.RESULT_STATUS);
 
         MgrWnd.CreateModal<GVChildTreasureResult>(
             new InfoWnd(ID_WND_TREASURE_RESULT, x, y, w, h, this)
