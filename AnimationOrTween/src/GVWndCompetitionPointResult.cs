@@ -84,28 +84,28 @@ public class GVWndCompetitionPointResult : WndBase
 		{
 			return;
 		}
-		int font_SIZE = MgrSystem.FS_W16;
+		int nFontSize = MgrSystem.FS_W16;
 		Color color = DefsCol.UI;
 		// ラベル
-		InfoWndLbl lbl = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET), color, font_SIZE, this);
-		InfoWndLbl lbl2 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS), color, font_SIZE, this);
-		InfoWndLbl lbl3 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET_TOTAL), color, font_SIZE, this);
-		InfoWndLbl lbl4 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_TOTAL), color, font_SIZE, this);
+		InfoWndLbl lblGetHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET), color, nFontSize, this);
+		InfoWndLbl lblBonusHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_BONUS), color, nFontSize, this);
+		InfoWndLbl lblGetTotalHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_GET_TOTAL), color, nFontSize, this);
+		InfoWndLbl lblTotalHead = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Competition_MSG_COMPETITION_COMPOINT_TOTAL), color, nFontSize, this);
 		// 値
-		Color color2 = DefsCol.UI;
-		string point_BONUS_STRING = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NOTHING);
+		Color colBonus = DefsCol.UI;
+		string strBonus = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_NOTHING);
 		// Uses the same rule as the match result: a BONUS above 100 means a multiplier of
 		// BONUS/100, for example 200 shows 2.0.
 		if (param.BONUS > 100)
 		{
-			float num = (float)param.BONUS / 100f;
-			point_BONUS_STRING = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, string.Format("{0:f1}", num));
-			color2 = DefsCol.UI_BLUE;
+			float fBonusRate = param.BONUS / 100f;
+			strBonus = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_CROSS, string.Format("{0:f1}", fBonusRate));
+			colBonus = DefsCol.UI_BLUE;
 		}
-		InfoWndLbl lbl5 = new InfoWndLbl(param.BASE.ToString(), color, font_SIZE, this);
-		InfoWndLbl lbl6 = new InfoWndLbl(point_BONUS_STRING, color2, font_SIZE, this);
-		InfoWndLbl lbl7 = new InfoWndLbl(param.GET.ToString(), color, font_SIZE, this);
-		InfoWndLbl lbl8 = new InfoWndLbl(param.TOTAL.ToString(), color, font_SIZE, this);
+		InfoWndLbl lblBase = new InfoWndLbl(param.BASE.ToString(), color, nFontSize, this);
+		InfoWndLbl lblBonus = new InfoWndLbl(strBonus, colBonus, nFontSize, this);
+		InfoWndLbl lblGet = new InfoWndLbl(param.GET.ToString(), color, nFontSize, this);
+		InfoWndLbl lblTotal = new InfoWndLbl(param.TOTAL.ToString(), color, nFontSize, this);
 		// ラベルを表示する
 		this.m_Sizer = new WndSizer();
 		// Each row has its caption at x = 20 and its value right-aligned to x = 320.
@@ -113,29 +113,29 @@ public class GVWndCompetitionPointResult : WndBase
 
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(20);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl);
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl5, 320);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblGetHead);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBase, 320);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(6);
 
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(20);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl2);
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl6, 320);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblBonusHead);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblBonus, 320);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(6);
 
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(20);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl3);
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl7, 320);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblGetTotalHead);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblGet, 320);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(6);
 
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.InsertHBlank(20);
-		this.m_Sizer.Insert(WndLbl.CreateFunc, lbl4);
-		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lbl8, 320);
+		this.m_Sizer.Insert(WndLbl.CreateFunc, lblTotalHead);
+		this.m_Sizer.InsertFlexR(WndLbl.CreateFunc, lblTotal, 320);
 		this.m_Sizer.EndHorizontal();
 
 		this.m_Sizer.EndVertical();

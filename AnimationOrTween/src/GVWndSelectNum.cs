@@ -78,10 +78,10 @@ public class GVWndSelectNum : WndBase
 	//幅・高さの取得
 	protected static int GetWidth(GVWPSelectNum objParam)
 	{
-		int num = objParam.m_nNum + ((objParam.m_bBlank)?1:0);
+		int nBtnCount = objParam.m_nNum + ((objParam.m_bBlank)?1:0);
 		// Buttons are spaced by MHX with the same margin at both ends; for example 3 numbers plus
 		// blank give 4 × 80 + 5 × MHX.
-		return num * WIDTH_BUTTON + (num+1) * MHX;
+		return nBtnCount * WIDTH_BUTTON + (nBtnCount+1) * MHX;
 	}
 	protected static int GetHeight(GVWPSelectNum objParam)
 	{
