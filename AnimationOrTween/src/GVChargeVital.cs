@@ -184,10 +184,10 @@ public class GVChargeVital : GVChargeBase
 				{
 					playerStatusVitalRecoveryTime
 				}));
-				string mes = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_TO_SHOP);
+				string mesShop = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_TO_SHOP);
 				string mesReturn = MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_COMMAND_RETURN);
-				WndParamYesNo param2 = new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, message, mes, mesReturn, DefsCol.UI);
-				GVWndYesNo.Create(param2, new WndYesNo.YesNoCallBack(GVChargeBase.FUNC_GOTO_SHOP_CALLBACK), new WndYesNo.YesNoCallBack(GVChargeVital.FUNC_ENOUGH_CHARGE_CALLBACK), false, true);
+				WndParamYesNo shopParam = new WndParamYesNo(WndParamYesNo.E_TYPE.CUSTOM, message, mesShop, mesReturn, DefsCol.UI);
+				GVWndYesNo.Create(shopParam, new WndYesNo.YesNoCallBack(GVChargeBase.FUNC_GOTO_SHOP_CALLBACK), new WndYesNo.YesNoCallBack(GVChargeVital.FUNC_ENOUGH_CHARGE_CALLBACK), false, true);
 				return null;
 			}
 		}
