@@ -752,11 +752,11 @@ public class GVWndSeaView : GVWndPortViewBase
             else
             {
                 string itemName = string.Empty;
-                var item = MgrGVFix.GetArrayItem();
-                S_FIX_ITEM item2 = item.FindByID(rRecvData.NEED_ITEM_ID);
-                if (null != item2)
+                var rItemArray = MgrGVFix.GetArrayItem();
+                S_FIX_ITEM rNeedItem = rItemArray.FindByID(rRecvData.NEED_ITEM_ID);
+                if (null != rNeedItem)
                 {
-                    itemName = item2.NAME;
+                    itemName = rNeedItem.NAME;
                 }
 
                 string txt = MgrGVFix.GetMes(E_SYS_MES.SeaSearch_MSG_SEASEARCH_TREASURE_UNLOCK_SHOP, itemName);
