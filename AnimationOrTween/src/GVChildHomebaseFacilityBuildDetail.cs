@@ -135,20 +135,20 @@ public class GVChildHomebaseFacilityBuildDetail : ChildBase
 				if( category == (int)E_REWARD_TYPE.INVALID )		{ continue; }
 			
 				int				id = facility.NEED_ITEM_ID[i];
-				int				num = facility.NEED_COUNT[i];
+				int				needCount = facility.NEED_COUNT[i];
 				UnityEngine.Color	color = DefsCol.UI;
 
-				if( CheckPayCost( (E_REWARD_TYPE)category,id,num) == false )
+				if( CheckPayCost( (E_REWARD_TYPE)category,id,needCount) == false )
 				{
 					color = DefsCol.UI_RED;
 				}
 
-				string			costName = DefsReward.GetRewardNameWithNum( category,id,num ,false);
+				string			costName = DefsReward.GetRewardNameWithNum( category,id,needCount ,false);
 				// Trade goods get an explicit multiplier and count appended to the name, since the
 				// name call is made with false as its last argument.
 				if( category == (int)E_REWARD_TYPE.TRADEGOODS )
 				{
-					costName += MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI) + Util.NumToFormatedString(num);
+					costName += MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_MULTI) + Util.NumToFormatedString(needCount);
 				}
 			
 				var		infoMatLbl = new InfoWndLbl( costName,  color, MgrSystem.FS_W16, this );
@@ -255,9 +255,9 @@ public class GVChildHomebaseFacilityBuildDetail : ChildBase
 			
 			E_REWARD_TYPE	eType = (E_REWARD_TYPE)category;
 			int				id = facility.NEED_ITEM_ID[i];
-			int				num = facility.NEED_COUNT[i];
+			int				needCount = facility.NEED_COUNT[i];
 			
-			if( CheckPayCost( eType,id,num) == false )
+			if( CheckPayCost( eType,id,needCount) == false )
 			{
 				return false;
 			}

@@ -64,9 +64,9 @@ public class GVWndLevelReward : WndBase
 			return;
 	    }
 	    
-		int num = rParam.REWARD_NUM; 
-  		m_arrReceipt = new int[num * 2];
-	   	m_arrRecvLevel = new int[num * 2];
+		int nRewardNum = rParam.REWARD_NUM; 
+  		m_arrReceipt = new int[nRewardNum * 2];
+	   	m_arrRecvLevel = new int[nRewardNum * 2];
 	   	
 		m_arrReceipt.Initialize();
 		// The packet arrays replace the ones allocated above. MakeContents indexes them for every
@@ -129,7 +129,7 @@ public class GVWndLevelReward : WndBase
 	    rParam = GetParam<S_RECV_LEVEL_REWARD_READY_DATA>();
 	    
 	    // レベル報酬の数.
-	    int num = rParam.REWARD_NUM;   
+	    int nRewardNum = rParam.REWARD_NUM;   
 		MgrWnd.FindDestroy( ID_CHILD_SUBJECT_LIST );
 		
 	    // 受け取ったよ.
@@ -137,7 +137,7 @@ public class GVWndLevelReward : WndBase
 		
    		List<GVSPItemLevelReward> ListItem = new List<GVSPItemLevelReward>();
 	    
-	    for(int i=0; i<num; i++){
+	    for(int i=0; i<nRewardNum; i++){
 	    	GVSPItemLevelReward.E_STATE eAchState = GVSPItemLevelReward.E_STATE.DISABLE;
    			
    			int recvLevel = 0;
@@ -147,13 +147,13 @@ public class GVWndLevelReward : WndBase
    			int[] ItemId 	= null;
    			int[] ItemNum 	= null;
    			
-			// Each row gets room for num * 2 items. For example, with 1 reward there are 2 slots,
+			// Each row gets room for nRewardNum * 2 items. For example, with 1 reward there are 2 slots,
 			// so m_rReward must hold no more items than that.
-			GetType = new int[num*2];
+			GetType = new int[nRewardNum*2];
 			GetType.Initialize();
-			ItemId = new int[num*2];
+			ItemId = new int[nRewardNum*2];
 			ItemId.Initialize();
-			ItemNum = new int[num*2];
+			ItemNum = new int[nRewardNum*2];
 			ItemNum.Initialize();
 
 			// 受け取るレベル報酬のレベルを取得.
