@@ -53,11 +53,11 @@ public class GVWndBtlSkill : WndBase
 		GVWPBtlSkill gVWPBtlSkill = base.GetParam<GVWPBtlSkill>();
 		// The offset is width + 2*margin. Normal is 381 + 2*155 = 691. SMALL is 317 + 2*125 = 567.
 		// SMALL_ONLY is not SMALL here, so it uses the normal numbers.
-		int num = GVWndBtlSkill.CalcWidth();
-		int num2 = 155;
+		int nWidth = GVWndBtlSkill.CalcWidth();
+		int nMargin = 155;
 		if (gVWPBtlSkill.MODE == GVWPBtlSkill.E_MODE.SMALL) {
-			num = GVWndBtlSkill.CalcWidthSmall();
-			num2 = 125;
+			nWidth = GVWndBtlSkill.CalcWidthSmall();
+			nMargin = 125;
 		}
 		// Window 41 is the enemy slot, which enters from the right edge, so its directions are the
 		// mirror of every other ID.
@@ -67,24 +67,24 @@ public class GVWndBtlSkill : WndBase
 				// The timer restarts only on a real show, so Update hides the panel MAX_TIME
 				// seconds after it appears.
 				this.m_fPastTime = 0f;
-				Vector2 to = new Vector2((float)(-(float)num - num2 * 2), 0f);
+				Vector2 to = new Vector2(-(float)nWidth - nMargin * 2, 0f);
 				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to, 0.5f);
 				this.m_bShow = true;
 			} else if (this.m_bShow && !bShow) {
-				Vector2 to2 = new Vector2((float)(num + num2 * 2), 0f);
-				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to2, 0.5f);
+				Vector2 to = new Vector2(nWidth + nMargin * 2, 0f);
+				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to, 0.5f);
 				this.m_bShow = false;
 			}
 			break;
 		default:
 			if (!this.m_bShow && bShow) {
 				this.m_fPastTime = 0f;
-				Vector2 to3 = new Vector2((float)(num + num2 * 2), 0f);
-				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to3, 0.5f);
+				Vector2 to = new Vector2(nWidth + nMargin * 2, 0f);
+				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to, 0.5f);
 				this.m_bShow = true;
 			} else if (this.m_bShow && !bShow) {
-				Vector2 to4 = new Vector2((float)(-(float)num - num2 * 2), 0f);
-				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to4, 0.5f);
+				Vector2 to = new Vector2(-(float)nWidth - nMargin * 2, 0f);
+				base.SetTweenTrans(S_INFO_TWEEN_BASE.E_TWEEN.SIN, to, 0.5f);
 				this.m_bShow = false;
 			}
 			break;
@@ -210,8 +210,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			// NPC_ID keys the NPC officer, and that officer's CARD_ID keys the NPC entry that
 			// holds the name. Both lookups must succeed.
@@ -223,8 +223,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			S_FIX_CARD s_FIX_CARD = null;
 			switch (eKind) {
@@ -247,8 +247,8 @@ public class GVWndBtlSkill : WndBase
 			}
 			// Here the portrait comes from the ship's IMAGE_ID, while the concurrent enemy
 			// builders use the card's IMAGE_ID.
-			num = rShip.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = rShip.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		// The enemy panel starts at x = 1115 and slides left by 691 to x = 424.
 		int x = 1115;
@@ -258,7 +258,7 @@ public class GVWndBtlSkill : WndBase
 		MgrWnd.FindDestroy(41);
 		// The image ID is held as long but passed narrowed to int.
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -366,8 +366,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			S_FIX_NPC_OFFICER s_FIX_NPC_OFFICER = MgrGVFix.FindDataNPCOfficer(rShip.NPC_ID);
 			if (s_FIX_NPC_OFFICER == null) {
@@ -377,8 +377,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			// The enemy concurrent builders without an Adv or Trd suffix always use the ship's own
 			// CARD_ID, whatever the skill kind.
@@ -390,8 +390,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return null;
 			}
-			num = s_FIX_CARD.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = s_FIX_CARD.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		// The small enemy panel starts at x = 1192 and slides left by 567 to x = 625.
 		int x = 1192;
@@ -400,7 +400,7 @@ public class GVWndBtlSkill : WndBase
 		int height = GVWndBtlSkill.CalcHeightSmall();
 		MgrWnd.FindDestroy(41);
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill, GVWPBtlSkill.E_MODE.SMALL), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill, GVWPBtlSkill.E_MODE.SMALL), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -410,8 +410,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			S_FIX_NPC_OFFICER s_FIX_NPC_OFFICER = MgrGVFix.FindDataNPCOfficer(rShip.NPC_ID);
 			if (s_FIX_NPC_OFFICER == null) {
@@ -421,8 +421,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(rShip.CARD_ID);
 			if (s_FIX_CARD == null) {
@@ -432,8 +432,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return null;
 			}
-			num = s_FIX_CARD.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = s_FIX_CARD.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		// The normal concurrent enemy panel starts at x = 1192 and ends at 1192 - 691 = 501.
 		int x = 1192;
@@ -442,7 +442,7 @@ public class GVWndBtlSkill : WndBase
 		int height = GVWndBtlSkill.CalcHeight();
 		MgrWnd.FindDestroy(41);
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -452,8 +452,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			S_FIX_NPC_OFFICER s_FIX_NPC_OFFICER = MgrGVFix.FindDataNPCOfficer(rShip.NPC_ID);
 			if (s_FIX_NPC_OFFICER == null) {
@@ -463,8 +463,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(rShip.ADV_OFFICER.CARD_ID);
 			if (s_FIX_CARD == null) {
@@ -474,8 +474,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return null;
 			}
-			num = s_FIX_CARD.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = s_FIX_CARD.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		int x = 1192;
 		int y = 476;
@@ -483,7 +483,7 @@ public class GVWndBtlSkill : WndBase
 		int height = GVWndBtlSkill.CalcHeight();
 		MgrWnd.FindDestroy(41);
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -493,8 +493,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			S_FIX_NPC_OFFICER s_FIX_NPC_OFFICER = MgrGVFix.FindDataNPCOfficer(rShip.NPC_ID);
 			if (s_FIX_NPC_OFFICER == null) {
@@ -504,8 +504,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(rShip.ADV_OFFICER.CARD_ID);
 			if (s_FIX_CARD == null) {
@@ -515,8 +515,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return null;
 			}
-			num = s_FIX_CARD.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = s_FIX_CARD.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		int x = 1192;
 		int width = GVWndBtlSkill.CalcWidthSmall();
@@ -524,7 +524,7 @@ public class GVWndBtlSkill : WndBase
 		int height = GVWndBtlSkill.CalcHeightSmall();
 		MgrWnd.FindDestroy(41);
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill, GVWPBtlSkill.E_MODE.SMALL), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill, GVWPBtlSkill.E_MODE.SMALL), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -559,8 +559,8 @@ public class GVWndBtlSkill : WndBase
 		if (rShip.SIDE != E_BATTLE_SIDE.ENEMY) {
 			return null;
 		}
-		long num = 0L;
-		string empty = string.Empty;
+		long nImageId = 0L;
+		string strName = string.Empty;
 		if (rShip.IsNPC) {
 			S_FIX_NPC_OFFICER s_FIX_NPC_OFFICER = MgrGVFix.FindDataNPCOfficer(rShip.NPC_ID);
 			if (s_FIX_NPC_OFFICER == null) {
@@ -570,8 +570,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_NPC == null) {
 				return null;
 			}
-			num = s_FIX_NPC_OFFICER.IMAGE_ID;
-			empty = s_FIX_NPC.NAME;
+			nImageId = s_FIX_NPC_OFFICER.IMAGE_ID;
+			strName = s_FIX_NPC.NAME;
 		} else {
 			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(rShip.TRD_OFFICER.CARD_ID);
 			if (s_FIX_CARD == null) {
@@ -581,8 +581,8 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return null;
 			}
-			num = s_FIX_CARD.IMAGE_ID;
-			empty = s_FIX_OFFICER.NAME_FULL;
+			nImageId = s_FIX_CARD.IMAGE_ID;
+			strName = s_FIX_OFFICER.NAME_FULL;
 		}
 		int x = 1192;
 		int y = 476;
@@ -590,7 +590,7 @@ public class GVWndBtlSkill : WndBase
 		int height = GVWndBtlSkill.CalcHeight();
 		MgrWnd.FindDestroy(41);
 		return MgrWnd.CreateWindow<GVWndBtlSkill>(new InfoWnd(41, x, y, width, height, null) {
-			PARAM = new GVWPBtlSkill((int)num, empty, rSkill), 
+			PARAM = new GVWPBtlSkill((int)nImageId, strName, rSkill), 
 			LAYER_TYPE = InfoWnd.E_LAYER_TYPE.OVER
 		});
 	}
@@ -602,9 +602,9 @@ public class GVWndBtlSkill : WndBase
 	protected void MakeParts()
 	{
 		GVWPBtlSkill gVWPBtlSkill = base.GetParam<GVWPBtlSkill>();
-		int sKILL_ID = gVWPBtlSkill.SKILL.SKILL_ID;
-		int sKILL_LV = gVWPBtlSkill.SKILL.SKILL_LV;
-		S_FIX_SKILL s_FIX_SKILL = MgrGVFix.FindDataSkill(sKILL_ID);
+		int nSkillId = gVWPBtlSkill.SKILL.SKILL_ID;
+		int nSkillLv = gVWPBtlSkill.SKILL.SKILL_LV;
+		S_FIX_SKILL s_FIX_SKILL = MgrGVFix.FindDataSkill(nSkillId);
 		if (s_FIX_SKILL == null) {
 			return;
 		}
@@ -616,11 +616,11 @@ public class GVWndBtlSkill : WndBase
 		// The banner graphic is scaled to 250 pixels wide, keeping its aspect ratio. A 500x100
 		// source becomes 250x50 and sits 10 pixels above the panel's top edge.
 		if (gVWPBtlSkill.MODE != GVWPBtlSkill.E_MODE.COMMON_NO_TEXT) {
-			int num = MgrGVAtlas.WidthTextCG(79);
-			int num2 = MgrGVAtlas.HeightTextCG(79);
-			float num3 = 250f / (float)num;
-			num2 = (int)((float)num2 * num3);
-			IWTextCGSpr sp = new IWTextCGSpr(79, 50, -num2 - 10, 250, num2, this) {
+			int nTextW = MgrGVAtlas.WidthTextCG(79);
+			int nTextH = MgrGVAtlas.HeightTextCG(79);
+			float fScale = 250f / nTextW;
+			nTextH = (int)(nTextH * fScale);
+			IWTextCGSpr sp = new IWTextCGSpr(79, 50, -nTextH - 10, 250, nTextH, this) {
 				CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL, 
 				Z = z + 3
 			};
@@ -628,20 +628,20 @@ public class GVWndBtlSkill : WndBase
 			// Two backing layers pulse with SIN_RETURN_LOOP. The second starts at alpha 0.4 and
 			// loops toward 1, while the first loops toward 0.4, so the two cross-fade. Z order is
 			// back layers, then text (+3).
-			IWProductCG iWProductCG = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK01, 25, -num2 - 20, 300, num2 + 20, this);
-			iWProductCG.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			iWProductCG.Z = z + 1;
-			WndBase wndBase = MgrWnd.CreateSpr(iWProductCG);
-			wndBase.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.4f, 0.5f);
-			IWProductCG iWProductCG2 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK02, 25, -num2 - 20, 300, num2 + 20, this);
-			iWProductCG2.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			iWProductCG2.Z = z + 2;
-			WndBase wndBase2 = MgrWnd.CreateSpr(iWProductCG2);
-			wndBase2.SetAlpha(0.4f);
-			wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 1f, 0.5f);
+			IWProductCG rBack01 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK01, 25, -nTextH - 20, 300, nTextH + 20, this);
+			rBack01.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			rBack01.Z = z + 1;
+			WndBase pBack01 = MgrWnd.CreateSpr(rBack01);
+			pBack01.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.4f, 0.5f);
+			IWProductCG rBack02 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK02, 25, -nTextH - 20, 300, nTextH + 20, this);
+			rBack02.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			rBack02.Z = z + 2;
+			WndBase pBack02 = MgrWnd.CreateSpr(rBack02);
+			pBack02.SetAlpha(0.4f);
+			pBack02.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 1f, 0.5f);
 		}
-		int fS_W = MgrSystem.FS_W12;
-		int fS_W2 = MgrSystem.FS_W14;
+		int nFontSize12 = MgrSystem.FS_W12;
+		int nFontSize14 = MgrSystem.FS_W14;
 		if (gVWPBtlSkill.ALLY != null) {
 			GVWPFFace param = new GVWPFFace(gVWPBtlSkill.ALLY.GetImageID(), gVWPBtlSkill.ALLY.GetRarity(), gVWPBtlSkill.ALLY.LV, 0, false, false, E_BATTLE_SIDE.ALLY);
 			InfoWnd infoWnd = new InfoWnd(15, 20, 64, 64, this) {
@@ -658,44 +658,44 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return;
 			}
-			InfoWndLbl infoWndLbl = new InfoWndLbl(s_FIX_OFFICER.NAME_FULL, DefsCol.UI, 85, 18, fS_W2, this);
+			InfoWndLbl infoWndLbl = new InfoWndLbl(s_FIX_OFFICER.NAME_FULL, DefsCol.UI, 85, 18, nFontSize14, this);
 			MgrWnd.CreateLbl(infoWndLbl);
 		} else {
 			// Enemies pass rarity and level as 0, so only the image and side affect the face.
-			GVWPFFace param2 = new GVWPFFace(gVWPBtlSkill.IMAGE_ID, 0, 0, 0, false, false, E_BATTLE_SIDE.ENEMY);
-			InfoWnd infoWnd2 = new InfoWnd(15, 20, 64, 64, this) {
-				PARAM = param2
+			GVWPFFace param = new GVWPFFace(gVWPBtlSkill.IMAGE_ID, 0, 0, 0, false, false, E_BATTLE_SIDE.ENEMY);
+			InfoWnd infoWnd = new InfoWnd(15, 20, 64, 64, this) {
+				PARAM = param
 			};
-			GVWndFFace.CreateFunc(infoWnd2);
-			InfoWndLbl infoWndLbl2 = new InfoWndLbl(gVWPBtlSkill.NAME, DefsCol.UI, 85, 18, fS_W2, this);
-			MgrWnd.CreateLbl(infoWndLbl2);
+			GVWndFFace.CreateFunc(infoWnd);
+			InfoWndLbl infoWndLbl = new InfoWndLbl(gVWPBtlSkill.NAME, DefsCol.UI, 85, 18, nFontSize14, this);
+			MgrWnd.CreateLbl(infoWndLbl);
 		}
-		InfoWnd infoWnd3 = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SKILL_F_SP, 90, 41, 244, 25, this, null, null);
-		WndBase wndBase3 = MgrWnd.CreateWindow<WndBase>(infoWnd3);
-		wndBase3.SetColor(s_FIX_SKILL.GetUIColor(), true);
-		int y = 3;
-		string text = string.Empty;
+		InfoWnd infoSkillWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SKILL_F_SP, 90, 41, 244, 25, this, null, null);
+		WndBase pSkillWnd = MgrWnd.CreateWindow<WndBase>(infoSkillWnd);
+		pSkillWnd.SetColor(s_FIX_SKILL.GetUIColor(), true);
+		int nSkillNameY = 3;
+		string strSkillName = string.Empty;
 		// EX skills show the bare name. Others go through the level message format with the level.
 		if (s_FIX_SKILL.IsExSkill()) {
-			text = s_FIX_SKILL.NAME;
+			strSkillName = s_FIX_SKILL.NAME;
 		} else {
-			text = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_LEVEL_FORM, s_FIX_SKILL.NAME, sKILL_LV);
+			strSkillName = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_LEVEL_FORM, s_FIX_SKILL.NAME, nSkillLv);
 		}
-		InfoWndLblC infoWndLblC = new InfoWndLblC(text, DefsCol.SYS, 0, y, fS_W, wndBase3);
+		InfoWndLblC infoWndLblC = new InfoWndLblC(strSkillName, DefsCol.SYS, 0, nSkillNameY, nFontSize12, pSkillWnd);
 		MgrWnd.CreateLbl(infoWndLblC);
 		// SKILL_LV is treated as 1-based, so level 1 reads effect parameter index 0. EFFECT_EXP
 		// must contain only placeholders that this single argument can fill.
-		string text2 = string.Format(s_FIX_SKILL.EFFECT_EXP, s_FIX_SKILL_EFFECT.GetEffectParam(sKILL_LV - 1));
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(text2, DefsCol.UI, 85, 68, fS_W2, this);
-		MgrWnd.CreateLbl(infoWndLbl3);
+		string strEffect = string.Format(s_FIX_SKILL.EFFECT_EXP, s_FIX_SKILL_EFFECT.GetEffectParam(nSkillLv - 1));
+		InfoWndLbl infoEffectLbl = new InfoWndLbl(strEffect, DefsCol.UI, 85, 68, nFontSize14, this);
+		MgrWnd.CreateLbl(infoEffectLbl);
 	}
 	
 	protected void MakePartsSmall()
 	{
 		GVWPBtlSkill gVWPBtlSkill = base.GetParam<GVWPBtlSkill>();
-		int sKILL_ID = gVWPBtlSkill.SKILL.SKILL_ID;
-		int sKILL_LV = gVWPBtlSkill.SKILL.SKILL_LV;
-		S_FIX_SKILL s_FIX_SKILL = MgrGVFix.FindDataSkill(sKILL_ID);
+		int nSkillId = gVWPBtlSkill.SKILL.SKILL_ID;
+		int nSkillLv = gVWPBtlSkill.SKILL.SKILL_LV;
+		S_FIX_SKILL s_FIX_SKILL = MgrGVFix.FindDataSkill(nSkillId);
 		if (s_FIX_SKILL == null) {
 			return;
 		}
@@ -706,10 +706,10 @@ public class GVWndBtlSkill : WndBase
 		int z = base.GetZ();
 		// SMALL_ONLY draws no banner or backing, and its effect text stays unformatted below.
 		if (gVWPBtlSkill.MODE != GVWPBtlSkill.E_MODE.SMALL_ONLY) {
-			int num = MgrGVAtlas.WidthTextCG(79);
-			int num2 = MgrGVAtlas.HeightTextCG(79);
-			float num3 = 250f / (float)num;
-			num2 = (int)((float)num2 * num3);
+			int nTextW = MgrGVAtlas.WidthTextCG(79);
+			int nTextH = MgrGVAtlas.HeightTextCG(79);
+			float fScale = 250f / nTextW;
+			nTextH = (int)(nTextH * fScale);
 			// Enemy panels shift the banner 40 pixels further left and the backing 25 pixels
 			// further left.
 			int x = -15;
@@ -725,27 +725,27 @@ public class GVWndBtlSkill : WndBase
 			if (gVWPBtlSkill.ALLY == null) {
 				x = -125;
 			}
-			IWProductCG iWProductCG = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK01, x, -135, 547, 190, this);
-			IWProductCG iWProductCG2 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK02, x, -135, 547, 190, this);
+			IWProductCG rBack01 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK01, x, -135, 547, 190, this);
+			IWProductCG rBack02 = new IWProductCG(E_SYS_PRODCUTCG.SKILL_BACK02, x, -135, 547, 190, this);
 			// The small backing layers use Z 0 rather than an offset from the window's Z, unlike
 			// the full layout.
-			int z2 = 0;
-			int z3 = 0;
-			iWProductCG.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			iWProductCG.Z = z2;
-			WndBase wndBase = MgrWnd.CreateSpr(iWProductCG);
-			wndBase.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.4f, 0.5f);
-			iWProductCG2.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
-			iWProductCG2.Z = z3;
-			WndBase wndBase2 = MgrWnd.CreateSpr(iWProductCG2);
-			wndBase2.SetAlpha(0.4f);
-			wndBase2.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 1f, 0.5f);
+			int nBack01Z = 0;
+			int nBack02Z = 0;
+			rBack01.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			rBack01.Z = nBack01Z;
+			WndBase pBack01 = MgrWnd.CreateSpr(rBack01);
+			pBack01.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 0.4f, 0.5f);
+			rBack02.CHILD_TYPE = InfoWnd.E_CHILD_TYPE.MANUAL;
+			rBack02.Z = nBack02Z;
+			WndBase pBack02 = MgrWnd.CreateSpr(rBack02);
+			pBack02.SetAlpha(0.4f);
+			pBack02.SetTweenAlpha(S_INFO_TWEEN_BASE.E_TWEEN.SIN_RETURN_LOOP, 1f, 0.5f);
 		}
-		int fS_W = MgrSystem.FS_W12;
-		int fS_W2 = MgrSystem.FS_W14;
-		int num4 = 37;
-		int y = 13;
-		int y2 = 77;
+		int nFontSize12 = MgrSystem.FS_W12;
+		int nFontSize14 = MgrSystem.FS_W14;
+		int nLblX = 37;
+		int nNameY = 13;
+		int nEffectY = 77;
 		if (gVWPBtlSkill.ALLY != null) {
 			S_FIX_CARD s_FIX_CARD = MgrGVFix.FindDataCard(gVWPBtlSkill.ALLY.ID);
 			if (s_FIX_CARD == null) {
@@ -755,32 +755,32 @@ public class GVWndBtlSkill : WndBase
 			if (s_FIX_OFFICER == null) {
 				return;
 			}
-			InfoWndLbl infoWndLbl = new InfoWndLbl(s_FIX_OFFICER.NAME_FULL, DefsCol.UI, num4, y, fS_W2, this);
+			InfoWndLbl infoWndLbl = new InfoWndLbl(s_FIX_OFFICER.NAME_FULL, DefsCol.UI, nLblX, nNameY, nFontSize14, this);
 			MgrWnd.CreateLbl(infoWndLbl);
 		} else {
-			InfoWndLbl infoWndLbl2 = new InfoWndLbl(gVWPBtlSkill.NAME, DefsCol.UI, num4, y, fS_W2, this);
-			MgrWnd.CreateLbl(infoWndLbl2);
+			InfoWndLbl infoWndLbl = new InfoWndLbl(gVWPBtlSkill.NAME, DefsCol.UI, nLblX, nNameY, nFontSize14, this);
+			MgrWnd.CreateLbl(infoWndLbl);
 		}
-		InfoWnd infoWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SKILL_F_SP, 19, 42, 267, 25, this, null, null);
-		WndBase wndBase3 = MgrWnd.CreateWindow<WndBase>(infoWnd);
-		wndBase3.SetColor(s_FIX_SKILL.GetUIColor(), true);
-		int y3 = 3;
-		string text = string.Empty;
+		InfoWnd infoSkillWnd = new InfoWnd(MgrWnd.GetNewWindowID(), MgrWnd.Inst.ATLAS, MgrWnd.PATH_SKILL_F_SP, 19, 42, 267, 25, this, null, null);
+		WndBase pSkillWnd = MgrWnd.CreateWindow<WndBase>(infoSkillWnd);
+		pSkillWnd.SetColor(s_FIX_SKILL.GetUIColor(), true);
+		int nSkillNameY = 3;
+		string strSkillName = string.Empty;
 		if (s_FIX_SKILL.IsExSkill()) {
-			text = s_FIX_SKILL.NAME;
+			strSkillName = s_FIX_SKILL.NAME;
 		} else {
-			text = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_LEVEL_FORM, s_FIX_SKILL.NAME, sKILL_LV);
+			strSkillName = MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_LEVEL_FORM, s_FIX_SKILL.NAME, nSkillLv);
 		}
-		InfoWndLblC infoWndLblC = new InfoWndLblC(text, DefsCol.SYS, 0, y3, fS_W, wndBase3);
+		InfoWndLblC infoWndLblC = new InfoWndLblC(strSkillName, DefsCol.SYS, 0, nSkillNameY, nFontSize12, pSkillWnd);
 		MgrWnd.CreateLbl(infoWndLblC);
-		string text2 = string.Empty;
+		string strEffect = string.Empty;
 		if (gVWPBtlSkill.MODE != GVWPBtlSkill.E_MODE.SMALL_ONLY) {
-			text2 = string.Format(s_FIX_SKILL.EFFECT_EXP, s_FIX_SKILL_EFFECT.GetEffectParam(sKILL_LV - 1));
+			strEffect = string.Format(s_FIX_SKILL.EFFECT_EXP, s_FIX_SKILL_EFFECT.GetEffectParam(nSkillLv - 1));
 		} else {
 			// SMALL_ONLY shows EFFECT_EXP raw, so any placeholders appear literally.
-			text2 = s_FIX_SKILL.EFFECT_EXP;
+			strEffect = s_FIX_SKILL.EFFECT_EXP;
 		}
-		InfoWndLbl infoWndLbl3 = new InfoWndLbl(text2, DefsCol.UI, num4, y2, fS_W2, this);
-		MgrWnd.CreateLbl(infoWndLbl3);
+		InfoWndLbl infoEffectLbl = new InfoWndLbl(strEffect, DefsCol.UI, nLblX, nEffectY, nFontSize14, this);
+		MgrWnd.CreateLbl(infoEffectLbl);
 	}
 }
