@@ -83,10 +83,10 @@ public class GVMDChildEditNation : GVMDChildEditBase
 	public override void OnCreate()
 	{
 		this.m_nPlayerKingdom = MgrGVPlayer.KINGDOM.ID;
-		int num = MgrSystem.FS_W12;
-		InfoWndLbl item = new InfoWndLbl("国家間関係", DefsCol.Get(E_COL.BLUE), num, this);
+		int nFontSize = MgrSystem.FS_W12;
+		InfoWndLbl item = new InfoWndLbl("国家間関係", DefsCol.Get(E_COL.BLUE), nFontSize, this);
 		InfoWndLblBtn item2 = new InfoWndLblBtn(this.ID_BTN_SELECT_NATION, "国家切替", DefsCol.UI, 0x78, 0x1e, this);
-		InfoWndLbl item3 = new InfoWndLbl(this.ID_LBL_NATION_INFO, this.GetNationName(1), DefsCol.Get(E_COL.RED), num, this);
+		InfoWndLbl item3 = new InfoWndLbl(this.ID_LBL_NATION_INFO, this.GetNationName(1), DefsCol.Get(E_COL.RED), nFontSize, this);
 		InfoWndLbl item4 = new InfoWndLbl(this.ID_LBL_NATION_EDIT_EXP, "親密度", DefsCol.UI, MgrSystem.FS_W18, this);
 		InfoWndLblBtn item5 = new InfoWndLblBtn(this.ID_BTN_TARGET_NATION, "相手国切替", DefsCol.UI, 0x78, 0x1e, this);
 		InfoWndLbl item6 = new InfoWndLbl(this.ID_LBL_TARGET_INFO, string.Empty, DefsCol.Get(E_COL.RED), MgrSystem.FS_W18, this);
@@ -97,15 +97,15 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		this.RefreshNationWnd();
 		InfoWndLbl item9 = new InfoWndLbl("都市-国家関係", DefsCol.Get(E_COL.BLUE), MgrSystem.FS_W18, this);
 		InfoWndLbl item10 = new InfoWndLbl("ポイント基本ID", DefsCol.UI, MgrSystem.FS_W18, this);
-		InfoWnd infoWnd = new InfoWnd(this.ID_EDIT_POINT_ID, 60, 30, this);
-		int pointID_FLEET = MgrGVPlayer.FLEET.POINT_ID;
-		S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(pointID_FLEET);
-		int point_BASE_ID = 0;
-		int cITY_LV = 0;
-		int[] array = new int[5];
-		for (int i = 0; i < array.Length; i++)
+		InfoWnd infoPointIdEdit = new InfoWnd(this.ID_EDIT_POINT_ID, 60, 30, this);
+		int nFleetPointId = MgrGVPlayer.FLEET.POINT_ID;
+		S_FIX_POINT s_FIX_POINT = MgrGVFix.FindDataPoint(nFleetPointId);
+		int nPointBaseId = 0;
+		int nCityLv = 0;
+		int[] nCityIntimacy = new int[5];
+		for (int i = 0; i < nCityIntimacy.Length; i++)
 		{
-			array[i] = 0;
+			nCityIntimacy[i] = 0;
 		}
 		// The city defaults come from the first point-base entry. They are used only when the
 		// fleet's point is found and has KIND 1. Otherwise the point ID, level and the five city
@@ -113,26 +113,26 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		S_INFO_POINT_BASE s_INFO_POINT_BASE = MgrGVPlayer.POINT_BASE_LIST.POINT_BASE_ARRAY[0];
 		if (s_FIX_POINT != null && s_INFO_POINT_BASE != null && s_FIX_POINT.KIND == 1)
 		{
-			point_BASE_ID = s_FIX_POINT.POINT_BASE_ID;
-			cITY_LV = s_INFO_POINT_BASE.CITY_LV;
-			for (int j = 0; j < array.Length; j++)
+			nPointBaseId = s_FIX_POINT.POINT_BASE_ID;
+			nCityLv = s_INFO_POINT_BASE.CITY_LV;
+			for (int j = 0; j < nCityIntimacy.Length; j++)
 			{
-				array[j] = s_INFO_POINT_BASE.INTIMACY[j];
+				nCityIntimacy[j] = s_INFO_POINT_BASE.INTIMACY[j];
 			}
 		}
-		infoWnd.PARAM = new ChildParamEdit(MgrSystem.FS_W12, point_BASE_ID.ToString(), 6, -2);
+		infoPointIdEdit.PARAM = new ChildParamEdit(MgrSystem.FS_W12, nPointBaseId.ToString(), 6, -2);
 		InfoWndLblBtn item11 = new InfoWndLblBtn(this.ID_BTN_POINT_INFO, "詳細", DefsCol.UI, 0x78, 0x1e, this);
 		InfoWndLbl item12 = new InfoWndLbl(this.ID_LBL_POINT_INFO, string.Empty, DefsCol.Get(E_COL.RED), MgrSystem.FS_W18, this);
 		InfoWndLbl item13 = new InfoWndLbl(MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_MUNICIPAL_LEVEL), DefsCol.UI, MgrSystem.FS_W18, this);
-		InfoWnd infoWnd2 = new InfoWnd(this.ID_EDIT_POINT_LV, 60, 30, this);
-		infoWnd2.PARAM = new ChildParamEdit(MgrSystem.FS_W12, cITY_LV.ToString(), 6, -2);
+		InfoWnd infoPointLvEdit = new InfoWnd(this.ID_EDIT_POINT_LV, 60, 30, this);
+		infoPointLvEdit.PARAM = new ChildParamEdit(MgrSystem.FS_W12, nCityLv.ToString(), 6, -2);
 		InfoWndLblBtn item14 = new InfoWndLblBtn(this.ID_BTN_ALLIANCE_NATION, "同盟国切替", DefsCol.UI, 0x78, 0x1e, this);
 		InfoWndLbl item15 = new InfoWndLbl(this.ID_LBL_ALLIANCE_NATION, string.Empty, DefsCol.Get(E_COL.RED), MgrSystem.FS_W18, this);
 		InfoWndLbl item16 = new InfoWndLbl("プレイヤー-国家関係", DefsCol.Get(E_COL.BLUE), MgrSystem.FS_W18, this);
 		InfoWndLblBtn item17 = new InfoWndLblBtn(this.ID_BTN_PLAYER_KINGDOM, "所属国切替", DefsCol.UI, 0x78, 0x1e, this);
 		InfoWndLbl item18 = new InfoWndLbl(this.ID_LBL_PLAYER_KINGDOM, this.GetNationName(this.m_nPlayerKingdom), DefsCol.Get(E_COL.RED), MgrSystem.FS_W18, this);
 		// Row labels are positional. Entry k labels index k of INTIMACY, CONTRIBUTION and PEERAGE.
-		string[] array2 = new string[]
+		string[] strNationNames = new string[]
 		{
 			"ポルトガル　　",
 			"イスパニア　　",
@@ -150,12 +150,12 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		this.ID_EDIT_PL_INTIMACY = new int[this.ID_LBL_PL_NATION_NAME.Length];
 		this.ID_EDIT_CONTRIBUTION = new int[this.ID_LBL_PL_NATION_NAME.Length];
 		this.ID_EDIT_PEERAGE = new int[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWndLbl[] array3 = new InfoWndLbl[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWndLbl[] array4 = new InfoWndLbl[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWnd[] array5 = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWnd[] array6 = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWnd[] array7 = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
-		InfoWnd[] array8 = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWndLbl[] cityNationLbls = new InfoWndLbl[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWndLbl[] plNationLbls = new InfoWndLbl[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWnd[] cityIntimacyEdits = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWnd[] plIntimacyEdits = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWnd[] contributionEdits = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
+		InfoWnd[] peerageEdits = new InfoWnd[this.ID_LBL_PL_NATION_NAME.Length];
 		for (int k = 0; k < this.ID_LBL_PL_NATION_NAME.Length; k++)
 		{
 			this.ID_LBL_PL_NATION_NAME[k] = MgrWnd.GetNewWindowID();
@@ -163,108 +163,108 @@ public class GVMDChildEditNation : GVMDChildEditBase
 			this.ID_EDIT_PL_INTIMACY[k] = MgrWnd.GetNewWindowID();
 			this.ID_EDIT_CONTRIBUTION[k] = MgrWnd.GetNewWindowID();
 			this.ID_EDIT_PEERAGE[k] = MgrWnd.GetNewWindowID();
-			array3[k] = new InfoWndLbl(array2[k], DefsCol.UI, MgrSystem.FS_W16, this);
-			array4[k] = new InfoWndLbl(array2[k], DefsCol.UI, MgrSystem.FS_W16, this);
-			array5[k] = new InfoWnd(this.ID_EDIT_CITY_INTIMACY[k], 0x5a, 0x1e, this);
-			array6[k] = new InfoWnd(this.ID_EDIT_PL_INTIMACY[k], 0x5a, 0x1e, this);
-			array7[k] = new InfoWnd(this.ID_EDIT_CONTRIBUTION[k], 0x5a, 0x1e, this);
-			array8[k] = new InfoWnd(this.ID_EDIT_PEERAGE[k], 0x5a, 0x1e, this);
-			array5[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, array[k].ToString(), 6, -2);
-			array6[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.INTIMACY[k].ToString(), 6, -2);
-			array7[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.CONTRIBUTION[k].ToString(), 6, -2);
-			array8[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.PEERAGE[k].ToString(), 6, -2);
+			cityNationLbls[k] = new InfoWndLbl(strNationNames[k], DefsCol.UI, MgrSystem.FS_W16, this);
+			plNationLbls[k] = new InfoWndLbl(strNationNames[k], DefsCol.UI, MgrSystem.FS_W16, this);
+			cityIntimacyEdits[k] = new InfoWnd(this.ID_EDIT_CITY_INTIMACY[k], 0x5a, 0x1e, this);
+			plIntimacyEdits[k] = new InfoWnd(this.ID_EDIT_PL_INTIMACY[k], 0x5a, 0x1e, this);
+			contributionEdits[k] = new InfoWnd(this.ID_EDIT_CONTRIBUTION[k], 0x5a, 0x1e, this);
+			peerageEdits[k] = new InfoWnd(this.ID_EDIT_PEERAGE[k], 0x5a, 0x1e, this);
+			cityIntimacyEdits[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, nCityIntimacy[k].ToString(), 6, -2);
+			plIntimacyEdits[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.INTIMACY[k].ToString(), 6, -2);
+			contributionEdits[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.CONTRIBUTION[k].ToString(), 6, -2);
+			peerageEdits[k].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM.PEERAGE[k].ToString(), 6, -2);
 		}
 		this.m_Sizer = new WndSizer();
 		this.m_Sizer.BeginVertical();
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer = this.m_Sizer;
 		MgrWnd.CreateFunc func = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		InfoWnd infoWnd3 = item;
-		sizer.Insert(func, infoWnd3);
+		InfoWnd infoItem = item;
+		sizer.Insert(func, infoItem);
 		WndSizer sizer2 = this.m_Sizer;
 		MgrWnd.CreateFunc func2 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item2;
-		sizer2.Insert(func2, infoWnd3);
+		infoItem = item2;
+		sizer2.Insert(func2, infoItem);
 		WndSizer sizer3 = this.m_Sizer;
 		MgrWnd.CreateFunc func3 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item3;
-		sizer3.Insert(func3, infoWnd3);
+		infoItem = item3;
+		sizer3.Insert(func3, infoItem);
 		this.m_Sizer.InsertHBlank(60);
 		WndSizer sizer4 = this.m_Sizer;
 		MgrWnd.CreateFunc func4 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item4;
-		sizer4.Insert(func4, infoWnd3);
+		infoItem = item4;
+		sizer4.Insert(func4, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(20);
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer5 = this.m_Sizer;
 		MgrWnd.CreateFunc func5 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item5;
-		sizer5.Insert(func5, infoWnd3);
+		infoItem = item5;
+		sizer5.Insert(func5, infoItem);
 		WndSizer sizer6 = this.m_Sizer;
 		MgrWnd.CreateFunc func6 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item6;
-		sizer6.Insert(func6, infoWnd3);
+		infoItem = item6;
+		sizer6.Insert(func6, infoItem);
 		this.m_Sizer.InsertHBlank(200);
 		WndSizer sizer7 = this.m_Sizer;
 		MgrWnd.CreateFunc func7 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item7;
-		sizer7.Insert(func7, infoWnd3);
+		infoItem = item7;
+		sizer7.Insert(func7, infoItem);
 		WndSizer sizer8 = this.m_Sizer;
 		MgrWnd.CreateFunc func8 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item8;
-		sizer8.Insert(func8, infoWnd3);
+		infoItem = item8;
+		sizer8.Insert(func8, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(10);
 		WndSizer sizer9 = this.m_Sizer;
 		MgrWnd.CreateFunc func9 = new MgrWnd.CreateFunc(GVWndHLine.CreateFunc);
-		infoWnd3 = new InfoWndLine(800, 10, this);
-		sizer9.Insert(func9, infoWnd3);
+		infoItem = new InfoWndLine(800, 10, this);
+		sizer9.Insert(func9, infoItem);
 		this.m_Sizer.InsertVBlank(10);
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer10 = this.m_Sizer;
 		MgrWnd.CreateFunc func10 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item9;
-		sizer10.Insert(func10, infoWnd3);
+		infoItem = item9;
+		sizer10.Insert(func10, infoItem);
 		WndSizer sizer11 = this.m_Sizer;
 		MgrWnd.CreateFunc func11 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item10;
-		sizer11.Insert(func11, infoWnd3);
+		infoItem = item10;
+		sizer11.Insert(func11, infoItem);
 		WndSizer sizer12 = this.m_Sizer;
 		MgrWnd.CreateFunc func12 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-		infoWnd3 = infoWnd;
-		sizer12.Insert(func12, infoWnd3);
+		infoItem = infoPointIdEdit;
+		sizer12.Insert(func12, infoItem);
 		WndSizer sizer13 = this.m_Sizer;
 		MgrWnd.CreateFunc func13 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item11;
-		sizer13.Insert(func13, infoWnd3);
+		infoItem = item11;
+		sizer13.Insert(func13, infoItem);
 		WndSizer sizer14 = this.m_Sizer;
 		MgrWnd.CreateFunc func14 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item12;
-		sizer14.Insert(func14, infoWnd3);
+		infoItem = item12;
+		sizer14.Insert(func14, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(10);
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer15 = this.m_Sizer;
 		MgrWnd.CreateFunc func15 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item13;
-		sizer15.Insert(func15, infoWnd3);
+		infoItem = item13;
+		sizer15.Insert(func15, infoItem);
 		WndSizer sizer16 = this.m_Sizer;
 		MgrWnd.CreateFunc func16 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-		infoWnd3 = infoWnd2;
-		sizer16.Insert(func16, infoWnd3);
+		infoItem = infoPointLvEdit;
+		sizer16.Insert(func16, infoItem);
 		this.m_Sizer.InsertHBlank(10);
 		for (int l = 0; l < this.ID_LBL_PL_NATION_NAME.Length; l++)
 		{
 			this.m_Sizer.BeginVertical();
 			WndSizer sizer17 = this.m_Sizer;
 			MgrWnd.CreateFunc func17 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-			infoWnd3 = array3[l];
-			sizer17.Insert(func17, infoWnd3);
+			infoItem = cityNationLbls[l];
+			sizer17.Insert(func17, infoItem);
 			WndSizer sizer18 = this.m_Sizer;
 			MgrWnd.CreateFunc func18 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-			infoWnd3 = array5[l];
-			sizer18.Insert(func18, infoWnd3);
+			infoItem = cityIntimacyEdits[l];
+			sizer18.Insert(func18, infoItem);
 			this.m_Sizer.EndVertical();
 			this.m_Sizer.InsertHBlank(5);
 		}
@@ -272,58 +272,58 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer19 = this.m_Sizer;
 		MgrWnd.CreateFunc func19 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item14;
-		sizer19.Insert(func19, infoWnd3);
+		infoItem = item14;
+		sizer19.Insert(func19, infoItem);
 		WndSizer sizer20 = this.m_Sizer;
 		MgrWnd.CreateFunc func20 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item15;
-		sizer20.Insert(func20, infoWnd3);
+		infoItem = item15;
+		sizer20.Insert(func20, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(10);
 		WndSizer sizer21 = this.m_Sizer;
 		MgrWnd.CreateFunc func21 = new MgrWnd.CreateFunc(GVWndHLine.CreateFunc);
-		infoWnd3 = new InfoWndLine(800, 10, this);
-		sizer21.Insert(func21, infoWnd3);
+		infoItem = new InfoWndLine(800, 10, this);
+		sizer21.Insert(func21, infoItem);
 		this.m_Sizer.InsertVBlank(10);
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer22 = this.m_Sizer;
 		MgrWnd.CreateFunc func22 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item16;
-		sizer22.Insert(func22, infoWnd3);
+		infoItem = item16;
+		sizer22.Insert(func22, infoItem);
 		WndSizer sizer23 = this.m_Sizer;
 		MgrWnd.CreateFunc func23 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item17;
-		sizer23.Insert(func23, infoWnd3);
+		infoItem = item17;
+		sizer23.Insert(func23, infoItem);
 		WndSizer sizer24 = this.m_Sizer;
 		MgrWnd.CreateFunc func24 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item18;
-		sizer24.Insert(func24, infoWnd3);
+		infoItem = item18;
+		sizer24.Insert(func24, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.InsertVBlank(10);
 		this.m_Sizer.BeginHorizontal();
 		WndSizer sizer25 = this.m_Sizer;
 		MgrWnd.CreateFunc func25 = new MgrWnd.CreateFunc(WndLblBtn.CreateFunc);
-		infoWnd3 = item17;
-		sizer25.Insert(func25, infoWnd3);
+		infoItem = item17;
+		sizer25.Insert(func25, infoItem);
 		WndSizer sizer26 = this.m_Sizer;
 		MgrWnd.CreateFunc func26 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item18;
-		sizer26.Insert(func26, infoWnd3);
+		infoItem = item18;
+		sizer26.Insert(func26, infoItem);
 		this.m_Sizer.EndHorizontal();
 		this.m_Sizer.BeginHorizontal();
 		this.m_Sizer.BeginVertical();
 		WndSizer sizer27 = this.m_Sizer;
 		MgrWnd.CreateFunc func27 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item19;
-		sizer27.Insert(func27, infoWnd3);
+		infoItem = item19;
+		sizer27.Insert(func27, infoItem);
 		WndSizer sizer28 = this.m_Sizer;
 		MgrWnd.CreateFunc func28 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item20;
-		sizer28.Insert(func28, infoWnd3);
+		infoItem = item20;
+		sizer28.Insert(func28, infoItem);
 		WndSizer sizer29 = this.m_Sizer;
 		MgrWnd.CreateFunc func29 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-		infoWnd3 = item21;
-		sizer29.Insert(func29, infoWnd3);
+		infoItem = item21;
+		sizer29.Insert(func29, infoItem);
 		this.m_Sizer.EndVertical();
 		this.m_Sizer.InsertHBlank(10);
 		for (int m = 0; m < this.ID_LBL_PL_NATION_NAME.Length; m++)
@@ -333,20 +333,20 @@ public class GVMDChildEditNation : GVMDChildEditBase
 			this.m_Sizer.InsertVBlank(-28);
 			WndSizer sizer30 = this.m_Sizer;
 			MgrWnd.CreateFunc func30 = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-			infoWnd3 = array4[m];
-			sizer30.Insert(func30, infoWnd3);
+			infoItem = plNationLbls[m];
+			sizer30.Insert(func30, infoItem);
 			WndSizer sizer31 = this.m_Sizer;
 			MgrWnd.CreateFunc func31 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-			infoWnd3 = array6[m];
-			sizer31.Insert(func31, infoWnd3);
+			infoItem = plIntimacyEdits[m];
+			sizer31.Insert(func31, infoItem);
 			WndSizer sizer32 = this.m_Sizer;
 			MgrWnd.CreateFunc func32 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-			infoWnd3 = array7[m];
-			sizer32.Insert(func32, infoWnd3);
+			infoItem = contributionEdits[m];
+			sizer32.Insert(func32, infoItem);
 			WndSizer sizer33 = this.m_Sizer;
 			MgrWnd.CreateFunc func33 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-			infoWnd3 = array8[m];
-			sizer33.Insert(func33, infoWnd3);
+			infoItem = peerageEdits[m];
+			sizer33.Insert(func33, infoItem);
 			this.m_Sizer.EndVertical();
 		}
 		this.m_Sizer.EndHorizontal();
@@ -390,31 +390,31 @@ public class GVMDChildEditNation : GVMDChildEditBase
 	{
 		if (this.ID_EDIT_INTIMACY != null && this.ID_LBL_NATION_NAME != null)
 		{
-			foreach (int w in this.ID_EDIT_INTIMACY)
+			foreach (int nWndId in this.ID_EDIT_INTIMACY)
 			{
-				MgrWnd.FindDestroy(w);
+				MgrWnd.FindDestroy(nWndId);
 			}
-			foreach (int w2 in this.ID_LBL_NATION_NAME)
+			foreach (int nWndId in this.ID_LBL_NATION_NAME)
 			{
-				MgrWnd.FindDestroy(w2);
+				MgrWnd.FindDestroy(nWndId);
 			}
 		}
 		this.ID_EDIT_INTIMACY = new int[4];
 		this.ID_LBL_NATION_NAME = new int[4];
-		InfoWnd[] array = new InfoWnd[this.ID_EDIT_INTIMACY.Length];
-		InfoWndLbl[] array2 = new InfoWndLbl[this.ID_EDIT_INTIMACY.Length];
+		InfoWnd[] intimacyEdits = new InfoWnd[this.ID_EDIT_INTIMACY.Length];
+		InfoWndLbl[] nationLbls = new InfoWndLbl[this.ID_EDIT_INTIMACY.Length];
 		for (int i = 0; i < this.ID_EDIT_INTIMACY.Length; i++)
 		{
 			this.ID_EDIT_INTIMACY[i] = MgrWnd.GetNewWindowID();
-			array[i] = new InfoWnd(this.ID_EDIT_INTIMACY[i], 0x5a, 0x1e, this);
+			intimacyEdits[i] = new InfoWnd(this.ID_EDIT_INTIMACY[i], 0x5a, 0x1e, this);
 			// Lists the four nations other than m_nNationID, in ascending order. For example, with
 			// m_nNationID = 3 the columns i = 0..3 map to nations 1, 2, 4 and 5. The acting nation
 			// is never shown as its own partner.
 			E_WORLD_NATION e_WORLD_NATION = (E_WORLD_NATION)((i + 1 < this.m_nNationID) ? (i + 1) : (i + 2));
 			// RELATION_ARRAY is indexed from zero while nation IDs start at 1, hence the - 1.
-			array[i].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[this.m_nNationID - 1].GetIntimacy(e_WORLD_NATION).ToString(), 6, -2);
+			intimacyEdits[i].PARAM = new ChildParamEdit(MgrSystem.FS_W12, MgrGVPlayer.KINGDOM_RELATION.RELATION_ARRAY[this.m_nNationID - 1].GetIntimacy(e_WORLD_NATION).ToString(), 6, -2);
 			this.ID_LBL_NATION_NAME[i] = MgrWnd.GetNewWindowID();
-			array2[i] = new InfoWndLbl(this.ID_LBL_NATION_NAME[i], this.GetNationName((int)e_WORLD_NATION), DefsCol.UI, MgrSystem.FS_W12, this);
+			nationLbls[i] = new InfoWndLbl(this.ID_LBL_NATION_NAME[i], this.GetNationName((int)e_WORLD_NATION), DefsCol.UI, MgrSystem.FS_W12, this);
 		}
 		this.m_Sizer = new WndSizer();
 		this.m_Sizer.BeginVertical();
@@ -424,11 +424,11 @@ public class GVMDChildEditNation : GVMDChildEditBase
 			this.m_Sizer.BeginVertical();
 			WndSizer sizer = this.m_Sizer;
 			MgrWnd.CreateFunc func = new MgrWnd.CreateFunc(WndLbl.CreateFunc);
-			InfoWnd infoWnd = array2[j];
+			InfoWnd infoWnd = nationLbls[j];
 			sizer.Insert(func, infoWnd);
 			WndSizer sizer2 = this.m_Sizer;
 			MgrWnd.CreateFunc func2 = new MgrWnd.CreateFunc(ChildEdit.CreateFunc);
-			infoWnd = array[j];
+			infoWnd = intimacyEdits[j];
 			sizer2.Insert(func2, infoWnd);
 			this.m_Sizer.EndVertical();
 			this.m_Sizer.InsertHBlank(20);
@@ -462,18 +462,18 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		// of 0 also lands on 1.
 		_id = _id % 5 + 1;
 
-		WndLbl wndLbl = MgrWnd.Find(this.ID_LBL_NATION_INFO) as WndLbl;
-		if (wndLbl == null)
+		WndLbl nationLbl = MgrWnd.Find(this.ID_LBL_NATION_INFO) as WndLbl;
+		if (nationLbl == null)
 		{
 			return;
 		}
-		WndLbl wndLbl2 = MgrWnd.Find(this.ID_LBL_TARGET_INFO) as WndLbl;
-		if (wndLbl2 == null)
+		WndLbl targetLbl = MgrWnd.Find(this.ID_LBL_TARGET_INFO) as WndLbl;
+		if (targetLbl == null)
 		{
 			return;
 		}
-		wndLbl.SetText(this.GetNationName(this.m_nNationID));
-		wndLbl2.SetText(this.GetNationName(this.m_nTargetID));
+		nationLbl.SetText(this.GetNationName(this.m_nNationID));
+		targetLbl.SetText(this.GetNationName(this.m_nTargetID));
 		// A nation cannot target itself. When the two IDs collide, the target is advanced one more
 		// step. The recursive call also rewrites both labels, so the target label ends up showing
 		// the advanced value.
@@ -485,7 +485,7 @@ public class GVMDChildEditNation : GVMDChildEditBase
 
 	protected void ChangePolicy(int _kind = -1)
 	{
-		string[] array = new string[]
+		string[] strPolicyNames = new string[]
 		{
 			"なし",
 			"敵対",
@@ -496,7 +496,7 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		{
 			// With no explicit kind, the policy steps through 0..3 and wraps back to 0 after the
 			// last entry. The index matches the position in the label array above.
-			this.m_nPolicy = (this.m_nPolicy + 1) % array.Length;
+			this.m_nPolicy = (this.m_nPolicy + 1) % strPolicyNames.Length;
 		}
 		else
 		{
@@ -507,7 +507,7 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		{
 			return;
 		}
-		wndLbl.SetText(array[this.m_nPolicy]);
+		wndLbl.SetText(strPolicyNames[this.m_nPolicy]);
 	}
 
 	/// <summary>
@@ -522,34 +522,34 @@ public class GVMDChildEditNation : GVMDChildEditBase
 		{
 			return;
 		}
-		ChildEdit childEdit = MgrWnd.Find(this.ID_EDIT_POINT_ID) as ChildEdit;
-		if (childEdit == null)
+		ChildEdit pointIdEdit = MgrWnd.Find(this.ID_EDIT_POINT_ID) as ChildEdit;
+		if (pointIdEdit == null)
 		{
 			return;
 		}
-		childEdit.OnSubmit();
+		pointIdEdit.OnSubmit();
 		// int.Parse throws if the point ID edit does not hold a whole number.
-		S_INFO_POINT_BASE s_INFO_POINT_BASE = MgrGVPlayer.POINT_BASE_LIST.FindFromBase(int.Parse(childEdit.TEXT));
+		S_INFO_POINT_BASE s_INFO_POINT_BASE = MgrGVPlayer.POINT_BASE_LIST.FindFromBase(int.Parse(pointIdEdit.TEXT));
 		if (s_INFO_POINT_BASE != null)
 		{
-			ChildEdit childEdit2 = MgrWnd.Find(this.ID_EDIT_POINT_LV) as ChildEdit;
-			if (childEdit2 == null)
+			ChildEdit cityLvEdit = MgrWnd.Find(this.ID_EDIT_POINT_LV) as ChildEdit;
+			if (cityLvEdit == null)
 			{
 				return;
 			}
-			childEdit2.SetText(s_INFO_POINT_BASE.CITY_LV.ToString());
+			cityLvEdit.SetText(s_INFO_POINT_BASE.CITY_LV.ToString());
 			for (int i = 0; i < this.ID_EDIT_CITY_INTIMACY.Length; i++)
 			{
-				ChildEdit childEdit3 = MgrWnd.Find(this.ID_EDIT_CITY_INTIMACY[i]) as ChildEdit;
-				if (!(childEdit3 == null))
+				ChildEdit cityIntimacyEdit = MgrWnd.Find(this.ID_EDIT_CITY_INTIMACY[i]) as ChildEdit;
+				if (!(cityIntimacyEdit == null))
 				{
-					childEdit3.SetText(s_INFO_POINT_BASE.INTIMACY[i].ToString());
+					cityIntimacyEdit.SetText(s_INFO_POINT_BASE.INTIMACY[i].ToString());
 				}
 			}
 		}
 		// The name comes from fixed data, separate from the player's point-base list. It can still
 		// be shown when the player has no entry for that ID.
-		S_FIX_POINT_BASE s_FIX_POINT_BASE = MgrGVFix.FindDataPointBase(int.Parse(childEdit.TEXT));
+		S_FIX_POINT_BASE s_FIX_POINT_BASE = MgrGVFix.FindDataPointBase(int.Parse(pointIdEdit.TEXT));
 		if (s_FIX_POINT_BASE == null)
 		{
 			return;
@@ -661,36 +661,36 @@ public class GVMDChildEditNation : GVMDChildEditBase
 			s_SEND_EDIT_NATION_DATA.KINGDOM_REALTION_INTIMACY = new byte[this.ID_EDIT_INTIMACY.Length];
 			for (int i = 0; i < this.ID_EDIT_INTIMACY.Length; i++)
 			{
-				ChildEdit childEdit = MgrWnd.Find(this.ID_EDIT_INTIMACY[i]) as ChildEdit;
-				if (childEdit != null)
+				ChildEdit intimacyEdit = MgrWnd.Find(this.ID_EDIT_INTIMACY[i]) as ChildEdit;
+				if (intimacyEdit != null)
 				{
 					// OnSubmit is called before TEXT is read, so the edit's current input is
 					// committed first. The same order is used for every field below.
-					childEdit.OnSubmit();
-					s_SEND_EDIT_NATION_DATA.KINGDOM_REALTION_INTIMACY[i] = byte.Parse(childEdit.TEXT);
+					intimacyEdit.OnSubmit();
+					s_SEND_EDIT_NATION_DATA.KINGDOM_REALTION_INTIMACY[i] = byte.Parse(intimacyEdit.TEXT);
 				}
 			}
 			s_SEND_EDIT_NATION_DATA.POINT_BASE_ALLIANCE_PORT = (byte)this.m_nAlliancePort;
-			ChildEdit childEdit2 = MgrWnd.Find(this.ID_EDIT_POINT_ID) as ChildEdit;
-			if (childEdit2 != null)
+			ChildEdit pointIdEdit = MgrWnd.Find(this.ID_EDIT_POINT_ID) as ChildEdit;
+			if (pointIdEdit != null)
 			{
-				childEdit2.OnSubmit();
-				s_SEND_EDIT_NATION_DATA.POINT_ID = ushort.Parse(childEdit2.TEXT);
+				pointIdEdit.OnSubmit();
+				s_SEND_EDIT_NATION_DATA.POINT_ID = ushort.Parse(pointIdEdit.TEXT);
 			}
-			ChildEdit childEdit3 = MgrWnd.Find(this.ID_EDIT_POINT_LV) as ChildEdit;
-			if (childEdit3 != null)
+			ChildEdit cityLvEdit = MgrWnd.Find(this.ID_EDIT_POINT_LV) as ChildEdit;
+			if (cityLvEdit != null)
 			{
-				childEdit3.OnSubmit();
-				s_SEND_EDIT_NATION_DATA.POINT_BASE_CITY_LV = byte.Parse(childEdit3.TEXT);
+				cityLvEdit.OnSubmit();
+				s_SEND_EDIT_NATION_DATA.POINT_BASE_CITY_LV = byte.Parse(cityLvEdit.TEXT);
 			}
 			s_SEND_EDIT_NATION_DATA.POINT_BASE_INTIMACY = new byte[this.ID_EDIT_CITY_INTIMACY.Length];
 			for (int j = 0; j < this.ID_EDIT_CITY_INTIMACY.Length; j++)
 			{
-				ChildEdit childEdit4 = MgrWnd.Find(this.ID_EDIT_CITY_INTIMACY[j]) as ChildEdit;
-				if (childEdit4 != null)
+				ChildEdit cityIntimacyEdit = MgrWnd.Find(this.ID_EDIT_CITY_INTIMACY[j]) as ChildEdit;
+				if (cityIntimacyEdit != null)
 				{
-					childEdit4.OnSubmit();
-					s_SEND_EDIT_NATION_DATA.POINT_BASE_INTIMACY[j] = byte.Parse(childEdit4.TEXT);
+					cityIntimacyEdit.OnSubmit();
+					s_SEND_EDIT_NATION_DATA.POINT_BASE_INTIMACY[j] = byte.Parse(cityIntimacyEdit.TEXT);
 				}
 			}
 			s_SEND_EDIT_NATION_DATA.PL_KINGDOM_ID = (byte)this.m_nPlayerKingdom;
@@ -700,36 +700,36 @@ public class GVMDChildEditNation : GVMDChildEditBase
 			s_SEND_EDIT_NATION_DATA.PL_KINGDOM_CONTRIBUTION = new ushort[5];
 			s_SEND_EDIT_NATION_DATA.PL_KINGDOM_PEERAGE = new byte[5];
 			// Running total of the closeness fields, checked against 100 once the loop ends.
-			byte b = 0;
+			byte nIntimacySum = 0;
 			for (int k = 0; k < this.ID_EDIT_PL_INTIMACY.Length; k++)
 			{
-				ChildEdit childEdit5 = MgrWnd.Find(this.ID_EDIT_PL_INTIMACY[k]) as ChildEdit;
-				if (childEdit5 != null)
+				ChildEdit plIntimacyEdit = MgrWnd.Find(this.ID_EDIT_PL_INTIMACY[k]) as ChildEdit;
+				if (plIntimacyEdit != null)
 				{
-					childEdit5.OnSubmit();
+					plIntimacyEdit.OnSubmit();
 					// byte.Parse throws on text that is not a whole number from 0 to 255. The same
 					// holds for the other byte and ushort fields read here, within their own
 					// ranges.
-					byte b2 = byte.Parse(childEdit5.TEXT);
-					b += b2;
-					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_INTIMACY[k] = b2;
+					byte nIntimacy = byte.Parse(plIntimacyEdit.TEXT);
+					nIntimacySum += nIntimacy;
+					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_INTIMACY[k] = nIntimacy;
 				}
-				ChildEdit childEdit6 = MgrWnd.Find(this.ID_EDIT_CONTRIBUTION[k]) as ChildEdit;
-				if (childEdit6 != null)
+				ChildEdit contributionEdit = MgrWnd.Find(this.ID_EDIT_CONTRIBUTION[k]) as ChildEdit;
+				if (contributionEdit != null)
 				{
-					childEdit6.OnSubmit();
-					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_CONTRIBUTION[k] = ushort.Parse(childEdit6.TEXT);
+					contributionEdit.OnSubmit();
+					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_CONTRIBUTION[k] = ushort.Parse(contributionEdit.TEXT);
 				}
-				ChildEdit childEdit7 = MgrWnd.Find(this.ID_EDIT_PEERAGE[k]) as ChildEdit;
-				if (childEdit7 != null)
+				ChildEdit peerageEdit = MgrWnd.Find(this.ID_EDIT_PEERAGE[k]) as ChildEdit;
+				if (peerageEdit != null)
 				{
-					childEdit7.OnSubmit();
-					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_PEERAGE[k] = byte.Parse(childEdit7.TEXT);
+					peerageEdit.OnSubmit();
+					s_SEND_EDIT_NATION_DATA.PL_KINGDOM_PEERAGE[k] = byte.Parse(peerageEdit.TEXT);
 				}
 			}
 			// The player's closeness values must total exactly 100 across the five nations.
 			// Otherwise an error box is shown and nothing is sent.
-			if ((int)b != 100)
+			if ((int)nIntimacySum != 100)
 			{
 				this.CreateError("プレイヤーの国親密度は\n各国の合計100固定です");
 				return false;
