@@ -162,49 +162,49 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		int y_TARGET = 12;
 		int width = GVChildOfficerBox.CalcWidth(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
 		int height = GVChildOfficerBox.CalcHeight(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
-		InfoWnd info = new InfoWnd(ID_WND_TARGET_OFFICER, x_TARGET, y_TARGET, width, height, this);
-		GVCPOfficerBox gVCPOfficerBox = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.UR_TARGET);
-		gVCPOfficerBox.SetScoutInfo(m_rTargetFID, 1, false);
-		gVCPOfficerBox.CARD_ID = m_rTargetFID;
-		string mes = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
-		gVCPOfficerBox.AddButton(ID_BTN_TARGET_EDIT, mes);
-		info.PARAM = gVCPOfficerBox;
-		MgrWnd.CreateWindow<GVChildOfficerBox>(info);
+		InfoWnd infoTarget = new InfoWnd(ID_WND_TARGET_OFFICER, x_TARGET, y_TARGET, width, height, this);
+		GVCPOfficerBox targetBox = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.UR_TARGET);
+		targetBox.SetScoutInfo(m_rTargetFID, 1, false);
+		targetBox.CARD_ID = m_rTargetFID;
+		string strTargetBtn = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
+		targetBox.AddButton(ID_BTN_TARGET_EDIT, strTargetBtn);
+		infoTarget.PARAM = targetBox;
+		MgrWnd.CreateWindow<GVChildOfficerBox>(infoTarget);
 		int x_MATERIAL = X_MATERIAL;
 		int y_MATERIAL = 12;
-		InfoWnd info2 = new InfoWnd(ID_WND_MATERIAL_OFFICER, x_MATERIAL, y_MATERIAL, width, height, this);
-		GVCPOfficerBox gVCPOfficerBox2 = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
+		InfoWnd infoMaterial = new InfoWnd(ID_WND_MATERIAL_OFFICER, x_MATERIAL, y_MATERIAL, width, height, this);
+		GVCPOfficerBox materialBox = new GVCPOfficerBox(GVChildOfficerBox.E_SHAPE.BRING_TARGET_BOX);
 		// Zero means no material is chosen. The material box then stays empty and shows no cancel
 		// button.
 		if (m_rMaterialUID.ID > 0uL)
 		{
 			S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.Find(m_rMaterialUID);
-			gVCPOfficerBox2.SetCardData(cardData);
+			materialBox.SetCardData(cardData);
 			// During the chara awake tutorial the chosen material cannot be cancelled, because no
 			// cancel button is added.
 			if (!TBL_TUTORIAL.IsCharaAwakeTutorial())
 			{
-				string mes2 = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
-				gVCPOfficerBox2.AddButton(ID_BTN_MATERIAL_CANCEL, mes2);
+				string strMaterialBtn = MgrGVFix.GetMes(E_SYS_MES.Train_MSG_TRAIN_BUTTON_006);
+				materialBox.AddButton(ID_BTN_MATERIAL_CANCEL, strMaterialBtn);
 			}
 		}
-		info2.PARAM = gVCPOfficerBox2;
-		MgrWnd.CreateWindow<GVChildOfficerBox>(info2);
-		int num = 0;
+		infoMaterial.PARAM = materialBox;
+		MgrWnd.CreateWindow<GVChildOfficerBox>(infoMaterial);
+		int nFlag = 0;
 		List<GVSPItemOfficer> list = new List<GVSPItemOfficer>();
 		List<S_INFO_CARD> sortedList = S_LIST_CARD.GetSortedList(MgrGVPlayer.CARD_LIST.COMMISION_ARRAY, m_eMaterialTypeFilter, m_eMaterialSorting, false, E_EVENT_BONUS_CONDITION.INVALID);
 		S_FIX_ARRAY_KEYMAP_OFFICER arrayKeyMapOfficer = MgrGVFix.GetArrayKeyMapOfficer();
 		ushort keyManCharaIDFromUROfficerID = arrayKeyMapOfficer.GetKeyManCharaIDFromUROfficerID((uint)m_rTargetFID);
-		num = 8216;
+		nFlag = 8216;
 		foreach (S_INFO_CARD item in sortedList)
 		{
-			int num2 = 0;
+			int nCardId = 0;
 			S_INFO_CARD s_INFO_CARD = MgrGVPlayer.CARD_LIST.Find(item.UID);
 			// The null check only guards the ID lookup. The next condition still dereferences the
 			// card, so every UID in the sorted list must resolve in CARD_LIST.
 			if (s_INFO_CARD != null)
 			{
-				num2 = s_INFO_CARD.ID;
+				nCardId = s_INFO_CARD.ID;
 			}
 			// Cards that lead fleets, sit in a preset, are locked, are skill cards, or are not of
 			// rarity 9 never qualify. The target UID is also excluded, although it is reset to
@@ -232,33 +232,33 @@ public class GVWndKeyMapURBaseSelect : WndBase
 			{
 				continue;
 			}
-			GVSPItemOfficer gVSPItemOfficer = new GVSPItemOfficer(num);
-			gVSPItemOfficer.SetCommissionData(item.UID, (int)item.LV, num2, 0);
-			list.Add(gVSPItemOfficer);
+			GVSPItemOfficer officerItem = new GVSPItemOfficer(nFlag);
+			officerItem.SetCommissionData(item.UID, (int)item.LV, nCardId, 0);
+			list.Add(officerItem);
 		}
 		// The list is padded with disabled slots up to 6, so the two-column grid always has at
 		// least 3 rows. For example, 1 match plus 5 blanks gives ceil(6 / 2) = 3 rows, and 7
 		// matches give 4 rows with no padding.
-		for (int num3 = list.Count; num3 < 6; num3++)
+		for (int nSlot = list.Count; nSlot < 6; nSlot++)
 		{
-			GVSPItemOfficer gVSPItemOfficer2 = new GVSPItemOfficer(num);
-			gVSPItemOfficer2.SetEnable(enable: false);
-			list.Add(gVSPItemOfficer2);
+			GVSPItemOfficer blankItem = new GVSPItemOfficer(nFlag);
+			blankItem.SetEnable(enable: false);
+			list.Add(blankItem);
 		}
-		int num4 = 2;
-		int num5 = 2;
-		GVSPGridOfficer pARAM = new GVSPGridOfficer(num4, num4, num5, UnityEngine.Mathf.CeilToInt((float)list.Count / 2f), num, list);
-		int width2 = GVChildListKeyMapURBringUp.CalcWidth(pARAM);
-		int height2 = GVChildListKeyMapURBringUp.CalcHeight(pARAM);
-		MgrWnd.CreateWindow<GVChildListKeyMapURBringUp>(new InfoWnd(ID_LIST_MATERIAL, 41, 244, width2, height2, this)
+		int nCol = 2;
+		int nRow = 2;
+		GVSPGridOfficer gridParam = new GVSPGridOfficer(nCol, nCol, nRow, UnityEngine.Mathf.CeilToInt(list.Count / 2f), nFlag, list);
+		int nListW = GVChildListKeyMapURBringUp.CalcWidth(gridParam);
+		int nListH = GVChildListKeyMapURBringUp.CalcHeight(gridParam);
+		MgrWnd.CreateWindow<GVChildListKeyMapURBringUp>(new InfoWnd(ID_LIST_MATERIAL, 41, 244, nListW, nListH, this)
 		{
-			PARAM = pARAM
+			PARAM = gridParam
 		});
-		int num6 = 41;
+		int nComboX = 41;
 		int nY = 202;
-		GVWndUtilCombo.CreateLinage(ID_COMBO_MATERIAL_TYPE_FILTER, GVWndUtilCombo.LIST_DEFAULT_FILTER, num6, nY, this, (int)m_eMaterialTypeFilter, 82, 42);
-		num6 += 92;
-		GVWndUtilCombo.CreateURKeyManOfficerSort(ID_COMBO_MATERIAL_SORTING, num6, nY, this, (int)m_eMaterialSorting);
+		GVWndUtilCombo.CreateLinage(ID_COMBO_MATERIAL_TYPE_FILTER, GVWndUtilCombo.LIST_DEFAULT_FILTER, nComboX, nY, this, (int)m_eMaterialTypeFilter, 82, 42);
+		nComboX += 92;
+		GVWndUtilCombo.CreateURKeyManOfficerSort(ID_COMBO_MATERIAL_SORTING, nComboX, nY, this, (int)m_eMaterialSorting);
 		string strSubjectByDeco = MgrGVFix.GetMes(E_SYS_MES.Info_MSG_INFO_DICISION);
 		int nX = GVWndComBtn.ComX(CalcWidth(), 7);
 		int nBtnY = GVWndComBtn.ComY(CalcHeight());
@@ -275,8 +275,8 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		// Window ID 16 is cast with 'as' and then used directly, so this page must be built while
 		// that footer exists.
 		GVWndFooter gVWndFooter = MgrWnd.Find(16) as GVWndFooter;
-		string mes3 = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_GUIDEMSG_002);
-		gVWndFooter.ChangeGuideMsg(mes3);
+		string strGuide = MgrGVFix.GetMes(E_SYS_MES.Dispenser_MSG_URSCOUT_GUIDEMSG_002);
+		gVWndFooter.ChangeGuideMsg(strGuide);
 	}
 
 	protected void OpenDetail(E_FLAG_PARAM_OD _flag, ulong nID)
@@ -284,11 +284,11 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		// The UR_SCOUT flag is always added to whatever flags the caller passes. SHOW_LOCK_FLAG is added
 		// after the detail parameter is made.
 		int param = (int)(_flag | E_FLAG_PARAM_OD.UR_SCOUT);
-		int width = 130;
+		int nX = 130;
 		int nY = 69;
-		int width2 = GVChildOfficerDetail.CalcWidth();
+		int nWidth = GVChildOfficerDetail.CalcWidth();
 		int height = GVChildOfficerDetail.CalcHeight();
-		InfoWnd info = new InfoWnd(ID_CHILD_DETAIL, width, nY, width2, height, this);
+		InfoWnd info = new InfoWnd(ID_CHILD_DETAIL, nX, nY, nWidth, height, this);
 		GVCPOfficerDetail gVCPOfficerDetail = new GVCPOfficerDetail(param);
 		S_INFO_CARD cardData = MgrGVPlayer.CARD_LIST.FindAll(nID);
 		gVCPOfficerDetail.SetCardData(cardData);
@@ -346,8 +346,8 @@ public class GVWndKeyMapURBaseSelect : WndBase
 		try
 		{
 			// A null _param throws here, and the catch turns that into false.
-			long num = long.Parse(_param.ToString());
-			if (num == 0)
+			long nUid = long.Parse(_param.ToString());
+			if (nUid == 0)
 			{
 				return false;
 			}
