@@ -77,7 +77,7 @@ public class GVChildDrivePoint : ChildBase
 		{
 			this.m_nDispMenu = (int)this.INIT_INFO.PARAM;
 		}
-		int num = 6;
+		int nY = 6;
 		WndBase parent = null;
 		if ((this.m_nDispMenu & 1) != 0)
 		{
@@ -87,7 +87,7 @@ public class GVChildDrivePoint : ChildBase
 		else
 		{
 			parent = this;
-			num = 0;
+			nY = 0;
 			this.POS_TITLE_X -= this.POS_DP_X;
 			this.POS_TIMER_X -= this.POS_DP_X;
 			this.POS_DP_X = 0;
@@ -98,52 +98,52 @@ public class GVChildDrivePoint : ChildBase
 			if ((this.m_nDispMenu & 16) != 0)
 			{
 				this.POS_TITLE_X = 15;
-				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(this.ID_BTN_RECOVER, 1, this.POS_DP_TSpan + WndBase.MHX, num - 2, this.POS_RECOVER_W, this.POS_RECOVER_H, parent)
+				MgrWnd.CreateWindow<GVWndIconLblBtn>(new IWBtnBtn(this.ID_BTN_RECOVER, 1, this.POS_DP_TSpan + WndBase.MHX, nY - 2, this.POS_RECOVER_W, this.POS_RECOVER_H, parent)
 				{
 					PARAM = 47,
 					TITLE = MgrGVFix.GetMes(E_SYS_MES.Move_MSG_MOVE_COMMAND_RECOVER)
 				});
 				base.RegCommand(this.ID_BTN_RECOVER, new WndBase.CmdTable(this.FUNC_BTN_RECOVER));
 			}
-			InfoWndLbl initp2 = new InfoWndLbl(MgrWnd.GetNewWindowID(), name, DefsCol.UI, this.POS_TITLE_X, num, MgrSystem.FS_W20, parent);
-			MgrWnd.CreateLbl(initp2);
+			InfoWndLbl titleLbl = new InfoWndLbl(MgrWnd.GetNewWindowID(), name, DefsCol.UI, this.POS_TITLE_X, nY, MgrSystem.FS_W20, parent);
+			MgrWnd.CreateLbl(titleLbl);
 			// Items below the title move down by 25.
-			num += 25;
+			nY += 25;
 		}
 		if ((this.m_nDispMenu & 4) != 0)
 		{
-			string name2 = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT);
-			InfoWndLbl initp3 = new InfoWndLbl(MgrWnd.GetNewWindowID(), name2, DefsCol.UI, this.POS_DP_X, num + this.POS_TITLE_LY, MgrSystem.FS_W20, parent);
-			MgrWnd.CreateLbl(initp3);
+			string name = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT);
+			InfoWndLbl pointLbl = new InfoWndLbl(MgrWnd.GetNewWindowID(), name, DefsCol.UI, this.POS_DP_X, nY + this.POS_TITLE_LY, MgrSystem.FS_W20, parent);
+			MgrWnd.CreateLbl(pointLbl);
 			// POS_TIMER_X2 is never assigned, so this adds 0.
 			this.POS_TIMER_X += this.POS_TIMER_X2;
 			this.POS_DP_X += this.POS_DP_TSpan;
 		}
-		this.m_nPointY = num;
+		this.m_nPointY = nY;
 		for (int i = 0; i < 6; i++)
 		{
 			this.ID_POINT_ARRAY[i] = MgrWnd.GetNewWindowID();
-			int num2 = 284;
+			int nIconId = 284;
 			// 283 is a filled point and 284 an empty one; 285 in UpdatePointParts marks a point
 			// about to be used.
 			if (i < MgrGVPlayer.STATUS.DRIVE_POINT)
 			{
-				num2 = 283;
+				nIconId = 283;
 			}
-			IWIconSpr initp4 = new IWIconSpr(this.ID_POINT_ARRAY[i], num2, this.POS_DP_X, this.m_nPointY, 36, 36, parent);
-			MgrWnd.CreateSpr(initp4);
+			IWIconSpr iconSpr = new IWIconSpr(this.ID_POINT_ARRAY[i], nIconId, this.POS_DP_X, this.m_nPointY, 36, 36, parent);
+			MgrWnd.CreateSpr(iconSpr);
 			this.POS_DP_X += this.POS_DP_Span;
 		}
-		num += 48;
+		nY += 48;
 		if ((this.m_nDispMenu & 8) != 0)
 		{
-			string name3 = string.Empty;
+			string strTime = string.Empty;
 			if (this.IsNeedLeftTime())
 			{
-				name3 = this.GetLeftTime();
+				strTime = this.GetLeftTime();
 			}
-			InfoWndLbl initp5 = new InfoWndLbl(this.ID_TIMER, name3, DefsCol.UI, this.POS_TIMER_X, num, MgrSystem.FS_W16, this);
-			MgrWnd.CreateLbl(initp5);
+			InfoWndLbl timerLbl = new InfoWndLbl(this.ID_TIMER, strTime, DefsCol.UI, this.POS_TIMER_X, nY, MgrSystem.FS_W16, this);
+			MgrWnd.CreateLbl(timerLbl);
 		}
 		base.OnCreate();
 	}
@@ -174,22 +174,22 @@ public class GVChildDrivePoint : ChildBase
 
 	protected void UpdatePointParts()
 	{
-		int num = MgrGVPlayer.STATUS.DRIVE_POINT - this.m_nUsePoint;
+		int nRemain = MgrGVPlayer.STATUS.DRIVE_POINT - this.m_nUsePoint;
 		for (int i = 0; i < 6; i++)
 		{
-			int num2 = 284;
+			int nIconId = 284;
 			if (i < MgrGVPlayer.STATUS.DRIVE_POINT)
 			{
-				num2 = 283;
-				if (i >= num)
+				nIconId = 283;
+				if (i >= nRemain)
 				{
-					num2 = 285;
+					nIconId = 285;
 				}
 			}
 			WndSprite wndSprite = MgrWnd.Find(this.ID_POINT_ARRAY[i]) as WndSprite;
 			if (wndSprite != null)
 			{
-				wndSprite.ChangeSprite(MgrGVAtlas.AtlasIcon(num2), MgrGVAtlas.PathIcon(num2));
+				wndSprite.ChangeSprite(MgrGVAtlas.AtlasIcon(nIconId), MgrGVAtlas.PathIcon(nIconId));
 			}
 			this.POS_DP_X += this.POS_DP_Span;
 		}
@@ -204,10 +204,10 @@ public class GVChildDrivePoint : ChildBase
 	{
 		// Only the part of the time within 1200 seconds is shown, formatted mm:ss; for example,
 		// 1325 becomes 125, shown as 02:05.
-		int num = MgrGVPlayer.STATUS.DP_RECOVER_TIME % 1200;
-		int num2 = num / 60;
-		int num3 = num % 60;
-		return string.Format("{0} {1:D2}:{2:D2}", MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT_RECOVER_TIME), num2, num3);
+		int nTime = MgrGVPlayer.STATUS.DP_RECOVER_TIME % 1200;
+		int nMin = nTime / 60;
+		int nSec = nTime % 60;
+		return string.Format("{0} {1:D2}:{2:D2}", MgrGVFix.GetMes(E_SYS_MES.Event_MSG_BTLEVENT_ATRACK_POINT_RECOVER_TIME), nMin, nSec);
 	}
 
 	/// <summary>
