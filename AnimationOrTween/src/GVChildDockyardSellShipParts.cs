@@ -77,15 +77,15 @@ public class GVChildDockyardSellShipParts : ChildBase
 		InfoWnd initp = new InfoWnd(this.ID_CHK_SELECT_ALL, 697, 273, 32, 32, this);
 		GVWndCheck.CreateFunc(initp);
 		string name = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SELL_ALLON);
-		InfoWndLbl initp2 = new InfoWndLbl(this.ID_LBL_SELECT_ALL, name, DefsCol.UI, 731, 281, MgrSystem.FS_W16, this);
-		MgrWnd.CreateLbl(initp2);
+		InfoWndLbl selectAllLbl = new InfoWndLbl(this.ID_LBL_SELECT_ALL, name, DefsCol.UI, 731, 281, MgrSystem.FS_W16, this);
+		MgrWnd.CreateLbl(selectAllLbl);
 		// An item with ID 0 makes RefleshPartsInfo draw only the price and stock labels, with no
 		// detail panel.
 		GVSPItemShipPart data = new GVSPItemShipPart(0UL, 0, 0, 0, 0);
 		this.RefleshPartsInfo(data);
-		string name2 = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SELL_ACTION);
+		string strSell = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SELL_ACTION);
 		InfoWnd windowInfo = new InfoWnd(this.ID_BTN_PARTS_SELL, this.X_BTN, this.Y_BTN, 0, 0, this);
-		windowInfo.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, name2, GVWPComBtnFlex.E_SIZE.SP);
+		windowInfo.PARAM = new GVWPComBtnFlex(E_SYS_BTN.GENERIC_DECO, strSell, GVWPComBtnFlex.E_SIZE.SP);
 		GVWndComBtn gvwndComBtn = GVWndComBtn.CreateFunc(windowInfo);
 		// Starts disabled because nothing is checked until the player picks an item.
 		gvwndComBtn.SetEnable(false, true);
@@ -134,9 +134,9 @@ public class GVChildDockyardSellShipParts : ChildBase
 		{
 			if (s_INFO_SHIP_PART != null && s_INFO_SHIP_PART.FIX_ID > 0 && s_INFO_SHIP_PART.STATE == 0 && !s_INFO_SHIP_PART.IsLock())
 			{
-				GVSPItemShipPart gvsPItemShipPart = new GVSPItemShipPart(s_INFO_SHIP_PART.UID, s_INFO_SHIP_PART.FIX_ID, s_INFO_SHIP_PART.STATE, s_INFO_SHIP_PART.UPGRADE_BONUS, s_INFO_SHIP_PART.UPGRADE_COUNT);
-				gvsPItemShipPart.MODE = GVChildGridShipPart.E_MODE.SELL;
-				this.m_arList.Add(gvsPItemShipPart);
+				GVSPItemShipPart partItem = new GVSPItemShipPart(s_INFO_SHIP_PART.UID, s_INFO_SHIP_PART.FIX_ID, s_INFO_SHIP_PART.STATE, s_INFO_SHIP_PART.UPGRADE_BONUS, s_INFO_SHIP_PART.UPGRADE_COUNT);
+				partItem.MODE = GVChildGridShipPart.E_MODE.SELL;
+				this.m_arList.Add(partItem);
 			}
 		}
 		foreach (S_INFO_SHIP_BLUEPRINT s_INFO_SHIP_BLUEPRINT in MgrGVPlayer.SHIP_BLUEPRINT_LIST.SHIP_BLUEPRINTS_ARRAY)
@@ -147,35 +147,35 @@ public class GVChildDockyardSellShipParts : ChildBase
 				{
 					continue;
 				}
-				GVSPItemShipPart gvsPItemShipPart2 = new GVSPItemShipPart(s_INFO_SHIP_BLUEPRINT);
-				gvsPItemShipPart2.MODE = GVChildGridShipPart.E_MODE.SELL;
-				this.m_arList.Add(gvsPItemShipPart2);
+				GVSPItemShipPart blueprintItem = new GVSPItemShipPart(s_INFO_SHIP_BLUEPRINT);
+				blueprintItem.MODE = GVChildGridShipPart.E_MODE.SELL;
+				this.m_arList.Add(blueprintItem);
 			}
 		}
 		// These repeat COL_NUM and ROW_MIN.
-		int num = 4;
-		int num2 = 3;
+		int nColNum = 4;
+		int nRowMin = 3;
 		// Pads to at least 4 x 3 = 12 cells so the grid never looks short, even with no items.
-		while (this.m_arList.Count < num * num2)
+		while (this.m_arList.Count < nColNum * nRowMin)
 		{
-			GVSPItemShipPart gvsPItemShipPart3 = new GVSPItemShipPart(0UL, 0, 0, 0, 0);
-			gvsPItemShipPart3.MODE = GVChildGridShipPart.E_MODE.SELL;
-			gvsPItemShipPart3.EMPTY = true;
-			gvsPItemShipPart3.SetEnable(false);
-			this.m_arList.Add(gvsPItemShipPart3);
+			GVSPItemShipPart emptyItem = new GVSPItemShipPart(0UL, 0, 0, 0, 0);
+			emptyItem.MODE = GVChildGridShipPart.E_MODE.SELL;
+			emptyItem.EMPTY = true;
+			emptyItem.SetEnable(false);
+			this.m_arList.Add(emptyItem);
 		}
 		// Then pads to a whole row, e.g. 13 items become 16 cells.
-		while (this.m_arList.Count % num != 0)
+		while (this.m_arList.Count % nColNum != 0)
 		{
-			GVSPItemShipPart gvsPItemShipPart4 = new GVSPItemShipPart(0UL, 0, 0, 0, 0);
-			gvsPItemShipPart4.MODE = GVChildGridShipPart.E_MODE.SELL;
-			gvsPItemShipPart4.EMPTY = true;
-			gvsPItemShipPart4.SetEnable(false);
-			this.m_arList.Add(gvsPItemShipPart4);
+			GVSPItemShipPart emptyItem = new GVSPItemShipPart(0UL, 0, 0, 0, 0);
+			emptyItem.MODE = GVChildGridShipPart.E_MODE.SELL;
+			emptyItem.EMPTY = true;
+			emptyItem.SetEnable(false);
+			this.m_arList.Add(emptyItem);
 		}
 		// Row count for scrolling, e.g. 16 cells / 4 columns = 4 rows.
-		int num3 = UnityEngine.Mathf.CeilToInt((float)this.m_arList.Count / (float)num);
-		GVSPGridShipPart gvSPGridShipPart = new GVSPGridShipPart(num, num, num2, num3, this.m_arList);
+		int nRowMax = UnityEngine.Mathf.CeilToInt((float)this.m_arList.Count / nColNum);
+		GVSPGridShipPart gvSPGridShipPart = new GVSPGridShipPart(nColNum, nColNum, nRowMin, nRowMax, this.m_arList);
 		gvSPGridShipPart.MODE = GVChildGridShipPart.E_MODE.SELL;
 		int width = GVChildGridShipPart.CalcWidth(gvSPGridShipPart.COL_SHOW, gvSPGridShipPart.ROW_SHOW, gvSPGridShipPart.ROW_MAX, GVChildGridShipPart.E_MODE.SELL);
 		int height = GVChildGridShipPart.CalcHeight(gvSPGridShipPart.ROW_SHOW, gvSPGridShipPart.COL_SHOW, gvSPGridShipPart.COL_MAX, GVChildGridShipPart.E_MODE.SELL);
@@ -207,28 +207,28 @@ public class GVChildDockyardSellShipParts : ChildBase
 		int px = 805;
 		int rightX = 915;
 		// The price is the total of all checked items, not just the one shown in the panel.
-		int num2 = this.GetSellPrice();
-		int top = 383;
-		string name = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SELL_SHIP_PARTS_NP);
-		InfoWndLbl initp = new InfoWndLbl(this.ID_LBL_SELL_PRICE, name, DefsCol.UI, px, top, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp);
-		string name2 = Util.NumToFormatedString(num2);
-		InfoWndLbl initp2 = new InfoWndLbl(this.ID_LBL_PRICE_VAL, name2, DefsCol.UI, rightX, top, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp2);
-		int top2 = 323;
-		string name3 = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SHIP_PARTS_NUM);
-		InfoWndLbl initp3 = new InfoWndLbl(this.ID_LBL_PARTS_COUNT, name3, DefsCol.UI, px, top2, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp3);
-		string name4 = MgrGVPlayer.SHIP_PARTS_LIST.GetNum() + "/" + MgrGVPlayer.STATUS.GetMaxShipPartStock();
-		InfoWndLbl initp4 = new InfoWndLbl(this.ID_LBL_PARTS_COUNT_VAL, name4, DefsCol.UI, rightX, top2, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp4);
-		int top3 = 353;
-		string name5 = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_PLAYER_BLUEPRINT);
-		InfoWndLbl initp5 = new InfoWndLbl(this.ID_LBL_BLUEPRINT_COUNT, name5, DefsCol.UI, px, top3, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp5);
-		string name6 = MgrGVPlayer.SHIP_BLUEPRINT_LIST.GetNum() + "/" + MgrGVPlayer.STATUS.GetMaxBlueprintStock();
-		InfoWndLbl initp6 = new InfoWndLbl(this.ID_LBL_BLUEPRINT_COUNT_VAL, name6, DefsCol.UI, rightX, top3, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
-		MgrWnd.CreateLbl(initp6);
+		int nPrice = this.GetSellPrice();
+		int nPriceY = 383;
+		string strPriceTitle = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SELL_SHIP_PARTS_NP);
+		InfoWndLbl priceTitleLbl = new InfoWndLbl(this.ID_LBL_SELL_PRICE, strPriceTitle, DefsCol.UI, px, nPriceY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(priceTitleLbl);
+		string strPrice = Util.NumToFormatedString(nPrice);
+		InfoWndLbl priceLbl = new InfoWndLbl(this.ID_LBL_PRICE_VAL, strPrice, DefsCol.UI, rightX, nPriceY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(priceLbl);
+		int nPartsY = 323;
+		string strPartsTitle = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_SHIP_PARTS_NUM);
+		InfoWndLbl partsTitleLbl = new InfoWndLbl(this.ID_LBL_PARTS_COUNT, strPartsTitle, DefsCol.UI, px, nPartsY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(partsTitleLbl);
+		string strPartsCount = MgrGVPlayer.SHIP_PARTS_LIST.GetNum() + "/" + MgrGVPlayer.STATUS.GetMaxShipPartStock();
+		InfoWndLbl partsCountLbl = new InfoWndLbl(this.ID_LBL_PARTS_COUNT_VAL, strPartsCount, DefsCol.UI, rightX, nPartsY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(partsCountLbl);
+		int nBlueprintY = 353;
+		string strBlueprintTitle = MgrGVFix.GetMes(E_SYS_MES.Institution_MSG_SHIPYARD_BUILD_SHIP_PLAYER_BLUEPRINT);
+		InfoWndLbl blueprintTitleLbl = new InfoWndLbl(this.ID_LBL_BLUEPRINT_COUNT, strBlueprintTitle, DefsCol.UI, px, nBlueprintY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(blueprintTitleLbl);
+		string strBlueprintCount = MgrGVPlayer.SHIP_BLUEPRINT_LIST.GetNum() + "/" + MgrGVPlayer.STATUS.GetMaxBlueprintStock();
+		InfoWndLbl blueprintCountLbl = new InfoWndLbl(this.ID_LBL_BLUEPRINT_COUNT_VAL, strBlueprintCount, DefsCol.UI, rightX, nBlueprintY, MgrSystem.FS_W16, this, MgrWnd.E_INNER_PIVOT.RIGHT);
+		MgrWnd.CreateLbl(blueprintCountLbl);
 	}
 
 	/// <summary>
@@ -239,9 +239,9 @@ public class GVChildDockyardSellShipParts : ChildBase
 	{
 		MgrWnd.FindDestroy(this.ID_WND_PARTS_INFO);
 		int rightX = 915;
-		int num2 = this.GetSellPrice();
+		int nPrice = this.GetSellPrice();
 		int top = 383;
-		string name = Util.NumToFormatedString(num2);
+		string name = Util.NumToFormatedString(nPrice);
 		WndLbl wndLbl = MgrWnd.Find(this.ID_LBL_PRICE_VAL) as WndLbl;
 		if (wndLbl != null)
 		{
@@ -257,7 +257,7 @@ public class GVChildDockyardSellShipParts : ChildBase
 		{
 			return;
 		}
-		if (num2 > 0)
+		if (nPrice > 0)
 		{
 			gvwndComBtn.SetEnable(true, true);
 		}
@@ -275,13 +275,13 @@ public class GVChildDockyardSellShipParts : ChildBase
 	protected int GetSellPrice()
 	{
 		System.Collections.Generic.List<GVSPItemShipPart> selectedShipParts = this.GetSelectedShipParts();
-		int slot = 0;
+		int nBaseNp = 0;
 		S_RECV_SHIP_SELL_READY_DATA shipSellReady = MgrGVRecv.GetShipSellReady();
 		if (shipSellReady != null)
 		{
-			slot = shipSellReady.PARTS_BASE_NP;
+			nBaseNp = shipSellReady.PARTS_BASE_NP;
 		}
-		int num = 0;
+		int nTotal = 0;
 		// With nothing checked, m_nSelectedNum and m_nSellPrice keep their old values, but the
 		// method still returns 0.
 		if (selectedShipParts.Count > 0)
@@ -292,17 +292,17 @@ public class GVChildDockyardSellShipParts : ChildBase
 				if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.BLUEPRINT)
 				{
 					S_FIX_BLUE_PRINT sFIX_BLUE_PRINT = MgrGVFix.FindDataBluePrint(gvsPItemShipPart.BLUEPRINT);
-					num += sFIX_BLUE_PRINT.RARITY * slot;
+					nTotal += sFIX_BLUE_PRINT.RARITY * nBaseNp;
 				}
 				else
 				{
 					S_FIX_SHIP_PARTS sFIX_SHIP_PARTS = MgrGVFix.FindDataShipParts(gvsPItemShipPart.FIX_ID);
-					num += sFIX_SHIP_PARTS.RARITY * slot;
+					nTotal += sFIX_SHIP_PARTS.RARITY * nBaseNp;
 				}
 			}
-			this.m_nSellPrice = num;
+			this.m_nSellPrice = nTotal;
 		}
-		return num;
+		return nTotal;
 	}
 
 	protected string GetSellShipPartsName()
@@ -350,8 +350,8 @@ public class GVChildDockyardSellShipParts : ChildBase
 			}
 			else
 			{
-				GVWndComBtn gvwndComBtn2 = MgrWnd.Find(this.ID_BTN_PARTS_SELL) as GVWndComBtn;
-				gvwndComBtn2.SetEnable(false, true);
+				GVWndComBtn gvwndComBtn = MgrWnd.Find(this.ID_BTN_PARTS_SELL) as GVWndComBtn;
+				gvwndComBtn.SetEnable(false, true);
 			}
 			this.SetDefaultCheckBtn();
 			return true;
@@ -421,20 +421,20 @@ public class GVChildDockyardSellShipParts : ChildBase
 		{
 			return;
 		}
-		System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
-		System.Collections.Generic.List<ulong> list2 = new System.Collections.Generic.List<ulong>();
+		System.Collections.Generic.List<ulong> partUids = new System.Collections.Generic.List<ulong>();
+		System.Collections.Generic.List<ulong> blueprintUids = new System.Collections.Generic.List<ulong>();
 		foreach (GVSPItemShipPart gvsPItemShipPart in selectedShipParts)
 		{
 			if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.SHIP_PART)
 			{
-				list.Add(gvsPItemShipPart.UID);
+				partUids.Add(gvsPItemShipPart.UID);
 			}
 			else if (gvsPItemShipPart.TYPE == GVSPItemShipPart.CONTENT_TYPE.BLUEPRINT)
 			{
-				list2.Add(gvsPItemShipPart.UID);
+				blueprintUids.Add(gvsPItemShipPart.UID);
 			}
-			s_SEND_SHIP_PARTS_SELL_DATA.PARTS_UID = list.ToArray();
-			s_SEND_SHIP_PARTS_SELL_DATA.BLUEPRINTS = list2.ToArray();
+			s_SEND_SHIP_PARTS_SELL_DATA.PARTS_UID = partUids.ToArray();
+			s_SEND_SHIP_PARTS_SELL_DATA.BLUEPRINTS = blueprintUids.ToArray();
 		}
 		MgrGVProtcol.Send(E_PROTO.SHIP_PARTS_SELL, s_SEND_SHIP_PARTS_SELL_DATA);
 	}
