@@ -193,34 +193,34 @@ public class GVWndTesterOceanView : GVWndViewBase
 		GUILayout.BeginVertical();
 		// Each bar reads the current cell, shows sliders and writes the result back every pass, so
 		// the stored tables and the applied colours stay in step with the sliders.
-		Color color = InsertColBar("フォグカラー↓", GetFogColor());
-		SetFogColor(color.r, color.g, color.b);
+		Color fogColor = InsertColBar("フォグカラー↓", GetFogColor());
+		SetFogColor(fogColor.r, fogColor.g, fogColor.b);
 		GUILayout.EndVertical();
 		GUILayout.BeginVertical();
-		Color color2 = InsertColBar("空カラー↓", GetSkyColor());
-		SetSkyColor(color2.r, color2.g, color2.b);
+		Color skyColor = InsertColBar("空カラー↓", GetSkyColor());
+		SetSkyColor(skyColor.r, skyColor.g, skyColor.b);
 		GUILayout.EndVertical();
 		GUILayout.BeginVertical();
-		Color color3 = InsertColBar("ライトカラー↓", GetLightColor());
-		SetLightColor(color3.r, color3.g, color3.b);
+		Color lightColor = InsertColBar("ライトカラー↓", GetLightColor());
+		SetLightColor(lightColor.r, lightColor.g, lightColor.b);
 		GUILayout.EndVertical();
 		GUILayout.BeginVertical();
-		Color color4 = InsertColBar("海カラー（屈折カラー）↓", GetOceanColor());
-		SetOceanColor(color4.r, color4.g, color4.b);
+		Color oceanColor = InsertColBar("海カラー（屈折カラー）↓", GetOceanColor());
+		SetOceanColor(oceanColor.r, oceanColor.g, oceanColor.b);
 		GUILayout.EndVertical();
 		GUILayout.BeginVertical();
-		GUILayoutOption[] options = new GUILayoutOption[2]
+		GUILayoutOption[] scrollOptions = new GUILayoutOption[2]
 		{
 			GUILayout.ExpandHeight(expand: true),
 			GUILayout.ExpandHeight(expand: false)
 		};
-		m_vScroll = GUILayout.BeginScrollView(m_vScroll, options);
-		GUILayoutOption[] options2 = new GUILayoutOption[2]
+		m_vScroll = GUILayout.BeginScrollView(m_vScroll, scrollOptions);
+		GUILayoutOption[] textOptions = new GUILayoutOption[2]
 		{
 			GUILayout.Width(Screen.width),
 			GUILayout.ExpandWidth(expand: false)
 		};
-		GUILayout.TextField(m_strExport, m_rStyle, options2);
+		GUILayout.TextField(m_strExport, m_rStyle, textOptions);
 		GUILayout.EndScrollView();
 		GUILayout.EndVertical();
 		GUILayout.EndArea();
@@ -391,16 +391,16 @@ public class GVWndTesterOceanView : GVWndViewBase
 
 	protected void OnChangeSky(int nShift)
 	{
-		int num = (int)(m_eSkyKind + nShift);
-		if (num < 0)
+		int nSky = (int)(m_eSkyKind + nShift);
+		if (nSky < 0)
 		{
-			num = SKY_MAX - 1;
+			nSky = SKY_MAX - 1;
 		}
-		else if (num >= SKY_MAX)
+		else if (nSky >= SKY_MAX)
 		{
-			num = 0;
+			nSky = 0;
 		}
-		m_eSkyKind = (MgrGVSky.E_SKY_KIND)num;
+		m_eSkyKind = (MgrGVSky.E_SKY_KIND)nSky;
 		// The sea colour table is indexed by the colour mode derived from the sky, not by the sky
 		// kind itself, so sea colour rows follow this mode.
 		m_eOceanColor = MgrGVOcean.GetColorMode(m_eSkyKind);
@@ -442,16 +442,16 @@ public class GVWndTesterOceanView : GVWndViewBase
 
 	protected void OnChangeSea(int nShift)
 	{
-		int num = (int)(m_eOcean + nShift);
-		if (num <= 0)
+		int nOcean = (int)(m_eOcean + nShift);
+		if (nOcean <= 0)
 		{
-			num = OCEAN_MAX;
+			nOcean = OCEAN_MAX;
 		}
-		else if (num > OCEAN_MAX)
+		else if (nOcean > OCEAN_MAX)
 		{
-			num = 1;
+			nOcean = 1;
 		}
-		m_eOcean = (E_CULTURE_OCEAN)num;
+		m_eOcean = (E_CULTURE_OCEAN)nOcean;
 		CreateSky();
 		CreateOcean();
 	}
@@ -459,14 +459,14 @@ public class GVWndTesterOceanView : GVWndViewBase
 	protected void OnExport()
 	{
 		m_strExport = string.Empty;
-		string text = string.Empty;
-		text += ExportKind("フォグカラー", m_rColFog);
-		text += ExportKind("空カラー", m_rColSky);
+		string strExport = string.Empty;
+		strExport += ExportKind("フォグカラー", m_rColFog);
+		strExport += ExportKind("空カラー", m_rColSky);
 		// The land table is exported under the light colour title, matching the light colour bar
 		// that edits it.
-		text += ExportKind("ライトカラー", m_rColLand);
-		text += ExportSea("海カラー");
-		m_strExport = text;
+		strExport += ExportKind("ライトカラー", m_rColLand);
+		strExport += ExportSea("海カラー");
+		m_strExport = strExport;
 	}
 
 	protected void OnVisible()
@@ -534,8 +534,7 @@ public class GVWndTesterOceanView : GVWndViewBase
 	/// </summary>
 	protected int ColorF2I(float f)
 	{
-		float num = 255f;
-		float value = num * f;
+		float value = 255f * f;
 		return (int)Mathf.Clamp(value, 0f, 255f);
 	}
 
