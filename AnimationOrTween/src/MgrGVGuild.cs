@@ -1147,19 +1147,19 @@ public class S_INFO_GUILD
 	/// ギルドバッジ数の取得.
 	/// </summary>
 	public int GetGuildBossBadge() {
-		int num = 0;
+		int nBadge = 0;
 		if (m_arGuildBossRank == null || m_arGuildBossRank.Length == 0) {
-			return num;
+			return nBadge;
 		}
 
 		foreach (int rank in m_arGuildBossRank) {
 			// Only first place earns a badge, one for each boss.
 			if (rank == 1) {
-				num++;
+				nBadge++;
 			}
 		}
 
-		return num;
+		return nBadge;
 	}
 }
 
