@@ -40,10 +40,10 @@ public class GVChildAlbumBonus : ChildBase
 
 	public override void OnCreate()
 	{
-		int x = 239;
-		int num = 24;
+		int nTitleX = 239;
+		int nTitleY = 24;
 		int fontSize = MgrSystem.FS_W20;
-		InfoWndLbl initInfo = new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_BONUS_ACQUISITION_CONDITIONS), DefsCol.UI, x, num, fontSize, this);
+		InfoWndLbl initInfo = new InfoWndLbl(MgrWnd.GetNewWindowID(), MgrGVFix.GetMes(E_SYS_MES.Others_MSG_OTHERS_BONUS_ACQUISITION_CONDITIONS), DefsCol.UI, nTitleX, nTitleY, fontSize, this);
 		MgrWnd.CreateLbl(initInfo);
 		// Assumes footer window 16 exists; if it is missing, the cast yields null and the next
 		// line throws.
@@ -51,13 +51,13 @@ public class GVChildAlbumBonus : ChildBase
 		gVWndFooter.ChangeGuideMsg(MgrGVFix.GetMes(E_SYS_MES.General_MSG_GENERAL_ALBUM_10));
 		int width = 57;
 		int height = 60;
-		int left = 21;
+		int nBtnId = 21;
 		// Negative offsets equal to half the size centre the close button on its anchor, e.g. -28
 		// and -30 for 57 by 60.
-		int x2 = 0 - width / 2;
-		int y = 0 - height / 2;
-		IWBtnBtnR initInfo2 = new IWBtnBtnR(this.ID_BTN_CLOSE, left, x2, y, width, height, this);
-		MgrWnd.CreateBtn(initInfo2);
+		int nCloseX = 0 - width / 2;
+		int nCloseY = 0 - height / 2;
+		IWBtnBtnR closeBtnInfo = new IWBtnBtnR(this.ID_BTN_CLOSE, nBtnId, nCloseX, nCloseY, width, height, this);
+		MgrWnd.CreateBtn(closeBtnInfo);
 		this.MakeItemList();
 		base.RegCommand(this.ID_BTN_CLOSE, new WndBase.CmdTable(this.FUNC_BTN_CLOSE));
 		base.RegCommand(this.ID_CHILD_LIST, new WndBase.CmdTable(this.FUNC_CHILD_LIST));
@@ -106,7 +106,7 @@ public class GVChildAlbumBonus : ChildBase
 	{
 		List<GVSPItemAlbumBonus> list = new List<GVSPItemAlbumBonus>();
 		E_ALBUM_TYPE eType = (E_ALBUM_TYPE)((int)this.m_infoInit.PARAM);
-		int num = 0;
+		int nIndex = 0;
 		// Entries with no fixed data are skipped without using an index, so indices stay
 		// continuous, e.g. 0, 1, 2.
 		foreach (S_INFO_ALBUM_BONUS current in MgrGVPlayer.ALBUM_LIST.BONUS_LIST)
@@ -125,9 +125,9 @@ public class GVChildAlbumBonus : ChildBase
 				{
 					trophy = true;
 				}
-				GVSPItemAlbumBonus item = new GVSPItemAlbumBonus(num, (int)current.ID, getTrue, trophy, eType);
+				GVSPItemAlbumBonus item = new GVSPItemAlbumBonus(nIndex, (int)current.ID, getTrue, trophy, eType);
 				list.Add(item);
-				num++;
+				nIndex++;
 			}
 		}
 		return list;
