@@ -87,13 +87,13 @@ public class GVSelItemBtlPointBtn : SelItemBase
 			point.SetColor(DefsCol.Get(E_COL.INACTIVE));
 		}
 
-		int num = value;
+		int nUsePoint = value;
 		// Economy mode halves the displayed cost, rounding up, so 5 gives 3.
 		if(isDouble) {
-			num = (int)UnityEngine.Mathf.CeilToInt( (float)num / 2 );
+			nUsePoint = UnityEngine.Mathf.CeilToInt( (float)nUsePoint / 2 );
 		}
 
-		string numStr = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_USEPOINT_COUNT , num.ToString());
+		string numStr = MgrGVFix.GetMes(E_SYS_MES.Event_MSG_TAIEVENT_USEPOINT_COUNT , nUsePoint.ToString());
 		InfoWndLbl iwNum = new InfoWndLbl( numStr, UnityEngine.Color.black, X_POS_NUM, Y_POS_NUM, fs, button_main );
 
 		string valueStr = MgrGVFix.GetMes(E_SYS_MES.Info_INFO_SHIP_ATTACK);
