@@ -401,31 +401,31 @@ public class GVWndLadderPVPResultMain : GVWndViewBase
 		{
 			MgrWnd.FindDestroy(ID_PRODUCT_V_CHANCE);
 			MgrWnd.LockDel();
-			string text = string.Empty;
+			string strFeverMsg = string.Empty;
 			// Uses the same 1 to 5 codes as the banner; an unknown code is logged and leaves the
 			// confirmation text empty.
 			switch (m_nFeverOccur)
 			{
 			case 1:
-				text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_ECONOMY);
+				strFeverMsg = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_ECONOMY);
 				break;
 			case 2:
-				text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_STRIKE);
+				strFeverMsg = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_STRIKE);
 				break;
 			case 3:
-				text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_NP);
+				strFeverMsg = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_NP);
 				break;
 			case 4:
-				text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_DOUBLE);
+				strFeverMsg = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_DOUBLE);
 				break;
 			case 5:
-				text = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_FAME);
+				strFeverMsg = MgrGVFix.GetMes(E_SYS_MES.Bar_master_MSG_BAR_VSBATTLE_FEVERTIME_FAME);
 				break;
 			default:
 				Debug.LogError("undifined_type:" + m_nFeverOccur);
 				break;
 			}
-			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, text, DefsCol.UI);
+			WndParamYesNo param = new WndParamYesNo(WndParamYesNo.E_TYPE.CONFIRM_MES, strFeverMsg, DefsCol.UI);
 			GVWndYesNo.Create(param, FUNC_CONFIRM_PRODUCT, FUNC_CONFIRM_PRODUCT, false, true);
 			return true;
 		}
