@@ -28,9 +28,9 @@ public class S_FIX_SEA_SEARCH_AREA : S_FIX_BASE
         // throws on a non-numeric id.
         if (_line_local != null && !(_line_local == string.Empty))
         {
-            string[] _spr2 = _line_local.Split(',');
-            base.CheckLocalizeIndex(this.m_nID, int.Parse(_spr2[0]));
-            this.m_strName = _spr2[1];
+            string[] _sprLocal = _line_local.Split(',');
+            base.CheckLocalizeIndex(this.m_nID, int.Parse(_sprLocal[0]));
+            this.m_strName = _sprLocal[1];
         }
     }
 
