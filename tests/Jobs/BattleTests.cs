@@ -24,11 +24,6 @@ public class BattleTests
         Assert.Equal(scene, Engine.ActiveSceneName);
     }
 
-    static JsonData Param(StartRun run, string proto)
-    {
-        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
-    }
-
     [Fact]
     public void Battle_AgainstTheChosenFleet_FoughtInTheBattleScene_ResultSentAndReported()
     {
@@ -42,14 +37,14 @@ public class BattleTests
             string sail = run.Continue("--frames", "300", "--tap", "20", "501", "259", "--print", "100", "--tap", "110", "337", "60",
                 "--tap", "190", "851", "65", "--tap", "270", "392", "265");
             Assert.Contains("label \"Red Gull Raiders\"", sail);
-            JsonData dept = Param(run, "DEPT_EXEC_BATTLE");
+            JsonData dept = JobSteps.Last(run, "DEPT_EXEC_BATTLE");
             Assert.Equal(202, (int)dept["BATTLE_INFO"][0]);		// the point tapped
             Assert.Equal(201, (int)dept["BATTLE_INFO"][1]);		// its fleet
 
             Until("SceneVoyageResult");
             string confirm = run.Continue("--frames", "160", "--print", "150", "--tap", "155", "256", "60");	// Fight
             Assert.Contains("[GVWndBtlConfirm]", confirm);
-            Assert.Equal(3, (int)Param(run, "BATTLE_MANUAL_START")["LOG_INDEX"]);	// the battle's entry in the log
+            Assert.Equal(3, (int)JobSteps.Last(run, "BATTLE_MANUAL_START")["LOG_INDEX"]);	// the battle's entry in the log
 
             Until("SceneBattle");
             for (int i = 0; i < 3000 && Object.FindObjectOfType<GVWndBtlRunAway>() == null; i++) Engine.RunFrame(1f / 60f);
@@ -58,7 +53,7 @@ public class BattleTests
 
             Until("SceneBattleResult");
             string report = run.Continue("--frames", "120");
-            JsonData end = Param(run, "BATTLE_MANUAL_END");
+            JsonData end = JobSteps.Last(run, "BATTLE_MANUAL_END");
             E_BATTLE_RESULT result = (E_BATTLE_RESULT)(int)end["BATTLE_RESULT_RESULT"];
             Assert.NotEqual(E_BATTLE_RESULT.INVALID, result);
             Assert.Equal(1001, (long)end["BATTLE_RESULT_SHIP_UID"][0]);
@@ -98,7 +93,7 @@ public class BattleTests
             run.Continue("--frames", "300", "--tap", "20", "501", "259", "--tap", "110", "337", "60", "--tap", "190", "851", "65", "--tap", "270", "392", "265");
             Until("SceneVoyageResult");
             string after = run.Continue("--frames", "300", "--tap", "150", x, "60", "--tap", "250", "480", "300");
-            Assert.Equal(3, (int)Param(run, proto)["LOG_INDEX"]);
+            Assert.Equal(3, (int)JobSteps.Last(run, proto)["LOG_INDEX"]);
             if (proto == "BATTLE_AUTO_START")
             {
                 Assert.Contains("label \"Red Gull Raiders\"", after);

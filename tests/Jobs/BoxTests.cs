@@ -32,11 +32,6 @@ public class BoxTests
         return box;
     }
 
-    static JsonData Last(StartRun run, string proto)
-    {
-        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
-    }
-
     [Fact]
     public void Box_EventPageOpensBox_DrawSendsBox_ReplyShowsPrizeAndSetsPoints()
     {
@@ -46,14 +41,14 @@ public class BoxTests
             int sent = run.Server.Received.Count;
             string box = OpenBox();
             Assert.Equal(new[] { "EVENT_READY", "BOX_LOT_READY" }, JobSteps.SentSince(run, sent).Where(p => p.StartsWith("EVENT") || p.StartsWith("BOX")));
-            Assert.Equal(401, (int)Last(run, "BOX_LOT_READY")["EVENT_ID"]);
+            Assert.Equal(401, (int)JobSteps.Last(run, "BOX_LOT_READY")["EVENT_ID"]);
             Assert.Contains("label \"Silver Chest\"", box);
             Assert.Contains("label \"70.00%\"", box);
             Assert.Contains("label \"Points: 120\"", box);
 
             // Draw 1.
             string drawn = run.Continue("--frames", "100", "--tap", "5", "873", "18");
-            JsonData exec = Last(run, "BOX_LOT_EXEC");
+            JsonData exec = JobSteps.Last(run, "BOX_LOT_EXEC");
             Assert.Equal(401, (int)exec["EVENT_ID"]);
             Assert.Equal(1, (int)exec["BOX_NO"]);
             Assert.Equal(1, (int)exec["COUNT"]);
@@ -82,7 +77,7 @@ public class BoxTests
             run.Continue("--frames", "60", "--tap", "5", "420", "70");
             Assert.Equal(draws, run.Sent().Count(p => p == "BOX_LOT_EXEC"));
             run.Continue("--frames", "60", "--tap", "5", "683", "18");
-            Assert.Equal(3, (int)Last(run, "BOX_LOT_EXEC")["COUNT"]);
+            Assert.Equal(3, (int)JobSteps.Last(run, "BOX_LOT_EXEC")["COUNT"]);
         }
         finally
         {
@@ -114,7 +109,7 @@ public class BoxTests
 
             // The silver, Receive, Yes.
             string got = run.Continue("--frames", "160", "--tap", "5", "262", "384", "--tap", "40", "950", "36", "--tap", "90", "392", "253");
-            JsonData receive = Last(run, "PRESENT_RECEIVE");
+            JsonData receive = JobSteps.Last(run, "PRESENT_RECEIVE");
             Assert.Equal(1, receive["SELECT_ID"].Count);
             Assert.Equal(401, (int)receive["SELECT_ID"][0]);
             Assert.Equal(10300, MgrGVPlayer.STATUS.SILVER);
@@ -150,7 +145,7 @@ public class BoxTests
                 // Choose all, Receive, Yes.
                 got = run.Continue("--frames", "160", "--tap", "5", "806", "167", "--tap", "40", "950", "36", "--tap", "90", "392", "253");
             }
-            Assert.Equal(2, Last(run, "PRESENT_RECEIVE")["SELECT_ID"].Count);
+            Assert.Equal(2, JobSteps.Last(run, "PRESENT_RECEIVE")["SELECT_ID"].Count);
             Assert.Empty(MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY);
             Assert.Equal(0, MgrGVPlayer.STATUS.PRESENT_NUM);
             Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_GETMES_002), JobSteps.Text(got));
@@ -191,7 +186,7 @@ public class BoxTests
             run.Continue("--frames", "100", "--tap", "5", "262", "384", "--tap", "40", "770", "36", "--tap", "80", "352", "191");	// the silver, Discard, Discard unticked
             Assert.Empty(JobSteps.SentSince(run, sent));
             string told = run.Continue("--frames", "100", "--tap", "5", "345", "283", "--tap", "30", "352", "191");
-            Assert.Equal(new[] { 401 }, Enumerable.Range(0, Last(run, "PRESENT_DELETE")["SELECT_ID"].Count).Select(i => (int)Last(run, "PRESENT_DELETE")["SELECT_ID"][i]));
+            Assert.Equal(new[] { 401 }, Enumerable.Range(0, JobSteps.Last(run, "PRESENT_DELETE")["SELECT_ID"].Count).Select(i => (int)JobSteps.Last(run, "PRESENT_DELETE")["SELECT_ID"][i]));
             Assert.Equal(new ulong[] { 402 }, MgrGVPlayer.PRESENT_LIST.PRESENT_ARRAY.Select(p => p.ID));
             Assert.Contains(MgrGVFix.GetMes(E_SYS_MES.Presentbox_MSG_PBOX_DUMP_001), JobSteps.Text(told));
             Assert.DoesNotContain("label \"silver300\"", told);

@@ -15,11 +15,6 @@ public class RequestTests
         this.run = run;
     }
 
-    JsonData Last(string proto)
-    {
-        return JsonMapper.ToObject(run.Server.Received.Last(r => r.ProtoName == proto).Param);
-    }
-
     [Fact]
     public void Requests_AcceptReportCancel_SentForTheChosenRequest_RepliesApplied()
     {
@@ -34,14 +29,14 @@ public class RequestTests
 
         // Accept: the second request, its button, Yes; the port opens again.
         string accepted = run.Continue("--frames", "150", "--tap", "1", "243", "348", "--tap", "70", "673", "68", "--tap", "130", "392", "253");
-        Assert.Equal(202, (int)Last("QUEST_ACCEPT")["ID"]);
+        Assert.Equal(202, (int)JobSteps.Last(run, "QUEST_ACCEPT")["ID"]);
         Assert.Equal(E_QUEST_STEP.CONTRACT, MgrGVPlayer.QUEST_LIST.Find(202).PROC);
         Assert.Contains("scene ScenePort", accepted);
 
         // Report: the finished request comes first with its button; Yes, then the tavern keeper's talk.
         run.Continue("--frames", "130", "--tap", "30", "704", "504");
         string reported = run.Continue("--frames", "300", "--tap", "20", "673", "68", "--tap", "80", "392", "253", "--tap", "260", "800", "150");
-        Assert.Equal(201, (int)Last("QUEST_REPORT")["ID"]);
+        Assert.Equal(201, (int)JobSteps.Last(run, "QUEST_REPORT")["ID"]);
         Assert.Null(MgrGVPlayer.QUEST_LIST.Find(201));
         Assert.Equal(10500, MgrGVPlayer.STATUS.SILVER);
         Assert.Contains("[GVProductComplete]", reported);
@@ -49,7 +44,7 @@ public class RequestTests
 
         // Give up: the accepted request, under way, is the one left; its button, Yes.
         string cancelled = run.Continue("--frames", "260", "--tap", "100", "673", "68", "--tap", "160", "392", "253");
-        Assert.Equal(202, (int)Last("QUEST_CANCEL")["ID"]);
+        Assert.Equal(202, (int)JobSteps.Last(run, "QUEST_CANCEL")["ID"]);
         Assert.Null(MgrGVPlayer.QUEST_LIST.Find(202));
         Assert.Contains("label \"The request is called off.\"", cancelled);
 
