@@ -22,6 +22,7 @@ public class InvestigateTests
     {
         FromPort.Reload(run);
         int errors = Engine.ErrorCount;
+        bool firstEntry = MgrGVPlayer.POINT_BASE_LIST.FindFromBase(203) == null;		// no earlier test has been there
         try
         {
             string chart = run.Continue("--frames", "170", "--tap", "30", "923", "504");
@@ -52,9 +53,8 @@ public class InvestigateTests
             Assert.Contains("The survey of Old Lighthouse is complete.", JobSteps.Text(result));
             Assert.Equal(91, MgrGVPlayer.STATUS.WATER);
             Assert.Equal(E_DIG_RUIN_SEARCH.COMPLETE, MgrGVPlayer.RUIN_LIST.GetInfoRuin(300).STATE);
-            // Nothing but the game's own note for a port entered the first time
-            // (S_LIST_POINT_BASE.GetDevLevel), which an earlier test may have entered already.
-            Assert.Empty(JobSteps.ErrorsSince(errors).Where(e => e != "Not Found Point Base Info:203"));
+            // The game's own note for a port entered the first time (S_LIST_POINT_BASE.GetDevLevel).
+            Assert.Equal(firstEntry ? new[] { "Not Found Point Base Info:203" } : new string[0], JobSteps.ErrorsSince(errors));
         }
         finally
         {
