@@ -110,6 +110,9 @@ public class GVMDChildEditRuin : GVMDChildEditBase
     // those IDs refer to exist.
     this.m_Sizer.Create(10, 30);
 
+    // フィーバー（0:OFF 1:ON）
+    GVWndUtilCombo.CreateUseNum(ID_COMBO_FEVER, 2, 590, 238, this, new int[] { 0, 1 }, 0, 100, 50);
+
     //==============================================
     MgrGVProtcol.RegCallBack(
           E_PROTO.EDIT_DISCOVERY,
@@ -120,6 +123,7 @@ public class GVMDChildEditRuin : GVMDChildEditBase
     this.RegCommand(ID_BTN_GET_FROM_ID, this.FUNC_BTN_GET_FROM_ID);
     this.RegCommand(ID_BTN_DEBUG_DIG, this.FUNC_BTN_DEBUG_DIG);
     this.RegCommand(ID_BTN_RUIN_UPDATE, this.FUNC_BTN_RUIN_UPDATE);
+    this.RegCommand(ID_COMBO_FEVER, this.FUNC_COMBO_GOLDRUSH_FILTER);
 
     base.OnCreate();
     return;

@@ -152,4 +152,28 @@ public class MDEditTests
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
         Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception") || e.StartsWith("NPCDeck"));
     }
+
+    // The ruin panel's fever combo set to 1 (on), then a ruin and its level typed: Update sends
+    // EDIT_DISCOVERY with FEVER_ON 1. No combo was made, so fever always went out off.
+    [Fact]
+    public void MdEdit_RuinPanel_FeverOn_UpdateSendsFeverOn()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        int count = run.Server.Received.Count;
+        try
+        {
+            run.Continue("--frames", "100", "--tap", "5", "736", "515", "--tap", "40", "660", "237", "--tap", "70", "85", "493");	// Ruin tab, fever combo, 1
+            run.Continue("--frames", "100", "--tap", "5", "140", "250", "--type", "15", "\\b300\\n", "--tap", "35", "260", "250", "--type", "45", "\\b1\\n", "--tap", "65", "510", "237");
+            LitJson.JsonData sent = JobSteps.Param(JobSteps.RequestsSince(run, count), "EDIT_DISCOVERY");
+            Assert.Equal(300, (int)sent["RUIN_ID"][0]);
+            Assert.Equal(1, (int)sent["FEVER_ON"]);
+            JobSteps.NoErrorsSince(errors);
+            run.Continue("--frames", "30", "--tap", "5", "480", "265");
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }
