@@ -6,12 +6,12 @@ public class S_FIX_ARRAY_EVENT_CATE_DIG_RUIN : S_FIX_ARRAY_BASE
     /// <summary>
     /// IDからデータを検索
     /// </summary>
-    public S_FIX_EVENT_DIG_RUIN FindByID(int _id)
+    public S_FIX_EVENT_CATE_DIG_RUIN FindByID(int _id)
     {
-        // The cast targets a different row type than the one CreateData builds, as written.
+        // Null when the ID is absent.
         if (m_htData.ContainsKey(_id))
         {
-            return m_htData[_id] as S_FIX_EVENT_DIG_RUIN;
+            return m_htData[_id] as S_FIX_EVENT_CATE_DIG_RUIN;
         }
         return null;
     }
