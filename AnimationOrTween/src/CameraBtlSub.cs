@@ -82,7 +82,7 @@ public class CameraBtlSub : CameraBase
 
 		// 상위 카메라 설정
 		if (_state == E_STATE.NONE)
-			MgrGVCamera.Inst.SetCurrentCamera(m_eReturnType);
+			MgrGVCamera.Inst.SetCurrentCamera(RET_TYPE);
 	}
 	/// <summary>
 	/// 라이트 활성 비활성
