@@ -55,46 +55,45 @@ public class GVChildChartMissionReward : ChildBase
 
         //　アイテム名
         S_FIX_ITEM wk_item01 = MgrGVFix.FindDataItem(wk_chart.REWARD_ITEM_ID[0]);
-        // If a reward item is missing, OnCreate returns before any layout, leaving the window
-        // empty.
-        if (wk_item01 == null) {
-            return;
-        }           
-
-        //　報酬アイテム情報
+        // A reward slot with no item is left out of the layout; fame, silver, gem and the other
+        // slot are still shown.
         InfoWnd objItem01 = null;
-        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
-            objItem01 = new InfoWnd(0, 0, 0, 0, baseWnd);
-            objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0, true);
-        } else {
-            objItem01 = new IWItemSpr(wk_item01.IMAGE_ID, 0, 0, baseWnd);
-            objItem01.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+        InfoWndLbl item01Name = null;
+        InfoWndLbl item01Num = null;
+        if (wk_item01 != null) {
+            //　報酬アイテム情報
+            if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
+                objItem01 = new InfoWnd(0, 0, 0, 0, baseWnd);
+                objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0, true);
+            } else {
+                objItem01 = new IWItemSpr(wk_item01.IMAGE_ID, 0, 0, baseWnd);
+                objItem01.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+            }
+            //　アイテム名
+            item01Name = new InfoWndLbl(wk_item01.NAME, DefsCol.UI, MgrSystem.FS_W16, baseWnd);
+            //　アイテム個数
+            item01Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[0].ToString(), DefsCol.UI, MgrSystem.FS_W16, baseWnd);
         }
-        //　アイテム名
-        InfoWndLbl item01Name = new InfoWndLbl(wk_item01.NAME, DefsCol.UI, MgrSystem.FS_W16, baseWnd);
-        //　アイテム個数
-        InfoWndLbl item01Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[0].ToString(), DefsCol.UI, MgrSystem.FS_W16, baseWnd);
 
         //　アイテム名
         S_FIX_ITEM wk_item02 = MgrGVFix.FindDataItem(wk_chart.REWARD_ITEM_ID[1]);
-        // The second reward item is needed as well; without it, nothing is laid out.
-        if (wk_item02 == null) {
-            return;
-        }           
-
-        //　報酬アイテム情報
         InfoWnd objItem02 = null;
-        if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
-            objItem02 = new InfoWnd( 0, 0, 0, 0, baseWnd);
-            objItem02.PARAM = new GVWPFFace( wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
-        } else {
-            objItem02 = new IWItemSpr(wk_item02.IMAGE_ID, 0, 0, baseWnd);
-            objItem02.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+        InfoWndLbl item02Name = null;
+        InfoWndLbl item02Num = null;
+        if (wk_item02 != null) {
+            //　報酬アイテム情報
+            if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
+                objItem02 = new InfoWnd( 0, 0, 0, 0, baseWnd);
+                objItem02.PARAM = new GVWPFFace( wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
+            } else {
+                objItem02 = new IWItemSpr(wk_item02.IMAGE_ID, 0, 0, baseWnd);
+                objItem02.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+            }
+            //　アイテム名
+            item02Name = new InfoWndLbl(wk_item02.NAME, DefsCol.UI, MgrSystem.FS_W16, baseWnd);
+            //　アイテム個数
+            item02Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[1].ToString(), DefsCol.UI, MgrSystem.FS_W16, baseWnd);
         }
-        //　アイテム名
-        InfoWndLbl item02Name = new InfoWndLbl(wk_item02.NAME, DefsCol.UI, MgrSystem.FS_W16, baseWnd);
-        //　アイテム個数
-        InfoWndLbl item02Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[1].ToString(), DefsCol.UI, MgrSystem.FS_W16, baseWnd);
 
         m_Sizer = new WndSizer();
         m_Sizer.BeginVertical();
@@ -139,6 +138,7 @@ public class GVChildChartMissionReward : ChildBase
                     m_Sizer.InsertFlexHBlank(220);
                     m_Sizer.BeginVertical();
                     m_Sizer.BeginHorizontal();
+                    if (wk_item01 != null)
                     {
                         // The create function must match the PARAM type chosen above for the
                         // item's category.
@@ -156,6 +156,7 @@ public class GVChildChartMissionReward : ChildBase
                     }
                     m_Sizer.EndHorizontal();
                     m_Sizer.BeginHorizontal();
+                    if (wk_item02 != null)
                     {
                         if(wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD){
                             m_Sizer.Insert(GVWndFFace.CreateFunc, objItem02);

@@ -131,4 +131,40 @@ public class VoyageTests
         Assert.Contains("scene ScenePort", moved);
         Assert.False(MgrGVOcean.Inst.isACTIVE);
     }
+
+    // A chart mission done (GVProductChartMission, as the tavern emits it for the port's chart):
+    // its reward window shows the chart's fame, silver and gems also when a reward slot holds no
+    // item. Chart 1 (Port Haven's) has none; with Fresh Water x2 in its first slot only, that item
+    // is listed too.
+    [Fact]
+    public void ChartMission_RewardSlotsEmpty_FameSilverGemsAndTheOneItemShown()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        S_FIX_CHART chart = MgrGVFix.FindDataChart(1);
+        try
+        {
+            GVProductChartMission.Emit(MgrWnd.GetNewWindowID(), JobSteps.Window<GVWndPortView>(), 1);
+            string none = run.Continue("--frames", "60");
+            Assert.Contains("label \"Exp\"", none);
+            Assert.Contains("label \"Gems\"", none);
+
+            FromPort.Reload(run);
+            chart.REWARD_ITEM_ID[0] = 1;
+            chart.REWARD_ITEM_NUM[0] = 2;
+            GVProductChartMission.Emit(MgrWnd.GetNewWindowID(), JobSteps.Window<GVWndPortView>(), 1);
+            string one = run.Continue("--frames", "60");
+            Assert.Contains("label \"silver\"", one);
+            Assert.Contains("label \"Fresh Water\"", one);
+            Assert.Contains("label \"2\"", one);
+            JobSteps.NoErrorsSince(errors);
+        }
+        finally
+        {
+            chart.REWARD_ITEM_ID[0] = 0;
+            chart.REWARD_ITEM_NUM[0] = 0;
+            FromPort.Reload(run);
+        }
+    }
 }
