@@ -52,10 +52,10 @@ public class GVChildOfficerSkill : ChildBase
                 break;
             case E_MODE.LARGE_COMMISSION:
             case E_MODE.LARGE_CONQUEST:
-            case E_MODE.LARGE_CONQUEST_MAIN:
                 MakeLargeCommision();
                 break;
             case E_MODE.LARGE_COMMISSION_MAIN:
+            case E_MODE.LARGE_CONQUEST_MAIN:
                 MakeLargeCommisionMain();
                 break;
             case E_MODE.SMALL_RESERVE:

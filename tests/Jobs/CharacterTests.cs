@@ -167,4 +167,47 @@ public class CharacterTests
         Assert.Contains("[GVWndCharaAwakeResult]", result);
         Assert.Contains("label \"Awakened\"", result);
     }
+
+    // The base's adjutant (2003, card 1, kept at the base) has learned his trait (his group's
+    // album entry; the card's second skill set to Steady Hand): the adjutant's post opens his
+    // detail with his skill and its explanation, and without the trait (the main-skill panel).
+    [Fact]
+    public void Officers_HomebaseAdjutantDetail_ShowsTheSkillWithoutTheTrait()
+    {
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
+        int[] cardSkills = (int[])typeof(S_FIX_CARD).GetField("m_nSkillID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MgrGVFix.FindDataCard(1));
+        try
+        {
+            cardSkills[1] = 1;
+            JobSteps.Sync(run, "{\"PLAYER_LEVEL\":30,\"FLEET_POINT_ID\":201,\"FLEET_LAST_PONT_ID\":201,\"POINT_BASE_CITY_LV\":10,\"POINT_BASE_ALLIANCE_PORT\":1,"
+                + "\"ALBUM_OFFICER_GROUP_ID\":[1],\"ALBUM_OFFICER_AWAKE\":[0],\"ALBUM_OFFICER_QUEST_ID\":[0],\"ALBUM_OFFICER_SKILL_ID\":[1],\"ALBUM_OFFICER_DEEDSOFVALOR\":[0]}");
+            string screen = JobSteps.Open(run, E_SYS_SCENE.PORT);
+            string[] button = JobSteps.PointOf(screen, "sprite BTN_MAIN_BASE");
+            JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("HOMEBASE_READY"));
+            ready["HOMEBASE_UID"] = 501;
+            ready["HOMEBASE_POINT_BASE_ID"] = 201;
+            ready["HOMEBASE_LV"] = 1;
+            foreach (string key in new[] { "HOMEBASE_OFFICER_CATEGORY", "HOMEBASE_OFFICER_UID", "HOMEBASE_OFFICER_CARD_ID", "HOMEBASE_OFFICER_BONUS_TYPE", "HOMEBASE_OFFICER_BONUS_VALUE" })
+                ready[key].Add(key.EndsWith("CATEGORY") ? (int)E_HOMEBASE_OFFICER_TYPE.ADJUTANT : key.EndsWith("UID") ? 2003 : key.EndsWith("CARD_ID") ? 1 : 0);
+            foreach (string key in ready.Keys.Where(k => k.StartsWith("CARD_")).ToList())
+                ready[key].Add(key == "CARD_UID" ? 2003 : key == "CARD_ID" ? 1 : key == "CARD_LV" || key == "CARD_SKILL" || key == "CARD_SKILL_LV" ? 1 : key == "CARD_FLAG" ? 2 : 0);
+            using (new JobSteps.Reply("HOMEBASE_READY", ready.ToJson()))
+                run.Continue("--frames", "100", "--tap", "10", button[0], button[1]);
+            int errors = Engine.ErrorCount;
+
+            run.Continue("--frames", "300", "--tap", "10", "479", "79", "--tap", "50", "479", "79", "--tap", "90", "479", "79");	// the adjutant's talk
+            screen = run.Continue("--frames", "100", "--tap", "10", "543", "356");		// the adjutant's post
+            Assert.Contains("[GVChildOfficerDetail]", screen);
+            string text = JobSteps.Text(screen);
+            Assert.Contains("Keeps the helm steady.", text);
+            Assert.Equal(text.IndexOf("Keeps the helm steady."), text.LastIndexOf("Keeps the helm steady."));
+            JobSteps.NoErrorsSince(errors);
+        }
+        finally
+        {
+            cardSkills[1] = 0;
+            JobSteps.Open(run, E_SYS_SCENE.PORT);
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }
