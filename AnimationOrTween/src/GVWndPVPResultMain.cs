@@ -390,7 +390,7 @@ public class GVWndPVPResultMain : GVWndViewBase {
 
         // 大勝報酬
         if (m_nSeason_CP_Item_Gain > 0) {
-            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.NP, 1);
+            GVSPItemReward cParam = new GVSPItemReward((int)E_FLAG_GR.SEASON_CP_ITEM, 1);
             cParam.SetShift(nShift);
             cParam.SetDelay(fDelay);
             fDelay += 0.5f;

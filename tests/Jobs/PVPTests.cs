@@ -472,4 +472,32 @@ public class PVPTests
             JobSteps.Sync(run, "{}");
         }
     }
+
+    // A PVP battle won by a wide margin (BATTLE_MANUAL_END's SEASON_CP_FLAG): the result lists the
+    // season item the player gets (one more held) as season points, not as voyage points.
+    [Fact]
+    public void PVP_ResultWithSeasonItem_ListedAsSeasonPoints()
+    {
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
+        int errors = Engine.ErrorCount;
+        uint items = MgrGVPlayer.SEASON_CP.ITEM_CNT;
+        string end = JobSteps.ShippedReply("BATTLE_MANUAL_END").Replace("\"SEASON_CP_FLAG\":0", "\"SEASON_CP_FLAG\":1");
+        string screen;
+        using (new JobSteps.Reply("BATTLE_MANUAL_END", end))
+        {
+            run.Continue("--frames", "100", "--tap", "10", "690", "62");
+            run.Continue("--frames", "60", "--tap", "10", "613", "212");
+            int battles = run.Sent().Count(p => p == "BATTLE_MANUAL_START");
+            run.Continue("--frames", "12", "--tap", "10", "432", "60");
+            JobSteps.RunUntilSent(run, "BATTLE_MANUAL_START", battles + 1);
+            screen = FightToResult(4000);
+        }
+        Assert.Contains("[GVWndPVPResultMain]", screen);
+        Assert.Equal(items + 1, MgrGVPlayer.SEASON_CP.ITEM_CNT);
+        Assert.Contains("label \"Season points\"", screen);
+        Assert.DoesNotContain("label \"Voyage points\"", screen);
+        Assert.DoesNotContain(Engine.Errors.Skip(errors), e => e.Contains("Exception"));
+        JobSteps.Sync(run, "{}");		// in port again after the fight
+        JobSteps.Open(run, E_SYS_SCENE.PORT);
+    }
 }
