@@ -1731,7 +1731,7 @@ public class WndBase : MonoBehaviour
 			return false;
 		}
 
-		if( m_rTweenTrans.IsBusy() )
+		if( !m_rTweenTrans.IsBusy() )
 		{
 			return false;
 		}

@@ -80,4 +80,29 @@ public class BriefingTests
             FromPort.Reload(run);
         }
     }
+
+    // The briefing's header slides down into place as the scene opens: its move is busy while it
+    // runs (GVWndViewBase.CUTIN_TIME) and no longer once the header is in place.
+    [Fact]
+    public void Briefing_HeaderSlidingIn_TweenBusyOnlyWhileItMoves()
+    {
+        JobSteps.Resync(JobSteps.EVENT);
+        FromPort.Reload(run);
+        try
+        {
+            run.Continue("--frames", "100", "--tap", "5", "832", "272");	// the banner
+            run.Continue("--frames", "6", "--tap", "5", "480", "126");	// Set sail
+            JobSteps.RunUntilScene("SceneBriefing");
+            Engine.RunFrames(2, 1f / 60f);
+            GVWndPlaneHeader header = JobSteps.Window<GVWndPlaneHeader>();
+            Assert.True(header.IsTweenBusy());
+            Engine.RunFrames(60, 1f / 60f);
+            Assert.False(header.IsTweenBusy());
+        }
+        finally
+        {
+            JobSteps.Resync();
+            FromPort.Reload(run);
+        }
+    }
 }
