@@ -20,12 +20,12 @@ public class WndCircleBtn : WndBtn
 	{
 		if( !IsClickLeft() ) { return; }
 
+		base.OnPressMessage();
+
 		if(m_infoInit.ATLAS2 != null && m_infoInit.SPRITE2 != null)
 		{
 			ChangeSprite(m_infoInit.ATLAS, m_infoInit.SPRITE);
 		}
-
-		base.OnPressMessage();
 	}
 	
 	

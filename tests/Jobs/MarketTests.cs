@@ -157,4 +157,16 @@ public class MarketTests
         Assert.Contains("[GVWndYesNo]", screen);
         Assert.Contains("label \"Commerce 20 ", screen);		// "Commerce {0} is needed ...", wrapped
     }
+
+    // The port's round trade button held down (the finger then slides off it, so no market
+    // opens) still shows its own sprite: only hover shows a round button's second one.
+    [Fact]
+    public void Market_TradeButtonHeld_ShowsItsOwnSprite()
+    {
+        FromPort.Reload(run);
+        string held = run.Continue("--frames", "20", "--drag", "5", "850", "504", "850", "300", "--print", "6");
+        held = held.Substring(held.IndexOf("tap 850,504"));
+        Assert.StartsWith("tap 850,504\n  sprite BTN_MAIN_TRADE ", held);
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+    }
 }
