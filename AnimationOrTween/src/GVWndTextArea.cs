@@ -59,9 +59,10 @@ public class GVWndTextArea : WndBase
                 // Centred mode shifts every line back by half the total spread, (SX - offsetX) *
                 // (lines - 1) / 2.
                 nX -= (m_infoInit.SX-offsetX) *(list.Count-1) / 2;
-                // This label is built without newID, yet newID is still added to m_arLbl.
+                // This label is built with an ID of its own, so that ID is the one added to m_arLbl.
                 InfoWndLblC indLbl = new InfoWndLblC( txt, m_infoInit.COLOR, 0, nX, m_infoInit.SX, this, MgrWnd.E_INNER_PIVOT.CENTER );
                 MgrWnd.CreateLbl( indLbl );
+                newID = indLbl.ID;
             }
             else
             {

@@ -95,4 +95,19 @@ public class ScenarioTests
         Assert.Equal(new[] { 300201, 300202 }, GVWndScenario.LoadLines(300, E_QUEST_STEP.ACHIEVE).Select(l => l.ID));
         Assert.Empty(GVWndScenario.LoadLines(3, E_QUEST_STEP.CONTRACT));
     }
+
+    // A text area writing its lines centred, given new text, shows only the new text: its line
+    // labels take it, and no new labels are drawn over the old ones.
+    [Fact]
+    public void Scenario_CentredTextArea_NewText_ReplacesItsLines()
+    {
+        FromPort.Reload(run);
+        GVWndTextArea area = GVWndTextArea.CreateFunc(new InfoWndLbl("Calm seas", DefsCol.UI, 0, 0, MgrSystem.FS_W16, JobSteps.Window<GVWndPortView>())
+            { PARAM = new GVWPTextArea(20) { WRITE_IN_CENTER = true } });
+        run.Continue("--frames", "2");
+        area.SetText("A storm comes", DefsCol.UI);
+        string screen = run.Continue("--frames", "2");
+        Assert.DoesNotContain("label \"Calm seas\"", screen);
+        Assert.Single(screen.Split('\n'), l => l == "  label \"A storm comes\"");
+    }
 }
