@@ -3,6 +3,9 @@ using UnityEngine;
 /// 出航用 寄港地選択アイテム
 public class GVSelItemSalePoint : SelItemBase
 {
+	int ID_LBL_POINT = MgrWnd.GetNewWindowID() ;
+	int ID_LBL_SEAMAP = MgrWnd.GetNewWindowID() ;
+
 	/// 初期化
 	public GVSelItemSalePoint()
 	{
@@ -48,8 +51,8 @@ public class GVSelItemSalePoint : SelItemBase
 		// The _rData argument is ignored and the stored parameter is read again.
 		GVSPItemSalePoint rParam = GetParam<GVSPItemSalePoint>() ;
 
-		InfoWndLbl rInfo = new InfoWndLbl( rParam.POINT_NAME, DefsCol.UI, 6, 5, MgrSystem.FS_W16, this ) ;
-		InfoWndLbl rInfo2 = new InfoWndLbl( rParam.SEAMAP_NAME, DefsCol.UI, 6, 45, MgrSystem.FS_W16, this ) ;
+		InfoWndLbl rInfo = new InfoWndLbl( ID_LBL_POINT, rParam.POINT_NAME, DefsCol.UI, 6, 5, MgrSystem.FS_W16, this ) ;
+		InfoWndLbl rInfo2 = new InfoWndLbl( ID_LBL_SEAMAP, rParam.SEAMAP_NAME, DefsCol.UI, 6, 45, MgrSystem.FS_W16, this ) ;
 
 		// 使用不可
 		if ( rParam.POINT_AVAILABLE == false  )				{ rInfo.COLOR = DefsCol.UI_RED; }
@@ -65,10 +68,13 @@ public class GVSelItemSalePoint : SelItemBase
 		// The previous parameter is read but never used.
 		GVSPItemSalePoint rPrevParam = GetParam<GVSPItemSalePoint>() ;
 
-		// The parameter is replaced in place. Labels already drawn are not rebuilt, so the visible
-		// text stays as it was.
+		// The parameter is replaced in place, and the labels are made again from it, so the
+		// visible names and colours are the new entry's.
 		m_infoInit.PARAM = rParam ;
 		SetParam( rParam.ID ) ;
+		MgrWnd.FindDestroy( ID_LBL_POINT ) ;
+		MgrWnd.FindDestroy( ID_LBL_SEAMAP ) ;
+		MakeItemContents( rParam ) ;
 		// The layer button keeps its own copy of the ID, so it must be updated too, or a decide
 		// would report the old ID.
 		WndBase rSelect = MgrWnd.Find( ID_LAYER_BUTTON ) ;

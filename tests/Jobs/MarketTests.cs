@@ -169,4 +169,21 @@ public class MarketTests
         Assert.StartsWith("tap 850,504\n  sprite BTN_MAIN_TRADE ", held);
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
     }
+
+    // A good's sale point row (the album's goods details) given another sale point shows that
+    // point's name, the one its ID now refers to.
+    [Fact]
+    public void Market_SalePointRowReplaced_ShowsTheNewPoint()
+    {
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        run.Continue("--frames", "120", "--tap", "40", "482", "223");	// Goods
+        Assert.Contains("label \"Gull Cove\"", run.Continue("--frames", "60", "--tap", "5", "138", "392"));	// Wool's details
+        GVSelItemSalePoint row = Object.FindObjectsOfType<GVSelItemSalePoint>().First(w => ((GVSPItemSalePoint)w.INIT_INFO.PARAM).POINT_NAME == "Gull Cove");
+        row.Replace(new GVSPItemSalePoint("Port Haven", "Cape Waters", true, true));
+        string screen = run.Continue("--frames", "5");
+        Assert.DoesNotContain("label \"Gull Cove\"", screen);
+        Assert.Contains("label \"Port Haven\"", screen);
+        FromPort.Reload(run);
+    }
 }
