@@ -310,6 +310,8 @@ public class GVSelItemGuildApproval : SelItemBase {
             WndLbl lblName = MgrWnd.Find(ID_LBL_NAME) as WndLbl;
             if (lblName != null) {
                 lblName.SetText(rParam.NAME);
+                // An overlord icon set earlier for a requesting player is dropped.
+                lblName.DestroyChildren();
             }
             else {
                 InfoWndLbl wndLblName = new InfoWndLbl(ID_LBL_NAME, rParam.NAME, DefsCol.UI, X_NAME, Y_NAME, FONT_SIZE, this, innerPivot);
@@ -363,8 +365,9 @@ public class GVSelItemGuildApproval : SelItemBase {
             if (lblName != null) {
                 lblName.SetText(rParam.NAME);
 
-                // A reused name label gets the overlord icon again when needed; the code never
-                // removes an icon set earlier for another player.
+                // A reused name label drops the overlord icon set earlier for another player, and
+                // gets it again when needed.
+                lblName.DestroyChildren();
                 if (MgrGVPlayer.GUILD_BOSS.IsInOverLordList(rParam.PLAYER_ID))
                 {
                     MgrGVPlayer.GUILD_BOSS.SetOverLordIcon(lblName);
@@ -417,6 +420,8 @@ public class GVSelItemGuildApproval : SelItemBase {
             WndLbl lblName = MgrWnd.Find(ID_LBL_NAME) as WndLbl;
             if (lblName != null) {
                 lblName.SetText(rParam.NAME);
+                // An overlord icon set earlier for a requesting player is dropped.
+                lblName.DestroyChildren();
             }
             else {
                 InfoWndLbl wndLblName = new InfoWndLbl(ID_LBL_NAME, rParam.NAME, DefsCol.UI, X_NAME, Y_NAME, FONT_SIZE, this, innerPivot);

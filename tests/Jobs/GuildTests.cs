@@ -277,4 +277,34 @@ public class GuildTests
             JobSteps.Resync();
         }
     }
+
+    // The leader's Requests lists Kai, an overlord (the crown by the name), and Lena; Kai's row
+    // reused for Lena's request shows her name without Kai's crown.
+    [Fact]
+    public void Guild_RequestRowReusedForAnotherPlayer_DropsTheOverlordCrown()
+    {
+        try
+        {
+            JobSteps.Resync("{\"OVERLORD_LIST\":[20000001]}");
+            JsonData ready = JsonMapper.ToObject(JobSteps.ShippedReply("GUILD_READY"));
+            JsonData guild = JsonMapper.ToObject(JobSteps.GUILD_BOSS.TrimEnd('}')
+                + ",\"GUILD_STD_REQUEST_ID\":[20000001,20000002],\"GUILD_STD_REQUEST_NAME\":[\"Kai\",\"Lena\"],\"GUILD_STD_REQUEST_LEVEL\":[5,7]}");
+            foreach (string key in guild.Keys) if (key.StartsWith("GUILD_STD_")) ready[key] = guild[key];
+            FromPort.Reload(run);
+            using (new JobSteps.Reply("GUILD_READY", ready.ToJson())) run.Continue("--frames", "100", "--tap", "5", "793", "62");	// BTN_MAIN_GUILD
+            string requests = run.Continue("--frames", "120", "--tap", "5", "574", "509", "--tap", "60", "682", "365");	// Guild, Requests
+            Assert.Contains("sprite ICON_QUEST_CROWN", requests);
+
+            GVSPItemGuildApproval lena = new GVSPItemGuildApproval(1);
+            lena.SetRequestData(20000002, "Lena", 7);
+            Object.FindObjectsOfType<GVSelItemGuildApproval>().First(w => ((GVSPItemGuildApproval)w.INIT_INFO.PARAM).NAME == "Kai").Replace(lena);
+            string reused = run.Continue("--frames", "5");
+            Assert.DoesNotContain("label \"Kai\"", reused);
+            Assert.DoesNotContain("sprite ICON_QUEST_CROWN", reused);
+        }
+        finally
+        {
+            JobSteps.Resync();
+        }
+    }
 }
