@@ -91,7 +91,7 @@ public class WndCircleBtn : WndBtn
 		SphereCollider col = GetComponent<SphereCollider>();
 		if (col != null)
 		{
-			col.enabled = false;
+			col.enabled = true;
 			m_eColState = E_COLLIDER_STATE.OPAQUE;
 		}
 	}
@@ -110,8 +110,7 @@ public class WndCircleBtn : WndBtn
 		SphereCollider col = GetComponent<SphereCollider>();
 		if (col != null)
 		{
-			// Both opaque and transparent leave the sphere collider disabled; only the recorded
-			// state differs.
+			// As in the base, transparent disables the sphere collider and opaque enables it again.
 			col.enabled = false;
 			m_eColState = E_COLLIDER_STATE.TRANSPARENT;
 		}

@@ -186,4 +186,17 @@ public class MarketTests
         Assert.Contains("label \"Port Haven\"", screen);
         FromPort.Reload(run);
     }
+
+    // The port's round trade button made click-through and then solid again takes taps again:
+    // its tap opens the market.
+    [Fact]
+    public void Market_TradeButtonSolidAgain_OpensTheMarket()
+    {
+        FromPort.Reload(run);
+        WndCircleBtn trade = Object.FindObjectsOfType<WndCircleBtn>().First(b => b.INIT_INFO.SPRITE == "BTN_MAIN_TRADE");
+        trade.SetColTransparent();
+        trade.SetColOpaque();
+        run.Continue("--frames", "60", "--tap", "5", "850", "504");
+        Assert.Equal("SceneMarket", Engine.ActiveSceneName);
+    }
 }
