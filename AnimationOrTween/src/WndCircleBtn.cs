@@ -196,6 +196,6 @@ public class WndCircleBtn : WndBtn
 		
 	public static WndBase CreateFunc(InfoWnd _info)
 	{
-		return MgrWnd.CreateBtn(_info);
+		return MgrWnd.CreateCircleBtn(_info);
 	}
 }
