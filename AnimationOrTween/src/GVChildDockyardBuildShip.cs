@@ -675,6 +675,7 @@ public class GVChildDockyardBuildShip : WndBase
 		// status before and after applying the server's player data, so STATUS.Init must run
 		// between the two reads.
 		int	nLastEXP =	MgrGVPlayer.STATUS.EXP;
+		int	nLastLV =	MgrGVPlayer.STATUS.LEVEL;
 
 		int	nTestEXP =	0;
 		MgrGVPlayer.STATUS.Init(		rRecv.GET_PLAYER() );
@@ -684,9 +685,9 @@ public class GVChildDockyardBuildShip : WndBase
         m_rResultUID = new S_INFO_UID( rRecv.NEW_SHIP_UID );
         MakeResultMsg( rRecv );
 
-		// The level passed to the experience notice is the level-up level from the reply, which is
-		// 0 when no level was gained.
-		int	nLEVEL =	rRecv.LV_UP_LEVEL;
+		// The level passed to the experience notice is the level before the server's player data
+		// was applied, the level the gain starts from.
+		int	nLEVEL =	nLastLV;
 		GVWndExp.Notify( nLEVEL, nTestEXP - nLastEXP, nLastEXP );
 
         if( rRecv.LV_UP_LEVEL != 0 )

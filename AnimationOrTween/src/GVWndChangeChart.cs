@@ -965,7 +965,7 @@ public class GVWndChangeChart : WndBase
 			// Experience gained is the server total minus the local value, so it must be computed
 			// before STATUS.Init overwrites the local experience.
 			int nNum = rParam.PLAYER_EXP - MgrGVPlayer.STATUS.EXP;
-			GVWndExp.Notify(rParam.LV_UP_LEVEL, nNum, MgrGVPlayer.STATUS.EXP);
+			GVWndExp.Notify(MgrGVPlayer.STATUS.LEVEL, nNum, MgrGVPlayer.STATUS.EXP);
 		}
 
 		//プレイヤー情報の更新

@@ -132,9 +132,6 @@ public class GVWndExp : WndBase
 	{
 		WndBase w = MgrWnd.Find(ID_WND_BACK);
 
-        // Overrides the level passed to GainExp with the player's current level, which the fill
-        // and level-up steps then use.
-        m_nLv = MgrGVPlayer.STATUS.LEVEL;
 		Vector2 v = MgrGVFix.GetArrayLvUpTable().GetMinMaxPlayerEXP(m_nLv);
 		int nMin = (int)v.x;
 		int nMax = (int)v.y;

@@ -148,4 +148,34 @@ public class FriendTests
         Assert.Contains("label \"Add friend\"", list);
         Assert.Equal(errors, Engine.ErrorCount);
     }
+
+    // A helper's cheer waiting at level 1 with 170 exp: the port tells it, OK sends
+    // BEGINNER_INVITE_SUPPORT_RECV, and the reply (170 to 210, now level 2) shows the gain's bar from
+    // level 1, 30 short of level 2, then level 2.
+    [Fact]
+    public void Invite_CheerReceivedInPort_ExpBarStartsAtTheLevelBeforeTheGain()
+    {
+        JobSteps.Resync("{\"PLAYER_EXP\":170,\"BEGINNER_INVITE_SUPPORT_RECV_FLAG\":0,\"BEGINNER_INVITE_SUPPORT_RECV_NAME\":\"Tamsin\"}");
+        JsonData reply = JsonMapper.ToObject(JobSteps.ShippedReply("SYNC_PLAYER_ALL"));
+        reply["PLAYER_LEVEL"] = 2;
+        reply["PLAYER_EXP"] = 210;
+        reply["BEGINNER_INVITE_SUPPORT_RECV_FLAG"] = 1;
+        reply["LV_UP_LEVEL"] = 2;
+        reply["LOG_RESULT_LEVEL"] = JsonMapper.ToObject("[1,2]");
+        reply["LOG_RESULT_EXP"] = JsonMapper.ToObject("[170,210]");
+        string screen;
+        using (new JobSteps.Reply("BEGINNER_INVITE_SUPPORT_RECV", reply.ToJson()))
+        {
+            FromPort.Reload(run);
+            screen = run.Continue("--frames", "400", "--tap", "5", "480", "265", "--print", "40", "--print", "220");		// OK; the level-up shown by the end
+        }
+        Assert.Equal("BEGINNER_INVITE_SUPPORT_RECV", run.Sent().Last());
+        string[] shots = screen.Split(new[] { "== screen after frame " }, System.StringSplitOptions.None);
+        Assert.Contains("label \"Lv 1\"", shots[1]);
+        Assert.Contains("label \"30 to the next level\"", shots[1]);
+        Assert.Contains("label \"Lv 2\"", shots[2]);
+        Assert.Contains("label \"590 to the next level\"", shots[2]);
+        JobSteps.Resync();
+    }
+
 }
