@@ -105,11 +105,18 @@ public class GVWndSerialOutput : WndBase {
         }
 
         // With rParam set, only the matching entry is updated and marked as earned and targeted;
-        // this requires that SUBJECT_ID already be in the list, since IndexOf returns -1
-        // otherwise.
+        // a SUBJECT_ID not yet in the list gets a new entry at its end.
         if (rParam != null) {
             int nIDX = System.Array.IndexOf(m_rSerialOutputList.SUBJECT_ID, rParam.SUBJECT_ID );
             Debug.Log("nIDX:" + nIDX);
+            if (nIDX == -1) {
+                nIDX = m_rSerialOutputList.SUBJECT_ID.Length;
+                System.Array.Resize(ref m_rSerialOutputList.SUBJECT_ID, nIDX + 1);
+                System.Array.Resize(ref m_rSerialOutputList.SERIAL_CODE, nIDX + 1);
+                System.Array.Resize(ref m_rSerialOutputList.RECEIPT, nIDX + 1);
+                System.Array.Resize(ref m_rSerialOutputList.ARCHIVE, nIDX + 1);
+                System.Array.Resize(ref m_rSerialOutputList.TARGET, nIDX + 1);
+            }
             m_rSerialOutputList.SUBJECT_ID[nIDX] = rParam.SUBJECT_ID;
             m_rSerialOutputList.SERIAL_CODE[nIDX] = rParam.SERIAL_CODE;
             m_rSerialOutputList.RECEIPT[nIDX] = rParam.RECEIPT;

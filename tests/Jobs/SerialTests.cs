@@ -81,4 +81,24 @@ public class SerialTests
         Assert.Contains("That code can be used from 2030-04-01.", JobSteps.Text(screen));
         Assert.Equal(new[] { "Protocol Error => PROTO[SERIAL] RESULT[9]" }, Engine.Errors.Skip(errors));
     }
+
+    // The output tab listing goal 1 only: the success reply names goal 2, not yet in the list, and
+    // goal 2 joins the list with its received code.
+    [Fact]
+    public void Serial_OutputReplyForAGoalNotListed_AddsItWithItsCode()
+    {
+        Open();
+        int errors = Engine.ErrorCount;
+        string screen;
+        using (new JobSteps.Reply("SERIAL_READY", "{\"SERIAL_OUTPUT_SUBJECT_ID\":[500],\"SERIAL_OUTPUT_TARGET\":[1],\"SERIAL_OUTPUT_ARCHIVE\":[1],"
+            + "\"SERIAL_OUTPUT_RECEIPT\":[0],\"SERIAL_OUTPUT_SERIAL_CODE\":[\"\"]}"))
+        using (new JobSteps.Reply("SERIAL_OUTPUT", "{\"SUBJECT_ID\":501,\"RECEIPT\":1,\"SERIAL_CODE\":\"HAVEN-501-0001\"}"))
+        {
+            Assert.DoesNotContain("label \"Goal 2: Fair Trade\"", run.Continue("--frames", "80", "--tap", "30", "743", "510"));
+            screen = run.Continue("--frames", "60", "--tap", "5", "686", "334", "--tap", "30", "392", "253");
+        }
+        Assert.Contains("label \"Goal 2: Fair Trade\"", screen);
+        Assert.Contains("label \"HAVEN-501-0001\"", screen);
+        JobSteps.NoErrorsSince(errors);
+    }
 }
