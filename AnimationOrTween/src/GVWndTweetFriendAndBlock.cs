@@ -117,8 +117,8 @@ public class GVWndTweetFriendAndBlock : WndBase
 			WndBase rBtn = GVWndComBtn.CreateFunc(rBase);
 			rBtn.SetParam(new GVTPFriendBtn(E_FRIEND_REQUEST.FRIEND_REQUEST, rParam.TARGET, rParam.NAME));
 
-			// At 100 friends or more the friend button is greyed out, in every case including
-			// remove and withdraw.
+			// At 100 friends or more the friend button is greyed out when it would add a friend
+			// (apply, accept); remove and withdraw stay open.
 			if( MgrGVPlayer.FRIEND_LIST.GetFriendCount() >= 100 )
 			{
 				rBtn.SetEnable(false, true);
@@ -132,11 +132,6 @@ public class GVWndTweetFriendAndBlock : WndBase
 				rBase.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, str);
 				WndBase rBtn = GVWndComBtn.CreateFunc(rBase);
 				rBtn.SetParam(new GVTPFriendBtn(E_FRIEND_REQUEST.FRIEND_REMOVE, rParam.TARGET, rParam.NAME));
-
-				if (MgrGVPlayer.FRIEND_LIST.GetFriendCount() >= 100)
-				{
-					rBtn.SetEnable(false, true);
-				}
 			}
 			break;
 		case E_FRIEND_REQUEST.CANCLE_REQUEST:
@@ -146,11 +141,6 @@ public class GVWndTweetFriendAndBlock : WndBase
 				rBase.PARAM = new GVWPComBtn(E_SYS_BTN.GENERIC_SQU, str);
 				WndBase rBtn = GVWndComBtn.CreateFunc(rBase);
 				rBtn.SetParam(new GVTPFriendBtn(E_FRIEND_REQUEST.CANCLE_REQUEST, rParam.TARGET, rParam.NAME));
-				
-				if (MgrGVPlayer.FRIEND_LIST.GetFriendCount() >= 100)
-				{
-					rBtn.SetEnable(false, true);
-				}
 			}
 			break;
 		case E_FRIEND_REQUEST.ACCEPT:

@@ -178,4 +178,27 @@ public class FriendTests
         JobSteps.Resync();
     }
 
+    // With 100 friends (Wren and 99 more), Wren's comment tapped in the footer's ticker offers
+    // Remove; Remove, Yes sends FRIEND_REQUEST removing her.
+    [Fact]
+    public void Ticker_FullFriendList_RemoveSendsTheRequest()
+    {
+        System.Func<string, string> hundred = v => "[" + string.Join(",", Enumerable.Repeat(v, 100)) + "]";
+        JobSteps.Resync("{\"FRIEND_PLAYER_ID\":[" + string.Join(",", Enumerable.Range(0, 100).Select(i => 10000402 + i * 100)) + "],"
+            + "\"FRIEND_NAME\":" + hundred("\"Wren\"") + ",\"FRIEND_LEVEL\":" + hundred("8") + ",\"FRIEND_STATUS\":" + hundred("1")
+            + ",\"FRIEND_ONLINE_STATUS\":" + hundred("0") + "}");
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        MgrGVTweet.Inst.SetComment(new ulong[] { 10000402 }, new[] { "Wool sells well in Gull Cove@Wren" }, new string[0], new string[0]);
+        MgrGVTweet.Inst.ARRAY_INDEX = Enumerable.Range(0, MgrGVTweet.TOTAL_COMMENT).First(i => MgrGVTweet.Inst.GetTweetMsg(i).m_TargetID == 10000402);
+        Assert.Contains("label \"Remove\"", run.Continue("--frames", "40", "--tap", "5", "480", "16"));
+
+        int sent = run.Server.Received.Count;
+        run.Continue("--frames", "100", "--tap", "5", "354", "250", "--tap", "40", "392", "253");		// Remove, Yes
+        Assert.Equal(new[] { "FRIEND_REQUEST" }, JobSteps.SentSince(run, sent));
+        Assert.Equal((int)E_FRIEND_REQUEST.FRIEND_REMOVE, (int)JobSteps.Last(run, "FRIEND_REQUEST")["REQUEST"]);
+        Assert.Equal(10000402, (int)JobSteps.Last(run, "FRIEND_REQUEST")["TARGET_PLAYER"]);
+        Assert.Equal(errors, Engine.ErrorCount);
+        JobSteps.Resync();
+    }
 }
