@@ -50,8 +50,7 @@ public class S_INFO_TRADE_HAVE
 		if ( rFixTradeGoods != null ) {
 			m_nTradeGoodsID	= rFixTradeGoods.ID;
 			m_strName		= rFixTradeGoods.NAME;
-			// Weight is set equal to the count when initialised; SetNum and Decl do not update it
-			// later.
+			// Weight is set equal to the count when initialised; SetNum and Decl keep it so.
 			m_nWeight		= m_nNum;
 		}
 	}
@@ -86,6 +85,7 @@ public class S_INFO_TRADE_HAVE
 	public void Decl( int nVal )
 	{
 		m_nNum -= nVal;
+		m_nWeight = m_nNum;
 	}
 
 	public static int GetNewUID() 
@@ -97,6 +97,7 @@ public class S_INFO_TRADE_HAVE
 	public void SetNum( int nNum )
 	{
 		m_nNum = nNum;
+		m_nWeight = m_nNum;
 	}
 
 	public void SetIndex( int nIndex )

@@ -359,4 +359,17 @@ public class FleetTests
         Assert.Contains("label \"Your fleet cannot ho\"", screen);	// "... hold another ship yet.", wrapped
         Assert.Equal(builds, run.Sent().Count(p => p == "BUILD"));
     }
+
+    // The flagship's hold (30 Salt from the sync) weighs its count, and still does after the count
+    // changes, as a voyage's cargo loss sets it (12 left).
+    [Fact]
+    public void Fleet_CargoCountChanged_ShipWeighsTheNewCount()
+    {
+        JobSteps.Resync("{\"TRADE_ID\":[1],\"TRADE_NUM\":[30],\"TRADE_SELL\":[120],\"TRADE_PURCHASE\":[100],\"TRADE_MAX_CAPACITY\":[50]}");
+        S_INFO_SHIP flagship = MgrGVPlayer.SHIP_LIST.GetShipByIndex(0);
+        Assert.Equal(30, flagship.GetWeight());
+        MgrGVPlayer.TRADEGOODS_LIST.SetNum(1, 12);
+        Assert.Equal(12, flagship.GetWeight());
+        JobSteps.Resync();
+    }
 }
