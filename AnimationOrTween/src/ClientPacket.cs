@@ -340,7 +340,7 @@ public class S_RECV_SHIP_RENAME_DATA : JSONPack
 	// 部屋船管理隻数
 	public Byte PLAYER_SHIP_STOCK_MAX_NUM;
 	// 王二乃の座標
-	public UInt16 PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 	// チュートリアルの状態
 	public Byte PLAYER_TUTORIAL_FLAG;
 	// 個別要素の解放レベル閾値
@@ -671,7 +671,7 @@ public class S_RECV_PLAYER_RENAME_DATA : JSONPack
 	// 部屋船管理隻数
 	public Byte PLAYER_SHIP_STOCK_MAX_NUM;
 	// 王二乃の座標
-	public UInt16 PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 	// チュートリアルの状態
 	public Byte PLAYER_TUTORIAL_FLAG;
 	// 個別要素の解放レベル閾値

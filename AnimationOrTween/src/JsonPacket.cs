@@ -180,7 +180,7 @@ public class S_RECV_DEPT_EMERGENCY_DATA : JSONPack
 	 /**
 	 * @var プレイヤー:大工の位置  
 	 */
-	public ushort PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 
 	 /**
 	 * @var プレイヤー:チュートリアルフラグ  

@@ -82,7 +82,7 @@ public class S_RECV_BUNDLE_REWARD_GET_DATA : JSONPack
 	public int     PLAYER_TOTAL_LOGIN_DAY;  // 総ログイン日数
 	public byte    PLAYER_CARD_STOCK_MAX_NUM;  // カードストック数上限追加枠解放済み数
 	public byte    PLAYER_SHIP_STOCK_MAX_NUM;  // 艦ストック数上限追加枠解放済み数
-	public ushort    PLAYER_CARPENTER_POSITION;  // 大工座標
+	public int    PLAYER_CARPENTER_POSITION;  // 大工座標
 	public byte    PLAYER_TUTORIAL_FLAG;  // チュートリアルフラグ
 	public byte    PLAYER_SYSTEM_LEVEL_CAP;  // 緊急救済システムのステータスキャップ
 	public byte    PLAYER_LADDER_PVP_HINT;  // PVPヒントフラグ
@@ -441,7 +441,7 @@ public class S_RECV_EVENT_ENHANCE_EXEC_DATA : JSONPack
 	public int     PLAYER_TOTAL_LOGIN_DAY;  // 総ログイン日数
 	public byte    PLAYER_CARD_STOCK_MAX_NUM;  // カードストック数上限追加枠解放済み数
 	public byte    PLAYER_SHIP_STOCK_MAX_NUM;  // 艦ストック数上限追加枠解放済み数
-	public ushort    PLAYER_CARPENTER_POSITION;  // 大工座標
+	public int    PLAYER_CARPENTER_POSITION;  // 大工座標
 	public byte    PLAYER_TUTORIAL_FLAG;  // チュートリアルフラグ
 	public byte    PLAYER_SYSTEM_LEVEL_CAP;  // 緊急救済システムのステータスキャップ
 	public byte    PLAYER_LADDER_PVP_HINT;  // PVPヒントフラグ

@@ -50,7 +50,7 @@ public class S_INFO_STATUS
     private byte m_nShipPartStockMaxNum = 0;
     private byte m_nBlueprintStockMaxNum = 0;
 
-    private ushort m_nCarpenterPosition = 0;
+    private int m_nCarpenterPosition = 0;
 
     private int m_nOfficerLotSilver = 0;
     private int m_nOfficerLotGold = 0;
@@ -183,7 +183,7 @@ public class S_INFO_STATUS
     public byte SHIP_PART_STOCK_MAX_NUM { get { return m_nShipPartStockMaxNum; } }
     public byte BLUEPRINT_STOCK_MAX_NUM  { get { return m_nBlueprintStockMaxNum; } }
 
-    public ushort CARPENTER_POSITION     { get { return m_nCarpenterPosition;     } }
+    public int    CARPENTER_POSITION     { get { return m_nCarpenterPosition;     } }
 
     public bool     FREE_LOT            { get { return m_bFreeLot;            } }
     public bool     DAILY_QUEST         { get { return m_bDailyQuest;         } }

@@ -204,7 +204,7 @@ public class S_RECV_BUILD_DATA:JSONPack
     //船団のCスロット合計数
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
     //整備員の出張先
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
     //チュートリアルフラグ
     public byte PLAYER_TUTORIAL_FLAG;
     //レベル制限値

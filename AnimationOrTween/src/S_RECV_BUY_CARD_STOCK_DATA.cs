@@ -150,7 +150,7 @@ public class S_RECV_BUY_CARD_STOCK_DATA : JSONPack
 
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
 
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
 
     public byte PLAYER_TUTORIAL_FLAG;
 

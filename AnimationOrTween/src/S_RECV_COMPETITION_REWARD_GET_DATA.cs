@@ -37,7 +37,7 @@ public class S_RECV_COMPETITION_REWARD_GET_DATA : JSONPack{
 	public int PLAYER_TOTAL_LOGIN_DAY;	//累計ログイン日数
 	public byte PLAYER_CARD_STOCK_MAX_NUM;	//カード 預入れ可能枚数
 	public byte PLAYER_SHIP_STOCK_MAX_NUM;	//船 預入れ可能枚数
-	public ushort PLAYER_CARPENTER_POSITION;	//カーペンター配属位置
+	public int PLAYER_CARPENTER_POSITION;	//カーペンター配属位置
 	public byte PLAYER_TUTORIAL_FLAG;	//チュートリアル実施状態フラグ
 	public byte PLAYER_SYSTEM_LEVEL_CAP;	//創業レベル上限(0：無効、1：有効)
 	public byte PLAYER_LADDER_PVP_HINT;	//ランク対戦ヒント

@@ -294,7 +294,7 @@ public class S_RECV_DIG_END_DATA : JSONPack
 	/// <summary>
 	/// 船大工の施工位置
 	/// </summary>
-	public ushort PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 
 	/// <summary>
 	/// チュートリアル進捗フラグ

@@ -208,7 +208,7 @@ public class S_RECV_FLEET_UPDATE_DATA : JSONPack
 	public int        PLAYER_TOTAL_LOGIN_DAY;    //    total logged in days
 	public byte       PLAYER_CARD_STOCK_MAX_NUM; //    max crew card holding num
 	public byte       PLAYER_SHIP_STOCK_MAX_NUM; //    max ship holding num
-	public ushort     PLAYER_CARPENTER_POSITION; //    user's position of shipyard
+	public int     PLAYER_CARPENTER_POSITION; //    user's position of shipyard
 	public byte       PLAYER_TUTORIAL_FLAG;      //    if this user needs tutorial
 	public byte       PLAYER_SYSTEM_LEVEL_CAP;   //    maximum level of this app
 	public byte       PLAYER_LADDER_PVP_HINT;    //    whether show ladder hint

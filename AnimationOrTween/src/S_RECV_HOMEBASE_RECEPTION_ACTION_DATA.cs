@@ -106,7 +106,7 @@ public class S_RECV_HOMEBASE_RECEPTION_ACTION_DATA : JSONPack
 	// 船保管数上限拡張数
 	public byte PLAYER_SHIP_STOCK_MAX_NUM;
 	// 工作艦の配置位置
-	public ushort PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 	// チュートリアルで何を完了したのかのフラグ
 	public byte PLAYER_TUTORIAL_FLAG;
 	// システムレベルキャップ

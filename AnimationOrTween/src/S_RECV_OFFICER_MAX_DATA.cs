@@ -60,7 +60,7 @@ public class S_RECV_OFFICER_MAX_DATA : JSONPack {
 	public int			PLAYER_TOTAL_LOGIN_DAY;				// 累積ログイン日数
 	public byte			PLAYER_CARD_STOCK_MAX_NUM;			// 貯蔵カード枠拡張数
 	public byte			PLAYER_SHIP_STOCK_MAX_NUM;			// 貯蔵船枠拡張数
-	public ushort		PLAYER_CARPENTER_POSITION;			// 大工の居場所情報
+	public int		PLAYER_CARPENTER_POSITION;			// 大工の居場所情報
 	public byte			PLAYER_TUTORIAL_FLAG;				// チュートリアル進行フラグ
 	public byte			PLAYER_SYSTEM_LEVEL_CAP;			// システムレベルキャップ 0なら初期状態(未KETのPT自分）
 	public byte			PLAYER_LADDER_PVP_HINT; /* bool */	// ベテラン以上PVPボタン付近のアイコン可否

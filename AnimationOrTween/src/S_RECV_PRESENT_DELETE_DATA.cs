@@ -168,7 +168,7 @@ public class S_RECV_PRESENT_DELETE_DATA : JSONPack
 
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
 
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
 
     public byte PLAYER_TUTORIAL_FLAG;
 

@@ -184,7 +184,7 @@ public class S_RECV_PRESENT_RECEIVE_DATA : JSONPack
 	/// <summary>
 	/// 船大工の施工位置
 	/// </summary>
-	public ushort PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 
 	/// <summary>
 	/// チュートリアル進捗フラグ

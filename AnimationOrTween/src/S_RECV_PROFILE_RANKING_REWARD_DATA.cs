@@ -38,7 +38,7 @@ public class S_RECV_PROFILE_RANKING_REWARD_DATA : JSONPack
 	public int PLAYER_TOTAL_LOGIN_DAY; //	総ログイン日数
 	public byte PLAYER_CARD_STOCK_MAX_NUM; //	カードストック最大数
 	public byte PLAYER_SHIP_STOCK_MAX_NUM; //	船ストック最大数
-	public ushort PLAYER_CARPENTER_POSITION; //	大工ボタンの表示位置
+	public int PLAYER_CARPENTER_POSITION; //	大工ボタンの表示位置
 	public byte PLAYER_TUTORIAL_FLAG; //	チュートリアルが完了しているかどうか
 	public byte PLAYER_SYSTEM_LEVEL_CAP; //	現在の戦闘レベルキャップ
 	public byte PLAYER_LADDER_PVP_HINT; //	ヒント枠を受け取ったかどうか

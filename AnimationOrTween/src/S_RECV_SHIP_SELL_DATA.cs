@@ -143,7 +143,7 @@ public class S_RECV_SHIP_SELL_DATA : JSONPack
   public int       PLAYER_TOTAL_LOGIN_DAY;                 //	累計ログイン日数
   public byte      PLAYER_CARD_STOCK_MAX_NUM;              //	カードストック枚数
   public byte      PLAYER_SHIP_STOCK_MAX_NUM;              //	船ストック最大数
-  public ushort    PLAYER_CARPENTER_POSITION;              //	大工の居る港ID
+  public int    PLAYER_CARPENTER_POSITION;              //	大工の居る港ID
   public byte      PLAYER_TUTORIAL_FLAG;                   //	チュートリアルの実行状態
   public byte      PLAYER_SYSTEM_LEVEL_CAP;                //	システム開放レベル
   public byte      PLAYER_LADDER_PVP_HINT;                 //	ヒント表示回数カウンタ

@@ -159,7 +159,7 @@ public class S_RECV_TREASURE_UNLOCK_DATA : JSONPack
 	/// <summary>司令部艦の格納できる艦数。</summary>
 	public byte PLAYER_SHIP_STOCK_MAX_NUM;
 	/// <summary>造船ドックで演出上に表示している大工の現在位置。102:第1ドック、201:第1儀装ドック  101と201はどちらか必ずくる。</summary>
-	public ushort PLAYER_CARPENTER_POSITION;
+	public int PLAYER_CARPENTER_POSITION;
 	/// <summary>チュートリアルが終了しているか。未終了の場合のみ終了フラグをクリアできる。0：未終了　1：終了  フラグの区切りは各処理でハンドリングします。</summary>
 	public byte PLAYER_TUTORIAL_FLAG;
 	/// <summary>【案】プレイヤーのレベルキャップ。バージョン最後で一斉解禁など</summary>

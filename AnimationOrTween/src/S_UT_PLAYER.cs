@@ -52,7 +52,7 @@ public class S_UT_PLAYER
 	public int TOTAL_LOGIN_DAY;	// トータルログイン日数
 	public byte CARD_STOCK_MAX_NUM;	// カードの預り残数
 	public byte SHIP_STOCK_MAX_NUM;	// 船の預り残数
-	public ushort CARPENTER_POSITION; 	// カーペンターの配置先
+	public int CARPENTER_POSITION; 	// カーペンターの配置先
 	public byte TUTORIAL_FLAG;	// チュートリアルをプレーしたかのフラグ
 	public byte SYSTEM_LEVEL_CAP;  	// 提督レベル上限開放フラグ
 	public byte LADDER_PVP_HINT;	// 昇格戦ダイアログ表示フラグ

@@ -78,7 +78,7 @@ public class S_RECV_PALACE_PRESENTATION_DATA : JSONPack
 	public int		PLAYER_TOTAL_LOGIN_DAY;				// トータルログイン日数
 	public byte		PLAYER_CARD_STOCK_MAX_NUM;			// 団員ストック認証数
 	public byte		PLAYER_SHIP_STOCK_MAX_NUM;			// 船ストック認証数
-	public ushort	PLAYER_CARPENTER_POSITION;			// 造船士配置ポイント
+	public int	PLAYER_CARPENTER_POSITION;			// 造船士配置ポイント
 	public byte		PLAYER_TUTORIAL_FLAG;
 	public byte		PLAYER_SYSTEM_LEVEL_CAP;
 	/// <summary>

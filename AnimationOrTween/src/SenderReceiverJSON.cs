@@ -303,7 +303,7 @@ public class S_RECV_BANNER_JUMP_LOTTERY_READY_DATA : JSONPack
 	/// </summary>
 	public byte PLAYER_CARD_STOCK_MAX_NUM;								// 艦娘カードストック最大数
 	public byte PLAYER_SHIP_STOCK_MAX_NUM;								// 船体パーツストック最大数
-	public ushort PLAYER_CARPENTER_POSITION;							// 現在設定されている大工が建造担当する枠
+	public int PLAYER_CARPENTER_POSITION;							// 現在設定されている大工が建造担当する枠
 	public byte PLAYER_TUTORIAL_FLAG;									// チュートリアル進捗
 	public byte PLAYER_SYSTEM_LEVEL_CAP;								// システム上限開放レベル
 	public byte PLAYER_LADDER_PVP_HINT;									// p―ブル通知数

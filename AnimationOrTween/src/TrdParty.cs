@@ -52,7 +52,7 @@ public class S_RECV_ANECDOTE_REWARD_DATA : JSONPack
     public int	PLAYER_TOTAL_LOGIN_DAY				;// 9		NOT NULL	
     public byte	PLAYER_CARD_STOCK_MAX_NUM			;// 3		NOT NULL	
     public byte	PLAYER_SHIP_STOCK_MAX_NUM			;// 3		NOT NULL	
-    public ushort PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
+    public int PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
     public byte PLAYER_TUTORIAL_FLAG					;// 1		NOT NULL	
     public byte PLAYER_SYSTEM_LEVEL_CAP					;// 1		NOT NULL	
     public byte PLAYER_LADDER_PVP_HINT					;// JVS-[191]	2012/01/12 ADD START
@@ -402,7 +402,7 @@ public class S_RECV_EVENT_DAILY_REWARD_GET_DATA : JSONPack
     public int	PLAYER_TOTAL_LOGIN_DAY				;// 9		NOT NULL	
     public byte	PLAYER_CARD_STOCK_MAX_NUM			;// 3		NOT NULL	
     public byte	PLAYER_SHIP_STOCK_MAX_NUM			;// 3		NOT NULL	
-    public ushort PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
+    public int PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
     public byte PLAYER_TUTORIAL_FLAG					;// 1		NOT NULL	
     public byte PLAYER_SYSTEM_LEVEL_CAP					;// 1		NOT NULL	
     public byte PLAYER_LADDER_PVP_HINT					;// JVS-[191]	2012/01/12 ADD START
@@ -702,7 +702,7 @@ public class S_RECV_ITEM_CONVERT_DATA : JSONPack
     public int	PLAYER_TOTAL_LOGIN_DAY				;// 9		NOT NULL	
     public byte	PLAYER_CARD_STOCK_MAX_NUM			;// 3		NOT NULL	
     public byte	PLAYER_SHIP_STOCK_MAX_NUM			;// 3		NOT NULL	
-    public ushort PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
+    public int PLAYER_CARPENTER_POSITION				;// 2		NOT NULL	
     public byte PLAYER_TUTORIAL_FLAG					;// 1		NOT NULL	
     public byte PLAYER_SYSTEM_LEVEL_CAP					;// 1		NOT NULL	
     public byte PLAYER_LADDER_PVP_HINT					;// JVS-[191]	2012/01/12 ADD START

@@ -155,7 +155,7 @@ public class S_RECV_SEA_SEARCH_DATA : JSONPack
     public int PLAYER_TOTAL_LOGIN_DAY;
     public byte PLAYER_CARD_STOCK_MAX_NUM;
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
     public byte PLAYER_TUTORIAL_FLAG;
     public byte PLAYER_SYSTEM_LEVEL_CAP;
     public byte PLAYER_LADDER_PVP_HINT;

@@ -48,7 +48,7 @@ public class S_RECV_ALBUMBONUS_RECV_DATA : JSONPack {
     public int PLAYER_TOTAL_LOGIN_DAY;
     public byte PLAYER_CARD_STOCK_MAX_NUM;
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
     public byte PLAYER_TUTORIAL_FLAG;
     public byte PLAYER_SYSTEM_LEVEL_CAP;
     public byte PLAYER_LADDER_PVP_HINT;
@@ -212,7 +212,7 @@ public class S_RECV_DAILY_QUEST_READY_DATA : JSONPack {
     public int PLAYER_TOTAL_LOGIN_DAY;
     public byte PLAYER_CARD_STOCK_MAX_NUM;
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
     public byte PLAYER_TUTORIAL_FLAG;
     public byte PLAYER_SYSTEM_LEVEL_CAP;
     public byte PLAYER_LADDER_PVP_HINT;
@@ -369,7 +369,7 @@ public class S_RECV_ACCEPT_DAILY_QUEST_DATA : JSONPack {
     public int PLAYER_TOTAL_LOGIN_DAY;
     public byte PLAYER_CARD_STOCK_MAX_NUM;
     public byte PLAYER_SHIP_STOCK_MAX_NUM;
-    public ushort PLAYER_CARPENTER_POSITION;
+    public int PLAYER_CARPENTER_POSITION;
     public byte PLAYER_TUTORIAL_FLAG;
     public byte PLAYER_SYSTEM_LEVEL_CAP;
     public byte PLAYER_LADDER_PVP_HINT;

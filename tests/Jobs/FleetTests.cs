@@ -372,4 +372,24 @@ public class FleetTests
         Assert.Equal(12, flagship.GetWeight());
         JobSteps.Resync();
     }
+
+    // The shipwright away in the field (CARPENTER_POSITION 100000001, as the server encodes it):
+    // REPAIR_READY's reply is read, the dockyard opens and the player holds the position.
+    [Fact]
+    public void Fleet_CarpenterInField_ReplyIsRead_DockyardOpens()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            OpenDockyard("{\"PLAYER_CARPENTER_POSITION\":100000001}");
+            Assert.Equal("SceneFleet", Engine.ActiveSceneName);
+            Assert.Equal(100000001, MgrGVPlayer.STATUS.CARPENTER_POSITION);
+            Assert.False(MgrGVPlayer.STATUS.IsCarpenterStayPort());
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }
