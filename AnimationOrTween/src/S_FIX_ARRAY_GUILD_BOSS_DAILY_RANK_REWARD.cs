@@ -61,11 +61,13 @@ public class S_FIX_ARRAY_GUILD_BOSS_DAILY_RANK_REWARD : S_FIX_ARRAY_BASE
 
 
 	/// <summary>
-	/// Same match rule as GetRewardIDBySelfRank but with no rank-0 check, so rank 0 is in range
-	/// whenever a matching row exists.
+	/// Same match rule as GetRewardIDBySelfRank. Rank 0 means no rank and is never in range.
 	/// </summary>
 	public bool IsInRewardRank(int nEventID, int nBossID, int nRank)
 	{
+		if (nRank == 0)
+			return false;
+
 		var em = m_htData.GetEnumerator();
 		while (em.MoveNext())
 		{
