@@ -68,6 +68,7 @@ public class S_FIX_ARRAY_URCOMMENT_MESSAGE : S_FIX_ARRAY_BASE
 	//============================================================
 	public string GetMsg( E_OFFICER_UR_COMMENT _eType , int _nOfficerID ){
 		string rStrRet = string.Empty;
+		string rStrDef = string.Empty;
 
 		// The scan runs in the table's iteration order, so if several rows share a type and
 		// officer, which one is used follows that order.
@@ -88,13 +89,21 @@ public class S_FIX_ARRAY_URCOMMENT_MESSAGE : S_FIX_ARRAY_BASE
 					rStrRet = rData.MSG;
 				}
 			}
+			else if( rStrDef == string.Empty ){
+				rStrDef = rData.MSG;
+			}
 			
 
-			// Stops at the first non-empty message; a matching row with an empty text does not end
-			// the search.
+			// Stops at the first non-empty message for the officer; a matching row with an empty
+			// text does not end the search, nor does a generic row.
 			if( rStrRet != string.Empty ){
 				break;
 			}
+		}
+
+		// With no row for the officer, the type's generic row (officer 0) is used.
+		if( rStrRet == string.Empty ){
+			rStrRet = rStrDef;
 		}
 
 		// メッセージ置換
