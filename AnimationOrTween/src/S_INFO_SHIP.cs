@@ -1291,11 +1291,11 @@ public class S_INFO_SHIP {
 			S_FIX_SHIP_SKILL rData = MgrGVFix.FindDataShipSkill( m_arShipSkill[i] );
 			if( rData == null ) continue;
 
-			// リストに同じスキルIDがある場合はスキップ
-			if( arShipSkillList.Contains( rData ) ) continue;
-
 			SP_temp += rData.NEED_SKILL_POINT;
 			if( SP < SP_temp ) continue;	//所持スキルポイント
+
+			// リストに同じスキルIDがある場合はスキップ
+			if( arShipSkillList.Contains( rData ) ) continue;
 
 			// 効果取得
 			if( rData.EFFECT_KIND == (int)eEffect ){

@@ -392,4 +392,29 @@ public class FleetTests
             JobSteps.Sync(run, "{}");
         }
     }
+
+    // The flagship's skills, Clean Hull (1 point) then Fire Drill (2 points), under captains of 2
+    // points: Clean Hull listed already by another ship still takes its point, so Fire Drill stays
+    // locked, as the ship's own skill effect has it; with 3 points it is listed.
+    [Fact]
+    public void Fleet_ShipSkillListedByAnotherShip_StillTakesItsPoints()
+    {
+        try
+        {
+            foreach (int points in new[] { 2, 3 })
+            {
+                JobSteps.Sync(run, "{\"SHIP_SKILL_ID1\":[1],\"SHIP_SKILL_ID2\":[2],\"CARD_SKILL_POINT\":[" + points + ",0]}");
+                S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+                List<S_FIX_SHIP_SKILL> list = new List<S_FIX_SHIP_SKILL> { MgrGVFix.FindDataShipSkill(1) };
+                ship.AddValidShipSkillList(E_SKILL_SHIP_SKILL_EFFECT.AVOID_FIRE, ref list);
+                bool unlocked = ship.GetShipSkillEffectValue(E_SKILL_SHIP_SKILL_EFFECT.AVOID_FIRE) > 0;
+                Assert.Equal(points == 3, unlocked);
+                Assert.Equal(unlocked ? 2 : 1, list.Count);
+            }
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }
