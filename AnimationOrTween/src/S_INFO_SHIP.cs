@@ -736,8 +736,8 @@ public class S_INFO_SHIP {
 	//-----------------------------------------------------------------
 	public void Clone( S_INFO_SHIP rBase ) {
 		// The reference-type fields are shared with rBase, not copied: the UID, the emblem UID,
-		// the parts, rental parts, skill and skill-point arrays. Writing into one ship's array
-		// changes the other.
+		// the rental parts, skill and skill-point arrays. Writing into one ship's array changes
+		// the other. The parts array alone is copied.
 		m_rUID = rBase.UID;
 		m_nKindID = rBase.KIND_ID;
 		m_strName = rBase.NAME;
@@ -747,9 +747,8 @@ public class S_INFO_SHIP {
 		m_nCrew = rBase.m_nCrew;
 		m_nDurability = rBase.m_nDurability;
 		m_nMaxParts= rBase.m_nMaxParts;
-		// This assigns the same array instance to both ships. SetNewShipAttr clearing slots on
-		// either ship changes both.
-		m_arPartsUID = rBase.PARTS;
+		// A copy, so SetNewShipAttr clearing slots on this ship leaves rBase's parts in place.
+		m_arPartsUID = (ulong[])rBase.PARTS.Clone();
 		m_nSymbolCol = rBase.m_nSymbolCol;
 		m_nSailCol = rBase.m_nSailCol;
 		m_nBodyCol = rBase.m_nBodyCol;

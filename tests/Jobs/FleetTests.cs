@@ -417,4 +417,25 @@ public class FleetTests
             JobSteps.Sync(run, "{}");
         }
     }
+
+    // The rebuild's preview (as GVChildShipRebuildConfirm makes it): a copy of the flagship, with a
+    // part in its second slot, given the rebuilt ship's one slot; the flagship kept keeps its part.
+    [Fact]
+    public void Fleet_RebuildPreviewWithFewerSlots_LeavesTheOldShipsParts()
+    {
+        try
+        {
+            JobSteps.Sync(run, "{\"SHIP_PARTS2UID\":[5001]}");
+            S_INFO_SHIP old = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+            S_INFO_SHIP rebuilt = new S_INFO_SHIP();
+            rebuilt.Clone(old);
+            rebuilt.SetNewShipAttr(new S_RECV_SHIP_REBUILD_DATA { SHIP_UID_OLD = 1001, SHIP_UID_NEW = 1009, MAX_PARTS = 1 });
+            Assert.Equal(0UL, rebuilt.PARTS[1]);
+            Assert.Equal(5001UL, old.PARTS[1]);
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }
