@@ -453,9 +453,9 @@ public class MgrGVTerrain : MonoBehaviour
 		int ofsLv = nLv-1;	// 0始まり
 		int ofsCu = nCit-1;	// 0始まり
 		
-		// Base 6 is the first culture landmark. Level and culture offsets are added, not
-		// multiplied, so different pairs can give the same value. For example, level 2 with
-		// culture 1 and level 1 with culture 2 both give 7.
+		// Base 6 is the first culture landmark. Each culture's stills start three apart (1, 4, 7,
+		// ...), one per level, so adding the level offset gives each pair its own landmark. For
+		// example, level 2 with culture 1 gives EUROPE2 (7), and level 1 with culture 4 N_AFRICA1 (9).
 		E_LM lmCur = (E_LM)(6 + ofsLv + ofsCu);
 		
 		// 存在しなければ村
