@@ -173,47 +173,45 @@ public class GVChildChartMission : ChildBase
 
         //　アイテム名
         S_FIX_ITEM wk_item01 = MgrGVFix.FindDataItem(wk_chart.REWARD_ITEM_ID[0]);
-        // If the first reward item is missing, OnCreate ends here, before the layout and the close
-        // button are built, so the window has no contents and no close command.
-        if (wk_item01 == null) {
-            return;
-        }           
-
-        //　報酬アイテム情報
+        // A reward slot with no item is left out of the layout; fame, silver, gem, the other slot
+        // and the close button are still built.
         InfoWnd objItem01 = null;
-        if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
-            objItem01 = new InfoWnd(0, 0, 64, 64, infoFrm);
-            objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0,true);
-        } else {
-            objItem01 = new IWItemSpr(wk_item01.IMAGE_ID, 0, 0, 64, 64, infoFrm);
-            objItem01.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+        InfoWndLbl item01Name = null;
+        InfoWndLbl item01Num = null;
+        if (wk_item01 != null) {
+            //　報酬アイテム情報
+            if (wk_item01.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD) {
+                objItem01 = new InfoWnd(0, 0, 64, 64, infoFrm);
+                objItem01.PARAM = new GVWPFFace(wk_item01.IMAGE_ID, wk_item01.POWER, 0, 0,true);
+            } else {
+                objItem01 = new IWItemSpr(wk_item01.IMAGE_ID, 0, 0, 64, 64, infoFrm);
+                objItem01.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+            }
+            //　アイテム名
+            item01Name = new InfoWndLbl(wk_item01.SHORT_NAME, DefsCol.UI, MgrSystem.FS_W16, infoFrm);
+            //　アイテム個数
+            item01Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[0].ToString(), DefsCol.UI, MgrSystem.FS_W16, infoFrm);
         }
-        //　アイテム名
-        InfoWndLbl item01Name = new InfoWndLbl(wk_item01.SHORT_NAME, DefsCol.UI, MgrSystem.FS_W16, infoFrm);
-        //　アイテム個数
-        InfoWndLbl item01Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[0].ToString(), DefsCol.UI, MgrSystem.FS_W16, infoFrm);
 
         //　アイテム名
         S_FIX_ITEM wk_item02 = MgrGVFix.FindDataItem(wk_chart.REWARD_ITEM_ID[1]);
-        // The same early return applies when the second reward item is missing, so both reward
-        // items must exist for the window to be built.
-        if (wk_item02 == null) {
-            return;
-        }           
-
-        //　報酬アイテム情報
         InfoWnd objItem02 = null;
-        if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
-            objItem02 = new InfoWnd(0, 0, 64, 64, infoFrm);
-            objItem02.PARAM = new GVWPFFace(wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
-        } else {
-            objItem02 = new IWItemSpr(wk_item02.IMAGE_ID, 0, 0, 64, 64, infoFrm);
-            objItem02.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+        InfoWndLbl item02Name = null;
+        InfoWndLbl item02Num = null;
+        if (wk_item02 != null) {
+            //　報酬アイテム情報
+            if ( wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD ) {
+                objItem02 = new InfoWnd(0, 0, 64, 64, infoFrm);
+                objItem02.PARAM = new GVWPFFace(wk_item02.IMAGE_ID, wk_item02.POWER, 0, 0,true);
+            } else {
+                objItem02 = new IWItemSpr(wk_item02.IMAGE_ID, 0, 0, 64, 64, infoFrm);
+                objItem02.PARAM = new GVWPFStill(GVWPFStill.E_FRAME.NONE, true);
+            }
+            //　アイテム名
+            item02Name = new InfoWndLbl(wk_item02.SHORT_NAME, DefsCol.UI, MgrSystem.FS_W16, infoFrm);
+            //　アイテム個数
+            item02Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[1].ToString(), DefsCol.UI, MgrSystem.FS_W16, infoFrm);
         }
-        //　アイテム名
-        InfoWndLbl item02Name = new InfoWndLbl(wk_item02.SHORT_NAME, DefsCol.UI, MgrSystem.FS_W16, infoFrm);
-        //　アイテム個数
-        InfoWndLbl item02Num = new InfoWndLbl(wk_chart.REWARD_ITEM_NUM[1].ToString(), DefsCol.UI, MgrSystem.FS_W16, infoFrm);
 
         
         InfoWndLine hLine = new InfoWndLine(545, 10, infoFrm);
@@ -310,6 +308,7 @@ public class GVChildChartMission : ChildBase
                     m_Sizer.InsertFlexHBlank(250);
                     m_Sizer.BeginVertical();
                     m_Sizer.BeginHorizontal();
+                    if (wk_item01 != null)
                     {
                         // The sizer create function must match the PARAM type set above, face for
                         // crew items and still image otherwise.
@@ -330,6 +329,7 @@ public class GVChildChartMission : ChildBase
                     }
                     m_Sizer.EndHorizontal();
                     m_Sizer.BeginHorizontal();
+                    if (wk_item02 != null)
                     {
                         if (wk_item02.CATEGORY == (int)E_ITEM_KIND.SKILL_CARD)
                         {

@@ -167,4 +167,49 @@ public class VoyageTests
             FromPort.Reload(run);
         }
     }
+
+    // A chart's Missions button (GVWndSelectChart, the chart change's chart list) asks
+    // CHART_MISSION_INFO, and the reply opens the chart's mission (GVChildChartMission). Chart 1
+    // with Fresh Water x2 in its first reward slot only: fame, silver, gems and the item are shown,
+    // and OK closes the mission.
+    [Fact]
+    public void ChartMission_OneRewardItem_RewardsShown_OKCloses()
+    {
+        run.GoTo(E_SYS_SCENE.PORT);
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        S_FIX_CHART chart = MgrGVFix.FindDataChart(1);
+        try
+        {
+            chart.REWARD_ITEM_ID[0] = 1;
+            chart.REWARD_ITEM_NUM[0] = 2;
+            WndBase port = JobSteps.Window<GVWndPortView>();
+            int w = GVWndSelectChart.CalcWidth(), h = GVWndSelectChart.CalcHeight();
+            InfoWnd info = new InfoWnd(MgrWnd.GetNewWindowID(), 0, 0, w, h, port);
+            info.PARAM = new GVWPSelectChart(port.ID, new System.Collections.Generic.List<int> { 1 }, 0);
+            info.PARAM_SUBUI = new WndParamSubUI(156, 94, w, h);
+            MgrWnd.CreateSubUI<GVWndSelectChart>(info, 2);
+            string[] missions = JobSteps.PointOf(run.Continue("--frames", "30"), "sprite BTN_GENERIC_BLOCK");
+            string mission;
+            using (new JobSteps.Reply("CHART_MISSION_INFO", "{\"CHART_ID\":1,\"TARGET_RESULT\":[]}"))
+                mission = JobSteps.LastScreen(run.Continue("--frames", "60", "--tap", "5", missions[0], missions[1]));
+            Assert.Contains("[GVChildChartMission]", mission);
+            Assert.Contains("label \"Exp\"", mission);
+            Assert.Contains("label \"silver\"", mission);
+            Assert.Contains("label \"Gems\"", mission);
+            Assert.Contains("label \"Water\"", mission);
+            Assert.Contains("label \"OK\"", mission);
+
+            string closed = JobSteps.LastScreen(run.Continue("--frames", "30", "--tap", "5", "445", "33"));	// OK
+            Assert.DoesNotContain("[GVChildChartMission]", closed);
+            Assert.Contains("[GVWndSelectChart]", closed);
+            JobSteps.NoErrorsSince(errors);
+        }
+        finally
+        {
+            chart.REWARD_ITEM_ID[0] = 0;
+            chart.REWARD_ITEM_NUM[0] = 0;
+            FromPort.Reload(run);
+        }
+    }
 }
