@@ -693,8 +693,8 @@ public class GVWndMatchResultMain : GVWndViewBase
 			}
 			if (this.m_nSeason_CP_Item_Gain > 0)
 			{
-				// The season CP item reuses the NP reward kind with a count of 1.
-				GVSPItemReward seasonCpReward = new GVSPItemReward(8, 1);
+				// The season CP item has its own reward kind, with a count of 1.
+				GVSPItemReward seasonCpReward = new GVSPItemReward((int)E_FLAG_GR.SEASON_CP_ITEM, 1);
 				seasonCpReward.SetShift(rewardCount);
 				seasonCpReward.SetDelay(rewardDelay);
 				rewardDelay += 0.5f;
