@@ -736,8 +736,8 @@ public class S_INFO_SHIP {
 	//-----------------------------------------------------------------
 	public void Clone( S_INFO_SHIP rBase ) {
 		// The reference-type fields are shared with rBase, not copied: the UID, the emblem UID,
-		// the parts, rental parts, skill and skill-point arrays. Writing into one ship's array
-		// changes the other.
+		// the rental parts, skill and skill-point arrays. Writing into one ship's array changes
+		// the other. The parts array alone is copied.
 		m_rUID = rBase.UID;
 		m_nKindID = rBase.KIND_ID;
 		m_strName = rBase.NAME;
@@ -747,9 +747,8 @@ public class S_INFO_SHIP {
 		m_nCrew = rBase.m_nCrew;
 		m_nDurability = rBase.m_nDurability;
 		m_nMaxParts= rBase.m_nMaxParts;
-		// This assigns the same array instance to both ships. SetNewShipAttr clearing slots on
-		// either ship changes both.
-		m_arPartsUID = rBase.PARTS;
+		// A copy, so SetNewShipAttr clearing slots on this ship leaves rBase's parts in place.
+		m_arPartsUID = (ulong[])rBase.PARTS.Clone();
 		m_nSymbolCol = rBase.m_nSymbolCol;
 		m_nSailCol = rBase.m_nSailCol;
 		m_nBodyCol = rBase.m_nBodyCol;
@@ -1291,11 +1290,11 @@ public class S_INFO_SHIP {
 			S_FIX_SHIP_SKILL rData = MgrGVFix.FindDataShipSkill( m_arShipSkill[i] );
 			if( rData == null ) continue;
 
-			// リストに同じスキルIDがある場合はスキップ
-			if( arShipSkillList.Contains( rData ) ) continue;
-
 			SP_temp += rData.NEED_SKILL_POINT;
 			if( SP < SP_temp ) continue;	//所持スキルポイント
+
+			// リストに同じスキルIDがある場合はスキップ
+			if( arShipSkillList.Contains( rData ) ) continue;
 
 			// 効果取得
 			if( rData.EFFECT_KIND == (int)eEffect ){

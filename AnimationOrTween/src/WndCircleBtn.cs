@@ -20,12 +20,12 @@ public class WndCircleBtn : WndBtn
 	{
 		if( !IsClickLeft() ) { return; }
 
+		base.OnPressMessage();
+
 		if(m_infoInit.ATLAS2 != null && m_infoInit.SPRITE2 != null)
 		{
 			ChangeSprite(m_infoInit.ATLAS, m_infoInit.SPRITE);
 		}
-
-		base.OnPressMessage();
 	}
 	
 	
@@ -91,7 +91,7 @@ public class WndCircleBtn : WndBtn
 		SphereCollider col = GetComponent<SphereCollider>();
 		if (col != null)
 		{
-			col.enabled = false;
+			col.enabled = true;
 			m_eColState = E_COLLIDER_STATE.OPAQUE;
 		}
 	}
@@ -110,8 +110,7 @@ public class WndCircleBtn : WndBtn
 		SphereCollider col = GetComponent<SphereCollider>();
 		if (col != null)
 		{
-			// Both opaque and transparent leave the sphere collider disabled; only the recorded
-			// state differs.
+			// As in the base, transparent disables the sphere collider and opaque enables it again.
 			col.enabled = false;
 			m_eColState = E_COLLIDER_STATE.TRANSPARENT;
 		}
@@ -197,6 +196,6 @@ public class WndCircleBtn : WndBtn
 		
 	public static WndBase CreateFunc(InfoWnd _info)
 	{
-		return MgrWnd.CreateBtn(_info);
+		return MgrWnd.CreateCircleBtn(_info);
 	}
 }

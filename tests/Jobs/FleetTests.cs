@@ -359,4 +359,83 @@ public class FleetTests
         Assert.Contains("label \"Your fleet cannot ho\"", screen);	// "... hold another ship yet.", wrapped
         Assert.Equal(builds, run.Sent().Count(p => p == "BUILD"));
     }
+
+    // The flagship's hold (30 Salt from the sync) weighs its count, and still does after the count
+    // changes, as a voyage's cargo loss sets it (12 left).
+    [Fact]
+    public void Fleet_CargoCountChanged_ShipWeighsTheNewCount()
+    {
+        JobSteps.Resync("{\"TRADE_ID\":[1],\"TRADE_NUM\":[30],\"TRADE_SELL\":[120],\"TRADE_PURCHASE\":[100],\"TRADE_MAX_CAPACITY\":[50]}");
+        S_INFO_SHIP flagship = MgrGVPlayer.SHIP_LIST.GetShipByIndex(0);
+        Assert.Equal(30, flagship.GetWeight());
+        MgrGVPlayer.TRADEGOODS_LIST.SetNum(1, 12);
+        Assert.Equal(12, flagship.GetWeight());
+        JobSteps.Resync();
+    }
+
+    // The shipwright away in the field (CARPENTER_POSITION 100000001, as the server encodes it):
+    // REPAIR_READY's reply is read, the dockyard opens and the player holds the position.
+    [Fact]
+    public void Fleet_CarpenterInField_ReplyIsRead_DockyardOpens()
+    {
+        int errors = Engine.ErrorCount;
+        try
+        {
+            OpenDockyard("{\"PLAYER_CARPENTER_POSITION\":100000001}");
+            Assert.Equal("SceneFleet", Engine.ActiveSceneName);
+            Assert.Equal(100000001, MgrGVPlayer.STATUS.CARPENTER_POSITION);
+            Assert.False(MgrGVPlayer.STATUS.IsCarpenterStayPort());
+            Assert.Equal(errors, Engine.ErrorCount);
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
+
+    // The flagship's skills, Clean Hull (1 point) then Fire Drill (2 points), under captains of 2
+    // points: Clean Hull listed already by another ship still takes its point, so Fire Drill stays
+    // locked, as the ship's own skill effect has it; with 3 points it is listed.
+    [Fact]
+    public void Fleet_ShipSkillListedByAnotherShip_StillTakesItsPoints()
+    {
+        try
+        {
+            foreach (int points in new[] { 2, 3 })
+            {
+                JobSteps.Sync(run, "{\"SHIP_SKILL_ID1\":[1],\"SHIP_SKILL_ID2\":[2],\"CARD_SKILL_POINT\":[" + points + ",0]}");
+                S_INFO_SHIP ship = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+                List<S_FIX_SHIP_SKILL> list = new List<S_FIX_SHIP_SKILL> { MgrGVFix.FindDataShipSkill(1) };
+                ship.AddValidShipSkillList(E_SKILL_SHIP_SKILL_EFFECT.AVOID_FIRE, ref list);
+                bool unlocked = ship.GetShipSkillEffectValue(E_SKILL_SHIP_SKILL_EFFECT.AVOID_FIRE) > 0;
+                Assert.Equal(points == 3, unlocked);
+                Assert.Equal(unlocked ? 2 : 1, list.Count);
+            }
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
+
+    // The rebuild's preview (as GVChildShipRebuildConfirm makes it): a copy of the flagship, with a
+    // part in its second slot, given the rebuilt ship's one slot; the flagship kept keeps its part.
+    [Fact]
+    public void Fleet_RebuildPreviewWithFewerSlots_LeavesTheOldShipsParts()
+    {
+        try
+        {
+            JobSteps.Sync(run, "{\"SHIP_PARTS2UID\":[5001]}");
+            S_INFO_SHIP old = MgrGVPlayer.SHIP_LIST.GetShipByUID(new S_INFO_UID(1001));
+            S_INFO_SHIP rebuilt = new S_INFO_SHIP();
+            rebuilt.Clone(old);
+            rebuilt.SetNewShipAttr(new S_RECV_SHIP_REBUILD_DATA { SHIP_UID_OLD = 1001, SHIP_UID_NEW = 1009, MAX_PARTS = 1 });
+            Assert.Equal(0UL, rebuilt.PARTS[1]);
+            Assert.Equal(5001UL, old.PARTS[1]);
+        }
+        finally
+        {
+            JobSteps.Sync(run, "{}");
+        }
+    }
 }

@@ -148,4 +148,57 @@ public class FriendTests
         Assert.Contains("label \"Add friend\"", list);
         Assert.Equal(errors, Engine.ErrorCount);
     }
+
+    // A helper's cheer waiting at level 1 with 170 exp: the port tells it, OK sends
+    // BEGINNER_INVITE_SUPPORT_RECV, and the reply (170 to 210, now level 2) shows the gain's bar from
+    // level 1, 30 short of level 2, then level 2.
+    [Fact]
+    public void Invite_CheerReceivedInPort_ExpBarStartsAtTheLevelBeforeTheGain()
+    {
+        JobSteps.Resync("{\"PLAYER_EXP\":170,\"BEGINNER_INVITE_SUPPORT_RECV_FLAG\":0,\"BEGINNER_INVITE_SUPPORT_RECV_NAME\":\"Tamsin\"}");
+        JsonData reply = JsonMapper.ToObject(JobSteps.ShippedReply("SYNC_PLAYER_ALL"));
+        reply["PLAYER_LEVEL"] = 2;
+        reply["PLAYER_EXP"] = 210;
+        reply["BEGINNER_INVITE_SUPPORT_RECV_FLAG"] = 1;
+        reply["LV_UP_LEVEL"] = 2;
+        reply["LOG_RESULT_LEVEL"] = JsonMapper.ToObject("[1,2]");
+        reply["LOG_RESULT_EXP"] = JsonMapper.ToObject("[170,210]");
+        string screen;
+        using (new JobSteps.Reply("BEGINNER_INVITE_SUPPORT_RECV", reply.ToJson()))
+        {
+            FromPort.Reload(run);
+            screen = run.Continue("--frames", "400", "--tap", "5", "480", "265", "--print", "40", "--print", "220");		// OK; the level-up shown by the end
+        }
+        Assert.Equal("BEGINNER_INVITE_SUPPORT_RECV", run.Sent().Last());
+        string[] shots = screen.Split(new[] { "== screen after frame " }, System.StringSplitOptions.None);
+        Assert.Contains("label \"Lv 1\"", shots[1]);
+        Assert.Contains("label \"30 to the next level\"", shots[1]);
+        Assert.Contains("label \"Lv 2\"", shots[2]);
+        Assert.Contains("label \"590 to the next level\"", shots[2]);
+        JobSteps.Resync();
+    }
+
+    // With 100 friends (Wren and 99 more), Wren's comment tapped in the footer's ticker offers
+    // Remove; Remove, Yes sends FRIEND_REQUEST removing her.
+    [Fact]
+    public void Ticker_FullFriendList_RemoveSendsTheRequest()
+    {
+        System.Func<string, string> hundred = v => "[" + string.Join(",", Enumerable.Repeat(v, 100)) + "]";
+        JobSteps.Resync("{\"FRIEND_PLAYER_ID\":[" + string.Join(",", Enumerable.Range(0, 100).Select(i => 10000402 + i * 100)) + "],"
+            + "\"FRIEND_NAME\":" + hundred("\"Wren\"") + ",\"FRIEND_LEVEL\":" + hundred("8") + ",\"FRIEND_STATUS\":" + hundred("1")
+            + ",\"FRIEND_ONLINE_STATUS\":" + hundred("0") + "}");
+        FromPort.Reload(run);
+        int errors = Engine.ErrorCount;
+        MgrGVTweet.Inst.SetComment(new ulong[] { 10000402 }, new[] { "Wool sells well in Gull Cove@Wren" }, new string[0], new string[0]);
+        MgrGVTweet.Inst.ARRAY_INDEX = Enumerable.Range(0, MgrGVTweet.TOTAL_COMMENT).First(i => MgrGVTweet.Inst.GetTweetMsg(i).m_TargetID == 10000402);
+        Assert.Contains("label \"Remove\"", run.Continue("--frames", "40", "--tap", "5", "480", "16"));
+
+        int sent = run.Server.Received.Count;
+        run.Continue("--frames", "100", "--tap", "5", "354", "250", "--tap", "40", "392", "253");		// Remove, Yes
+        Assert.Equal(new[] { "FRIEND_REQUEST" }, JobSteps.SentSince(run, sent));
+        Assert.Equal((int)E_FRIEND_REQUEST.FRIEND_REMOVE, (int)JobSteps.Last(run, "FRIEND_REQUEST")["REQUEST"]);
+        Assert.Equal(10000402, (int)JobSteps.Last(run, "FRIEND_REQUEST")["TARGET_PLAYER"]);
+        Assert.Equal(errors, Engine.ErrorCount);
+        JobSteps.Resync();
+    }
 }

@@ -157,4 +157,46 @@ public class MarketTests
         Assert.Contains("[GVWndYesNo]", screen);
         Assert.Contains("label \"Commerce 20 ", screen);		// "Commerce {0} is needed ...", wrapped
     }
+
+    // The port's round trade button held down (the finger then slides off it, so no market
+    // opens) still shows its own sprite: only hover shows a round button's second one.
+    [Fact]
+    public void Market_TradeButtonHeld_ShowsItsOwnSprite()
+    {
+        FromPort.Reload(run);
+        string held = run.Continue("--frames", "20", "--drag", "5", "850", "504", "850", "300", "--print", "6");
+        held = held.Substring(held.IndexOf("tap 850,504"));
+        Assert.StartsWith("tap 850,504\n  sprite BTN_MAIN_TRADE ", held);
+        Assert.Equal("ScenePort", Engine.ActiveSceneName);
+    }
+
+    // A good's sale point row (the album's goods details) given another sale point shows that
+    // point's name, the one its ID now refers to.
+    [Fact]
+    public void Market_SalePointRowReplaced_ShowsTheNewPoint()
+    {
+        FromPort.Reload(run);
+        run.GoTo(E_SYS_SCENE.ALBUM);
+        run.Continue("--frames", "120", "--tap", "40", "482", "223");	// Goods
+        Assert.Contains("label \"Gull Cove\"", run.Continue("--frames", "60", "--tap", "5", "138", "392"));	// Wool's details
+        GVSelItemSalePoint row = Object.FindObjectsOfType<GVSelItemSalePoint>().First(w => ((GVSPItemSalePoint)w.INIT_INFO.PARAM).POINT_NAME == "Gull Cove");
+        row.Replace(new GVSPItemSalePoint("Port Haven", "Cape Waters", true, true));
+        string screen = run.Continue("--frames", "5");
+        Assert.DoesNotContain("label \"Gull Cove\"", screen);
+        Assert.Contains("label \"Port Haven\"", screen);
+        FromPort.Reload(run);
+    }
+
+    // The port's round trade button made click-through and then solid again takes taps again:
+    // its tap opens the market.
+    [Fact]
+    public void Market_TradeButtonSolidAgain_OpensTheMarket()
+    {
+        FromPort.Reload(run);
+        WndCircleBtn trade = Object.FindObjectsOfType<WndCircleBtn>().First(b => b.INIT_INFO.SPRITE == "BTN_MAIN_TRADE");
+        trade.SetColTransparent();
+        trade.SetColOpaque();
+        run.Continue("--frames", "60", "--tap", "5", "850", "504");
+        Assert.Equal("SceneMarket", Engine.ActiveSceneName);
+    }
 }
