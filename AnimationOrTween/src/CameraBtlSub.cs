@@ -28,7 +28,6 @@ public class CameraBtlSub : CameraBase
 	 ----------------------------------*/
 	private E_STATE					m_eState;				// 상태
 	private string					m_strCoroutine;			// 코루틴 이름
-	private MgrGVCamera.E_KIND		m_eReturnType = MgrGVCamera.E_KIND.BTL_SUB;
 
 	/* -----------------------------------
 		Public
