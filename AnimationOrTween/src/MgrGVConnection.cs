@@ -141,10 +141,12 @@ public class MgrGVConnection : MonoBehaviour {
 		Debug.Log("CALLBACK_CAYENNE_IOS_LOGIN_CHECK:" + resp.RESULT_CODE);
 		if (string.Empty != resp.SYS_ERROR) {
 			Debug.LogError("CALLBACK_CAYENNE_IOS_LOGIN_CHECK Sys Error:" + resp.SYS_ERROR);
+			CB_LOGIN_FAILED(E_PROTO.LOGIN, null);
 			return false;
 		}
 		if (1 != resp.RESULT_CODE) {
 			Debug.LogError("CALLBACK_CAYENNE_IOS_LOGIN_CHECK Failed Error Code:");
+			CB_LOGIN_FAILED(E_PROTO.LOGIN, null);
 			return false;
 		}
 		CayenneSDK.Inst.tokenCheckSuccess();
@@ -158,6 +160,7 @@ public class MgrGVConnection : MonoBehaviour {
 	///  for 2010/07/05
 	/// </summary>
 	bool CALLBACK_CAYENNE_IOS_LOGIN_CHECK_ERROR(E_PROTO _proto, object _param) {
+		CB_LOGIN_FAILED(E_PROTO.LOGIN, null);
 		return true;
 	}
 	/// <summary>

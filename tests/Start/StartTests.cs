@@ -198,6 +198,32 @@ public class StartTests
         Assert.Equal("ScenePort", Engine.ActiveSceneName);
     }
 
+    // MgrGVConnection: a token check the server refuses (RESULT_CODE 0, or a failing result
+    // ErrorHandle shows no dialog for) fails the login, so the login view sends the player back to
+    // the title instead of waiting at the login; no LOGIN goes out.
+    [Fact]
+    public void Login_TokenCheckRefused_BackToTheTitle()
+    {
+        FromPort.Reload(run);
+        foreach (string refused in new[] { "{\"RESULT_CODE\":0,\"SYS_ERROR\":\"\"}", "{\"PROTO_RESULT\":200}" })
+        {
+            MgrGVConnection.Inst.LogOut();
+            int sent = run.Sent().Count;
+            using (new JobSteps.Reply("CAYENNE_IOS_LOGIN_CHECK", refused))
+            {
+                MgrScene.SetNext((int)E_SYS_SCENE.LOGIN);
+                for (int i = 0; i < 120 && Engine.ActiveSceneName != "SceneLogin"; i++) Engine.RunFrame(1f / 60f);
+                JobSteps.RunUntilScene("SceneTitle");
+            }
+            Assert.Equal("SceneTitle", Engine.ActiveSceneName);
+            Assert.Contains("CAYENNE_IOS_LOGIN_CHECK", run.Sent().Skip(sent));
+            Assert.DoesNotContain("LOGIN", run.Sent().Skip(sent));
+        }
+        MgrScene.SetNext((int)E_SYS_SCENE.LOGIN);
+        JobSteps.RunUntilScene("ScenePort");
+        Assert.True(MgrGVConnection.Inst.IsConnect());
+    }
+
     [Fact]
     public void NameInput_SendsTypedName_ReplyBecomesPlayersName()
     {
