@@ -87,17 +87,19 @@ public class GVSelItemGuildApproval : SelItemBase {
     protected override void MakeContents() {
 
         GVSPItemGuildApproval param = this.GetParam<GVSPItemGuildApproval>();
-        // An empty NAME marks a blank row: no param ID is set and no commands are registered.
+
+        // Registered for a blank row too, so the buttons Replace later makes in it answer.
+        RegCommand(ID_BTN_APPROVAL, new CmdTable(FUNC_BTN_APPROVAL));
+        RegCommand(ID_BTN_DENY, new CmdTable(FUNC_BTN_DENY));
+        RegCommand(ID_BTN_DETAIL, new CmdTable(FUNC_BTN_DETAIL));
+        RegCommand(ID_BTN_CANCEL, new CmdTable(FUNC_BTN_CANCEL));
+
+        // An empty NAME marks a blank row: no param ID is set.
         if (param.NAME == string.Empty) {
             return;
         }
 
         SetParam(param.ID);
-
-        RegCommand(ID_BTN_APPROVAL, new CmdTable(FUNC_BTN_APPROVAL));
-        RegCommand(ID_BTN_DENY, new CmdTable(FUNC_BTN_DENY));
-        RegCommand(ID_BTN_DETAIL, new CmdTable(FUNC_BTN_DETAIL));
-        RegCommand(ID_BTN_CANCEL, new CmdTable(FUNC_BTN_CANCEL));
     }
 
     protected override void MakeLayerChild() {

@@ -279,7 +279,8 @@ public class GuildTests
     }
 
     // The leader's Requests lists Kai, an overlord (the crown by the name), and Lena; Kai's row
-    // reused for Lena's request shows her name without Kai's crown.
+    // reused for Lena's request shows her name without Kai's crown, and a blank row reused for a
+    // request answers its Accept.
     [Fact]
     public void Guild_RequestRowReusedForAnotherPlayer_DropsTheOverlordCrown()
     {
@@ -301,6 +302,16 @@ public class GuildTests
             string reused = run.Continue("--frames", "5");
             Assert.DoesNotContain("label \"Kai\"", reused);
             Assert.DoesNotContain("sprite ICON_QUEST_CROWN", reused);
+
+            // A blank row of the list given Kai's request by Replace: its Accept asks to take Kai in.
+            GVSelItemGuildApproval blank = Object.FindObjectsOfType<GVSelItemGuildApproval>().First(w => ((GVSPItemGuildApproval)w.INIT_INFO.PARAM).NAME == string.Empty);
+            GVSPItemGuildApproval kai = new GVSPItemGuildApproval(3);
+            kai.SetRequestData(20000001, "Kai", 5);
+            blank.Replace(kai);
+            string[] row = JobSteps.PointOf(run.Continue("--frames", "5"), "GVSelItemGuildApproval:" + blank.ID + " ");
+            string asked = run.Continue("--frames", "30", "--tap", "5", "619", row[1]);	// the row's Accept
+            Assert.Contains("[GVWndYesNo]", asked);
+            Assert.Contains("Kai", JobSteps.Text(asked.Substring(asked.IndexOf("[GVWndYesNo]"))));
         }
         finally
         {
