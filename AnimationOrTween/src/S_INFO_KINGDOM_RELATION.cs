@@ -53,12 +53,12 @@ public class S_INFO_KINGDOM_RELATION {
 	/// 基礎データセット
 	/// </summary>
 	//--------------------------------------------------
-	public void Init(byte _id, byte[] _intimacy, byte _target, byte _policy)
+	public void Init(byte _id, byte[] _intimacy, ushort[] _contribution, byte _target, byte _policy)
 	{
 		m_nID = _id;
-		// The contribution array is never set by Init, so GetContribution needs it assigned
-		// elsewhere first.
+		// Contribution has the same one-entry-per-other-kingdom layout as intimacy.
 		m_arIntimacy = _intimacy;
+		m_arContribution = _contribution;
 		m_nTargetID = _target;
 		m_nPolicy = _policy;
 	}

@@ -43,15 +43,17 @@ public class S_LIST_KINGDOM_RELATION
             S_INFO_KINGDOM_RELATION refRelation = new S_INFO_KINGDOM_RELATION();
 
             byte[] arIntimacy   = new byte[4];
+            ushort[] arContribution = new ushort[4];
 
             for( int nSub = 0; nSub < arIntimacy.Length; ++nSub )
             {
                 // Row-major layout: kingdom 2, column 3 is at index 1*4+3 = 7.
                 arIntimacy[nSub] = rUtKingdomRel.INTIMACY[nMain * arIntimacy.Length + nSub];
+                arContribution[nSub] = rUtKingdomRel.CONTRIBUTION[nMain * arContribution.Length + nSub];
             }
 
             // Kingdom numbers start at 1, so the kingdom number is nMain+1.
-            refRelation.Init( (byte)(nMain + 1), arIntimacy, rUtKingdomRel.TARGET_NATION[nMain], rUtKingdomRel.TARGET_POLICY[nMain] );
+            refRelation.Init( (byte)(nMain + 1), arIntimacy, arContribution, rUtKingdomRel.TARGET_NATION[nMain], rUtKingdomRel.TARGET_POLICY[nMain] );
 
             Add( refRelation );
         }
