@@ -187,7 +187,8 @@ public class GVWndHomeBaseDeptConquest : WndBase
 		// 情報地点情報取得
 		int nPointType = MgrGVPlayer.FLEET.POINT_ID;
 		S_FIX_POINT Point = MgrGVFix.FindDataPoint(nPointType);
-		int nSeaMapID = Point.SEAMAP_ID;
+		// As in OnCreate, the fleet's own sea map stands in when its point is not known.
+		int nSeaMapID = (Point != null) ? Point.SEAMAP_ID : MgrGVPlayer.FLEET.SEAMAP_ID;
 		int nMapSlot = MgrGVPlayer.CHART.SEA_MAP[Util.IDtoIDX(nSeaMapID)];
 		S_FIX_SEA dataSea = MgrGVFix.FindDataSea(nSeaMapID);
 		if (dataSea == null) return;
