@@ -199,11 +199,10 @@ public class S_INFO_EVENT
 
 	public void SetState(S_UT_EVENT_STATE rState)
 	{
-		// Total, defeat, treasure and cate ranks are taken from the state, but the invest rank is
-		// not assigned here and keeps its previous value.
 		m_nRankTotal = rState.RANK_TOTAL;
 		m_nRankDefeat = rState.RANK_DEFEAT;
 		m_nRankTreasure = rState.RANK_TREASURE;
+		m_nRankInvest = rState.RANK_INVEST;
 		m_nRankCate = rState.RANK_CATE;
 
 		m_nPointDefeat = rState.POINT_DEFEAT;
