@@ -107,7 +107,7 @@ public class WndTgl : WndBase
 
 	public static new WndBase CreateFunc(InfoWnd _info)
 	{
-		return MgrWnd.CreateBtn(_info);
+		return MgrWnd.CreateTgl(_info);
 	}
 
     protected void SwitchState()
